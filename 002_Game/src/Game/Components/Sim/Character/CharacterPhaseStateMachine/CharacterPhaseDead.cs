@@ -1,0 +1,14 @@
+using DBGame = DB.MetaInfo.Game;
+
+using TORBELIX.sim;
+
+namespace Game.Components.Sim.Character.CharacterPhaseStateMachine
+{
+    /// <summary>
+    /// Dead phase does nothing per tick.
+    /// </summary>
+    public sealed class CharacterPhaseDead : CharacterPhaseState
+    {
+        public override DBGame.CharacterPhaseStateType PhaseType => DBGame.CharacterPhaseStateType.Dead;
+    }
+}

@@ -1,0 +1,34 @@
+using Ixtarex.Aspects;
+using System;
+
+namespace Game
+{
+	[Serializable]
+	public class HitCommentaryConfig : CommentaryConfig<BaseballEventArgs.ActionFlowCommentaryArgs>, IFastAccess
+	{
+		/// <summary>
+		/// Write-only; the hit condition is kept as DataSource.
+		/// </summary>
+		public CommentaryConditionalCheck<BaseballEventArgs.ActionFlowCommentaryArgs> Condition
+		{
+			set
+			{
+				DataSource = value;
+			}
+		}
+
+		#region Fast Access
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		void IFastAccess.SetFastValue(int token, int level, object value)
+		{
+			// Only token 0 is handled, setting Condition; other tokens leave the config unchanged.
+			switch(token)
+			{
+			case 0:
+				this.Condition = (CommentaryConditionalCheck<BaseballEventArgs.ActionFlowCommentaryArgs>)value;
+				break;
+			}
+		}
+		#endregion
+	}
+}

@@ -1,0 +1,17 @@
+using Data;
+using Ixtarex.Engine;
+using Game;
+using UserInterface;
+using UserInterface.BridgeTypes;
+using Game.OnlinePlatform;
+using Ixtarex.OnlinePlatform;
+
+namespace TORBELIX
+{
+    /// <summary>
+    /// Has no members; it only exists as a component type.
+    /// </summary>
+    public class ProfileUiBridgeComponent : Component
+    {
+    }
+}

@@ -1,0 +1,28 @@
+using DBGame;
+
+namespace TORBELIX.sim
+{
+	public struct DamageSource
+	{
+		public enum SpecialDamageCauses
+		{
+			None,
+			WeaponAbility,
+			RingOfDeath,
+            DeathOnFall,
+            Ghost
+		}
+
+		/// <summary>
+		/// The controllable that caused the damage.
+		/// </summary>
+		public IControllable Instigator;
+
+		public Weapon.ID WeaponID;
+
+		/// <summary>
+		/// Set when damage comes from something other than a plain weapon hit.
+		/// </summary>
+		public SpecialDamageCauses SpecialDamageCause;
+	}
+}

@@ -1,0 +1,13 @@
+namespace DB;
+
+public class AILevelUpChance
+{
+    /// <summary>
+    /// One row per FieldPositions value, with four separate float chances.
+    /// </summary>
+    public FieldPositions m_position;
+    public float m_powerControlChance;
+    public float m_mechanicsStaminaChance;
+    public float m_speedVelocityChance;
+    public float m_fieldingChance;
+}

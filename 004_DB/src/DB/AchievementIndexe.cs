@@ -1,0 +1,12 @@
+namespace DB;
+
+public class AchievementIndexe
+{
+    /// <summary>
+    /// Each AchievementID row holds two separate string identifiers and a float delta.
+    /// </summary>
+    public AchievementID m_iD;
+    public string m_iOS;
+    public string m_iosIxtarex;
+    public float m_deltaPercentage;
+}

@@ -1,0 +1,14 @@
+namespace DB
+{
+	public class AlertNotification
+	{
+		public AlertNotificationID m_name;
+		public string m_text;
+		/// <summary>
+		/// Priority and duration are ints and this class fixes no unit for them; LoadingTip and
+		/// MatchmakingMessage have the same shape.
+		/// </summary>
+		public int m_priority;
+		public int m_duration;
+	}
+}

@@ -1,0 +1,13 @@
+namespace DB
+{
+	public class AthleteCustomizationLockedElement
+	{
+		public string m_name;
+		public AthleteCustomizationTypes m_customizationType;
+		/// <summary>
+		/// The file is located by a PathID plus a file name, the same split that ui_File uses.
+		/// </summary>
+		public PathID m_path;
+		public string m_fileName;
+	}
+}

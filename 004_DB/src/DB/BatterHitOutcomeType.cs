@@ -1,0 +1,10 @@
+namespace DB;
+
+/// <summary>
+/// m_outcomeMaxPercentage is an int, so bounds are whole percentages.
+/// </summary>
+public class BatterHitOutcomeType
+{
+    public string m_name;
+    public int m_outcomeMaxPercentage;
+}

@@ -1,0 +1,12 @@
+namespace DB
+{
+	public class Bodie
+	{
+		/// <summary>
+		/// Keyed by body type; the normal map is a string with no default, so an unset instance
+		/// holds null.
+		/// </summary>
+		public AthleteBodyType m_name;
+		public string m_normalMap;
+	}
+}

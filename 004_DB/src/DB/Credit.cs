@@ -1,0 +1,11 @@
+namespace DB
+{
+	public class Credit
+	{
+		/// <summary>
+		/// The index is an int kept apart from the text; nothing here enforces that it is unique.
+		/// </summary>
+		public int m_index;
+		public string m_text;
+	}
+}

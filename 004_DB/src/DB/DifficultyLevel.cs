@@ -1,0 +1,9 @@
+using Ixtarex.Sequences;
+
+namespace DB
+{
+  /// <summary>
+  /// Easy 0, Normal 1, Hard 2; reordering breaks those indexes.
+  /// </summary>
+  public enum DifficultyLevel { Easy, Normal, Hard } //this also matches the indexes in shared xml
+}

@@ -1,0 +1,10 @@
+namespace DB;
+
+public class FatigueInf
+{
+    /// <summary>
+    /// m_name is an int here, unlike the string names in other tables.
+    /// </summary>
+    public int m_name;
+    public float m_maxStamina;
+}

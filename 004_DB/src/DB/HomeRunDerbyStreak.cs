@@ -1,0 +1,13 @@
+namespace DB
+{
+	public class HomeRunDerbyStreak
+	{
+		/// <summary>
+		/// The event is a plain string, not an enum, so the compiler cannot check its value.
+		/// </summary>
+		public string m_triggeredByEvent;
+		public int m_requiredStreak;
+		public int m_points;
+		public NotificationId m_messageType;
+	}
+}

@@ -1,0 +1,13 @@
+namespace DB
+{
+	public class MatchReward
+	{
+		/// <summary>
+		/// Match type, result and league together pick one amount of training points.
+		/// </summary>
+		public MatchConnectionType m_matchType;
+		public MatchResult m_matchResult;
+		public Leagues m_league;
+		public int m_trainingPoints;
+	}
+}

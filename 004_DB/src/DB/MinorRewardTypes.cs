@@ -1,0 +1,16 @@
+namespace DB
+{
+public enum MinorRewardTypes
+{
+HomeRun,
+ScoredRun,
+StoleBase,
+PerfectInning,
+CleanInning,
+TeamAthleteIsMVP,
+/// <summary>
+/// COUNT is 6, the number of reward types before it.
+/// </summary>
+COUNT
+}
+}

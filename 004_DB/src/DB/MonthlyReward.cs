@@ -1,0 +1,13 @@
+namespace DB
+{
+	public class MonthlyReward
+	{
+		public string m_name;
+		/// <summary>
+		/// The month is an int with no range check here; the goal and the reward are typed keys.
+		/// </summary>
+		public int m_month;
+		public Goal.ID m_goalName;
+		public AthleteCustomizationElement.ID m_rewardName;
+	}
+}

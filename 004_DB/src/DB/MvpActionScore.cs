@@ -1,0 +1,11 @@
+namespace DB
+{
+	public class MvpActionScore
+	{
+		public MvpActionScores m_mvpAction;
+		/// <summary>
+		/// The score is uint, so no action can carry a negative score.
+		/// </summary>
+		public uint m_actionScore;
+	}
+}

@@ -1,0 +1,13 @@
+namespace DB;
+
+public class PantType
+{
+    public string m_name;
+    /// <summary>
+    /// One body mesh per sleeve combination: none, left, right, both.
+    /// </summary>
+    public string m_bodyMeshNoSleeves;
+    public string m_bodyMeshLeftSleeves;
+    public string m_bodyMeshRightSleeves;
+    public string m_bodyMeshBothSleeves;
+}

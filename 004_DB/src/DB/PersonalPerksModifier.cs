@@ -1,0 +1,14 @@
+namespace DB
+{
+	public class PersonalPerksModifier
+	{
+		/// <summary>
+		/// Keyed by perk type and modifier type, whereas PerksModifier is keyed by modifier and
+		/// level.
+		/// </summary>
+		public PerkTypes m_perkType;
+		public PerkModifierTypes m_modifierType;
+		public float m_multiplier;
+		public float m_add;
+	}
+}

@@ -1,0 +1,13 @@
+namespace DB
+{
+	public class PitchCategoryDuration
+	{
+		/// <summary>
+		/// Category and rank together pick one scalar; this class does not reject duplicates of
+		/// that pair.
+		/// </summary>
+		public PitchCategories m_pitchCategory;
+		public int m_rank;
+		public float m_durationScalar;
+	}
+}

@@ -1,0 +1,12 @@
+namespace DB
+{
+	public class PitchSound
+	{
+		public PitchTypes m_name;
+		/// <summary>
+		/// The label and the value are both strings, so the compiler checks neither.
+		/// </summary>
+		public string m_audioStateLabel;
+		public string m_audioStateValue;
+	}
+}

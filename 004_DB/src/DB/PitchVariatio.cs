@@ -1,0 +1,13 @@
+namespace DB
+{
+	public class PitchVariatio
+	{
+		/// <summary>
+		/// Pitch type and result together select a speed scale and a deviation scale.
+		/// </summary>
+		public PitchTypes m_pitchType;
+		public PitchThrowResult m_result;
+		public float m_speedScale;
+		public float m_pitchDeviationScale;
+	}
+}

@@ -1,0 +1,30 @@
+namespace DB
+{
+	public class Pitche
+	{
+		public string m_name;
+		public PitchTypes m_pitchType;
+		public string m_screenName;
+		/// <summary>
+		/// The weight is uint, so it cannot be negative; zero is still a value it can hold.
+		/// </summary>
+		public uint m_randomWeight;
+		/// <summary>
+		/// Display and result speeds each have their own int min and max, and nothing here checks
+		/// their order.
+		/// </summary>
+		public int m_minDisplaySpeed;
+		public int m_maxDisplaySpeed;
+		public int m_minResultSpeed;
+		public int m_maxResultSpeed;
+		public float m_displaySpeedRankIncrement;
+		public float m_missBarStart;
+		public float m_missBarEnd;
+		public float m_perfectBarStart;
+		public float m_perfectBarEnd;
+		public float m_shakeSpeed;
+		public float m_maxShakeOffset;
+		public float m_travelDuration;
+		public string m_iconFrame;
+	}
+}

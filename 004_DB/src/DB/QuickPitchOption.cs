@@ -1,0 +1,14 @@
+namespace DB
+{
+	public class QuickPitchOption
+	{
+		public string m_name;
+		public PitchTypes m_pitchType;
+		public uint m_targetColumn;
+		public uint m_targetRow;
+		/// <summary>
+		/// This is a uint rather than a bool, so any non-negative integer can appear here.
+		/// </summary>
+		public uint m_usedByAI;
+	}
+}

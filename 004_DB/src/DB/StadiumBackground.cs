@@ -1,0 +1,11 @@
+namespace DB
+{
+	public class StadiumBackground
+	{
+		/// <summary>
+		/// Pairs a string with a FileID; only the second is a typed key.
+		/// </summary>
+		public string m_int;
+		public FileID m_gameBackgroud;
+	}
+}

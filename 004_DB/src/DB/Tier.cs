@@ -1,0 +1,15 @@
+namespace DB
+{
+	public class Tier
+	{
+		public Tiers m_name;
+		public string m_tierFrame;
+		/// <summary>
+		/// The multiplier, star cap and evolve cost are ints, so their type does not rule out
+		/// negative values.
+		/// </summary>
+		public int m_trainingCostMultiplier;
+		public int m_maxStars;
+		public int m_nextTierEvolveCost;
+	}
+}

@@ -1,0 +1,13 @@
+namespace DB
+{
+	public class Tip
+	{
+		/// <summary>
+		/// Here the name is an int, unlike the string names on many other rows.
+		/// </summary>
+		public int m_name;
+		public Tips m_tips;
+		public FileID m_icon;
+		public string m_title;
+	}
+}

@@ -1,0 +1,61 @@
+namespace DB
+{
+/// <summary>
+/// Only the first value is explicit; the other 50 follow declaration order up to
+/// TakeXBasesWhenLoosingMatch = 50, so add new perks only at the end.
+/// </summary>
+public enum EventsPerks
+{
+CompleteMatches= 0 ,
+BallDistanceWhileBatting,
+SweetSpotHits,
+TakeAnyBase,
+Flyballs,
+RunDistanceInDefence,
+SendBallToTheCenterCF,
+TakeB1WithBunt,
+BallDistanceWhileFielding,
+HitTheBallForXFeet,
+SendBallToRightFieldRF,
+StealBases,
+OutsInInfield,
+OutsInOutfield,
+CatchFlyballsLoosing,
+ParticipateInTagout,
+MakeSuccesfullHitTwoStrikes,
+Homeruns,
+SuccessfullHitAfterPreviousPlayerOut,
+TwoRunHomer,
+FastballsWithSweetSpotSuccessfully,
+SendBallToCFSuccessfullyWhileB1IsOccupied,
+SlowballsWithSweetSpotSuccessfully,
+HitBallSuccessfullyTakeB1,
+HitBallInTheInningsSuccessfullyWith2Outs,
+TakeBasesWhenOtherAthleteInScoringPosition,
+StealXBasesIn1Inning,
+StealHomebase,
+TakeBaseZeroStrikes,
+TakeB2AfterHit,
+PerfectTimedPitches,
+Pitch,
+SpendStamina,
+PerfectTimingXInARow,
+SlowballsXInMatch,
+StrikeXMPH,
+StrikeOutGoodTiming,
+FastballsXInMatch,
+StrikeOutXMPH,
+StrikeOutPerfectTiming,
+StrikeSlowball,
+StrikeOutOutsideZone,
+StrikesXStaminaOrLess,
+StrikesAfterBunt,
+StrikeOutLeftHanded,
+StrikeOutRightHanded,
+PitchPerfectXStaminaOrLess,
+ParticipateBatterOutB1,
+HighlightCatches,
+TagoutRunners,
+TakeXBasesWhenLoosingMatch
+}
+}

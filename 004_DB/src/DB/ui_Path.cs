@@ -1,0 +1,12 @@
+namespace DB
+{
+	public class ui_Path
+	{
+		/// <summary>
+		/// Maps a PathID to a path string; ui_File and locked customization rows refer to it
+		/// through PathID.
+		/// </summary>
+		public PathID m_iD;
+		public string m_path;
+	}
+}

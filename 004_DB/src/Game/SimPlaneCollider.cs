@@ -1,0 +1,17 @@
+using Ixtarex.Engine;
+namespace Game
+{
+   [System.Serializable]
+   public class SimPlaneCollider
+   {
+       public struct RayIntersect
+       {
+           /// <summary>
+           /// Takes the hit point and its distance along the ray.
+           /// </summary>
+           public RayIntersect(Vector3 point, float distance)
+           {
+           }
+       }
+   }
+}

@@ -1,0 +1,33 @@
+using DB;
+using Game.DB;
+using Game.LT;
+
+namespace Game
+{
+    public class WeeklySpecialGoalsList : GoalsList
+    {
+        public WeeklySpecialGoalsList() : base()
+        {
+        }
+
+        /// <summary>
+        /// The base constructor maps PoolType.WeeklySpecial to GoalTypes.WeeklySpecialGoal and
+        /// stores count as the goal count.
+        /// </summary>
+        public WeeklySpecialGoalsList(int count) : base(PoolType.WeeklySpecial, count)
+        {
+        }
+
+        public override void SetCheatTime()
+        {
+        }
+
+        public override void SetNormalTime()
+        {
+        }
+
+        public override void UpdatePool(global::DB.Database database)
+        {
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using Ixtarex.Engine;
+using Ixtarex.Engine.UI.Flash.Display;
+using DB;
+using Game;
+
+namespace UserInterface
+{
+	/// <summary>
+	/// Pairs a commentator pose and audio label with a localized line.
+	/// </summary>
+	public struct CommentaryData
+	{
+		public CommentatorPosesID commentatorPoseId;
+		public string			audioActionLabel;
+		public LocId			locId;
+		public int              displayTime;
+	}
+}

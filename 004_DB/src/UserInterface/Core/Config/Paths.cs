@@ -1,0 +1,29 @@
+using Ixtarex.Engine;
+using EngineGroup = Ixtarex.Engine.ComponentAttribute;
+
+namespace UserInterface.Core.Config;
+
+[EngineGroup("UI/Paths", false)]
+public class Paths : Component
+{
+    private static DB.Database database;
+
+    private Game.DatabaseComponent databaseComponent;
+
+    public Game.DatabaseComponent Database
+    {
+        set => databaseComponent = value;
+    }
+
+    public override void OnActivate()
+    {
+        // A DatabaseComponent assigned through the setter before activation is used; otherwise the
+        // one at "Base/Database" is looked up.
+        databaseComponent = databaseComponent ?? GetEntity().GetComponent<Game.DatabaseComponent>("Base/Database");
+        databaseComponent.OnLoaded += (DB.Database databaseObject) =>
+        {
+            // Static, so every Paths instance shares whichever database loaded last.
+            Paths.database = databaseObject;
+        };
+    }
+}

@@ -1,0 +1,17 @@
+using DB;
+using UserInterface;
+using Game;
+
+namespace UserInterface
+{
+	/// <summary>
+	/// Ranks are held as long values, as an initial and a new value per side.
+	/// </summary>
+	public struct HomeRunsRankingData
+	{
+		public long playerInitialRank;
+		public long playerNewRank;
+		public long opponentInitialRank;
+		public long opponentNewRank;
+	}
+}

@@ -1,0 +1,27 @@
+using DB;
+
+namespace UserInterface
+{
+	/// <summary>
+	/// None comes last, so a default MenuSection is BattingOrder, not None.
+	/// </summary>
+	public enum MenuSection
+	{
+		BattingOrder,
+		DefensiveLayout,
+		StartingPitcher,
+		Training,
+		LineUpBatters,
+		LineUpPitchers,
+		TeamSelection,
+		CustomizeBatters,
+		CustomizePitchers,
+		CustomizeUniform,
+		Substitutions,
+		MainMenu,
+		PlayerProfile,
+		Options,
+		Career,
+		None
+	}
+}

@@ -1,0 +1,46 @@
+namespace UserInterface
+{
+    using Ixtarex.Engine;
+    using System.Runtime.CompilerServices;
+
+    public struct UserStatData
+    {
+        public LocId label;
+        public float value;
+        private sealed class ValueSetter
+        {
+            /// <summary>
+            /// This is a copy of the struct, so writes here do not reach the caller's UserStatData.
+            /// </summary>
+            public UserStatData userStatData;
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public ValueSetter()
+            {
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            internal void SetValue(float val)
+            {
+                this.userStatData.value = val;
+            }
+        }
+
+        private sealed class AverageApplier
+        {
+            public UserStatData userStatData;
+            public int totalAverageCount;
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public AverageApplier()
+            {
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            internal void ApplyAverage(float val)
+            {
+                // Float division: a value of 10 with a count of 4 becomes 2.5, and a count of 0
+                // gives infinity or NaN.
+                this.userStatData.value /= this.totalAverageCount;
+            }
+        }
+    }
+}

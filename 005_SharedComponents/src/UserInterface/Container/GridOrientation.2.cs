@@ -1,0 +1,11 @@
+namespace SharedComponents.UserInterface.Container
+{
+    /// <summary>
+    /// Direction in which grid elements are laid out.
+    /// </summary>
+    public enum GridOrientation
+    {
+        horizontal,
+        vertical
+    };
+}

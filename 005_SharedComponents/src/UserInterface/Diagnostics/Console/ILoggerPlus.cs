@@ -1,0 +1,23 @@
+using Ixtarex.Logs;
+using System;
+using System.Collections.Generic;
+using static Ixtarex.Logs.Logger;
+
+namespace SharedComponents.UserInterface.Diagnostics.Console
+{
+    public interface ILoggerPlus : ILogger
+    {
+        event EventHandler<ConsoleLoggerEventArgs> NewEntryAdded;
+
+        void SaveEntry(LogEntry entry);
+
+        /// <summary>
+        /// Returns the logger itself, so registrations can be chained.
+        /// </summary>
+        ILoggerPlus Register(Action<ILogger> action);
+
+        List<LogEntry> GetEntries();
+
+        void RemoveAllEntries();
+    }
+}

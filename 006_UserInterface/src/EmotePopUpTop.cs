@@ -1,0 +1,19 @@
+namespace UserInterface
+{
+    namespace HUD
+    {
+        namespace Emotes
+        {
+            public class EmotePopUpTop : EmotePopUp
+            {
+                /// <summary>
+                /// Starts hidden until EmotesPopUp.ShowEmote picks this slot.
+                /// </summary>
+                public EmotePopUpTop()
+                {
+                    SetVisible(false);
+                }
+            }
+        }
+    }
+}

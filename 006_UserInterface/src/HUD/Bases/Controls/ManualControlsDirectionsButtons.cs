@@ -1,0 +1,15 @@
+#if MODULE_ENGINE_PRESENT
+using Ixtarex.Engine.UI.Flash;
+using Ixtarex.Engine.UI.Flash.Display;
+#endif
+using SharedComponents;
+
+namespace UserInterface.HUD.Bases.Controls
+{
+	public class ManualControlsDirectionsButtons : MovieClip
+    {
+        public ManualControlsDpadDs dualshockDpad;
+        public ManualControlsDpadXb xboxAxis;
+        public ManualControlsStick stick;
+    }
+}

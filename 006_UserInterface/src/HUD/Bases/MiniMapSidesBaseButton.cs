@@ -1,0 +1,9 @@
+namespace UserInterface.HUD.Bases
+{
+    /// <summary>
+    /// Adds nothing to MiniMapBaseButton; all behaviour comes from the base class.
+    /// </summary>
+    public class MiniMapSidesBaseButton : MiniMapBaseButton
+    {
+    }
+}

@@ -1,0 +1,20 @@
+using Ixtarex.Engine.UI.Flash.Display;
+using Ixtarex.Engine.UI.Flash.Text;
+
+namespace UserInterface.HUD.Batting
+{
+	/// <summary>
+	/// Move-right caption clip; its text goes in the tf field.
+	/// </summary>
+	public class MoveRightLabel : MovieClip
+	{
+		#region Parameters
+
+		public Textfield tf;
+
+		#endregion
+
+		#region Properties
+		#endregion
+	}
+}

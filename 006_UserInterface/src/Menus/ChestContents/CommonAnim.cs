@@ -1,0 +1,10 @@
+namespace UserInterface.Menus.ChestContents
+{
+    /// <summary>
+    /// Reveal animation used for cards of Common rarity.
+    /// </summary>
+    public class CommonAnim : BaseAnim
+    {
+
+    }
+}

@@ -1,0 +1,10 @@
+namespace UserInterface.Menus.ChestContents
+{
+    /// <summary>
+    /// Reveal animation used for cards of Epic rarity.
+    /// </summary>
+    public class EpicAnim : BaseAnim
+    {
+
+    }
+}

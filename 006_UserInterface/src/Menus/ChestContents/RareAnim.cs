@@ -1,0 +1,10 @@
+namespace UserInterface.Menus.ChestContents
+{
+    /// <summary>
+    /// Reveal animation used for cards of Rare rarity.
+    /// </summary>
+    public class RareAnim : BaseAnim
+    {
+
+    }
+}

@@ -1,0 +1,16 @@
+using Ixtarex.Aspects;
+using Ixtarex.Engine.UI.Flash.Display;
+using Ixtarex.Engine.UI.Flash.Text;
+using Game.Meta;
+
+namespace UserInterface.Menus.ChestInfo
+{
+	/// <summary>
+	/// One guaranteed-item row: amount holds the count and type holds the rarity name.
+	/// </summary>
+	public class ExtraStat : MovieClip, IFastAccess
+	{
+		public Textfield amount;
+		public Textfield type;
+	}
+}

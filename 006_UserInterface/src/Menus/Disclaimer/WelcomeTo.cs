@@ -1,0 +1,71 @@
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+using Ixtarex.Aspects;
+using Ixtarex.Casper.Text;
+using Ixtarex.Engine.UI.Flash;
+using Ixtarex.Engine.UI.Flash.Display;
+using Ixtarex.Engine.UI.Flash.Events;
+using Ixtarex.Engine.UI.Flash.Text;
+using MetropolisEnums;
+using MetropolisGame.Bonus;
+using SharedComponents;
+using SharedComponents.UserInterface.Text;
+
+#nullable disable
+namespace UserInterface.Menus.Disclaimer
+{
+  /// <summary>
+  /// Localized text box for the welcome title, built with no format of its own.
+  /// </summary>
+  public class WelcomeTo : LocalizedTextBox, IFastAccess
+  {
+    private static Dictionary<FastTokenKey, int> __FastAccessMap;
+
+    public WelcomeTo()
+      : base((TextBox.Format) null)
+    {
+    }
+
+    /// <summary>
+    /// No fields are declared here, so at level 0 nothing is set and no token is rejected; other
+    /// levels go to the base class.
+    /// </summary>
+    void IFastAccess.SetFastValue(int token, int level, object value)
+    {
+      if (level != 0)
+        this.__n93c51a8a61f0a7dde6eca4fe(token, level - 1, value);
+      else
+      {
+        int num = token;
+      }
+    }
+
+    /// <summary>
+    /// Returns null at level 0 for any token.
+    /// </summary>
+    object IFastAccess.GetFastValue(int token, int level)
+    {
+      int num;
+      object fastValue = (object) null;
+      if (level != 0)
+        fastValue = this.__n7e112281d370f3d69a0cd4d1(token, level - 1);
+      else
+        num = token;
+      return fastValue;
+    }
+
+    [MethodImpl(MethodImplOptions.Synchronized)]
+    protected static int ku(FastTokenKey fastTokenKey, int level)
+    {
+      // The table is empty, so every name resolves through the LocalizedTextBox lookup.
+      if (WelcomeTo.__FastAccessMap == null)
+        WelcomeTo.__FastAccessMap = new Dictionary<FastTokenKey, int>(0);
+      int num;
+      if (!WelcomeTo.__FastAccessMap.TryGetValue(fastTokenKey, out num))
+        num = LocalizedTextBox.__ne3d4c169e652bd281002979e(fastTokenKey, level + 1);
+      else
+        num |= level << 24 /*0x18*/;
+      return num;
+    }
+  }
+}

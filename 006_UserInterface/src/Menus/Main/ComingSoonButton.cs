@@ -1,0 +1,51 @@
+using Ixtarex.Engine.LocIds;
+using Ixtarex.Aspects;
+using Ixtarex.Engine;
+using Ixtarex.Engine.UI;
+using Ixtarex.Engine.UI.Flash;
+using Ixtarex.Engine.UI.Flash.Display;
+using Ixtarex.Engine.UI.Flash.Events;
+using Ixtarex.Engine.UI.Flash.Text;
+using Ixtarex.Engine.Math;
+using SharedComponents;
+using SharedComponents.Analytics;
+using SharedComponents.Utils;
+using SharedComponents.UserInterface.Extensions;
+using SharedComponents.UserInterface.Control;
+using SharedComponents.Character;
+using SharedComponents.Casper;
+using SharedComponents.DB;
+using GameCore.DB;
+using SharedComponents.Index;
+using SharedComponents.Languages;
+
+namespace UserInterface.Menus.Main
+{
+    /// <summary>
+    /// Placeholder button with a title and subtitle for sections not yet open.
+    /// </summary>
+    public class ComingSoonButton : GenericAudioButton, IFastAccess
+    {
+        public Textfield title;
+        public Textfield subTitle;
+        public MovieClip mainMenuButton;
+
+        public ComingSoonButton()
+        {
+        }
+
+        public void SetLanguage()
+        {
+        }
+
+        /// <summary>
+        /// The assigned state is ignored, so state changes play no animation on this button.
+        /// </summary>
+        protected override string State
+        {
+            set
+            {
+            }
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using SharedComponents.UserInterface.Control;
+
+namespace UserInterface.Menus.Main
+{
+    /// <summary>
+    /// Empty subclasses that only give the home and quit tabs distinct types.
+    /// </summary>
+    public class MenuHomeButton : AnimatedTabButton
+    {
+    }
+
+    public class MenuQuitButton : AnimatedTabButton
+    {
+    }
+}

@@ -1,0 +1,13 @@
+using Ixtarex.Engine.UI.Flash.Display;
+using SharedComponents.UserInterface.Control;
+
+namespace UserInterface.Menus.Main
+{
+    /// <summary>
+    /// Main-menu tab; MainMenu picks one from its list by section value.
+    /// </summary>
+    public class MenuMainButton : AnimatedTabButton
+    {
+        public MovieClip newMarker;
+    }
+}

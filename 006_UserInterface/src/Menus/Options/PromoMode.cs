@@ -1,0 +1,13 @@
+using SharedComponents.Cards;
+using System.Runtime.CompilerServices;
+
+namespace UserInterface.Menus.Options
+{
+    /// <summary>
+    /// PROMO is 0 and therefore the default value.
+    /// </summary>
+    public enum PromoMode {
+        PROMO,
+        ONGOING
+    }
+}

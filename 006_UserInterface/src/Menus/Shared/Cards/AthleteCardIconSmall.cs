@@ -1,0 +1,25 @@
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+using Ixtarex.Aspects;
+using Jeeves.ClientLib;
+
+namespace UserInterface.Menus.Shared.Cards
+{
+	/// <summary>
+	/// Adds no members besides its own fast-access map and SetFastValue.
+	/// </summary>
+	public class AthleteCardIconSmall : AthleteCardIconBase, IFastAccess
+	{
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public AthleteCardIconSmall()
+		{
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		void IFastAccess.SetFastValue(int token, int level, object value)
+		{
+		}
+
+		private static Dictionary<FastTokenKey, int> __FastAccessMap;
+	}
+}

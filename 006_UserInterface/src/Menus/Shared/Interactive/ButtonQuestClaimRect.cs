@@ -1,0 +1,27 @@
+using Ixtarex.Aspects;
+using System.Collections.Generic;
+using Ixtarex.Engine;
+using Ixtarex.Util;
+using Ixtarex.Engine.UI.Flash.Display;
+using Ixtarex.Engine.UI.Flash.Text;
+using Ixtarex.Engine.UI.Flash.Events;
+using Ixtarex.Casper.Display;
+using SharedComponents.UserInterface.Control;
+using UserInterface.Menus.Shared.Interactive;
+using UserInterface.Menus.Shared.HUD;
+using UserInterface.Menus.Strategy;
+using Versioning;
+
+namespace UserInterface.Menus.Shared.Interactive {
+	/// <summary>
+	/// Rectangular variant of the quest claim button, with no behaviour of its own beyond
+	/// ButtonQuestClaim.
+	/// </summary>
+	public class ButtonQuestClaimRect : ButtonQuestClaim {
+		
+		private static Dictionary<FastTokenKey, int> __FastAccessMap = new Dictionary<FastTokenKey, int>
+		{
+			
+		};
+	}
+}

@@ -1,0 +1,20 @@
+using Ixtarex.Aspects;
+using SharedComponents.UserInterface.Control;
+
+namespace UserInterface.Menus.Shared.Interactive
+{
+    /// <summary>
+    /// Tab button with no state handling of its own beyond the base.
+    /// </summary>
+    public class InfoButton : TabAudioButton, IFastAccess
+    {
+        protected override string State
+        { 
+            set 
+            {
+                base.State = value;
+                
+            }
+        }
+    }
+}

@@ -1,0 +1,26 @@
+using Ixtarex.Aspects;
+using System.Collections.Generic;
+using Ixtarex.Engine;
+using Ixtarex.Util;
+using Ixtarex.Engine.UI.Flash.Display;
+using Ixtarex.Engine.UI.Flash.Text;
+using Ixtarex.Engine.UI.Flash.Events;
+using Ixtarex.Casper.Display;
+using SharedComponents.UserInterface.Control;
+using UserInterface.Menus.Shared.Interactive;
+using UserInterface.Menus.Shared.HUD;
+using UserInterface.Menus.Strategy;
+using Versioning;
+
+namespace UserInterface.Menus.Shared.Interactive {
+	/// <summary>
+	/// Training button variant that inherits the disabled-state handling of TrainingButtonBase
+	/// unchanged.
+	/// </summary>
+	public class RemoveButton : TrainingButtonBase {
+		private static Dictionary<FastTokenKey, int> __FastAccessMap = new Dictionary<FastTokenKey, int>
+		{
+			
+		};
+	}
+}

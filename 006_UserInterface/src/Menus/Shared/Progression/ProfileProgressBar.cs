@@ -1,0 +1,17 @@
+using Ixtarex.Aspects;
+using Ixtarex.Casper.Display;
+namespace UserInterface.Menus.Shared.Progression
+{
+	/// <summary>
+	/// Base ProgressBar for all the level and rank bars.
+	/// </summary>
+	public class ProfileProgressBar : ProgressBar, IFastAccess
+	{
+		/// <summary>
+		/// Subclasses that list IFastAccess again replace this for interface calls.
+		/// </summary>
+		void IFastAccess.SetFastValue(int token, int level, object value)
+		{
+		}
+	}
+}

@@ -1,0 +1,18 @@
+using Ixtarex.Engine.Animations.Tween;
+using Ixtarex.Engine.UI.Flash.Display;
+using Ixtarex.Engine.UI.Flash.Text;
+using Jeeves.Avatar.Messages;
+using SocialNetworking;
+using UserInterface.Avatar;
+
+// ReSharper disable once CheckNamespace
+
+namespace UserInterface.Menus.Shared.Rooms
+{
+    /// <summary>
+    /// Declares no members; all behavior comes from AthleteComparisonCardBase.
+    /// </summary>
+    public class AthleteComparisonCard : AthleteComparisonCardBase
+    {
+    }
+}

@@ -1,0 +1,13 @@
+using UserInterface.Generic;
+
+// ReSharper disable once CheckNamespace
+
+namespace UserInterface.Menus.Shared.Rooms
+{
+    /// <summary>
+    /// Declares no members; all behavior comes from AthleteComparisonCardBigBase.
+    /// </summary>
+    public class AthleteComparisonCardLeftBig : AthleteComparisonCardBigBase
+    {
+    }
+}

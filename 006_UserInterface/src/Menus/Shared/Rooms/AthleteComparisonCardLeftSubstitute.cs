@@ -1,0 +1,13 @@
+using Ixtarex.Engine.UI.Flash.Text;
+
+// ReSharper disable once CheckNamespace
+
+namespace UserInterface.Menus.Shared.Rooms
+{
+    /// <summary>
+    /// Declares no members; all behavior comes from AthleteComparisonCardSubstituteBase.
+    /// </summary>
+    public class AthleteComparisonCardLeftSubstitute : AthleteComparisonCardSubstituteBase
+    {
+    }
+}

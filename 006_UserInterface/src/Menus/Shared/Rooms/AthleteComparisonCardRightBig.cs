@@ -1,0 +1,15 @@
+using Ixtarex.Engine.UI.Flash.Display;
+using Ixtarex.Engine.UI.Flash.Text;
+using UserInterface.Generic;
+
+// ReSharper disable once CheckNamespace
+
+namespace UserInterface.Menus.Shared.Rooms
+{
+    /// <summary>
+    /// Declares no members; all behavior comes from AthleteComparisonCardBigBase.
+    /// </summary>
+    public class AthleteComparisonCardRightBig : AthleteComparisonCardBigBase
+    {
+    }
+}

@@ -1,0 +1,14 @@
+using Ixtarex.Engine.UI.Flash.Display;
+using Ixtarex.Engine.UI.Flash.Text;
+
+// ReSharper disable once CheckNamespace
+
+namespace UserInterface.Menus.Shared.Rooms
+{
+    /// <summary>
+    /// Declares no members; all behavior comes from AthleteComparisonCardBase.
+    /// </summary>
+    public class AthleteComparisonCardRightSmall : AthleteComparisonCardBase
+    {
+    }
+}

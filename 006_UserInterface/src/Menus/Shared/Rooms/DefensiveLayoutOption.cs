@@ -1,0 +1,10 @@
+// ReSharper disable once CheckNamespace
+namespace UserInterface.Menus.Shared.Rooms
+{
+    /// <summary>
+    /// Declares no members; all behavior comes from AthleteFiltersOption.
+    /// </summary>
+    public class DefensiveLayoutOption : AthleteFiltersOption
+    {
+    }
+}

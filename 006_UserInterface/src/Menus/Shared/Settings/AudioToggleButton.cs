@@ -1,0 +1,17 @@
+using DB;
+using Ixtarex.Aspects;
+using Ixtarex.Engine.Debug;
+using Ixtarex.Engine.UI.Flash.Display;
+using Ixtarex.Engine.UI.Flash.Text;
+using SharedComponents;
+using SharedComponents.GameData.Audio;
+
+namespace UserInterface.Menus.Shared.Settings
+{
+    /// <summary>
+    /// Adds nothing and behaves exactly as ToggleButton.
+    /// </summary>
+    public class AudioToggleButton : ToggleButton
+    {
+    }
+}

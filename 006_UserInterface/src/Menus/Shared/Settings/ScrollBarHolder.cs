@@ -1,0 +1,17 @@
+using Ixtarex.Aspects;
+using Ixtarex.Casper.Interaction;
+namespace UserInterface.Menus.Shared.Settings
+{
+	/// <summary>
+	/// ScrollBar subtype used in settings.
+	/// </summary>
+	public class ScrollBarHolder : ScrollBar, IFastAccess
+	{
+		/// <summary>
+		/// Explicit implementation, callable only through an IFastAccess reference.
+		/// </summary>
+		void IFastAccess.SetFastValue(int token, int level, object value)
+		{
+		}
+	}
+}

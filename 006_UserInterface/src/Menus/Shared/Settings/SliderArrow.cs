@@ -1,0 +1,24 @@
+using Ixtarex.Aspects;
+using Ixtarex.Engine.Debug;
+using Ixtarex.Engine.UI.Flash.Display;
+using Ixtarex.Engine.UI.Flash.Geom;
+using Ixtarex.Engine.UI.Flash.Text;
+using SharedComponents.UserInterface.Control;
+
+namespace UserInterface.Menus.Shared.Settings
+{
+    public class SliderArrow : GenericAudioButton
+    {
+        /// <summary>
+        /// Moves displayArea to the frame named by the state, then lets the base setter run.
+        /// </summary>
+        protected override string State
+        {
+            set
+            {
+                displayArea.gotoAndStop(value);
+                base.State = value;
+            }
+        }
+     }
+}

@@ -1,0 +1,19 @@
+using Ixtarex.Casper;
+using Ixtarex.Casper.Text;
+using Ixtarex.Engine;
+using Ixtarex.Engine.UI.Flash.Display;
+using Ixtarex.Engine.UI.Flash.Text;
+
+namespace UserInterface.Menus.Shared
+{
+    /// <summary>
+    /// Both titles add only a distinct type over AdjustableLabel, with no extra behaviour.
+    /// </summary>
+    public class MenuTitle : AdjustableLabel
+    {
+    }
+
+    public class MenuSubtitle : AdjustableLabel
+    {
+    }
+}

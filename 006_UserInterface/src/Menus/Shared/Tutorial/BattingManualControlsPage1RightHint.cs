@@ -1,0 +1,23 @@
+using System.Runtime.CompilerServices;
+using Ixtarex.Aspects;
+
+namespace UserInterface.Menus.Shared.Tutorial
+{
+    public class BattingManualControlsPage1RightHint : ManualControlsHintBase
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public BattingManualControlsPage1RightHint()
+        {
+        }
+
+#if ASPECTS
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		void IFastAccess.SetFastValue(int token, int level, object value)
+		{
+			switch (token)
+			{
+			}
+		}
+#endif
+	}
+}

@@ -1,0 +1,37 @@
+using Ixtarex.Aspects;
+using Ixtarex.Casper.Display;
+using System.Collections.Generic;
+
+namespace UserInterface.Menus.Shared.Tutorial
+{
+	/// <summary>
+	/// Same members as CareerBackground: a loader clip, a private Image, and setters for
+	/// background, removal and language.
+	/// </summary>
+	public class HomeRunBackground
+	#region Display Objects
+	:
+Ixtarex.Engine.UI.Flash.Display.MovieClip, IFastAccess
+	{
+		#region Display Objects
+		public Ixtarex.Engine.UI.Flash.Display.MovieClip loader;
+		#endregion Display Objects
+		Image image;
+		public void SetBackground(string path)
+		{
+		}
+		public void RemoveImage()
+		{
+		}
+		public void SetLanguage()
+		{
+		}
+		#region fast access
+		static Dictionary<FastTokenKey, int> __FastAccessMap;
+		void IFastAccess.SetFastValue(int token, int level, object value)
+		{
+		}
+		#endregion	
+	}
+	#endregion
+}

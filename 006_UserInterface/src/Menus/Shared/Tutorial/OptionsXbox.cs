@@ -1,0 +1,24 @@
+using System.Runtime.CompilerServices;
+using Ixtarex.Aspects;
+using Ixtarex.Engine.UI.Flash.Display;
+
+namespace UserInterface.Menus.Shared.Tutorial
+{
+    public class OptionsXbox : MovieClip
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public OptionsXbox()
+        {
+        }
+
+#if ASPECTS
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		void IFastAccess.SetFastValue(int token, int level, object value)
+		{
+			switch (token)
+			{
+			}
+		}
+#endif
+	}
+}

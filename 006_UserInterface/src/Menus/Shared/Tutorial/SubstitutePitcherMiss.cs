@@ -1,0 +1,20 @@
+using Ixtarex.Aspects;
+using System.Collections.Generic;
+
+namespace UserInterface.Menus.Shared.Tutorial
+{
+	public class SubstitutePitcherMiss
+	#region Display Objects
+	:
+Ixtarex.Engine.UI.Flash.Display.MovieClip, IFastAccess
+	{
+ #pragma warning restore
+		#region fast access
+		static Dictionary<FastTokenKey, int> __FastAccessMap;
+		void IFastAccess.SetFastValue(int token, int level, object value)
+		{
+		}
+		#endregion	
+	}
+	#endregion
+}

@@ -1,0 +1,19 @@
+using System.Collections.Generic;
+using Ixtarex.Engine.UI.Flash;
+using Ixtarex.Aspects;
+using Ixtarex.Engine.UI.Flash.Display;
+using Ixtarex.Casper.Display;
+using SharedComponents.UserInterface.Flash;
+using Ixtarex.Engine.UI.Flash.Text;
+
+
+namespace UserInterface.Menus.Shared.Tutorial
+{
+    /// <summary>
+    /// Adds no members of its own, so all of its behaviour comes from Hint.
+    /// </summary>
+    public class SwapButtonText : Hint, IFastAccess
+    {
+        static Dictionary<FastTokenKey, int> __FastAccessMap;
+    }
+}

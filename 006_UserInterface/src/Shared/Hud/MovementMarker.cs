@@ -1,0 +1,9 @@
+namespace UserInterface.Shared.Hud
+{
+  /// <summary>
+  /// Marker used for movement and for unknown marker types.
+  /// </summary>
+  public class MovementMarker : DirectionalMarker
+  {
+  }
+}

@@ -1,0 +1,93 @@
+using Ixtarex.Casper.Interaction;
+using System;
+using System.Collections.Generic;
+using Ixtarex.Casper.Display;
+using UserInterface.UserInterface.Casper;
+using Ixtarex.Engine;
+using UserInterface.Menus.Shared;
+using ContentStore = UserInterface.DataCache.ContentStore;
+using Ixtarex.Engine.UI.Flash.Display;
+using Ixtarex.Aspects;
+
+namespace UserInterface
+{
+    namespace Menus
+    {
+        namespace Options
+        {
+            /// <summary>
+            /// 小贴士滚动面板
+            /// </summary>
+            public class TipsPane : ScrollPane
+            {
+                /// <summary>
+                /// 设置多个小贴士项
+                /// </summary>
+                /// <param name="list"></param>
+                public new void SetItems(List<DB.Tip> list)
+                {
+                    // Layout stays off while the grid is rebuilt and is turned back on after
+                    // RefreshGridItems.
+                    this.DoLayout = false;
+
+                    itemHolderSprite = new Sprite("Tips Pane (Container)");
+                    itemHolderSprite.parent = this;
+                    items = new List<ScrollPane.ItemObj>();
+
+                    // Always builds nRows x nColumns cells. Cells past list.Count are dimmed to
+                    // 0.33, lose their title, and use the disabled tap handler.
+                    for (var index1 = 0; index1 < nRows; index1++)
+                    {
+                        for (var index2 = 0; index2 < nColumns; index2++)
+                        {
+                            // Row-major index: with 3 columns, row 1 column 2 is cell 5.
+                            var index3 = nColumns * index1 + index2;
+                            var tipsPanel3 = itemHolderSprite.AddChild("ss_button_tip_n") as TipsPanel;
+                            ButtonFrames(tipsPanel3);
+                            var gridScrollPaneItemObj = new ScrollPane.ItemObj();
+                            gridScrollPaneItemObj.item = tipsPanel3;
+                            gridScrollPaneItemObj.selected = tipsPanel3.selected;
+                            gridScrollPaneItemObj.index = index3;
+                            gridScrollPaneItemObj.column = index2;
+                            gridScrollPaneItemObj.row = index1;
+                            gridScrollPaneItemObj.currRow = -1;
+                            items.Add(gridScrollPaneItemObj);
+                            if (index3 < list.Count)
+                            {
+                                tipsPanel3.AddEventListener(Ixtarex.Engine.UI.Flash.Display.TouchEvent.TOUCH_TAP, TouchTapHandler);
+                            }
+                            else
+                            {
+                                tipsPanel3.AddEventListener(Ixtarex.Engine.UI.Flash.Display.TouchEvent.TOUCH_TAP, TouchTapHandlerDisabled);
+
+                                tipsPanel3.alpha = 0.33f;
+                                tipsPanel3.buttonTitle.visible = false;
+                            }
+                            tipsPanel3.selected.visible = false;
+                            tipsPanel3.x = index2 * gridWith;
+                            tipsPanel3.y = index1 * gridHeight;
+                        }
+                    }
+
+                    foreach (var tip in list)
+                    {
+                        // Titles are placed by tip.order, which is 1-based, not by list position.
+                        // The order must lie within 1..nRows*nColumns.
+                        var item = items[tip.order - 1];
+                        var panel = (TipsPanel)item.item;
+
+                        // The TipButton is used only to produce the title text.
+                        var tipButton = new TipButton(ContentStore.GetTipById(System.Convert.ToInt32(tip.ID)));
+                        tipButton.SetSize();
+                        panel.buttonTitle.HtmlText = tipButton.TitleText;
+                    }
+
+                    RefreshGridItems(true);
+                    DoLayout = true;
+
+                    CheckScrollSize();
+                }
+            }
+        }
+    }
+}

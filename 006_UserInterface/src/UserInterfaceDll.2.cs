@@ -1,0 +1,10 @@
+namespace UserInterface
+{
+
+	/// <summary>
+	/// Declares no members.
+	/// </summary>
+	public class UserInterfaceDll
+	{
+	}
+}

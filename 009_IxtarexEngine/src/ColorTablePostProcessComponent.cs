@@ -1,0 +1,115 @@
+using Ixtarex.Sequences;
+using Ixtarex.Util;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Runtime.CompilerServices;
+
+namespace Ixtarex.Engine
+{
+  /// <summary>
+  /// Blends the enabled colour tables over the source image, in list order.
+  /// </summary>
+  [Component("Graphics/Post Process/Color table Post Process", false)]
+  public class ColorTablePostProcessComponent : Component, IPostProcess, IDisposable
+  {
+    [FastToken("ColorTablePostProcess", "Amount")]
+    private float amount_Token = 1f;
+    [FastToken("ColorTablePostProcess", "RenderLayer")]
+    private string renderLayer_Token = RenderInfo.Layer.ImagerLayer;
+    private List<ColorTableComponent> colorTables = new List<ColorTableComponent>();
+    [FastToken("ColorTablePostProcess", "Enabled")]
+    private static bool ctr_enable_Token = true;
+    private Texture standardTable;
+    private Material colorTableMaterial;
+    private Material mixMaterial;
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    protected override void OnCreate()
+    {
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public void Dispose()
+    {
+      if (colorTableMaterial == null || standardTable == null)
+        return;
+      standardTable.Dispose();
+      colorTableMaterial.Dispose();
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public void PostProcess(RenderTarget source, RenderTarget target, RenderInfo renderInfo, int pass)
+    {
+      // Until both the material and the standard table exist, nothing is drawn, not even a copy
+      // into the target.
+      if (colorTableMaterial == null || standardTable == null)
+        return;
+      // Only enabled tables count toward this sum. At 0.001 or below, the single colour-table pass
+      // draws the source straight into the target.
+      if (ColorTables.Sum(current => current.Amount) > 0.0009999999747378752)
+      {
+        mixMaterial.Texture0 = source.Texture;
+        for (int index = 0; index < colorTables.Count; ++index)
+        {
+          // The first step mixes from the standard table; each later step mixes from the previous
+          // table. Amount sets the blend, and the result becomes the next step's Texture0.
+          mixMaterial.Texture1 = index == 0 ? standardTable : colorTables[index - 1].Texture;
+          mixMaterial.Texture2 = colorTables[index].Texture;
+          mixMaterial.SetParamValue("_CUColorTableAlpha", colorTables[index].Amount);
+          RenderTarget buffer = RenderTarget.GetBuffer(source.Width, source.Height, source.Depth, source.Format, source.UseMultisampling, source.UseMipMaps, source.AutomaticResolve);
+          Device.Context.Draw(ColorTablePostProcessComponent.Current, "Mix", mixMaterial, mixMaterial.Reflect, (Texture) null, buffer, null, false, null);
+          buffer.Texture.Dispose();
+          mixMaterial.Texture0 = buffer.Texture;
+        }
+        // The final mix draws into the caller's target.
+        Device.Context.Draw(ColorTablePostProcessComponent.Current, "Mix", mixMaterial, mixMaterial.Reflect, (Texture) null, target, null, false, null);
+      }
+      else
+      {
+        colorTableMaterial.Texture = source.Texture;
+        Device.Context.Draw(ColorTablePostProcessComponent.Current, colorTableMaterial.Technique, colorTableMaterial, colorTableMaterial.Reflect, source, target, null, false, renderInfo);
+      }
+    }
+
+    [FastCallback("ColorTablePostProcess", "Amount", 3)]
+    [Range(0.0, 1.0)]
+    public float Amount
+    {
+      [MethodImpl(MethodImplOptions.NoInlining)] set => amount_Token = value;
+    }
+
+    [FastCallback("ColorTablePostProcess", "RenderLayer", 3)]
+    public string RenderLayer
+    {
+      [MethodImpl(MethodImplOptions.NoInlining)] set => renderLayer_Token = value;
+    }
+
+    public bool PostProcessEnabled
+    {
+      [MethodImpl(MethodImplOptions.NoInlining), FastGetter("ColorTablePostProcess", "Enabled")] get;
+    }
+
+    public int PostProcessPassCount
+    {
+      [MethodImpl(MethodImplOptions.NoInlining), FastGetter("ColorTablePostProcess", "Passes")] get;
+    }
+
+    [CustomFast("ColorTablePostProcess", "Enabled")]
+    public static bool GlobalEnabled
+    {
+      [MethodImpl(MethodImplOptions.NoInlining)] set => ctr_enable_Token = value;
+    }
+
+    private IEnumerable<ColorTableComponent> ColorTables
+    {
+      // Enabled is re-read on every enumeration.
+      [MethodImpl(MethodImplOptions.NoInlining), FastGetter("ColorTablePostProcess", "ColorTables")] get => colorTables.Where(current => current.Enabled);
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    private void UpdateColorTables()
+    {
+    }
+  }
+}

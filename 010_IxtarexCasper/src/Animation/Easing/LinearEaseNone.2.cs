@@ -1,0 +1,13 @@
+namespace Ixtarex.Casper.Animation.Easing
+{
+    public class LinearEaseNone
+    {
+        /// <summary>
+        /// Returns progress unchanged, so 0.5 gives 0.5.
+        /// </summary>
+        public float Ease(float k)
+        {
+            return k;
+        }
+    }
+}

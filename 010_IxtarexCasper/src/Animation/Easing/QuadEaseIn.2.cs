@@ -1,0 +1,13 @@
+namespace Ixtarex.Casper.Animation.Easing
+{
+    public class QuadEaseIn
+    {
+        /// <summary>
+        /// Squares progress, starting slow: 0.5 gives 0.25, 1 gives 1.
+        /// </summary>
+        public float Ease(float k)
+        {
+            return k * k;
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Ixtarex.Engine.PhysX
+{
+    /// <summary>
+    /// Empty type with no members.
+    /// </summary>
+    public class NativePhysXDll
+    {
+    }
+}
