@@ -603,6 +603,7 @@ namespace Ixtarex.Engine {
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void RaiseKeyboardWillShow(KeyboardEventArgs args) {
+			KeyboardWillShow?.Invoke(this, args);
 		}
 
 		/// <summary>
@@ -612,15 +613,18 @@ namespace Ixtarex.Engine {
 		[MonoPInvokeCallback(typeof(InputManager.KeyboardVisibilityCallback))]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void OnKeyboardWillShow(int screenWidth, int screenHeight, int keyboardX, int keyboardY, int keyboardWidth, int keyboardHeight) {
+			GameApplication.Instance?.GetSystem<InputManager>().RaiseKeyboardWillShow(new KeyboardEventArgs(screenWidth, screenHeight, keyboardX, keyboardY, keyboardWidth, keyboardHeight));
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void RaiseKeyboardWillHide(KeyboardEventArgs args) {
+			KeyboardWillHide?.Invoke(this, args);
 		}
 
 		[MonoPInvokeCallback(typeof(InputManager.KeyboardVisibilityCallback))]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void OnKeyboardWillHide(int screenWidth, int screenHeight, int keyboardX, int keyboardY, int keyboardWidth, int keyboardHeight) {
+			GameApplication.Instance?.GetSystem<InputManager>().RaiseKeyboardWillHide(new KeyboardEventArgs(screenWidth, screenHeight, keyboardX, keyboardY, keyboardWidth, keyboardHeight));
 		}
 
 		/// <summary>

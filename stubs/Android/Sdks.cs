@@ -1,0 +1,87 @@
+// Stand-in: the tracking SDKs that the launcher's providers call (AppsFlyer, Facebook app events).
+// They keep what is handed to them; nothing leaves the machine.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Com.Appsflyer
+{
+    public class AppsFlyerLib
+    {
+        public static AppsFlyerLib Instance { get; } = new AppsFlyerLib();
+
+        public string DevKey { get; private set; }
+        public bool WaitingForCustomerUserId { get; private set; }
+        public string CustomerUserId { get; private set; }
+        public bool Tracking { get; private set; }
+
+        /// <summary>Events sent, as (name, values).</summary>
+        public readonly List<KeyValuePair<string, Dictionary<string, Java.Lang.Object>>> SentEvents = new List<KeyValuePair<string, Dictionary<string, Java.Lang.Object>>>();
+
+        /// <summary>Events held back until a customer user id is set.</summary>
+        public readonly List<KeyValuePair<string, Dictionary<string, Java.Lang.Object>>> HeldEvents = new List<KeyValuePair<string, Dictionary<string, Java.Lang.Object>>>();
+
+        public void WaitForCustomerUserId(bool wait)
+        {
+            WaitingForCustomerUserId = wait;
+        }
+
+        public void Init(string devKey, object conversionListener)
+        {
+            DevKey = devKey;
+        }
+
+        public void StartTracking(Android.App.Application application)
+        {
+            Tracking = true;
+            Console.WriteLine("[appsflyer] tracking started for " + application.PackageName + (WaitingForCustomerUserId ? ", held until a customer user id is set" : ""));
+        }
+
+        public void TrackEvent(Android.Content.Context context, string eventName, IDictionary<string, Java.Lang.Object> eventValues)
+        {
+            var e = new KeyValuePair<string, Dictionary<string, Java.Lang.Object>>(eventName, new Dictionary<string, Java.Lang.Object>(eventValues));
+            if (WaitingForCustomerUserId && CustomerUserId == null)
+                HeldEvents.Add(e);
+            else
+                SentEvents.Add(e);
+        }
+
+        public void SetCustomerIdAndTrack(string id, Android.App.Application application)
+        {
+            CustomerUserId = id;
+            SentEvents.AddRange(HeldEvents);
+            HeldEvents.Clear();
+        }
+    }
+}
+
+namespace Com.Facebook.Appevents
+{
+    public class AppEventsLogger
+    {
+        public static string UserID { get; set; }
+
+        /// <summary>Events logged by every logger, as (name, parameters).</summary>
+        public static readonly List<KeyValuePair<string, Android.OS.Bundle>> LoggedEvents = new List<KeyValuePair<string, Android.OS.Bundle>>();
+
+        public Android.Content.Context Context { get; private set; }
+
+        public static AppEventsLogger NewLogger(Android.Content.Context context)
+        {
+            return new AppEventsLogger { Context = context };
+        }
+
+        public void LogEvent(string eventName, Android.OS.Bundle parameters)
+        {
+            LoggedEvents.Add(new KeyValuePair<string, Android.OS.Bundle>(eventName, parameters));
+        }
+    }
+}
+
+namespace Ixtarex.DeltaDNA
+{
+    /// <summary>Module marker of the native DeltaDNA analytics binding; declares no members.</summary>
+    public class NativeDeltaDNADll
+    {
+    }
+}

@@ -1,0 +1,17 @@
+// Stand-in: the engine's console output, where its native log would go.
+using System;
+
+namespace Ixtarex.Engine
+{
+    /// <summary>Writes the stand-in engine's own messages to standard output.</summary>
+    public static class EngineLog
+    {
+        public static bool Quiet;
+
+        public static void Info(string tag, string message)
+        {
+            if (!Quiet)
+                Console.WriteLine("[" + tag + "] " + message);
+        }
+    }
+}

@@ -1,0 +1,225 @@
+// Stand-in: the engine's scene object, a named node holding components and child objects.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Ixtarex.Util;
+
+namespace Ixtarex.Engine
+{
+    public partial class GameObject : IRoutedEventNode
+    {
+        private readonly List<Component> components = new List<Component>();
+        private readonly List<GameObject> children = new List<GameObject>();
+        private bool enabled = true;
+
+        public GameObject(World world, string name = null)
+        {
+            World = world;
+            Name = name;
+        }
+
+        public string Name { get; set; }
+
+        public World World { get; private set; }
+
+        public GameObject Parent { get; private set; }
+
+        public bool IsSceneRoot
+        {
+            get { return World != null && World.Root == this; }
+        }
+
+        /// <summary>Kept when another level loads.</summary>
+        public bool KeepOnLoad { get; set; }
+
+        public bool CanSave { get; set; } = true;
+
+        public bool Destroyed { get; private set; }
+
+        public bool Enabled
+        {
+            get { return enabled; }
+            set
+            {
+                if (enabled == value)
+                    return;
+                enabled = value;
+                foreach (var c in AllComponents.ToList())
+                    c.UpdateActivation();
+            }
+        }
+
+        public bool ActiveInHierarchy
+        {
+            get { return enabled && !Destroyed && (Parent == null ? World != null : Parent.ActiveInHierarchy); }
+        }
+
+        public IReadOnlyList<GameObject> Children
+        {
+            get { return children; }
+        }
+
+        public IEnumerable<Component> Components
+        {
+            get { return components; }
+        }
+
+        /// <summary>The components of this object and of every object below it.</summary>
+        public IEnumerable<Component> AllComponents
+        {
+            get { return components.ToList().Concat(children.ToList().SelectMany(c => c.AllComponents)); }
+        }
+
+        public IEnumerable<Component> AllActiveComponents
+        {
+            get { return AllComponents.Where(c => c.Active); }
+        }
+
+        public T AddComponent<T>() where T : Component
+        {
+            return (T)AddComponent(typeof(T));
+        }
+
+        public Component AddComponent(Type type)
+        {
+            var component = (Component)Activator.CreateInstance(type, true);
+            components.Add(component);
+            component.GameObject = this;
+            component.Create();
+            World?.ComponentAdded(component);
+            return component;
+        }
+
+        public void RemoveComponent(Component component)
+        {
+            if (!components.Remove(component))
+                return;
+            component.DestroyComponent();
+            World?.ComponentRemoved(component);
+        }
+
+        public void RemoveComponent<T>() where T : Component
+        {
+            var c = GetComponent<T>();
+            if (c != null)
+                RemoveComponent(c);
+        }
+
+        public T GetComponent<T>() where T : class
+        {
+            return components.OfType<T>().FirstOrDefault();
+        }
+
+        public IEnumerable<T> GetComponents<T>() where T : class
+        {
+            return components.OfType<T>().ToList();
+        }
+
+        public T GetComponentInChildren<T>() where T : class
+        {
+            return AllComponents.OfType<T>().FirstOrDefault();
+        }
+
+        public IEnumerable<T> GetComponentsInChildren<T>() where T : class
+        {
+            return AllComponents.OfType<T>().ToList();
+        }
+
+        /// <summary>Adds a child object; template names what it is made from (null: an empty object).</summary>
+        public GameObject AddGameObject(object template, string name)
+        {
+            var child = new GameObject(World, name);
+            AddChild(child);
+            return child;
+        }
+
+        public GameObject AddGameObject(string name)
+        {
+            return AddGameObject(null, name);
+        }
+
+        public void AddChild(GameObject child)
+        {
+            child.Parent?.children.Remove(child);
+            child.Parent = this;
+            child.World = World;
+            children.Add(child);
+            foreach (var c in child.AllComponents.ToList())
+                c.UpdateActivation();
+        }
+
+        /// <summary>This object and every object below it, depth first.</summary>
+        public IEnumerable<GameObject> GetAllChildren()
+        {
+            yield return this;
+            foreach (var child in children.ToList())
+                foreach (var o in child.GetAllChildren())
+                    yield return o;
+        }
+
+        public GameObject GetChildByName(string name, bool recursive = false)
+        {
+            foreach (var child in children)
+            {
+                if (child.Name == name)
+                    return child;
+            }
+            if (recursive)
+            {
+                foreach (var child in children)
+                {
+                    var found = child.GetChildByName(name, true);
+                    if (found != null)
+                        return found;
+                }
+            }
+            return null;
+        }
+
+        public GameObject FindChild(string name)
+        {
+            return GetChildByName(name, true);
+        }
+
+        /// <summary>Ends this object, its children and their components, and detaches it.</summary>
+        public void Destroy()
+        {
+            if (Destroyed)
+                return;
+            foreach (var child in children.ToList())
+                child.Destroy();
+            foreach (var c in components.ToList())
+                RemoveComponent(c);
+            Destroyed = true;
+            Parent?.children.Remove(this);
+            Parent = null;
+        }
+
+        IRoutedEventNode IRoutedEventNode.ParentNode
+        {
+            get { return (IRoutedEventNode)Parent ?? World; }
+        }
+
+        public RoutedEventHandlers Handlers { get; } = new RoutedEventHandlers();
+
+        public void AddHandler<T>(RoutedEvent<T> evt, RoutedEventHandler<T> handler)
+        {
+            Handlers.Add(evt, handler);
+        }
+
+        public void RemoveHandler<T>(RoutedEvent<T> evt, RoutedEventHandler<T> handler)
+        {
+            Handlers.Remove(evt, handler);
+        }
+
+        public void RaiseEvent<T>(RoutedEvent<T> evt, T args)
+        {
+            RoutedEventHandlers.Raise(this, evt, args);
+        }
+
+        public override string ToString()
+        {
+            return Name ?? "GameObject";
+        }
+    }
+}

@@ -1,0 +1,17 @@
+// Stand-in: the engine's log, written to standard error.
+using System;
+
+namespace Ixtarex.Engine
+{
+    public static partial class Log
+    {
+        public static void Info(string format, params object[] args) { Write("info", format, args); }
+        public static void Warning(string format, params object[] args) { Write("warning", format, args); }
+        public static void Error(string format, params object[] args) { Write("error", format, args); }
+
+        private static void Write(string level, string format, object[] args)
+        {
+            Console.Error.WriteLine("[" + level + "] " + (args == null || args.Length == 0 ? format : string.Format(format, args)));
+        }
+    }
+}

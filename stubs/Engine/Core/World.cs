@@ -1,0 +1,206 @@
+// Stand-in: the engine's world. It holds the scene (Root), the level's components and the global
+// ones, loads levels by running what the host registered for each level file, runs the components'
+// lifecycle each frame and routes world events.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using Ixtarex.Util;
+
+namespace Ixtarex.Engine
+{
+    public class LevelArguments
+    {
+        public string Path;
+
+        public static LevelArguments FromFile(string path)
+        {
+            return new LevelArguments { Path = path };
+        }
+    }
+
+    public partial class World : IRoutedEventNode, IDisposable
+    {
+        private readonly List<Component> pendingStart = new List<Component>();
+        private readonly CancellationTokenSource cts = new CancellationTokenSource();
+        private CancellationTokenSource levelCts = new CancellationTokenSource();
+        private LevelArguments pendingLevel;
+        private TaskCompletionSource<bool> pendingLevelDone;
+
+        public World(GameApplication application, bool? isServer, bool headless)
+        {
+            Application = application;
+            IsServer = isServer;
+            Headless = headless;
+            Root = new GameObject(this, "Root");
+            GlobalComponents = Root.AddGameObject(null, "Global Components");
+            GlobalComponents.KeepOnLoad = true;
+            LevelComponents = Root.AddGameObject(null, "Level Components");
+        }
+
+        public GameApplication Application { get; }
+
+        public GameObject Root { get; }
+
+        /// <summary>Components that stay for the world's life.</summary>
+        public GameObject GlobalComponents { get; }
+
+        /// <summary>Components of the current level; replaced when a level loads.</summary>
+        public GameObject LevelComponents { get; private set; }
+
+        public GameObject SceneComponents
+        {
+            get { return LevelComponents; }
+        }
+
+        public bool? IsServer { get; set; }
+
+        public bool Headless { get; set; }
+
+        public string CurrentLevelPath { get; private set; }
+
+        public Time DeltaTime { get; private set; }
+
+        public Time ConstantDeltaTime { get; private set; }
+
+        public Time TotalTime { get; private set; }
+
+        public CancellationToken CancellationToken
+        {
+            get { return cts.Token; }
+        }
+
+        public CancellationToken LevelCancellationToken
+        {
+            get { return levelCts.Token; }
+        }
+
+        public bool Disposed { get; private set; }
+
+        public event EventHandler<Component> AnyComponentAdded;
+        public event EventHandler<Component> AnyComponentRemoved;
+
+        public Task LoadLevelFromIndex(int index, CancellationToken ct)
+        {
+            return LoadLevel(LevelArguments.FromFile(GameApplication.LevelPaths[index]));
+        }
+
+        /// <summary>Loads the level at the start of the next frame.</summary>
+        public Task LoadLevel(LevelArguments arguments)
+        {
+            pendingLevel = arguments;
+            pendingLevelDone = new TaskCompletionSource<bool>();
+            return pendingLevelDone.Task;
+        }
+
+        private void DoLoadLevel()
+        {
+            var level = pendingLevel;
+            var done = pendingLevelDone;
+            pendingLevel = null;
+            pendingLevelDone = null;
+            levelCts.Cancel();
+            levelCts = new CancellationTokenSource();
+            foreach (var child in Root.Children.ToList())
+            {
+                if (!child.KeepOnLoad)
+                    child.Destroy();
+            }
+            LevelComponents = Root.AddGameObject(null, "Level Components");
+            CurrentLevelPath = level.Path;
+            EngineLog.Info("engine", "level " + level.Path);
+            if (GameApplication.LevelBuilders.TryGetValue(level.Path, out var build))
+                build(this);
+            done.SetResult(true);
+        }
+
+        public T GetGlobalComponent<T>() where T : class
+        {
+            return GlobalComponents.GetComponent<T>() ?? Root.AllComponents.OfType<T>().FirstOrDefault();
+        }
+
+        public IEnumerable<T> EnumerateActiveComponents<T>() where T : class
+        {
+            return Root.AllComponents.Where(c => c.Active).OfType<T>().ToList();
+        }
+
+        internal void ComponentAdded(Component component)
+        {
+            pendingStart.Add(component);
+            AnyComponentAdded?.Invoke(this, component);
+        }
+
+        internal void ComponentRemoved(Component component)
+        {
+            pendingStart.Remove(component);
+            AnyComponentRemoved?.Invoke(this, component);
+        }
+
+        /// <summary>Runs one frame: a pending level load, starts, then the updates of active components.</summary>
+        public void Update(double dt)
+        {
+            if (Disposed)
+                return;
+            if (pendingLevel != null)
+                DoLoadLevel();
+            DeltaTime = Time.FromSeconds(dt);
+            ConstantDeltaTime = Time.FromSeconds(dt);
+            TotalTime = TotalTime + DeltaTime;
+            while (pendingStart.Count > 0)
+            {
+                var starting = pendingStart.ToList();
+                pendingStart.Clear();
+                foreach (var c in starting)
+                    c.Start();
+            }
+            var active = Root.AllComponents.Where(c => c.Active).ToList();
+            foreach (var c in active)
+                if (c.Active) c.OnUpdate();
+            foreach (var c in active)
+                if (c.Active) c.OnConstantUpdate();
+            foreach (var c in active)
+                if (c.Active) c.OnPostUpdate();
+            foreach (var c in active)
+                if (c.Active) c.OnBeforeRender();
+        }
+
+        /// <summary>Renders what camera sees into target; the stand-in draws nothing.</summary>
+        public void Render(RenderTarget target, CameraComponent camera, RenderFilter filter, GameObject root)
+        {
+        }
+
+        IRoutedEventNode IRoutedEventNode.ParentNode
+        {
+            get { return null; }
+        }
+
+        public RoutedEventHandlers Handlers { get; } = new RoutedEventHandlers();
+
+        public void AddHandler<T>(RoutedEvent<T> evt, RoutedEventHandler<T> handler)
+        {
+            Handlers.Add(evt, handler);
+        }
+
+        public void RemoveHandler<T>(RoutedEvent<T> evt, RoutedEventHandler<T> handler)
+        {
+            Handlers.Remove(evt, handler);
+        }
+
+        public void RaiseEvent<T>(RoutedEvent<T> evt, T args)
+        {
+            RoutedEventHandlers.Raise(this, evt, args);
+        }
+
+        public void Dispose()
+        {
+            if (Disposed)
+                return;
+            Root.Destroy();
+            Disposed = true;
+            levelCts.Cancel();
+            cts.Cancel();
+            Application?.Worlds.Remove(this);
+        }
+    }
+}

@@ -1,0 +1,62 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Com.Appsflyer;
+using Ixtarex.Engine;
+using XaLaunchANMP;
+using Xunit;
+
+namespace Tests.Start
+{
+    public class LauncherTests : IDisposable
+    {
+        private readonly XamarinMainActivity activity = new XamarinMainActivity();
+
+        public LauncherTests()
+        {
+            Native.Register();
+            activity.Intent.PutExtra("phantomArgs", "a:b");
+            activity.OnCreate(null);
+        }
+
+        public void Dispose()
+        {
+            MainLoop.Quit();
+            activity.Finish();
+        }
+
+        [Fact]
+        public void OnCreateStartsTheMainLoopAndRegistersAppsFlyer()
+        {
+            Assert.True(MainLoop.Running);
+            Assert.Equal(MainLoop.ModeType.UI, GameApplication.Instance.Mode);
+            Assert.Equal(new[] { Path.Combine(MainLoop.Executable, "..", ".."), "a", "b" }, GameApplication.Instance.Args.Args);
+
+            // The AppsFlyer provider registered disabled, and receives the events tracked; AppsFlyer
+            // holds them until a customer user id is set.
+            Assert.Equal("False", ApplicationContext.Data.Get("appsflyer", ""));
+            AppsFlyerLib.Instance.HeldEvents.Clear();
+            GenericTrackingProvider.TrackEvent(new GenericTrackingEvent("levelUp", new Dictionary<string, object> { { "level", 3 }, { "big", 5L } }));
+            var held = Assert.Single(AppsFlyerLib.Instance.HeldEvents);
+            Assert.Equal("levelUp", held.Key);
+            Assert.Equal(3, ((Java.Lang.Integer)held.Value["level"]).Value);
+            Assert.Null(held.Value["big"]);
+        }
+
+        [Fact]
+        public void KeyboardListenerReachesInputManager()
+        {
+            var events = new List<string>();
+            var input = GameApplication.Instance.GetSystem<InputManager>();
+            input.KeyboardWillShow += (s, e) => events.Add($"show {e.KeyboardX},{e.KeyboardY} {e.KeyboardWidth}x{e.KeyboardHeight}");
+            input.KeyboardWillHide += (s, e) => events.Add("hide");
+
+            activity.Window.SetSoftKeyboardHeight(0);   // the first layout only records the height
+            activity.Window.SetSoftKeyboardHeight(380);
+            activity.Window.SetSoftKeyboardHeight(300); // a change under a fifth of the height is no keyboard
+            activity.Window.SetSoftKeyboardHeight(0);
+
+            Assert.Equal(new[] { "show 0,700 1920x380", "hide" }, events);
+        }
+    }
+}
