@@ -1,0 +1,117 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Net.Http.Headers;
+using System.Text;
+using System.Threading.Tasks;
+using Ixtarex.OnlinePlatform;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace Tests.Online
+{
+    public class ServicesTests : OnlineTest
+    {
+        [Fact]
+        public async Task LeaderboardKeepsEachPlayersBestScoreRanked()
+        {
+            var alice = await Open("alice");
+            var bob = await Open("bob");
+            await alice.GetService<LeaderboardService>().GetLeaderboard("weekly").PostScore(100, Ct);
+            await bob.GetService<LeaderboardService>().GetLeaderboard("weekly").PostScore(50, Ct);
+            await alice.GetService<LeaderboardService>().GetLeaderboard("weekly").PostScore(80, Ct);
+
+            var scores = await bob.GetService<LeaderboardService>().GetLeaderboard("weekly").GetScores(10, Ct);
+            Assert.Equal(new[] { "1 alice 100", "2 bob 50" }, scores.Select(x => x.Rank + " " + x.Name + " " + x.Score));
+
+            // In ascending order the lower time is the better one.
+            await alice.GetService<LeaderboardService>().GetLeaderboard("laps", Leaderboard.LeaderboardSort.Ascending).PostScore(70, Ct);
+            await bob.GetService<LeaderboardService>().GetLeaderboard("laps", Leaderboard.LeaderboardSort.Ascending).PostScore(65, Ct);
+            Assert.Equal("bob", (await alice.GetService<LeaderboardService>().GetLeaderboard("laps", Leaderboard.LeaderboardSort.Ascending).GetScores(1, Ct)).Single().Name);
+        }
+
+        [Fact]
+        public async Task MessagesWaitForTheirReceiver()
+        {
+            var alice = await Open("alice");
+            var bob = await Open("bob");
+            await alice.GetService<MessagingService>().GetMessaging("inbox").SendMessage(bob.FedId, new JObject { ["gift"] = "coins" }, Ct);
+
+            var inbox = bob.GetService<MessagingService>().GetMessaging("inbox");
+            var message = Assert.Single(await inbox.ReceiveMessages(Ct));
+            Assert.Equal((string)alice.FedId, (string)message["from"]);
+            Assert.Equal("coins", (string)message["body"]["gift"]);
+            Assert.Empty(await inbox.ReceiveMessages(Ct));
+        }
+
+        [Fact]
+        public async Task AssetsAndCoupons()
+        {
+            Server.AddAsset(ClientId, "config.json", Encoding.UTF8.GetBytes("{\"version\":7}"), new JObject { ["kind"] = "config" });
+            Server.AddCoupon(ClientId, "WELCOME", new JObject { ["coins"] = 100 });
+            var alice = await Open("alice");
+            var assets = alice.GetService<AssetsService>();
+
+            Assert.Equal(7, (int)(await assets.GetJsonAsset("config.json", Ct))["version"]);
+            Assert.Equal(7, (int)(await AssetsService.GetJsonAsset(ClientId, Server.EnvironmentSwitcher, "config.json", Ct))["version"]);
+            Assert.Equal("[\"config.json\"]", await assets.GetAssets(ClientId, Ct));
+            Assert.Equal("\"config\"", await assets.GetAssetMetadata("config.json", "kind", Ct));
+            Assert.Equal("{\"ver", Encoding.UTF8.GetString(await assets.GetAsset("config.json", new RangeHeaderValue(0, 4), Ct)));
+
+            // The etag of a copy held makes the service answer that nothing changed.
+            var (_, etag) = await assets.GetAssetEtag("config.json", null, null, Ct);
+            var unchanged = await Assert.ThrowsAsync<OnlineRequestFailedException>(() => assets.GetAssetEtag("config.json", EntityTagHeaderValue.Parse(etag), null, Ct));
+            Assert.Equal(HttpStatusCode.NotModified, unchanged.Response.StatusCode);
+
+            Assert.Equal("{\"coins\":100}", Encoding.UTF8.GetString(await assets.RedeemCoupon("WELCOME", Ct)));
+            var again = await Assert.ThrowsAsync<OnlineRequestFailedException>(() => assets.RedeemCoupon("WELCOME", Ct));
+            Assert.Equal(HttpStatusCode.Conflict, again.Response.StatusCode);
+        }
+
+        [Fact]
+        public async Task GamePortalRunsTheNamedCallForThePlayer()
+        {
+            Server.PortalCalls["double"] = (fedId, parameters) => new JObject { ["for"] = fedId, ["result"] = 2 * (int)parameters["n"] };
+            var alice = await Open("alice");
+
+            var answer = await alice.GetService<GamePortalService>().SendRequest("double", new RequestParameters { { "n", 21 } }, Ct);
+            Assert.Equal(42, (int)answer.Token["result"]);
+            Assert.Equal((string)alice.FedId, (string)answer.Token["for"]);
+        }
+
+        [Fact]
+        public async Task BanToolCampaignBansThePlayer()
+        {
+            Server.Moderators["mod@example.com"] = "modpw";
+            Server.BanReasons.Add("cheating");
+            var alice = await Open("alice");
+            await Open("cheater");
+            var banTool = alice.GetService<BanToolService>();
+            Assert.Null(await banTool.RetrieveReasons(Ct));
+
+            banTool.BanToolCredential = "mod@example.com";
+            banTool.BanToolPassword = "modpw";
+            Assert.Contains("cheating", await banTool.RetrieveReasons(Ct));
+            await banTool.ApplyActions(Ct, new List<SuspiciousUser> { new SuspiciousUser { Credential = "anonymous:cheater", Reason = "cheating" } },
+                new List<BanToolCampaign.SanctionType> { BanToolCampaign.SanctionType.Ban }, "aimbot");
+            await banTool.RetrieveCampaigns(Ct, 1, action: "Ban");
+
+            var refused = await Assert.ThrowsAsync<OnlineRequestFailedException>(() => Open("cheater"));
+            Assert.Equal(HttpStatusCode.Forbidden, refused.Response.StatusCode);
+        }
+
+        [Fact]
+        public async Task CrmConfigFollowsThePlayersProfile()
+        {
+            Server.CrmConfig = JObject.Parse("{\"base\":{\"offer\":\"none\",\"ads\":true},\"segments\":[{\"when\":{\"country\":\"FR\"},\"set\":{\"offer\":\"fr_pack\"}}]}");
+            var alice = await Open("alice");
+            var bob = await Open("bob");
+            await alice.GetService<SocialProfileService>().UpdateSocialProfile(Ct, country: "FR");
+
+            var crm = alice.GetService<CrmService>().GetCRM();
+            Assert.Equal("fr_pack", (string)(await crm.LoadConfig(Ct))["offer"]);
+            Assert.True((bool)crm.Config["ads"]);
+            Assert.Equal("none", (string)(await bob.GetService<CrmService>().GetCRM().LoadConfig(Ct))["offer"]);
+        }
+    }
+}
