@@ -495,6 +495,86 @@ namespace Ixtarex.Engine.PhysX
 
 
         /// <summary>
+        /// The first hit of a sphere moved from center along direction, at most maxDistance;
+        /// collider, when given, is left out.
+        /// </summary>
+        public unsafe CollisionResult SphereSweepClosest(Vector3 center, float radius, Vector3 direction, float maxDistance, CollisionMask layerMask, ICollider collider = null)
+        {
+            Vector3 hitP = Vector3.Zero;
+            Vector3 normal = Vector3.Zero;
+            IntPtr colliderPtr = IntPtr.Zero;
+            if (this.DefaultPhysicsSceneComponent.SphereSweepClosest(center, radius, direction, maxDistance, (int)layerMask, (IntPtr)(&colliderPtr), (IntPtr)(&hitP), (IntPtr)(&normal), ExcludedHandle(collider)))
+            {
+                return SweepResult(hitP, normal, colliderPtr);
+            }
+            return CollisionResult.False;
+        }
+
+        public unsafe CollisionResult BoxSweepClosest(Vector3 center, Vector3 halfExtents, Vector3 direction, float maxDistance, CollisionMask layerMask, ICollider collider = null)
+        {
+            Vector3 hitP = Vector3.Zero;
+            Vector3 normal = Vector3.Zero;
+            IntPtr colliderPtr = IntPtr.Zero;
+            if (this.DefaultPhysicsSceneComponent.BoxSweepClosest(center, halfExtents, direction, maxDistance, (int)layerMask, (IntPtr)(&colliderPtr), (IntPtr)(&hitP), (IntPtr)(&normal), ExcludedHandle(collider)))
+            {
+                return SweepResult(hitP, normal, colliderPtr);
+            }
+            return CollisionResult.False;
+        }
+
+        public IEnumerable<CollisionResult> SphereSweepAll(Vector3 center, float radius, Vector3 direction, float maxDistance, CollisionMask layerMask, ICollider collider = null)
+        {
+            return SweepAll((hits, normals, materials, colliders, max) => this.DefaultPhysicsSceneComponent.SphereSweepAll(center, radius, direction, maxDistance, (int)layerMask, hits, normals, materials, colliders, max, ExcludedHandle(collider)));
+        }
+
+        public IEnumerable<CollisionResult> BoxSweepAll(Vector3 center, Vector3 halfExtents, Vector3 direction, float maxDistance, CollisionMask layerMask, ICollider collider = null)
+        {
+            return SweepAll((hits, normals, materials, colliders, max) => this.DefaultPhysicsSceneComponent.BoxSweepAll(center, halfExtents, direction, maxDistance, (int)layerMask, hits, normals, materials, colliders, max, ExcludedHandle(collider)));
+        }
+
+        private static IntPtr ExcludedHandle(ICollider collider)
+        {
+            return collider == null ? IntPtr.Zero : (collider as INativeReference).Self;
+        }
+
+        private CollisionResult SweepResult(Vector3 hitP, Vector3 normal, IntPtr colliderPtr)
+        {
+            return new CollisionResult()
+            {
+                Collided = true,
+                CollisionPoint = hitP,
+                CollisionNormal = normal,
+                Collider = physicsObjectsByHandles[colliderPtr] as ICollider
+            };
+        }
+
+        /// <summary>
+        /// Same buffers and limit of 16 hits as CollideAllWithLine.
+        /// </summary>
+        private IEnumerable<CollisionResult> SweepAll(Func<IntPtr, IntPtr, IntPtr, IntPtr, int, int> sweep)
+        {
+            const int bufferLength = 16;
+
+            Vector3[] hits = new Vector3[bufferLength];
+            Vector3[] normals = new Vector3[bufferLength];
+            int[] materials = new int[bufferLength];
+            IntPtr[] colliders = new IntPtr[bufferLength];
+
+            int count = 0;
+            unsafe
+            {
+                fixed (Vector3* hitsPtr = &hits[0])
+                fixed (Vector3* normalsPtr = &normals[0])
+                fixed (int* materialsPtr = &materials[0])
+                fixed (IntPtr* collidersPtr = &colliders[0])
+                {
+                    count = sweep((IntPtr)hitsPtr, (IntPtr)normalsPtr, (IntPtr)materialsPtr, (IntPtr)collidersPtr, bufferLength);
+                }
+            }
+            return GenerateCollisionResults(hits, normals, materials, colliders, count);
+        }
+
+        /// <summary>
         /// Lazy like the line overload; each handle must still be registered when enumeration
         /// reaches it.
         /// </summary>

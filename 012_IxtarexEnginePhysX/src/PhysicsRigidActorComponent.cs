@@ -710,6 +710,19 @@ namespace Ixtarex.Engine.PhysX
         }
 
         [DllImport("NativePhysX", CallingConvention = CallingConvention.Cdecl)]
+        private static extern void PhysicsRigidActorComponent_GetTransform_private(IntPtr self, IntPtr current, IntPtr ret);
+
+        /// <summary>
+        /// The native actor's pose, with current's scale; current itself when there is no actor.
+        /// </summary>
+        protected unsafe Transform GetTransform_private(Transform current)
+        {
+            Transform value = current;
+            PhysicsRigidActorComponent_GetTransform_private(((INativeReference)this).Self, new IntPtr(&current), new IntPtr(&value));
+            return value;
+        }
+
+        [DllImport("NativePhysX", CallingConvention = CallingConvention.Cdecl)]
         [return: MarshalAs(UnmanagedType.U1)]
         private static extern bool
             PhysicsRigidActorComponent_GetIsSleeping_private(IntPtr self);

@@ -1,0 +1,14 @@
+// Stand-in: the engine's set of collision layers, one bit a layer.
+using System;
+
+namespace Ixtarex.Engine
+{
+    [Flags]
+    public enum CollisionMask
+    {
+        None = 0,
+        Default = 1 << 0,
+        Raycast = 1 << 1,
+        All = -1,
+    }
+}

@@ -1,0 +1,15 @@
+// Stand-in: the engine's access to a world's physics, the global BasePhysics component.
+namespace Ixtarex.Engine
+{
+    public static class WorldPhysics
+    {
+        /// <summary>
+        /// The world's physics, or null. Generic so that, where a physics module's own GetPhysics(World)
+        /// is imported too, that non-generic one is chosen.
+        /// </summary>
+        public static BasePhysics GetPhysics<TWorld>(this TWorld world) where TWorld : World
+        {
+            return world.GetGlobalComponent<BasePhysics>();
+        }
+    }
+}
