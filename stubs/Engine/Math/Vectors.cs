@@ -16,7 +16,7 @@ namespace Ixtarex.Engine
         public static readonly Vector2 UnitX = new Vector2(1, 0);
         public static readonly Vector2 UnitY = new Vector2(0, 1);
 
-        public float Length { get { return (float)Math.Sqrt(X * X + Y * Y); } }
+        public float Length { get { return (float)System.Math.Sqrt(X * X + Y * Y); } }
         public float LengthSquared { get { return X * X + Y * Y; } }
 
         public Vector2 Normalized
@@ -27,8 +27,8 @@ namespace Ixtarex.Engine
         public static float Dot(Vector2 a, Vector2 b) { return a.X * b.X + a.Y * b.Y; }
         public static float Distance(Vector2 a, Vector2 b) { return (a - b).Length; }
         public static Vector2 Lerp(Vector2 a, Vector2 b, float t) { return a + (b - a) * t; }
-        public static Vector2 Min(Vector2 a, Vector2 b) { return new Vector2(Math.Min(a.X, b.X), Math.Min(a.Y, b.Y)); }
-        public static Vector2 Max(Vector2 a, Vector2 b) { return new Vector2(Math.Max(a.X, b.X), Math.Max(a.Y, b.Y)); }
+        public static Vector2 Min(Vector2 a, Vector2 b) { return new Vector2(System.Math.Min(a.X, b.X), System.Math.Min(a.Y, b.Y)); }
+        public static Vector2 Max(Vector2 a, Vector2 b) { return new Vector2(System.Math.Max(a.X, b.X), System.Math.Max(a.Y, b.Y)); }
 
         public static Vector2 operator +(Vector2 a, Vector2 b) { return new Vector2(a.X + b.X, a.Y + b.Y); }
         public static Vector2 operator -(Vector2 a, Vector2 b) { return new Vector2(a.X - b.X, a.Y - b.Y); }
@@ -63,7 +63,7 @@ namespace Ixtarex.Engine
         public static readonly Vector3 UnitY = new Vector3(0, 1, 0);
         public static readonly Vector3 UnitZ = new Vector3(0, 0, 1);
 
-        public float Length { get { return (float)Math.Sqrt(LengthSquared); } }
+        public float Length { get { return (float)System.Math.Sqrt(LengthSquared); } }
         public float LengthSquared { get { return X * X + Y * Y + Z * Z; } }
 
         public Vector3 Normalized
@@ -76,8 +76,8 @@ namespace Ixtarex.Engine
         public static float Distance(Vector3 a, Vector3 b) { return (a - b).Length; }
         public static float DistanceSquared(Vector3 a, Vector3 b) { return (a - b).LengthSquared; }
         public static Vector3 Lerp(Vector3 a, Vector3 b, float t) { return a + (b - a) * t; }
-        public static Vector3 Min(Vector3 a, Vector3 b) { return new Vector3(Math.Min(a.X, b.X), Math.Min(a.Y, b.Y), Math.Min(a.Z, b.Z)); }
-        public static Vector3 Max(Vector3 a, Vector3 b) { return new Vector3(Math.Max(a.X, b.X), Math.Max(a.Y, b.Y), Math.Max(a.Z, b.Z)); }
+        public static Vector3 Min(Vector3 a, Vector3 b) { return new Vector3(System.Math.Min(a.X, b.X), System.Math.Min(a.Y, b.Y), System.Math.Min(a.Z, b.Z)); }
+        public static Vector3 Max(Vector3 a, Vector3 b) { return new Vector3(System.Math.Max(a.X, b.X), System.Math.Max(a.Y, b.Y), System.Math.Max(a.Z, b.Z)); }
 
         public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.X + b.X, a.Y + b.Y, a.Z + b.Z); }
         public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.X - b.X, a.Y - b.Y, a.Z - b.Z); }

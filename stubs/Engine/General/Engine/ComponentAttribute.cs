@@ -1,0 +1,24 @@
+// Stand-in: registers a component type under its path in the editor's component menu.
+using System;
+
+namespace Ixtarex.Engine
+{
+    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
+    public class ComponentAttribute : Attribute
+    {
+        public ComponentAttribute(string typePath = null, bool loadEditComponent = false, string defaultParent = null, bool serverOnly = false, bool dependency = false)
+        {
+            TypePath = typePath;
+            LoadEditComponent = loadEditComponent;
+            DefaultParent = defaultParent;
+            ServerOnly = serverOnly;
+            Dependency = dependency;
+        }
+
+        public string TypePath { get; }
+        public bool LoadEditComponent { get; }
+        public string DefaultParent { get; }
+        public bool ServerOnly { get; }
+        public bool Dependency { get; }
+    }
+}

@@ -1,0 +1,37 @@
+// Stand-in: members of the engine's Vector2 (Vectors.cs) that the code also calls; real math.
+using System;
+
+namespace Ixtarex.Engine
+{
+    public partial struct Vector2
+    {
+        public static readonly Vector2 Up = new Vector2(0, 1);
+        public static readonly Vector2 Down = new Vector2(0, -1);
+        public static readonly Vector2 Left = new Vector2(-1, 0);
+        public static readonly Vector2 Right = new Vector2(1, 0);
+
+        public bool IsZero { get { return X == 0f && Y == 0f; } }
+        public float LengthSq { get { return LengthSquared; } }
+        public float SqrMagnitude { get { return LengthSquared; } }
+
+        public Vector2 GetNormalized() { return Normalized; }
+        public void Normalize() { this = Normalized; }
+        public float DistanceSq(Vector2 o) { return (this - o).LengthSquared; }
+        public float Distance(Vector2 o) { return (this - o).Length; }
+
+        /// <summary>v turned counter-clockwise by angle.</summary>
+        public static Vector2 Rotate(Vector2 v, Angle angle)
+        {
+            float c = angle.Cos, s = angle.Sin;
+            return new Vector2(v.X * c - v.Y * s, v.X * s + v.Y * c);
+        }
+
+        /// <summary>The signed angle that turns this towards o.</summary>
+        public Angle AngleBetween(Vector2 o)
+        {
+            return Angle.FromRadians((float)System.Math.Atan2(X * o.Y - Y * o.X, X * o.X + Y * o.Y));
+        }
+
+        public Angle AngleBetweenUnit(Vector2 o) { return AngleBetween(o); }
+    }
+}

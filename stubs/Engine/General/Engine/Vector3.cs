@@ -1,0 +1,43 @@
+// Stand-in: members of the engine's Vector3 (Vectors.cs) that the code also calls; real math.
+// +Y is up, +Z is front, +X is right.
+using System;
+
+namespace Ixtarex.Engine
+{
+    public partial struct Vector3
+    {
+        public static readonly Vector3 Up = new Vector3(0, 1, 0);
+        public static readonly Vector3 Down = new Vector3(0, -1, 0);
+        public static readonly Vector3 Front = new Vector3(0, 0, 1);
+        public static readonly Vector3 Forward = Front;
+        public static readonly Vector3 Back = new Vector3(0, 0, -1);
+        public static readonly Vector3 Right = new Vector3(1, 0, 0);
+        public static readonly Vector3 Left = new Vector3(-1, 0, 0);
+
+        public bool IsZero { get { return X == 0f && Y == 0f && Z == 0f; } }
+        public float LengthSq { get { return LengthSquared; } }
+        public float Magnitude { get { return Length; } }
+
+        public Vector3 GetNormalized() { return Normalized; }
+        public void Normalize() { this = Normalized; }
+        public static Vector3 Normalize(Vector3 v) { return v.Normalized; }
+        public float Dot(Vector3 o) { return Dot(this, o); }
+        public float DotProduct(Vector3 o) { return Dot(this, o); }
+        public static float DotProduct(Vector3 a, Vector3 b) { return Dot(a, b); }
+        public Vector3 Cross(Vector3 o) { return Cross(this, o); }
+        public float DistanceSq(Vector3 o) { return (this - o).LengthSquared; }
+        public static float DistanceSq(Vector3 a, Vector3 b) { return (a - b).LengthSquared; }
+        public Vector3 WithY(float y) { return new Vector3(X, y, Z); }
+        public static Vector3 Abs(Vector3 v) { return new Vector3(System.Math.Abs(v.X), System.Math.Abs(v.Y), System.Math.Abs(v.Z)); }
+
+        /// <summary>v mirrored on the plane with the given normal.</summary>
+        public static Vector3 Reflect(Vector3 v, Vector3 normal) { return v - 2f * Dot(v, normal) * normal; }
+
+        /// <summary>The unsigned angle between this and o.</summary>
+        public Angle AngleBetween(Vector3 o)
+        {
+            float d = Dot(Normalized, o.Normalized);
+            return Angle.FromRadians((float)System.Math.Acos(System.Math.Max(-1f, System.Math.Min(1f, d))));
+        }
+    }
+}
