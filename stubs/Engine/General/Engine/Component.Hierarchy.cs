@@ -1,0 +1,39 @@
+// Stand-in: the engine component's view of its object's hierarchy, and the template overrides it keeps
+// (levels are made in code here, so no component has a template).
+using System.Collections.Generic;
+using System.Linq;
+using Ixtarex.Templates;
+
+namespace Ixtarex.Engine
+{
+    public abstract partial class Component
+    {
+        private readonly HashSet<TName> templateOverrides = new HashSet<TName>();
+
+        /// <summary>The component's object, then that object's parents, up to the root.</summary>
+        public IEnumerable<GameObject> Parents
+        {
+            get { return GameObject?.ParentsAndSelf ?? Enumerable.Empty<GameObject>(); }
+        }
+
+        /// <summary>The template the component was made from.</summary>
+        public object Template
+        {
+            get { return null; }
+        }
+
+        /// <summary>The properties whose value is the component's own rather than its template's.</summary>
+        public IEnumerable<TName> GetTemplateOverrides()
+        {
+            return templateOverrides.ToList();
+        }
+
+        public void SetTemplateOverride(TName name, bool overridden)
+        {
+            if (overridden)
+                templateOverrides.Add(name);
+            else
+                templateOverrides.Remove(name);
+        }
+    }
+}
