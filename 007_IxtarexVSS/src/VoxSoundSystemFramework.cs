@@ -567,7 +567,7 @@ namespace Ixtarex.VSS
     // VoxSound C++ framework that would lead to a crash at the application exit. It has no
     // additional purpose as SOW2-6509 gets fixed.
     // </summary>
-    extern public static void CleanShutdown();
+    public static partial void CleanShutdown();
 
     // <summary>
     // DestroyContext
@@ -586,21 +586,21 @@ namespace Ixtarex.VSS
     //
     // Add a context to be updated from the central component.
     // </summary>
-    extern public static void AddContext(AudioContextComponent audioContextComponent);
+    public static partial void AddContext(AudioContextComponent audioContextComponent);
 
     // <summary>
     // RemoveContext
     //
     // Remove a context from being updated from the central component.
     // </summary>
-    extern public static void RemoveContext(AudioContextId audioContextComponentId);
+    public static partial void RemoveContext(AudioContextId audioContextComponentId);
 
     // <summary>
     // DestroyListener
     //
     // Destroys a listener.
     // </summary>
-    extern public static void DestroyListener(ListenerId listenerID);
+    public static partial void DestroyListener(ListenerId listenerID);
 
     // <summary>
     // Loads bank and action and container labels from editor.
@@ -608,17 +608,17 @@ namespace Ixtarex.VSS
     //
     // setupBankFileName: path of the main vss file. In this second version, the labels are loaded instead of the vssbin file. This vssbin was the editor only information and is now deprecated.
     // </summary>
-    extern public static void LoadEditorSetupInfo(string setupBankFileName);
+    public static partial void LoadEditorSetupInfo(string setupBankFileName);
 
-    extern public static void LoadEditorBankInfo(string bankFileName);
+    public static partial void LoadEditorBankInfo(string bankFileName);
 
-    extern public static void StartVssAction(string actionLabel, float x, float y, float z, AudioContextId contextId);
+    public static partial void StartVssAction(string actionLabel, float x, float y, float z, AudioContextId contextId);
 
-    extern public static void StopAllContainers(GlobalActorId actorId);
+    public static partial void StopAllContainers(GlobalActorId actorId);
 
-    extern public static void PauseMasterBus(GlobalActorId actorId);
+    public static partial void PauseMasterBus(GlobalActorId actorId);
 
-    extern public static void ResumeMasterBus(GlobalActorId actorId);
+    public static partial void ResumeMasterBus(GlobalActorId actorId);
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     private static void StartActionFromLabel(string actionLabel, GlobalActorId actorId)
@@ -651,103 +651,103 @@ namespace Ixtarex.VSS
     private static Ixtarex.Logs.LogLevel s_currentLogLevel = Ixtarex.Logs.LogLevel.Warning;
 
     [TemplateIgnore(true)]
-    extern nint INativeReference.Self
+    nint INativeReference.Self
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        get;
+        get { return self; }
     }
 
-    protected extern event Action Disposing;
+    protected partial event Action Disposing;
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    protected extern void InitSelf(nint _self, bool autoDestroy = true);
+    protected partial void InitSelf(nint _self, bool autoDestroy = true);
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    private extern void CloseHandle();
+    private partial void CloseHandle();
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    extern void IDisposable.Dispose();
+    void IDisposable.Dispose() => Dispose2(true);
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public extern void Dispose();
+    public partial void Dispose();
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    protected virtual extern void Dispose2(bool disposing);
+    protected virtual partial void Dispose2(bool disposing);
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    extern public static void Commit();
+    public static partial void Commit();
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    extern public static void SetEnabled([MarshalAs(UnmanagedType.U1)] bool enabled);
+    public static partial void SetEnabled([MarshalAs(UnmanagedType.U1)] bool enabled);
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    extern public static void Initialize();
+    public static partial void Initialize();
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    extern public static void Shutdown();
+    public static partial void Shutdown();
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    extern public static void SetAndroidJavaVM(nint javaVM);
+    public static partial void SetAndroidJavaVM(nint javaVM);
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    extern public static void SetAndroidMainActivity(nint androidMainActivity);
+    public static partial void SetAndroidMainActivity(nint androidMainActivity);
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    extern public static void UnloadDataBank(uint inDataBank);
+    public static partial void UnloadDataBank(uint inDataBank);
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    extern protected static void DestroyContext_private(AudioContextId inContextID);
+    protected static partial void DestroyContext_private(AudioContextId inContextID);
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    extern public static void DestroyActor(GlobalActorId inActorId);
+    public static partial void DestroyActor(GlobalActorId inActorId);
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    extern public static void SetActorPosition(GlobalActorId inActorID, float x, float y, float z);
+    public static partial void SetActorPosition(GlobalActorId inActorID, float x, float y, float z);
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    extern public static void SetActorDirection(GlobalActorId inActorID, float x, float y, float z);
+    public static partial void SetActorDirection(GlobalActorId inActorID, float x, float y, float z);
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    extern public static void SetActorVelocity(GlobalActorId inActorID, float x, float y, float z);
+    public static partial void SetActorVelocity(GlobalActorId inActorID, float x, float y, float z);
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    extern protected static void DestroyListener_private(ListenerId inListenerId);
+    protected static partial void DestroyListener_private(ListenerId inListenerId);
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    extern public static void SetListenerPosition(ListenerId inListenerID, float x, float y, float z);
+    public static partial void SetListenerPosition(ListenerId inListenerID, float x, float y, float z);
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    extern public static void SetListenerOrientation(ListenerId inListenerID, float front_x, float front_y, float front_z, float up_x, float up_y, float up_z);
+    public static partial void SetListenerOrientation(ListenerId inListenerID, float front_x, float front_y, float front_z, float up_x, float up_y, float up_z);
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    extern public static void SetListenerVelocity(ListenerId inListenerID, float x, float y, float z);
+    public static partial void SetListenerVelocity(ListenerId inListenerID, float x, float y, float z);
 
     /// <summary>
     /// C# picks the overload by argument type. For example, 1 selects the int version, 1f the float
     /// one and "1" the string one, and the native side receives a different call in each case.
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
-    extern public static void SetVariable(uint inVariableId, int inIntValue, GlobalActorId objectId);
+    public static partial void SetVariable(uint inVariableId, int inIntValue, GlobalActorId objectId);
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    extern public static void SetVariable(uint inVariableId, float inFloatValue, GlobalActorId objectId);
+    public static partial void SetVariable(uint inVariableId, float inFloatValue, GlobalActorId objectId);
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    extern public static void SetVariable(uint inVariableId, string inStringValue, GlobalActorId objectId);
+    public static partial void SetVariable(uint inVariableId, string inStringValue, GlobalActorId objectId);
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    extern public static void SetVariable(string inVariableName, int inIntValue, GlobalActorId objectId);
+    public static partial void SetVariable(string inVariableName, int inIntValue, GlobalActorId objectId);
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    extern public static void SetVariable(string inVariableName, float inFloatValue, GlobalActorId objectId);
+    public static partial void SetVariable(string inVariableName, float inFloatValue, GlobalActorId objectId);
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    extern public static void SetVariable(string inVariableName, string inStringValue, GlobalActorId objectId);
+    public static partial void SetVariable(string inVariableName, string inStringValue, GlobalActorId objectId);
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    extern public static void SetUserParameter(int definition, int type, string value);
+    public static partial void SetUserParameter(int definition, int type, string value);
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    extern public static void SetSoundWhileUnfocused([MarshalAs(UnmanagedType.U1)] bool isAllowed);
+    public static partial void SetSoundWhileUnfocused([MarshalAs(UnmanagedType.U1)] bool isAllowed);
   }
 }

@@ -3,7 +3,6 @@ using System.Runtime.InteropServices;
 using Ixtarex.Engine;
 using Ixtarex.Templates;
 using NetAction = System.Action;
-using TemplateIgnore = Ixtarex.Templates.TemplateIgnoreAttribute;
 using System.Collections.Generic;
 
 namespace Ixtarex.Recast {
