@@ -112,9 +112,13 @@ namespace Ixtarex.Recast
             return NavMeshComponent_AddObstacle(((INativeReference)this).Self, ref position, (IntPtr)data, count, height);
         }
 
+        /// <summary>
+        /// Once the mesh is destroyed its obstacles are gone with it, and this removes nothing.
+        /// </summary>
         public void RemoveObstacle(int obstacleRef)
         {
-            NavMeshComponent_RemoveObstacle(((INativeReference)this).Self, obstacleRef);
+            if (self != IntPtr.Zero)
+                NavMeshComponent_RemoveObstacle(self, obstacleRef);
         }
 
         /// <summary>

@@ -124,14 +124,14 @@ namespace Ixtarex.Recast {
     }
 
     /// <summary>
-    /// Pinning the copied arguments keeps their addresses fixed for the native call; results are
-    /// read back through the getters below.
+    /// The copied arguments live on the stack, so their addresses stay fixed for the native call;
+    /// results are read back through the getters below.
     /// </summary>
     public bool ComputePath(Vector3 start, Vector3 end, int maxPoints) {
       unsafe {
         { 
-          fixed (Vector3* _start = &start) 
-            fixed (Vector3* _end = &end) 
+          Vector3* _start = &start;
+            Vector3* _end = &end;
               {
                 return NavQuery_ComputePath(((INativeReference)this).Self, (IntPtr)_start, (IntPtr)_end, maxPoints);
               }

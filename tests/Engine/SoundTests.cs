@@ -1,0 +1,87 @@
+using System;
+using System.IO;
+using System.Runtime.InteropServices;
+using Ixtarex.Engine;
+using Ixtarex.VSS;
+using Xunit;
+
+namespace Tests.Engine
+{
+    public class SoundTests : IDisposable
+    {
+        private const string Jingle = "c0ffee00-0000-0000-0000-000000000001";
+
+        [DllImport("__Internal")]
+        private static extern int VoxSoundSystemFramework_StandIn_PlayingCount(ulong context, string container);
+
+        private readonly string dir = Directory.CreateTempSubdirectory("vss").FullName;
+        private readonly World world = new World(null, false, false);
+
+        /// <summary>
+        /// The editor's setup file and a bank: Play_Jingle plays the jingle container, Stop_Jingle stops it.
+        /// </summary>
+        public SoundTests()
+        {
+            Native.Register();
+            Ixtarex.NativeStubs.NativeStubs.Register(typeof(SoundTests).Assembly);
+            File.WriteAllText(Path.Combine(dir, "main.vss"), @"{
+  ""Actions"": { ""Play_Jingle"": ""a-play"", ""Stop_Jingle"": ""a-stop"" },
+  ""Containers"": { ""Jingle"": """ + Jingle + @""" },
+  ""Variables"": { ""MusicVolume"": { ""Minimum"": 0, ""Maximum"": 100, ""Default"": 80 } },
+  ""StateSets"": { ""GameState"": { ""States"": [ ""Menu"", ""Battle"" ] } }
+}");
+            File.WriteAllText(Path.Combine(dir, "main.bank"), "# action container\na-play play " + Jingle + "\na-stop stop " + Jingle + "\n");
+            VoxSoundSystemFramework.Initialize();
+            VoxSoundSystemFramework.LoadEditorSetupInfo(Path.Combine(dir, "main.vss"));
+            VoxSoundSystemFramework.LoadEditorBankInfo(Path.Combine(dir, "main.bank"));
+        }
+
+        public void Dispose()
+        {
+            world.Dispose();
+            VoxSoundSystemFramework.Shutdown();
+            Directory.Delete(dir, true);
+        }
+
+        [Fact]
+        public void LoadsDefinitionsThenPlaysAndStopsAnEvent()
+        {
+            Assert.Equal("a-play", VoxSoundSystemFramework.actionLabeltoGUID["Play_Jingle"]);
+            Assert.Equal("Jingle", VoxSoundSystemFramework.containerGUIDtoLabel[Jingle]);
+            Assert.True(VoxSoundSystemFramework.variableDefinitions.ContainsKey("MusicVolume"));
+            Assert.True(VoxSoundSystemFramework.stateSetDefinitions.ContainsKey("GameState"));
+
+            var context = world.GlobalComponents.AddComponent<AudioContextComponent>();
+            Assert.NotEqual(VoxSoundSystemFramework.invalidComponentId, context.Id);
+
+            VoxSoundSystemFramework.StartVssAction("Play_Jingle", 1, 2, 3, context.Id);
+            Assert.Equal(1, VoxSoundSystemFramework_StandIn_PlayingCount(context.Id, Jingle));
+
+            VoxSoundSystemFramework.StartVssAction("Stop_Jingle", 4, 5, 6, context.Id);
+            Assert.Equal(0, VoxSoundSystemFramework_StandIn_PlayingCount(context.Id, Jingle));
+        }
+
+        [Fact]
+        public void UnknownLabelStartsNothing()
+        {
+            var context = world.GlobalComponents.AddComponent<AudioContextComponent>();
+
+            VoxSoundSystemFramework.StartVssAction("Play_Nothing", 0, 0, 0, context.Id);
+            VoxSoundSystemFramework.StartVssAction("Play_Jingle", 0, 0, 0, VoxSoundSystemFramework.invalidComponentId);
+
+            Assert.Equal(0, VoxSoundSystemFramework_StandIn_PlayingCount(context.Id, Jingle));
+        }
+
+        [Fact]
+        public void DestroyedContextStopsWhatPlaysInIt()
+        {
+            var context = world.GlobalComponents.AddComponent<AudioContextComponent>();
+            var id = context.Id;
+            VoxSoundSystemFramework.StartVssAction("Play_Jingle", 0, 0, 0, id);
+
+            context.Destroy();
+
+            Assert.Equal(0, VoxSoundSystemFramework_StandIn_PlayingCount(id, Jingle));
+        }
+    }
+}
