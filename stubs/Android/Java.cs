@@ -5,7 +5,7 @@ namespace Java.Lang
 {
     public partial class Object : IDisposable
     {
-        public virtual void Dispose() { }
+        public void Dispose() { Dispose(true); }
     }
 
     /// <summary>A boxed Java value.</summary>
