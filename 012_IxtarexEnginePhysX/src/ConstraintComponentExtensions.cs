@@ -6,7 +6,7 @@ namespace Ixtarex.Engine.PhysX
         /// Fills linear data before component values are applied; all axes start Locked with no
         /// limit.
         /// </summary>
-        public static void SetDefaults(this ConstraintComponent.LinearConstraintData data)
+        public static void SetDefaults(this ref ConstraintComponent.LinearConstraintData data)
         {
             data.XMotion = ConstraintComponent.ConstraintMotion.Locked;
             data.YMotion = ConstraintComponent.ConstraintMotion.Locked;
@@ -26,7 +26,7 @@ namespace Ixtarex.Engine.PhysX
         /// Swing defaults use 45 degree limits and a contact distance of 1, differing from the
         /// linear and twist defaults.
         /// </summary>
-        public static void SetDefaults(this ConstraintComponent.ConeConstraintData data)
+        public static void SetDefaults(this ref ConstraintComponent.ConeConstraintData data)
         {
             data.swing1Motion = ConstraintComponent.ConstraintMotion.Locked;
             data.swing2Motion = ConstraintComponent.ConstraintMotion.Locked;
@@ -42,7 +42,7 @@ namespace Ixtarex.Engine.PhysX
         }
 
 
-        public static void SetDefaults(this ConstraintComponent.TwistConstraintData data)
+        public static void SetDefaults(this ref ConstraintComponent.TwistConstraintData data)
         {
             data.twistMotion = ConstraintComponent.ConstraintMotion.Locked;
             data.twistLimitDegrees = 45;

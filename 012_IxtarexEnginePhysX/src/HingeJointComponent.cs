@@ -27,7 +27,7 @@ namespace Ixtarex.Engine.PhysX
         /// Limits default to -π/2 and +π/2, a 180-degree range; the values go to the native call
         /// unchanged.
         /// </summary>
-        float minLimit = -(float)Math.PI / 2.0f;
+        float minLimit = -(float)System.Math.PI / 2.0f;
         [VisibleIf("Limited")]
         public float MinLimit
         {
@@ -42,7 +42,7 @@ namespace Ixtarex.Engine.PhysX
             }
         }
 
-        float maxLimit = (float)Math.PI / 2.0f;
+        float maxLimit = (float)System.Math.PI / 2.0f;
         [VisibleIf("Limited")]
         public float MaxLimit
         {

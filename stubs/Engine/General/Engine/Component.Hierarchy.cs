@@ -16,6 +16,12 @@ namespace Ixtarex.Engine
             get { return GameObject?.ParentsAndSelf ?? Enumerable.Empty<GameObject>(); }
         }
 
+        /// <summary>The first component of type T on the component's object.</summary>
+        public T GetComponent<T>() where T : class
+        {
+            return GameObject?.GetComponent<T>();
+        }
+
         /// <summary>The template the component was made from.</summary>
         public object Template
         {
