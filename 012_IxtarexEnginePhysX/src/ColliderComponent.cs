@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 
 namespace Ixtarex.Engine.PhysX
@@ -16,6 +17,11 @@ namespace Ixtarex.Engine.PhysX
         /// </summary>
         private OnTouchFunction onTrigger;
         private OnTouchFunction onContact;
+
+        /// <summary>
+        /// The touches the native callbacks report, raised once back from native code.
+        /// </summary>
+        private readonly List<(IntPtr other, TouchType type, bool trigger)> touches = new List<(IntPtr, TouchType, bool)>();
 
         private PhysicsMaterialComponent physicsMaterial;
 
@@ -60,8 +66,8 @@ namespace Ixtarex.Engine.PhysX
         protected override void OnCreate()
         {
             base.OnCreate();
-            onTrigger = (selfComponent, otherComponent, type) => Touched(otherComponent, type, true);
-            onContact = (selfComponent, otherComponent, type) => Touched(otherComponent, type, false);
+            onTrigger = (selfComponent, otherComponent, type) => touches.Add((otherComponent, type, true));
+            onContact = (selfComponent, otherComponent, type) => touches.Add((otherComponent, type, false));
             SetOnTrigger_private(onTrigger);
             SetOnContact_private(onContact);
 
@@ -103,6 +109,17 @@ namespace Ixtarex.Engine.PhysX
             {
                 Motion = MotionType.Dynamic;
                 body.AttachedTo = this;
+            }
+        }
+
+        public override void OnPostUpdate()
+        {
+            base.OnPostUpdate();
+            var touched = touches.ToArray();
+            touches.Clear();
+            foreach (var (other, type, trigger) in touched)
+            {
+                Touched(other, type, trigger);
             }
         }
 

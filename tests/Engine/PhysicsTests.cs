@@ -109,5 +109,78 @@ namespace Tests.Engine
             Assert.StartsWith("fixed body=yes", Described(weld));
             Assert.Same(d6, arm.GetComponent<ConstraintComponent>());
         }
+
+        [Fact]
+        public void ARigidBodyAddedOrRemovedLaterMakesTheColliderDynamicOrStatic()
+        {
+            var ball = anchor.AddGameObject("Ball");
+            var collider = ball.AddComponent<SphereColliderComponent>();
+            collider.Radius = 1;
+            Assert.False(collider.IsInternalDynamicRigidActorValid);
+
+            var body = ball.AddComponent<RigidBodyComponent>();
+            Assert.True(collider.IsInternalDynamicRigidActorValid);
+            Assert.Equal(4f / 3f * (float)Math.PI, body.Mass, 3);
+
+            ball.RemoveComponent(body);
+            Assert.False(collider.IsInternalDynamicRigidActorValid);
+            Assert.Equal(PhysicsRigidActorComponent.MotionType.Static, collider.Motion);
+        }
+
+        [Fact]
+        public void CollidersReportWhatEntersStaysAndLeaves()
+        {
+            var pad = anchor.GetComponent<SphereColliderComponent>();
+            pad.Radius = 1;
+            pad.IsTrigger = true;
+            var player = anchor.AddGameObject("Player");
+            player.LocalPosition = new Vector3(5, 0, 0);
+            player.AddComponent<RigidBodyComponent>();
+            var playerCollider = player.AddComponent<SphereColliderComponent>();
+            var events = new List<string>();
+            pad.OnTriggerEnter += (sender, e) => events.Add("enter " + e.OtherComponent.GameObject);
+            pad.OnTriggerExit += (sender, e) => events.Add("exit " + e.OtherComponent.GameObject);
+            Step();
+            Assert.Empty(events);
+
+            // The kinematic body follows its object into the trigger and out again.
+            player.LocalPosition = new Vector3(1.2f, 0, 0);
+            Step();
+            Step();
+            player.LocalPosition = new Vector3(5, 0, 0);
+            Step();
+            Assert.Equal(new[] { "enter Player", "exit Player" }, events);
+
+            // Two simulated bodies that touch collide, as long as they touch.
+            var rock = Body(anchor, "Rock", new Vector3(5.5f, 0, 0), out _);
+            var hits = new List<string>();
+            playerCollider.OnCollisionEnter += (sender, e) => hits.Add("enter " + e.OtherComponent.GameObject);
+            playerCollider.OnCollisionStay += (sender, e) => hits.Add("stay " + e.OtherComponent.GameObject);
+            Step();
+            Step();
+            Assert.Equal(new[] { "enter Rock", "stay Rock" }, hits);
+        }
+
+        [Fact]
+        public void QueriesReportTheNearestColliderOfTheLayersAsked()
+        {
+            var near = anchor.AddGameObject("Near");
+            near.LocalPosition = new Vector3(-3, 0, 0);
+            var nearCollider = near.AddComponent<SphereColliderComponent>();
+            var far = anchor.AddGameObject("Far");
+            far.LocalPosition = new Vector3(3, 0, 0);
+            var farCollider = far.AddComponent<SphereColliderComponent>();
+            farCollider.CollisionLayer = CollisionLayer.Raycast;
+            Step();
+
+            var line = new Line3(new Vector3(-10, 0, 0), new Vector3(10, 0, 0));
+            var hit = physics.CollideClosestWithLine(line, CollisionMask.All);
+            Assert.Same(nearCollider, hit.Collider);
+            Assert.Equal(-3.5f, hit.CollisionPoint.X, 3);
+            Assert.Equal(new Vector3(-1, 0, 0), hit.CollisionNormal);
+            Assert.Same(farCollider, physics.CollideClosestWithLine(line, CollisionMask.Raycast).Collider);
+            Assert.Equal(new ICollider[] { nearCollider, anchor.GetComponent<SphereColliderComponent>(), farCollider }, physics.CollideAllWithLine(line, CollisionMask.All).Select(r => r.Collider));
+            Assert.Equal(new ICollider[] { farCollider }, physics.CollideWithSphere(new Vector3(4, 0, 0), 0.6f, CollisionMask.All));
+        }
     }
 }
