@@ -1,7 +1,6 @@
 /* Stand-in for the PhysX bindings ("NativePhysX"): the physics, its scenes, materials, rigid actors
    with their shapes, and joints keep the values given to them, and queries are answered from the
-   shapes where they were put (spheres, capsules along local X, boxes, and compounds of these; mesh
-   and height-field geometry is kept but never hit). A step moves nothing: it reports the trigger
+   shapes where they were put (spheres, capsules along local X, boxes, and compounds of these). A step moves nothing: it reports the trigger
    and contact pairs whose shapes overlap, and breaks each joint whose body was given, during the
    step, a force or torque above the joint's break force. */
 #include <stdlib.h>
@@ -45,7 +44,7 @@ static V3 rotate(Q4 q, V3 v)
 /* ---- objects ---- */
 
 enum Kind { K_PHYSICS = 1, K_SCENE, K_MATERIAL, K_ACTOR, K_JOINT };
-enum Geom { G_NONE, G_SPHERE, G_BOX, G_CAPSULE, G_MESH };
+enum Geom { G_NONE, G_SPHERE, G_BOX, G_CAPSULE };
 enum Touch { T_ENTER = 0, T_EXIT = 1, T_STAY = 2 };
 enum Motion { M_STATIC = 0, M_DYNAMIC = 1 };
 enum ForceMode { F_FORCE, F_IMPULSE, F_VELOCITY_CHANGE, F_ACCELERATION };
@@ -74,10 +73,7 @@ static void push_event(Events *l, Actor *self, Actor *other, int type)
 typedef struct {
     int kind;
     float toleranceLength, toleranceSpeed;
-    bool active;
     ErrorCallback onError;
-    char pvdHost[128];
-    int pvdPort;
     char filters[16][128];
     int filterCount;
     struct { int id; float color[4]; } materials[64];
@@ -154,35 +150,16 @@ EXPORT void *PhysicsComponent_Construct(float toleranceLength, float toleranceSp
     p->kind = K_PHYSICS;
     p->toleranceLength = toleranceLength;
     p->toleranceSpeed = toleranceSpeed;
-    p->active = true;
-    strcpy(p->pvdHost, "127.0.0.1");
-    p->pvdPort = 5425;
     return p;
 }
 
 EXPORT void PhysicsComponent_Destruct(void *self) { free(self); }
 EXPORT void PhysicsComponent_SetOnErrorCallback_private(Physics *p, ErrorCallback cb) { p->onError = cb; }
-EXPORT void PhysicsComponent_SetActive(Physics *p, bool active) { p->active = active; }
-EXPORT const char *PhysicsComponent_GetPVDHost(Physics *p) { return p->pvdHost; }
-EXPORT void PhysicsComponent_SetPVDHost(Physics *p, const char *host) { snprintf(p->pvdHost, sizeof p->pvdHost, "%s", host ? host : ""); }
-EXPORT int PhysicsComponent_GetPVDPort(Physics *p) { return p->pvdPort; }
-EXPORT void PhysicsComponent_SetPVDPort(Physics *p, int port) { p->pvdPort = port; }
 
 EXPORT void PhysicsComponent_AddErrorMessageFilter(Physics *p, const char *filter)
 {
     if (p->filterCount < 16)
         snprintf(p->filters[p->filterCount++], 128, "%s", filter ? filter : "");
-}
-
-EXPORT void PhysicsComponent_RemoveErrorMessageFilter(Physics *p, const char *filter)
-{
-    for (int i = 0; i < p->filterCount; i++) {
-        if (filter && strcmp(p->filters[i], filter) == 0) {
-            memmove(p->filters[i], p->filters[i + 1], (size_t)(p->filterCount - i - 1) * 128);
-            p->filterCount--;
-            return;
-        }
-    }
 }
 
 EXPORT void PhysicsComponent_ClearErrorMessageFilters(Physics *p) { p->filterCount = 0; }
@@ -223,7 +200,6 @@ EXPORT void *PhysicsMaterialComponent_Construct(void)
 }
 
 EXPORT void PhysicsMaterialComponent_CreateMaterial_private(Material *m) { m->created = true; }
-EXPORT void PhysicsMaterialComponent_DestroyMaterial_private(Material *m) { m->created = false; }
 EXPORT float PhysicsMaterialComponent_GetFrictionStatic(Material *m) { return m->frictionStatic; }
 EXPORT void PhysicsMaterialComponent_SetFrictionStatic(Material *m, float v) { m->frictionStatic = v; }
 EXPORT float PhysicsMaterialComponent_GetFrictionDynamic(Material *m) { return m->frictionDynamic; }
@@ -915,7 +891,6 @@ EXPORT bool PhysicsRigidActorComponent_GetIsTrigger_private(Actor *a) { return a
 EXPORT void PhysicsRigidActorComponent_SetIsTrigger_private(Actor *a, bool v) { a->trigger = v; }
 EXPORT bool PhysicsRigidActorComponent_GetIsSleeping_private(Actor *a) { (void)a; return false; }
 EXPORT void PhysicsRigidActorComponent_WakeUp_private(Actor *a) { (void)a; }
-EXPORT float PhysicsRigidActorComponent_GetShapeContactOffset_private(Actor *a) { return a->contactOffset; }
 EXPORT void PhysicsRigidActorComponent_SetShapeContactOffset_private(Actor *a, float v) { a->contactOffset = v; }
 EXPORT int PhysicsActorComponent_GetCollisionLayer_private(Actor *a) { return a->layer; }
 EXPORT void PhysicsActorComponent_SetCollisionLayer_private(Actor *a, int layer) { a->layer = layer; }
@@ -924,16 +899,6 @@ EXPORT void PhysicsRigidActorComponent_SetMass_private(Actor *a, float mass, boo
 {
     a->mass = mass;
     a->massOverride = overrideMass;
-}
-
-EXPORT void PhysicsRigidActorComponent_ResetPhysicsToDefault_private(Actor *a)
-{
-    a->simulate = false;
-    a->gravity = true;
-    a->ccd = false;
-    a->massOverride = false;
-    a->linearDamping = 0.01f;
-    a->angularDamping = 0.05f;
 }
 
 /* Adds v, given in mode, to the force or impulse; only a simulated dynamic actor takes any. */
@@ -999,20 +964,6 @@ EXPORT void PhysicsRigidActorComponent_CreateCapsuleGeometry_private(Actor *a, f
     a->geom = G_CAPSULE;
     a->halfHeight = halfHeight;
     a->radius = radius;
-}
-
-EXPORT bool PhysicsRigidActorComponent_CreateTriangleMeshGeometry_private(Actor *a, const V3 *v, int vc, const int *idx, int ic)
-{
-    (void)v; (void)idx;
-    a->geom = G_MESH;
-    return vc > 0 && ic >= 3;
-}
-
-EXPORT bool PhysicsRigidActorComponent_CreateConvexMeshGeometry_private(Actor *a, const V3 *v, int vc)
-{
-    (void)v;
-    a->geom = G_MESH;
-    return vc >= 4;
 }
 
 EXPORT void PhysicsRigidActorComponent_DestroyGeometry_private(Actor *a) { a->geom = G_NONE; }

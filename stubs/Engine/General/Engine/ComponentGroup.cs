@@ -11,6 +11,7 @@ namespace Ixtarex.Engine
     {
         private readonly World world;
         private readonly MethodInfo key;
+        private readonly Dictionary<Type, bool> overriders = new Dictionary<Type, bool>();
 
         internal ComponentGroup(World world, MethodInfo key)
         {
@@ -31,8 +32,12 @@ namespace Ixtarex.Engine
 
         private bool Overrides(Type type)
         {
-            var m = type.GetMethod(key.Name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null, Type.EmptyTypes, null);
-            return m != null && m.DeclaringType != key.DeclaringType;
+            if (!overriders.TryGetValue(type, out bool overrides))
+            {
+                var m = type.GetMethod(key.Name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null, Type.EmptyTypes, null);
+                overriders[type] = overrides = m != null && m.DeclaringType != key.DeclaringType;
+            }
+            return overrides;
         }
     }
 }
