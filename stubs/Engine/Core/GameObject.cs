@@ -96,6 +96,7 @@ namespace Ixtarex.Engine
                 return;
             component.DestroyComponent();
             World?.ComponentRemoved(component);
+            (component as IDisposable)?.Dispose();
         }
 
         public void RemoveComponent<T>() where T : Component

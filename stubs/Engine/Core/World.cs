@@ -196,6 +196,12 @@ namespace Ixtarex.Engine
         {
             if (Disposed)
                 return;
+            // The level ends first, then what stays from level to level.
+            foreach (var child in Root.Children.ToList())
+            {
+                if (!child.KeepOnLoad)
+                    child.Destroy();
+            }
             Root.Destroy();
             Disposed = true;
             levelCts.Cancel();
