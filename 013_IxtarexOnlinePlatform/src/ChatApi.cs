@@ -214,11 +214,11 @@ namespace Ixtarex.OnlinePlatform
 		GamePost,
 	}
 
+	/// <summary>
+	/// The order of a wall's posts: "newest" first (the default) or "oldest" first.
+	/// </summary>
 	public class WallSortType
 	{
-		public static readonly WallSortType Newest = new WallSortType("newest");
-		public static readonly WallSortType Oldest = new WallSortType("oldest");
-
 		private readonly string name;
 
 		public WallSortType(string name)

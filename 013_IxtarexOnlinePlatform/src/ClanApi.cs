@@ -205,15 +205,12 @@ namespace Ixtarex.OnlinePlatform
 	}
 
 	/// <summary>
-	/// How players become members: they join an open group; a group with approval gets a
-	/// membership request that an owner accepts.
+	/// How players become members: they join an "open" group (the default); a group with
+	/// "approval" gets a membership request that an owner accepts.
 	/// </summary>
 	[JsonConverter(typeof(ClanOptionConverter))]
 	public class ClanMembership : ClanOption
 	{
-		public static readonly ClanMembership Open = new ClanMembership("open");
-		public static readonly ClanMembership Approval = new ClanMembership("approval");
-
 		public ClanMembership(string value) : base(value)
 		{
 		}
@@ -228,14 +225,11 @@ namespace Ixtarex.OnlinePlatform
 	}
 
 	/// <summary>
-	/// A private group is left out of searches.
+	/// "public" (the default) or "private": a private group is left out of searches.
 	/// </summary>
 	[JsonConverter(typeof(ClanOptionConverter))]
 	public class ClanVisibility : ClanOption
 	{
-		public static readonly ClanVisibility Public = new ClanVisibility("public");
-		public static readonly ClanVisibility Private = new ClanVisibility("private");
-
 		public ClanVisibility(string value) : base(value)
 		{
 		}

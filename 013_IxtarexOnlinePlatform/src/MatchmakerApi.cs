@@ -62,8 +62,6 @@ namespace Ixtarex.OnlinePlatform
 
 		public Credential Owner { get; private set; }
 
-		public int Capacity { get; private set; }
-
 		public List<RoomUser> Members { get; private set; } = new List<RoomUser>();
 
 		public JObject Settings { get; private set; } = new JObject();
@@ -86,7 +84,6 @@ namespace Ixtarex.OnlinePlatform
 			Id = (string)token["id"] ?? Id;
 			ServerType = (string)token["server_type"] ?? ServerType;
 			Owner = (string)token["owner"] ?? (string)Owner;
-			Capacity = (int?)token["capacity"] ?? Capacity;
 			Members = token["members"]?.ToObject<List<RoomUser>>() ?? Members;
 			Settings = token["settings"] as JObject ?? Settings;
 		}

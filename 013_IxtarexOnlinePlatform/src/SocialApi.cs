@@ -132,27 +132,10 @@ namespace Ixtarex.OnlinePlatform
 			Token = token;
 		}
 
+		/// <summary>
+		/// The event as the service gave it.
+		/// </summary>
 		public JToken Token { get; }
-
-		public string Id
-		{
-			get { return (string)Token["id"]; }
-		}
-
-		public string Name
-		{
-			get { return (string)Token["name"]; }
-		}
-
-		public DateTime? Start
-		{
-			get { return (DateTime?)Token["start"]; }
-		}
-
-		public DateTime? End
-		{
-			get { return (DateTime?)Token["end"]; }
-		}
 	}
 
 	/// <summary>

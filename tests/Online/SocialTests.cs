@@ -65,7 +65,7 @@ namespace Tests.Online
         {
             var alice = await Open("alice");
             var bob = await Open("bob");
-            var clan = await alice.GetService<ClanService>().CreateClan(Ct, "Closed", clanMembership: ClanMembership.Approval);
+            var clan = await alice.GetService<ClanService>().CreateClan(Ct, "Closed", clanMembership: new ClanMembership("approval"));
 
             await bob.GetService<ClanService>().JoinClan(Ct, clan.Id);
             await clan.GetAllMembers(Ct);
