@@ -108,7 +108,7 @@ namespace Ixtarex.Casper.Interaction
 			_maxWidth = Width / ScaleX - MarginLeft - MarginRight - _knobWidth;
 			_maxHeight = Height / ScaleY - MarginTop - MarginBottom - _knobHeight;
 
-			if (direction == Direction.HORIZONTAL)
+			if (direction == Direction.Horizontal)
 			{
 				_knob.X = MarginLeft + Ratio * _maxWidth;
 				_knob.Y = MarginTop + (_maxHeight / 2);
@@ -182,7 +182,7 @@ namespace Ixtarex.Casper.Interaction
 
 			if(e.CurrentTarget == _knob)
 			{
-				if (direction == Direction.HORIZONTAL)
+				if (direction == Direction.Horizontal)
 				{
 					SetHorizontalDestination(_knob.X);
 				}
@@ -200,7 +200,7 @@ namespace Ixtarex.Casper.Interaction
 			{				
 				// A tap on the track centres the knob under the finger and clamps it to the track,
 				// so the knob glides there.
-				if(direction == Direction.HORIZONTAL)
+				if(direction == Direction.Horizontal)
 				{					
 					SetHorizontalDestination(Math.Min(Math.Max((_localPos.X - (_knobWidth / 2)), MarginLeft), _maxWidth + MarginLeft));
 					NeedsUpdate = Math.Abs(_knobDestination.X - _knob.X) > 0.01f;
@@ -308,7 +308,7 @@ namespace Ixtarex.Casper.Interaction
 
 			_localPos = GlobalToLocal(e.StagePos);
 
-			if(direction == Direction.HORIZONTAL)
+			if(direction == Direction.Horizontal)
 			{
 				SetHorizontalDestination(Math.Min(Math.Max(_knobPos.X + (_localPos.X - _touchPos.X), MarginLeft), _maxWidth + MarginLeft));
 				NeedsUpdate = Math.Abs(_knobDestination.X - _knob.X) > 0.01f;
@@ -339,7 +339,7 @@ namespace Ixtarex.Casper.Interaction
 
 			Pressed = false;
 
-			if(direction == Direction.HORIZONTAL)
+			if(direction == Direction.Horizontal)
 			{
 				// Positions come back from the snapped value, so on release the knob settles on
 				// the snap point and not the raw finger position.
@@ -366,7 +366,7 @@ namespace Ixtarex.Casper.Interaction
 
 		void Update(object sender=null, EventArgs eventArgs=null)
 		{
-			if(direction == Direction.HORIZONTAL)
+			if(direction == Direction.Horizontal)
 			{
 				// Each tick closes a fixed fraction of the gap, so the motion eases out and only
 				// stops once the gap drops under 0.01.

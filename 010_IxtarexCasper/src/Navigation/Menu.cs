@@ -76,6 +76,7 @@ namespace Ixtarex.Casper.Navigation
 
             _originalLayout = new Dictionary<DisplayObject, Layout>();
             _resizedLayout = new Dictionary<DisplayObject, Layout>();
+            AddEventListener(Event.AddedToStage, OnAddedToStage);
         }
 
         public override float Width
@@ -162,6 +163,7 @@ namespace Ixtarex.Casper.Navigation
             RealignMenu();
             // Clearing the flag lets Realign record offsets again after a stop.
             _stopped = false;
+            _plainTransition = true;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -173,7 +175,7 @@ namespace Ixtarex.Casper.Navigation
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal virtual void Hide(Type nextMenu = null)
         {
-
+            _plainTransition = true;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -288,8 +290,8 @@ namespace Ixtarex.Casper.Navigation
                 }
             }
 
-            public float X { [MethodImpl(MethodImplOptions.NoInlining)] set => _inverseX += value; }
-            public float Y { [MethodImpl(MethodImplOptions.NoInlining)] set => _inverseY += value; }
+            public float X { get => _inverseX; [MethodImpl(MethodImplOptions.NoInlining)] set => _inverseX += value; }
+            public float Y { get => _inverseY; [MethodImpl(MethodImplOptions.NoInlining)] set => _inverseY += value; }
         }
     }
 }

@@ -273,6 +273,7 @@ namespace Ixtarex.Casper.Navigation
             }
 
             menu.Group = group;
+            menu.MenuStack = this;
             // When the stack is empty, previousMenu is null and the new menu is shown at once
             // without waiting for a fade.
             AddToStack(menu, param, Count > 0 ? Top : null);
@@ -315,7 +316,7 @@ namespace Ixtarex.Casper.Navigation
             // lookup throws.
             _targetMenu.Parent = _containers[_targetMenu.GetType()];
             _targetMenu.OnShown += OnShown;
-            _targetMenu.StartFadeInLong();
+            _targetMenu.StartFadeInLong(_targetParam);
 
             // After a pop the target is already Top, so it is not added a second time.
             if (Top != _targetMenu)

@@ -29,7 +29,7 @@ namespace Ixtarex.Casper.Animation.Easing
         #endregion
     }
 
-    public class BounceEaseIn
+    public partial class BounceEaseIn
     {
         #region Public Methods
         public float Ease(float k)
@@ -46,7 +46,7 @@ namespace Ixtarex.Casper.Animation.Easing
         #endregion
     }
 
-    public class BounceEaseOut
+    public partial class BounceEaseOut
     {
         #region Public Methods
         public float Ease(float k)
@@ -64,7 +64,7 @@ namespace Ixtarex.Casper.Animation.Easing
         #endregion
     }
 
-    public class BounceEaseInOut
+    public partial class BounceEaseInOut
     {
         #region Public Methods
         public float Ease(float k)

@@ -5,7 +5,7 @@ namespace Ixtarex.Casper.Animation.Easing
   /// <summary>
   /// Has no settings, so one shared instance can serve every tween.
   /// </summary>
-  public class BounceEaseOut
+  public partial class BounceEaseOut
   {
     #region Constructors
 

@@ -1,6 +1,6 @@
 namespace Ixtarex.Casper.Animation.Easing
 {
-    public class LinearEaseNone
+    public partial class LinearEaseNone
     {
         /// <summary>
         /// Returns progress unchanged, so 0.5 gives 0.5.

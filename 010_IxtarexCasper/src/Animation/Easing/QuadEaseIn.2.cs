@@ -1,6 +1,6 @@
 namespace Ixtarex.Casper.Animation.Easing
 {
-    public class QuadEaseIn
+    public partial class QuadEaseIn
     {
         /// <summary>
         /// Squares progress, starting slow: 0.5 gives 0.25, 1 gives 1.

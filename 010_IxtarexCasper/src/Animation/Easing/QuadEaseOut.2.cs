@@ -1,6 +1,6 @@
 namespace Ixtarex.Casper.Animation.Easing
 {
-    public class QuadEaseOut
+    public partial class QuadEaseOut
     {
         public float Ease(float k)
         {

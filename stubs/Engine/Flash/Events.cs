@@ -1,0 +1,85 @@
+// Stand-in: the engine's Flash event dispatching (flash.events): listeners by event name, called in
+// the order they were added; C# events of the display objects are listeners under their names.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Ixtarex.Engine.UI.Flash.Events
+{
+    public partial class EventDispatcher
+    {
+        private struct Listener
+        {
+            public Delegate Handler;
+            public Action<object, EventArgs> Invoke;
+        }
+
+        private Dictionary<string, List<Listener>> _listeners;
+
+        public void AddEventListener(string type, EventHandler handler)
+        {
+            AddListener(type, handler, (s, e) => handler(s, e));
+        }
+
+        public void AddEventListener<T>(string type, EventHandler<T> handler) where T : EventArgs
+        {
+            AddListener(type, handler, (s, e) => handler(s, e as T));
+        }
+
+        public void RemoveEventListener(string type, EventHandler handler)
+        {
+            RemoveListener(type, handler);
+        }
+
+        public void RemoveEventListener<T>(string type, EventHandler<T> handler) where T : EventArgs
+        {
+            RemoveListener(type, handler);
+        }
+
+        /// <summary>Removes every listener of the event.</summary>
+        public void RemoveEventListeners(string type)
+        {
+            _listeners?.Remove(type);
+        }
+
+        public bool HasEventListener(string type)
+        {
+            return _listeners != null && _listeners.TryGetValue(type, out var list) && list.Count > 0;
+        }
+
+        /// <summary>Calls the listeners of type with args, those added while it runs excluded.</summary>
+        public void DispatchEvent(string type, EventArgs args)
+        {
+            if (_listeners == null || !_listeners.TryGetValue(type, out var list))
+                return;
+            foreach (var listener in list.ToList())
+            {
+                if (!list.Contains(listener))
+                    continue;
+                listener.Invoke(this, args);
+                if (args is Display.TouchEventArgs touch && touch.ImmediatePropagationStopped)
+                    break;
+            }
+        }
+
+        protected internal void AddListener(string type, Delegate handler, Action<object, EventArgs> invoke)
+        {
+            if (handler == null)
+                return;
+            _listeners = _listeners ?? new Dictionary<string, List<Listener>>();
+            if (!_listeners.TryGetValue(type, out var list))
+                _listeners[type] = list = new List<Listener>();
+            list.Add(new Listener { Handler = handler, Invoke = invoke });
+        }
+
+        /// <summary>Removes the last listener added with handler.</summary>
+        protected internal void RemoveListener(string type, Delegate handler)
+        {
+            if (handler == null || _listeners == null || !_listeners.TryGetValue(type, out var list))
+                return;
+            int i = list.FindLastIndex(l => Equals(l.Handler, handler));
+            if (i >= 0)
+                list.RemoveAt(i);
+        }
+    }
+}

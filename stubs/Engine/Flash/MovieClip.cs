@@ -1,0 +1,134 @@
+// Stand-in: the engine's Flash movie clip (flash.display.MovieClip), the base of the SWF symbol classes.
+// The SWF files are missing art: a symbol class, when created, gets blank placeholder children (see
+// MovieClip.Symbol.cs), and one frame with no labels, so GotoAnd* only keep the frame asked for.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Ixtarex.Engine.UI.Flash.Display
+{
+    /// <summary>A named frame of a clip's timeline.</summary>
+    public partial class FrameLabel
+    {
+        public string name;
+        public int frame;
+
+        public FrameLabel(string name, int frame)
+        {
+            this.name = name;
+            this.frame = frame;
+        }
+    }
+
+    /// <summary>The labels of a clip by name; a missing label gives null.</summary>
+    public partial class FrameLabelCollection
+    {
+        private readonly List<FrameLabel> _labels;
+
+        internal FrameLabelCollection(List<FrameLabel> labels)
+        {
+            _labels = labels;
+        }
+
+        public FrameLabel this[string name]
+        {
+            get { return _labels.FirstOrDefault(l => l.name == name); }
+        }
+
+        public int Count
+        {
+            get { return _labels.Count; }
+        }
+    }
+
+    public partial class MovieClip : Sprite
+    {
+        private readonly List<FrameLabel> _labels = new List<FrameLabel>();
+        private readonly Dictionary<int, Action<MovieClip>> _frameScripts = new Dictionary<int, Action<MovieClip>>();
+
+        public MovieClip()
+        {
+            BindSymbol();
+        }
+
+        /// <summary>The frame shown, from 0.</summary>
+        public int CurrentFrame { get; private set; }
+
+        public int TotalFrames
+        {
+            get { return _labels.Count == 0 ? 1 : _labels.Max(l => l.frame) + 1; }
+        }
+
+        public bool IsPlaying { get; private set; }
+
+        public FrameLabel[] CurrentLabels
+        {
+            get { return _labels.ToArray(); }
+        }
+
+        public FrameLabelCollection FrameLabels
+        {
+            get { return new FrameLabelCollection(_labels); }
+        }
+
+        /// <summary>The frame of label, or -1.</summary>
+        public int GetFrameIndex(string label)
+        {
+            return FrameLabels[label]?.frame ?? -1;
+        }
+
+        public void GotoAndStop(int frame)
+        {
+            GoTo(frame);
+            IsPlaying = false;
+        }
+
+        public void GotoAndStop(string label)
+        {
+            GotoAndStop(GetFrameIndex(label));
+        }
+
+        public void GotoAndPlay(int frame)
+        {
+            GoTo(frame);
+            IsPlaying = true;
+        }
+
+        public void GotoAndPlay(string label)
+        {
+            GotoAndPlay(GetFrameIndex(label));
+        }
+
+        public void Play()
+        {
+            IsPlaying = true;
+        }
+
+        public void Stop()
+        {
+            IsPlaying = false;
+        }
+
+        /// <summary>Runs script each time the clip reaches the frame of label.</summary>
+        public void AddFrameScript(string label, Action<MovieClip> script)
+        {
+            int frame = GetFrameIndex(label);
+            if (frame >= 0)
+                _frameScripts[frame] = script;
+        }
+
+        public void RemoveFrameScript(int frame)
+        {
+            _frameScripts.Remove(frame);
+        }
+
+        private void GoTo(int frame)
+        {
+            if (frame < 0)
+                return;
+            CurrentFrame = Math.Min(frame, TotalFrames - 1);
+            if (_frameScripts.TryGetValue(CurrentFrame, out var script))
+                script(this);
+        }
+    }
+}

@@ -1,0 +1,70 @@
+// Stand-in: the engine's Flash timer: Tick every Interval milliseconds of ticker time while started,
+// RepeatCount times (0: without end).
+using System;
+using Ixtarex.Engine.UI.Animation;
+
+namespace Ixtarex.Engine.UI.Flash.Display
+{
+    public partial class Timer
+    {
+        private long _last;
+        private long _due;
+        private int _count;
+
+        public Timer(long interval = 1000, int repeatCount = 0)
+        {
+            Interval = interval;
+            RepeatCount = repeatCount;
+        }
+
+        public long Interval { get; set; }
+
+        public int RepeatCount { get; set; }
+
+        /// <summary>Whether the timer is running.</summary>
+        public bool Enabled { get; private set; }
+
+        public event EventHandler Tick;
+
+        public void Start()
+        {
+            if (Enabled)
+                return;
+            Enabled = true;
+            _last = Ticker.Instance.GetElapsedTime();
+            Ticker.Instance.Tick += OnTick;
+        }
+
+        public void Stop()
+        {
+            if (!Enabled)
+                return;
+            Enabled = false;
+            Ticker.Instance.Tick -= OnTick;
+        }
+
+        /// <summary>Starts again with a full interval and count.</summary>
+        public void Restart()
+        {
+            Stop();
+            _due = 0;
+            _count = 0;
+            Start();
+        }
+
+        private void OnTick(object sender, EventArgs e)
+        {
+            long now = Ticker.Instance.GetElapsedTime();
+            _due += now - _last;
+            _last = now;
+            while (Enabled && _due >= Math.Max(1, Interval))
+            {
+                _due -= Math.Max(1, Interval);
+                _count++;
+                Tick?.Invoke(this, EventArgs.Empty);
+                if (RepeatCount > 0 && _count >= RepeatCount)
+                    Stop();
+            }
+        }
+    }
+}
