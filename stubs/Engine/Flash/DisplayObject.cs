@@ -182,8 +182,8 @@ namespace Ixtarex.Engine.UI.Flash.Display
             p = new Vector2(p.X * ScaleX, p.Y * ScaleY);
             if (RotationZ != 0)
             {
-                double r = RotationZ * Math.PI / 180;
-                p = new Vector2((float)(p.X * Math.Cos(r) - p.Y * Math.Sin(r)), (float)(p.X * Math.Sin(r) + p.Y * Math.Cos(r)));
+                double r = RotationZ * System.Math.PI / 180;
+                p = new Vector2((float)(p.X * System.Math.Cos(r) - p.Y * System.Math.Sin(r)), (float)(p.X * System.Math.Sin(r) + p.Y * System.Math.Cos(r)));
             }
             return new Vector2(p.X + X, p.Y + Y);
         }
@@ -202,8 +202,8 @@ namespace Ixtarex.Engine.UI.Flash.Display
             p = new Vector2(p.X - X, p.Y - Y);
             if (RotationZ != 0)
             {
-                double r = -RotationZ * Math.PI / 180;
-                p = new Vector2((float)(p.X * Math.Cos(r) - p.Y * Math.Sin(r)), (float)(p.X * Math.Sin(r) + p.Y * Math.Cos(r)));
+                double r = -RotationZ * System.Math.PI / 180;
+                p = new Vector2((float)(p.X * System.Math.Cos(r) - p.Y * System.Math.Sin(r)), (float)(p.X * System.Math.Sin(r) + p.Y * System.Math.Cos(r)));
             }
             return new Vector2(ScaleX != 0 ? p.X / ScaleX : 0, ScaleY != 0 ? p.Y / ScaleY : 0);
         }

@@ -39,7 +39,7 @@ namespace Ixtarex.Engine.UI.Flash.Display
                 return child;
             }
             child.parent?.RemoveChild(child);
-            _children.Insert(Math.Min(Math.Max(index, 0), _children.Count), child);
+            _children.Insert(System.Math.Min(System.Math.Max(index, 0), _children.Count), child);
             child.parent = this;
             child.DispatchEvent(Event.Added, new DisplayObject.AddedEventArgs());
             if (Stage != null)
@@ -94,7 +94,7 @@ namespace Ixtarex.Engine.UI.Flash.Display
         {
             if (!_children.Remove(child))
                 throw new ArgumentException("Not a child of this container.", nameof(child));
-            _children.Insert(Math.Min(Math.Max(index, 0), _children.Count), child);
+            _children.Insert(System.Math.Min(System.Math.Max(index, 0), _children.Count), child);
         }
 
         public bool Contains(DisplayObject child)
@@ -118,7 +118,7 @@ namespace Ixtarex.Engine.UI.Flash.Display
                     if (b.Width == 0 && b.Height == 0)
                         continue;
                     Vector2 a = child.LocalToParent(new Vector2(b.Left, b.Top)), c = child.LocalToParent(new Vector2(b.Right, b.Bottom));
-                    bounds = bounds.Union(new Rectangle(Math.Min(a.X, c.X), Math.Min(a.Y, c.Y), Math.Abs(c.X - a.X), Math.Abs(c.Y - a.Y)));
+                    bounds = bounds.Union(new Rectangle(System.Math.Min(a.X, c.X), System.Math.Min(a.Y, c.Y), System.Math.Abs(c.X - a.X), System.Math.Abs(c.Y - a.Y)));
                 }
                 return bounds;
             }
@@ -201,7 +201,7 @@ namespace Ixtarex.Engine.UI.Flash.Display
         {
             var c = Color32.FromARGB(color);
             if (color <= 0xFFFFFF)
-                c.A = (byte)Math.Round(alpha * 255);
+                c.A = (byte)System.Math.Round(alpha * 255);
             BeginFill(c);
         }
 

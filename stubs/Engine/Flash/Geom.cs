@@ -1,5 +1,5 @@
-// Stand-in: the engine's Flash geometry (flash.geom): rectangles, points, 4x4 matrices and colour
-// transforms, plain value math.
+// Stand-in: the engine's Flash geometry (flash.geom): rectangles, points and colour transforms, plain
+// value math (the 4x4 Matrix is in General/Geom).
 using System;
 
 namespace Ixtarex.Engine.UI.Flash.Geom
@@ -47,8 +47,8 @@ namespace Ixtarex.Engine.UI.Flash.Geom
                 return this;
             if (Width == 0 && Height == 0)
                 return other;
-            float left = Math.Min(Left, other.Left), top = Math.Min(Top, other.Top);
-            return new Rectangle(left, top, Math.Max(Right, other.Right) - left, Math.Max(Bottom, other.Bottom) - top);
+            float left = System.Math.Min(Left, other.Left), top = System.Math.Min(Top, other.Top);
+            return new Rectangle(left, top, System.Math.Max(Right, other.Right) - left, System.Math.Max(Bottom, other.Bottom) - top);
         }
 
         public bool Equals(Rectangle o) { return X == o.X && Y == o.Y && Width == o.Width && Height == o.Height; }
@@ -72,81 +72,6 @@ namespace Ixtarex.Engine.UI.Flash.Geom
 
         public static implicit operator Vector2(Point p) { return new Vector2(p.X, p.Y); }
         public static implicit operator Point(Vector2 v) { return new Point(v.X, v.Y); }
-    }
-
-    /// <summary>A 4x4 matrix in rows, applied to row vectors (v * M), so a * b applies a first.</summary>
-    public partial struct Matrix
-    {
-        public struct Row
-        {
-            public float X;
-            public float Y;
-            public float Z;
-            public float W;
-
-            public Row(float x, float y, float z, float w)
-            {
-                X = x;
-                Y = y;
-                Z = z;
-                W = w;
-            }
-
-            public float this[int i]
-            {
-                get { return i == 0 ? X : i == 1 ? Y : i == 2 ? Z : W; }
-            }
-        }
-
-        public Row R0;
-        public Row R1;
-        public Row R2;
-        public Row R3;
-
-        public Matrix(ref Row r0, ref Row r1, ref Row r2, ref Row r3)
-        {
-            R0 = r0;
-            R1 = r1;
-            R2 = r2;
-            R3 = r3;
-        }
-
-        public static Matrix Identity
-        {
-            get { return FromRows(new Row(1, 0, 0, 0), new Row(0, 1, 0, 0), new Row(0, 0, 1, 0), new Row(0, 0, 0, 1)); }
-        }
-
-        public static Matrix TranslationMatrix(Vector3 t)
-        {
-            return FromRows(new Row(1, 0, 0, 0), new Row(0, 1, 0, 0), new Row(0, 0, 1, 0), new Row(t.X, t.Y, t.Z, 1));
-        }
-
-        public static Matrix ScaleMatrix(Vector3 s)
-        {
-            return FromRows(new Row(s.X, 0, 0, 0), new Row(0, s.Y, 0, 0), new Row(0, 0, s.Z, 0), new Row(0, 0, 0, 1));
-        }
-
-        public float this[int row, int column]
-        {
-            get { return (row == 0 ? R0 : row == 1 ? R1 : row == 2 ? R2 : R3)[column]; }
-        }
-
-
-        public static Matrix operator *(Matrix a, Matrix b)
-        {
-            var r = new float[4, 4];
-            for (int i = 0; i < 4; i++)
-                for (int j = 0; j < 4; j++)
-                    for (int k = 0; k < 4; k++)
-                        r[i, j] += a[i, k] * b[k, j];
-            return FromRows(new Row(r[0, 0], r[0, 1], r[0, 2], r[0, 3]), new Row(r[1, 0], r[1, 1], r[1, 2], r[1, 3]),
-                new Row(r[2, 0], r[2, 1], r[2, 2], r[2, 3]), new Row(r[3, 0], r[3, 1], r[3, 2], r[3, 3]));
-        }
-
-        private static Matrix FromRows(Row r0, Row r1, Row r2, Row r3)
-        {
-            return new Matrix(ref r0, ref r1, ref r2, ref r3);
-        }
     }
 
     /// <summary>Per channel a multiplier (X) and an offset (Y): out = in * X + Y.</summary>

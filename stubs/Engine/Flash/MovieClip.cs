@@ -126,7 +126,7 @@ namespace Ixtarex.Engine.UI.Flash.Display
         {
             if (frame < 0)
                 return;
-            CurrentFrame = Math.Min(frame, TotalFrames - 1);
+            CurrentFrame = System.Math.Min(frame, TotalFrames - 1);
             if (_frameScripts.TryGetValue(CurrentFrame, out var script))
                 script(this);
         }

@@ -160,13 +160,13 @@ namespace Ixtarex.Engine.UI.Flash.Text
         /// <summary>The width of the text's longest line.</summary>
         public int TextWidth
         {
-            get { return (int)Math.Ceiling(Lines().Select(l => l.Length).DefaultIfEmpty(0).Max() * CharWidth); }
+            get { return (int)System.Math.Ceiling(Lines().Select(l => l.Length).DefaultIfEmpty(0).Max() * CharWidth); }
         }
 
         /// <summary>The height of the text's lines; 0 without text.</summary>
         public int TextHeight
         {
-            get { return _text.Length == 0 ? 0 : (int)Math.Ceiling(Lines().Count * (float)(_format.FontSize + _format.Leading)); }
+            get { return _text.Length == 0 ? 0 : (int)System.Math.Ceiling(Lines().Count * (float)(_format.FontSize + _format.Leading)); }
         }
 
         public override float Width
@@ -196,7 +196,7 @@ namespace Ixtarex.Engine.UI.Flash.Text
         private List<string> Lines()
         {
             var lines = new List<string>();
-            int perLine = Math.Max(1, (int)((_width - 4) / Math.Max(1, CharWidth)));
+            int perLine = System.Math.Max(1, (int)((_width - 4) / System.Math.Max(1, CharWidth)));
             foreach (var line in _text.Split('\n'))
             {
                 if (!Multiline || line.Length <= perLine)

@@ -57,9 +57,9 @@ namespace Ixtarex.Engine.UI.Flash.Display
             long now = Ticker.Instance.GetElapsedTime();
             _due += now - _last;
             _last = now;
-            while (Enabled && _due >= Math.Max(1, Interval))
+            while (Enabled && _due >= System.Math.Max(1, Interval))
             {
-                _due -= Math.Max(1, Interval);
+                _due -= System.Math.Max(1, Interval);
                 _count++;
                 Tick?.Invoke(this, EventArgs.Empty);
                 if (RepeatCount > 0 && _count >= RepeatCount)

@@ -1,12 +1,11 @@
-// Stand-in: thrown by woven fast access code for a token that the class does not know.
+// Stand-in: thrown when a FastAccess token names no member of the type.
 using System;
 
 namespace Ixtarex.Aspects
 {
     public class FastAccessException : Exception
     {
-        public FastAccessException(int token)
-            : base("Unknown fast access token 0x" + token.ToString("X8"))
+        public FastAccessException(int token) : base("No member for FastAccess token " + token)
         {
             Token = token;
         }
