@@ -1,37 +1,39 @@
 using System;
+using Ixtarex.Engine.UI.Animation;
 
 namespace Ixtarex.Casper.Navigation
 {
     /// <summary>
     /// The part of Menu that MenuStack drives: a menu fades in with Show and out with Hide. A menu
     /// that animates calls TriggerShown and TriggerHidden when its animation ends; the base Show and
-    /// Hide, a menu's plain show and hide, end the fade as soon as the override returns.
+    /// Hide, a menu's plain show and hide, end the fade by themselves. OnShown and OnFadedOut follow
+    /// on the next tick, as MenuStack subscribes to them only after it has started the fade.
     /// </summary>
     public abstract partial class Menu
     {
+        private enum Transition
+        {
+            None,
+            FadeIn,
+            FadeOut,
+        }
+
         /// <summary>
         /// Set by the base Show and Hide, so a fade knows the menu has no animation of its own.
         /// </summary>
         private bool _plainTransition;
-        private bool _transitionTriggered;
+        private Transition _transition;
+        private bool _transitionEnding;
 
         /// <summary>
-        /// Raised when the menu is shown: Shown under the name MenuStack waits for.
+        /// Raised once the menu has faded in.
         /// </summary>
-        public event MenuEventHandler OnShown
-        {
-            add => Shown += value;
-            remove => Shown -= value;
-        }
+        public event MenuEventHandler OnShown;
 
         /// <summary>
-        /// Raised when the menu has faded out: Hidden under the name MenuStack waits for.
+        /// Raised once the menu has faded out.
         /// </summary>
-        public event MenuEventHandler OnFadedOut
-        {
-            add => Hidden += value;
-            remove => Hidden -= value;
-        }
+        public event MenuEventHandler OnFadedOut;
 
         /// <summary>
         /// Whether Finalize has run, once, after the menu was first shown.
@@ -44,26 +46,15 @@ namespace Ixtarex.Casper.Navigation
         public void StartFadeInLong(object param = null)
         {
             _push?.Invoke(param);
-
-            _plainTransition = _transitionTriggered = false;
-            Shown += OnTransitionTriggered;
-            Show();
-            Shown -= OnTransitionTriggered;
-            if (_plainTransition && !_transitionTriggered)
-                TriggerShown();
+            StartTransition(Transition.FadeIn);
         }
 
         /// <summary>
-        /// Hides the menu; OnFadedOut follows when it is hidden.
+        /// Hides the menu.
         /// </summary>
         public void StartFadeOutLong()
         {
-            _plainTransition = _transitionTriggered = false;
-            Hidden += OnTransitionTriggered;
-            Hide();
-            Hidden -= OnTransitionTriggered;
-            if (_plainTransition && !_transitionTriggered)
-                TriggerHidden();
+            StartTransition(Transition.FadeOut);
         }
 
         /// <summary>
@@ -105,9 +96,46 @@ namespace Ixtarex.Casper.Navigation
             _resizedLayout.Clear();
         }
 
+        private void StartTransition(Transition transition)
+        {
+            _transition = transition;
+            _plainTransition = false;
+            Shown -= OnTransitionTriggered;
+            Hidden -= OnTransitionTriggered;
+            if (transition == Transition.FadeIn)
+            {
+                Shown += OnTransitionTriggered;
+                Show();
+            }
+            else
+            {
+                Hidden += OnTransitionTriggered;
+                Hide();
+            }
+            if (_plainTransition)
+                OnTransitionTriggered(this);
+        }
+
         private void OnTransitionTriggered(object sender)
         {
-            _transitionTriggered = true;
+            Shown -= OnTransitionTriggered;
+            Hidden -= OnTransitionTriggered;
+            if (_transitionEnding)
+                return;
+            _transitionEnding = true;
+            Ticker.Instance.Tick += EndTransition;
+        }
+
+        private void EndTransition(object sender, EventArgs e)
+        {
+            Ticker.Instance.Tick -= EndTransition;
+            _transitionEnding = false;
+            var transition = _transition;
+            _transition = Transition.None;
+            if (transition == Transition.FadeIn)
+                OnShown?.Invoke(this);
+            else if (transition == Transition.FadeOut)
+                OnFadedOut?.Invoke(this);
         }
     }
 }
