@@ -1,0 +1,42 @@
+using System.Collections.Generic;
+using Ixtarex.Casper.Animation;
+using Ixtarex.Casper.Animation.Easing;
+using Ixtarex.Engine.UI.Flash.Display;
+using Xunit;
+
+namespace Tests.Casper
+{
+    public class TweenTests : CasperTest
+    {
+        [Fact]
+        public void TweensRunOnTheTickerWithTheirEasingAndEndAtTheirTargets()
+        {
+            var linear = new Sprite();
+            var back = new Sprite { Y = 100 };
+            var done = new List<object>();
+            Tween.To(linear, 500, new Tween.Args { X = 200, Alpha = 0, Ease = Linear.EaseNone, OnComplete = (t, p) => done.Add(p), OnCompleteParam = "linear" });
+            Tween.To(back, 500, new Tween.Args { Y = 0, Delay = 100, Ease = Back.EaseIn, OnComplete = (t, p) => done.Add(p), OnCompleteParam = "back" });
+
+            // 15 frames of 1/60 s: half way for the linear tween; the back ease first moves away
+            // from its target.
+            Frames(15);
+            Assert.InRange(linear.X, 95, 105);
+            Assert.InRange(linear.Alpha, 0.45f, 0.55f);
+            Assert.True(back.Y > 100);
+
+            Frames(30);
+            Assert.Equal(200, linear.X);
+            Assert.Equal(0, linear.Alpha);
+            Assert.Equal(0, back.Y);
+            Assert.Equal(new object[] { "linear", "back" }, done);
+
+            // A new tween on the same target replaces the running one.
+            var first = Tween.To(linear, 500, new Tween.Args { X = 0 });
+            Tween.To(linear, 100, new Tween.Args { Y = 50, Ease = Bounce.EaseOut });
+            Frames(10);
+            Assert.True(first.IsComplete);
+            Assert.Equal(50, linear.Y);
+            Assert.Equal(200, linear.X);
+        }
+    }
+}
