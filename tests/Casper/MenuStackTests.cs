@@ -14,8 +14,12 @@ namespace Tests.Casper
         {
             public readonly List<string> Calls = new List<string>();
 
+            /// <summary>A child of the menu's symbol, there before the constructor body runs.</summary>
+            public MovieClip content;
+
             public PlainMenu()
             {
+                content.Stop();
                 OnPush = param => Calls.Add("push " + param);
             }
 
@@ -77,6 +81,7 @@ namespace Tests.Casper
             var plain = Assert.IsType<PlainMenu>(_stack.Top);
             Assert.Same(_layer, plain.Parent);
             Assert.Same(_stack, plain.MenuStack);
+            Assert.Same(plain.content, plain.GetChildByName("content"));
             Assert.Equal(new[] { "language", "push first", "show" }, plain.Calls);
             Assert.True(_stack.Busy);
             Frames(1);
