@@ -37,6 +37,16 @@ namespace Tests.Casper
             Assert.True(first.IsComplete);
             Assert.Equal(50, linear.Y);
             Assert.Equal(200, linear.X);
+
+            // A yoyo plays its repeat backwards, back to where it began.
+            var repeats = 0;
+            var furthest = 0f;
+            var yoyo = Tween.To(back, 100, new Tween.Args { X = 10, Repeat = 1, UseYoyo = true, OnRepeat = (t, p) => repeats++, OnUpdate = (t, p) => furthest = System.Math.Max(furthest, back.X) });
+            Frames(14);
+            Assert.True(yoyo.IsComplete);
+            Assert.Equal(0, back.X);
+            Assert.Equal(1, repeats);
+            Assert.Equal(10, furthest);
         }
     }
 }
