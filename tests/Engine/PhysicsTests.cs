@@ -1,0 +1,186 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Runtime.InteropServices;
+using System.Text;
+using Ixtarex.Engine;
+using Ixtarex.Engine.PhysX;
+using Ixtarex.Engine.PhysX.Components.Debug;
+using Xunit;
+
+namespace Tests.Engine
+{
+    public class PhysicsTests : IDisposable
+    {
+        private readonly World world = new World(null, false, false);
+        private readonly PhysicsComponent physics;
+        private readonly GameObject anchor;
+
+        /// <summary>
+        /// A level with the world's physics and a static sphere, "Anchor", under which the bodies hang.
+        /// </summary>
+        public PhysicsTests()
+        {
+            Tests.Native.Register();
+            Ixtarex.NativeStubs.NativeStubs.Register(typeof(PhysicsTests).Assembly);
+            physics = world.GlobalComponents.AddComponent<PhysicsComponent>();
+            anchor = world.LevelComponents.AddGameObject("Anchor");
+            anchor.AddComponent<SphereColliderComponent>();
+        }
+
+        public void Dispose()
+        {
+            // As a level change does: World.Dispose would end the global physics before the level.
+            world.LevelComponents.Destroy();
+            world.Dispose();
+        }
+
+        [DllImport("NativePhysX")]
+        private static extern int ConstraintComponent_Describe(IntPtr joint, StringBuilder buffer, int size);
+
+        private static string Described(ConstraintComponent joint)
+        {
+            var text = new StringBuilder(512);
+            ConstraintComponent_Describe(((INativeReference)joint).Self, text, text.Capacity);
+            return text.ToString();
+        }
+
+        /// <summary>A simulated sphere body at position, below parent.</summary>
+        private GameObject Body(GameObject parent, string name, Vector3 position, out RigidBodyComponent body)
+        {
+            var o = parent.AddGameObject(name);
+            o.LocalPosition = position;
+            body = o.AddComponent<RigidBodyComponent>();
+            o.AddComponent<SphereColliderComponent>().Radius = 0.25f;
+            body.IsKinematic = false;
+            return o;
+        }
+
+        private void Step()
+        {
+            world.Update(1 / 60.0);
+        }
+
+        [Fact]
+        public void JointsKeepTheirLimitsAndABreakReachesTheJoint()
+        {
+            var ice = world.LevelComponents.AddComponent<PhysicsMaterialComponent>();
+            ice.Name = "Ice";
+            ice.FrictionStatic = 0.05f;
+            anchor.GetComponent<SphereColliderComponent>().PhysicsMaterial = ice;
+
+            var door = Body(anchor, "Door", new Vector3(1, 0, 0), out var doorBody);
+            var hinge = door.AddComponent<HingeJointComponent>();
+            hinge.Limited = true;
+            hinge.MinLimit = -0.5f;
+            hinge.MaxLimit = 1f;
+            hinge.LinearBreakable = true;
+            hinge.LinearBreakThreshold = 100;
+            door.AddComponent<DestroyJointOnBreak>();
+            var breaks = new List<float>();
+            hinge.OnJointBreak += (sender, e) => breaks.Add(e.BreakForce);
+
+            var lid = Body(anchor, "Lid", new Vector3(0, 1, 0), out var lidBody);
+            var weld = lid.AddComponent<FixedJointComponent>();
+            weld.LinearBreakable = true;
+            weld.LinearBreakThreshold = 1000;
+
+            var arm = Body(anchor, "Arm", new Vector3(0, 0, 1), out var armBody);
+            var d6 = arm.AddComponent<ConfigurableJointComponent>();
+            d6.XMotion = ConstraintComponent.ConstraintMotion.Limited;
+            d6.Limit = 0.3f;
+            d6.TwistMotion = ConstraintComponent.ConstraintMotion.Limited;
+            d6.TwistLimit = Angle.FromDegrees(20);
+
+            Step();
+            Assert.Equal("limited-hinge body=yes parent=yes pivot=(0,0,0) axis=(0,0,1) limits=[-0.5,1]", Described(hinge));
+            Assert.StartsWith("fixed body=yes parent=yes", Described(weld));
+            Assert.EndsWith("linear=100 limit=0.3 soft=1 swing=00 limits=[45,45] twist=1 limit=20", Described(d6));
+            Assert.Equal(ice.MaterialId, physics.GetPhysicMaterialId("Ice"));
+            Assert.Empty(breaks);
+
+            // 150 against the hinge's 100 breaks it; 150 against the weld's 1000 does not.
+            doorBody.AddForce(new Vector3(0, 150, 0));
+            lidBody.AddForce(new Vector3(0, 150, 0));
+            armBody.AddForce(new Vector3(0, 150, 0));
+            Step();
+            Assert.Equal(new[] { 0f }, breaks);
+            Assert.Null(door.GetComponent<HingeJointComponent>());
+            Assert.StartsWith("fixed body=yes", Described(weld));
+            Assert.Same(d6, arm.GetComponent<ConstraintComponent>());
+        }
+
+        [Fact]
+        public void ARigidBodyAddedOrRemovedLaterMakesTheColliderDynamicOrStatic()
+        {
+            var ball = anchor.AddGameObject("Ball");
+            var collider = ball.AddComponent<SphereColliderComponent>();
+            collider.Radius = 1;
+            Assert.False(collider.IsInternalDynamicRigidActorValid);
+
+            var body = ball.AddComponent<RigidBodyComponent>();
+            Assert.True(collider.IsInternalDynamicRigidActorValid);
+            Assert.Equal(4f / 3f * (float)Math.PI, body.Mass, 3);
+
+            ball.RemoveComponent(body);
+            Assert.False(collider.IsInternalDynamicRigidActorValid);
+            Assert.Equal(PhysicsRigidActorComponent.MotionType.Static, collider.Motion);
+        }
+
+        [Fact]
+        public void CollidersReportWhatEntersStaysAndLeaves()
+        {
+            var pad = anchor.GetComponent<SphereColliderComponent>();
+            pad.Radius = 1;
+            pad.IsTrigger = true;
+            var player = anchor.AddGameObject("Player");
+            player.LocalPosition = new Vector3(5, 0, 0);
+            player.AddComponent<RigidBodyComponent>();
+            var playerCollider = player.AddComponent<SphereColliderComponent>();
+            var events = new List<string>();
+            pad.OnTriggerEnter += (sender, e) => events.Add("enter " + e.OtherComponent.GameObject);
+            pad.OnTriggerExit += (sender, e) => events.Add("exit " + e.OtherComponent.GameObject);
+            Step();
+            Assert.Empty(events);
+
+            // The kinematic body follows its object into the trigger and out again.
+            player.LocalPosition = new Vector3(1.2f, 0, 0);
+            Step();
+            Step();
+            player.LocalPosition = new Vector3(5, 0, 0);
+            Step();
+            Assert.Equal(new[] { "enter Player", "exit Player" }, events);
+
+            // Two simulated bodies that touch collide, as long as they touch.
+            var rock = Body(anchor, "Rock", new Vector3(5.5f, 0, 0), out _);
+            var hits = new List<string>();
+            playerCollider.OnCollisionEnter += (sender, e) => hits.Add("enter " + e.OtherComponent.GameObject);
+            playerCollider.OnCollisionStay += (sender, e) => hits.Add("stay " + e.OtherComponent.GameObject);
+            Step();
+            Step();
+            Assert.Equal(new[] { "enter Rock", "stay Rock" }, hits);
+        }
+
+        [Fact]
+        public void QueriesReportTheNearestColliderOfTheLayersAsked()
+        {
+            var near = anchor.AddGameObject("Near");
+            near.LocalPosition = new Vector3(-3, 0, 0);
+            var nearCollider = near.AddComponent<SphereColliderComponent>();
+            var far = anchor.AddGameObject("Far");
+            far.LocalPosition = new Vector3(3, 0, 0);
+            var farCollider = far.AddComponent<SphereColliderComponent>();
+            farCollider.CollisionLayer = CollisionLayer.Raycast;
+            Step();
+
+            var line = new Line3(new Vector3(-10, 0, 0), new Vector3(10, 0, 0));
+            var hit = physics.CollideClosestWithLine(line, CollisionMask.All);
+            Assert.Same(nearCollider, hit.Collider);
+            Assert.Equal(-3.5f, hit.CollisionPoint.X, 3);
+            Assert.Equal(new Vector3(-1, 0, 0), hit.CollisionNormal);
+            Assert.Same(farCollider, physics.CollideClosestWithLine(line, CollisionMask.Raycast).Collider);
+            Assert.Equal(new ICollider[] { nearCollider, anchor.GetComponent<SphereColliderComponent>(), farCollider }, physics.CollideAllWithLine(line, CollisionMask.All).Select(r => r.Collider));
+            Assert.Equal(new ICollider[] { farCollider }, physics.CollideWithSphere(new Vector3(4, 0, 0), 0.6f, CollisionMask.All));
+        }
+    }
+}
