@@ -1,5 +1,4 @@
 using Ixtarex.Collections;
-using Ixtarex.Math;
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;

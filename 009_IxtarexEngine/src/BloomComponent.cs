@@ -12,7 +12,7 @@ namespace Ixtarex.Engine
   /// </summary>
   [KeepInHeadlessMode(false)]
   [Component("Graphics/Post Process/Bloom", false)]
-  public class BloomComponent : Component
+  public partial class BloomComponent : Component
   {
     [FastToken("Bloom", "Enable")]
     private static bool enable_Token;

@@ -1,4 +1,3 @@
-using Ixtarex.Math;
 using Ixtarex.Sequences;
 using Ixtarex.Templates;
 using Ixtarex.Util;

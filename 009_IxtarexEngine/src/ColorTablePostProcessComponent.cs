@@ -11,7 +11,7 @@ namespace Ixtarex.Engine
   /// Blends the enabled colour tables over the source image, in list order.
   /// </summary>
   [Component("Graphics/Post Process/Color table Post Process", false)]
-  public class ColorTablePostProcessComponent : Component, IPostProcess, IDisposable
+  public partial class ColorTablePostProcessComponent : Component, IPostProcess, IDisposable
   {
     [FastToken("ColorTablePostProcess", "Amount")]
     private float amount_Token = 1f;

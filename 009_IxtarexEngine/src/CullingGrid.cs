@@ -95,8 +95,8 @@ namespace Ixtarex.Engine
                 // Floor rather than truncation keeps negatives in their own cells: with cellSize
                 // 4, position (-1, 9) gives X = floor(-0.25) = -1 and Y = floor(2.25) = 2.
                 cellSize = 1 / cellSize;
-                X = (int)Math.Floor(position.x * cellSize);
-                Y = (int)Math.Floor(position.y * cellSize);
+                X = (int)System.Math.Floor(position.x * cellSize);
+                Y = (int)System.Math.Floor(position.y * cellSize);
             }
             /// <summary>
             /// Keys of the cells holding the box's min and max corners; every cell the box touches

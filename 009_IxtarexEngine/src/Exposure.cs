@@ -1,5 +1,5 @@
 using Ixtarex.Collections;
-using Ixtarex.Math;
+using Ixtarex.Templates;
 using System;
 using System.Runtime.CompilerServices;
 
@@ -9,7 +9,7 @@ namespace Ixtarex.Engine
   /// Auto exposure. The source is sampled, the samples are binned into a histogram, and the
   /// luminance and exposure passes run on the GPU.
   /// </summary>
-  public class Exposure : IDisposable
+  public partial class Exposure : IDisposable
   {
     private float lightenSpeed;
     private float darkenSpeed;

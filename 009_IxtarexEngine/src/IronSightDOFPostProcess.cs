@@ -1,4 +1,3 @@
-using Ixtarex.Math;
 using Ixtarex.Sequences;
 using System;
 using System.Runtime.CompilerServices;
@@ -6,7 +5,7 @@ using System.Runtime.CompilerServices;
 namespace Ixtarex.Engine
 {
   [Component("Graphics/Post Process/IronSightDOF", false)]
-  public class IronSightDOFPostProcess : PostProcessComponent
+  public partial class IronSightDOFPostProcess : PostProcessComponent
   {
     [FastToken("IronSightDOF", "Intensity")]
     private float intensity_Token = 1f;

@@ -13,7 +13,7 @@ namespace Ixtarex.Engine
     [Scriptable]
     [KeepInHeadlessMode(false)]
     [Component("Graphics/Post Process/ToneMap")]
-    public class ToneMap : Component, IPostProcess, IDisposable, IGammaHandler, IExposureHandler
+    public partial class ToneMap : Component, IPostProcess, IDisposable, IGammaHandler, IExposureHandler
     {
         /// <summary>
         /// Each value maps to its own material in UpdateMaterials. A new value needs a case there,

@@ -56,16 +56,16 @@ namespace Ixtarex.Engine
 				// opposite direction drops to 0. With Up.Y positive and Down.Y negative, Y = -0.6
 				// gives Up 0 and Down 0.6.
 				case Gamepad.Stick.Left:
-				     	onInputChanged( Gamepad.InputSource.LeftStickUp, Vector2.Up.Y > 0.0f ? Math.Max(0.0f, value.Y) : Math.Abs(Math.Min(value.Y, 0.0f)));
-				        onInputChanged( Gamepad.InputSource.LeftStickDown, Vector2.Down.Y > 0.0f ? Math.Max(0.0f, value.Y) : Math.Abs(Math.Min(value.Y, 0.0f)));
-					onInputChanged( Gamepad.InputSource.LeftStickRight, Vector2.Right.X > 0.0f ? Math.Max(0.0f, value.X) : Math.Abs(Math.Min(value.X, 0.0f)));
-					onInputChanged( Gamepad.InputSource.LeftStickLeft, Vector2.Left.X > 0.0f ? Math.Max(0.0f, value.X) : Math.Abs(Math.Min(value.X, 0.0f)));
+				     	onInputChanged( Gamepad.InputSource.LeftStickUp, Vector2.Up.Y > 0.0f ? System.Math.Max(0.0f, value.Y) : System.Math.Abs(System.Math.Min(value.Y, 0.0f)));
+				        onInputChanged( Gamepad.InputSource.LeftStickDown, Vector2.Down.Y > 0.0f ? System.Math.Max(0.0f, value.Y) : System.Math.Abs(System.Math.Min(value.Y, 0.0f)));
+					onInputChanged( Gamepad.InputSource.LeftStickRight, Vector2.Right.X > 0.0f ? System.Math.Max(0.0f, value.X) : System.Math.Abs(System.Math.Min(value.X, 0.0f)));
+					onInputChanged( Gamepad.InputSource.LeftStickLeft, Vector2.Left.X > 0.0f ? System.Math.Max(0.0f, value.X) : System.Math.Abs(System.Math.Min(value.X, 0.0f)));
 					break;
 				case Gamepad.Stick.Right:
-					onInputChanged( Gamepad.InputSource.RightStickUp, Vector2.Up.Y > 0.0f ? Math.Max(0.0f, value.Y) : Math.Abs(Math.Min(value.Y, 0.0f)));
-				     	onInputChanged( Gamepad.InputSource.RightStickDown, Vector2.Down.Y > 0.0f ? Math.Max(0.0f, value.Y) : Math.Abs(Math.Min(value.Y, 0.0f)));
-					onInputChanged( Gamepad.InputSource.RightStickRight, Vector2.Right.X > 0.0f ? Math.Max(0.0f, value.X) : Math.Abs(Math.Min(value.X, 0.0f)));
-					onInputChanged( Gamepad.InputSource.RightStickLeft, Vector2.Left.X > 0.0f ? Math.Max(0.0f, value.X) : Math.Abs(Math.Min(value.X, 0.0f)));
+					onInputChanged( Gamepad.InputSource.RightStickUp, Vector2.Up.Y > 0.0f ? System.Math.Max(0.0f, value.Y) : System.Math.Abs(System.Math.Min(value.Y, 0.0f)));
+				     	onInputChanged( Gamepad.InputSource.RightStickDown, Vector2.Down.Y > 0.0f ? System.Math.Max(0.0f, value.Y) : System.Math.Abs(System.Math.Min(value.Y, 0.0f)));
+					onInputChanged( Gamepad.InputSource.RightStickRight, Vector2.Right.X > 0.0f ? System.Math.Max(0.0f, value.X) : System.Math.Abs(System.Math.Min(value.X, 0.0f)));
+					onInputChanged( Gamepad.InputSource.RightStickLeft, Vector2.Left.X > 0.0f ? System.Math.Max(0.0f, value.X) : System.Math.Abs(System.Math.Min(value.X, 0.0f)));
 					break;
 			}
 		}

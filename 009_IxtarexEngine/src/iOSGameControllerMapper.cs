@@ -55,22 +55,22 @@ namespace Ixtarex.Engine
 				// that direction is sent: Y = 0.8 sends DPadUp 0.8, Y = -1 sends DPadDown 1, and 0
 				// goes to DPadDown or DPadLeft.
 				case Gamepad.UsedSticks.Digital:
-					onInputChanged( (value.Y) > 0.0f ? Gamepad.InputSource.DPadUp : Gamepad.InputSource.DPadDown, Math.Abs(value.Y));
-					onInputChanged( (value.X) > 0.0f ? Gamepad.InputSource.DPadRight : Gamepad.InputSource.DPadLeft, Math.Abs(value.X));
+					onInputChanged( (value.Y) > 0.0f ? Gamepad.InputSource.DPadUp : Gamepad.InputSource.DPadDown, System.Math.Abs(value.Y));
+					onInputChanged( (value.X) > 0.0f ? Gamepad.InputSource.DPadRight : Gamepad.InputSource.DPadLeft, System.Math.Abs(value.X));
 					break;
 				// Same split as the analog sticks in XboxMapper: both halves of each axis are
 				// sent, and the unused half gets 0.
 				case Gamepad.UsedSticks.Left:
-				     	onInputChanged( Gamepad.InputSource.LeftStickUp, Vector2.Up.Y > 0.0f ? Math.Max(0.0f, value.Y) : Math.Abs(Math.Min(value.Y, 0.0f)));
-				        onInputChanged( Gamepad.InputSource.LeftStickDown, Vector2.Down.Y > 0.0f ? Math.Max(0.0f, value.Y) : Math.Abs(Math.Min(value.Y, 0.0f)));
-					onInputChanged( Gamepad.InputSource.LeftStickRight, Vector2.Right.X > 0.0f ? Math.Max(0.0f, value.X) : Math.Abs(Math.Min(value.X, 0.0f)));
-					onInputChanged( Gamepad.InputSource.LeftStickLeft, Vector2.Left.X > 0.0f ? Math.Max(0.0f, value.X) : Math.Abs(Math.Min(value.X, 0.0f)));
+				     	onInputChanged( Gamepad.InputSource.LeftStickUp, Vector2.Up.Y > 0.0f ? System.Math.Max(0.0f, value.Y) : System.Math.Abs(System.Math.Min(value.Y, 0.0f)));
+				        onInputChanged( Gamepad.InputSource.LeftStickDown, Vector2.Down.Y > 0.0f ? System.Math.Max(0.0f, value.Y) : System.Math.Abs(System.Math.Min(value.Y, 0.0f)));
+					onInputChanged( Gamepad.InputSource.LeftStickRight, Vector2.Right.X > 0.0f ? System.Math.Max(0.0f, value.X) : System.Math.Abs(System.Math.Min(value.X, 0.0f)));
+					onInputChanged( Gamepad.InputSource.LeftStickLeft, Vector2.Left.X > 0.0f ? System.Math.Max(0.0f, value.X) : System.Math.Abs(System.Math.Min(value.X, 0.0f)));
 					break;
 				case Gamepad.UsedSticks.Right:
-					onInputChanged( Gamepad.InputSource.RightStickUp, Vector2.Up.Y > 0.0f ? Math.Max(0.0f, value.Y) : Math.Abs(Math.Min(value.Y, 0.0f)));
-				     	onInputChanged( Gamepad.InputSource.RightStickDown, Vector2.Down.Y > 0.0f ? Math.Max(0.0f, value.Y) : Math.Abs(Math.Min(value.Y, 0.0f)));
-					onInputChanged( Gamepad.InputSource.RightStickRight, Vector2.Right.X > 0.0f ? Math.Max(0.0f, value.X) : Math.Abs(Math.Min(value.X, 0.0f)));
-					onInputChanged( Gamepad.InputSource.RightStickLeft, Vector2.Left.X > 0.0f ? Math.Max(0.0f, value.X) : Math.Abs(Math.Min(value.X, 0.0f)));
+					onInputChanged( Gamepad.InputSource.RightStickUp, Vector2.Up.Y > 0.0f ? System.Math.Max(0.0f, value.Y) : System.Math.Abs(System.Math.Min(value.Y, 0.0f)));
+				     	onInputChanged( Gamepad.InputSource.RightStickDown, Vector2.Down.Y > 0.0f ? System.Math.Max(0.0f, value.Y) : System.Math.Abs(System.Math.Min(value.Y, 0.0f)));
+					onInputChanged( Gamepad.InputSource.RightStickRight, Vector2.Right.X > 0.0f ? System.Math.Max(0.0f, value.X) : System.Math.Abs(System.Math.Min(value.X, 0.0f)));
+					onInputChanged( Gamepad.InputSource.RightStickLeft, Vector2.Left.X > 0.0f ? System.Math.Max(0.0f, value.X) : System.Math.Abs(System.Math.Min(value.X, 0.0f)));
 					break;
 			}
 		}

@@ -82,6 +82,7 @@ namespace Ixtarex.Engine
                 OnActivate();
             else
                 OnDeactivate();
+            StatusChanged(active);
         }
 
         internal void DestroyComponent()
@@ -92,6 +93,7 @@ namespace Ixtarex.Engine
             {
                 Active = false;
                 OnDeactivate();
+                StatusChanged(false);
             }
             Destroyed = true;
             if (Started)

@@ -7,7 +7,7 @@ using Ixtarex.Templates;
 
 namespace Ixtarex.Templates
 {
-    public enum PixelFormat { Rgba, Rgb, R8, RG16F, Rgba16F, Rgba32F }
+    public enum PixelFormat { Rgba, Rgb, R8, RG16F, Rgba16F, Rgba32F, A8R8G8B8, R16F, A32R32G32B32F }
     public enum DepthFormat { None, Depth16, Depth24, Depth24S8 }
     public enum PrimitiveType { PointList, LineList, LineStrip, TriangleList, TriangleStrip }
 }
@@ -46,14 +46,14 @@ namespace Ixtarex.Engine
             Width = width;
             Height = height;
             Format = format;
-            Depth = depth;
+            DepthFormat = depth;
             ColorTexture = new Texture("RenderTarget" + (++count), width, height);
         }
 
         public int Width { get; }
         public int Height { get; }
         public PixelFormat Format { get; }
-        public DepthFormat Depth { get; }
+        public DepthFormat DepthFormat { get; }
         public Texture ColorTexture { get; }
         public bool Disposed { get; private set; }
 

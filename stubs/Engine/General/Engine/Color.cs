@@ -30,6 +30,9 @@ namespace Ixtarex.Engine
             return new Color(a.R + (b.R - a.R) * t, a.G + (b.G - a.G) * t, a.B + (b.B - a.B) * t, a.A + (b.A - a.A) * t);
         }
 
+        /// <summary>True when every component is a finite number.</summary>
+        public bool valid { get { return float.IsFinite(R) && float.IsFinite(G) && float.IsFinite(B) && float.IsFinite(A); } }
+
         public Color Clone() { return this; }
 
         public Vector4 ToVector4() { return new Vector4(R, G, B, A); }

@@ -35,6 +35,8 @@ namespace Ixtarex.Engine
         /// <summary>As 0xAARRGGBB.</summary>
         public uint ToARGB() { return ((uint)A << 24) | ((uint)R << 16) | ((uint)G << 8) | B; }
 
+        public Color ToColor() { return new Color(this); }
+
         public Color32 WithAlpha(byte a) { return new Color32(R, G, B, a); }
 
         public static bool operator ==(Color32 a, Color32 b) { return a.R == b.R && a.G == b.G && a.B == b.B && a.A == b.A; }

@@ -10,6 +10,11 @@ namespace Ixtarex.Engine
         public static readonly Vector2 Left = new Vector2(-1, 0);
         public static readonly Vector2 Right = new Vector2(1, 0);
 
+        public static readonly Vector2 Unit = new Vector2(1, 1);
+
+        public float x { get { return X; } set { X = value; } }
+        public float y { get { return Y; } set { Y = value; } }
+
         public bool IsZero { get { return X == 0f && Y == 0f; } }
         public float LengthSq { get { return LengthSquared; } }
         public float SqrMagnitude { get { return LengthSquared; } }

@@ -14,6 +14,19 @@ namespace Ixtarex.Engine
         public static readonly Vector3 Right = new Vector3(1, 0, 0);
         public static readonly Vector3 Left = new Vector3(-1, 0, 0);
 
+        public float x { get { return X; } set { X = value; } }
+        public float y { get { return Y; } set { Y = value; } }
+        public float z { get { return Z; } set { Z = value; } }
+
+        /// <summary>As a point (w = 1) and as a direction (w = 0).</summary>
+        public Vector4 XYZ1 { get { return new Vector4(this, 1f); } }
+        public Vector4 XYZ0 { get { return new Vector4(this, 0f); } }
+
+        public Vector2 XY() { return new Vector2(X, Y); }
+
+        /// <summary>Each component of v, at least min.</summary>
+        public static Vector3 Max(Vector3 v, float min) { return Max(v, new Vector3(min)); }
+
         public bool IsZero { get { return X == 0f && Y == 0f && Z == 0f; } }
         public float LengthSq { get { return LengthSquared; } }
         public float Magnitude { get { return Length; } }

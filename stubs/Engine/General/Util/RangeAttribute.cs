@@ -7,6 +7,7 @@ namespace Ixtarex.Util
     public class RangeAttribute : Attribute
     {
         public RangeAttribute(float min, float max) { Min = min; Max = max; }
+        public RangeAttribute(double min, double max) : this((float)min, (float)max) { }
         public RangeAttribute(string min, string max) { MinName = min; MaxName = max; }
 
         public float Min { get; }
