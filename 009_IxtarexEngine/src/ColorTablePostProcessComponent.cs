@@ -27,6 +27,13 @@ namespace Ixtarex.Engine
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected override void OnCreate()
     {
+      // The standard table is the identity grading that the first mix step starts from.
+      colorTableMaterial = Material.Create(Device, "Engine/Materials/PostProcess/ColorTable");
+      colorTableMaterial.Technique = "ColorTable";
+      mixMaterial = Material.Create(Device, "Engine/Materials/PostProcess/ColorTable");
+      mixMaterial.Technique = "Mix";
+      standardTable = new Texture("Textures/color_table.tga", Servicer.GetFilePath("", 64), TextureType.Type2D, Ixtarex.Templates.PixelFormat.A8R8G8B8);
+      UpdateColorTables();
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -87,12 +94,13 @@ namespace Ixtarex.Engine
 
     public bool PostProcessEnabled
     {
-      [MethodImpl(MethodImplOptions.NoInlining), FastGetter("ColorTablePostProcess", "Enabled")] get;
+      [MethodImpl(MethodImplOptions.NoInlining), FastGetter("ColorTablePostProcess", "Enabled")] get => ctr_enable_Token;
     }
 
     public int PostProcessPassCount
     {
-      [MethodImpl(MethodImplOptions.NoInlining), FastGetter("ColorTablePostProcess", "Passes")] get;
+      // PostProcess draws the whole mix chain in one call.
+      [MethodImpl(MethodImplOptions.NoInlining), FastGetter("ColorTablePostProcess", "Passes")] get => 1;
     }
 
     [CustomFast("ColorTablePostProcess", "Enabled")]
@@ -110,6 +118,8 @@ namespace Ixtarex.Engine
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void UpdateColorTables()
     {
+      // The tables on this object come first, then the others in the world, each once.
+      colorTables = GameObject.GetComponents<ColorTableComponent>().Concat(World.Root.AllComponents.OfType<ColorTableComponent>()).Distinct().ToList();
     }
   }
 }

@@ -9,7 +9,7 @@ namespace Ixtarex.Engine
     /// <para>It also enables use of a distortion map so the distortion will only be applied on areas specified on this texture.</para>
     /// </summary>
     [KeepInHeadlessMode(false)]
-    public class PostProcessComponent : Component, IPostProcess, IDisposable
+    public partial class PostProcessComponent : Component, IPostProcess, IDisposable
     {
         #region Fields
         private string renderLayer;

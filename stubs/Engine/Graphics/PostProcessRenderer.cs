@@ -1,6 +1,7 @@
 // Stand-in: the engine's post-process renderer. Each pass it is handed (source, target, material
 // with its parameter values at that moment) is recorded in Passes; nothing is drawn.
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Ixtarex.Engine
 {
@@ -22,6 +23,23 @@ namespace Ixtarex.Engine
 
         /// <summary>Full-screen primitives drawn since the start.</summary>
         public int ScreenPrimitives { get; private set; }
+
+        /// <summary>
+        /// Runs the world's active post processes in order, each enabled one for its passes, from
+        /// source to target.
+        /// </summary>
+        public void Render(World world, RenderInfo renderInfo, RenderTarget source, RenderTarget target)
+        {
+            foreach (var component in world.Root.AllComponents.Where(c => c.Active).ToList())
+                component.OnRender(renderInfo);
+            foreach (var process in world.EnumerateActiveComponents<IPostProcess>())
+            {
+                if (!process.PostProcessEnabled)
+                    continue;
+                for (int pass = 0; pass < process.PostProcessPassCount; pass++)
+                    process.PostProcess(source, target, renderInfo, pass);
+            }
+        }
 
         public void PostProcess(RenderTarget source, RenderTarget target, Material material, int pass, RenderInfo renderInfo)
         {

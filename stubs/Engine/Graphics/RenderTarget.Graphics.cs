@@ -82,6 +82,12 @@ namespace Ixtarex.Engine
         public float Max;
     }
 
+    public static class TextureExtensions
+    {
+        /// <summary>A handle to the texture for a shader parameter; none for no texture.</summary>
+        public static Texture Ref(this Texture texture) { return texture; }
+    }
+
     public partial class Texture2D : Texture
     {
         public Texture2D(string name, int width = 0, int height = 0) : base(name, width, height) { }
@@ -130,9 +136,6 @@ namespace Ixtarex.Engine
         {
             return new TextureStats();
         }
-
-        /// <summary>A handle to this texture for a shader parameter.</summary>
-        public Texture Ref() { return this; }
 
         public void Dispose() { IsDisposed = true; }
     }

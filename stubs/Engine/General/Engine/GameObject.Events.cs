@@ -25,7 +25,7 @@ namespace Ixtarex.Engine
             remove { anyChildComponentRemoved -= value; }
         }
 
-        /// <summary>Raised when an object is attached below this one (see AddChild).</summary>
+        /// <summary>Raised when an object is attached below this one.</summary>
         public event EventHandler<GameObjectListItemArgs> AnyChildGameObjectAdded;
 
         public event EventHandler<GameObjectListItemArgs> AnyChildGameObjectRemoved;
@@ -36,25 +36,6 @@ namespace Ixtarex.Engine
         public void DestroyComponent(Component component)
         {
             RemoveComponent(component);
-        }
-
-        /// <summary>Attaches child below this object and tells this object and its parents.</summary>
-        public void AttachChild(GameObject child)
-        {
-            AddChild(child);
-            for (var o = this; o != null; o = o.Parent)
-                o.AnyChildGameObjectAdded?.Invoke(o, new GameObjectListItemArgs(child));
-        }
-
-        /// <summary>Detaches child from below this object and tells this object and its parents.</summary>
-        public void DetachChild(GameObject child)
-        {
-            if (child.Parent != this)
-                return;
-            children.Remove(child);
-            child.Parent = null;
-            for (var o = this; o != null; o = o.Parent)
-                o.AnyChildGameObjectRemoved?.Invoke(o, new GameObjectListItemArgs(child));
         }
 
         private void Hook()
