@@ -63,11 +63,6 @@ namespace Ixtarex.Engine
             return GameObject?.Components.FirstOrDefault(type.IsInstanceOfType);
         }
 
-        public T GetComponent<T>() where T : class
-        {
-            return GameObject?.GetComponent<T>();
-        }
-
         /// <summary>Adds the components of type T on this component's object to list.</summary>
         public void GetComponents<T>(List<T> list) where T : class
         {
