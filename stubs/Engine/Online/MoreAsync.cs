@@ -101,7 +101,7 @@ namespace Ixtarex.Util
         }
     }
 
-    public static class MoreReflection
+    public static partial class MoreReflection
     {
         public static string GetCaller([CallerMemberName] string memberName = "")
         {

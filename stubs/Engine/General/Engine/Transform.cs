@@ -2,6 +2,7 @@
 // native code can read it by address.
 using System;
 using System.Runtime.InteropServices;
+using Ixtarex.Engine.UI.Flash.Geom;
 
 namespace Ixtarex.Engine
 {

@@ -1,8 +1,9 @@
-// Stand-in: the engine's 4x4 matrix, real math. Row-vector convention: a point p becomes p * M,
-// the translation sits in the fourth row, and A * B applies A first.
+// Stand-in: the engine's 4x4 matrix (in Flash geometry, where the code names it), real math.
+// Row-vector convention: a point p becomes p * M, the translation sits in the fourth row, and A * B
+// applies A first.
 using System;
 
-namespace Ixtarex.Engine
+namespace Ixtarex.Engine.UI.Flash.Geom
 {
     public partial struct Matrix : IEquatable<Matrix>
     {
