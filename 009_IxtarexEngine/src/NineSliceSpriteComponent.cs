@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 
 using Ixtarex.Aspects;
+using Ixtarex.Engine.UI.Flash.Geom;
 using Ixtarex.Util;
 
 namespace Ixtarex.Engine

@@ -18,6 +18,7 @@ namespace Ixtarex.Engine
         public bool IsZero { get { return X == 0f && Y == 0f; } }
         public float LengthSq { get { return LengthSquared; } }
         public float SqrMagnitude { get { return LengthSquared; } }
+        public float Magnitude { get { return Length; } }
 
         public Vector2 GetNormalized() { return Normalized; }
         public void Normalize() { this = Normalized; }
