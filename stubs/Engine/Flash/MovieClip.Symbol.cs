@@ -30,7 +30,7 @@ namespace Ixtarex.Engine.UI.Flash.Display
         /// woven classes between them. Gives 0 for a key that no woven class holds.</summary>
         protected static int __ne3d4c169e652bd281002979e(FastTokenKey key, int level)
         {
-            var type = FindType(DeclaringTypeOf(key));
+            var type = FindType(key.Type);
             var lookup = type != null ? TokenLookup(type) : null;
             _resolving = _resolving ?? new HashSet<FastTokenKey>();
             if (lookup == null || !_resolving.Add(key))
@@ -143,7 +143,7 @@ namespace Ixtarex.Engine.UI.Flash.Display
                 var map = FastAccessMap(t);
                 var setter = map != null ? OwnFastAccessMethod(t, "SetFastValue") : null;
                 var fields = setter != null
-                    ? map.OrderBy(p => p.Value).Select(p => new Binding { Field = t.GetField(MemberOf(p.Key), Declared | BindingFlags.Instance), Setter = setter, Token = p.Value & 0xFFFFFF })
+                    ? map.OrderBy(p => p.Value).Select(p => new Binding { Field = t.GetField(p.Key.Name, Declared | BindingFlags.Instance), Setter = setter, Token = p.Value & 0xFFFFFF })
                     : t.GetFields(Declared | BindingFlags.Instance).Select(f => new Binding { Field = f });
                 result.AddRange(fields.Where(b => b.Field != null && b.Field.IsPublic && !b.Field.IsInitOnly && typeof(DisplayObject).IsAssignableFrom(b.Field.FieldType)));
             }
@@ -212,17 +212,6 @@ namespace Ixtarex.Engine.UI.Flash.Display
                 m.ReturnType == typeof(int) && m.GetParameters().Select(p => p.ParameterType).SequenceEqual(new[] { typeof(FastTokenKey), typeof(int) }));
         }
 
-        /// <summary>The woven maps build their keys from "[Assembly.dll]Full.Type" and the member's
-        /// name, in that order.</summary>
-        private static string DeclaringTypeOf(FastTokenKey key)
-        {
-            return key.Name != null && key.Name.StartsWith("[") ? key.Name : key.Type;
-        }
-
-        private static string MemberOf(FastTokenKey key)
-        {
-            return key.Name != null && key.Name.StartsWith("[") ? key.Type : key.Name;
-        }
 
         /// <summary>The type that "[Assembly.dll]Full.Name" names, among the loaded assemblies.</summary>
         private static Type FindType(string typeName)

@@ -12,7 +12,8 @@ namespace Ixtarex.Aspects
 
         public FastTokenKey(string name) : this(name, null, kField, 0, null) { }
 
-        public FastTokenKey(string name, string type) : this(name, type, kField, 0, null) { }
+        /// <summary>A field's key: its declaring type ("[Assembly.dll]Full.Type") and its name.</summary>
+        public FastTokenKey(string type, string name) : this(name, type, kField, 0, null) { }
 
         public FastTokenKey(string name, int kind) : this(name, null, kind, 0, null) { }
 
