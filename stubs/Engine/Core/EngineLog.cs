@@ -6,12 +6,9 @@ namespace Ixtarex.Engine
     /// <summary>Writes the stand-in engine's own messages to standard output.</summary>
     public static class EngineLog
     {
-        public static bool Quiet;
-
         public static void Info(string tag, string message)
         {
-            if (!Quiet)
-                Console.WriteLine("[" + tag + "] " + message);
+            Console.WriteLine("[" + tag + "] " + message);
         }
     }
 }

@@ -116,11 +116,6 @@ namespace Ixtarex.Engine
             return components.OfType<T>().ToList();
         }
 
-        public T GetComponentInChildren<T>() where T : class
-        {
-            return AllComponents.OfType<T>().FirstOrDefault();
-        }
-
         public IEnumerable<T> GetComponentsInChildren<T>() where T : class
         {
             return AllComponents.OfType<T>().ToList();

@@ -1,7 +1,6 @@
 // Stand-in: the engine's application data store (the device's saved preferences), kept in memory.
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 
 namespace Ixtarex.Engine
 {
@@ -26,16 +25,6 @@ namespace Ixtarex.Engine
             public bool Get(string key, bool defaultValue)
             {
                 return values.TryGetValue(key, out var v) && bool.TryParse(v, out var b) ? b : defaultValue;
-            }
-
-            public int Get(string key, int defaultValue)
-            {
-                return values.TryGetValue(key, out var v) && int.TryParse(v, NumberStyles.Integer, CultureInfo.InvariantCulture, out var i) ? i : defaultValue;
-            }
-
-            public bool Contains(string key)
-            {
-                return values.ContainsKey(key);
             }
 
             public IReadOnlyDictionary<string, string> All
