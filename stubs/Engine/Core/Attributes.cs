@@ -39,6 +39,7 @@ namespace Ixtarex.Engine
     {
         Clear,
         DontClear,
+        UpdateImmediately,
     }
 }
 
@@ -94,12 +95,20 @@ namespace Ixtarex.Engine
         public bool Initial { get; }
         public int Priority { get; }
         public DirtyAttributeMode Mode { get; }
-        public SyncReliableAttribute() : this(false, -1, DirtyAttributeMode.Clear) { }
+        public SyncAttribute.DirtyAttributeMode SyncMode { get; }
+        public object Argument { get; }
         public SyncReliableAttribute(bool initial, int priority, DirtyAttributeMode mode)
         {
             Initial = initial;
             Priority = priority;
             Mode = mode;
+        }
+        public SyncReliableAttribute(bool initial = false, int period = -1, SyncAttribute.DirtyAttributeMode dirtyMode = SyncAttribute.DirtyAttributeMode.OnChanged, object argument = null)
+        {
+            Initial = initial;
+            Priority = period;
+            SyncMode = dirtyMode;
+            Argument = argument;
         }
     }
 

@@ -24,6 +24,9 @@ namespace Ixtarex.Engine.UI.Flash.Display
         /// <summary>The world of the Flash component that shows this stage.</summary>
         public World World { get; set; }
 
+        /// <summary>The Flash component that shows this stage.</summary>
+        public SWFComponent Component { get; set; }
+
         public override float Width
         {
             get { return StageWidth; }

@@ -1,0 +1,103 @@
+// Stand-in: the members of the Unity engine (UnityEngine) that other-version files call: the debug
+// log (written to standard error), random numbers, the JSON utility (Newtonsoft.Json does the
+// work) and the profiler's samples (counted, nothing is measured). Unity itself is not here.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+
+namespace UnityEngine
+{
+    public static class Debug
+    {
+        public static void Log(object message) { Write("info", message); }
+        public static void LogFormat(string format, params object[] args) { Write("info", string.Format(CultureInfo.InvariantCulture, format, args)); }
+        public static void LogWarning(object message) { Write("warning", message); }
+        public static void LogError(object message) { Write("error", message); }
+        public static void LogErrorFormat(string format, params object[] args) { Write("error", string.Format(CultureInfo.InvariantCulture, format, args)); }
+        public static void LogException(Exception exception) { Write("error", exception); }
+        public static void Assert(bool condition, object message = null) { if (!condition) Write("assert", message ?? "assertion failed"); }
+
+        private static void Write(string level, object message)
+        {
+            Console.Error.WriteLine("[" + level + "] " + message);
+        }
+    }
+
+    public static class Random
+    {
+        private static readonly System.Random random = new System.Random();
+
+        /// <summary>An integer from min (included) to max (excluded).</summary>
+        public static int Range(int min, int max) { return max <= min ? min : random.Next(min, max); }
+
+        /// <summary>A float from min to max, both included.</summary>
+        public static float Range(float min, float max) { return min + (float)random.NextDouble() * (max - min); }
+
+        public static float value
+        {
+            get { return (float)random.NextDouble(); }
+        }
+    }
+
+    public static class Mathf
+    {
+        public const float PI = (float)Math.PI;
+        public static float Clamp(float value, float min, float max) { return value < min ? min : value > max ? max : value; }
+        public static float Clamp01(float value) { return Clamp(value, 0, 1); }
+        public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
+        public static float Abs(float value) { return Math.Abs(value); }
+        public static float Min(float a, float b) { return Math.Min(a, b); }
+        public static float Max(float a, float b) { return Math.Max(a, b); }
+        public static int RoundToInt(float value) { return (int)Math.Round(value, MidpointRounding.ToEven); }
+        public static int FloorToInt(float value) { return (int)Math.Floor(value); }
+        public static int CeilToInt(float value) { return (int)Math.Ceiling(value); }
+    }
+
+    public static class JsonUtility
+    {
+        public static string ToJson(object value) { return Newtonsoft.Json.JsonConvert.SerializeObject(value); }
+        public static string ToJson(object value, bool prettyPrint) { return Newtonsoft.Json.JsonConvert.SerializeObject(value, prettyPrint ? Newtonsoft.Json.Formatting.Indented : Newtonsoft.Json.Formatting.None); }
+        public static T FromJson<T>(string json) { return Newtonsoft.Json.JsonConvert.DeserializeObject<T>(json); }
+    }
+
+    /// <summary>Unity's object base.</summary>
+    public class Object
+    {
+        public string name { get; set; }
+    }
+
+    public class Component : Object
+    {
+    }
+
+    public class Behaviour : Component
+    {
+        public bool enabled { get; set; } = true;
+    }
+
+    public class MonoBehaviour : Behaviour
+    {
+    }
+}
+
+namespace UnityEngine.Profiling
+{
+    public static class Profiler
+    {
+        private static readonly Stack<string> samples = new Stack<string>();
+
+        /// <summary>The samples begun and not yet ended.</summary>
+        public static int OpenSamples
+        {
+            get { return samples.Count; }
+        }
+
+        public static void BeginSample(string name) { samples.Push(name); }
+        public static void EndSample() { if (samples.Count > 0) samples.Pop(); }
+    }
+}
+
+// Namespaces of Unity that files import and of which they call nothing.
+namespace UnityEngine.SceneManagement { public static class SceneManagementNamespace { } }
+namespace UnityEngine.Serialization { public static class SerializationNamespace { } }
+namespace UnityEngine.UI { public static class UINamespace { } }
