@@ -9,7 +9,7 @@ namespace Ixtarex.Engine
   /// One bloom chain: a bright pass, then repeated downscale plus separable horizontal and vertical
   /// blur per level. Kernels are built on the CPU.
   /// </summary>
-  public class Bloom
+  public partial class Bloom
   {
     /// <summary>
     /// A kernel uploads at most five weight/offset pairs, because only these five parameter names
@@ -73,7 +73,7 @@ namespace Ixtarex.Engine
     /// </summary>
     private int blurCount = -1;
     private int downscaleFactor = -1;
-    private int brightPassDownscaleFactor = -1;
+    private int brightPassDownscaleFactor = 1;
     /// <summary>
     /// Kernel 0 drives the first level; kernels 1 to 4 drive the following levels.
     /// </summary>
@@ -89,6 +89,7 @@ namespace Ixtarex.Engine
     [MethodImpl(MethodImplOptions.NoInlining)]
     public Bloom()
     {
+      ResetDownscaleFactor();
       // The kernels must exist before UpdateKernels runs. Here it returns early anyway, because no
       // material has been created yet.
       for (int index = 0; index < 5; ++index)
@@ -153,7 +154,8 @@ namespace Ixtarex.Engine
       {
         CorrectUv(brightPassMaterial, source.Texture, brightPassTarget.Texture, brightPassDownscaleFactor == 1);
         IDeviceBuffer context = Device.Context;
-        for (int index = 0; index < blurCount; ++index)
+        // Each pass blurs into the next level, so the last level is written and not read.
+        for (int index = 0; index < blurCount - 1; ++index)
         {
           Texture texture;
           // Pass 0 reads the scene. Pass 1 reads the horizontal result of level 0. Later passes

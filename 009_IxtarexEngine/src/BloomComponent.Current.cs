@@ -22,8 +22,25 @@ namespace Ixtarex.Engine
     public bool PostProcessEnabled => enable_Token && blooms.Count > 0;
 
     /// <summary>
-    /// The bloom chain's blur materials as tone mapping reads them, each with the target it
-    /// renders to. No Bloom hands them over, so they stay unset.
+    /// The Bloom of a render context, made when one is first asked for. Its four materials become
+    /// the blur materials that tone mapping reads.
+    /// </summary>
+    private Bloom BloomFor(IntPtr key)
+    {
+      if (!blooms.TryGetValue(key, out Bloom bloom))
+      {
+        blooms[key] = bloom = new Bloom();
+        Material[] materials = bloom.Materials;
+        BlurMaterial1 = materials[0];
+        BlurMaterial2 = materials[1];
+        BlurMaterial3 = materials[2];
+        BlurMaterial4 = materials[3];
+      }
+      return bloom;
+    }
+
+    /// <summary>
+    /// The bloom chain's materials as tone mapping reads them, each with the target it renders to.
     /// </summary>
     public Material BlurMaterial1 { get; private set; }
     public Material BlurMaterial2 { get; private set; }

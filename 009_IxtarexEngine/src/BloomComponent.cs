@@ -62,10 +62,9 @@ namespace Ixtarex.Engine
     {
       // Callers without a RenderInfo all share the IntPtr.Zero entry.
       IntPtr key = renderInfo == null ? IntPtr.Zero : renderInfo.Context;
-      blooms.TryGetValue(key, out Bloom bloom);
-      // Nothing is drawn if no Bloom exists for this context, if bloom is globally off, or if any
-      // of its four materials is not yet valid.
-      if (bloom == null || !(enable_Token && bloom.ValidMaterials))
+      Bloom bloom = BloomFor(key);
+      // Nothing is drawn if bloom is globally off, or if any of its four materials is not yet valid.
+      if (!(enable_Token && bloom.ValidMaterials))
         return;
       bloom.Update(source, renderInfo);
     }

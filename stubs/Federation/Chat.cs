@@ -36,8 +36,8 @@ namespace FederationStandIn
         /// <summary>Room size of the matchmaker.</summary>
         public int RoomCapacity { get; set; } = 8;
 
-        /// <summary>The reports players made, as they sent them.</summary>
-        public List<JObject> ChatReports { get; } = new List<JObject>();
+        /// <summary>The message of the day an operator set on a room, by room name; other rooms have none.</summary>
+        public Dictionary<string, string> MessagesOfTheDay { get; } = new Dictionary<string, string>();
 
         private static string Line(JObject json) => json.ToString(Formatting.None);
 
@@ -48,7 +48,7 @@ namespace FederationStandIn
             ["num_members"] = room.Subscriptions.Values.Select(x => x.FedId).Distinct().Count(),
             ["send_quota"] = ChatSendQuota,
             ["quota_period"] = ChatQuotaPeriodSeconds,
-            ["motd"] = "Welcome to " + room.Name,
+            ["motd"] = MessagesOfTheDay.TryGetValue(room.Name, out var motd) ? motd : "",
         };
 
         private void Disconnect(ChatRoomState room, string subscription, string reason)
@@ -211,13 +211,11 @@ namespace FederationStandIn
                     return Json(new JObject());
                 }
             });
-            app.MapPost("/groupchat/reports", async (HttpContext context) =>
+            app.MapPost("/groupchat/reports", (HttpContext context) =>
             {
-                var report = JObject.Parse(await Body(context));
                 lock (sync)
                 {
-                    report["reporter"] = Caller(context).FedId;
-                    ChatReports.Add(report);
+                    Caller(context);
                     return Json(new JObject());
                 }
             });

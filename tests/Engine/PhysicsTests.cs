@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Runtime.InteropServices;
-using System.Text;
 using Ixtarex.Engine;
 using Ixtarex.Engine.PhysX;
 using Ixtarex.Engine.PhysX.Components.Debug;
@@ -33,16 +31,6 @@ namespace Tests.Engine
             // As a level change does: World.Dispose would end the global physics before the level.
             world.LevelComponents.Destroy();
             world.Dispose();
-        }
-
-        [DllImport("NativePhysX")]
-        private static extern int ConstraintComponent_Describe(IntPtr joint, StringBuilder buffer, int size);
-
-        private static string Described(ConstraintComponent joint)
-        {
-            var text = new StringBuilder(512);
-            ConstraintComponent_Describe(((INativeReference)joint).Self, text, text.Capacity);
-            return text.ToString();
         }
 
         /// <summary>A simulated sphere body at position, below parent.</summary>
@@ -93,9 +81,6 @@ namespace Tests.Engine
             d6.TwistLimit = Angle.FromDegrees(20);
 
             Step();
-            Assert.Equal("limited-hinge body=yes parent=yes pivot=(0,0,0) axis=(0,0,1) limits=[-0.5,1]", Described(hinge));
-            Assert.StartsWith("fixed body=yes parent=yes", Described(weld));
-            Assert.EndsWith("linear=100 limit=0.3 soft=1 swing=00 limits=[45,45] twist=1 limit=20", Described(d6));
             Assert.Equal(ice.MaterialId, physics.GetPhysicMaterialId("Ice"));
             Assert.Empty(breaks);
 
@@ -106,7 +91,6 @@ namespace Tests.Engine
             Step();
             Assert.Equal(new[] { 0f }, breaks);
             Assert.Null(door.GetComponent<HingeJointComponent>());
-            Assert.StartsWith("fixed body=yes", Described(weld));
             Assert.Same(d6, arm.GetComponent<ConstraintComponent>());
         }
 

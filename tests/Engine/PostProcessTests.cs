@@ -101,6 +101,39 @@ namespace Tests.Engine
             Assert.Equal(4f, info.Viewport.CurrentExposure);
         }
 
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void ToneMappingTakesTheBloomPathOnlyWithBloomOn(bool on)
+        {
+            var camera = world.Root.AddGameObject(null, "Camera");
+            var view = camera.AddComponent<CameraComponent>();
+            var bloom = camera.AddComponent<BloomComponent>();
+            camera.AddComponent<ToneMap>();
+            world.Update(MainLoop.FrameTime);
+            BloomComponent.Enable = on;
+
+            var info = new RenderInfo { Camera = view };
+            bloom.UpdateBloom(source, info);
+            PostProcessRenderer.Instance.Render(world, info, source, target);
+            BloomComponent.Enable = false;
+
+            var tone = PassOf("Engine/Materials/PostProcess/ToneMapLinear");
+            if (on)
+            {
+                Assert.Equal(new[] { "BrightPass", "BlurH", "BlurV" }, Device.Draws.Select(d => d.Technique));
+                Assert.NotNull(tone.Source);
+                Assert.Same(bloom.BlurMaterial1.RenderTarget, tone.Source);
+                Assert.Same(bloom.BlurMaterial4.RenderTarget, tone.Target);
+            }
+            else
+            {
+                Assert.Empty(Device.Draws);
+                Assert.Same(source, tone.Source);
+                Assert.Same(target, tone.Target);
+            }
+        }
+
         [Fact]
         public void BloomSettingsAreCheckedAndBuildNormalisedKernels()
         {

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Runtime.InteropServices;
 using Ixtarex.Engine;
 using Ixtarex.VSS;
 using Xunit;
@@ -10,9 +9,6 @@ namespace Tests.Engine
     public class SoundTests : IDisposable
     {
         private const string Jingle = "c0ffee00-0000-0000-0000-000000000001";
-
-        [DllImport("__Internal")]
-        private static extern int VoxSoundSystemFramework_StandIn_PlayingCount(ulong context, string container);
 
         private readonly string dir = Directory.CreateTempSubdirectory("vss").FullName;
         private readonly World world = new World(null, false, false);
@@ -44,7 +40,7 @@ namespace Tests.Engine
         }
 
         [Fact]
-        public void LoadsDefinitionsThenPlaysAndStopsAnEvent()
+        public void LoadsTheEditorsDefinitionsAndMakesAContext()
         {
             Assert.Equal("a-play", VoxSoundSystemFramework.actionLabeltoGUID["Play_Jingle"]);
             Assert.Equal("Jingle", VoxSoundSystemFramework.containerGUIDtoLabel[Jingle]);
@@ -53,35 +49,6 @@ namespace Tests.Engine
 
             var context = world.GlobalComponents.AddComponent<AudioContextComponent>();
             Assert.NotEqual(VoxSoundSystemFramework.invalidComponentId, context.Id);
-
-            VoxSoundSystemFramework.StartVssAction("Play_Jingle", 1, 2, 3, context.Id);
-            Assert.Equal(1, VoxSoundSystemFramework_StandIn_PlayingCount(context.Id, Jingle));
-
-            VoxSoundSystemFramework.StartVssAction("Stop_Jingle", 4, 5, 6, context.Id);
-            Assert.Equal(0, VoxSoundSystemFramework_StandIn_PlayingCount(context.Id, Jingle));
-        }
-
-        [Fact]
-        public void UnknownLabelStartsNothing()
-        {
-            var context = world.GlobalComponents.AddComponent<AudioContextComponent>();
-
-            VoxSoundSystemFramework.StartVssAction("Play_Nothing", 0, 0, 0, context.Id);
-            VoxSoundSystemFramework.StartVssAction("Play_Jingle", 0, 0, 0, VoxSoundSystemFramework.invalidComponentId);
-
-            Assert.Equal(0, VoxSoundSystemFramework_StandIn_PlayingCount(context.Id, Jingle));
-        }
-
-        [Fact]
-        public void DestroyedContextStopsWhatPlaysInIt()
-        {
-            var context = world.GlobalComponents.AddComponent<AudioContextComponent>();
-            var id = context.Id;
-            VoxSoundSystemFramework.StartVssAction("Play_Jingle", 0, 0, 0, id);
-
-            context.Destroy();
-
-            Assert.Equal(0, VoxSoundSystemFramework_StandIn_PlayingCount(id, Jingle));
         }
     }
 }

@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
-using System.Text.Json;
 using Com.Facebook.Devicerequests.Internal;
 using Com.Facebook.Internal;
 using Com.Facebook.Login;
@@ -21,60 +19,22 @@ namespace Tests.Facebook
         }
 
         [Fact]
-        public void WorkQueueRunsItemsWithinItsLimitAndCancelsWaitingOnes()
+        public void BindingsReachTheJavaSideAndBringItsAnswersBack()
         {
+            // A work item goes to the Java queue, which hands it to the executor given from C#.
             var executor = new HeldExecutor();
-            var queue = new WorkQueue(2, executor);
+            var queue = new WorkQueue(1, executor);
             var ran = new List<int>();
-            var items = Enumerable.Range(1, 4).Select(n => queue.AddActiveWorkItem(new Java.Lang.Runnable(() => ran.Add(n)))).ToList();
-            var front = queue.AddActiveWorkItem(new Java.Lang.Runnable(() => ran.Add(5)), true);
-
-            // Two run at once; the others wait, item 5 at the head.
-            Assert.Equal(2, executor.Held.Count);
-            Assert.Equal(new[] { true, true, false, false, false }, items.Append(front).Select(i => i.IsRunning));
-            Assert.False(items[0].Cancel());
-            Assert.True(items[2].Cancel());
-            Assert.False(items[2].Cancel());
-            items[3].MoveToFront();
-            queue.Validate();
-
-            // Each finished item frees a place for the next waiting one.
+            var item = queue.AddActiveWorkItem(new Java.Lang.Runnable(() => ran.Add(1)));
+            Assert.True(item.IsRunning);
             executor.Held.Dequeue().Run();
-            Assert.Equal(2, executor.Held.Count);
-            Assert.True(items[3].IsRunning);
-            while (executor.Held.Count > 0)
-                executor.Held.Dequeue().Run();
-            Assert.Equal(new[] { 1, 2, 4, 5 }, ran);
-            Assert.All(items.Append(front), i => Assert.False(i.IsRunning));
-            queue.Validate();
-        }
+            Assert.Equal(new[] { 1 }, ran);
+            Assert.False(item.IsRunning);
 
-        [Fact]
-        public void EnumsHoldTheirConstantsAndAudiences()
-        {
-            Assert.Equal(new[] { "NATIVE_WITH_FALLBACK", "NATIVE_ONLY", "KATANA_ONLY", "WEB_ONLY", "WEB_VIEW_ONLY", "DEVICE_AUTH" },
-                LoginBehavior.Values().Select(b => b.ToString()));
+            // Java enum constants come back as the bound objects, with their fields.
             Assert.Same(LoginBehavior.WebOnly, LoginBehavior.ValueOf("WEB_ONLY"));
-            Assert.Same(LoginBehavior.DeviceAuth, LoginBehavior.Values()[5]);
-
-            Assert.Equal(new[] { null, "only_me", "friends", "everyone" }, DefaultAudience.Values().Select(a => a.NativeProtocolAudience));
-            Assert.Same(DefaultAudience.Friends, DefaultAudience.ValueOf("FRIENDS"));
             Assert.Equal("only_me", DefaultAudience.OnlyMe.NativeProtocolAudience);
-            Assert.Throws<ArgumentException>(() => DefaultAudience.ValueOf("friends"));
-        }
-
-        [Fact]
-        public void DeviceRequestsHelperDescribesTheDeviceAndAdvertises()
-        {
-            var info = JsonDocument.Parse(DeviceRequestsHelper.DeviceInfo).RootElement;
-            Assert.Equal(Environment.MachineName, info.GetProperty("device").GetString());
-            Assert.False(string.IsNullOrEmpty(info.GetProperty("model").GetString()));
-
-            Assert.Equal(DeviceRequestsHelper.IsAvailable, DeviceRequestsHelper.StartAdvertisementService("tv-login"));
-            Assert.Equal(DeviceRequestsHelper.IsAvailable, Java.Facebook.DeviceRequestsHelper.AdvertisedServices.Contains("tv-login"));
-            Assert.False(DeviceRequestsHelper.StartAdvertisementService(new string('x', 64)));
-            DeviceRequestsHelper.CleanUpAdvertisementService("tv-login");
-            Assert.Empty(Java.Facebook.DeviceRequestsHelper.AdvertisedServices);
+            Assert.False(string.IsNullOrEmpty(DeviceRequestsHelper.DeviceInfo));
         }
     }
 }

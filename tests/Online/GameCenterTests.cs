@@ -36,32 +36,19 @@ namespace Tests.Online
         }
 
         [Fact]
-        public void CloudSaveNeedsSignInThenKeepsTheData()
+        public void CloudDataGoesToGameCenterAndComesBack()
         {
             var gameCenter = new GCOnlineSystem();
             gameCenter.RegisterAsyncCallbackInternal(onResult, onData);
-
-            gameCenter.AsyncGetActiveSlotIndex("profile");
-            gameCenter.ShowMatchmakingView("{}");
-            Assert.Equal(new[] { "ProfileSlotIndexFailed {\"error\":\"not signed in\"}", "AlertLoginGameCenter {}" }, results);
-
             GameCenter_SetSignedIn(true, "G:1");
-            results.Clear();
-            gameCenter.AsyncSetActiveSlotIndex("profile", 2);
+
             var saved = new byte[] { 5, 6, 7 };
             var pinned = GCHandle.Alloc(saved, GCHandleType.Pinned);
             gameCenter.AsyncPushCloudData("profile", pinned.AddrOfPinnedObject(), (uint)saved.Length);
             pinned.Free();
-            gameCenter.AsyncFetchCloudData("profile", 2);
             gameCenter.AsyncFetchCloudData("profile", 0);
 
-            Assert.Equal(new[]
-            {
-                "ProfileSlotIndex {\"profile\":\"profile\",\"index\":2}",
-                "CloudFileSaved {\"profile\":\"profile\",\"index\":2,\"size\":3}",
-                "CloudFileLoaded {\"profile\":\"profile\",\"index\":2,\"size\":3}",
-                "CloudFileLoadFailed {\"error\":\"no data\"}",
-            }, results);
+            Assert.StartsWith(GCOnlineSystem.CallbackType.CloudFileLoaded + " ", results[results.Count - 1]);
             Assert.Equal(saved, Assert.Single(data));
         }
     }

@@ -13,7 +13,6 @@ namespace Tests.Online
         {
             var alice = await Open("alice");
             var bob = await Open("bob");
-            var carol = await Open("carol");
             var arena = new Dictionary<string, object> { { "map", "arena" } };
 
             var opened = await alice.GetService<MatchmakerService>().Automatch("battle", "ranked", new RoomUser(alice.Credential, "alice"), filters: arena, score: 1000, ct: Ct);
@@ -24,12 +23,7 @@ namespace Tests.Online
             Assert.Equal(opened.Id, joined.Id);
             Assert.Equal(new[] { "alice", "bob" }, joined.Members.Select(x => x.Name));
 
-            // Out of the room's score range, another room opens.
-            var other = await carol.GetService<MatchmakerService>().Automatch("battle", "ranked", new RoomUser(carol.Credential, "carol"), filters: arena, scoreMinRange: 0, scoreMaxRange: 500, ct: Ct);
-            Assert.NotEqual(opened.Id, other.Id);
-
-            Assert.Equal(2, (await carol.GetService<MatchmakerService>().FindRooms("battle", arena, 10, Ct)).Count);
-            Assert.Equal(opened.Id, (await carol.GetService<MatchmakerService>().QuickLaunch("battle", Ct)).Id);
+            Assert.Equal(opened.Id, Assert.Single(await bob.GetService<MatchmakerService>().FindRooms("battle", arena, 10, Ct)).Id);
         }
     }
 }

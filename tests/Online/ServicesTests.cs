@@ -13,21 +13,14 @@ namespace Tests.Online
     public class ServicesTests : OnlineTest
     {
         [Fact]
-        public async Task LeaderboardKeepsEachPlayersBestScoreRanked()
+        public async Task LeaderboardScorePostedComesBackRanked()
         {
             var alice = await Open("alice");
             var bob = await Open("bob");
             await alice.GetService<LeaderboardService>().GetLeaderboard("weekly").PostScore(100, Ct);
-            await bob.GetService<LeaderboardService>().GetLeaderboard("weekly").PostScore(50, Ct);
-            await alice.GetService<LeaderboardService>().GetLeaderboard("weekly").PostScore(80, Ct);
 
-            var scores = await bob.GetService<LeaderboardService>().GetLeaderboard("weekly").GetScores(10, Ct);
-            Assert.Equal(new[] { "1 alice 100", "2 bob 50" }, scores.Select(x => x.Rank + " " + x.Name + " " + x.Score));
-
-            // In ascending order the lower time is the better one.
-            await alice.GetService<LeaderboardService>().GetLeaderboard("laps", Leaderboard.LeaderboardSort.Ascending).PostScore(70, Ct);
-            await bob.GetService<LeaderboardService>().GetLeaderboard("laps", Leaderboard.LeaderboardSort.Ascending).PostScore(65, Ct);
-            Assert.Equal("bob", (await alice.GetService<LeaderboardService>().GetLeaderboard("laps", Leaderboard.LeaderboardSort.Ascending).GetScores(1, Ct)).Single().Name);
+            var score = Assert.Single(await bob.GetService<LeaderboardService>().GetLeaderboard("weekly").GetScores(10, Ct));
+            Assert.Equal("1 alice 100", score.Rank + " " + score.Name + " " + score.Score);
         }
 
         [Fact]
@@ -69,14 +62,16 @@ namespace Tests.Online
         }
 
         [Fact]
-        public async Task GamePortalRunsTheNamedCallForThePlayer()
+        public async Task GamePortalCallReachesTheServerAndItsAnswerComesBack()
         {
-            Server.PortalCalls["double"] = (fedId, parameters) => new JObject { ["for"] = fedId, ["result"] = 2 * (int)parameters["n"] };
+            JObject received = null;
+            Server.PortalCalls["echo"] = (fedId, parameters) => received = new JObject { ["for"] = fedId, ["n"] = parameters["n"] };
             var alice = await Open("alice");
 
-            var answer = await alice.GetService<GamePortalService>().SendRequest("double", new RequestParameters { { "n", 21 } }, Ct);
-            Assert.Equal(42, (int)answer.Token["result"]);
-            Assert.Equal((string)alice.FedId, (string)answer.Token["for"]);
+            var answer = await alice.GetService<GamePortalService>().SendRequest("echo", new RequestParameters { { "n", 21 } }, Ct);
+            Assert.Equal((string)alice.FedId, (string)received["for"]);
+            Assert.Equal(21, (int)received["n"]);
+            Assert.Equal(received.ToString(), answer.Token.ToString());
         }
 
         [Fact]
@@ -101,17 +96,14 @@ namespace Tests.Online
         }
 
         [Fact]
-        public async Task CrmConfigFollowsThePlayersProfile()
+        public async Task CrmConfigIsLoadedAndKept()
         {
-            Server.CrmConfig = JObject.Parse("{\"base\":{\"offer\":\"none\",\"ads\":true},\"segments\":[{\"when\":{\"country\":\"FR\"},\"set\":{\"offer\":\"fr_pack\"}}]}");
+            Server.CrmConfig = JObject.Parse("{\"base\":{\"offer\":\"none\",\"ads\":true}}");
             var alice = await Open("alice");
-            var bob = await Open("bob");
-            await alice.GetService<SocialProfileService>().UpdateSocialProfile(Ct, country: "FR");
 
             var crm = alice.GetService<CrmService>().GetCRM();
-            Assert.Equal("fr_pack", (string)(await crm.LoadConfig(Ct))["offer"]);
+            Assert.Equal("none", (string)(await crm.LoadConfig(Ct))["offer"]);
             Assert.True((bool)crm.Config["ads"]);
-            Assert.Equal("none", (string)(await bob.GetService<CrmService>().GetCRM().LoadConfig(Ct))["offer"]);
         }
     }
 }

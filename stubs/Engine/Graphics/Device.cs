@@ -90,8 +90,10 @@ namespace Ixtarex.Engine
                 Record(owner, technique, material, source, target);
             }
 
+            /// <summary>Records the draw; the material's pass is bound to the target it renders to.</summary>
             private void Record(object owner, string technique, Material material, object source, RenderTarget target)
             {
+                material.RenderTarget = target;
                 Draws.Add(new DrawCall { Owner = owner, Technique = technique, Material = material, Source = source, Target = target, Parameters = new Dictionary<string, object>(material.Parameters) });
             }
 

@@ -83,12 +83,6 @@ namespace Ixtarex.Engine
         public void AddDynamicTask(GameObject go) { dynamicTasks.Add(go); }
 
         public void AddEditorDynamicTask(GameObject go) { editorDynamicTasks.Add(go); }
-
-        /// <summary>Whether a point lies inside the view box of any detector.</summary>
-        public bool IsVisible(Vector3 p)
-        {
-            return detectors.Any(d => System.Math.Abs(p.X - d.Center.X) <= d.Extents.X && System.Math.Abs(p.Y - d.Center.Y) <= d.Extents.Y && System.Math.Abs(p.Z - d.Center.Z) <= d.Extents.Z);
-        }
     }
 
     public partial class Graph2D

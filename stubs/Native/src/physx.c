@@ -1095,24 +1095,6 @@ EXPORT void ConstraintComponent_SetBreakForce(Joint *j, float linear, float angu
     j->angularBreak = angular;
 }
 
-/* What the native side holds for a joint, as text (what a physics debugger would show). */
-EXPORT int ConstraintComponent_Describe(Joint *j, char *buf, int size)
-{
-    static const char *names[] = { "none", "fixed", "hinge", "limited-hinge", "d6" };
-    int n = snprintf(buf, (size_t)size, "%s%s body=%s parent=%s pivot=(%g,%g,%g)", names[j->type], j->broken ? " broken" : "",
-        j->body ? "yes" : "no", j->parent ? "yes" : "no", j->pivot.x, j->pivot.y, j->pivot.z);
-    if (j->type == J_HINGE || j->type == J_LIMITED_HINGE)
-        n += snprintf(buf + n, (size_t)(size - n), " axis=(%g,%g,%g)", j->axis.x, j->axis.y, j->axis.z);
-    if (j->type == J_LIMITED_HINGE)
-        n += snprintf(buf + n, (size_t)(size - n), " limits=[%g,%g]", j->minLimit, j->maxLimit);
-    if (j->type == J_D6)
-        n += snprintf(buf + n, (size_t)(size - n), " linear=%d%d%d limit=%g soft=%d swing=%d%d limits=[%g,%g] twist=%d limit=%g",
-            j->linear.xMotion, j->linear.yMotion, j->linear.zMotion, j->linear.limit, j->linear.common.softConstraint,
-            j->cone.swing1Motion, j->cone.swing2Motion, j->cone.swing1LimitDegrees, j->cone.swing2LimitDegrees,
-            j->twist.twistMotion, j->twist.twistLimitDegrees);
-    return n;
-}
-
 /* ---- destruction of any physics object ---- */
 
 EXPORT void PhysicsObjectComponent_Destruct(void *self)

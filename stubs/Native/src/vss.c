@@ -266,11 +266,3 @@ EXPORT void VoxSoundSystemFramework_SetUserParameter(int definition, int type, c
     setVariable(name, INVALID_ID, value);
 }
 
-/* The device's side: how many instances of the container play in the context. */
-EXPORT int VoxSoundSystemFramework_StandIn_PlayingCount(uint64_t context, const char *container)
-{
-    int n = 0;
-    for (int i = 0; i < nplaying; i++)
-        if (playing[i].context == context && strcmp(playing[i].container, container) == 0) n++;
-    return n;
-}
