@@ -138,6 +138,26 @@ namespace Ixtarex.Engine.PhysX
             handler?.Invoke(this, args);
         }
 
+        /// <summary>
+        /// The shape's bounds in the object's space; each shape gives its own.
+        /// </summary>
+        protected virtual AxisBox3 LocalBounds => AxisBox3.FromPoint(Vector3.Zero);
+
+        /// <summary>
+        /// The world box around the shape: its local bounds' corners put in world space.
+        /// </summary>
+        public AxisBox3 GetWorldBounds()
+        {
+            var b = LocalBounds;
+            var world = AxisBox3.Empty;
+            for (int i = 0; i < 8; i++)
+            {
+                var corner = new Vector3((i & 1) == 0 ? b.MinEdge.X : b.MaxEdge.X, (i & 2) == 0 ? b.MinEdge.Y : b.MaxEdge.Y, (i & 4) == 0 ? b.MinEdge.Z : b.MaxEdge.Z);
+                world = world.Add(GameObject.ObjectToWorld(corner));
+            }
+            return world;
+        }
+
         protected PhysicsMaterialComponent GetPhysicsMaterialComponent()
         {
             return PhysicsMaterial ?? World.GetPhysics()?.DefaultPhysicsMaterialComponent;

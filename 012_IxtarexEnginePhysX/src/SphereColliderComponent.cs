@@ -49,6 +49,8 @@ namespace Ixtarex.Engine.PhysX
         private Vector3 center = new Vector3(0, 0, 0);
         private float radius = 0.5f;
 
+        protected override AxisBox3 LocalBounds => AxisBox3.FromPointSize(center, 2 * radius);
+
         internal override void RecreateInternalShape()
         {
             var material = GetPhysicsMaterialComponent();

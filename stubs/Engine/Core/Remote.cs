@@ -31,11 +31,20 @@ namespace Ixtarex.Engine
             var key = ((object)component, name);
             if (remoteEnds.Contains(key))
                 return false;
-            var method = component.GetType()
+            var methods = component.GetType()
                 .GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
-                .FirstOrDefault(m => m.Name == name && m.GetParameters().Length == args.Length);
+                .Where(m => m.Name == name).ToList();
+            var method = methods.FirstOrDefault(m => m.GetParameters().Length == args.Length);
             if (method == null)
-                return false;
+            {
+                // A remote method may take, last, who sent the call (a RemoteSource): the sender
+                // here is this process's own player.
+                method = methods.FirstOrDefault(m => m.GetParameters().Length == args.Length + 1
+                    && m.GetParameters()[args.Length].ParameterType.Name == "RemoteSource");
+                if (method == null)
+                    return false;
+                args = args.Append(Activator.CreateInstance(method.GetParameters()[args.Length].ParameterType)).ToArray();
+            }
             remoteEnds.Add(key);
             try
             {

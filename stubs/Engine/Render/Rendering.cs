@@ -41,6 +41,9 @@ namespace Ixtarex.Engine
     {
         private static int count;
 
+        /// <summary>The screen: the device's display, 1280 by 720.</summary>
+        public static RenderTarget ScreenRenderTarget { get; } = new RenderTarget(1280, 720, PixelFormat.Rgba, DepthFormat.Depth24S8);
+
         public RenderTarget(int width, int height, PixelFormat format, DepthFormat depth)
         {
             Width = width;

@@ -49,8 +49,4 @@ namespace Ixtarex.Engine
     public class PlayModeChangedEventArgs : EventArgs
     {
     }
-
-    public partial class InputEvent
-    {
-    }
 }

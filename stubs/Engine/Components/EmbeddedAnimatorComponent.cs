@@ -1,0 +1,104 @@
+// Stand-in: the engine's animator of an object's embedded (baked) clips. The clips come with the
+// object's model data, which is missing art here: the level or host gives them with AddClip (a name
+// and a length). The animator keeps its current clip and time, advances the time each frame by
+// TimeScale unless paused, and at a clip's end loops or stops. Nothing is drawn.
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Ixtarex.Engine
+{
+    public class EmbeddedAnimatorComponent : Component
+    {
+        private readonly List<float> lengths = new List<float>();
+        private int currentClip = -1;
+
+        /// <summary>The clips by name, each with its index.</summary>
+        public Dictionary<string, int> CurrentClip_Values { get; } = new Dictionary<string, int>();
+
+        /// <summary>The animation file the clips come from.</summary>
+        public string Animation { get; set; }
+
+        public bool Loop { get; set; } = true;
+        public float TimeScale { get; set; } = 1;
+        public bool Paused { get; set; }
+
+        /// <summary>Milliseconds into the current clip.</summary>
+        public float TimeMS { get; set; }
+
+        /// <summary>Whether the current clip is playing, ended or stopped.</summary>
+        public string AnimationState { get; private set; } = "Stopped";
+
+        /// <summary>The index of the clip playing; setting it starts that clip from its beginning.</summary>
+        public int CurrentClip
+        {
+            get { return currentClip; }
+            set
+            {
+                currentClip = value;
+                TimeMS = 0;
+                AnimationState = value >= 0 && value < lengths.Count ? "Playing" : "Stopped";
+            }
+        }
+
+        public string CurrentClipName
+        {
+            get { return CurrentClip_Values.FirstOrDefault(kv => kv.Value == currentClip).Key; }
+        }
+
+        public float CurrentClipLength
+        {
+            get { return GetClipLength(currentClip); }
+        }
+
+        /// <summary>Adds a clip of lengthMs milliseconds; returns its index.</summary>
+        public int AddClip(string name, float lengthMs)
+        {
+            lengths.Add(lengthMs);
+            return CurrentClip_Values[name] = lengths.Count - 1;
+        }
+
+        /// <summary>The clip's length in milliseconds (0 for no clip).</summary>
+        public float GetClipLength(int clip)
+        {
+            return clip >= 0 && clip < lengths.Count ? lengths[clip] : 0;
+        }
+
+        /// <summary>Plays the current clip once from its beginning.</summary>
+        public void PlayOneTime()
+        {
+            Loop = false;
+            CurrentClip = currentClip;
+        }
+
+        public void Reset()
+        {
+            TimeMS = 0;
+            Paused = false;
+        }
+
+        public void Kill()
+        {
+            AnimationState = "Stopped";
+            currentClip = -1;
+            TimeMS = 0;
+        }
+
+        public override void OnUpdate()
+        {
+            base.OnUpdate();
+            if (Paused || AnimationState != "Playing" || World == null)
+                return;
+            TimeMS += (float)World.DeltaTime.Seconds * 1000 * TimeScale;
+            var length = CurrentClipLength;
+            if (TimeMS < length)
+                return;
+            if (Loop && length > 0)
+                TimeMS %= length;
+            else
+            {
+                TimeMS = length;
+                AnimationState = "Ended";
+            }
+        }
+    }
+}
