@@ -76,15 +76,36 @@ namespace Ixtarex.Engine
     [AttributeUsage(AttributeTargets.Method)]
     public class RemoteAttribute : Attribute
     {
+        /// <summary>The ends of a connection.</summary>
+        [Flags]
+        public enum Permission
+        {
+            None = 0,
+            Self = 1,
+            Client = 2,
+            Server = 4,
+            Owner = 8,
+            Authority = 16,
+            Remote = 32,
+            BaseServer = 64,
+            Any = Self | Client | Server | Owner,
+            Anyone = Any,
+            Everyone = Any,
+        }
+
         public Permission Callers { get; }
         public Permission Receivers { get; }
         public bool Reliable { get; }
-        public RemoteAttribute() : this(Permission.Self | Permission.Client | Permission.Server, Permission.Client | Permission.Server, true) { }
-        public RemoteAttribute(Permission callers, Permission receivers, bool reliable)
+        public bool Cached { get; }
+        public Permission Authority { get; set; }
+        public Permission Default { get; set; }
+        public RemoteAttribute() : this(Permission.Self | Permission.Client | Permission.Server, Permission.Client | Permission.Server) { }
+        public RemoteAttribute(Permission callers, Permission receivers, bool reliability = true, bool cached = false)
         {
             Callers = callers;
             Receivers = receivers;
-            Reliable = reliable;
+            Reliable = reliability;
+            Cached = cached;
         }
     }
 

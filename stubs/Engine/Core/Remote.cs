@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 
 namespace Ixtarex.Engine
 {
@@ -19,6 +20,36 @@ namespace Ixtarex.Engine
         {
             this.component = component;
             this.name = name;
+        }
+
+        /// <summary>True at the caller's end, false inside the run at the remote end.</summary>
+        public bool ShouldInvoke
+        {
+            get { return remoteEnds == null || !remoteEnds.Contains(((object)component, name)); }
+        }
+
+        /// <summary>Runs the method at the remote end with args (at the caller's end).</summary>
+        public void Invoke(params object[] args)
+        {
+            CheckAndInvoke(args);
+        }
+
+        /// <summary>Runs the method at the remote end of one connection's channel: here, the one remote end.</summary>
+        public void InvokeFor(object channel, params object[] args)
+        {
+            CheckAndInvoke(args);
+        }
+
+        /// <summary>At the caller's end: runs the method at the remote end and answers false. At the remote end: true.</summary>
+        public bool InvokeAndIsRemoteEnd(params object[] args)
+        {
+            return !CheckAndInvoke(args);
+        }
+
+        /// <summary>At the caller's end: runs the method at the remote end and answers true. At the remote end: false.</summary>
+        public bool InvokeAndIsCaller(params object[] args)
+        {
+            return CheckAndInvoke(args);
         }
 
         /// <summary>
@@ -64,7 +95,8 @@ namespace Ixtarex.Engine
 
     public abstract partial class Component
     {
-        public RemoteCallContext RemoteCall(bool reliable, string name, string file, string member, int line)
+        /// <summary>The remote call of the calling method (name); local and logging change nothing here.</summary>
+        public RemoteCallContext RemoteCall(bool reliable = true, [CallerMemberName] string name = "", [CallerFilePath] string file = "", [CallerMemberName] string member = "", [CallerLineNumber] int line = 0, bool local = false, bool logging = false)
         {
             return new RemoteCallContext(this, name);
         }

@@ -144,6 +144,7 @@ namespace Ixtarex.Engine
                 return;
             if (pendingLevel != null)
                 DoLoadLevel();
+            context.RunPosted();
             DeltaTime = Time.FromSeconds(dt);
             ConstantDeltaTime = Time.FromSeconds(dt);
             TotalTime = TotalTime + DeltaTime;

@@ -1,5 +1,6 @@
 // Stand-in: the engine's component group: the active components of a world that override one of
-// Component's methods (the group's key), less those that decline it through IUngroupableComponent.
+// Component's methods (the group's key), less those that decline it through IUngroupableComponent;
+// or the active components of a type (GetGroup<T>), with events as they come and go.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -7,10 +8,20 @@ using System.Reflection;
 
 namespace Ixtarex.Engine
 {
+    public enum ComponentGroupOptions
+    {
+        None,
+        ExactTypeOnly,
+    }
+
+    public delegate void ComponentGroupHandler(Component component, ComponentGroup group);
+
     public class ComponentGroup
     {
         private readonly World world;
         private readonly MethodInfo key;
+        private readonly Type type;
+        private readonly ComponentGroupOptions options;
         private readonly Dictionary<Type, bool> overriders = new Dictionary<Type, bool>();
 
         internal ComponentGroup(World world, MethodInfo key)
@@ -19,15 +30,35 @@ namespace Ixtarex.Engine
             this.key = key;
         }
 
+        internal ComponentGroup(World world, Type type, ComponentGroupOptions options)
+        {
+            this.world = world;
+            this.type = type;
+            this.options = options;
+            world.AnyComponentAdded += (w, c) => { if (IsMember(c)) ComponentAdded?.Invoke(c, this); };
+            world.AnyComponentRemoved += (w, c) => { if (IsMember(c)) ComponentRemoved?.Invoke(c, this); };
+        }
+
+        /// <summary>Raised when a component of the group's type is added to the world, or removed.</summary>
+        public event ComponentGroupHandler ComponentAdded;
+        public event ComponentGroupHandler ComponentRemoved;
+
+        private bool IsMember(Component c)
+        {
+            if (type != null)
+                return options == ComponentGroupOptions.ExactTypeOnly ? c.GetType() == type : type.IsInstanceOfType(c);
+            return Overrides(c.GetType()) && (!(c is IUngroupableComponent u) || u.IsGroupMember(this));
+        }
+
         /// <summary>The method the group is made of.</summary>
         public object KeyObject
         {
             get { return key; }
         }
 
-        public IEnumerable<Component> Components
+        public List<Component> Components
         {
-            get { return world.EnumerateActiveComponents<Component>().Where(c => Overrides(c.GetType()) && (!(c is IUngroupableComponent u) || u.IsGroupMember(this))).ToList(); }
+            get { return world.EnumerateActiveComponents<Component>().Where(IsMember).ToList(); }
         }
 
         private bool Overrides(Type type)

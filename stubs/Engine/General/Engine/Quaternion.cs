@@ -175,6 +175,14 @@ namespace Ixtarex.Engine
             }
         }
 
+        /// <summary>The yaw (about Y) and pitch (about X) of this rotation, the inverse of FromYawPitch.</summary>
+        public void ToYawPitch(out Angle yaw, out Angle pitch)
+        {
+            var e = EuleurRad;
+            yaw = Angle.FromRadians(e.Y);
+            pitch = Angle.FromRadians(e.X);
+        }
+
         /// <summary>Euler angles in degrees.</summary>
         public Vector3 EulerAngles { get { return EuleurRad * (float)(180.0 / System.Math.PI); } }
         public Vector3 ToEulerDeg() { return EulerAngles; }

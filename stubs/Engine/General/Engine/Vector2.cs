@@ -12,6 +12,9 @@ namespace Ixtarex.Engine
 
         public static readonly Vector2 Unit = new Vector2(1, 1);
 
+        /// <summary>Components picked in another order (swizzles).</summary>
+        public Swizzle2 Sizzle { get { return new Swizzle2(this); } }
+
         public float x { get { return X; } set { X = value; } }
         public float y { get { return Y; } set { Y = value; } }
 
@@ -39,5 +42,13 @@ namespace Ixtarex.Engine
         }
 
         public Angle AngleBetweenUnit(Vector2 o) { return AngleBetween(o); }
+    }
+
+    /// <summary>The swizzles of a Vector2: its components picked in the order named.</summary>
+    public readonly struct Swizzle2
+    {
+        private readonly Vector2 v;
+        public Swizzle2(Vector2 v) { this.v = v; }
+        public Vector3 XXY { get { return new Vector3(v.X, v.X, v.Y); } }
     }
 }

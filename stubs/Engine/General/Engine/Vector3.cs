@@ -40,7 +40,12 @@ namespace Ixtarex.Engine
         public Vector3 Cross(Vector3 o) { return Cross(this, o); }
         public float DistanceSq(Vector3 o) { return (this - o).LengthSquared; }
         public static float DistanceSq(Vector3 a, Vector3 b) { return (a - b).LengthSquared; }
+        public Vector3 WithX(float x) { return new Vector3(x, Y, Z); }
         public Vector3 WithY(float y) { return new Vector3(X, y, Z); }
+        public Vector3 WithZ(float z) { return new Vector3(X, Y, z); }
+
+        /// <summary>Components picked in another order (swizzles).</summary>
+        public Swizzle3 Sizzle { get { return new Swizzle3(this); } }
         public static Vector3 Abs(Vector3 v) { return new Vector3(System.Math.Abs(v.X), System.Math.Abs(v.Y), System.Math.Abs(v.Z)); }
 
         /// <summary>v mirrored on the plane with the given normal.</summary>
@@ -52,5 +57,14 @@ namespace Ixtarex.Engine
             float d = Dot(Normalized, o.Normalized);
             return Angle.FromRadians((float)System.Math.Acos(System.Math.Max(-1f, System.Math.Min(1f, d))));
         }
+    }
+
+    /// <summary>The swizzles of a Vector3: its components picked in the order named.</summary>
+    public readonly struct Swizzle3
+    {
+        private readonly Vector3 v;
+        public Swizzle3(Vector3 v) { this.v = v; }
+        public Vector2 XZ { get { return new Vector2(v.X, v.Z); } }
+        public Vector3 XXZ { get { return new Vector3(v.X, v.X, v.Z); } }
     }
 }

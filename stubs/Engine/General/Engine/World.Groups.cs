@@ -1,5 +1,6 @@
 // Stand-in: the engine world's component groups, and its play mode (a running world plays).
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 
 namespace Ixtarex.Engine
@@ -14,6 +15,22 @@ namespace Ixtarex.Engine
             if (!groups.TryGetValue(key, out var group))
                 groups[key] = group = new ComponentGroup(this, key);
             return group;
+        }
+
+        private readonly Dictionary<(System.Type, ComponentGroupOptions), ComponentGroup> typeGroups = new Dictionary<(System.Type, ComponentGroupOptions), ComponentGroup>();
+
+        /// <summary>The group of the active components of type T.</summary>
+        public ComponentGroup GetGroup<T>(ComponentGroupOptions options = ComponentGroupOptions.None) where T : Component
+        {
+            var k = (typeof(T), options);
+            if (!typeGroups.TryGetValue(k, out var group))
+                typeGroups[k] = group = new ComponentGroup(this, typeof(T), options);
+            return group;
+        }
+
+        public IEnumerable<T> EnumerateActiveComponents<T>(ComponentGroupOptions options) where T : class
+        {
+            return options == ComponentGroupOptions.ExactTypeOnly ? EnumerateActiveComponents<T>().Where(c => c.GetType() == typeof(T)).ToList() : EnumerateActiveComponents<T>();
         }
 
         public PlayMode PlayMode

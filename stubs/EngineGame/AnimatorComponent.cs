@@ -1,3 +1,5 @@
+// Stand-in: the engine's character animator (built with the parts: its base, BaseAnimatorComponent,
+// is in 009).
 using System.Collections.Generic;
 
 namespace Ixtarex.Engine

@@ -1,3 +1,4 @@
+// Stand-in: the engine's input events (built with the parts: they name 009's InputManager enums).
 using System;
 
 namespace Ixtarex.Engine

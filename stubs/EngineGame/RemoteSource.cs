@@ -1,3 +1,5 @@
+// Stand-in: the engine's sender of a remote call (built with the parts: it names the platform's
+// Credential).
 using Ixtarex.OnlinePlatform;
 
 namespace Ixtarex.Engine

@@ -1,0 +1,84 @@
+// Stand-in: the engine's game objects made from template files (.tx). Templates are engine scenes,
+// which are not written: an object made from a file is an empty child named after the file, put
+// where asked, with what the host registered for that file (GameApplication.TemplateBuilders).
+using System;
+using System.IO;
+using System.Threading.Tasks;
+
+namespace Ixtarex.Engine
+{
+    [Flags]
+    public enum CreateOptions
+    {
+        None = 0,
+        DelayedInit = 1,
+        DeferFinishCreate = 2,
+        Async = 4,
+        Manual = 8,
+        Transient = 16,
+    }
+
+    public partial class GameObject
+    {
+        /// <summary>Kept from being changed or saved by editors.</summary>
+        public bool Locked { get; set; }
+
+        public bool IsActive
+        {
+            get { return Enabled; }
+            set { Enabled = value; }
+        }
+
+        public int ChildrenCount
+        {
+            get { return Children.Count; }
+        }
+
+        /// <summary>The template file this object was made from, if any.</summary>
+        public string TemplatePath { get; private set; }
+
+        public bool IsDisposed()
+        {
+            return Destroyed;
+        }
+
+        public void SetActive(bool active = true)
+        {
+            Enabled = active;
+        }
+
+        public Vector3 GetPosition()
+        {
+            return WorldPosition;
+        }
+
+        public GameObject Find(string name)
+        {
+            return FindChild(name);
+        }
+
+        public GameObject AddGameObjectFromFile(string path, string name = null, Vector3? position = null, Quaternion? rotation = null, CreateOptions options = CreateOptions.None)
+        {
+            var child = AddGameObject(null, name ?? Path.GetFileNameWithoutExtension(path ?? string.Empty));
+            child.TemplatePath = path;
+            if (position.HasValue)
+                child.WorldPosition = position.Value;
+            if (rotation.HasValue)
+                child.WorldRotation = rotation.Value;
+            if (path != null && GameApplication.TemplateBuilders.TryGetValue(path, out var build))
+                build(child);
+            return child;
+        }
+
+        public Task<GameObject> AddGameObjectFromFileAsync(string path, string name = null, Vector3? position = null, Quaternion? rotation = null, CreateOptions options = CreateOptions.None)
+        {
+            return Task.FromResult(AddGameObjectFromFile(path, name, position, rotation, options));
+        }
+    }
+
+    public partial class GameApplication
+    {
+        /// <summary>What each template file would create in the object made from it, by its path.</summary>
+        public static readonly System.Collections.Generic.Dictionary<string, Action<GameObject>> TemplateBuilders = new System.Collections.Generic.Dictionary<string, Action<GameObject>>();
+    }
+}
