@@ -1,0 +1,10 @@
+namespace DBGame
+{
+    public enum BodyPartGenders
+    {
+        Male,
+        Female,
+        MALE = Male,
+        FEMALE = Female,
+    }
+}

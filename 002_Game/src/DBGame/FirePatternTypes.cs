@@ -1,0 +1,11 @@
+namespace DBGame
+{
+    public enum FirePatternTypes
+    {
+        Single,
+        Continuous,
+        Shotgun,
+        Spiral,
+        Vertical,
+    }
+}

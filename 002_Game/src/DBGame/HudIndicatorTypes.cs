@@ -1,0 +1,13 @@
+namespace DBGame
+{
+    public enum HudIndicatorTypes
+    {
+        Steps,
+        PlayerMovement,
+        MovementType,
+        MovementWeaponType,
+        FireWeaponType,
+        WeaponHit,
+        Chest,
+    }
+}

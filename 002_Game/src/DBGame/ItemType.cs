@@ -1,0 +1,9 @@
+namespace DBGame
+{
+    /// <summary>The kind of an item.</summary>
+    public enum ItemType
+    {
+        DefaultWeapon,
+        SMG,
+    }
+}

@@ -1,0 +1,8 @@
+namespace DBGame
+{
+    public enum ProjectileDisplacementTypes
+    {
+        None,
+        OnHitTeleport,
+    }
+}

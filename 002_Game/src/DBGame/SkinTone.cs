@@ -1,0 +1,10 @@
+namespace DBGame
+{
+    public enum SkinTone
+    {
+        Light,
+        Medium,
+        Dark,
+        LIGHT = Light,
+    }
+}

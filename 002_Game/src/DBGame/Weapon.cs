@@ -1,0 +1,28 @@
+namespace DBGame
+{
+    /// <summary>A weapon at one meta level.</summary>
+    public class Weapon
+    {
+        /// <summary>The row's index in m_weapons; the named values are rows that the code refers to.</summary>
+        public enum ID
+        {
+        }
+
+        public Item.ID m_name;
+        public uint m_metaLevel;
+        public WeaponDetail.ID m_weaponDetails;
+        public WeaponVisual.ID m_visuals;
+        public WeaponSound.ID m_sounds;
+        public string m_statKey0;
+        public float m_statValue0;
+        public string m_statKey1;
+        public float m_statValue1;
+        public string m_statKey2;
+        public float m_statValue2;
+        public string m_statKey3;
+        public float m_statValue3;
+        public string m_statKey4;
+        public float m_statValue4;
+        public Ability.ID m_ability;
+    }
+}

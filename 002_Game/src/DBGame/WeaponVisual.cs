@@ -1,0 +1,14 @@
+namespace DBGame
+{
+    /// <summary>A row of the database table m_weaponVisuals.</summary>
+    public class WeaponVisual
+    {
+        /// <summary>The row's index in m_weaponVisuals; the named values are rows that the code refers to.</summary>
+        public enum ID
+        {
+        }
+
+        public string m_name;
+        public VFX.ID m_collectibleTemplate;
+    }
+}

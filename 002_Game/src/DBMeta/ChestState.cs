@@ -1,0 +1,41 @@
+namespace DBMeta
+{
+    /// <summary>The state of a reward chest slot. The profile moves a chest Empty, Closed (received), Unlocking (timer running), Unlocked (ready to open) and back to Empty; the other names are the ones the screens and the home scene use for these states, or states of their own.</summary>
+    public enum ChestState
+    {
+        Empty,
+        Closed,
+        Unlocking,
+        Unlocked,
+        Delivered,
+        Collected,
+        Inactive,
+        New,
+        UnlockedAndUnassigned,
+        ReadyButLocked,
+        Purchased,
+        Queued,
+        Animating,
+        Completed,
+        Flash,
+        Idle,
+        EMPTY = Empty,
+        LOCKED = Closed,
+        Locked = Closed,
+        locked = Closed,
+        WAITING = Closed,
+        readyToUnlock = Closed,
+        UNLOCKING = Unlocking,
+        Running = Unlocking,
+        UNLOCKED = Unlocked,
+        unlocked = Unlocked,
+        READY = Unlocked,
+        Ready = Unlocked,
+        DELIVERED = Delivered,
+        COLLECTED = Collected,
+        INACTIVE = Inactive,
+        NEW = New,
+        UNLOCKED_AND_UNASSIGNED = UnlockedAndUnassigned,
+        readyButLocked = ReadyButLocked,
+    }
+}

@@ -1,0 +1,7 @@
+namespace DBMeta
+{
+    /// <summary>The kinds of vanity item.</summary>
+    public enum CosmeticItemTypes
+    {
+    }
+}

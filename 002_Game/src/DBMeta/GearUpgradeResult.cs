@@ -1,0 +1,11 @@
+namespace DBMeta
+{
+    public enum GearUpgradeResult
+    {
+        Success,
+        NoUpgradeAvailable,
+        NotEnoughCoins,
+        NotEnoughDuplicates,
+        OK = Success,
+    }
+}
