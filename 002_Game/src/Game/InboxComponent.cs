@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using Ixtarex.Engine;
 using Ixtarex.Util;
 using System.Threading.Tasks;
-using Ixtarex.OnlinePlatform.Messaging;
+using static Ixtarex.OnlinePlatform.Messaging;
 using Ixtarex.OnlinePlatform;
 using Ixtarex.Util.Text;
 

@@ -6,7 +6,7 @@ using Ixtarex.OnlinePlatform;
 using System.Globalization;
 using Ixtarex.Util;
 using Ixtarex.Engine.Localization;
-using Ixtarex.OnlinePlatform.Messaging;
+using static Ixtarex.OnlinePlatform.Messaging;
 
 namespace Game
 {

@@ -5,7 +5,7 @@ namespace Game
 	/// <summary>
 	/// Nested argument types declare no fields, so events raised with them carry no payload.
 	/// </summary>
-	public class LocalDebugArgs
+	public partial class LocalDebugArgs
 	{
 		[Serializable]
 		public class SetupTaskOverrideArgs : GameEventArgs

@@ -6,7 +6,7 @@ using Ixtarex;
 using Ixtarex.Engine;
 using Ixtarex.Util;
 using Ixtarex.OnlinePlatform;
-using Ixtarex.OnlinePlatform.Messaging;
+using static Ixtarex.OnlinePlatform.Messaging;
 using SharedComponents;
 using Game.Base;
 using UserInterface;

@@ -10,7 +10,7 @@ using Ixtarex.Sequences;
 using Ixtarex.VSSFramework;
 using Ixtarex.Util;
 using Ixtarex.OnlinePlatform;
-using Ixtarex.OnlinePlatform.Messaging;
+using static Ixtarex.OnlinePlatform.Messaging;
 using SharedComponents;
 using System.Threading.Tasks;
 using Ixtarex.Engine.Math;

@@ -99,6 +99,7 @@ namespace Ixtarex.Engine
             if (Started)
                 OnStop();
             OnDestroy();
+            CancelOnDestroy();
         }
 
         /// <summary>Removes this component from its object, running its end of life.</summary>
