@@ -34,7 +34,7 @@ namespace Game
 		public const string RightAnchorName = "RightAnchorName";
 	}
 
-	public class ActionSim
+	public partial class ActionSim
 	{
 		/// <summary>
 		/// Run-bases state for the tutorial, nested inside ActionSim.

@@ -6,7 +6,7 @@ using SoaxAi;
 
 namespace Game
 {
-    public class ActionSim
+    public partial class ActionSim
     {
         public Dictionary<SharedObjectId, SimObject> SimObjects { get; private set; }
         private List<SimObject> m_objectsToDestroy;
@@ -32,6 +32,8 @@ namespace Game
         private const int REQUIRED_MOTION_POINTS_FOR_SEND = 2;
 
         public SimField Field { get; private set; }
+        public SimTeam HomeTeam { get; private set; }
+        public SimTeam OffensiveTeam { get; private set; }
         /// <summary>
         /// Get-only, so the reference can only be set during construction. The list's contents can
         /// still change later.

@@ -48,6 +48,11 @@ namespace Game
         protected void OnCriticalPointCreated(GameEvent triggeredEvent, SharedObjectId sender, Game.GameEventArgs args)
         { }
 
+        protected override bool ValidateAttachObject(object objectToAttach)
+        {
+            return objectToAttach is SimAthlete;
+        }
+
         // Constructors
         [MethodImpl(MethodImplOptions.NoInlining)]
         public AthleteTarget()

@@ -60,6 +60,11 @@ namespace Game
         void AddInterceptLogLine(string logLine, int indent = 0)
         { }
 
+        protected override bool ValidateAttachObject(object objectToAttach)
+        {
+            return objectToAttach is SimBall;
+        }
+
         // Constructors
         [MethodImpl(MethodImplOptions.NoInlining)]
         public BallTarget()

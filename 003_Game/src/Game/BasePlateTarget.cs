@@ -2,6 +2,7 @@ using System.Runtime.CompilerServices;
 using DB;
 using Ixtarex.Engine;
 using SoaxAi;
+using Color = Ixtarex.Engine.Color;
 
 
 namespace Game
@@ -136,6 +137,11 @@ namespace Game
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected void DrawInteractionCircle(SimAthlete athlete, AIInteractionType interationType, Vector3 center, float radius, Color color)
         { }
+
+        protected override bool ValidateAttachObject(object objectToAttach)
+        {
+            return objectToAttach is SimPlate;
+        }
 
         // Constructors
         [MethodImpl(MethodImplOptions.NoInlining)]

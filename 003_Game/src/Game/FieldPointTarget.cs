@@ -29,6 +29,11 @@ namespace Game
         public void SetupFieldPointTarget(string name, Vector3 position)
         { }
 
+        protected override bool ValidateAttachObject(object objectToAttach)
+        {
+            return objectToAttach is Vector3;
+        }
+
         // Constructors
         [MethodImpl(MethodImplOptions.NoInlining)]
         public FieldPointTarget()

@@ -23,6 +23,11 @@ namespace Game
             get;
         }
 
+        protected override bool ValidateAttachObject(object objectToAttach)
+        {
+            return objectToAttach is Role;
+        }
+
         // Constructors
         [MethodImpl(MethodImplOptions.NoInlining)]
         public FieldRoleTarget()

@@ -217,7 +217,7 @@ namespace Game
 		{ }
 
 		/// <summary>
-		/// When the caller passes no pitchGuess, it is DB.PitchTypes.FASTBALL.
+		/// When the caller passes no pitchGuess, it is DB.PitchTypes.FourSeamFastball.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void ProcessArtificialHit(
@@ -226,7 +226,7 @@ namespace Game
 			float swingPower,
 			DB.SwingStyles swingStyle,
 			SwingResult swingResult,
-			DB.PitchTypes pitchGuess = DB.PitchTypes.FASTBALL)
+			DB.PitchTypes pitchGuess = DB.PitchTypes.FourSeamFastball)
 		{ }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

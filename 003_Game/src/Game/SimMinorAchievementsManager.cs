@@ -65,7 +65,7 @@ namespace Game
         {
             get
             {
-                return this.m_sim == this.m_sim.HomeTeam ? this.m_awayTeamMinorAchievements : this.m_homeTeamMinorAchievements;
+                return this.m_sim.OffensiveTeam == this.m_sim.HomeTeam ? this.m_awayTeamMinorAchievements : this.m_homeTeamMinorAchievements;
             }
         }
 
@@ -73,7 +73,7 @@ namespace Game
         {
             get
             {
-                return this.m_sim == this.m_sim.HomeTeam ? this.m_homeTeamMinorAchievements : this.m_awayTeamMinorAchievements;
+                return this.m_sim.OffensiveTeam == this.m_sim.HomeTeam ? this.m_homeTeamMinorAchievements : this.m_awayTeamMinorAchievements;
             }
         }
 
@@ -113,13 +113,13 @@ namespace Game
         }
 
         /// <summary>
-        /// This replaces any existing lists on both args. It adds one entry per type in type order,
+        /// This replaces any existing arrays on both args. It sets one entry per type in type order,
         /// including zero counts; home counts {2, 0, 1} give three entries with 2, 0 and 1.
         /// </summary>
         public void PopulateMinorAchievementResults(BaseballEventArgs.TeamMatchResultArgs homeTeamResultArgs, BaseballEventArgs.TeamMatchResultArgs awayTeamResultArgs)
         {
-            homeTeamResultArgs.minorAchievements = new List<MinorAchievement>();
-            awayTeamResultArgs.minorAchievements = new List<MinorAchievement>();
+            homeTeamResultArgs.minorAchievements = new int[3];
+            awayTeamResultArgs.minorAchievements = new int[3];
             for (int minorAchievementType = 0; minorAchievementType < 3; ++minorAchievementType)
             {
                 MinorAchievement minorAchievement1 = new MinorAchievement()
@@ -127,13 +127,13 @@ namespace Game
                     minorAchievementType = (MinorAchievementType)minorAchievementType,
                     numberOfTimesCompleted = this.HomeTeamMinorAchievements[minorAchievementType]
                 };
-                homeTeamResultArgs.minorAchievements.Add(minorAchievement1);
+                homeTeamResultArgs.minorAchievements[minorAchievementType] = minorAchievement1.numberOfTimesCompleted;
                 MinorAchievement minorAchievement2 = new MinorAchievement()
                 {
                     minorAchievementType = (MinorAchievementType)minorAchievementType,
                     numberOfTimesCompleted = this.AwayTeamMinorAchievements[minorAchievementType]
                 };
-                awayTeamResultArgs.minorAchievements.Add(minorAchievement2);
+                awayTeamResultArgs.minorAchievements[minorAchievementType] = minorAchievement2.numberOfTimesCompleted;
             }
         }
 

@@ -24,6 +24,16 @@ namespace Game
 		{
 		}
 
+		public override GameStateType StateType
+		{
+			get { return GameStateType.Batting; }
+		}
+
+		public override GameStateType GetNextState()
+		{
+			return GameStateType.RunBases;
+		}
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override void OnEnter(GameStateType previousState)
 		{

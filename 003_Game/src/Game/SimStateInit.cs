@@ -14,6 +14,16 @@ namespace Game
 		{
 		}
 
+		public override GameStateType StateType
+		{
+			get { return GameStateType.Init; }
+		}
+
+		public override GameStateType GetNextState()
+		{
+			return GameStateType.InningSetup;
+		}
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override void OnEnter(GameStateType previousState)
 		{

@@ -14,6 +14,16 @@ namespace Game
 		{
 		}
 
+		public override GameStateType StateType
+		{
+			get { return GameStateType.InningSetup; }
+		}
+
+		public override GameStateType GetNextState()
+		{
+			return GameStateType.RoundSetup;
+		}
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override void OnEnter(GameStateType previousState)
 		{

@@ -14,6 +14,16 @@ namespace Game
 		{
 		}
 
+		public override GameStateType StateType
+		{
+			get { return GameStateType.MatchComplete; }
+		}
+
+		public override GameStateType GetNextState()
+		{
+			return GameStateType.MatchComplete;
+		}
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override void OnEnter(GameStateType previousState)
 		{

@@ -15,6 +15,16 @@ namespace Game
 		{
 		}
 
+		public override GameStateType StateType
+		{
+			get { return GameStateType.Pitching; }
+		}
+
+		public override GameStateType GetNextState()
+		{
+			return GameStateType.Batting;
+		}
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override void OnEnter(GameStateType previousState)
 		{

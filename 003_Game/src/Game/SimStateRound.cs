@@ -14,6 +14,16 @@ namespace Game
 		{
 		}
 
+		public override GameStateType StateType
+		{
+			get { return GameStateType.Round; }
+		}
+
+		public override GameStateType GetNextState()
+		{
+			return GameStateType.Pitching;
+		}
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override void OnEnter(GameStateType previousState)
 		{

@@ -15,6 +15,16 @@ namespace Game
 		{
 		}
 
+		public override GameStateType StateType
+		{
+			get { return GameStateType.RoundEnd; }
+		}
+
+		public override GameStateType GetNextState()
+		{
+			return GameStateType.RoundSetup;
+		}
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override void OnEnter(GameStateType previousState)
 		{

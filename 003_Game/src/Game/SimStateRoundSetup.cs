@@ -14,6 +14,16 @@ namespace Game
 		{
 		}
 
+		public override GameStateType StateType
+		{
+			get { return GameStateType.RoundSetup; }
+		}
+
+		public override GameStateType GetNextState()
+		{
+			return GameStateType.Round;
+		}
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override void OnEnter(GameStateType previousState)
 		{

@@ -15,6 +15,16 @@ namespace Game
 		{
 		}
 
+		public override GameStateType StateType
+		{
+			get { return GameStateType.RunnersControl; }
+		}
+
+		public override GameStateType GetNextState()
+		{
+			return GameStateType.RoundEnd;
+		}
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override void OnEnter(GameStateType previousState)
 		{

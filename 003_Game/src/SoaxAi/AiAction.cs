@@ -143,6 +143,24 @@ namespace SoaxAi
             ActionType = actionType;
         }
 
+        public IEnumerable<Condition> Conditions
+        {
+            get { return (IEnumerable<Condition>)m_conditions ?? Array.Empty<Condition>(); }
+        }
+
+        public IEnumerable<ValueCalculator> ValueCalculators
+        {
+            get { return (IEnumerable<ValueCalculator>)m_valueCalculators ?? Array.Empty<ValueCalculator>(); }
+        }
+
+        /// <summary>
+        /// A copy for another target: it shares the conditions, calculators, properties and logic.
+        /// </summary>
+        public AiAction Clone()
+        {
+            return (AiAction)MemberwiseClone();
+        }
+
         public void AddValueCalculator(ValueCalculator valueCalculator)
         {
             if (m_valueCalculators == null)

@@ -49,6 +49,11 @@ namespace SoaxAi
             m_propertiesMap = customProperties;
             m_conditionDelegate = conditionDelegate;
         }
+
+        public bool IsTrue(Agent agent, AiAction action)
+        {
+            return m_conditionDelegate(agent, action, this) == m_expectedDelegateResult;
+        }
         #endregion
     }
 }

@@ -61,6 +61,14 @@ namespace SoaxAi
             m_delegate = calculatorDelegate;
             m_propertiesMap = customProperties;
         }
+
+        /// <summary>
+        /// The base value plus the delegate's output times the scalar.
+        /// </summary>
+        public float GetValue(Agent agent, AiAction action)
+        {
+            return BaseValue + Scalar * m_delegate(agent, action, this);
+        }
         #endregion
     }
 }

@@ -1,0 +1,10 @@
+namespace MinorAchievementNamespace
+{
+    public static class BaseballDefinitions
+    {
+        public enum eBaseId
+        {
+            FIRST_BASE
+        }
+    }
+}
