@@ -29,7 +29,7 @@ namespace UserInterface.Tutorial
                 new TextBox.Format()
                 {
                     Multiline = true,
-                    HeightAdjustment = TextBox.AdjustmentType.Stretch
+                    HeightAdjustment = TextBox.AdjustmentType.FitToText
                 });
         }
 

@@ -94,7 +94,7 @@ namespace UserInterface.Tutorial {
 	        _bottomRight.Y = height;
 	    }
 
-	    protected override void Show(Type previousMenu = null) {
+	    protected internal override void Show(Type previousMenu = null) {
 			base.Show(previousMenu);
 
 			_bridge = this.GetBridge<MainBridgeComponent>();
@@ -111,7 +111,7 @@ namespace UserInterface.Tutorial {
 		/// _bridge is set only in Show, so Hide must follow a Show. Each handler removed here
 		/// matches one added there.
 		/// </summary>
-		protected override void Hide(Type nextMenu = null) {
+		protected internal override void Hide(Type nextMenu = null) {
 			base.Hide(nextMenu);
 
 			_bridge.SetTutorialOverlayRequested -= SetTutorialOverlay;

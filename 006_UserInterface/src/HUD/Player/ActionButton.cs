@@ -46,7 +46,7 @@ namespace UserInterface.Hud.Player
         /// </summary>
         public override bool Enabled => base.Enabled && _enabled;
 
-        protected override string State
+        public override string State
         {
             set
             {

@@ -3,7 +3,7 @@ using System.Linq;
 using AudioTypes;
 using BridgeTypes;
 using DBGame;
-using Ixtarex.Casper.Navigation.Menu;
+using static Ixtarex.Casper.Navigation.Menu;
 using Ixtarex.Engine;
 using Ixtarex.Engine.Math;
 using Ixtarex.Engine.UI.Flash.Display;
@@ -88,7 +88,7 @@ namespace UserInterface.Hud.Player
         /// Muestra el HUD con una transición.
         /// </summary>
         /// <param name="previousMenu">Low-level menu showing before this one.</param>
-        protected override void Show(Type previousMenu = null)
+        protected internal override void Show(Type previousMenu = null)
         {
             // Resolved here and not in the constructor, so it exists before any handler below can
             // play a sound. RequestGameAction dereferences it without a null check.
@@ -151,7 +151,7 @@ namespace UserInterface.Hud.Player
         /// Oculta el HUD con una transición.
         /// </summary>
         /// <param name="nextMenu">Nivel bajo que cambiará a continuación.</param>
-        protected override void Hide(Type nextMenu = null)
+        protected internal override void Hide(Type nextMenu = null)
         {
             // Mirrors the subscriptions in Show one for one. Any handler added there must also be
             // removed here.
@@ -217,8 +217,8 @@ namespace UserInterface.Hud.Player
             Align(damageMeter, HorizontalAlignment.Left, VerticalAlignment.Top, 0, 0, true);
             Align(btnWeapon, HorizontalAlignment.Right, VerticalAlignment.Bottom, 0, 0, true);
             Align(btnJump, HorizontalAlignment.Right, VerticalAlignment.Bottom, 0, 0, true);
-            Align(btnStart, HorizontalAlignment.Middle, VerticalAlignment.Bottom, 0, 0, true);
-            Align(weaponStatsBox, HorizontalAlignment.Middle, VerticalAlignment.Bottom, 0, 0, true);
+            Align(btnStart, HorizontalAlignment.Center, VerticalAlignment.Bottom, 0, 0, true);
+            Align(weaponStatsBox, HorizontalAlignment.Center, VerticalAlignment.Bottom, 0, 0, true);
             // The tool, consumable and truce buttons are positioned relative to the weapon button,
             // which must be aligned first.
             Align(btnTool, btnWeapon, true, true, 0, 0);

@@ -8,7 +8,7 @@ namespace UserInterface.Hud.Player
 {
     public class TruceToggleButton : ClipButton, IFastAccess
     {
-        protected override string State
+        public override string State
         {
             set
             {

@@ -41,7 +41,7 @@ namespace UserInterface.Hud.Player
 			_damage     = new LocalizedTextBox(GetChildByName( "damage"     ) as Textfield, null);
 			_range      = new LocalizedTextBox(GetChildByName( "range"      ) as Textfield, null);
 			_fireRate   = new LocalizedTextBox(GetChildByName( "fireRate"   ) as Textfield, null);
-			_weaponName = new LocalizedTextBox(GetChildByName( "weaponName" ) as Textfield, new TextBox.Format() { WidthAdjustment = TextBox.AdjustmentType.Scale, Align = TextFormatAlign.Right});
+			_weaponName = new LocalizedTextBox(GetChildByName( "weaponName" ) as Textfield, new TextBox.Format() { WidthAdjustment = TextBox.AdjustmentType.ContainText, Align = TextFormatAlign.Right});
 
 			Stop();
 		}

@@ -20,7 +20,7 @@ namespace UserInterface.Hud.Spectator
 		
 		public Energy()
 		{
-			_amount  = new TextBox( amount, new TextBox.Format() { Align = TextFormatAlign.Left, WidthAdjustment = TextBox.AdjustmentType.Clip, Multiline = false });
+			_amount  = new TextBox( amount, new TextBox.Format() { Align = TextFormatAlign.Left, WidthAdjustment = TextBox.AdjustmentType.None, Multiline = false });
 		}
 
 		public void SetAmount( int value )

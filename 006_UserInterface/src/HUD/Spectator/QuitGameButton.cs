@@ -14,7 +14,7 @@ namespace UserInterface.Hud.Spectator
 	/// </summary>
 	public class QuitGameButton : Button
 	{
-		protected override string State
+		public override string State
 		{
 			set
 			{

@@ -5,10 +5,10 @@ using SharedComponents.Utilities.Animation;
 using Ixtarex.Casper;
 using Ixtarex.Casper.Animation;
 using Ixtarex.Casper.Controls;
-using Ixtarex.Casper.Navigation.Menu;
+using static Ixtarex.Casper.Navigation.Menu;
 using Ixtarex.Casper.Utility;
 using Ixtarex.Engine;
-using Ixtarex.Engine.InputManager;
+using static Ixtarex.Engine.InputManager;
 using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Engine.UI.Flash.Text;
 using Game.Base;
@@ -66,7 +66,7 @@ namespace UserInterface.Hud.Spectator
         /// Every handler added here is removed in Hide; a handler added twice, or not removed,
         /// would fire once per extra subscription after the HUD is shown again.
         /// </summary>
-        protected override void Show(System.Type previousMenu = null)
+        protected internal override void Show(System.Type previousMenu = null)
         {
             bridge.SponsoredPlayerSet += btnTarget.SetPlayerName;
             bridge.SetSponsorItemsRequested += SetItems;
@@ -89,7 +89,7 @@ namespace UserInterface.Hud.Spectator
             base.Show(previousMenu);
         }
 
-        protected override void Hide(System.Type nextMenu = null)
+        protected internal override void Hide(System.Type nextMenu = null)
         {
             bridge.SponsoredPlayerSet -= btnTarget.SetPlayerName;
             bridge.SetSponsorItemsRequested -= SetItems;

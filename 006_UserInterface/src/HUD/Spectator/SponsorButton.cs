@@ -19,7 +19,7 @@ namespace UserInterface.Hud.Spectator
             Stop();
         }
 
-        protected override string State
+        public override string State
         {
             set
             {

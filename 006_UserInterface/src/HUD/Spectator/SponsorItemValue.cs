@@ -12,7 +12,7 @@ namespace UserInterface.Hud.Spectator
     public class SponsorItemValue : TextBox
     {
         public SponsorItemValue()
-        : base(new Format{ WidthAdjustment = AdjustmentType.AutoCenter })
+        : base(new Format{ WidthAdjustment = AdjustmentType.FitToText })
         {
             
         }

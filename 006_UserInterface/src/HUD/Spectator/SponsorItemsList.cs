@@ -7,7 +7,7 @@ using BridgeTypes;
 
 namespace UserInterface.Hud.Spectator {
     public class SponsorItemsList : DisplayList<SponsorItemButton>, IFastAccess {
-        public SponsorItemsList() : base() {
+        public SponsorItemsList() : base(Direction.Vertical) {
             SponsorItemButton button = NumChildren > 0 && GetChildAt(0) is SponsorItemButton ? (SponsorItemButton)GetChildAt(0) : null;
             while (NumChildren > 0) {
                 RemoveChildAt(0);

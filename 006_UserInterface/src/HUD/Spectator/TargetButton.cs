@@ -29,8 +29,8 @@ namespace UserInterface.Hud.Spectator
 		
 			ClipsContainer = icon;
 		
-			_label  = new TextBox( GetChildByName( "label"  ) as Textfield, new TextBox.Format() { Multiline = false, WidthAdjustment = TextBox.AdjustmentType.Scale});
-			_player = new TextBox( GetChildByName( "player" ) as Textfield, new TextBox.Format() { Multiline = false, WidthAdjustment = TextBox.AdjustmentType.Scale});
+			_label  = new TextBox( GetChildByName( "label"  ) as Textfield, new TextBox.Format() { Multiline = false, WidthAdjustment = TextBox.AdjustmentType.ContainText});
+			_player = new TextBox( GetChildByName( "player" ) as Textfield, new TextBox.Format() { Multiline = false, WidthAdjustment = TextBox.AdjustmentType.ContainText});
 			
 			// The hit area spans the background's width. Vertically it runs from the icon's top
 			// edge to the background's bottom edge.
@@ -56,7 +56,7 @@ namespace UserInterface.Hud.Spectator
 				_label.Text  = Strings.ActionPhase.TrackTarget.GetLocalizedString();
 		}
 		
-		protected override string State
+		public override string State
 		{
 			set
 			{

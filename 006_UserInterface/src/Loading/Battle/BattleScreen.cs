@@ -60,16 +60,16 @@ namespace UserInterface.Loading.Battle
 			{
 				case LoadingScreenType.NewArea:
 				case LoadingScreenType.Challenge:
-					_textBox.Text = LoadingScreen.LoadingBattleWorld.GetLocalizedString();
+					_textBox.Text = Strings.LoadingScreen.LoadingBattleWorld.GetLocalizedString();
 					break;
 					
 				case LoadingScreenType.Battle:
-					_textBox.Text = LoadingScreen.InitialisingBattleWorld.GetLocalizedString();
+					_textBox.Text = Strings.LoadingScreen.InitialisingBattleWorld.GetLocalizedString();
 					break;
 			}
 		}
 
-		protected override void Show(Type previousMenu = null)
+		protected internal override void Show(Type previousMenu = null)
 		{
 			base.Show(previousMenu);
 			
@@ -101,7 +101,7 @@ namespace UserInterface.Loading.Battle
 			}
 		}
 
-		protected override void Hide(Type nextMenu = null)
+		protected internal override void Hide(Type nextMenu = null)
 		{
 			base.Hide(nextMenu);
 
@@ -125,8 +125,8 @@ namespace UserInterface.Loading.Battle
 			background.Width = width;
 			background.Height = height;
 
-			Align(content, HorizontalAlignment.Center, VerticalAlignment.Centre, 0, 0, true);
-			Align(character, HorizontalAlignment.Center, VerticalAlignment.Centre, 0, 0, true);
+			Align(content, HorizontalAlignment.Center, VerticalAlignment.Center, 0, 0, true);
+			Align(character, HorizontalAlignment.Center, VerticalAlignment.Center, 0, 0, true);
 			Align(tutorial, HorizontalAlignment.Center, VerticalAlignment.Bottom, 0, 0, true);
 			Align(spinner, HorizontalAlignment.Right, VerticalAlignment.Bottom, 0, 0, true);
 			// Placed after the spinner is aligned so the text follows its new position.

@@ -51,12 +51,12 @@ namespace UserInterface.Loading.Return
 			{
 				case LoadingScreenType.Return:
 				case LoadingScreenType.Tutorial:
-					_textBox.Text = LoadingScreen.ReturningFromBattle.GetLocalizedString();
+					_textBox.Text = Strings.LoadingScreen.ReturningFromBattle.GetLocalizedString();
 					break;
 			}
 		}
 
-		protected override void Show(Type previousMenu = null)
+		protected internal override void Show(Type previousMenu = null)
 		{
 			base.Show(previousMenu);
 
@@ -77,7 +77,7 @@ namespace UserInterface.Loading.Return
 			_bridge?.ChangeAudioState(States.UserInterface, LOADING);
 		}
 
-		protected override void Hide(Type nextMenu = null)
+		protected internal override void Hide(Type nextMenu = null)
 		{
 			base.Hide(nextMenu);
 
@@ -94,8 +94,8 @@ namespace UserInterface.Loading.Return
 			background.Width = width;
 			background.Height = height;
 
-			Align(content, HorizontalAlignment.Center, VerticalAlignment.Centre, 0, 0, true);
-			Align(character, HorizontalAlignment.Center, VerticalAlignment.Centre, 0, 0, true);
+			Align(content, HorizontalAlignment.Center, VerticalAlignment.Center, 0, 0, true);
+			Align(character, HorizontalAlignment.Center, VerticalAlignment.Center, 0, 0, true);
 			Align(spinner, HorizontalAlignment.Right, VerticalAlignment.Bottom, 0, 0, true);
 			// Aligned after the spinner so the text sits relative to its final position.
 			Align(_textBox, spinner, true, true, 0);

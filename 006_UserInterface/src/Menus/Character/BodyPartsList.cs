@@ -15,7 +15,7 @@ namespace UserInterface.Menus.Character
     {
         [FastAccess] private bool _running;
 
-        public BodyPartsList() : base()
+        public BodyPartsList() : base(Direction.Vertical)
         {
             // The first placed card serves only as a layout template. Its position sets the
             // margins.

@@ -8,7 +8,7 @@ namespace UserInterface.Menus.Character
     /// </summary>
     public class GenderTextBox : TextBox, IFastAccess
     {
-        public GenderTextBox() : base(new Format() {Multiline = false, WidthAdjustment = AdjustmentType.AdjustedToFit})
+        public GenderTextBox() : base(new Format() {Multiline = false, WidthAdjustment = AdjustmentType.FitToText})
         {
         }
     }

@@ -10,7 +10,7 @@ namespace UserInterface.Menus.Character
 {
 	public class GroupList : DisplayList<GroupTitle>
 	{
-		public GroupList() : base(1)
+		public GroupList() : base(Direction.Horizontal)
 		{
 			// The first child is a layout template: its position sets the margins, then it is
 			// removed so it never shows as an item.

@@ -15,7 +15,7 @@ namespace UserInterface.Menus.Character
 
         public GroupTitle() : base(new TextBox.Format()
         {
-            WidthAdjustment = TextBox.AdjustmentType.Both
+            WidthAdjustment = TextBox.AdjustmentType.FitToText
         })
 		{
             // Goes through the setter so the default color is applied from the start.

@@ -21,7 +21,7 @@ namespace UserInterface.Menus.Character
         }
 
         [PropertyOverride] [FastAccess]
-        protected override string State
+        public override string State
         {
             set
             {

@@ -50,7 +50,7 @@ namespace UserInterface.Menus.Character
         }
 
 
-        protected override string State
+        public override string State
         {
             set
             {

@@ -17,7 +17,7 @@ namespace UserInterface.Menus.Character
 		{
 			_userName = new TextBox(userName, new TextBox.Format()
 			{
-				WidthAdjustment = TextBox.AdjustmentType.Horizontal
+				WidthAdjustment = TextBox.AdjustmentType.FitToText
 			});
 			_userName.Type = TextfieldType.INPUT;
 			// At most 16 characters can be typed.

@@ -85,7 +85,7 @@ namespace UserInterface.Menus.ChestContents
             summary.SetLanguage();
         }
 
-        protected override void Show(System.Type previousMenu = null)
+        protected internal override void Show(System.Type previousMenu = null)
         {
             _bridge = this.GetBridge<MainBridgeComponent>();
             summary.btnCollect.TouchTap += OnCollectTap;
@@ -116,7 +116,7 @@ namespace UserInterface.Menus.ChestContents
             ProgressTimer.Start(3000, RequestChestInfo);
         }
 
-        protected override void Hide(System.Type nextMenu = null)
+        protected internal override void Hide(System.Type nextMenu = null)
         {
             summary.btnCollect.TouchTap -= OnCollectTap;
             TouchTap -= OnTouchTap;
@@ -134,13 +134,13 @@ namespace UserInterface.Menus.ChestContents
 
         protected override void Resize(float width, float height, float widthDifference, float heightDifference)
         {
-            Align(levelUp, HorizontalAlignment.Center, VerticalAlignment.Middle);
-            Align(common, HorizontalAlignment.Center, VerticalAlignment.Middle);
-            Align(epic, HorizontalAlignment.Center, VerticalAlignment.Middle);
-            Align(rare, HorizontalAlignment.Center, VerticalAlignment.Middle);
-            Align(coins, HorizontalAlignment.Center, VerticalAlignment.Middle);
-            Align(summary, HorizontalAlignment.Center, VerticalAlignment.Middle);
-            Align(background, HorizontalAlignment.Center, VerticalAlignment.Middle);
+            Align(levelUp, HorizontalAlignment.Center, VerticalAlignment.Center);
+            Align(common, HorizontalAlignment.Center, VerticalAlignment.Center);
+            Align(epic, HorizontalAlignment.Center, VerticalAlignment.Center);
+            Align(rare, HorizontalAlignment.Center, VerticalAlignment.Center);
+            Align(coins, HorizontalAlignment.Center, VerticalAlignment.Center);
+            Align(summary, HorizontalAlignment.Center, VerticalAlignment.Center);
+            Align(background, HorizontalAlignment.Center, VerticalAlignment.Center);
             background.Resize(width, height);
             levelUp.background.Width = width;
             levelUp.background.ScaleY = levelUp.background.ScaleX;

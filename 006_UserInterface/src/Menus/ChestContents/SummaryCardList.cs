@@ -29,7 +29,7 @@ namespace UserInterface.Menus.ChestContents
             }
         }
 
-        public SummaryCardList() : base(1)
+        public SummaryCardList() : base(Direction.Horizontal)
         {
             CardFront c = GetChildAt(0) as CardFront;
             if (c != null)

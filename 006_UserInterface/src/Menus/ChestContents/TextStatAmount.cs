@@ -8,7 +8,7 @@ namespace UserInterface.Menus.ChestContents
     public class TextStatAmount : TextBox
     {
         public TextStatAmount()
-            : base(new TextBox.Format { WidthAdjustment = TextBox.AdjustmentType.Shrink })
+            : base(new TextBox.Format { WidthAdjustment = TextBox.AdjustmentType.ContainText })
         {
         }
     }

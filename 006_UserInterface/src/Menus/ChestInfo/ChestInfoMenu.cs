@@ -6,7 +6,7 @@ using Ixtarex.Casper.Animation;
 using Ixtarex.Casper.Navigation;
 using Ixtarex.Casper.Utility;
 using Ixtarex.Engine;
-using Ixtarex.Engine.InputManager;
+using static Ixtarex.Engine.InputManager;
 using Ixtarex.Engine.UI.Flash.Display;
 using SharedComponents.Localization;
 using SharedComponents.UserInterface;
@@ -92,7 +92,7 @@ namespace UserInterface.Menus.ChestInfo
             SetUnlockButtonCost();
         }
 
-        protected override void Show(Type previousMenu = null)
+        protected internal override void Show(Type previousMenu = null)
         {
             _bridge = this.GetBridge<MainBridgeComponent>();
             _lootAnim.LoadVFX(_bridge.VFXManager);
@@ -134,7 +134,7 @@ namespace UserInterface.Menus.ChestInfo
             ProgressTimer.Start(2000, ShowAnimation);
         }
 
-        protected override void Hide(Type nextMenu = null)
+        protected internal override void Hide(Type nextMenu = null)
         {
             // Every element lent to the tutorial overlay has to be handed back before the menu
             // leaves. Otherwise it stays attached to the overlay.
@@ -232,14 +232,14 @@ namespace UserInterface.Menus.ChestInfo
         {
             background.Resize(width, height);
             
-            Align(background, HorizontalAlignment.Center, VerticalAlignment.Middle);
-            Align(_lootAnim, HorizontalAlignment.Left, VerticalAlignment.Middle);
+            Align(background, HorizontalAlignment.Center, VerticalAlignment.Center);
+            Align(_lootAnim, HorizontalAlignment.Left, VerticalAlignment.Center);
             Align(_btnBack, HorizontalAlignment.Left, VerticalAlignment.Top);
             Align(pageTitle, HorizontalAlignment.Left, VerticalAlignment.Top);
             Align(_btnStart, HorizontalAlignment.Right, VerticalAlignment.Bottom);
             Align(_btnOpen, HorizontalAlignment.Right, VerticalAlignment.Bottom);
             Align(_btnUnlock, HorizontalAlignment.Right, VerticalAlignment.Bottom);
-            Align(lootInfo, HorizontalAlignment.Right, VerticalAlignment.Middle);
+            Align(lootInfo, HorizontalAlignment.Right, VerticalAlignment.Center);
             Align(chestTitleAnim, HorizontalAlignment.Right, VerticalAlignment.Top);
             Align(time, HorizontalAlignment.Right, VerticalAlignment.Bottom);
             Align(currencyBar, HorizontalAlignment.Right, VerticalAlignment.Top);

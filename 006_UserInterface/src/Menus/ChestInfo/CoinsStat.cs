@@ -16,7 +16,7 @@ namespace UserInterface.Menus.ChestInfo
 			// ShrinkOnly lets a long range such as "100 - 2500" shrink to fit without ever growing
 			// the field.
 			_coins = new TextBox((GetChildByName("coins") as Textfield), new TextBox.Format {
-				WidthAdjustment = TextBox.AdjustmentType.ShrinkOnly
+				WidthAdjustment = TextBox.AdjustmentType.ContainText
 			});
 		}
 

@@ -9,7 +9,7 @@ using Ixtarex.Casper.Resources;
 using Ixtarex.Casper.Text;
 using Ixtarex.Casper.Utility;
 using Ixtarex.Engine;
-using Ixtarex.Engine.InputManager;
+using static Ixtarex.Engine.InputManager;
 using Ixtarex.Engine.UI.Flash.Display;
 using Key = Ixtarex.Engine.InputManager.Key;
 using MenuManager = Ixtarex.Engine.MenuManager;
@@ -95,14 +95,14 @@ namespace UserInterface.Menus.DailyLogin
 
         protected override void Resize(float width, float height, float widthDifference, float heightDifference)
         {
-            Align(background, HorizontalAlignment.LeftOutside, VerticalAlignment.BottomOutside);
-            Align(sidePattern, HorizontalAlignment.Left, VerticalAlignment.BottomOutside);
+            Align(background, HorizontalAlignment.Left, VerticalAlignment.Bottom);
+            Align(sidePattern, HorizontalAlignment.Left, VerticalAlignment.Bottom);
 
             Align(btnStart, HorizontalAlignment.Left, VerticalAlignment.Bottom);
-            Align(countingDown, HorizontalAlignment.Left, VerticalAlignment.BottomOutside);
-            Align(ready, HorizontalAlignment.Left, VerticalAlignment.BottomOutside);
+            Align(countingDown, HorizontalAlignment.Left, VerticalAlignment.Bottom);
+            Align(ready, HorizontalAlignment.Left, VerticalAlignment.Bottom);
 
-            Align(bottomBarScreen01, HorizontalAlignment.RightOutside, VerticalAlignment.Bottom);
+            Align(bottomBarScreen01, HorizontalAlignment.Right, VerticalAlignment.Bottom);
             bottomBarScreen01.blueBar.Width = width;
 
             Align(bottomBarScreen02, HorizontalAlignment.Left, VerticalAlignment.Bottom);
@@ -113,7 +113,7 @@ namespace UserInterface.Menus.DailyLogin
             background.ScaleY = background.ScaleX;
         }
 
-        protected override void Show(Type previousMenu = null)
+        protected internal override void Show(Type previousMenu = null)
         {
             Visible = true;
 
@@ -168,7 +168,7 @@ namespace UserInterface.Menus.DailyLogin
             }
         }
 
-        protected override void Hide(Type nextMenu = null)
+        protected internal override void Hide(Type nextMenu = null)
         {
             // Stops the pending show callbacks and the per-second countdown before the hide tween
             // starts, so none fire on a hiding menu.
@@ -197,7 +197,7 @@ namespace UserInterface.Menus.DailyLogin
         {
             // Ignored while MouseEnabled is false. Back only leaves when opened from the home
             // screen; otherwise the menu cannot be skipped this way.
-            if (key == Key.Escape && MouseEnabled)
+            if (key == Key.Esc && MouseEnabled)
             {
                 if (_fromHomeScreen)
                 {
@@ -326,14 +326,14 @@ namespace UserInterface.Menus.DailyLogin
 
     public class TitleLarge : LocalizedTextBox
     {
-        public TitleLarge() : base(new TextBox.Format { WidthAdjustment = TextBox.AdjustmentType.Shrink })
+        public TitleLarge() : base(new TextBox.Format { WidthAdjustment = TextBox.AdjustmentType.ContainText })
         {
         }
     }
 
     public class TitleSmall : LocalizedTextBox
     {
-        public TitleSmall() : base(new TextBox.Format { WidthAdjustment = TextBox.AdjustmentType.Shrink })
+        public TitleSmall() : base(new TextBox.Format { WidthAdjustment = TextBox.AdjustmentType.ContainText })
         {
         }
     }

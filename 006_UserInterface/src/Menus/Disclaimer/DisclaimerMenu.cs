@@ -68,7 +68,7 @@ namespace UserInterface.Menus.Disclaimer
             background.ScaleX = background.ScaleY = Math.Max(ratioX, ratioY);
         }
 
-        protected override void Show(Type previousMenu = null)
+        protected internal override void Show(Type previousMenu = null)
         {
             Visible = true;
             // Fetch the bridge before subscribing, since its events are hooked below.
@@ -110,7 +110,7 @@ namespace UserInterface.Menus.Disclaimer
             });
         }
 
-        protected override void Hide(Type nextMenu = null)
+        protected internal override void Hide(Type nextMenu = null)
         {
             // Every handler added in Show is removed here so repeated shows do not stack
             // subscriptions.

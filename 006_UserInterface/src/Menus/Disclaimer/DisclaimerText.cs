@@ -21,7 +21,7 @@ namespace UserInterface.Menus.Disclaimer
             _text = new LocalizedTextBox(GetChildByName("textfield") as Textfield,
                 new TextBox.Format
                 {
-                    HeightAdjustment = TextBox.AdjustmentType.Scale,
+                    HeightAdjustment = TextBox.AdjustmentType.ContainText,
                     Multiline = true
                 });
         }

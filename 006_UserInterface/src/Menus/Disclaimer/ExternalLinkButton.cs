@@ -31,7 +31,7 @@ namespace UserInterface.Menus.Disclaimer
     /// The base state is applied first; "normal" and "disabled" reset the brightness to 0 and
     /// "pressed" sets it to 0.3, while other states leave it as it is.
     /// </summary>
-    protected override string State
+    public override string State
     {
       set
       {
@@ -61,7 +61,7 @@ namespace UserInterface.Menus.Disclaimer
       // grows to the right.
       LocalizedTextBox localizedTextBox = new LocalizedTextBox(this.GetChildByName("textfield") as Textfield, new TextBox.Format()
       {
-        WidthAdjustment = new Ixtarex.Casper.Text.TextBox.AdjustmentType?(Ixtarex.Casper.Text.TextBox.AdjustmentType.LEFT)
+        WidthAdjustment = new Ixtarex.Casper.Text.TextBox.AdjustmentType?(Ixtarex.Casper.Text.TextBox.AdjustmentType.None)
       });
       this.title = localizedTextBox;
     }

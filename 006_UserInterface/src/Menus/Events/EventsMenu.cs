@@ -4,7 +4,7 @@ using Ixtarex.Casper.Animation;
 using Ixtarex.Casper.Navigation;
 using Ixtarex.Casper.Utility;
 using Ixtarex.Engine;
-using Ixtarex.Engine.InputManager;
+using static Ixtarex.Engine.InputManager;
 using Ixtarex.Engine.UI.Flash.Display;
 using SharedComponents.Localization;
 using SharedComponents.UserInterface;
@@ -101,7 +101,7 @@ namespace UserInterface.Menus.Events
             this.Align(eventMessage, HorizontalAlignment.Center, VerticalAlignment.Bottom);
         }
 
-        protected override void Show(Type previousMenu = null)
+        protected internal override void Show(Type previousMenu = null)
         {
             Visible = true;
             _bridge = this.GetBridge<MainBridgeComponent>();
@@ -150,7 +150,7 @@ namespace UserInterface.Menus.Events
             }
         }
 
-        protected override void Hide(Type nextMenu = null)
+        protected internal override void Hide(Type nextMenu = null)
         {
             // Stops the pending countdown tick so it cannot reschedule itself after the menu has
             // closed.

@@ -3,7 +3,7 @@ namespace UserInterface.Menus.Gift
     using System;
     using System.Runtime.CompilerServices;
     using Ixtarex.Engine;
-    using Ixtarex.Engine.InputManager;
+    using static Ixtarex.Engine.InputManager;
     using Ixtarex.Casper.Navigation;
     using Ixtarex.Engine.UI.Flash.Display;
     using Ixtarex.Casper.Animation;
@@ -55,17 +55,17 @@ namespace UserInterface.Menus.Gift
 
         protected override void Resize(float width, float height, float widthDifference, float heightDifference)
         {
-            Align(background, HorizontalAlignment.CENTER, VerticalAlignment.CENTER);
-            Align(titleAnimation, HorizontalAlignment.CENTER, VerticalAlignment.CENTER);
-            Align(descAnimation, HorizontalAlignment.CENTER, VerticalAlignment.CENTER);
-            Align(gift1, HorizontalAlignment.LEFT, VerticalAlignment.CENTER);
-            Align(gift2, HorizontalAlignment.CENTER, VerticalAlignment.CENTER);
-            Align(weaponGift, HorizontalAlignment.RIGHT, VerticalAlignment.CENTER);
-            Align(btnConfirm, HorizontalAlignment.RIGHT, VerticalAlignment.BOTTOM);
+            Align(background, HorizontalAlignment.Center, VerticalAlignment.Center);
+            Align(titleAnimation, HorizontalAlignment.Center, VerticalAlignment.Center);
+            Align(descAnimation, HorizontalAlignment.Center, VerticalAlignment.Center);
+            Align(gift1, HorizontalAlignment.Left, VerticalAlignment.Center);
+            Align(gift2, HorizontalAlignment.Center, VerticalAlignment.Center);
+            Align(weaponGift, HorizontalAlignment.Right, VerticalAlignment.Center);
+            Align(btnConfirm, HorizontalAlignment.Right, VerticalAlignment.Bottom);
             background.Resize(width, height);
         }
 
-        protected override void Show(Type previousMenu = null)
+        protected internal override void Show(Type previousMenu = null)
         {
             // Subscriptions must mirror those removed in Hide, or handlers stack up across
             // repeated shows.
@@ -83,7 +83,7 @@ namespace UserInterface.Menus.Gift
             _bridge.RequestGifts();
         }
 
-        protected override void Hide(Type nextMenu = null)
+        protected internal override void Hide(Type nextMenu = null)
         {
             btnConfirm.TouchTap -= Confirm;
             _bridge.KeyPressed -= OnKeyPressed;

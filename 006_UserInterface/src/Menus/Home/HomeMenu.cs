@@ -6,7 +6,7 @@ using Ixtarex.Casper.Animation;
 using Ixtarex.Casper.Navigation;
 using Ixtarex.Casper.Utility;
 using Ixtarex.Engine;
-using Ixtarex.Engine.InputManager;
+using static Ixtarex.Engine.InputManager;
 using Ixtarex.Engine.MathUtility;
 using Ixtarex.Engine.UI.Animation;
 using Ixtarex.Engine.UI.Flash.Display;
@@ -173,7 +173,7 @@ namespace UserInterface.Menus.Home
         /// Show runs on every return to this menu, so the per-visit flags are reset here before any
         /// bridge data arrives.
         /// </summary>
-        protected override void Show(Type previousMenu = null)
+        protected internal override void Show(Type previousMenu = null)
         {
             btnEvents.Visible = false;
             btnLogin.Visible = false;
@@ -242,7 +242,7 @@ namespace UserInterface.Menus.Home
             }
         }
 
-        protected override void Hide(Type nextMenu = null)
+        protected internal override void Hide(Type nextMenu = null)
         {
             // Cancels timers of this menu, such as the tutorial pointers and the once-per-second
             // unlock loop, so none of them fires after the menu starts leaving.
@@ -501,7 +501,7 @@ namespace UserInterface.Menus.Home
         {
             // Only handled while elements are shown (MouseEnabled), so the back key is ignored
             // while busy or during fades.
-            if (key == Key.EndCall && MouseEnabled)
+            if (key == Key.Back && MouseEnabled)
             {
                 // During either tutorial, leaving is refused instead of asking to quit.
                 if (_chestTutorial || _finishTutorial)

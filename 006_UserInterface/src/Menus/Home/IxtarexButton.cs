@@ -9,7 +9,7 @@ namespace UserInterface.Menus.Home
     /// </summary>
     public class IxtarexButton : Button, IFastAccess
     {
-        protected override string State
+        public override string State
         {
             set
             {

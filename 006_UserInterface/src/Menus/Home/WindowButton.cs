@@ -26,7 +26,7 @@ namespace UserInterface.Menus.Home
             GotoAndStop(value);
         }
 
-        protected override string State
+        public override string State
         {
             set
             {

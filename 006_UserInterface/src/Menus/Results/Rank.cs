@@ -130,7 +130,7 @@ namespace UserInterface.Menus.Results
         {
             _finishPosition = new Ixtarex.Casper.Text.TextBox(finishPosition, new Ixtarex.Casper.Text.TextBox.Format()
             {
-                WidthAdjustment = Ixtarex.Casper.Text.TextBox.AdjustmentType.AUTO,
+                WidthAdjustment = Ixtarex.Casper.Text.TextBox.AdjustmentType.FitToText,
                 LetterSpacing = -2
             });
             TotalPlayers = new Ixtarex.Casper.Text.TextBox(totalPlayers, new Ixtarex.Casper.Text.TextBox.Format()
@@ -175,7 +175,7 @@ namespace UserInterface.Menus.Results
     {
         public PlayerNameBox() : base(new Ixtarex.Casper.Text.TextBox.Format()
         {
-            WidthAdjustment = Ixtarex.Casper.Text.TextBox.AdjustmentType.ENLARGE
+            WidthAdjustment = Ixtarex.Casper.Text.TextBox.AdjustmentType.FitToText
         })
         {
         }

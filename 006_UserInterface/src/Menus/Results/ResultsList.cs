@@ -13,7 +13,7 @@ namespace UserInterface.Menus.Results
 		public Rank SelectedRank { get; private set; }
 		public Vector2 SelectedRankPosition { get; private set; }
 		
-		public ResultsList() : base()
+		public ResultsList() : base(Direction.Vertical)
 		{
 			// Rows placed in the authored clip act only as a layout template. Their offsets become
 			// the margins and spacing, and then the rows are removed.

@@ -156,7 +156,7 @@ namespace UserInterface.Menus.Results
             btnContinue!.Label.Text = Strings.ActionPhase.Continue.GetLocalizedString();
         }
 
-        protected override void Show(Type? previousMenu = null)
+        protected internal override void Show(Type? previousMenu = null)
         {
             // Kept invisible until OnInfoProvided sets the data, so stale results are never drawn.
             Visible = false;
@@ -198,7 +198,7 @@ namespace UserInterface.Menus.Results
             _bridge.KeyPressed += OnKeyPressed;
         }
 
-        protected override void Hide(Type? nextMenu = null)
+        protected internal override void Hide(Type? nextMenu = null)
         {
             _timer.Stop();
             _timer.Tick -= HideFirstPlaces;
@@ -225,18 +225,18 @@ namespace UserInterface.Menus.Results
             // Uses the larger ratio, so the background covers the screen and crops rather than
             // letterboxing. For example, 2400x1080 against 1920x1080 gives max(1.25, 1.0) = 1.25.
             background!.ScaleX = background.ScaleY = Math.Max(width / DesignSize.Width, height / DesignSize.Height);
-            Align(background, HorizontalAlignment.CENTER, VerticalAlignment.CENTER, 0, 0, true);
+            Align(background, HorizontalAlignment.Center, VerticalAlignment.Center, 0, 0, true);
 
-            Align(rewards!, HorizontalAlignment.CENTER, VerticalAlignment.CENTER);
+            Align(rewards!, HorizontalAlignment.Center, VerticalAlignment.Center);
 
             // Keeps the top offset as an equal bottom margin. For example, Y = 40 on a height of
             // 1080 gives 1000.
             scrollBar!.Height = height - (2 * scrollBar.Y);
             resultsPane!.Height = height - (2 * resultsPane.Y);
 
-            Align(btnContinue!, HorizontalAlignment.RIGHT, VerticalAlignment.BOTTOM);
+            Align(btnContinue!, HorizontalAlignment.Right, VerticalAlignment.Bottom);
 
-            Align(lowerBackground!, HorizontalAlignment.CENTER, VerticalAlignment.BOTTOM);
+            Align(lowerBackground!, HorizontalAlignment.Center, VerticalAlignment.Bottom);
             lowerBackground!.X = width / 2;
             lowerBackground!.Width = width;
             AlignResults();
@@ -245,7 +245,7 @@ namespace UserInterface.Menus.Results
         private void AlignResults()
         {
             // At rank 4 the group is shifted down by a tenth of the design height.
-            Align(animation!, HorizontalAlignment.CENTER, VerticalAlignment.CENTER, 0, _playerRank == 4 ? 0.1f * DesignSize.Height : 0, true);
+            Align(animation!, HorizontalAlignment.Center, VerticalAlignment.Center, 0, _playerRank == 4 ? 0.1f * DesignSize.Height : 0, true);
 
             Align(avatar1!, animation!, true, true, 0, 0);
             Align(avatar2!, animation!, true, true, 0, 0);
@@ -302,7 +302,7 @@ namespace UserInterface.Menus.Results
         private void OnKeyPressed(InputManager.Key key)
         {
             // Back is refused here. A message is shown only while input is enabled.
-            if (key == InputManager.Key.Escape && MouseEnabled)
+            if (key == InputManager.Key.Esc && MouseEnabled)
             {
                 GameApplication.Instance.GetSystem<MenuManager>().ShowCannotGoBack();
             }

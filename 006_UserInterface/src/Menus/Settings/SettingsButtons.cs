@@ -17,7 +17,7 @@ namespace UserInterface.Menus.Settings
 	using SharedComponents.Utilities.Animation.Easing;
 	using Ixtarex.Casper.Interaction;
 	using Ixtarex.Engine;
-	using Ixtarex.Engine.InputManager;
+	using static Ixtarex.Engine.InputManager;
 	using SharedComponents.UserInterface.Text;
     using Ixtarex.Casper;
     using SharedComponents.UserInterface;

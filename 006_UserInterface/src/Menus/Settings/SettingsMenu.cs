@@ -17,7 +17,7 @@ namespace UserInterface.Menus.Settings
 	using UserInterface.Menus.About;
 	using UserInterface.Menus.Home;
 	using UserInterface.Shared.Menus;
-	using Ixtarex.Engine.InputManager;
+	using static Ixtarex.Engine.InputManager;
 	using Ixtarex.Engine.Localization;
     using Ixtarex.Engine.UI.Flash.Events;
     using System.Collections.Generic;
@@ -87,7 +87,7 @@ namespace UserInterface.Menus.Settings
             this.Align(_earlyAccess, HorizontalAlignment.Center, VerticalAlignment.Center, 0f, 0f, true);
         }
 
-        protected override void Show(Type previousMenu = null)
+        protected internal override void Show(Type previousMenu = null)
         {
             // The bridge is fetched on every show, so every handler below relies on Show having
             // run first.
@@ -124,7 +124,7 @@ namespace UserInterface.Menus.Settings
                 CameraFinished();
             }
         }
-        protected override void Hide(Type nextMenu = null)
+        protected internal override void Hide(Type nextMenu = null)
         {
             // Going to the about page keeps the popup open visually, so the close sound is
             // skipped.

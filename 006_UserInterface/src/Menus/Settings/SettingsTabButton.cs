@@ -17,7 +17,7 @@ namespace UserInterface.Menus.Settings
 	using SharedComponents.Utilities.Animation.Easing;
 	using Ixtarex.Casper.Interaction;
 	using Ixtarex.Engine;
-	using Ixtarex.Engine.InputManager;
+	using static Ixtarex.Engine.InputManager;
 	using SharedComponents.UserInterface.Text;
     using System.Collections.Generic;
     using Ixtarex.Aspects;
@@ -47,7 +47,7 @@ namespace UserInterface.Menus.Settings
             _title = new LocalizedTextBox(title, new Ixtarex.Casper.Text.TextBox.Format()
             {
                 LetterSpacing = 2,
-                HeightAdjustment = Ixtarex.Casper.Text.TextBox.AdjustmentType.Scale
+                HeightAdjustment = Ixtarex.Casper.Text.TextBox.AdjustmentType.ContainText
             });
 
             // Taps land on the button itself instead of the background or title children, so
@@ -73,7 +73,7 @@ namespace UserInterface.Menus.Settings
             _title.Text = _type.GetLocalizedString();
         }
 
-        protected override string State
+        public override string State
         {
             set
             {

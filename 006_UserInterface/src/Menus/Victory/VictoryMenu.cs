@@ -34,7 +34,7 @@ namespace UserInterface.Menus.Victory
                 this.GetBridge<GameBridgeComponent>();
         }
 
-        protected override void Show(Type previousMenu = null)
+        protected internal override void Show(Type previousMenu = null)
         {
             // Subscriptions are undone in Hide; each Show must be paired with a Hide, or handlers
             // pile up and messages show twice.
@@ -58,7 +58,7 @@ namespace UserInterface.Menus.Victory
             });
         }
 
-        protected override void Hide(Type nextMenu = null)
+        protected internal override void Hide(Type nextMenu = null)
         {
             bridge.AddCallToActionMessageRequested -= callToAction.ShowMessage;
             bridge.ClearCallToActionMessagesRequested -= callToAction.Clear;

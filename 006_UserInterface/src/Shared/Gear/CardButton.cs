@@ -146,7 +146,7 @@ namespace UserInterface.Shared.Gear
             _txtLevelNo = new TextBox((this.txtLevelNo.GetChildByName("textfield") as Textfield));
             _txtItemName = new LocalizedTextBox(this.GetChildByName("itemName") as Textfield, new TextBox.Format()
             {
-                WidthAdjustment = TextBox.AdjustmentType.Scale
+                WidthAdjustment = TextBox.AdjustmentType.ContainText
             });
 
             // The progress label exists only when the bar has an "amount" child, so _txtProgress
@@ -184,7 +184,7 @@ namespace UserInterface.Shared.Gear
             }
         }
 
-        protected override string State
+        public override string State
         {
             set
             {

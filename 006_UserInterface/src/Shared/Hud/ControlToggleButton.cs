@@ -13,7 +13,7 @@ namespace UserInterface.Shared.Hud
 		/// grows from the current scale to 1.2 at a rate where 1.0 to 1.2 takes 100 ms; from 1.1 it
 		/// takes 50 ms. Other state names are ignored.
 		/// </summary>
-		protected override string State
+		public override string State
 		{
 			set
 			{

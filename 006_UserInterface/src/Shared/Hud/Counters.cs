@@ -32,8 +32,8 @@ namespace UserInterface.Shared.Hud
             // The HUD counters never take touch input.
             MouseEnabled = MouseChildren = false;
 
-            _players    = new TextBox(players,     new TextBox.Format {Multiline    = false, WidthAdjustment  = TextBox.AdjustmentType.Scale});
-            _spectators = new TextBox(spectators,  new TextBox.Format {Multiline    = false, WidthAdjustment  = TextBox.AdjustmentType.Scale});
+            _players    = new TextBox(players,     new TextBox.Format {Multiline    = false, WidthAdjustment  = TextBox.AdjustmentType.ContainText});
+            _spectators = new TextBox(spectators,  new TextBox.Format {Multiline    = false, WidthAdjustment  = TextBox.AdjustmentType.ContainText});
         }
 
         /// <summary>

@@ -94,7 +94,7 @@ namespace UserInterface.Shared.Hud
         public DamageMarker()
         {
             MouseChildren = false;
-            _health = new TextBox(damageText.GetChildByName("textfield") as Textfield, new TextBox.Format { HeightAdjustment = TextBox.AdjustmentType.Scale, WidthAdjustment = TextBox.AdjustmentType.Scale });
+            _health = new TextBox(damageText.GetChildByName("textfield") as Textfield, new TextBox.Format { HeightAdjustment = TextBox.AdjustmentType.ContainText, WidthAdjustment = TextBox.AdjustmentType.ContainText });
 
             // Random distance in range <-1,1> outside range<-d, d>
             var rnd = random.NextDouble() * 2f - 1f;

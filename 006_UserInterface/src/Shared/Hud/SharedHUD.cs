@@ -94,7 +94,7 @@ namespace UserInterface.Shared.Hud
 			bridge = this.GetBridge<GameBridgeComponent>();
 		}
 
-		protected override void Show(Type previousMenu = null)
+		protected internal override void Show(Type previousMenu = null)
 		{
 			// Common
 			bridge.SetVisibilityRequested += SetVisibility;
@@ -157,7 +157,7 @@ namespace UserInterface.Shared.Hud
 			bridge.SharedBridgeReady();
 		}
 
-		protected override void Hide(Type nextMenu = null)
+		protected internal override void Hide(Type nextMenu = null)
 		{
 			// Every subscription made in Show is removed here; a handler left attached would fire
 			// again on each later Show.

@@ -20,7 +20,7 @@ namespace UserInterface.Shared.Hud
 		}
 
 		[Accessible(Level.First)]
-		protected override string State
+		public override string State
 		{
 			set
 			{

@@ -5,7 +5,7 @@ namespace UserInterface.Shared.Menus
 {
     public class BackButton : Button
     {
-        protected override string State
+        public override string State
         {
             set
             {

@@ -18,7 +18,7 @@ namespace UserInterface.Shared.Menus
             MouseChildren = false;
         }
 
-        protected override string State
+        public override string State
         {
             set
             {

@@ -26,7 +26,7 @@ namespace UserInterface.Shared.Menus
         /// </summary>
         public override float Width { get { return background.Width; } }
 
-        protected override string State
+        public override string State
         {
             set
             {

@@ -35,7 +35,7 @@ namespace UserInterface.Shared.Menus
             MouseChildren = false;
             _amountBox = new TextBox(amount, new TextBox.Format()
             {
-                WidthAdjustment = TextBox.AdjustmentType.Stretch,
+                WidthAdjustment = TextBox.AdjustmentType.FitToText,
                 Multiline = false
             });
         }

@@ -28,7 +28,7 @@ namespace UserInterface.Shared.Menus
             set => textBox.Text = value;
         }
 
-        protected override string State
+        public override string State
         {
             set
             {

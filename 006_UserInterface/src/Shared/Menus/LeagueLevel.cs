@@ -28,7 +28,7 @@ namespace UserInterface.Shared.Menus
             // Grows on one line so a long fraction such as "1,250/2,000" stays on a single row.
             _levelProgress = new TextBox(levelProgress, new TextBox.Format
             {
-                WidthAdjustment = TextBox.AdjustmentType.Grow,
+                WidthAdjustment = TextBox.AdjustmentType.FitToText,
                 Multiline = false
             });
         }

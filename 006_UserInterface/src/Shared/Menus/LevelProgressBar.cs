@@ -253,7 +253,7 @@ namespace UserInterface.Shared.Menus
             _levelProgress = new Ixtarex.Casper.Text.TextBox(levelProgress,
                 new Ixtarex.Casper.Text.TextBox.Format
                 {
-                    WidthAdjustment = Ixtarex.Casper.Text.TextBox.AdjustmentType.ShrinkBoth
+                    WidthAdjustment = Ixtarex.Casper.Text.TextBox.AdjustmentType.ContainText
                 }
             );
         }

@@ -30,7 +30,7 @@ namespace UserInterface.Shared.Menus
             // clipped.
             _levelValue = new TextBox(levelValue, new TextBox.Format
             {
-                WidthAdjustment = TextBox.AdjustmentType.Grow,
+                WidthAdjustment = TextBox.AdjustmentType.FitToText,
                 Multiline = false
             });
             _levelLabel = new TextBox(levelLabel);

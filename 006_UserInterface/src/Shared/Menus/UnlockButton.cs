@@ -39,7 +39,7 @@ namespace UserInterface.Shared.Menus
             get { return background.Width; }
         }
 
-        protected override string State
+        public override string State
         {
             set
             {
