@@ -25,5 +25,15 @@ namespace SharedComponents.Localization
         /// </summary>
         public static bool DebugCheckIds { set { checkIds = value; } }
         public static bool DebugShowIds { set { showIds = value; } }
+
+        /// <summary>
+        /// The text of id in the current language, with args in its places; with DebugShowIds set,
+        /// the id and DebugSeparator come before it.
+        /// </summary>
+        public static string GetLocalizedString(LocId id, params object[] args)
+        {
+            string text = id.GetLocalizedString(args).Text;
+            return showIds ? id + DebugSeparator + text : text;
+        }
     }
 } // namespace SharedComponents.Localization

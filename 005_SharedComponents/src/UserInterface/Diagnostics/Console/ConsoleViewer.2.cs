@@ -85,7 +85,7 @@ namespace SharedComponents.UserInterface.Diagnostics.Console
 			{
 				Width = scrollPane.Width,
 				Html = true,
-				HeightAdjustment = TextBox.AdjustmentType.GROW
+				HeightAdjustment = TextBox.AdjustmentType.FitToText
             };
 			scrollPane.Content = textBox;
 

@@ -79,7 +79,7 @@ namespace SharedComponents.UserInterface.Diagnostics.ControlPanel
 
             _textInput = new TextBox(new TextBox.Format
             {
-                HeightAdjustment = TextBox.AdjustmentType.GROWING,
+                HeightAdjustment = TextBox.AdjustmentType.FitToText,
                 Leading = 2,
                 Color = 0xffffff
             });

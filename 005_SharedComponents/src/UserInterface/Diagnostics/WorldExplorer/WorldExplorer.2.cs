@@ -118,7 +118,7 @@ namespace SharedComponents.UserInterface.Diagnostics.WorldExplorer
 
             _textInput = new TextBox(new TextBox.Format()
             {
-                HeightAdjustment = TextBox.AdjustmentType.AutoSize,
+                HeightAdjustment = TextBox.AdjustmentType.FitToText,
                 Color = 0xffffff,
                 FontSize = FontSize
             })
@@ -334,8 +334,8 @@ namespace SharedComponents.UserInterface.Diagnostics.WorldExplorer
                 {
                     textBox = new TextBox(new TextBox.Format()
                     {
-                        HeightAdjustment = TextBox.AdjustmentType.AutoSize,
-                        WidthAdjustment = TextBox.AdjustmentType.AutoSize,
+                        HeightAdjustment = TextBox.AdjustmentType.FitToText,
+                        WidthAdjustment = TextBox.AdjustmentType.FitToText,
                         Color = 0xffffff,
                         Multiline = false,
                         FontSize = FontSize
@@ -391,8 +391,8 @@ namespace SharedComponents.UserInterface.Diagnostics.WorldExplorer
                     {
                         textBox = new TextBox(new TextBox.Format()
                         {
-                            HeightAdjustment = TextBox.AdjustmentType.AutoSize,
-                            WidthAdjustment = TextBox.AdjustmentType.AutoSize,
+                            HeightAdjustment = TextBox.AdjustmentType.FitToText,
+                            WidthAdjustment = TextBox.AdjustmentType.FitToText,
                             Color = 0xffffff,
                             FontSize = FontSize
                         });

@@ -2,6 +2,8 @@ using System;
 
 namespace SharedComponents.Utilities.Animation.Easing
 {
+    using Math = System.Math;
+
     /// <summary>
     /// Power easing where the exponent comes from the enum value plus 1. Linear gives 1 and Quint
     /// gives 5.

@@ -2,6 +2,8 @@ using System;
 
 namespace SharedComponents.Utilities.Animation.Easing
 {
+    using Math = System.Math;
+
     /// <summary>
     /// Elastic curves: exponentially decaying sine oscillation. The shared instances use amplitude
     /// 1 and period 0.3.

@@ -2,6 +2,8 @@ using System;
 
 namespace SharedComponents.Utilities.Animation.Easing
 {
+    using Math = System.Math;
+
     /// <summary>
     /// Sine curves on k, expected in 0..1. These cover a quarter or half cosine period.
     /// </summary>
