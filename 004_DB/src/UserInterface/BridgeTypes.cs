@@ -9,9 +9,9 @@ using static UnityEngine.Debug;
 
 namespace UserInterface
 {
-    public class BridgeTypes
+    namespace BridgeTypes
     {
-        public struct CardData
+        public partial struct CardData
         {
             public Athlete.ID athleteId;
             public string name;
@@ -200,65 +200,6 @@ namespace UserInterface
             }
         }
  
-        /// <summary>
-        /// Explicit values keep these numbers stable if the members are reordered.
-        /// </summary>
-        public enum PlayerMode
-        {
-            Pitching  = 0,
-            Batting   = 1,
-            None      = 2
-        }
-        public enum MenuType
-        {
-            Results       = 0,
-            Pause         = 1,
-        }
-        public enum MiniMapBaseState
-        {
-            Ready           = 0,
-            AITarget        = 1,
-            UserTarget      = 2,
-        }
-        
-        public enum ResultRewardType{
-            Rank,
-            XP
-        }
-        /// <summary>
-        /// The fields are stored as given. Nothing keeps value between minimum and maximum.
-        /// </summary>
-        public struct LevelProgress
-        {
-            public int level;
-            public int minimum;
-            public int maximum;
-            public int value;
-
-            public LevelProgress(int level, int minimum,int maximum, int value)
-            {
-                this.level = level;
-                this.minimum = minimum;
-                this.maximum = maximum;
-                this.value = value;
-            }
-            
-        }
-        
-        public struct GameXPReward {
-            public string title;
-            public int rewardXP;
-
-            public ResultRewardType type;
-
-            public GameXPReward(string title, int rewardXP, ResultRewardType type){
-                this.title = title;
-                this.rewardXP = rewardXP;
-                this.type = type;
-            }
-
-        }
-
         public enum ItemType
         {
             /// <summary>
@@ -344,13 +285,6 @@ namespace UserInterface
             Platinum
         }
 
-        public enum ExternalLinkType
-        {
-            EULA,
-            PrivacyPolicy,
-            TermsOfService,
-            CustomerCare,            
-        }
     }
 
 

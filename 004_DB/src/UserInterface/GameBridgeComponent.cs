@@ -6,7 +6,7 @@ using System.Collections.Generic;
 
 namespace UserInterface {
 	[Ixtarex.Engine.KeepInHeadlessMode(false)]
-	public partial class GameBridgeComponent : BridgeComponent, IFastAccess {
+	public partial class GameBridgeComponent : SharedBridgeComponent, IFastAccess {
 		/// <summary>
 		/// Each private delegate field is named to pair with a public event declared further down.
 		/// Code outside the class can reach the handlers only through those events' add and remove
@@ -612,13 +612,13 @@ namespace UserInterface {
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public void ShowMenu(BridgeTypes.MenuType menuType, object param = null) { }
+		public void ShowMenu(BridgeTypes.MenuType menuType, object param = null) { showMenuRequested?.Invoke(menuType, param); }
 
 		public event ShowMenuDelegate ShowMenuRequested {
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			add { }
+			add { showMenuRequested += value; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			remove { }
+			remove { showMenuRequested -= value; }
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

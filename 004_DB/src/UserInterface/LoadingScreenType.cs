@@ -1,12 +1,25 @@
 using DB;
 
-namespace UserInterface
+namespace UserInterface.BridgeTypes
 {
 	/// <summary>
-	/// With a single member, every default value reads as LoadingGeneric.
+	/// Which loading screen to show; Default is the generic one, and the default value of the type.
 	/// </summary>
 	public enum LoadingScreenType
 	{
 		LoadingGeneric = 0,
+		Default = LoadingGeneric,
+		Trailer,
+		Home,
+		FatalError,
+		TryAgain,
+		InGame,
+		Battle,
+		AnimationOffset,
+		NewArea,
+		Challenge,
+		Return,
+		Tutorial,
+		OnlineConnecting,
 	}
 }

@@ -5,35 +5,16 @@ using Ixtarex.Engine;
 using Ixtarex.Engine.Math;
 using UserInterface;
 using Ixtarex.Aspects;
-using Ixtarex.Jeeves.AudioManagement.Components;
-using Ixtarex.Jeeves.AudioManagement.Union.Commands;
-using Ixtarex.Jeeves.AudioManagement.Union.Relations;
-using Ixtarex.Sequences.Presentator;
-using Ixtarex.Sequences.Presentator.Impl;
-using Ixtarex.Sequences.Union.Commands;
-using Ixtarex.Jeeves.Core.Components;
-using Ixtarex.Jeeves.Core.Relations;
-using Ixtarex.Jeeves.Core.Blueprints;
-using Ixtarex.Jeeves.Core.Enums;
-using Ixtarex.Jeeves.Core.Commands;
-using Ixtarex.Jeeves.Core;
-using Ixtarex.Jeeves.Facebook.Union.Commands;
 using DB;
 using Game;
-using Object = Ixtarex.Engine.Object;
-using PlayerMatchData = Game.PlayerMatchData;
-using UserInterface.MenuObjects;
 using GameObject = Ixtarex.Engine.GameObject;
-using Platform;
 using BridgeTypes;
 using SharedComponents.UserInterface;
-using Ixtarex.Jeeves.Notifications;
-using RSG;
 
 namespace UserInterface
 {
     [KeepInHeadlessMode(false)]
-    public partial class MainBridgeComponent : BridgeComponent
+    public partial class MainBridgeComponent : SharedBridgeComponent
     {
         #region Delegates
         /// <summary>

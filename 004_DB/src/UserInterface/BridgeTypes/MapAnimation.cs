@@ -1,0 +1,8 @@
+namespace UserInterface.BridgeTypes
+{
+    public enum MapAnimation
+    {
+        Open,
+        Close,
+    }
+}

@@ -1,0 +1,9 @@
+namespace UserInterface.BridgeTypes
+{
+    public enum MiniMapBaseState
+    {
+        Ready           = 0,
+        AITarget        = 1,
+        UserTarget      = 2,
+    }
+}

@@ -1,0 +1,11 @@
+namespace UserInterface.BridgeTypes
+{
+    public enum PopupType
+    {
+        Notification,
+        Confirmation,
+        SpectatorInfo,
+        UpdateLatestOptional,
+        ConfirmationPopup = Confirmation,
+    }
+}

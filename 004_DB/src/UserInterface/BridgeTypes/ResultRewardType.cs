@@ -1,0 +1,7 @@
+namespace UserInterface.BridgeTypes
+{
+    public enum ResultRewardType{
+        Rank,
+        XP
+    }
+}

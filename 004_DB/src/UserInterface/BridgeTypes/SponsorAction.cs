@@ -1,0 +1,11 @@
+namespace UserInterface.BridgeTypes
+{
+    public enum SponsorAction
+    {
+        Place,
+        RotateLeft,
+        RotateRight,
+        RotateSpawn,
+        DropFromAbove,
+    }
+}

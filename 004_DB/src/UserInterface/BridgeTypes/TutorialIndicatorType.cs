@@ -1,0 +1,11 @@
+namespace UserInterface.BridgeTypes
+{
+    public enum TutorialIndicatorType
+    {
+        None,
+        Up,
+        Down,
+        Left,
+        Right,
+    }
+}
