@@ -8,10 +8,10 @@ namespace Game
 {
     /// <summary>
     /// A player's profile on its profile object. Once the object is complete (at start) the profile
-    /// is loaded: Init runs once and Initialized is raised. SaveProfile runs one save at a time
+    /// is loaded: Init runs once, Initialized and ProfileLoaded are raised. SaveProfile runs one save at a time
     /// (DoSaveProfile); the base saves the standard fields of the player's stored profile.
     /// </summary>
-    public abstract class MainProfileComponent : UserComponentBase
+    public abstract class MainProfileComponent : ProfileComponent
     {
         Task saving = Task.CompletedTask;
         readonly object saveLock = new object();
@@ -41,14 +41,16 @@ namespace Game
         {
         }
 
-        /// <summary>Called when the profile's values are in place; the first call initializes the profile.</summary>
+        /// <summary>Called when the profile's values are in place: the first call initializes the profile; each tells ProfileLoaded.</summary>
         protected virtual void OnProfileLoaded()
         {
-            if (IsInitialized)
-                return;
-            Init();
-            IsInitialized = true;
-            Initialized?.Invoke(this, EventArgs.Empty);
+            if (!IsInitialized)
+            {
+                Init();
+                IsInitialized = true;
+                Initialized?.Invoke(this, EventArgs.Empty);
+            }
+            World.RaiseEvent(ProfileLoaded, new ProfileEventArgs(this));
         }
 
         protected virtual void OnProfileUnloaded()

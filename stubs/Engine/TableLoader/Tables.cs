@@ -78,6 +78,18 @@ namespace Ixtarex.Engine.TableLoader
     {
         public List<TElement> Table { get; } = new List<TElement>();
 
+        /// <summary>The class of a row whose type column holds typeName; null for the table's element class.</summary>
+        public virtual Type GetElementType(string typeName)
+        {
+            return null;
+        }
+
+        /// <summary>The column that names each row's class; -1 when all rows are of the element class.</summary>
+        public virtual int GetElementTypeColumnIndex(Ixtarex.Engine.Database.Table table)
+        {
+            return -1;
+        }
+
         public virtual void AddElement(object element)
         {
             Table.Add((TElement)element);

@@ -1,0 +1,35 @@
+// Stand-in: the woven fast member access at the engine component's level. A woven component hands
+// what is not its own to its base class; the component base has no woven members, so a token that
+// reaches it is unknown (FastAccessException) and a key looked up from it has no token (0).
+using Ixtarex.Aspects;
+
+namespace Ixtarex.Engine
+{
+    public abstract partial class Component
+    {
+        protected static int __ne3d4c169e652bd281002979e(FastTokenKey key, int level)
+        {
+            return 0;
+        }
+
+        protected void __n93c51a8a61f0a7dde6eca4fe(int token, int level, object value)
+        {
+            throw new FastAccessException(token);
+        }
+
+        protected object __n7e112281d370f3d69a0cd4d1(int token, int level)
+        {
+            throw new FastAccessException(token);
+        }
+
+        protected void SetFastValue(int token, int level, object value)
+        {
+            __n93c51a8a61f0a7dde6eca4fe(token, level, value);
+        }
+
+        protected object GetFastValue(int token, int level)
+        {
+            return __n7e112281d370f3d69a0cd4d1(token, level);
+        }
+    }
+}
