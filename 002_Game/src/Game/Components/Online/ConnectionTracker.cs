@@ -1,11 +1,7 @@
 using Ixtarex.Engine;
-using Photon.Realtime;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using static Game.Components.Online.Networking;
-using static Game.Services.ConnectionTrackerService;
-using static Photon.Realtime.LoadBalancingClient;
 
 namespace Game.Components.Online
 {

@@ -6,37 +6,6 @@ using DBGame;
 
 namespace Game.Components.Online.OptionalSynchronization
 {
-    public enum MovementSyncOptions
-    {
-        CharacterFallOptionalSync,
-        CharacterRunOptionalSync,
-        CharacterFlightOptionalSync
-    }
-
-    /// <summary>
-    /// Key must be unique per manager, because it is the dictionary key used on registration.
-    /// </summary>
-    public interface IOptionallySynchronizedComponent
-    {
-        MovementSyncOptions Key { get; }
-
-        bool WasSynced { get; set; }
-
-        void AfterNewDataSynced();
-
-        List<byte> ValueByteArray { get; set; }
-    }
-
-    public interface IOptionallySynchronizedMovementProperty : IOptionallySynchronizedComponent, ISynchronizable
-    {
-        int SyncCost();
-
-        bool CanSendData();
-
-        void UpdateData();
-    }
-
-
     [FastAccess(false)]
     public abstract class OptionallySynchronizedProperty<TData> : IOptionallySynchronizedComponent where TData : IDataSync
     {

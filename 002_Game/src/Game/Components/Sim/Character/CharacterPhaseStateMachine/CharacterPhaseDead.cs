@@ -1,4 +1,3 @@
-using DBGame = DB.MetaInfo.Game;
 
 using TORBELIX.sim;
 

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using DBGame = DB.MetaInfo.Game;
 
 using TORBELIX;
 using TORBELIX.sim;

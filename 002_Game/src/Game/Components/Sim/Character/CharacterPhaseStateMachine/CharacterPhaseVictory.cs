@@ -1,5 +1,4 @@
 using Ixtarex.Engine;
-using DBGame = DB.MetaInfo.Game;
 
 using TORBELIX.sim;
 using Game.Components.Sim.Character.MovementStateMachiene;

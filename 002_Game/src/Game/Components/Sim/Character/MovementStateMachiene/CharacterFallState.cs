@@ -2,7 +2,7 @@ using Game.Components.Online;
 using Game.Components.Online.OptionalSynchronization;
 using Ixtarex.Engine;
 using Ixtarex.Logs;
-using static DBGame;
+using DBGame;
 using TORBELIX.sim;
 using Ixtarex.Aspects;
 using Game.Components.Online.OptionalSynchronization.NetworkDataSnapshots;

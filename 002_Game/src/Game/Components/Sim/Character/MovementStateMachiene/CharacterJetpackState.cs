@@ -4,7 +4,7 @@ using Game.Components.Online.OptionalSynchronization.NetworkDataSnapshots;
 using Ixtarex.Aspects;
 using Ixtarex.Engine;
 using TORBELIX.sim;
-using static DBGame;
+using DBGame;
 
 
 

@@ -7,7 +7,6 @@ using Game.Components.Online;
 using System.Collections.Generic;
 using System;
 using System.Linq;
-using DBGame = DB.MetaInfo.Game;
 
 namespace Game.Components.Sim.Character.MovementStateMachiene
 {

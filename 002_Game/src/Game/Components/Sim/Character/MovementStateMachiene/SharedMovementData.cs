@@ -4,7 +4,6 @@ using Game.Components.Online;
 using Game.Components.Sim.ZipLines;
 using Ixtarex.Engine;
 using System.Collections.Generic;
-using DBGame = DB.MetaInfo.Game;
 
 namespace Game.Components.Sim.Character.MovementStateMachiene
 {
