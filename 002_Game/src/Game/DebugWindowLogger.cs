@@ -33,7 +33,7 @@ namespace Game
 	/// <summary>
 	/// Has no members, so an instance carries no data.
 	/// </summary>
-	public class LocalDebugArgs
+	public partial class LocalDebugArgs
 	{
 	}
 }
