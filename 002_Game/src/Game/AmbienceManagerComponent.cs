@@ -7,6 +7,7 @@ using Ixtarex.Aspects;
 using Ixtarex.Components;
 using Ixtarex.Engine;
 using Ixtarex.VSS;
+using Component = Ixtarex.Engine.Component;
 
 namespace Game
 {

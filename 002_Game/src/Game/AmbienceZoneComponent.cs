@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using Ixtarex.Components;
 using Ixtarex.Util;
 using UserInterface;
+using Component = Ixtarex.Engine.Component;
 
 namespace Game
 {

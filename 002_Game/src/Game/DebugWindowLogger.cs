@@ -2,6 +2,7 @@ using Ixtarex.Engine;
 using Ixtarex.Templates;
 using Ixtarex.Util;
 using UnityEngine;
+using Component = Ixtarex.Engine.Component;
 
 namespace Game
 {

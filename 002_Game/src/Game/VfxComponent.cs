@@ -5,6 +5,7 @@ using Game;
 using Ixtarex.Aspects;
 using Ixtarex.Engine;
 using Ixtarex.Util;
+using Component = Ixtarex.Engine.Component;
 
 namespace Game
 {

@@ -7,6 +7,7 @@ namespace Game.Components
 
     using Ixtarex.Engine;
     using Ixtarex.Util;
+using Component = Ixtarex.Engine.Component;
 
     [KeepInHeadlessMode(false)]
     [Component("MaterialEffectComponent", false)]

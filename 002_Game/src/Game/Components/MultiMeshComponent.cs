@@ -7,6 +7,7 @@ using Ixtarex.Templates;
 using Ixtarex.Util;
 using System.ComponentModel;
 using System.Collections.Generic;
+using Component = Ixtarex.Engine.Component;
 
 
 namespace Game.Components

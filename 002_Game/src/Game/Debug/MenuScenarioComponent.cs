@@ -4,7 +4,6 @@ using Ixtarex.Logs;
 using Ixtarex.Util;
 using Ixtarex.Engine;
 using Ixtarex.Engine.UI.Flash;
-using Game.UserInterface;
 using Ixtarex.Casper.Utility;
 using Ixtarex.Engine.Cache;
 using Ixtarex.Engine.IO.Network;
@@ -12,20 +11,14 @@ using Ixtarex.Engine.UI.Flash;
 using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Engine.UI.Flash.Events;
 using Ixtarex.Logs;
-using Game.Loot;
 using Ixtarex.Vss.Source.SharedDefinitions.String;
-using SharedLogs.LogStore;
 using SharedComponents.UserInterface;
-using SharedComponents.UserInterface.BridgeExtension;
-using SharedComponents.UserInterface.DataServices;
-using Game.UserInterface.MenuExtensions;
 using Ixtarex.Engine.UI;
 using Ixtarex.Engine.UI.Flash.Base;
 using Ixtarex.Engine.Utility;
 using System.Linq;
 using Newtonsoft.Json;
 using System;
-using SharedComponents.Analytics.FilterForCrittercism;
 using Ixtarex.Aspects;
 
 namespace Game.Debug

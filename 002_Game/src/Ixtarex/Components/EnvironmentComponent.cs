@@ -2,6 +2,7 @@ using Ixtarex.Engine;
 using Ixtarex.Engine.Resources;
 using System.ComponentModel;
 using Ixtarex.Aspects;
+using Component = Ixtarex.Engine.Component;
  
 namespace Ixtarex.Components
 {

@@ -4,6 +4,7 @@ using Ixtarex.Aspects;
 using System.Collections.Generic;
 using System.ComponentModel;
 using Ixtarex.Util;
+using Component = Ixtarex.Engine.Component;
 
 namespace Game.Components.Animation
 {

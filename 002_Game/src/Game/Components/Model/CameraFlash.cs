@@ -1,6 +1,5 @@
 using System;
 
-using Game.Components.GameObjectOverrides;
 using Ixtarex.Aspects;
 using Ixtarex.Engine;
 using Ixtarex.Util;

@@ -1,5 +1,4 @@
 using DB;
-using DB.StadiumProperty;
 using Game.Components;
 using Game.Components.Utils.AnimationDebug;
 using Ixtarex.Templates;
@@ -7,8 +6,6 @@ using Ixtarex.Aspects;
 using Ixtarex.Engine;
 using Ixtarex.Logs;
 using Ixtarex.Util;
-using SharedComponents.RunControlChain;
-using DB.Util;
 using DB.Club;
 using UserInterface;
 

@@ -1,4 +1,3 @@
-using DB.Util;
 using Ixtarex.Engine;
 using Ixtarex.Aspects;
 using Ixtarex.Templates;

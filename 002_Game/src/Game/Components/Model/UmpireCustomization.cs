@@ -7,6 +7,7 @@ using Ixtarex.Aspects;
 using System.ComponentModel;
 using DB;
 using System;
+using Component = Ixtarex.Engine.Component;
 
 namespace Game.Components.Model
 {

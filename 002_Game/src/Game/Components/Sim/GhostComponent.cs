@@ -6,7 +6,6 @@ using Ixtarex.Aspects;
 using Ixtarex.Engine;
 using Ixtarex.Templates;
 using SharedComponents;
-using SharedComponents.GameLogic;
 using SharedComponents.UserInterface;
 using System;
 using System.Collections.Generic;

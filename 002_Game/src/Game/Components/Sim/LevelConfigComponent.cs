@@ -4,6 +4,7 @@ using Ixtarex.Engine;
 using Ixtarex.Util;
 using System;
 using System.ComponentModel;
+using Component = Ixtarex.Engine.Component;
 
 namespace Game.Components.Sim
 {

@@ -4,7 +4,7 @@ using System.Linq;
 using Ixtarex.Casper.Reflection;
 using Ixtarex.DeltaDNA;
 using Ixtarex.Engine;
-using Ixtarex.Engine.InputManager;
+using static Ixtarex.Engine.InputManager;
 using Ixtarex.OnlinePlatform;
 using Ixtarex.Util;
 using Log = Ixtarex.Log;

@@ -8,7 +8,7 @@ using Ixtarex.Casper.Utility;
 using Ixtarex.Collections;
 using Ixtarex.DeltaDNA;
 using Ixtarex.Engine;
-using Ixtarex.Engine.InputManager;
+using static Ixtarex.Engine.InputManager;
 using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.OnlinePlatform;
 using Ixtarex.OnlinePlatform.Collections;
@@ -21,22 +21,16 @@ using Ixtarex.OnlinePlatform.Utils;
 using Ixtarex.Templates;
 using Ixtarex.Util;
 using TORBELIX.MainMenu;
-using SharedComponents.Home.MainMenu;
 using SharedComponents.UserInterface.Diagnostics;
 using SharedComponents.UserInterface.Diagnostics.Stats;
 using SharedComponents.UserInterface.Diagnostics.VirtualController;
 using UserInterface;
-using TORBELIX.MainMenu.ItemUpgrade;
 using Ixtarex.Casper.Impl;
-using Game.Components.Rollback;
 using Ixtarex.Components.Utils;
 using Newtonsoft.Json;
 using SharedComponents.UserInterface.Diagnostics.WorldExplorer;
 using UserInterface.Debug.GamesList;
-using UserInterface.Debug.MemoryCoin;
 using UserInterface.BridgeTypes;
-using static Game.Components.TORBELIXConfigComponent;
-using TORBELIX.MainMenu.Guild;
 
 namespace Game.Components.Utils
 {

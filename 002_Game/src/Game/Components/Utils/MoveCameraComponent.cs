@@ -1,6 +1,6 @@
 using System;
 using Ixtarex.Engine;
-using Ixtarex.Engine.InputManager;
+using static Ixtarex.Engine.InputManager;
 
 namespace Game.Components.Utils
 {

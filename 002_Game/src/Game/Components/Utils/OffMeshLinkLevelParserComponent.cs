@@ -7,9 +7,6 @@ using Ixtarex.Util;
 using Game.Components.Sim;
 using Ixtarex.Sequences.Actions;
 using TORBELIX.MainMenu;
-using Game.Logic;
-using TORBELIX.MainMenu.ControllerMap;
-using SharedComponents.UserInterface.Diagnostics.GizmoDraw;
 
 namespace Game.Components.Utils
 {

@@ -1,5 +1,4 @@
 using Game.Base;
-using Game.Engine;
 using Ixtarex.Engine;
 using Ixtarex.Util;
 using System;

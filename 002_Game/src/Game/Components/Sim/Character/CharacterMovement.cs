@@ -1,7 +1,6 @@
 using Game.Components.Sim.Character.MovementStateMachiene;
 using Ixtarex.Aspects;
 using Ixtarex.Engine;
-using TORBELIX.net;
 using TORBELIX.sim;
 using System;
 using System.Collections.Generic;

@@ -9,8 +9,7 @@ using Ixtarex.Logs;
 using Ixtarex.Casper;
 using Ixtarex.Util;
 using Ixtarex.Recast.NavigationMesh;
-using Game.Components.EditorData;
-using Game.Globals;
+using Component = Ixtarex.Engine.Component;
 
 namespace Game.Components.Sim.Navigation
 {

@@ -1,5 +1,4 @@
 using Ixtarex.Engine;
-using GameAssets;
 using Ixtarex.Aspects;
 using System.Collections.Generic;
 using Ixtarex.Recast.NavigationMesh;

@@ -7,8 +7,6 @@ using Ixtarex.Engine.PhysX;
 using Ixtarex.Templates;
 using Ixtarex.Util;
 using TORBELIX.sim;
-using TORBELIX.sim.traits;
-using TORBELIX.Util;
 using Type = System.Type;
 
 namespace Game.Components.Sim.Projectiles

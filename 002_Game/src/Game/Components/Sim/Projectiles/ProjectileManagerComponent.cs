@@ -13,7 +13,6 @@ using Ixtarex.Util;
 using Game.Components.Online;
 using TORBELIX;
 using TORBELIX.sim;
-using DBGame.DBTable;
 
 namespace Game.Components.Sim.Projectiles
 {

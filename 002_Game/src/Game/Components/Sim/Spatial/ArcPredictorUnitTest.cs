@@ -1,8 +1,6 @@
 using Ixtarex.Aspects;
 using Ixtarex.Util;
 using Ixtarex.Engine;
-using DebugMenu;
-using TORBELIX.serialize;
 using TORBELIX.sim.Spatial;
 using TORBELIX.sim;
 

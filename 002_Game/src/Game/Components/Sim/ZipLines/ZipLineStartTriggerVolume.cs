@@ -1,7 +1,6 @@
 using Game.Components.Online;
 using TORBELIX.sim;
 using TORBELIX.sim.Interactables;
-using TORBELIX.sim.triggervolumes;
 using Ixtarex.Engine;
 using Ixtarex.Aspects;
 

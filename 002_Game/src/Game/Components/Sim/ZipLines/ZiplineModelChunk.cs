@@ -1,7 +1,4 @@
 using DBGame;
-using Game.Components.Orb;
-using Game.MathUtils;
-using Game.Sim.ZipLines;
 using Game.Utils;
 using Ixtarex.Engine;
 using Ixtarex.Templates;
@@ -9,6 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
+using Component = Ixtarex.Engine.Component;
 
 namespace Game.Components.Sim.ZipLines
 {

@@ -1,11 +1,10 @@
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
-using Game.Components.Level;
 using Game.Utils;
 using Ixtarex.Engine;
 using Ixtarex.Util;
-using static Game.Utils.GameplayUtil;
+using Component = Ixtarex.Engine.Component;
 
 namespace Game.Components.Sim.ZipLines
 {

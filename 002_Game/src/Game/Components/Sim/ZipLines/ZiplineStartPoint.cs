@@ -1,4 +1,3 @@
-using TORBELIX.sim.triggervolumes;
 using Ixtarex.Engine;
 using Ixtarex.Aspects;
 using Ixtarex.Templates;

@@ -1,9 +1,9 @@
 using System.Collections.Generic;
 using System.ComponentModel;
-using Game.Components.UI;
 using Ixtarex.Aspects;
 using Ixtarex.Engine;
 using Ixtarex.Util;
+using Component = Ixtarex.Engine.Component;
 
 namespace Game.Components.Utils.AnimationDebug
 {

@@ -1,5 +1,4 @@
 using System;
-using Game.Components.Sim.RaycastVisibilitySimulation;
 using TORBELIX.sim.DynamicEnvironment;
 using Ixtarex;
 using Ixtarex.Aspects;

@@ -2,7 +2,6 @@ using System;
 
 using Ixtarex.Aspects;
 using Ixtarex.Engine;
-using TORBELIX.sim.GameModes;
 using Game.Components.Online.OptionalSynchronization.NetworkDataSnapshots;
 
 

@@ -1,6 +1,5 @@
 using Game.Components.Online;
 using Game.Components.Online.OptionalSynchronization;
-using GameSim;
 using Ixtarex.Aspects;
 using Ixtarex.Engine;
 using UserInterface.HUD;
