@@ -65,6 +65,14 @@ namespace DBGame
         public List<PickupDropConfig> m_pickupDropConfigs = new List<PickupDropConfig>();
         public List<BattleChest> m_battleChests = new List<BattleChest>();
         public List<ChestContent> m_chestContents = new List<ChestContent>();
+        public List<AIBehaviour> m_aIBehaviours = new List<AIBehaviour>();
+        public List<LevelConfig> m_levelConfigs = new List<LevelConfig>();
+        public List<TimeBomb> m_timeBombs = new List<TimeBomb>();
+        public List<DeathOnFallParam> m_deathOnFallParams = new List<DeathOnFallParam>();
+        public List<CharacterRenderConfig> m_characterRenderConfigs = new List<CharacterRenderConfig>();
+        public List<CharacterMovement> m_characterMovements = new List<CharacterMovement>();
+        public List<MusicType> m_musicTypes = new List<MusicType>();
+        public List<MonorailPath> m_monorailPaths = new List<MonorailPath>();
         public GlobalNullEntrie m_globalNullEntries = new GlobalNullEntrie();
         public GlobalLineOfSightSetting m_globalLineOfSightSettings = new GlobalLineOfSightSetting();
         public GlobalPlayerConfig m_globalPlayerConfigs = new GlobalPlayerConfig();
@@ -141,6 +149,14 @@ namespace DBGame
         public PickupDropConfig Get(PickupDropConfig.ID id) { return m_pickupDropConfigs[(int)id]; }
         public BattleChest Get(BattleChest.ID id) { return m_battleChests[(int)id]; }
         public ChestContent Get(ChestContent.ID id) { return m_chestContents[(int)id]; }
+        public AIBehaviour Get(AIBehaviour.ID id) { return m_aIBehaviours[(int)id]; }
+        public LevelConfig Get(LevelConfig.ID id) { return m_levelConfigs[(int)id]; }
+        public TimeBomb Get(TimeBomb.ID id) { return m_timeBombs[(int)id]; }
+        public DeathOnFallParam Get(DeathOnFallParam.ID id) { return m_deathOnFallParams[(int)id]; }
+        public CharacterRenderConfig Get(CharacterRenderConfig.ID id) { return m_characterRenderConfigs[(int)id]; }
+        public CharacterMovement Get(CharacterMovement.ID id) { return m_characterMovements[(int)id]; }
+        public MusicType Get(MusicType.ID id) { return m_musicTypes[(int)id]; }
+        public MonorailPath Get(MonorailPath.ID id) { return m_monorailPaths[(int)id]; }
 
         public bool ToID(uint index, ref BotPassiveEffect.ID id) { return ToID(m_botPassiveEffects, index, ref id); }
         public bool ToID(uint index, ref OrbHealthLevel.ID id) { return ToID(m_orbHealthLevels, index, ref id); }
@@ -173,6 +189,13 @@ namespace DBGame
         public bool Find(MovementStateType key, out CharacterMovementSetting.ID id) { return Find(m_characterMovementSettings, row => row.m_name == key, out id); }
         public bool Find(MovementStateType key, out CharacterMovementVisual.ID id) { return Find(m_characterMovementVisuals, row => row.m_name == key, out id); }
         public bool Find(string key, out BattleChest.ID id) { return Find(m_battleChests, row => row.m_name == key, out id); }
+        public bool Find(AIBehaviours key, out AIBehaviour.ID id) { return Find(m_aIBehaviours, row => row.m_name == key, out id); }
+        public bool Find(LevelConfigTypes key, out LevelConfig.ID id) { return Find(m_levelConfigs, row => row.m_name == key, out id); }
+        public bool Find(string key, out TimeBomb.ID id) { return Find(m_timeBombs, row => row.m_name == key, out id); }
+        public bool Find(string key, out DeathOnFallParam.ID id) { return Find(m_deathOnFallParams, row => row.m_name == key, out id); }
+        public bool Find(CharacterRenderEffectTypes key, out CharacterRenderConfig.ID id) { return Find(m_characterRenderConfigs, row => row.m_name == key, out id); }
+        public bool Find(string key, out CharacterMovement.ID id) { return Find(m_characterMovements, row => row.m_name == key, out id); }
+        public bool Find(MonorailPartType key, out MonorailPath.ID id) { return Find(m_monorailPaths, row => row.m_name == key, out id); }
 
         /// <summary>The ID of the first row that matches; false, and the first row's ID, when none does.</summary>
         private static bool Find<TRow, TID>(List<TRow> table, Predicate<TRow> match, out TID id) where TID : struct, Enum

@@ -1,0 +1,7 @@
+namespace DBGame
+{
+    public enum LevelConfigTypes
+    {
+        BaseSetting,
+    }
+}

@@ -1,0 +1,7 @@
+namespace DBGame
+{
+    /// <summary>The kinds of zip-line piece.</summary>
+    public enum MonorailPartType
+    {
+    }
+}
