@@ -24,5 +24,12 @@ namespace DBGame
         public string m_statKey4;
         public float m_statValue4;
         public Ability.ID m_ability;
+        public WeaponAnimation.ID m_animGroup;
+        public float m_engageRange;
+        public float m_attackRange;
+        public float m_cooldownTime;
+        public float m_warmUpTime;
+        public float m_warmUpDecayRate;
+        public FirePattern.ID m_firePattern;
     }
 }

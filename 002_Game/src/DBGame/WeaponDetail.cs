@@ -19,5 +19,7 @@ namespace DBGame
         public int m_damageRating;
         public int m_rangeRating;
         public int m_fireRateRating;
+        public float m_cameraZoom;
+        public bool m_canSpawn;
     }
 }

@@ -9,5 +9,11 @@ namespace DBGame
         }
 
         public Item.ID m_name;
+        public string m_1PBegin;
+        public string m_3PBegin;
+        public string m_1PEnd;
+        public string m_3PEnd;
+        public string m_1PSkill;
+        public string m_3PSkill;
     }
 }

@@ -5,6 +5,7 @@ using Ixtarex.Engine;
 using TORBELIX.sim;
 using TORBELIX.sim.Interactables;
 using DBGame;
+using Weapon = DBGame.Weapon;
 using Ixtarex.Aspects;
 using Game.Components;
 using Game.Components.Sim.Character.MovementStateMachiene;
@@ -625,8 +626,8 @@ namespace TORBELIX
                 return;
 
             Database db = World.GetDatabaseGame();
-            Weapon weapon = db.Get<Weapon>(weaponID);
-            Item item = db.Get<Item>(weapon.m_name);
+            Weapon weapon = db.Get(weaponID);
+            Item item = db.Get(weapon.m_name);
                         
             // And modify the AnimatorVariables accordingly
             Update_AnimGraphVars_WeaponAnimationsFromAnimGroupID(weapon.m_animGroup);
@@ -635,7 +636,7 @@ namespace TORBELIX
         private void Update_AnimGraphVars_WeaponAnimationsFromAnimGroupID(WeaponAnimation.ID weaponAnimID)
         {
             Database db = World.GetDatabaseGame();
-            WeaponAnimation weaponAnim = db.Get<WeaponAnimation>(weaponAnimID);
+            WeaponAnimation weaponAnim = db.Get(weaponAnimID);
 
             // WARNING: Be careful when renaming the AnimatorVars in the blendgraph since we manually set them in this list
             // DO NOT FORGET TO ALSO UPDATE THESE STRINGS!

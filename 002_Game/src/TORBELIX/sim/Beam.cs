@@ -23,7 +23,7 @@ namespace TORBELIX.sim
 		/// spawnOffset is relative to the owner and is turned into a world position here. The beam
 		/// starts rotated half a turn about Up from the owner.
 		/// </summary>
-		public static BeamComponent Create(Player owner, Vector3 spawnOffset, Ability ability, DBGame.Weapon.ID weapon, DBGame.Beam.ID beamID)
+		public static BeamComponent Create(Player owner, Vector3 spawnOffset, DBGame.Ability ability, DBGame.Weapon.ID weapon, DBGame.Beam.ID beamID)
 		{
 			DBGame.Database db = owner.World.GetDatabaseGame();
 			spawnOffset += owner.WorldPosition;
@@ -56,7 +56,7 @@ namespace TORBELIX.sim
 		public Beam Beam { get; private set; }
 		public Time RemainingLifetime { get; private set; }
 		public bool createdByWeaponAbility = false;
-		public Ability ability = null;
+		public DBGame.Ability ability = null;
 
 		private EffectManagerComponent ownerEffectManager = null;
 		private EquipmentComponent ownerEquipmentManager = null;

@@ -1085,8 +1085,8 @@ namespace TORBELIX.sim
                     {
                         if(x.WeaponID != null)
                         {
-                            Weapon.ID id = (Weapon.ID)x.WeaponID;
-                            Weapon weaponData  = gameDb.Get(id);
+                            DBGame.Weapon.ID id = (DBGame.Weapon.ID)x.WeaponID;
+                            DBGame.Weapon weaponData  = gameDb.Get(id);
                             WeaponDetail.ID weaponDetailData = weaponData.m_weaponDetails;
                             bool prefWeapon = weaponDetailData == behaviourData.m_preferredWeapon;
                             return (x.InteractionType == InteractionType.Weapon_Pickup &&

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using Component = Ixtarex.Engine.Component;
 using System.Linq;
 using DBGame;
 using Ixtarex.Components;
@@ -190,9 +191,9 @@ namespace TORBELIX.sim
             BuildingPiece.ID piece = default(BuildingPiece.ID);
             BuildingBrushe.ID brushe = default(BuildingBrushe.ID);
             // ID and Piece stay default when Type does not name a piece or the piece has no brush.
-            if (db.Find(Type, ref piece))
+            if (db.Find(Type, out piece))
             {
-                if (db.Find(piece, ref brushe))
+                if (db.Find(piece, out brushe))
                 {
                     ID = brushe;
                     var brushData = db.Get(ID);

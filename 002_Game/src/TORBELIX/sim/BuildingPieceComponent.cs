@@ -10,6 +10,7 @@ using Game.Utils;
 using Game;
 using Ixtarex.Engine.PhysX;
 using System.ComponentModel;
+using Component = Ixtarex.Engine.Component;
 using Ixtarex.VSSFramework.Editing;
 using Ixtarex.Engine.DebugTools;
 
@@ -285,7 +286,7 @@ namespace TORBELIX.sim
             DBGame.BuildingPiece.ID id = default;
             // If the Type is not found, pieceDesc stays unset and health stays 0, so the piece is
             // never alive.
-            if (db.Find(Type, ref id))
+            if (db.Find(Type, out id))
             {
                 pieceDesc = World.GetDatabaseGame().Get(id);
                 timeToBuild = pieceDesc.m_timeToBuild;

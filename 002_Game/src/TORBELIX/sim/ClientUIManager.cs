@@ -87,7 +87,7 @@ public class ClientUIManager : Component
 
             var                    db               = this.World.GetDatabaseGame();
             DBGame.Notification.ID reconnectVideoID = default(DBGame.Notification.ID);
-            db.Find(DBGame.NotificationType.SponsorYouTubeReconnectVideo, ref reconnectVideoID);
+            db.Find(DBGame.NotificationType.SponsorYouTubeReconnectVideo, out reconnectVideoID);
             DBGame.Notification reconnectVideo     = db.Get(reconnectVideoID);
             var                 msgData            = new MessageData { Config = reconnectVideo };
             this.bridge.AddCallToActionMessage(msgData);
@@ -141,7 +141,7 @@ public class ClientUIManager : Component
             if (this.gameplay?.GamePhase == GameplaySessionComponent.GameSessionPhase.Started)
             {
                 DBGame.Notification.ID sponsorPlayerNotificationID = default(DBGame.Notification.ID);
-                db.Find(DBGame.NotificationType.SponsorPlayer, ref sponsorPlayerNotificationID);
+                db.Find(DBGame.NotificationType.SponsorPlayer, out sponsorPlayerNotificationID);
                 DBGame.Notification sponsorPlayerConfig = db.Get(sponsorPlayerNotificationID);
                 var msgData        = new InfoMessageData
                 {
@@ -188,7 +188,7 @@ public class ClientUIManager : Component
         this.bridge.SetupAgility((int)this.GetAgilityBuffFromOrbLevel(speed), (int)(db.Get(speed).m_level), (int)player.AgilityOrbTotalAboveLevel(db));
     }
 
-    private void OnWeaponChanged(Weapon.ID? oldWeapon, Weapon.ID newWeapon)
+    private void OnWeaponChanged(DBGame.Weapon.ID? oldWeapon, DBGame.Weapon.ID newWeapon)
     {
         var db  = this.World.GetDatabaseGame();
         var weapon = db.Get(newWeapon);
@@ -201,7 +201,7 @@ public class ClientUIManager : Component
     /// Adds only the XP kinds the orb carries; the fractional part of each XP value is dropped by
     /// the int cast.
     /// </summary>
-    private void OnOrbCollected(Player player, Orb orb)
+    private void OnOrbCollected(Player player, DBGame.Orb orb)
     {
         if (orb.m_healthXP != 0)
         {
@@ -284,16 +284,16 @@ public class ClientUIManager : Component
         {
             if (damageOrbLevelDef.m_level == db.m_orbDamageLevels.Count - 1 && speedOrbLevelDef.m_level == db.m_orbAgilityLevels.Count - 1)
             {
-                db.Find(DBGame.NotificationType.XPMaxLevel, ref levelUpNotificationID);
+                db.Find(DBGame.NotificationType.XPMaxLevel, out levelUpNotificationID);
             }
             else
             {
-                db.Find(DBGame.NotificationType.XPMaxHP, ref levelUpNotificationID);
+                db.Find(DBGame.NotificationType.XPMaxHP, out levelUpNotificationID);
             }
         }
         else
         {
-            db.Find(DBGame.NotificationType.XPMoreHP, ref levelUpNotificationID);
+            db.Find(DBGame.NotificationType.XPMoreHP, out levelUpNotificationID);
         }
 
         DBGame.Notification levelUpNotification = db.Get(levelUpNotificationID);
@@ -352,16 +352,16 @@ public class ClientUIManager : Component
         {
             if (healthOrbLevelDef.m_level == db.m_orbHealthLevels.Count - 1 && speedOrbLevelDef.m_level == db.m_orbAgilityLevels.Count - 1)
             {
-                db.Find(DBGame.NotificationType.XPMaxLevel, ref levelUpNotificationID);
+                db.Find(DBGame.NotificationType.XPMaxLevel, out levelUpNotificationID);
             }
             else
             {
-                db.Find(DBGame.NotificationType.XPMaxDMG, ref levelUpNotificationID);
+                db.Find(DBGame.NotificationType.XPMaxDMG, out levelUpNotificationID);
             }
         }
         else
         {
-            db.Find(DBGame.NotificationType.XPMoreDMG, ref levelUpNotificationID);
+            db.Find(DBGame.NotificationType.XPMoreDMG, out levelUpNotificationID);
         }
 
         DBGame.Notification levelUpNotification = db.Get(levelUpNotificationID);
@@ -420,16 +420,16 @@ public class ClientUIManager : Component
         {
             if (healthOrbLevelDef.m_level == db.m_orbHealthLevels.Count - 1 && damageOrbLevelDef.m_level == db.m_orbDamageLevels.Count - 1)
             {
-                db.Find(DBGame.NotificationType.XPMaxLevel, ref levelUpNotificationID);
+                db.Find(DBGame.NotificationType.XPMaxLevel, out levelUpNotificationID);
             }
             else
             {
-                db.Find(DBGame.NotificationType.XPMaxSpeed, ref levelUpNotificationID);
+                db.Find(DBGame.NotificationType.XPMaxSpeed, out levelUpNotificationID);
             }
         }
         else
         {
-            db.Find(DBGame.NotificationType.XPMoreSpeed, ref levelUpNotificationID);
+            db.Find(DBGame.NotificationType.XPMoreSpeed, out levelUpNotificationID);
         }
 
         DBGame.Notification levelUpNotification = db.Get(levelUpNotificationID);
@@ -492,7 +492,7 @@ public class ClientUIManager : Component
             {
                 var                    db          = this.World.GetDatabaseGame();
                 DBGame.Notification.ID criticalHPID = default(DBGame.Notification.ID);
-                db.Find(DBGame.NotificationType.CriticalHP, ref criticalHPID);
+                db.Find(DBGame.NotificationType.CriticalHP, out criticalHPID);
                 DBGame.Notification criticalHPConfig = db.Get(criticalHPID);
                 var                 msgData          = new InfoMessageData { Config = criticalHPConfig };
                 this.bridge.AddCallToActionMessage(msgData);

@@ -46,7 +46,7 @@ namespace TORBELIX.sim
             var db = World.GetDatabaseGame();
             Notification.ID info = default;
             // A type with no table entry shows nothing.
-            if (!db.Find(NotificationType, ref info))
+            if (!db.Find(NotificationType, out info))
                 return;
 
 

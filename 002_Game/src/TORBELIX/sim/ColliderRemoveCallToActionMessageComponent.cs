@@ -6,6 +6,7 @@ using Game;
 using Ixtarex.Aspects;
 using System.Collections.Generic;
 using System.ComponentModel;
+using Component = Ixtarex.Engine.Component;
 using UserInterface;
 using Ixtarex.Engine.InputManager;
 using SharedComponents.UserInterface;

@@ -37,7 +37,7 @@ namespace TORBELIX.sim
             DBGame.ConsumableDetail.ID detailID = default;
             // If no detail record matches the name, the database's global null entry is used, so
             // Det is always set.
-            if (!db.Find(Def.m_name, ref detailID))
+            if (!db.Find(Def.m_name, out detailID))
             {
                 detailID = db.m_globalNullEntries.m_consumableDetailsNull;
             }

@@ -18,7 +18,7 @@ namespace TORBELIX.sim
 		/// </summary>
 		public IControllable Instigator;
 
-		public Weapon.ID WeaponID;
+		public DBGame.Weapon.ID WeaponID;
 
 		/// <summary>
 		/// Set when damage comes from something other than a plain weapon hit.

@@ -8,6 +8,7 @@ using Ixtarex.Util;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using Component = Ixtarex.Engine.Component;
 using System.Linq;
 using static Game.Components.Sim.Character.MovementStateMachiene.MovementStateMachine;
 

@@ -9,6 +9,7 @@ using Ixtarex.Aspects;
 using Game;
 using Game.Components.Sim.Projectiles;
 using DBGame;
+using Projectile = Game.Components.Sim.Projectiles.Projectile;
 
 namespace TORBELIX.sim
 {

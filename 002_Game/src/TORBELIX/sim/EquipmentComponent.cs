@@ -11,6 +11,7 @@ using TORBELIX.utils;
 using UserInterface;
 using UserInterface.BridgeTypes;
 using Component = Ixtarex.Engine.Component;
+using Tordenix = TORBELIX.sim;
 using DBGame;
 using Game.Components.Sim.HudIndicators;
 using Ixtarex.Engine;
@@ -475,7 +476,7 @@ namespace TORBELIX.sim
 
             if (player.IsTruceActive)
             {
-                db.Find("Flag", ref weaponVisualId);
+                db.Find("Flag", out weaponVisualId);
                 akimbo = false;
             }
 
@@ -1109,9 +1110,9 @@ namespace TORBELIX.sim
             DBGame.EquipmentItem.ID equipmentID = default;
             DBGame.Item.ID nullItemID = default;
 
-            db.Find("_null", ref nullItemID);
-            db.Find(nullItemID, 0u, ref consumableID);
-            db.Find(nullItemID, 0u, ref equipmentID);
+            db.Find("_null", out nullItemID);
+            db.Find(nullItemID, 0u, out consumableID);
+            db.Find(nullItemID, 0u, out equipmentID);
 
             EquippedWeaponID = db.m_globalPlayerConfigs.m_defaultWeapon;
             // Each assignment runs its switch method only when the ID actually changes.
@@ -1779,7 +1780,7 @@ namespace TORBELIX.sim
                 if (weaponItem != null && weaponItem.m_type != ItemType.DefaultWeapon)
                 {
                     DBGame.Notification.ID notificationId = default;
-                    db.Find(NotificationType.WeaponPickedUp, ref notificationId);
+                    db.Find(NotificationType.WeaponPickedUp, out notificationId);
                     var notification = db.Get(notificationId);
 
                     MessageData messageData = new InfoMessageData {Config = notification, Info = EquippedWeapon.WeaponDetail.m_title,};
@@ -1806,14 +1807,14 @@ namespace TORBELIX.sim
 
             var equipmentItem = db.Get(equippedEquipmentID);
             DBGame.EquipmentItemDetail.ID cur = default;
-            db.Find(equipmentItem.m_name, ref cur);
+            db.Find(equipmentItem.m_name, out cur);
             var equipmentDetail = db.Get(cur);
 
             // No pickup message for the null equipment.
             if (player.IsLocalPlayer && equippedEquipmentID != db.m_globalNullEntries.m_equipmentNull)
             {
                 DBGame.Notification.ID notificationId = default;
-                db.Find(NotificationType.EquipmentPickedUp, ref notificationId);
+                db.Find(NotificationType.EquipmentPickedUp, out notificationId);
                 var notification = db.Get(notificationId);
 
                 MessageData messageData = new InfoMessageData {Config = notification, Info = equipmentDetail.m_title,};
@@ -1857,11 +1858,11 @@ namespace TORBELIX.sim
                     if (newConsumableID != db.m_globalNullEntries.m_consumableNull)
                     {
                         DBGame.ConsumableDetail.ID cur = default;
-                        var found = db.Find(consumableItem.m_name, ref cur);
+                        var found = db.Find(consumableItem.m_name, out cur);
                         var consumableDetail = db.Get(cur);
 
                         DBGame.Notification.ID notificationId = default;
-                        db.Find(NotificationType.ConsumablePickedUp, ref notificationId);
+                        db.Find(NotificationType.ConsumablePickedUp, out notificationId);
                         var notification = db.Get(notificationId);
 
                         MessageData messageData = new InfoMessageData {Config = notification, Info = consumableDetail.m_title,};

@@ -8,6 +8,7 @@ using TORBELIX.sim.Interactables;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using Component = Ixtarex.Engine.Component;
 using System.Linq;
 
 namespace TORBELIX.sim

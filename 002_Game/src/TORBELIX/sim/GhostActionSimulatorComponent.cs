@@ -246,7 +246,7 @@ namespace TORBELIX.sim
                 dbGame.ToID((uint)i, ref buildingPieceId);
 
                 BuildingPiece piece = dbGame.Get(buildingPieceId);
-                dbGame.Find(buildingPieceId, ref brusheId);
+                dbGame.Find(buildingPieceId, out brusheId);
                 BuildingBrushe brushe = dbGame.Get(brusheId);
 
                 foreach(SponsorItem.ID id in sponsorMoneyTypes)
@@ -257,7 +257,7 @@ namespace TORBELIX.sim
                     // the piece several times.
                     if(sponsorItemType.m_template == brushe.m_brushTemplate)
                     {
-                        if (dbGame.Find(id, ref probabilityID))
+                        if (dbGame.Find(id, out probabilityID))
                         {
                             SponsorActionManagerProbabilitie probability = dbGame.Get(probabilityID);
                             totalSponsorItemProbability += probability.m_probability;
@@ -274,7 +274,7 @@ namespace TORBELIX.sim
             SponsorActionManagerProbabilitie.ID giftProbabilityID = default(SponsorActionManagerProbabilitie.ID);
             foreach (SponsorItem.ID id in sponsorGiftTypes)
             {
-                if (dbGame.Find(id, ref giftProbabilityID))
+                if (dbGame.Find(id, out giftProbabilityID))
                 {
                     SponsorActionManagerProbabilitie probability = dbGame.Get(giftProbabilityID);
                     totalSponsorItemProbability += probability.m_probability;

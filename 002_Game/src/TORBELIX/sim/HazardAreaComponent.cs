@@ -422,7 +422,7 @@ namespace TORBELIX.sim
                     if (this.PositionIsInHazardArea(this.gameplay.LocalPlayer.WorldPosition))
                     {
                         var id = new DBGame.Notification.ID();
-                        this.db.Find(DBGame.NotificationType.Warning, ref id);
+                        this.db.Find(DBGame.NotificationType.Warning, out id);
                         var messageData = new BridgeTypes.MessageData()
                         {
                             Config = this.db.Get(id),
@@ -545,7 +545,7 @@ namespace TORBELIX.sim
         private void SignalRODStart()
         {
             var id = new DBGame.Notification.ID();
-            this.db.Find(DBGame.NotificationType.RingStartMovingClient, ref id);
+            this.db.Find(DBGame.NotificationType.RingStartMovingClient, out id);
             var notification = this.db.Get(id);
             var messageData = new BridgeTypes.MessageData()
             {
@@ -577,7 +577,7 @@ namespace TORBELIX.sim
             {
                 case RingSizeCheck.Ring50Percent when (current / startRadius) <= 0.5f:
                     var id1 = new DBGame.Notification.ID();
-                    this.db.Find(DBGame.NotificationType.HazardAreaIntroMessage1, ref id1);
+                    this.db.Find(DBGame.NotificationType.HazardAreaIntroMessage1, out id1);
                     var notifiaction1 = this.db.Get(id1);
                     var messageData1 = new BridgeTypes.MessageData()
                     {
@@ -591,7 +591,7 @@ namespace TORBELIX.sim
 
                 case RingSizeCheck.Ring75Percent when (current / startRadius) <= 0.25f:
                     var id2 = new DBGame.Notification.ID();
-                    this.db.Find(DBGame.NotificationType.HazardAreaIntroMessage2, ref id2);
+                    this.db.Find(DBGame.NotificationType.HazardAreaIntroMessage2, out id2);
                     var notifiaction2 = this.db.Get(id2);
                     var messageData2 = new BridgeTypes.MessageData()
                     {
@@ -605,7 +605,7 @@ namespace TORBELIX.sim
 
                 case RingSizeCheck.Ring90Percent when (current / startRadius) <= 0.1f:
                     var id3 = new DBGame.Notification.ID();
-                    this.db.Find(DBGame.NotificationType.HazardAreaIntroMessage3, ref id3);
+                    this.db.Find(DBGame.NotificationType.HazardAreaIntroMessage3, out id3);
                     var notifiaction3 = this.db.Get(id3);
                     var messageData3 = new BridgeTypes.MessageData()
                     {

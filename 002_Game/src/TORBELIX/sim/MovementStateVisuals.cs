@@ -1,4 +1,3 @@
-using DBGame.Utils;
 using Game.Components.Sim.Character.MovementStateMachiene;
 using Game.Utils;
 using Modegame;
@@ -64,7 +63,7 @@ namespace TORBELIX.sim
             var database = this.world.GetDatabaseGame();
             DBGame.CharacterMovementVisual.ID movementVisualId = default;
             // States without a movement-visual entry spawn nothing.
-            if(database.Find(newState.Key, ref movementVisualId))
+            if(database.Find(newState.Key, out movementVisualId))
             {
                 var visual = database.Get(database.Get(movementVisualId).m_visuals);
                 var vfxId = visual.m_fireVFX;
@@ -74,7 +73,7 @@ namespace TORBELIX.sim
                     // mesh root instead.
                     var fireVfxBoneNames = new[] { visual.m_fireVfxBoneAttach1, visual.m_fireVfxBoneAttach2 }.Where(x => x.Length > 0);
                     var fireVfxRoots = fireVfxBoneNames.Select(y => this.attachRoot.GetSkeletonChildObject(y)).DefaultIfEmpty(this.attachRoot.GameObject).ToArray();
-                    var fireVfxOffset = database.Get(visual.m_fireVFXOffset);
+                    var fireVfxOffset = database.Get(visual.m_fireVfxOffset);
                     var fireVfxRotation = database.Get(visual.m_fireVfxRotationEulerDeg);
                     if (this.activeEffects[(int)newState.Key] == null)
                     {

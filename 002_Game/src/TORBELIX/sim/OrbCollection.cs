@@ -38,11 +38,11 @@ namespace TORBELIX.sim
         /// three remaining totals allow. The list is then cut to maxSize by dropping the smallest
         /// orbs at the end.
         /// </summary>
-        public List<Orb.ID> BuildOrbList(uint maxSize)
+        public List<DBGame.Orb.ID> BuildOrbList(uint maxSize)
         {
             // This list is shared through the cache and cleared on every call, so a list returned
             // earlier is overwritten by the next call.
-            List<Orb.ID> orbList = localCache.orbListCache;
+            List<DBGame.Orb.ID> orbList = localCache.orbListCache;
 
             orbList.Clear();
 
@@ -51,11 +51,11 @@ namespace TORBELIX.sim
             uint damageRemaining = DamageOrbTotal;
             uint agilityRemaining = AgilityOrbTotal;
 
-            foreach (Orb.ID orbID in localCache.droppableOrbIDsByTotalXPDescending)
+            foreach (DBGame.Orb.ID orbID in localCache.droppableOrbIDsByTotalXPDescending)
             {
                 while (true)
                 {
-                    Orb orb = db.Get(orbID);
+                    DBGame.Orb orb = db.Get(orbID);
                     // An orb is only taken if it fits in all three totals at once. Surplus in one
                     // total cannot pay for a shortfall in another.
                     if (healthRemaining < orb.m_healthXP || damageRemaining < orb.m_damageXP || agilityRemaining < orb.m_agilityXP)
@@ -160,7 +160,7 @@ namespace TORBELIX.sim
             }
         }
 
-        public OrbFootprint.ID FootprintLevel
+        public DBGame.OrbFootprint.ID FootprintLevel
         {
             get
             {
@@ -170,7 +170,7 @@ namespace TORBELIX.sim
 
                 // Footprints are sorted by minimum combined level, highest first, so the first one
                 // the total reaches is the best match.
-                foreach (OrbFootprint.ID id in localCache.footprintsByCombinedLevelDescending)
+                foreach (DBGame.OrbFootprint.ID id in localCache.footprintsByCombinedLevelDescending)
                 {
                     if (totalLevel >= db.Get(id).m_minCombinedLevel)
                     {
@@ -211,24 +211,24 @@ namespace TORBELIX.sim
                 // Pairs each orb with its database index before filtering, so the IDs stay correct
                 // after non-droppable orbs are removed.
                 droppableOrbIDsByTotalXPDescending = db.m_orbs
-                    .Select((x, i) => Pair.Create(x, (Orb.ID)i))
+                    .Select((x, i) => Pair.Create(x, (DBGame.Orb.ID)i))
                     .Where(x => x.first.m_droppable)
                     .OrderByDescending(x => x.first.m_healthXP + x.first.m_damageXP + x.first.m_agilityXP)
                     .Select(x => x.second)
                     .ToArray();
 
                 footprintsByCombinedLevelDescending = db.m_orbFootprints
-                    .Select((x, i) => Pair.Create(x, (OrbFootprint.ID)i))
+                    .Select((x, i) => Pair.Create(x, (DBGame.OrbFootprint.ID)i))
                     .OrderByDescending(x => x.first.m_minCombinedLevel)
                     .Select(x => x.second)
                     .ToArray();
 
-                orbListCache = new List<Orb.ID>();
+                orbListCache = new List<DBGame.Orb.ID>();
             }
 
-            public Orb.ID[] droppableOrbIDsByTotalXPDescending;
-            public OrbFootprint.ID[] footprintsByCombinedLevelDescending;
-            public List<Orb.ID> orbListCache;
+            public DBGame.Orb.ID[] droppableOrbIDsByTotalXPDescending;
+            public DBGame.OrbFootprint.ID[] footprintsByCombinedLevelDescending;
+            public List<DBGame.Orb.ID> orbListCache;
             private static WeakReference<OrbStorageCache> instance;
         }
     }

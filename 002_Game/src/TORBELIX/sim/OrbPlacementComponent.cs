@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using Component = Ixtarex.Engine.Component;
 using Ixtarex.Engine;
 using Game;
 using DBGame;
@@ -36,13 +37,13 @@ namespace TORBELIX.sim
 
             Vector3 position = GameObject.WorldPosition;
             // Filled by Find for each key; it only holds a valid value when Find returns true.
-            Orb.ID id = default(Orb.ID);
+            DBGame.Orb.ID id = default(DBGame.Orb.ID);
 
             foreach (var orbItem in Orbs)
             {
                 // A name with no matching orb in the database is skipped, along with all of its
                 // positions.
-                if (!World.GetDatabaseGame().Find(orbItem.Key, ref id))
+                if (!World.GetDatabaseGame().Find(orbItem.Key, out id))
                 {
                     continue;
                 }

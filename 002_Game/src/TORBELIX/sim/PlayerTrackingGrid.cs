@@ -5,6 +5,7 @@ using Game.Utils;
 using DBGame;
 using System;
 using System.ComponentModel;
+using Component = Ixtarex.Engine.Component;
 using SharedComponents.UserInterface.Hud;
 using SharedComponents.UserInterface.Diagnostics.DebugRender;
 using Game.Components.Sim;

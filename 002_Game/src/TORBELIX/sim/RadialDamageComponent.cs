@@ -3,6 +3,7 @@ using Ixtarex.Engine;
 using Ixtarex.Templates;
 using System;
 using System.ComponentModel;
+using Component = Ixtarex.Engine.Component;
 
 namespace TORBELIX.sim
 {

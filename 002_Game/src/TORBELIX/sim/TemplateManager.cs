@@ -1,5 +1,4 @@
 using DBGame;
-using DBGame.Utils;
 using Game;
 using Game.Utils;
 using Ixtarex.Engine;

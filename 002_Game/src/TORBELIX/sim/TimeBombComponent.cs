@@ -1,5 +1,6 @@
 using DBGame;
 using System.ComponentModel;
+using Component = Ixtarex.Engine.Component;
 using Game;
 using UserInterface;
 using Ixtarex.Collections;
@@ -75,7 +76,7 @@ namespace TORBELIX.sim
             TimeBomb.ID id = default;
             // If the name is not found, bombConfig keeps its default value, and the fuse, delay
             // and damage then come from that default.
-            if (null != database && database.Find(TimeBombDBName, ref id))
+            if (null != database && database.Find(TimeBombDBName, out id))
             {
                 bombConfig = database.Get(id);
             }

@@ -146,7 +146,7 @@ namespace TORBELIX.sim.CharacterRender
 		private CharacterRenderConfig GetRenderConfig(Database db, CharacterRenderEffectTypes effect)
 		{
 			CharacterRenderConfig.ID id = default(CharacterRenderConfig.ID);
-			db.Find(effect, ref id);
+			db.Find(effect, out id);
 			return db.Get(id);
 		}
 

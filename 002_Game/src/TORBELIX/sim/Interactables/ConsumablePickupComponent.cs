@@ -1,7 +1,5 @@
 using System.Xml.Serialization;
 using DBGame;
-using DBGame.Conditions;
-using DBGame.Effects;
 using Game;
 using Ixtarex.Aspects;
 using Ixtarex.Aspects.Events;
@@ -33,20 +31,20 @@ namespace TORBELIX.sim.Interactables
     {
         #region MemoryFields
 
-        private Consumable.ID? consumableID = null;
+        private DBGame.Consumable.ID? consumableID = null;
 
         #endregion //MemoryFields
 
         #region Public Properties
 
         [SyncReliable(false, -1, SyncAttribute.DirtyAttributeMode.Local)]
-        public override Consumable.ID? ConsumableID
+        public override DBGame.Consumable.ID? ConsumableID
         {
             get { return consumableID;}
             set
             {
                 // A null ID is ignored, so clearing the property never resets the pickup.
-                if (!(value is Consumable.ID val))
+                if (!(value is DBGame.Consumable.ID val))
                 {
                     return;
                 }
@@ -73,7 +71,7 @@ namespace TORBELIX.sim.Interactables
 
         private class ConsumableImpl : PickupImpl
         {
-            private Consumable.ID ConsumableID;
+            private DBGame.Consumable.ID ConsumableID;
 
             #region Constructors and Destructors
 
@@ -81,11 +79,11 @@ namespace TORBELIX.sim.Interactables
             /// Copies rarity, mesh, name, level, title and pickup settings from the database onto
             /// the component.
             /// </summary>
-            public ConsumableImpl(ConsumablePickupComponent instance, Consumable.ID item)
+            public ConsumableImpl(ConsumablePickupComponent instance, DBGame.Consumable.ID item)
             {
                 ConsumableID = item;
                 Database db = instance.World.GetDatabaseGame();
-                Consumable consumable = db.Get(ConsumableID);
+                DBGame.Consumable consumable = db.Get(ConsumableID);
 
                 // The detail row is looked up by the consumable's name; the result of the lookup
                 // is not checked before the detail is read.

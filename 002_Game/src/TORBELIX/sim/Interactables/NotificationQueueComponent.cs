@@ -56,7 +56,7 @@ namespace TORBELIX.sim.Interactables
             DBGame.Notification.ID notificationId = new DBGame.Notification.ID();
             DBGame.Database database = Game.DatabaseExtensions.GetDatabaseGame(World);
 
-            if (database.Find(nextNotification, ref notificationId))
+            if (database.Find(nextNotification, out notificationId))
             {
                 GameBridgeComponent gameBridge = this.GetBridge<GameBridgeComponent>();
 

@@ -336,7 +336,7 @@ namespace TORBELIX.sim.Interactables
             {
                 // Weapons set foundGear and equipment sets foundWeapons; both flags are passed on
                 // as they are.
-                if (db.Find(itemDrop.ID, out Weapon.ID weaponID))
+                if (db.Find(itemDrop.ID, out DBGame.Weapon.ID weaponID))
                 {
                     foundGear = true;
                 }
@@ -426,7 +426,7 @@ namespace TORBELIX.sim.Interactables
                     var itemLevel = SelectLevelForItem(item.ID, spawningPlayer, db);
                     // The order is weapon, then equipment, then consumable; the first type that
                     // has this item at this level wins.
-                    if (db.Find(item.ID, itemLevel, out Weapon.ID weaponID))
+                    if (db.Find(item.ID, itemLevel, out DBGame.Weapon.ID weaponID))
                     {
                         Spawn(weaponID, dropLocation);
                     }
@@ -434,7 +434,7 @@ namespace TORBELIX.sim.Interactables
                     {
                         Spawn(equipId, dropLocation);
                     }
-                    else if (db.Find(item.ID, itemLevel, out Consumable.ID consumableID))
+                    else if (db.Find(item.ID, itemLevel, out DBGame.Consumable.ID consumableID))
                     {
                         Spawn(consumableID, dropLocation);
                     }
@@ -448,14 +448,14 @@ namespace TORBELIX.sim.Interactables
             }
         }
 
-        private void Spawn(Weapon.ID weaponID, Vector3 positionOffset)
+        private void Spawn(DBGame.Weapon.ID weaponID, Vector3 positionOffset)
         {
             var weaponPickup = PickupSpawnerUtils.SpawnObject("weaponPickup", World, GameObject.WorldPosition + positionOffset);
             var component = weaponPickup.AddComponent<WeaponPickupComponent>();
             component.WeaponID = weaponID;
         }
 
-        private void Spawn(Consumable.ID consumableID, Vector3 positionOffset)
+        private void Spawn(DBGame.Consumable.ID consumableID, Vector3 positionOffset)
         {
             var pickup = PickupSpawnerUtils.SpawnObject("consumablePickup", World, GameObject.WorldPosition + positionOffset);
             var component = pickup.AddComponent<ConsumablePickupComponent>();

@@ -28,7 +28,7 @@ namespace TORBELIX.sim.Interactables
             DBGame.Notification.ID messageId = default;
 
             DBGame.Database databaseGame = World.GetDatabaseGame();
-            if (databaseGame.Find(messageContext, ref messageId))
+            if (databaseGame.Find(messageContext, out messageId))
             {
                 GameBridgeComponent bridgeComponent = this.GetBridge<GameBridgeComponent>();
                 InfoMessageData messageData = new InfoMessageData();

@@ -17,12 +17,12 @@ namespace TORBELIX.sim.Interactables
             /// Fills the owning component's display fields from the weapon database before
             /// InitPickup, which spawns the mesh named in visualMesh.
             /// </summary>
-            public WeaponImpl(WeaponPickupComponent instance, Weapon.ID newWeapon)
+            public WeaponImpl(WeaponPickupComponent instance, DBGame.Weapon.ID newWeapon)
             {
                 WeaponID = newWeapon;
 
                 Database databaseGame = Game.DatabaseExtensions.GetDatabaseGame(instance.World);
-                Weapon baseWeapon = databaseGame.Get(WeaponID);
+                DBGame.Weapon baseWeapon = databaseGame.Get(WeaponID);
                 WeaponDetail weaponDetails = databaseGame.Get(baseWeapon.m_weaponDetails);
                 WeaponVisual weaponVisual = databaseGame.Get(baseWeapon.m_visuals);
 
@@ -59,8 +59,8 @@ namespace TORBELIX.sim.Interactables
                 }
 
                 Database database = Game.DatabaseExtensions.GetDatabaseGame(player.World);
-                Weapon pickupWeapon = database.Get(WeaponID);
-                Weapon equippedWeapon = database.Get(player.EquipmentComponent.EquippedWeaponID);
+                DBGame.Weapon pickupWeapon = database.Get(WeaponID);
+                DBGame.Weapon equippedWeapon = database.Get(player.EquipmentComponent.EquippedWeaponID);
 
                 // A weapon with a different name is always allowed; the same name is allowed only
                 // at a higher meta level.
@@ -78,7 +78,7 @@ namespace TORBELIX.sim.Interactables
         }
 
         [SyncReliable(false, -1, SyncAttribute.DirtyAttributeMode.Inherited, null)]
-        public override Weapon.ID? WeaponID
+        public override DBGame.Weapon.ID? WeaponID
         {
             get => weaponID;
             set

@@ -52,7 +52,7 @@ namespace TORBELIX.sim.Interactibles
 
                 DBGame.Database databaseGame = World.GetDatabaseGame();
                 // If the database has no notification for this context, no hint is shown.
-                if (databaseGame.Find(messageContext, ref messageId))
+                if (databaseGame.Find(messageContext, out messageId))
                 {
                     GameBridgeComponent bridgeComponent = this.GetBridge<GameBridgeComponent>();
                     InfoMessageData messageData = new InfoMessageData();
