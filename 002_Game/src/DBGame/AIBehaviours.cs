@@ -19,7 +19,7 @@ namespace DBGame
         Behaviour_LobbyPlayerKiller,
         Behaviour_YOLO,
         TORBELIX_BEHAVIOUR_LEVEL_KILLER,
-        Behaviour_PlayerKiller = PlayerKiller,
-        Behaviour_Scavenger = Scavenger,
+        Behaviour_PlayerKiller,
+        Behaviour_Scavenger,
     }
 }

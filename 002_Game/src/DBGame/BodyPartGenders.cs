@@ -4,7 +4,5 @@ namespace DBGame
     {
         Male,
         Female,
-        MALE = Male,
-        FEMALE = Female,
     }
 }

@@ -5,6 +5,5 @@ namespace DBGame
         Light,
         Medium,
         Dark,
-        LIGHT = Light,
     }
 }

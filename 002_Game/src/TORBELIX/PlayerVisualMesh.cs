@@ -433,7 +433,7 @@ namespace TORBELIX
 
         public void SetBodyParts(IEnumerable<BodyPart> partList)
         {
-            BodyPartGenders drecGender = BodyPartGenders.FEMALE;
+            BodyPartGenders drecGender = BodyPartGenders.Female;
 
             // An empty or null list, or a missing mesh, returns before anything is cleared, so the
             // current meshes stay.
@@ -532,7 +532,7 @@ namespace TORBELIX
             }
 
             // The female skeleton is the default until SetBodyParts supplies parts.
-            SetupDefaultAnimation(BodyPartGenders.FEMALE);
+            SetupDefaultAnimation(BodyPartGenders.Female);
 
             collisionProvider = (ICollisionHandler)World.GetPhysics();
             spatialStructure = World.FindSpatialPartitioner();
@@ -541,7 +541,7 @@ namespace TORBELIX
         private void SetupDefaultAnimation(BodyPartGenders gender)
         {
             // set skeleton
-            if (gender == BodyPartGenders.MALE)
+            if (gender == BodyPartGenders.Male)
             {
                 PlayerMesh.Skeleton = "Assets/Models/Characters/skeletons/M1_Base_Skeleton.bdae";
             }
@@ -553,7 +553,7 @@ namespace TORBELIX
             if (PlayerMesh.Animator != null)
             {
                 PlayerMesh.Animator.Character = "Player";
-                PlayerMesh.Animator.AnimationPackage = (gender == BodyPartGenders.MALE) ? "Male" : "Female";
+                PlayerMesh.Animator.AnimationPackage = (gender == BodyPartGenders.Male) ? "Male" : "Female";
                 PlayerMesh.Animator.RootStateMachine = "Sim";
 
                 // reacquire all animator vars

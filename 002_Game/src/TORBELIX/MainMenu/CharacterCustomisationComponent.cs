@@ -300,7 +300,7 @@ namespace TORBELIX.MainMenu
 			{
 				// Gender could have not changed, but still this would never be called otherwise if new parts were selected
 				Profile.BodyParts = new OwnedItemSet(m_bodyPartArray.Where(x => x != null).Select(x => x.m_name).ToHashSet());
-				if (Gender == DBGame.BodyPartGenders.FEMALE)
+				if (Gender == DBGame.BodyPartGenders.Female)
 				{
 					Profile.FemaleBodyParts = Profile.BodyParts;
 				}
@@ -968,9 +968,9 @@ namespace TORBELIX.MainMenu
 			_bridge.ProvideProgress(GameProgress);
 		}
 
-		private DBGame.BodyPartGenders Gender => m_bodyPartArray.Count() > 0 && m_bodyPartArray[0] != null ? m_bodyPartArray[0].m_gender : DBGame.BodyPartGenders.FEMALE;
+		private DBGame.BodyPartGenders Gender => m_bodyPartArray.Count() > 0 && m_bodyPartArray[0] != null ? m_bodyPartArray[0].m_gender : DBGame.BodyPartGenders.Female;
 
-		private DBGame.SkinTone SkinTone => m_bodyPartArray.Count() > 0 && m_bodyPartArray[0] != null ? m_bodyPartArray[0].m_skinTone : DBGame.SkinTone.LIGHT;
+		private DBGame.SkinTone SkinTone => m_bodyPartArray.Count() > 0 && m_bodyPartArray[0] != null ? m_bodyPartArray[0].m_skinTone : DBGame.SkinTone.Light;
 
 		private void ProvideBodyPartsData(DBGame.BodyPartTypes bodyPartType)
 		{

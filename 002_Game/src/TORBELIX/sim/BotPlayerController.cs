@@ -261,7 +261,7 @@ namespace TORBELIX.sim
             AIBehaviour.ID id;
             gameDb.Find(botBehaviourType, out id);
             behaviourData = gameDb.Get(id);
-            botBehaviourTypeString = botBehaviourType.ToString().Remove(0, 12);
+            botBehaviourTypeString = botBehaviourType.ToString();
             InitialiseTimers();
             SetupMapBounds(isInLobby);
         }

@@ -41,6 +41,13 @@ namespace Ixtarex.Engine
     {
         public enum DirtyAttributeMode { OnChanged, Set, Local, Inherited, Reliably, DirtyChannel, ReceivingEnd }
 
+        public SyncAttribute() { }
+
+        public SyncAttribute(Sync.DirtyAttributeMode mode) { Mode = mode; }
+
+        /// <summary>How the value is marked dirty (given first, as the mode cannot be a named argument here).</summary>
+        public Sync.DirtyAttributeMode Mode { get; private set; }
+
         public bool Ordering { get; set; }
         public Sync.PacketQueueType QueueType { get; set; }
     }

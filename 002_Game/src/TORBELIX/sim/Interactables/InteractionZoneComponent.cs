@@ -33,7 +33,7 @@ namespace TORBELIX.sim.Interactables
         public override int InteractorsCount { get; set; } = 1;
         public override bool ContinuousTrigger { get; set; } = false;
         
-        [Sync(DirtyAttributeMode = Sync.DirtyAttributeMode.ReceivingEnd,Ordering = true)]
+        [Sync(Sync.DirtyAttributeMode.ReceivingEnd, Ordering = true)]
         public bool IsActiveServer
         {
             get { return m_isActiveServer; }
@@ -58,7 +58,7 @@ namespace TORBELIX.sim.Interactables
             }
         }
         
-        [Sync(DirtyAttributeMode = Sync.DirtyAttributeMode.ReceivingEnd, Ordering = true, QueueType = Sync.PacketQueueType.GameState)]
+        [Sync(Sync.DirtyAttributeMode.ReceivingEnd, Ordering = true, QueueType = Sync.PacketQueueType.GameState)]
         public override float InteractionTimer
         {
             get

@@ -30,7 +30,7 @@ namespace TORBELIX.sim.Interactables
         public override bool ContinuousTrigger { get; set; } = false;
         public override InteractionType InteractionType { get; } = InteractionType.None;
 
-        [Sync(DirtyAttributeMode = Sync.DirtyAttributeMode.ReceivingEnd, Ordering = true, QueueType = Sync.PacketQueueType.GameState)]
+        [Sync(Sync.DirtyAttributeMode.ReceivingEnd, Ordering = true, QueueType = Sync.PacketQueueType.GameState)]
         public override float InteractionTimer
         {
             get
