@@ -1,0 +1,7 @@
+namespace UserInterface.Animations.TweenAccessors
+{
+    public class Availability
+    {
+        public static object enabled { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace UserInterface
+{
+    public enum AudioLayer
+    {
+        INGAME,
+        SYSTEM,
+        UI_TOUCH,
+    }
+}

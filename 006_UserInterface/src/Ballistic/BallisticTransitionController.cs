@@ -1,0 +1,15 @@
+using System;
+
+namespace UserInterface.Ballistic
+{
+    public class BallisticTransitionController
+    {
+        public event Action FirstBatStarted;
+
+        public void Disable(bool value0)
+        {
+        }
+
+        public static BallisticTransitionController Instance { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace UserInterface.Controller
+{
+    public class GoalsController
+    {
+        public static GoalsController Instance { get; set; }
+
+        public object _goalSetModel { get; set; }
+    }
+}

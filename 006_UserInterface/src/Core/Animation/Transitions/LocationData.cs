@@ -1,0 +1,6 @@
+namespace UserInterface.Core.Animation.Transitions
+{
+    public class LocationData
+    {
+    }
+}

@@ -1,0 +1,4 @@
+namespace UserInterface.Core.Config
+{
+    public delegate void EaseDelegate();
+}

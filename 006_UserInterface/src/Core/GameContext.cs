@@ -1,0 +1,7 @@
+namespace UserInterface.Core
+{
+    public class GameContext
+    {
+        public static object GameplayContext { get; set; }
+    }
+}

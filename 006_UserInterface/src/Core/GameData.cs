@@ -1,0 +1,7 @@
+namespace UserInterface.Core
+{
+    public class GameData
+    {
+        public static object Logic { get; set; }
+    }
+}

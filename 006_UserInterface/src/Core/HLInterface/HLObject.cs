@@ -1,0 +1,6 @@
+namespace UserInterface.Core.HLInterface
+{
+    public class HLObject
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using Ixtarex.Engine.UI.Flash.Display;
+using System;
+
+namespace UserInterface.Core
+{
+    public interface ITouchCompHR
+    {
+    }
+}

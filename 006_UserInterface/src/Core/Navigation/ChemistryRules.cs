@@ -1,0 +1,7 @@
+namespace UserInterface.Core.Navigation
+{
+    public class ChemistryRules
+    {
+        public int wild { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace UserInterface.Core.Navigation
+{
+    public class DBTransmutation
+    {
+        public static void Reload()
+        {
+        }
+    }
+}

@@ -1,0 +1,16 @@
+namespace UserInterface.Core.Navigation
+{
+    public class Deck
+    {
+        public void AttachToDB(object database)
+        {
+        }
+
+        public Pool CreatePool(object database)
+        {
+            return default;
+        }
+
+        public object database { get; set; }
+    }
+}

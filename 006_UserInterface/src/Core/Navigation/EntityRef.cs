@@ -1,0 +1,6 @@
+namespace UserInterface.Core.Navigation
+{
+    public class EntityRef
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace UserInterface.Core.Navigation
+{
+    public class Manager
+    {
+        public object locFullNameID { get; set; }
+    }
+}

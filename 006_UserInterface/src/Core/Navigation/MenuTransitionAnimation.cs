@@ -1,0 +1,7 @@
+namespace UserInterface.Core.Navigation
+{
+    public enum MenuTransitionAnimation
+    {
+        ANIM_TIME_SHORT,
+    }
+}

@@ -1,0 +1,7 @@
+namespace UserInterface.Core.Navigation
+{
+    public class MovieScriptOverwrite
+    {
+        public static bool TargetProperty { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace UserInterface.Core.Navigation
+{
+    public class Roster
+    {
+        public Pool CreatePool(object database)
+        {
+            return default;
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace UserInterface.Core.Navigation
+{
+    public class SelfAffectingModel
+    {
+        public SelfAffectingModel(object[] value0)
+        {
+        }
+    }
+}

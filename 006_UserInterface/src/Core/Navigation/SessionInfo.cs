@@ -1,0 +1,7 @@
+namespace UserInterface.Core.Navigation
+{
+    public class SessionInfo
+    {
+        public object Alias { get; set; }
+    }
+}

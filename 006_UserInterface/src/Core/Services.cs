@@ -1,0 +1,7 @@
+namespace UserInterface.Core
+{
+    public class Services
+    {
+        public static object Communications { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace UserInterface.Core
+{
+    public class Sounds
+    {
+        public static object SoundsController { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace UserInterface.Core.StoryLines
+{
+    public class HommerunStoryline
+    {
+        public void CheckFULoaded()
+        {
+        }
+    }
+}

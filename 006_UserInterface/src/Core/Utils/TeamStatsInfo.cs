@@ -1,0 +1,7 @@
+namespace UserInterface.Core.Utils
+{
+    public class TeamStatsInfo
+    {
+        public string statsTitle { get; set; }
+    }
+}

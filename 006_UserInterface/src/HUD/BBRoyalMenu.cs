@@ -1,0 +1,7 @@
+namespace UserInterface.HUD
+{
+    public class BBRoyalMenu
+    {
+        public static object rankColor { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace UserInterface.HUD
+{
+    public enum BBRoyalMenuStep
+    {
+        STEP_2,
+        STEP_3,
+        STEP_4,
+    }
+}

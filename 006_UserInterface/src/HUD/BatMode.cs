@@ -1,0 +1,9 @@
+namespace UserInterface.HUD
+{
+    public enum BatMode
+    {
+        BATTING,
+        NONE,
+        PITCHING,
+    }
+}

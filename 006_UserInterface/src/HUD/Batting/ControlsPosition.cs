@@ -1,0 +1,7 @@
+namespace UserInterface.HUD.Batting
+{
+    public class ControlsPosition
+    {
+        public float position { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace UserInterface.HUD.Batting
+{
+    public class Display3DAspects
+    {
+    }
+}

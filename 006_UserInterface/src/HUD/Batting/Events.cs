@@ -1,0 +1,7 @@
+namespace UserInterface.HUD.Batting
+{
+    public class Events
+    {
+        public static object SwipeDirection { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace UserInterface.HUD.Batting
+{
+    public enum GameConfig
+    {
+        WORLD_SCALE,
+    }
+}

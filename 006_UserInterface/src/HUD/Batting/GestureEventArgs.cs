@@ -1,0 +1,7 @@
+namespace UserInterface.HUD.Batting
+{
+    public class GestureEventArgs
+    {
+        public object SwipeDirection { get; set; }
+    }
+}

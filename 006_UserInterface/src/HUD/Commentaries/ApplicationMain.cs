@@ -1,0 +1,33 @@
+using System;
+
+namespace UserInterface.HUD.Commentaries
+{
+    public class ApplicationMain
+    {
+        public object GetInputManager()
+        {
+            return default;
+        }
+
+        public static ApplicationMain Instance()
+        {
+            return default;
+        }
+
+        public void LoadImageGlobalAsset(string avatarPath, object value1, object value2)
+        {
+        }
+
+        public object LoadSWF(string value0)
+        {
+            return default;
+        }
+
+        public object OnThreadExecution(Action<object> value0)
+        {
+            return default;
+        }
+
+        public static Action OnFocusGained { get; set; }
+    }
+}

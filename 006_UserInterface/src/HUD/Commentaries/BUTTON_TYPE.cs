@@ -1,0 +1,7 @@
+namespace UserInterface.HUD.Commentaries
+{
+    public enum BUTTON_TYPE
+    {
+        SLAP,
+    }
+}

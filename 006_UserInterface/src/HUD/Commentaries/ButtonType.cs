@@ -1,0 +1,6 @@
+namespace UserInterface.HUD.Commentaries
+{
+    public class ButtonType
+    {
+    }
+}

@@ -1,0 +1,8 @@
+namespace UserInterface.HUD.Commentaries
+{
+    public enum CommentaryNameType
+    {
+        COMMENTATOR,
+        COMMENTATORS,
+    }
+}

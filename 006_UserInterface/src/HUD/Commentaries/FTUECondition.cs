@@ -1,0 +1,7 @@
+namespace UserInterface.HUD.Commentaries
+{
+    public class FTUECondition
+    {
+        public static object required_objects { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace UserInterface.HUD.Commentaries
+{
+    public class GameUtils
+    {
+        public static object SAData { get; set; }
+    }
+}

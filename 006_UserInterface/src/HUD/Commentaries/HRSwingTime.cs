@@ -1,0 +1,29 @@
+namespace UserInterface.HUD.Commentaries
+{
+    public class HRSwingTime
+    {
+        public HRSwingTime(object value0)
+        {
+        }
+
+        public void Dispose()
+        {
+        }
+
+        public void Hide()
+        {
+        }
+
+        public void Pause(bool value0)
+        {
+        }
+
+        public void SetIndicator(int totalTime, int countdownTime)
+        {
+        }
+
+        public int availableTime { get; set; }
+
+        public bool isPaused { get; set; }
+    }
+}

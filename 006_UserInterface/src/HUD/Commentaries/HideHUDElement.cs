@@ -1,0 +1,9 @@
+namespace UserInterface.HUD.Commentaries
+{
+    public class HideHUDElement
+    {
+        public HideHUDElement(object hideHUDElements)
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace UserInterface.HUD.Commentaries
+{
+    public class PlayDelayTimer
+    {
+        public PlayDelayTimer(object value0)
+        {
+        }
+    }
+}

@@ -1,0 +1,28 @@
+using System;
+using UserInterface.HUD.Messages;
+
+namespace UserInterface.HUD.Commentaries
+{
+    public class TakeLeadMessage
+    {
+        public TakeLeadMessage(object value0)
+        {
+        }
+
+        public void Dispose()
+        {
+        }
+
+        public void Hide()
+        {
+        }
+
+        public void Show(Action<MessageBase> onTakeLeadMessageShown)
+        {
+        }
+
+        public static object TakeLeadMessageWasCreated { get; set; }
+
+        public double displayTime { get; set; }
+    }
+}

@@ -1,0 +1,51 @@
+namespace UserInterface.HUD
+{
+    public class HRStreak
+    {
+        public HRStreak(object value0)
+        {
+        }
+
+        public void Dispose()
+        {
+        }
+
+        public void Hide()
+        {
+        }
+
+        public void Hide(bool value0)
+        {
+        }
+
+        public void Show()
+        {
+        }
+
+        public void Update()
+        {
+        }
+
+        public void UpdateChances()
+        {
+        }
+
+        public void UpdateData()
+        {
+        }
+
+        public void UpdateSwingsLeft()
+        {
+        }
+
+        public bool TweenComplete { get; set; }
+
+        public bool Visible { get; set; }
+
+        public bool mouseChildren { get; set; }
+
+        public bool mouseEnabled { get; set; }
+
+        public bool visible { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace UserInterface.HUD.HomeRun
+{
+    public class AddScore
+    {
+    }
+}

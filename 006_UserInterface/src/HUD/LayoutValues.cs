@@ -1,0 +1,9 @@
+namespace UserInterface.HUD
+{
+    public class LayoutValues
+    {
+        public bool IS_MOBILE { get; set; }
+
+        public static LayoutValues Instance { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace UserInterface.HUD
+{
+    public class MediaManager
+    {
+        public static MediaManager Instance { get; set; }
+
+        public object TextureManager { get; set; }
+    }
+}

@@ -1,0 +1,4 @@
+namespace UserInterface.HUD.Pitching
+{
+    public delegate void PitchInitiatedDelegate();
+}

@@ -1,0 +1,9 @@
+namespace UserInterface.HUD
+{
+    public class StarItem
+    {
+        public void show(int seed)
+        {
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using System;
+
+namespace UserInterface.HUD
+{
+    public class TGLBridge
+    {
+        public static TGLBridge Instance()
+        {
+            return default;
+        }
+
+        public void setPitchSpeedListener(Action value0)
+        {
+        }
+    }
+}

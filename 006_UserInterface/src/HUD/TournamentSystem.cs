@@ -1,0 +1,6 @@
+namespace UserInterface.HUD
+{
+    public class TournamentSystem
+    {
+    }
+}

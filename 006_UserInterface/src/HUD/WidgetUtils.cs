@@ -1,0 +1,10 @@
+namespace UserInterface.HUD
+{
+    public class WidgetUtils
+    {
+        public static object CalculateWidgetPosition(WPos wPos)
+        {
+            return default;
+        }
+    }
+}

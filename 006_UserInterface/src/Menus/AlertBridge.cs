@@ -1,0 +1,19 @@
+using System;
+
+namespace UserInterface.Menus
+{
+    public class AlertBridge
+    {
+        public static event Action AnimatedAlertAllowed;
+
+        public static event Action AnimatedAlertSuppressed;
+
+        public static event Action OnAuthenticationUpdated;
+
+        public static event Action OnDailyLoginStatusChanged;
+
+        public object CommonQuestGoalContainer { get; set; }
+
+        public static AlertBridge Instance { get; set; }
+    }
+}

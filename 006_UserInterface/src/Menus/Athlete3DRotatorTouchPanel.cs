@@ -1,0 +1,35 @@
+using Ixtarex.Engine.UI.Flash.Display;
+using System;
+using UserInterface.Menus.Customization;
+
+namespace UserInterface.Menus
+{
+    public class Athlete3DRotatorTouchPanel
+    {
+        public event Action<object, TouchEventArgs> TouchTap;
+
+        public void Display3DModels(ClubUniformCardData uniformData)
+        {
+        }
+
+        public void Reset()
+        {
+        }
+
+        public void ShowAthleteStatsChart(bool value0)
+        {
+        }
+
+        public void ShowAthleteStatsChart(bool value0, bool isPitcher)
+        {
+        }
+
+        public void ShowTouchMoveToRotate(bool value0)
+        {
+        }
+
+        public object AthleteType { get; set; }
+
+        public object hitArea { get; set; }
+    }
+}

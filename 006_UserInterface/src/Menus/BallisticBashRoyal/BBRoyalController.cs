@@ -1,0 +1,7 @@
+namespace UserInterface.Menus.BallisticBashRoyal
+{
+    public class BBRoyalController
+    {
+        public static object GoToBush { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace UserInterface.Menus.BallisticBashRoyal
+{
+    public class Content
+    {
+        public static object parent { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace UserInterface.Menus.BallisticBashRoyal
+{
+    public class MenuTabNavigator
+    {
+        public static object TabChangedEvent { get; set; }
+    }
+}

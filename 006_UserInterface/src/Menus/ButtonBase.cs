@@ -1,0 +1,9 @@
+namespace UserInterface.Menus
+{
+    public class ButtonBase
+    {
+        public static object EventType { get; set; }
+
+        public static string StateDisabled { get; set; }
+    }
+}

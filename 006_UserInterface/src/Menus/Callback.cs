@@ -1,0 +1,6 @@
+using System;
+
+namespace UserInterface.Menus
+{
+    public delegate void Callback();
+}

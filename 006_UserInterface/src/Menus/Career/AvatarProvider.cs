@@ -1,0 +1,10 @@
+namespace UserInterface.Menus.Career
+{
+    public class AvatarProvider
+    {
+        public object GetMyCustomizedAvatarSlim()
+        {
+            return default;
+        }
+    }
+}

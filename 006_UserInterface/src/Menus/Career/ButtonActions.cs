@@ -1,0 +1,7 @@
+namespace UserInterface.Menus.Career
+{
+    public class ButtonActions
+    {
+        public static object GoBack { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace UserInterface.Menus.Career
+{
+    public class CustomStage
+    {
+        public static object CustomStageMain { get; set; }
+    }
+}

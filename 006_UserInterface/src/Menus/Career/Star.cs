@@ -1,0 +1,7 @@
+namespace UserInterface.Menus.Career
+{
+    public class Star
+    {
+        public int starsWon { get; set; }
+    }
+}

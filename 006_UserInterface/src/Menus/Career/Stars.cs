@@ -1,0 +1,10 @@
+namespace UserInterface.Menus.Career
+{
+    public class Stars
+    {
+        public int getRequiredStarsForRank(int value0)
+        {
+            return default;
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace UserInterface.Menus.Career
+{
+    public class TeamSelectMenu
+    {
+    }
+}

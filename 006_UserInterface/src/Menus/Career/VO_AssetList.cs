@@ -1,0 +1,10 @@
+namespace UserInterface.Menus.Career
+{
+    public class VO_AssetList
+    {
+        public static object GetIDForID(string value0)
+        {
+            return default;
+        }
+    }
+}

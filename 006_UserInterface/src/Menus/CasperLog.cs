@@ -1,0 +1,9 @@
+namespace UserInterface.Menus
+{
+    public class CasperLog
+    {
+        public static void Normal(string value0)
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace UserInterface.Menus.Common
+{
+    public class SharedSceneObject
+    {
+        public void DisableFusion()
+        {
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace UserInterface.Menus.Customization
+{
+    public class AccesoriesMenu
+    {
+        public object list { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace UserInterface.Menus.Customization
+{
+    public class CardProgression
+    {
+        public object Tier { get; set; }
+    }
+}

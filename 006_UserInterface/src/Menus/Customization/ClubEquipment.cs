@@ -1,0 +1,7 @@
+namespace UserInterface.Menus.Customization
+{
+    public class ClubEquipment
+    {
+        public static object UniformType { get; set; }
+    }
+}

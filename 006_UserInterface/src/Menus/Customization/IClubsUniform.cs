@@ -1,0 +1,6 @@
+namespace UserInterface.Menus.Customization
+{
+    public interface IClubsUniform
+    {
+    }
+}

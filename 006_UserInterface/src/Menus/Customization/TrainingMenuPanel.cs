@@ -1,0 +1,7 @@
+namespace UserInterface.Menus.Customization
+{
+    public class TrainingMenuPanel
+    {
+        public static object Unknown { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace UserInterface.Menus.Customization
+{
+    public enum UpdateControllerType
+    {
+        BUTTON,
+        LIST,
+    }
+}

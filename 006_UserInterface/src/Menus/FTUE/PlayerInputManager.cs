@@ -1,0 +1,7 @@
+namespace UserInterface.Menus.FTUE
+{
+    public class PlayerInputManager
+    {
+        public static object device { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace UserInterface.Menus.FTUE
+{
+    public enum TutorialType
+    {
+        Batting,
+        Career,
+        NONE,
+        Welcome,
+    }
+}

@@ -1,0 +1,6 @@
+namespace UserInterface.Menus.HRGameOver
+{
+    public interface IAvatarController
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace UserInterface.Menus.HRGameOver
+{
+    public enum InvalidationFlag
+    {
+        RESET_FU_LOADER,
+    }
+}

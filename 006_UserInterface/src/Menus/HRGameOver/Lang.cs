@@ -1,0 +1,12 @@
+namespace UserInterface.Menus.HRGameOver
+{
+    public class Lang
+    {
+        public object Get(string value0)
+        {
+            return default;
+        }
+
+        public static Lang instance { get; set; }
+    }
+}

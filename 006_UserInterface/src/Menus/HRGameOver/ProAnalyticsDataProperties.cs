@@ -1,0 +1,7 @@
+namespace UserInterface.Menus.HRGameOver
+{
+    public enum ProAnalyticsDataProperties
+    {
+        REMATCH,
+    }
+}

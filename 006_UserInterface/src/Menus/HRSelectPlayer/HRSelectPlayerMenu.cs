@@ -1,0 +1,11 @@
+using System;
+
+namespace UserInterface.Menus.HRSelectPlayer
+{
+    public class HRSelectPlayerMenu
+    {
+        public void SetGoBack(Action<object> onGoBack)
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace UserInterface.Menus.Hallway
+{
+    public class HallwayMenuPlus
+    {
+        public HallwayMenuPlus(object value0)
+        {
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace UserInterface.Menus.HomeRun
+{
+    public class LevelData
+    {
+        public int UnusedPoints { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace UserInterface.Menus
+{
+    public interface IAthletesCollection
+    {
+    }
+}

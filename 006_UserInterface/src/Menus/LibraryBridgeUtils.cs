@@ -1,0 +1,20 @@
+namespace UserInterface.Menus
+{
+    public class LibraryBridgeUtils
+    {
+        public static object GetCityAbbreviation(object data)
+        {
+            return default;
+        }
+
+        public static object GetLocationById(int value0)
+        {
+            return default;
+        }
+
+        public static object GetScreenSize()
+        {
+            return default;
+        }
+    }
+}

@@ -1,0 +1,30 @@
+namespace UserInterface.Menus
+{
+    public class Loc
+    {
+        public static object GetFancyStatName(object stat)
+        {
+            return default;
+        }
+
+        public static object GetText(int tRICKY_HOMERUNS)
+        {
+            return default;
+        }
+
+        public static object GetText(object tO_LVL_ON_GAMERS_PROFILE, string perkTipLocString)
+        {
+            return default;
+        }
+
+        public static object GetText(object xTOLVLX, string top, string bottom)
+        {
+            return default;
+        }
+
+        public static string GetTextDefault(object nOT_ENOUGH_CRYSTALS_DEFAULT, object nOT_ENOUGH_CRYSTALS, object gETMORE_CRYSTALS_BUTTON)
+        {
+            return default;
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace UserInterface.Menus.Main
+{
+    public class AppInformationForCasper
+    {
+        public object UserCode { get; set; }
+    }
+}

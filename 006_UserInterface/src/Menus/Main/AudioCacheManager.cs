@@ -1,0 +1,10 @@
+namespace UserInterface.Menus.Main
+{
+    public class AudioCacheManager
+    {
+        public static object LoadAudio(string value0)
+        {
+            return default;
+        }
+    }
+}

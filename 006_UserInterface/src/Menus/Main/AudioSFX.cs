@@ -1,0 +1,7 @@
+namespace UserInterface.Menus.Main
+{
+    public class AudioSFX
+    {
+        public static object Navigation { get; set; }
+    }
+}

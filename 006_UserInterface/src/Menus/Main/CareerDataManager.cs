@@ -1,0 +1,7 @@
+namespace UserInterface.Menus.Main
+{
+    public class CareerDataManager
+    {
+        public static object CachedRoyalSystem { get; set; }
+    }
+}

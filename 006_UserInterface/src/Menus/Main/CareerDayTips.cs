@@ -1,0 +1,9 @@
+namespace UserInterface.Menus.Main
+{
+    public class CareerDayTips
+    {
+        public CareerDayTips(bool value0)
+        {
+        }
+    }
+}

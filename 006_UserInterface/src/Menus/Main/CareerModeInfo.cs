@@ -1,0 +1,24 @@
+namespace UserInterface.Menus.Main
+{
+    public class CareerModeInfo
+    {
+        public static CareerModeInfo GetInstance()
+        {
+            return default;
+        }
+
+        public int GetUserType()
+        {
+            return default;
+        }
+
+        public bool IsDataCollectionQuestionAnswered()
+        {
+            return default;
+        }
+
+        public object UserCode { get; set; }
+
+        public int trainingPoints { get; set; }
+    }
+}

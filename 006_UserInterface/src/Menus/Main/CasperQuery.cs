@@ -1,0 +1,7 @@
+namespace UserInterface.Menus.Main
+{
+    public class CasperQuery
+    {
+        public static string GetTopLeagueStatus { get; set; }
+    }
+}

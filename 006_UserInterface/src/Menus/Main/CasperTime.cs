@@ -1,0 +1,7 @@
+namespace UserInterface.Menus.Main
+{
+    public enum CasperTime
+    {
+        FRAME_TIME,
+    }
+}

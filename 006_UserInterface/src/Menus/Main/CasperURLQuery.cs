@@ -1,0 +1,10 @@
+namespace UserInterface.Menus.Main
+{
+    public class CasperURLQuery
+    {
+        public static object GetDataCollectionState()
+        {
+            return default;
+        }
+    }
+}

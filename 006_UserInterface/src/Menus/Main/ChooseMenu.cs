@@ -1,0 +1,9 @@
+namespace UserInterface.Menus.Main
+{
+    public class ChooseMenu
+    {
+        public ChooseMenu(bool value0)
+        {
+        }
+    }
+}

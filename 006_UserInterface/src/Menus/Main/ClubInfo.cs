@@ -1,0 +1,25 @@
+namespace UserInterface.Menus.Main
+{
+    public class ClubInfo
+    {
+        public static ClubInfo GetInstance()
+        {
+            return default;
+        }
+
+        public static bool IsInitialized()
+        {
+            return default;
+        }
+
+        public object CurrentSelectedTeam { get; set; }
+
+        public object LastLoggedInDate { get; set; }
+
+        public object MyTeam { get; set; }
+
+        public bool isNewUser { get; set; }
+
+        public object tempTrainingPointsCount { get; set; }
+    }
+}

@@ -1,0 +1,27 @@
+namespace UserInterface.Menus.Main
+{
+    public class CoreEngine
+    {
+        public static void DisableAdsFunctionality(bool value0)
+        {
+        }
+
+        public static object GetPlatformServices()
+        {
+            return default;
+        }
+
+        public static bool IsOnline()
+        {
+            return default;
+        }
+
+        public static void QuitGame()
+        {
+        }
+
+        public static void SetNatsEnabled(bool value0)
+        {
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace UserInterface.Menus.Main
+{
+    public class DataCollectionMatcher
+    {
+        public static object DataCollectionTester(AppInformationForCasper appForCasper, bool value1)
+        {
+            return default;
+        }
+    }
+}

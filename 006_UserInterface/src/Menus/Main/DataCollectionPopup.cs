@@ -1,0 +1,7 @@
+namespace UserInterface.Menus.Main
+{
+    public class DataCollectionPopup
+    {
+        public static int state { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace UserInterface.Menus.Main
+{
+    public enum DataCollectionTutorialType
+    {
+        A,
+        NONE,
+    }
+}

@@ -1,0 +1,7 @@
+namespace UserInterface.Menus.Main
+{
+    public enum DataLocations
+    {
+        RAGDOLL_PENALTIES_GAME_ID,
+    }
+}

@@ -1,0 +1,9 @@
+namespace UserInterface.Menus.Main
+{
+    public class ForumBanner
+    {
+        public void Hide()
+        {
+        }
+    }
+}

@@ -1,0 +1,15 @@
+namespace UserInterface.Menus.Main
+{
+    public class GameCenterBridge
+    {
+        public void StopGame()
+        {
+        }
+
+        public object Coins { get; set; }
+
+        public object HRCredits { get; set; }
+
+        public static GameCenterBridge Instance { get; set; }
+    }
+}

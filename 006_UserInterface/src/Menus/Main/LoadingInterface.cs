@@ -1,0 +1,11 @@
+namespace UserInterface.Menus.Main
+{
+    public class LoadingInterface
+    {
+        public event System.Action CustomizeMenuLoaded;
+
+        public void StartLoadingInterface(string value0)
+        {
+        }
+    }
+}

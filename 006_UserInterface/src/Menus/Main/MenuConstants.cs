@@ -1,0 +1,7 @@
+namespace UserInterface.Menus.Main
+{
+    public enum MenuConstants
+    {
+        APPEAR_TIME,
+    }
+}

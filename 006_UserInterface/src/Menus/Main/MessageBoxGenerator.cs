@@ -1,0 +1,20 @@
+namespace UserInterface.Menus.Main
+{
+    public class MessageBoxGenerator
+    {
+        public static MessageBoxGenerator GetInstance()
+        {
+            return default;
+        }
+
+        public object buildPopup(object value0, bool value1)
+        {
+            return default;
+        }
+
+        public bool isAnyVisible()
+        {
+            return default;
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace UserInterface.Menus.Main
+{
+    public class NullModel
+    {
+        public object Popup { get; set; }
+    }
+}

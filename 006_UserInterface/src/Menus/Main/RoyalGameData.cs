@@ -1,0 +1,7 @@
+namespace UserInterface.Menus.Main
+{
+    public class RoyalGameData
+    {
+        public object ResultsState { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace UserInterface.Menus.Main
+{
+    public class RoyalResultsState
+    {
+        public static object Final { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace UserInterface.Menus.Main
+{
+    public class TeamMenu
+    {
+        public TeamMenu(object value0)
+        {
+        }
+    }
+}

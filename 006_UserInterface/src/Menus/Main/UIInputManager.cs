@@ -1,0 +1,7 @@
+namespace UserInterface.Menus.Main
+{
+    public class UIInputManager
+    {
+        public static bool AcceptInput { get; set; }
+    }
+}

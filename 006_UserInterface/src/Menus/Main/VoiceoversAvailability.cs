@@ -1,0 +1,9 @@
+namespace UserInterface.Menus.Main
+{
+    public class VoiceoversAvailability
+    {
+        public static void BeginUpdateAvailableList()
+        {
+        }
+    }
+}

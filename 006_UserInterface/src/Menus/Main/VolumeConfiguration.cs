@@ -1,0 +1,9 @@
+namespace UserInterface.Menus.Main
+{
+    public class VolumeConfiguration
+    {
+        public static object CurrentMaxBackgroundMusicVolume { get; set; }
+
+        public static int NrBeatsStayOnMaxLevel { get; set; }
+    }
+}

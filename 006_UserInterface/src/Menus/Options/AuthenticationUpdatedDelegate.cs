@@ -1,0 +1,4 @@
+namespace UserInterface.Menus.Options
+{
+    public delegate void AuthenticationUpdatedDelegate();
+}

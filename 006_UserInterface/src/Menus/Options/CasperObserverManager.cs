@@ -1,0 +1,9 @@
+namespace UserInterface.Menus.Options
+{
+    public class CasperObserverManager
+    {
+        public static void Post(string value0, object initSeasonInParams)
+        {
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace UserInterface.Menus.Options
+{
+    public class IMarket
+    {
+        public static object Market { get; set; }
+    }
+}

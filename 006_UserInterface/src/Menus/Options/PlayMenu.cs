@@ -1,0 +1,7 @@
+namespace UserInterface.Menus.Options
+{
+    public class PlayMenu
+    {
+        public static object PlayMenuType { get; set; }
+    }
+}

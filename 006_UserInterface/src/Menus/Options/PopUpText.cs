@@ -1,0 +1,10 @@
+namespace UserInterface.Menus.Options
+{
+    public class PopUpText
+    {
+        public static object GetLoc(string value0)
+        {
+            return default;
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace UserInterface.Menus.Options
+{
+    public class SelectFieldingPreset
+    {
+    }
+}

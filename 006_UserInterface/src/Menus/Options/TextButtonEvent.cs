@@ -1,0 +1,7 @@
+namespace UserInterface.Menus.Options
+{
+    public enum TextButtonEvent
+    {
+        CLICK,
+    }
+}

@@ -1,0 +1,7 @@
+namespace UserInterface.Menus.Quest
+{
+    public class ComposerBridge
+    {
+        public static object Status { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+namespace UserInterface.Menus.Quest
+{
+    public class CurrentDailyQuests
+    {
+        public static CurrentDailyQuests Instance { get; set; }
+
+        public object rewards { get; set; }
+
+        public object rewardsIconPaths { get; set; }
+    }
+}

@@ -1,0 +1,19 @@
+namespace UserInterface.Menus.Quest
+{
+    public class CurrentMonthlyQuests
+    {
+        public static CurrentMonthlyQuests Instance { get; set; }
+
+        public bool arAvailable { get; set; }
+
+        public object areRewardsReadyToClaimAR { get; set; }
+
+        public int maxProgress { get; set; }
+
+        public object pointsForCards { get; set; }
+
+        public int progress { get; set; }
+
+        public object rewardNames { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace UserInterface.Menus.Quest
+{
+    public enum GoalCatalogIndex
+    {
+        FIRST,
+        SECOND,
+    }
+}

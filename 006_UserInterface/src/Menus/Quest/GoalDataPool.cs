@@ -1,0 +1,11 @@
+namespace UserInterface.Menus.Quest
+{
+    public class GoalDataPool
+    {
+        public void Reset()
+        {
+        }
+
+        public static GoalDataPool Instance { get; set; }
+    }
+}

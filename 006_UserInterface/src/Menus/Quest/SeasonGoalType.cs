@@ -1,0 +1,10 @@
+namespace UserInterface.Menus.Quest
+{
+    public enum SeasonGoalType
+    {
+        NORMAL,
+        SKIP,
+        SPECIAL,
+        TROPHY,
+    }
+}

@@ -1,0 +1,7 @@
+namespace UserInterface.Menus.Quest
+{
+    public enum TimerEvent
+    {
+        TIMER,
+    }
+}

@@ -1,0 +1,6 @@
+namespace UserInterface.Menus.Shared.Buttons
+{
+    public class AppstoreWarningMessage
+    {
+    }
+}

@@ -1,0 +1,12 @@
+namespace UserInterface.Menus.Shared.Buttons
+{
+    public class CacheAssetDataManager
+    {
+        public object CreateMovieClip(string value0, int value1)
+        {
+            return default;
+        }
+
+        public static CacheAssetDataManager Instance { get; set; }
+    }
+}

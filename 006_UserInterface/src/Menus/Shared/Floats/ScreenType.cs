@@ -1,0 +1,7 @@
+namespace UserInterface.Menus.Shared.Floats
+{
+    public class ScreenType
+    {
+        public static object Main { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace UserInterface.Menus.Shared.Interactive
+{
+    public enum ConfigButtonStates
+    {
+        ID_SELECTED,
+    }
+}

@@ -1,0 +1,4 @@
+namespace UserInterface.Menus.Shared.Rooms
+{
+    public delegate void GenericEventHandler();
+}

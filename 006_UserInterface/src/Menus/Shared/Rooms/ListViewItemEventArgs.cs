@@ -1,0 +1,6 @@
+namespace UserInterface.Menus.Shared.Rooms
+{
+    public class ListViewItemEventArgs
+    {
+    }
+}

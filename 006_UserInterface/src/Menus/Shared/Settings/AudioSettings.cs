@@ -1,0 +1,7 @@
+namespace UserInterface.Menus.Shared.Settings
+{
+    public class AudioSettings
+    {
+        public object AlwaysOnAudios { get; set; }
+    }
+}

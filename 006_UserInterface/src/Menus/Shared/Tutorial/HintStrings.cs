@@ -1,0 +1,10 @@
+namespace UserInterface.Menus.Shared.Tutorial
+{
+    public class HintStrings
+    {
+        public static bool IsArabicLanguage()
+        {
+            return default;
+        }
+    }
+}

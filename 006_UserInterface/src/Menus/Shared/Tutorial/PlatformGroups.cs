@@ -1,0 +1,8 @@
+namespace UserInterface.Menus.Shared.Tutorial
+{
+    public enum PlatformGroups
+    {
+        AMAZON,
+        WINDOWS,
+    }
+}

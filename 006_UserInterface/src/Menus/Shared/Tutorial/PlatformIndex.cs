@@ -1,0 +1,7 @@
+namespace UserInterface.Menus.Shared.Tutorial
+{
+    public enum PlatformIndex
+    {
+        PLAYER_1,
+    }
+}

@@ -1,0 +1,4 @@
+namespace UserInterface.Menus.Substitute
+{
+    public delegate void EventArgsDelegate();
+}

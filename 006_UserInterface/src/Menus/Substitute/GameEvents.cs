@@ -1,0 +1,7 @@
+namespace UserInterface.Menus.Substitute
+{
+    public class GameEvents
+    {
+        public static object Gameplay { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace UserInterface.Menus.Substitute
+{
+    public class StadiumUtils
+    {
+        public static object GetHandednessFrame(object handedness, object substituteMenu)
+        {
+            return default;
+        }
+    }
+}

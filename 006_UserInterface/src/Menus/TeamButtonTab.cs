@@ -1,0 +1,127 @@
+using Ixtarex.Engine.UI.Flash.Display;
+using UserInterface.Menus.Career;
+
+namespace UserInterface.Menus
+{
+    public class TeamButtonTab
+    {
+        public object AddActionSetHover(CareerTeamSelectMenu value0, object value1)
+        {
+            return default;
+        }
+
+        public void AddConfirmAction(object value0)
+        {
+        }
+
+        public object GetClubId()
+        {
+            return default;
+        }
+
+        public bool GetData<T>(string value0)
+        {
+            return default;
+        }
+
+        public object GetFlagLocDescription()
+        {
+            return default;
+        }
+
+        public object GetFlagLocText()
+        {
+            return default;
+        }
+
+        public object GetKey()
+        {
+            return default;
+        }
+
+        public object GetTeamMembers()
+        {
+            return default;
+        }
+
+        public void Hide()
+        {
+        }
+
+        public void Select(bool value0)
+        {
+        }
+
+        public void SetData<T>(string value0, bool value1)
+        {
+        }
+
+        public void SetDownButton(TeamButtonTab value0)
+        {
+        }
+
+        public void SetEnabled(object value0)
+        {
+        }
+
+        public void SetFlag(object value0)
+        {
+        }
+
+        public void SetFlag(object club2, bool update3dModel)
+        {
+        }
+
+        public void SetHasCareer()
+        {
+        }
+
+        public void SetText(object value0)
+        {
+        }
+
+        public void SetUpButton(TeamButtonTab value0)
+        {
+        }
+
+        public void ShowDelayed(float value0)
+        {
+        }
+
+        public void Toggle()
+        {
+        }
+
+        public void TransitionToActive()
+        {
+        }
+
+        public void TransitionToInactive()
+        {
+        }
+
+        public int CompleteTeamIndex { get; set; }
+
+        public bool Disabled { get; set; }
+
+        public bool HasParameters { get; set; }
+
+        public object Parent { get; set; }
+
+        public object Position { get; set; }
+
+        public object _lockedVersion { get; set; }
+
+        public bool active { get; set; }
+
+        public int index { get; set; }
+
+        public object name { get; set; }
+
+        public MovieClip parent { get; set; }
+
+        public object width { get; set; }
+
+        public object x { get; set; }
+    }
+}

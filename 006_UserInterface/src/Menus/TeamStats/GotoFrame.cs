@@ -1,0 +1,7 @@
+namespace UserInterface.Menus.TeamStats
+{
+    public class GotoFrame
+    {
+        public static object Go { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace UserInterface.Menus.TeamStats
+{
+    public enum SFXType
+    {
+        LIST_SCROLL,
+    }
+}

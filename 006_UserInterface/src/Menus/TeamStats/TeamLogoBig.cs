@@ -1,0 +1,6 @@
+namespace UserInterface.Menus.TeamStats
+{
+    public class TeamLogoBig
+    {
+    }
+}

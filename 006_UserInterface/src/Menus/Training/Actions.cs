@@ -1,0 +1,9 @@
+namespace UserInterface.Menus.Training
+{
+    public class Actions
+    {
+        public static void CloseFirstInPipelineThenOpenShop(object value0)
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace UserInterface.Menus.Training
+{
+    public class AthleteTrainingButton
+    {
+        public AthleteTrainingButton(object trainingList)
+        {
+        }
+    }
+}

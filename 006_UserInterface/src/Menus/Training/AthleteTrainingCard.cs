@@ -1,0 +1,7 @@
+namespace UserInterface.Menus.Training
+{
+    public class AthleteTrainingCard
+    {
+        public static int PitcherFrameNum { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace UserInterface.Menus.Training
+{
+    public class BackState
+    {
+        public BackState(TrainingMenu value0, bool value1)
+        {
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace UserInterface.Menus.Training
+{
+    public class Enums
+    {
+        public static object Stats { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace UserInterface.Menus.Training
+{
+    public class MessageChangeAssignedPerkPoints
+    {
+        public MessageChangeAssignedPerkPoints(object currentItemId, object value1)
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace UserInterface.Menus.Training
+{
+    public class MessageChangeToNextTier
+    {
+        public MessageChangeToNextTier(object currentItemId)
+        {
+        }
+    }
+}

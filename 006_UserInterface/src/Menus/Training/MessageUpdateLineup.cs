@@ -1,0 +1,9 @@
+namespace UserInterface.Menus.Training
+{
+    public class MessageUpdateLineup
+    {
+        public MessageUpdateLineup(object trainingMenu)
+        {
+        }
+    }
+}

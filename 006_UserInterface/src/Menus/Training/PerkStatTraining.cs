@@ -1,0 +1,6 @@
+namespace UserInterface.Menus.Training
+{
+    public class PerkStatTraining
+    {
+    }
+}

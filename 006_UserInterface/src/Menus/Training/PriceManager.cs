@@ -1,0 +1,12 @@
+namespace UserInterface.Menus.Training
+{
+    public class PriceManager
+    {
+        public int GetTrainingPrice(object assignedPerkPoints)
+        {
+            return default;
+        }
+
+        public static PriceManager Safe { get; set; }
+    }
+}

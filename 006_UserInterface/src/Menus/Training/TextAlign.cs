@@ -1,0 +1,7 @@
+namespace UserInterface.Menus.Training
+{
+    public enum TextAlign
+    {
+        LEFT,
+    }
+}

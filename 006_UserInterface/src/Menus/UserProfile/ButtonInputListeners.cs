@@ -1,0 +1,11 @@
+using System;
+
+namespace UserInterface.Menus.UserProfile
+{
+    public class ButtonInputListeners
+    {
+        public static void RegisterToBackButton(UserProfileMenu value0, Action<object> goBack)
+        {
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace UserInterface.Menus.UserProfile
+{
+    public class LoadUserAvatarEvent
+    {
+        public static object MenuType { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace UserInterface.Menus.UserProfile
+{
+    public class RetrieveUserProfileAsyncRequest
+    {
+        public RetrieveUserProfileAsyncRequest(object sessionKey, ContainerOptions containerOptions)
+        {
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace UserInterface.Menus.UserProfile
+{
+    public class UserContainerData
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace UserInterface.Permanent.Freemium
+{
+    public class CommonPanels
+    {
+        public static object StepOneTime { get; set; }
+    }
+}

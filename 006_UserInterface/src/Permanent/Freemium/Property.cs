@@ -1,0 +1,7 @@
+namespace UserInterface.Permanent.Freemium
+{
+    public enum Property
+    {
+        TEXT_INT,
+    }
+}

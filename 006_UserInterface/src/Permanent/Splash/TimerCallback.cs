@@ -1,0 +1,4 @@
+namespace UserInterface.Permanent.Splash
+{
+    public delegate void TimerCallback();
+}

@@ -1,0 +1,7 @@
+namespace UserInterface.Services.BonusCard.OutGameReward
+{
+    public enum OutGameRewardBonusType
+    {
+        HOME_RUN_XP,
+    }
+}

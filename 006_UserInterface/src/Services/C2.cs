@@ -1,0 +1,10 @@
+namespace UserInterface.Services
+{
+    public class C2
+    {
+        public static T Get<T>()
+        {
+            return default;
+        }
+    }
+}

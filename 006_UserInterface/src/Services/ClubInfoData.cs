@@ -1,0 +1,7 @@
+namespace UserInterface.Services
+{
+    public class ClubInfoData
+    {
+        public object TeamName { get; set; }
+    }
+}

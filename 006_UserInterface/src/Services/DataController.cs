@@ -1,0 +1,7 @@
+namespace UserInterface.Services
+{
+    public class DataController
+    {
+        public static object avatarsProperties { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace UserInterface.Services
+{
+    public class RasterClip
+    {
+    }
+}

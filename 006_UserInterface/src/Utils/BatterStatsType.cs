@@ -1,0 +1,7 @@
+namespace UserInterface.Utils
+{
+    public class BatterStatsType
+    {
+        public static object Power { get; set; }
+    }
+}

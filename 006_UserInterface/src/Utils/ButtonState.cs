@@ -1,0 +1,7 @@
+namespace UserInterface.Utils
+{
+    public class ButtonState
+    {
+        public static object On { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace UserInterface.Utils
+{
+    public enum HUDIndex
+    {
+        MAIN,
+    }
+}

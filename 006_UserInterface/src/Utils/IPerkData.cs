@@ -1,0 +1,6 @@
+namespace UserInterface.Utils
+{
+    public interface IPerkData
+    {
+    }
+}

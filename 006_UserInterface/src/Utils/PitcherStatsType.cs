@@ -1,0 +1,7 @@
+namespace UserInterface.Utils
+{
+    public class PitcherStatsType
+    {
+        public static object Control { get; set; }
+    }
+}
