@@ -4,6 +4,8 @@ using Ixtarex.Engine.UI.Flash.Display;
 
 namespace SharedComponents.UserInterface
 {
+    using Component = Ixtarex.Engine.Component;
+
     //auto resolves the bridge level component
     public static class BridgeExtension
     {

@@ -6,6 +6,8 @@ using Ixtarex.Engine.UI.Flash.Display;
 
 namespace SharedComponents.UserInterface
 {
+    using Component = Ixtarex.Engine.Component;
+
     /// <summary>
     /// Projects a world-space rectangle, centred at the object position plus Position, onto the
     /// main camera's screen render target.

@@ -9,6 +9,8 @@ using SharedComponents.Utilities.Animation.Easing;
 
 namespace SharedComponents.UserInterface
 {
+    using Component = Ixtarex.Engine.Component;
+
     /// <summary>
     /// Touch-driven menu turntable. Only one touch id and its x coordinate are stored, so one touch
     /// at a time drives it, and only horizontally.

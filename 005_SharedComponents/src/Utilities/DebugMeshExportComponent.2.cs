@@ -7,6 +7,8 @@ using Ixtarex.Aspects;
 
 namespace SharedComponents.Utilities
 {
+    using Component = Ixtarex.Engine.Component;
+
     /// <summary>
     /// Exports all meshes (in the parent's child hierarchy) to an OBJ format.
     /// </summary>

@@ -11,6 +11,8 @@ using SharedComponents.Utilities.Math;
 
 namespace SharedComponents.Utilities
 {
+	using Component = Ixtarex.Engine.Component;
+
 	/// <summary>
 	/// Applies shared depth test, depth write and cull settings to every material whose (possibly
 	/// remapped) name equals this component's Name.

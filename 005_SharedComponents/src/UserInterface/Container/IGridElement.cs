@@ -1,6 +1,6 @@
 using System;
 
-using Ixtarex.Casper.Animation.Tween;
+using static Ixtarex.Casper.Animation.Tween;
 using Ixtarex.Engine;
 using Ixtarex.Engine.UI.Flash.Display;
 

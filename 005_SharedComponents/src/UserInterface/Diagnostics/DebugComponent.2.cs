@@ -9,6 +9,8 @@ using Ixtarex.Engine.InputManager;
 
 namespace SharedComponents.UserInterface.Diagnostics
 {
+    using Component = Ixtarex.Engine.Component;
+
     /// <summary>
     /// Base for debug overlays shown or hidden by a key or a tap sequence, tracked both as Morse
     /// timing and as screen zones.

@@ -48,7 +48,7 @@ namespace SharedComponents.UserInterface.PopUp
 		{
 		}
 
-		protected override void Show(Type previousMenu = null)
+		protected internal override void Show(Type previousMenu = null)
 		{
 			base.Show(previousMenu);
             // Subscribed on every show and removed on the first tap, so a single tap closes the

@@ -73,6 +73,13 @@ namespace SharedComponents.UserInterface.Utils
 			return tf;
 		}
 
+		public static Textfield AddSingleLineLabel(this DisplayObjectContainer container, int fontSize)
+		{
+			var tf = container.AddSingleLineLabel();
+			tf.FontSize = fontSize;
+			return tf;
+		}
+
 		/// <summary>
 		/// Created with width 0 and no wrapping, so callers size it afterwards, for example through
 		/// CenterChild with adjustTextToParent.

@@ -102,7 +102,7 @@ namespace SharedComponents.UserInterface.Diagnostics.ControlPanel
             // Nothing to do for this class.
         }
 
-        protected override void Show(Type previousMenu = null)
+        protected internal override void Show(Type previousMenu = null)
         {
             base.Show(previousMenu);
             // Subscribed here and removed in Hide so a hidden panel ignores input and repeated
@@ -113,7 +113,7 @@ namespace SharedComponents.UserInterface.Diagnostics.ControlPanel
             UpdateItems();
         }
 
-        protected override void Hide(Type nextMenu = null)
+        protected internal override void Hide(Type nextMenu = null)
         {
             base.Hide(nextMenu);
             TouchHold -= OnHold;

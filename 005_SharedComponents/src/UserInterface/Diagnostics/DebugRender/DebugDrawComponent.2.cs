@@ -8,6 +8,8 @@ using Ixtarex.Engine.Resources;
 
 namespace SharedComponents.UserInterface.Diagnostics.DebugRender
 {
+    using Component = Ixtarex.Engine.Component;
+
     public class DebugDrawComponent : Component
     {
         public GameObject debugMeshObj;

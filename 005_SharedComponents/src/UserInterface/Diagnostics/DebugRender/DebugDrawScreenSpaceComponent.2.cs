@@ -8,6 +8,8 @@ using System.Linq;
 
 namespace SharedComponents.UserInterface.Diagnostics.DebugRender
 {
+    using Component = Ixtarex.Engine.Component;
+
     /// <summary>
     /// Collects coloured screen-space points, three per triangle, and rebuilds them into one
     /// triangle-list mesh on a child object when FinaliseData is called.

@@ -16,6 +16,8 @@ using Ixtarex.Engine.UI.Flash.Geom;
 
 namespace SharedComponents.UserInterface.Diagnostics.WorldExplorer
 {
+    using Component = Ixtarex.Engine.Component;
+
     /// <summary>
     /// Singleton menu that lists scene objects and component categories on the left and shows the
     /// selected row's properties on the right. Row i of _objectsList always pairs with
@@ -173,7 +175,7 @@ namespace SharedComponents.UserInterface.Diagnostics.WorldExplorer
 
         public bool ShowOnlyInspectable { get; set; } = true;
 
-        protected override void Show(Type previousMenu = null)
+        protected internal override void Show(Type previousMenu = null)
         {
             base.Show(previousMenu);
 
@@ -187,7 +189,7 @@ namespace SharedComponents.UserInterface.Diagnostics.WorldExplorer
             UpdateItems();
         }
 
-        protected override void Hide(Type nextMenu = null)
+        protected internal override void Hide(Type nextMenu = null)
         {
             base.Hide(nextMenu);
 
