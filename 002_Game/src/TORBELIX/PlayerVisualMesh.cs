@@ -5,6 +5,7 @@ using Ixtarex.Engine;
 using TORBELIX.sim;
 using TORBELIX.sim.Interactables;
 using DBGame;
+using Weapon = DBGame.Weapon;
 using Ixtarex.Aspects;
 using Game.Components;
 using Game.Components.Sim.Character.MovementStateMachiene;
@@ -432,7 +433,7 @@ namespace TORBELIX
 
         public void SetBodyParts(IEnumerable<BodyPart> partList)
         {
-            BodyPartGenders drecGender = BodyPartGenders.FEMALE;
+            BodyPartGenders drecGender = BodyPartGenders.Female;
 
             // An empty or null list, or a missing mesh, returns before anything is cleared, so the
             // current meshes stay.
@@ -531,7 +532,7 @@ namespace TORBELIX
             }
 
             // The female skeleton is the default until SetBodyParts supplies parts.
-            SetupDefaultAnimation(BodyPartGenders.FEMALE);
+            SetupDefaultAnimation(BodyPartGenders.Female);
 
             collisionProvider = (ICollisionHandler)World.GetPhysics();
             spatialStructure = World.FindSpatialPartitioner();
@@ -540,7 +541,7 @@ namespace TORBELIX
         private void SetupDefaultAnimation(BodyPartGenders gender)
         {
             // set skeleton
-            if (gender == BodyPartGenders.MALE)
+            if (gender == BodyPartGenders.Male)
             {
                 PlayerMesh.Skeleton = "Assets/Models/Characters/skeletons/M1_Base_Skeleton.bdae";
             }
@@ -552,7 +553,7 @@ namespace TORBELIX
             if (PlayerMesh.Animator != null)
             {
                 PlayerMesh.Animator.Character = "Player";
-                PlayerMesh.Animator.AnimationPackage = (gender == BodyPartGenders.MALE) ? "Male" : "Female";
+                PlayerMesh.Animator.AnimationPackage = (gender == BodyPartGenders.Male) ? "Male" : "Female";
                 PlayerMesh.Animator.RootStateMachine = "Sim";
 
                 // reacquire all animator vars
@@ -625,8 +626,8 @@ namespace TORBELIX
                 return;
 
             Database db = World.GetDatabaseGame();
-            Weapon weapon = db.Get<Weapon>(weaponID);
-            Item item = db.Get<Item>(weapon.m_name);
+            Weapon weapon = db.Get(weaponID);
+            Item item = db.Get(weapon.m_name);
                         
             // And modify the AnimatorVariables accordingly
             Update_AnimGraphVars_WeaponAnimationsFromAnimGroupID(weapon.m_animGroup);
@@ -635,7 +636,7 @@ namespace TORBELIX
         private void Update_AnimGraphVars_WeaponAnimationsFromAnimGroupID(WeaponAnimation.ID weaponAnimID)
         {
             Database db = World.GetDatabaseGame();
-            WeaponAnimation weaponAnim = db.Get<WeaponAnimation>(weaponAnimID);
+            WeaponAnimation weaponAnim = db.Get(weaponAnimID);
 
             // WARNING: Be careful when renaming the AnimatorVars in the blendgraph since we manually set them in this list
             // DO NOT FORGET TO ALSO UPDATE THESE STRINGS!
