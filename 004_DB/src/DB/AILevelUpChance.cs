@@ -2,6 +2,8 @@ namespace DB;
 
 public class AILevelUpChance
 {
+    public enum ID { }
+    public ID m_id;
     /// <summary>
     /// One row per FieldPositions value, with four separate float chances.
     /// </summary>

@@ -2,6 +2,8 @@ namespace DB;
 
 public class AchievementIndexe
 {
+    public enum ID { }
+    public ID m_id;
     /// <summary>
     /// Each AchievementID row holds two separate string identifiers and a float delta.
     /// </summary>

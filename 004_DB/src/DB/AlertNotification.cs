@@ -2,6 +2,8 @@ namespace DB
 {
 	public class AlertNotification
 	{
+		public enum ID { }
+		public ID m_id;
 		public AlertNotificationID m_name;
 		public string m_text;
 		/// <summary>

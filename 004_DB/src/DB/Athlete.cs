@@ -2,6 +2,8 @@ namespace DB
 {
 	public class Athlete
 	{
+		public enum ID { }
+		public ID m_id;
 		public string m_name;
 		/// <summary>
 		/// The tier, archetype, pitch group and base fatigue fields are typed keys into other

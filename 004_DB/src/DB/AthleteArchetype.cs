@@ -5,6 +5,8 @@ namespace DB
 	/// </summary>
 	public class AthleteArchetype
 	{
+		public enum ID { }
+		public ID m_id;
 		public AthleteArchetypes m_name;
 		public AttributeLevels m_speedAttributeLevel;
 		public AttributeLevels m_armStrengthAttributeLevel;

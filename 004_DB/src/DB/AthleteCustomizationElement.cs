@@ -2,6 +2,8 @@ namespace DB
 {
 	public class AthleteCustomizationElement
 	{
+		public enum ID { }
+		public ID m_id;
 		public string m_name;
 		/// <summary>
 		/// This field is a string, not an enum, so the compiler does not check which values it

@@ -2,6 +2,8 @@ namespace DB
 {
 	public class AthleteCustomizationLockedElement
 	{
+		public enum ID { }
+		public ID m_id;
 		public string m_name;
 		public AthleteCustomizationTypes m_customizationType;
 		/// <summary>

@@ -6,6 +6,8 @@ namespace DB;
 /// </summary>
 public class AthleteDefensiveCapabilit
 {
+    public enum ID { }
+    public ID m_id;
     public int m_capabilityRank;
     public float m_fielderSpeed;
     public float m_infieldReactionTime;

@@ -6,6 +6,8 @@ namespace DB;
 /// </summary>
 public class AthleteOffensiveCapabilit
 {
+    public enum ID { }
+    public ID m_id;
     public int m_capabilityRank;
     /// <summary>
     /// Release angle comes as a min, average and max triple; steal delay and pitch angle influence

@@ -6,6 +6,8 @@ namespace DB;
 /// </summary>
 public class AthleteStatsQt
 {
+    public enum ID { }
+    public ID m_id;
     public string m_range;
     /// <summary>
     /// Whole-number minimum control stat a rookie must reach for this row's bar scales.

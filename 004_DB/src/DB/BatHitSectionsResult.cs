@@ -2,6 +2,8 @@ namespace DB
 {
 	public class BatHitSectionsResult
 	{
+		public enum ID { }
+		public ID m_id;
 		public BatHitSections m_name;
 		public int m_weight;
 		public float m_optimalPitchHitAngle;

@@ -6,6 +6,8 @@ namespace DB;
 /// </summary>
 public class BatterAIHitModByPitc
 {
+    public enum ID { }
+    public ID m_id;
     public PitchTypes m_pitchType;
     /// <summary>
     /// Larger values lower the AI's chance; the strike and outside swing mods split by whether the

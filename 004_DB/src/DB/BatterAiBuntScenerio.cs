@@ -6,6 +6,8 @@ namespace DB;
 /// </summary>
 public class BatterAiBuntScenerio
 {
+    public enum ID { }
+    public ID m_id;
     public string m_scenerio;
     /// <summary>
     /// The three flags name exact bases, while m_requiredRunners counts runners; score limits are

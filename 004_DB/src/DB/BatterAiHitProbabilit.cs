@@ -5,6 +5,8 @@ namespace DB;
 /// </summary>
 public class BatterAiHitProbabilit
 {
+    public enum ID { }
+    public ID m_id;
     public string m_value;
     public float m_hitQualityOffset;
     public float m_chanceToHit;

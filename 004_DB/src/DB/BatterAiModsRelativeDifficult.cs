@@ -6,6 +6,8 @@ namespace DB;
 /// </summary>
 public class BatterAiModsRelativeDifficult
 {
+    public enum ID { }
+    public ID m_id;
     /// <summary>
     /// One row per DifficultyLevel; swing increases are split into strike and outside pitches.
     /// </summary>

@@ -2,6 +2,8 @@ namespace DB;
 
 public class BatterAiStealScenerio
 {
+    public enum ID { }
+    public ID m_id;
     public string m_scenerio;
     public int m_allowableOuts;
     public int m_scoreDiffBehind;

@@ -6,6 +6,8 @@ namespace DB
 	/// </summary>
 	public class BatterAiSwingRelativeToPitchResul
 	{
+		public enum ID { }
+		public ID m_id;
 		public PitchThrowResult m_pitchResult;
 		public float m_probIncreaseStrike;
 		public float m_probIncreaseOutside;

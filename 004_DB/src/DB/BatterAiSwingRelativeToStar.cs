@@ -5,6 +5,8 @@ namespace DB;
 /// </summary>
 public class BatterAiSwingRelativeToStar
 {
+    public enum ID { }
+    public ID m_id;
     public string m_name;
     /// <summary>
     /// Float reduction applied for the whole-number star count in m_starNumber.

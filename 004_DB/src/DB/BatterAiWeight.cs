@@ -5,6 +5,8 @@ namespace DB;
 /// </summary>
 public class BatterAiWeight
 {
+    public enum ID { }
+    public ID m_id;
     public string m_value;
     /// <summary>
     /// Each field is a multiplier; keep all positive with 1 as the lightest, since larger values

@@ -5,6 +5,8 @@ namespace DB
 	/// </summary>
 	public class BatterBuntAngle
 	{
+		public enum ID { }
+		public ID m_id;
 		public BatterLevels m_batterLevel;
 		public float m_angle;
 	}

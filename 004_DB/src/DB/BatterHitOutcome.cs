@@ -2,6 +2,8 @@ namespace DB
 {
 	public class BatterHitOutcome
 	{
+		public enum ID { }
+		public ID m_id;
 		/// <summary>
 		/// Swing style and pitch category together select an outcome and its three tuning floats.
 		/// </summary>

@@ -5,6 +5,8 @@ namespace DB;
 /// </summary>
 public class BatterHitOutcomeType
 {
+    public enum ID { }
+    public ID m_id;
     public string m_name;
     public int m_outcomeMaxPercentage;
 }

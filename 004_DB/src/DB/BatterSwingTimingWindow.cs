@@ -2,6 +2,8 @@ namespace DB
 {
 	public class BatterSwingTimingWindow
 	{
+		public enum ID { }
+		public ID m_id;
 		public PitchTypes m_pitchType;
 		public SwingStyles m_swingStyle;
 		/// <summary>

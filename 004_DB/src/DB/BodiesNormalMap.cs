@@ -5,6 +5,8 @@ namespace DB
 	/// </summary>
 	public class BodiesNormalMap
 	{
+		public enum ID { }
+		public ID m_id;
 		public AthleteBodyType m_bodyType;
 		public string m_path;
 	}

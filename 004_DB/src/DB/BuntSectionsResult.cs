@@ -2,6 +2,8 @@ namespace DB
 {
 	public class BuntSectionsResult
 	{
+		public enum ID { }
+		public ID m_id;
 		public int m_iD;
 		public BatHitSections m_outcomeFor;
 		public bool m_rightHanded;

@@ -2,6 +2,8 @@ namespace DB
 {
 	public class CameraShake
 	{
+		public enum ID { }
+		public ID m_id;
 		public CameraShakeTypes m_name;
 		public float m_intensity;
 		/// <summary>

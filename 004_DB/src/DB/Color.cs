@@ -2,6 +2,8 @@ namespace DB
 {
 	public class Color
 	{
+		public enum ID { }
+		public ID m_id;
 		public string m_name;
 		/// <summary>
 		/// The channels are floats; nothing here limits them to a range such as 0 to 1.

@@ -2,6 +2,8 @@ namespace DB
 {
 	public class Credit
 	{
+		public enum ID { }
+		public ID m_id;
 		/// <summary>
 		/// The index is an int kept apart from the text; nothing here enforces that it is unique.
 		/// </summary>

@@ -10,12 +10,16 @@ namespace DB {
 	/// fills it.
 	/// </summary>
 	public class TeamStageReward {
+	    public enum ID { }
+	    public ID m_id;
 	    public Leagues        m_league;
 	    public Athlete.ID     m_athleteId;
 	    public uint           m_order;
     }
 
 	public class Perk {
+	    public enum ID { }
+	    public ID m_id;
 	    public PerkTypes    m_perkType;
 	    public Athlete.ID   m_athleteName;
 	    /// <summary>
@@ -89,6 +93,8 @@ namespace DB {
     }
 
 	public class RoyalBashConfi {
+	    public enum ID { }
+	    public ID m_id;
 	    public Int32         m_round;
 	    public Athlete.ID    m_pitcher;
 	    public Athlete.ID    m_catcher;
@@ -106,6 +112,8 @@ namespace DB {
     }
 
 	public class Club {	
+	    public enum ID { }
+	    public ID m_id;
 	    public string           m_name;
         public string           m_shortName;
         public string           m_screenName;
@@ -143,11 +151,15 @@ namespace DB {
     }
 
 	public class Rival {
+	    public enum ID { }
+	    public ID m_id;
 	    public Rivals        m_name;
 	    public Club.ID       m_rival;
     }
 
 	public class EmoteGroup {
+	    public enum ID { }
+	    public ID m_id;
 	    public Int32         m_name;
 	    public Club.ID       m_club;
 	    public Emotes        m_emote;
@@ -155,6 +167,8 @@ namespace DB {
     }
 
 	public class HelmetTexture {
+	    public enum ID { }
+	    public ID m_id;
 	    /// <summary>
 	    /// The id here is a plain string, not an ID type like the other references in this record.
 	    /// It cannot be checked against another table by type.
@@ -166,6 +180,8 @@ namespace DB {
     }
 
 	public class ClubIconTexture {
+	    public enum ID { }
+	    public ID m_id;
 	    public string        m_iD;
 	    public AthleteCustomizationElement.ID   m_element;
 	    public Club.ID       m_club;
@@ -174,6 +190,8 @@ namespace DB {
     }
 
 	public class ClubsUniform {
+	    public enum ID { }
+	    public ID m_id;
 	    public string            m_name;
         public Club.ID           m_clubName;
 	    public bool              m_isDefaultUniform;
@@ -189,6 +207,8 @@ namespace DB {
     }
 
 	public class ClubsPerk {
+	    public enum ID { }
+	    public ID m_id;
 	    public Club.ID       m_clubName;
 	    public GameMode      m_gameMode;
 	    public Leagues       m_league;
@@ -212,6 +232,8 @@ namespace DB {
     }
 
 	public class AthletesVisua {
+	    public enum ID { }
+	    public ID m_id;
 	    public Athlete.ID        m_nameAthlete;
         /// <summary>
         /// This is a string, while ClubsUniform.m_isFemale is a bool, so the two fields do not
@@ -261,6 +283,8 @@ namespace DB {
     }
 
 	public class Reward {
+	    public enum ID { }
+	    public ID m_id;
 	    public string        m_rewardId;
 	    /// <summary>
 	    /// Signed Int32, unlike the reward amounts below, which are UInt32 and so can never be
@@ -283,6 +307,8 @@ namespace DB {
     }
 
 	public class HomeRunDerbyBatterSelection {
+	    public enum ID { }
+	    public ID m_id;
 	    public Int32         m_slotIndex;
 	    public Athlete.ID    m_athleteId;
 	    public Club.ID       m_club;
@@ -302,6 +328,8 @@ namespace DB {
     }
 
 	public class ClubsAthlete {	
+	    public enum ID { }
+	    public ID m_id;
 	    public Club.ID       m_clubName;
 	    public Athlete.ID    m_catcher;
 	    /// <summary>

@@ -2,6 +2,8 @@ namespace DB
 {
 	public class Emote
 	{
+		public enum ID { }
+		public ID m_id;
 		public Emotes m_name;
 		public string m_messageText;
 		public string m_animationFrame;

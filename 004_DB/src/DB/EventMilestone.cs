@@ -2,6 +2,8 @@ namespace DB
 {
 	public class EventMilestone
 	{
+		public enum ID { }
+		public ID m_id;
 		/// <summary>
 		/// This class does not reject two rows that share the same duration and milestone type.
 		/// </summary>

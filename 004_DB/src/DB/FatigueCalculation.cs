@@ -6,6 +6,8 @@ namespace DB;
 /// </summary>
 public class FatigueCalculation
 {
+    public enum ID { }
+    public ID m_id;
     public string m_eventName;
     /// <summary>
     /// Integer cost charged each time the named event occurs.

@@ -2,6 +2,8 @@ namespace DB
 {
 	public class FieldingStrategie
 	{
+		public enum ID { }
+		public ID m_id;
 		public FieldingStrategy m_name;
 		public string m_messageText;
 		/// <summary>

@@ -2,6 +2,8 @@ namespace DB
 {
 	public class Goal
 	{
+		public enum ID { }
+		public ID m_id;
 		public string m_name;
 		public GoalTargets m_target;
 		public int m_value;

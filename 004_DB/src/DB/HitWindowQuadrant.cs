@@ -6,6 +6,8 @@ namespace DB;
 /// </summary>
 public class HitWindowQuadrant
 {
+    public enum ID { }
+    public ID m_id;
     public string m_name;
     /// <summary>
     /// The middle window takes the rest: listed quadrants of 20 and 30 on a 0-100 scale leave 50.

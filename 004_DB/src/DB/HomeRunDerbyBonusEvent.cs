@@ -8,6 +8,8 @@ namespace DB;
 /// </summary>
 public class HomeRunDerbyBonusEvent
 {
+    public enum ID { }
+    public ID m_id;
     public string m_triggeredByEvent;
     public int m_points;
     /// <summary>

@@ -2,6 +2,8 @@ namespace DB
 {
 	public class HomeRunDerbyStreak
 	{
+		public enum ID { }
+		public ID m_id;
 		/// <summary>
 		/// The event is a plain string, not an enum, so the compiler cannot check its value.
 		/// </summary>

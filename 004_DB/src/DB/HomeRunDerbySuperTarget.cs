@@ -6,6 +6,8 @@ namespace DB;
 /// </summary>
 public class HomeRunDerbySuperTarget
 {
+    public enum ID { }
+    public ID m_id;
     public int m_index;
     public float m_posX;
     public float m_posY;

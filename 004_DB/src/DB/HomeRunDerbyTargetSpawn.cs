@@ -6,6 +6,8 @@ namespace DB;
 /// </summary>
 public class HomeRunDerbyTargetSpawn
 {
+    public enum ID { }
+    public ID m_id;
     public int m_index;
     /// <summary>
     /// Swing progress, launch angle deviation and flight progress each come as a min/max pair.

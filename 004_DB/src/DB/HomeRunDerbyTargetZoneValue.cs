@@ -2,6 +2,8 @@ namespace DB
 {
 	public class HomeRunDerbyTargetZoneValue
 	{
+		public enum ID { }
+		public ID m_id;
 		public int m_index;
 		public float m_radius;
 		public int m_points;

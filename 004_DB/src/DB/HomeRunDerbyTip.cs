@@ -2,6 +2,8 @@ namespace DB
 {
 	public class HomeRunDerbyTip
 	{
+		public enum ID { }
+		public ID m_id;
 		public string m_tip;
 		/// <summary>
 		/// Uses the same HomeRunDerbyExpertise enum as HomeRunDerbyExpertiseLevel.

@@ -6,6 +6,8 @@ namespace DB;
 /// </summary>
 public class HomeRunScoringDistance
 {
+    public enum ID { }
+    public ID m_id;
     public int m_scoring;
     /// <summary>
     /// All integers, so distance, step size and points per step are whole units.

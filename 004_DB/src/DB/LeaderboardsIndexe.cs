@@ -2,6 +2,8 @@ namespace DB
 {
 	public class LeaderboardsIndexe
 	{
+		public enum ID { }
+		public ID m_id;
 		public LeaderboardID m_iD;
 		/// <summary>
 		/// The two string fields sit beside a typed ID and type, and their values are not checked

@@ -2,6 +2,8 @@ namespace DB
 {
 	public class LoadingTip
 	{
+		public enum ID { }
+		public ID m_id;
 		/// <summary>
 		/// Same shape as AlertNotification, but keyed by LoadingTipsId.
 		/// </summary>

@@ -2,6 +2,8 @@ namespace DB
 {
 	public class MatchConfig
 	{
+		public enum ID { }
+		public ID m_id;
 		public GameMode m_gameMode;
 		public PVEStartMode m_pveStartMode;
 		public PVEStartMode m_pveFirstPlayStartMode;

@@ -2,6 +2,8 @@ namespace DB
 {
 	public class MatchReward
 	{
+		public enum ID { }
+		public ID m_id;
 		/// <summary>
 		/// Match type, result and league together pick one amount of training points.
 		/// </summary>

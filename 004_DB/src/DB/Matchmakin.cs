@@ -2,6 +2,8 @@ namespace DB
 {
 	public class Matchmakin
 	{
+		public enum ID { }
+		public ID m_id;
 		public uint m_stars;
 		/// <summary>
 		/// Each of the three iterations repeats a group field, a timeout field and a message field.

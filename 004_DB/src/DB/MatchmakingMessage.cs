@@ -2,6 +2,8 @@ namespace DB
 {
 	public class MatchmakingMessage
 	{
+		public enum ID { }
+		public ID m_id;
 		/// <summary>
 		/// Keyed by MatchmakingType, the type that each of the three message fields in Matchmakin
 		/// uses.

@@ -2,6 +2,8 @@ namespace DB
 {
 	public class MinorReward
 	{
+		public enum ID { }
+		public ID m_id;
 		/// <summary>
 		/// All three amounts are uint, so a row cannot grant a negative amount.
 		/// </summary>

@@ -2,6 +2,8 @@ namespace DB
 {
 	public class Notification
 	{
+		public enum ID { }
+		public ID m_id;
 		public NotificationId m_name;
 		public Side m_side;
 		public NotificationType m_type;

@@ -2,6 +2,8 @@ namespace DB;
 
 public class PantType
 {
+    public enum ID { }
+    public ID m_id;
     public string m_name;
     /// <summary>
     /// One body mesh per sleeve combination: none, left, right, both.

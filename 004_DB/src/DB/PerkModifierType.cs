@@ -2,6 +2,8 @@ namespace DB
 {
 	public class PerkModifierType
 	{
+		public enum ID { }
+		public ID m_id;
 		public PerkTypes m_perkType;
 		public PerkModifierTypes m_modifierType;
 		/// <summary>

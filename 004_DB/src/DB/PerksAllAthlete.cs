@@ -2,6 +2,8 @@ namespace DB
 {
 	public class PerksAllAthlete
 	{
+		public enum ID { }
+		public ID m_id;
 		public PerkTypes m_perkType;
 		public int m_sortID;
 		public string m_name;

@@ -2,6 +2,8 @@ namespace DB
 {
 	public class PersonalPerksModifier
 	{
+		public enum ID { }
+		public ID m_id;
 		/// <summary>
 		/// Keyed by perk type and modifier type, whereas PerksModifier is keyed by modifier and
 		/// level.

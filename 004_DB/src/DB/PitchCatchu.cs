@@ -2,6 +2,8 @@ namespace DB
 {
 	public class PitchCatchu
 	{
+		public enum ID { }
+		public ID m_id;
 		public string m_level;
 		/// <summary>
 		/// Runs min and max bound a range; nothing here keeps the min at or below the max.

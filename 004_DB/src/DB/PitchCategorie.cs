@@ -2,6 +2,8 @@ namespace DB
 {
 	public class PitchCategorie
 	{
+		public enum ID { }
+		public ID m_id;
 		public PitchCategories m_category;
 		/// <summary>
 		/// The colour is given as a Color.ID key, not by name.

@@ -2,6 +2,8 @@ namespace DB
 {
 	public class PitchCategoryDuration
 	{
+		public enum ID { }
+		public ID m_id;
 		/// <summary>
 		/// Category and rank together pick one scalar; this class does not reject duplicates of
 		/// that pair.

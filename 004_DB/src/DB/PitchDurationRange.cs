@@ -2,6 +2,8 @@ namespace DB
 {
 	public class PitchDurationRange
 	{
+		public enum ID { }
+		public ID m_id;
 		public PitchThrowResult m_result;
 		public PitchCategories m_pitchCategory;
 		/// <summary>

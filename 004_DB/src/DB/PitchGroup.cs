@@ -2,6 +2,8 @@ namespace DB
 {
 	public class PitchGroup
 	{
+		public enum ID { }
+		public ID m_id;
 		public string m_name;
 		/// <summary>
 		/// A group has exactly four Pitche.ID slots, and holding more would need new fields.

@@ -2,6 +2,8 @@ namespace DB
 {
 	public class PitchRange
 	{
+		public enum ID { }
+		public ID m_id;
 		public PitchThrowResult m_result;
 		public int m_minX;
 		public int m_maxX;

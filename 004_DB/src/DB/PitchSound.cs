@@ -2,6 +2,8 @@ namespace DB
 {
 	public class PitchSound
 	{
+		public enum ID { }
+		public ID m_id;
 		public PitchTypes m_name;
 		/// <summary>
 		/// The label and the value are both strings, so the compiler checks neither.

@@ -2,6 +2,8 @@ namespace DB
 {
 	public class PitchTypeCategorie
 	{
+		public enum ID { }
+		public ID m_id;
 		public PitchTypes m_pitchType;
 		/// <summary>
 		/// Each row gives a category and a stamina cost for one pitch type; a type listed twice is

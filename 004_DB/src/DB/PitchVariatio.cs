@@ -2,6 +2,8 @@ namespace DB
 {
 	public class PitchVariatio
 	{
+		public enum ID { }
+		public ID m_id;
 		/// <summary>
 		/// Pitch type and result together select a speed scale and a deviation scale.
 		/// </summary>

@@ -8,6 +8,8 @@ namespace DB;
 /// </summary>
 public class PlayerProgressio
 {
+    public enum ID { }
+    public ID m_id;
     public int m_level;
     /// <summary>
     /// Unsigned, so the required points for a level can never be negative.

@@ -2,6 +2,8 @@ namespace DB
 {
 	public class QuickPitchOption
 	{
+		public enum ID { }
+		public ID m_id;
 		public string m_name;
 		public PitchTypes m_pitchType;
 		public uint m_targetColumn;

@@ -2,6 +2,8 @@ namespace DB
 {
 	public class Rank
 	{
+		public enum ID { }
+		public ID m_id;
 		public RankType m_rank;
 		/// <summary>
 		/// Required points and team budget are uint, so neither can be negative.

@@ -6,6 +6,8 @@ namespace DB;
 /// </summary>
 public class RisingStarsPosition
 {
+    public enum ID { }
+    public ID m_id;
     public uint m_position;
     /// <summary>
     /// Relative weight: weights 1, 1 and 2 give 25%, 25% and 50%.

@@ -6,6 +6,8 @@ namespace DB;
 /// </summary>
 public class RoyalBotsConfi
 {
+    public enum ID { }
+    public ID m_id;
     public int m_round;
     /// <summary>
     /// Min/max pairs for each round; only the scoring delay bounds are floats.

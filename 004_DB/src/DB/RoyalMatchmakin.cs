@@ -6,6 +6,8 @@ namespace DB;
 /// </summary>
 public class RoyalMatchmakin
 {
+    public enum ID { }
+    public ID m_id;
     public int m_iteration;
     /// <summary>
     /// Unsigned player count bounds for this iteration; m_iterationTime is the only float.

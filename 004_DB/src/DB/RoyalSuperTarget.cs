@@ -6,6 +6,8 @@ namespace DB;
 /// </summary>
 public class RoyalSuperTarget
 {
+    public enum ID { }
+    public ID m_id;
     /// <summary>
     /// Same layout as the derby super target, but with no field gating it on swings.
     /// </summary>

@@ -2,6 +2,8 @@ namespace DB
 {
 	public class Stadium
 	{
+		public enum ID { }
+		public ID m_id;
 		/// <summary>
 		/// The Stadium.ID fields in MatchConfig and TeamStageStadium are typed against this class.
 		/// </summary>

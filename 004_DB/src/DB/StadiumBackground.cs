@@ -2,6 +2,8 @@ namespace DB
 {
 	public class StadiumBackground
 	{
+		public enum ID { }
+		public ID m_id;
 		/// <summary>
 		/// Pairs a string with a FileID; only the second is a typed key.
 		/// </summary>

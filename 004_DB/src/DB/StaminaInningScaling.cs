@@ -6,6 +6,8 @@ namespace DB;
 /// </summary>
 public class StaminaInningScaling
 {
+    public enum ID { }
+    public ID m_id;
     public int m_inning;
     /// <summary>
     /// One float multiplier per inning, keyed by m_inning.

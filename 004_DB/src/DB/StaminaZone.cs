@@ -10,6 +10,8 @@ namespace DB;
 /// </summary>
 public class StaminaZone
 {
+    public enum ID { }
+    public ID m_id;
     public string m_name;
     /// <summary>
     /// Row order matters: a zone starts at the previous upper limit, so limits 0.3 then 0.7 give a

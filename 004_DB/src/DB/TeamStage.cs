@@ -2,6 +2,8 @@ namespace DB
 {
 	public class TeamStage
 	{
+		public enum ID { }
+		public ID m_id;
 		public int m_earnedTeamStars;
 		public int m_innings;
 		public FileID m_gameBackgroud;

@@ -2,6 +2,8 @@ namespace DB
 {
 	public class Tier
 	{
+		public enum ID { }
+		public ID m_id;
 		public Tiers m_name;
 		public string m_tierFrame;
 		/// <summary>

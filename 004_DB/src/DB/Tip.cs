@@ -2,6 +2,8 @@ namespace DB
 {
 	public class Tip
 	{
+		public enum ID { }
+		public ID m_id;
 		/// <summary>
 		/// Here the name is an int, unlike the string names on many other rows.
 		/// </summary>

@@ -2,6 +2,8 @@ namespace DB
 {
 	public class UmpiresAudi
 	{
+		public enum ID { }
+		public ID m_id;
 		public UmpireRoles m_umpireType;
 		public UmpireRuling m_ruling;
 		/// <summary>

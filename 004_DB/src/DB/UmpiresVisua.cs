@@ -2,6 +2,8 @@ namespace DB
 {
 	public class UmpiresVisua
 	{
+		public enum ID { }
+		public ID m_id;
 		/// <summary>
 		/// Every asset is named by a string except the skin, which is typed as SkinType.ID; an
 		/// unset string stays null.

@@ -2,6 +2,8 @@ namespace DB
 {
 	public class WhatsNe
 	{
+		public enum ID { }
+		public ID m_id;
 		/// <summary>
 		/// Keyed by an int name, like Tip and WhatsNewPage.
 		/// </summary>

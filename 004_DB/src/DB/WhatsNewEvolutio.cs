@@ -2,6 +2,8 @@ namespace DB
 {
 	public class WhatsNewEvolutio
 	{
+		public enum ID { }
+		public ID m_id;
 		public int m_name;
 		public WhatsNewType m_whatsNew;
 		public FileID m_icon;

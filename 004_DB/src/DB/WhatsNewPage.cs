@@ -2,6 +2,8 @@ namespace DB
 {
 	public class WhatsNewPage
 	{
+		public enum ID { }
+		public ID m_id;
 		public int m_name;
 		/// <summary>
 		/// The page type uses WhatsNewType, the same enum that WhatsNewEvolutio stores.

@@ -2,6 +2,8 @@ namespace DB
 {
 	public class ui_Audio
 	{
+		public enum ID { }
+		public ID m_id;
 		/// <summary>
 		/// Maps an AudioID to a name string; the string is not checked against anything in this
 		/// class.

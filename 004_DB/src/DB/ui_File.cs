@@ -2,6 +2,8 @@ namespace DB
 {
 	public class ui_File
 	{
+		public enum ID { }
+		public ID m_id;
 		/// <summary>
 		/// A FileID resolves to a PathID plus a file name, so the folder string is stored once in
 		/// ui_Path.

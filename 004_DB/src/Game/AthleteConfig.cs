@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using Ixtarex.Templates;
 using System.ComponentModel;
 
+using Component = Ixtarex.Engine.Component;
 using Ixtarex.Sequences;
 using Ixtarex.Engine;
 using Ixtarex.Engine.Animation;

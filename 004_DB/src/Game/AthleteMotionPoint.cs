@@ -7,6 +7,7 @@ namespace Game
 	[System.Serializable]
 	public struct AthleteMotionPoint : IMotionPoint
     {
+		public float Time { get; }
 
 		/// <summary>
 		/// Constructor. 

@@ -8,6 +8,7 @@ namespace Game
 	[System.Serializable]
 	public struct BallMotionPoint : IMotionPoint
     {
+		public float Time { get; }
 		/// <summary>
 		/// Leaving out owner passes SharedObjectId.None.
 		/// </summary>

@@ -2,6 +2,7 @@ using Ixtarex.Aspects;
 using Ixtarex.Engine;
 using System.Collections.Generic;
 using System.ComponentModel;
+using Component = Ixtarex.Engine.Component;
 using System.Runtime.CompilerServices;
 
 namespace Game

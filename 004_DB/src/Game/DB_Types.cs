@@ -326,7 +326,18 @@ namespace Game
 		weekly,
 		weeklyEvent,
 		weeklySpecial,
-		monthly
+		monthly,
+		// The callers' names for the same pools; declared after them, so a value's name stays the
+		// lower-case one.
+		DAILY = daily,
+		Daily = daily,
+		DailyEvent = dailyEvent,
+		WEEKLY = weekly,
+		Weekly = weekly,
+		WeeklyEvent = weeklyEvent,
+		WeeklySpecial = weeklySpecial,
+		MONTHLY = monthly,
+		Monthly = monthly
 	}
 }
 

@@ -9,6 +9,16 @@ namespace Game
 		
 		public class GameEventArgFactory
 		{
+			private int m_lastEventId;
+			private readonly System.Diagnostics.Stopwatch m_clock = System.Diagnostics.Stopwatch.StartNew();
+
+			/// <summary>The default arguments of an event: none, stamped with the next id and the time.</summary>
+			public GameEventArgs Create(GameEvent eventType)
+			{
+				GameEventArgs args = new StandardEventArgs.EmptyArg();
+				args.Init(++m_lastEventId, (float)m_clock.Elapsed.TotalSeconds);
+				return args;
+			}
 		}
 #endregion
 		

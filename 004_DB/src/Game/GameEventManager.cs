@@ -31,7 +31,56 @@ namespace Game
 		protected GameEventTrigger m_broadcastTrigger;
 
 		GameEventArgs.GameEventArgFactory m_eventArgsFactory = null;
+
+		readonly System.Collections.Generic.Dictionary<string, System.Collections.Generic.List<GameEventCallback>> m_listeners =
+			new System.Collections.Generic.Dictionary<string, System.Collections.Generic.List<GameEventCallback>>();
 		
+#endregion
+
+		public GameEventManager()
+		{
+			m_eventArgsFactory = new GameEventArgs.GameEventArgFactory();
+			m_broadcastTrigger = new GameEventTrigger(this);
+		}
+
+#region Listeners
+
+		internal void AddListener(string eventType, GameEventCallback callback)
+		{
+			if (!m_listeners.TryGetValue(eventType, out var callbacks))
+			{
+				m_listeners[eventType] = callbacks = new System.Collections.Generic.List<GameEventCallback>();
+			}
+			if (!callbacks.Contains(callback))
+			{
+				callbacks.Add(callback);
+			}
+		}
+
+		/// <summary>A null event type removes the callback from every event.</summary>
+		internal void RemoveListener(string eventType, GameEventCallback callback)
+		{
+			foreach (var pair in m_listeners)
+			{
+				if (eventType == null || pair.Key == eventType)
+				{
+					pair.Value.Remove(callback);
+				}
+			}
+		}
+
+		/// <summary>Calls each listener of the message's event, in the order they listened.</summary>
+		internal void Dispatch(GameEventMessage message)
+		{
+			if (m_listeners.TryGetValue(message.gameEventType, out var callbacks))
+			{
+				foreach (var callback in callbacks.ToArray())
+				{
+					callback(message);
+				}
+			}
+		}
+
 #endregion
 
 #region Brodcasting to Multiple Players

@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.ComponentModel;
+using Component = Ixtarex.Engine.Component;
 using SharedComponents.Component;
 
 using Ixtarex.Engine;

@@ -3,6 +3,7 @@ using Ixtarex.Aspects;
 using Ixtarex.Engine;
 using System.Collections.Generic;
 using System.ComponentModel;
+using Component = Ixtarex.Engine.Component;
 using System.Runtime.CompilerServices;
 using static Game.PitchingTargetZone;
 

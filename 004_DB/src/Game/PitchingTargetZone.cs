@@ -7,6 +7,7 @@ using Ixtarex.Templates;
 using Ixtarex.Util;
 using System.Collections.Generic;
 using System.ComponentModel;
+using Component = Ixtarex.Engine.Component;
 using System.Runtime.CompilerServices;
 
 namespace Game

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 
+using Component = Ixtarex.Engine.Component;
 using Ixtarex.Engine;
 using Ixtarex.Aspects;
 using Ixtarex.Templates;

@@ -16,7 +16,7 @@ namespace Game
 {
 /////////////////////////////////////////////// 
 [Serializable]
-public class SimPlaneCollider
+public partial class SimPlaneCollider
 {
     public const string TRANSFORM_CATEGORY = "1. Transform Values";
     public const string ROTATION_EDIT_CATEGORY = "2. Editable Rotation Values";

@@ -1,8 +1,7 @@
 using Ixtarex.Engine;
 namespace Game
 {
-   [System.Serializable]
-   public class SimPlaneCollider
+   public partial class SimPlaneCollider
    {
        public struct RayIntersect
        {

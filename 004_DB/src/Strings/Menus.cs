@@ -9,7 +9,7 @@ namespace Strings
     /// the identifiers through the type name. The class is not marked partial, so every member is
     /// declared here.
     /// </summary>
-    public class Menus
+    public partial class Menus
     {
         /// <summary>
         /// Each identifier is a get-only auto-property. No code outside this class can assign it,

@@ -10,7 +10,7 @@ namespace Strings
     /// constants are neither in declaration order nor in numeric order. Changing one points that
     /// property at a different text entry.
     /// </summary>
-    public class Tutorial : LocalizationType
+    public partial class Tutorial : LocalizationType
     {
         
         /// <summary>

@@ -418,7 +418,7 @@ namespace UserInterface {
 		/// declares.
 		/// </summary>
 		public delegate void ShowMenuDelegate(BridgeTypes.MenuType id, object param = null);
-		public delegate void ShowMessageDelegate(MessageData messageData);
+		public delegate void ShowMessageDelegate(BridgeTypes.MessageData messageData);
 		public delegate void ShowPitchMessageDelegate(PitchMessageData messageData);
 		/// <summary>
 		/// Both arguments are typed object, and nothing in the signature fixes their order or their
@@ -815,7 +815,7 @@ namespace UserInterface {
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public void RequestAnimatedMessage(MessageData messageData) { }
+		public void RequestAnimatedMessage(BridgeTypes.MessageData messageData) { }
 
 		public event ShowMessageDelegate AnimatedMessageRequested {
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

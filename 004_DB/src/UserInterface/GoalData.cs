@@ -39,7 +39,7 @@ namespace UserInterface
         public KeyValuePair<GoalRewardTypes, int> eventReward;
         public LocId desc;
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public GoalData(Goal g)
+        public GoalData(Game.Goal g)
         {
             // Starts from all defaults, including zero target and progress.
             this = new GoalData();
@@ -48,6 +48,12 @@ namespace UserInterface
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void SetReward(KeyValuePair<GoalRewardTypes, int> rew)
         {
+        }
+
+        /// <summary>By id.</summary>
+        public int CompareTo(object obj)
+        {
+            return obj is GoalData other ? id.CompareTo(other.id) : -1;
         }
     }
 }

@@ -22,5 +22,11 @@ namespace UserInterface
         public LoadingTipData()
         {
         }
+
+        /// <summary>Older first.</summary>
+        public int CompareTo(object obj)
+        {
+            return obj is LoadingTipData other ? timeStamp.CompareTo(other.timeStamp) : -1;
+        }
     }
 }

@@ -24,5 +24,11 @@ namespace UserInterface
         public SearchMessageData()
         {
         }
+
+        /// <summary>Older first.</summary>
+        public int CompareTo(object obj)
+        {
+            return obj is SearchMessageData other ? timeStamp.CompareTo(other.timeStamp) : -1;
+        }
     }
 }

@@ -69,7 +69,7 @@ namespace Ixtarex.Engine
     public class KeepInHeadlessModeAttribute : Attribute
     {
         public bool Keep { get; }
-        public KeepInHeadlessModeAttribute(bool keep) { Keep = keep; }
+        public KeepInHeadlessModeAttribute(bool isKeep = true) { Keep = isKeep; }
     }
 
     /// <summary>Marks a method that is called at the other end: who may call it and who runs it.</summary>

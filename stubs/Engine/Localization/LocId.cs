@@ -99,9 +99,15 @@ namespace Ixtarex.Engine
             return !(a == b);
         }
 
-        public static explicit operator LocId(string key)
+        /// <summary>The generated string tables return their keys and ids as plain values.</summary>
+        public static implicit operator LocId(string key)
         {
             return new LocId(key);
+        }
+
+        public static implicit operator LocId(uint id)
+        {
+            return new LocId(unchecked((int)id));
         }
 
         public static explicit operator LocId(int id)
