@@ -1,4 +1,5 @@
 // Stand-in: the engine's JSON helpers: reading an asset file's root object, and parsing text.
+using Ixtarex.Engine;
 using Newtonsoft.Json.Linq;
 
 namespace Ixtarex.Util
