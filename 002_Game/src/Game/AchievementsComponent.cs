@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Ixtarex.Engine;
 using Ixtarex.Aspects;
+using TableLoader = Ixtarex.Engine.TableLoader;
 
 namespace Game
 {

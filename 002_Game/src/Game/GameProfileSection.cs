@@ -3,6 +3,7 @@ using System.Text;
 using System.Threading.Tasks;
 using Ixtarex.Engine;
 using Ixtarex.OnlinePlatform;
+using Ixtarex.OnlinePlatform.Api;
 using Ixtarex.Templates;
 using Newtonsoft.Json.Linq;
 

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Ixtarex.Engine;
+using TableLoader = Ixtarex.Engine.TableLoader;
 
 namespace Game
 {

@@ -12,6 +12,7 @@ using Game.Base;
 using UserInterface;
 using Ixtarex.Logs;
 using Ixtarex.VSSFramework;
+using TableLoader = Ixtarex.Engine.TableLoader;
 
 namespace Game
 {

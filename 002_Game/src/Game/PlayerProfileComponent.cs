@@ -23,6 +23,7 @@ using System.Threading;
 using Ixtarex.Aspects;
 using Ixtarex.Casper;
 using Ixtarex.DeltaDNA;
+using TableLoader = Ixtarex.Engine.TableLoader;
 
 namespace Game
 {

@@ -1,4 +1,5 @@
 using Ixtarex.Engine;
+using Ixtarex.Engine.TableLoader;
 using Ixtarex.OnlinePlatform;
 
 namespace Game
@@ -16,7 +17,7 @@ namespace Game
         public string Table { get; set; }
 
         /// <summary>The table of that name of the component's workbook; null when there is none.</summary>
-        public T GetTable<T>(string name) where T : class, new()
+        public T GetTable<T>(string name) where T : class, ITableData, new()
         {
             database ??= Database.Load(DatabasePath);
             return database?.GetTable<T>(name);

@@ -18,7 +18,7 @@ namespace Ixtarex.Engine.TableLoader
         }
     }
 
-    public class GenericTable<TKey, TElement> : IEnumerable<TElement>
+    public class GenericTable<TKey, TElement> : IEnumerable<TElement>, ITableData
     {
         public GenericTable() : this(null) { }
 
@@ -56,6 +56,22 @@ namespace Ixtarex.Engine.TableLoader
             return Table.ContainsKey(key);
         }
 
+        public IEnumerable<TKey> Keys
+        {
+            get { return Table.Keys; }
+        }
+
+        public void FillDataWithTable(Ixtarex.Engine.Database.Table table)
+        {
+            FillDataWithTableImpl(table);
+        }
+
+        /// <summary>Adds one element per row of the table.</summary>
+        protected virtual void FillDataWithTableImpl(Ixtarex.Engine.Database.Table table)
+        {
+            TableRows.Fill(table, typeof(TElement), null, AddElement);
+        }
+
         public IEnumerator<TElement> GetEnumerator()
         {
             return Table.Values.GetEnumerator();
@@ -74,7 +90,7 @@ namespace Ixtarex.Engine.TableLoader
     }
 
     /// <summary>A table of rows without keys, in the order they were added.</summary>
-    public class GenericListTable<TElement> : IEnumerable<TElement>
+    public class GenericListTable<TElement> : IEnumerable<TElement>, ITableData
     {
         public List<TElement> Table { get; } = new List<TElement>();
 
@@ -88,6 +104,18 @@ namespace Ixtarex.Engine.TableLoader
         public virtual int GetElementTypeColumnIndex(Ixtarex.Engine.Database.Table table)
         {
             return -1;
+        }
+
+        public void FillDataWithTable(Ixtarex.Engine.Database.Table table)
+        {
+            FillDataWithTableImpl(table);
+        }
+
+        /// <summary>Adds one element per row, of the class the type column names when there is one.</summary>
+        protected virtual void FillDataWithTableImpl(Ixtarex.Engine.Database.Table table)
+        {
+            int typeColumn = GetElementTypeColumnIndex(table);
+            TableRows.Fill(table, typeof(TElement), typeColumn < 0 ? null : row => GetElementType(row[typeColumn] as string), AddElement);
         }
 
         public virtual void AddElement(object element)
