@@ -16,5 +16,6 @@ namespace DBGame
         public bool m_droneFollowPlayer;
         public string m_fireDroneAnimation;
         public string m_iconID;
+        public string m_aimVFX;
     }
 }

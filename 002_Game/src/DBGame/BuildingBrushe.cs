@@ -1,6 +1,6 @@
 namespace DBGame
 {
-    /// <summary>A row of the database table m_buildingBrushes.</summary>
+    /// <summary>The brush that shows where a building piece will be placed.</summary>
     public class BuildingBrushe
     {
         /// <summary>The row's index in m_buildingBrushes; the named values are rows that the code refers to.</summary>
@@ -8,7 +8,8 @@ namespace DBGame
         {
         }
 
-        public BuildingPiece.ID m_name;
+        public string m_name;
+        public BuildingPiece.ID m_pieceType;
         public string m_brushTemplate;
     }
 }

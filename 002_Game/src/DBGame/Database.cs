@@ -73,6 +73,9 @@ namespace DBGame
         public List<CharacterMovement> m_characterMovements = new List<CharacterMovement>();
         public List<MusicType> m_musicTypes = new List<MusicType>();
         public List<MonorailPath> m_monorailPaths = new List<MonorailPath>();
+        public List<PooledTemplate> m_pooledTemplates = new List<PooledTemplate>();
+        public List<TruceEffect> m_truceEffects = new List<TruceEffect>();
+        public List<BetaUserChestDrop> m_betaUserChestDrops = new List<BetaUserChestDrop>();
         public GlobalNullEntrie m_globalNullEntries = new GlobalNullEntrie();
         public GlobalLineOfSightSetting m_globalLineOfSightSettings = new GlobalLineOfSightSetting();
         public GlobalPlayerConfig m_globalPlayerConfigs = new GlobalPlayerConfig();
@@ -157,6 +160,9 @@ namespace DBGame
         public CharacterMovement Get(CharacterMovement.ID id) { return m_characterMovements[(int)id]; }
         public MusicType Get(MusicType.ID id) { return m_musicTypes[(int)id]; }
         public MonorailPath Get(MonorailPath.ID id) { return m_monorailPaths[(int)id]; }
+        public PooledTemplate Get(PooledTemplate.ID id) { return m_pooledTemplates[(int)id]; }
+        public TruceEffect Get(TruceEffect.ID id) { return m_truceEffects[(int)id]; }
+        public BetaUserChestDrop Get(BetaUserChestDrop.ID id) { return m_betaUserChestDrops[(int)id]; }
 
         public bool ToID(uint index, ref BotPassiveEffect.ID id) { return ToID(m_botPassiveEffects, index, ref id); }
         public bool ToID(uint index, ref OrbHealthLevel.ID id) { return ToID(m_orbHealthLevels, index, ref id); }
@@ -185,7 +191,7 @@ namespace DBGame
         public bool Find(NotificationType key, out Notification.ID id) { return Find(m_notifications, row => row.m_name == key, out id); }
         public bool Find(SponsorItem.ID key, out SponsorActionManagerProbabilitie.ID id) { return Find(m_sponsorActionManagerProbabilities, row => row.m_name == key, out id); }
         public bool Find(string key, out BuildingPiece.ID id) { return Find(m_buildingPieces, row => row.m_name == key, out id); }
-        public bool Find(BuildingPiece.ID key, out BuildingBrushe.ID id) { return Find(m_buildingBrushes, row => row.m_name == key, out id); }
+        public bool Find(BuildingPiece.ID key, out BuildingBrushe.ID id) { return Find(m_buildingBrushes, row => row.m_pieceType == key, out id); }
         public bool Find(MovementStateType key, out CharacterMovementSetting.ID id) { return Find(m_characterMovementSettings, row => row.m_name == key, out id); }
         public bool Find(MovementStateType key, out CharacterMovementVisual.ID id) { return Find(m_characterMovementVisuals, row => row.m_name == key, out id); }
         public bool Find(string key, out BattleChest.ID id) { return Find(m_battleChests, row => row.m_name == key, out id); }

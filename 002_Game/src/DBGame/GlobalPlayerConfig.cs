@@ -12,5 +12,15 @@ namespace DBGame
         public string m_aimingDroneVFXBone;
         public VFX.ID m_droneSpawnFX;
         public VFX.ID m_droneDeSpawnFX;
+        public float m_openingChestCameraDistanceGain;
+        public float m_openingChestCameraDistanceLerpInTime;
+        public float m_openingChestCameraDistanceLerpOutTime;
+        public float m_grindRailCameraDistanceGain;
+        public float m_grindRailCameraDistanceLerpInTime;
+        public float m_grindRailCameraDistanceLerpOutTime;
+        public float m_gameStartCameraDistanceGain;
+        public Vector.ID m_playerCameraOffset;
+        public float m_gameEndCameraLerpTime;
+        public Vector.ID m_gameEndCameraOffset;
     }
 }

@@ -10,5 +10,9 @@ namespace DBGame
 
         public string m_name;
         public VFX.ID m_collectibleTemplate;
+        public VFX.ID m_equippedTemplate;
+        public string m_dominantHandAttachBone;
+        public string m_offHandAttachBone;
+        public string m_muzzleBoneName;
     }
 }
