@@ -1,9 +1,7 @@
-using Data;
 using Ixtarex.Engine;
 using Game;
 using UserInterface;
 using UserInterface.BridgeTypes;
-using Game.OnlinePlatform;
 using Ixtarex.OnlinePlatform;
 
 namespace TORBELIX

@@ -5,7 +5,6 @@ using Ixtarex.Components;
 using Ixtarex.Engine;
 using Ixtarex.Templates;
 using Ixtarex.Util;
-using Basic;
 using DBGame;
 using Game.Components;
 using Game;

@@ -1,6 +1,6 @@
 using Ixtarex;
 using Ixtarex.Engine;
-using Ixtarex.Engine.InputManager;
+using static Ixtarex.Engine.InputManager;
 using Ixtarex.Aspects;
 using System;
 using UserInterface;

@@ -1,6 +1,5 @@
 using Ixtarex.Aspects;
 using Ixtarex.Engine;
-using SharedComponents.Extensions;
 using SharedComponents.Utilities.Animation;
 using SharedComponents.UserInterface;
 using System;

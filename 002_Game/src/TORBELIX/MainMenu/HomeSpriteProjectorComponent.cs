@@ -1,5 +1,4 @@
 using Ixtarex.Engine;
-using SharedComponents.Extensions;
 using SharedComponents.UserInterface;
 using UserInterface;
 using UserInterface.Core;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Ixtarex.Engine;
 using TORBELIX.sim;
-using TORBELIX.StateMachine;
 using Game.Components.Online.OptionalSynchronization;
 using Ixtarex.Templates;
 

@@ -5,7 +5,6 @@ using System.Diagnostics;
 using UserInterface.AudioTypes;
 using Game;
 using Ixtarex.Engine;
-using Game.GameObjectTypes;
 using DBGame;
 using Ixtarex.Recast;
 using Ixtarex.Aspects;

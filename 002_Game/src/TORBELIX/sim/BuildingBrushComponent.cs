@@ -10,7 +10,6 @@ using Ixtarex.Engine.PhysX;
 using Ixtarex.Logs;
 using Ixtarex.Templates;
 using Ixtarex.Util;
-using Basic;
 using Game.Utils;
 using Game;
 

@@ -1,6 +1,5 @@
 using Ixtarex.Engine;
 using Ixtarex.Engine.PhysX;
-using SharedComponents.SerializableStructure;
 using Game;
 
 namespace TORBELIX.sim

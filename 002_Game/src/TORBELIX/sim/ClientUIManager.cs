@@ -3,7 +3,6 @@ namespace TORBELIX.sim;
 using Game;
 using DBGame;
 using Game.Components.Sim;
-using Game.Components.Sim.Equipment;
 using Ixtarex.Aspects;
 using Ixtarex.Engine;
 using UserInterface;

@@ -8,7 +8,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using Component = Ixtarex.Engine.Component;
 using UserInterface;
-using Ixtarex.Engine.InputManager;
+using static Ixtarex.Engine.InputManager;
 using SharedComponents.UserInterface;
 
 namespace TORBELIX.sim

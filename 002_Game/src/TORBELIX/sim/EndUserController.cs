@@ -5,7 +5,7 @@ using Ixtarex.Engine.PhysX;
 using Ixtarex.Util;
 using static Ixtarex.Engine.Vector2;
 using static Ixtarex.Engine.Vector3;
-using Ixtarex.Engine.InputManager;
+using static Ixtarex.Engine.InputManager;
 using SharedComponents.UserInterface;
 using static Ixtarex.Engine.KeyboardEvent;
 using static Ixtarex.Engine.MouseTouchEvent;

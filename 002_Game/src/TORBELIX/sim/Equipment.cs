@@ -1,6 +1,5 @@
 using Ixtarex.Engine;
 using Game.Components.Sim;
-using Game.Components.Sim.Equipment;
 using DBGame;
 
 namespace TORBELIX.sim;

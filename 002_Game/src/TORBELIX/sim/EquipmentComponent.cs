@@ -1353,7 +1353,7 @@ namespace TORBELIX.sim
                 // VFX are attached to the interpolated object when one exists, so they follow the
                 // smoothed position.
                 var position = player.m_position_interpolation != null ? player.m_position_interpolation.GameObject : GameObject;
-                var vfx = World.SpawnVFX(position, ability.Ability.Visuals.m_fireVFX, rotation: ability.Ability.FireVfxRotation, localPosition: position.WorldRotation * ability.Ability.FireVfxOffset);
+                var vfx = World.SpawnVFX(position, ability.Ability.Visuals.m_fireVFX, localRotation: ability.Ability.FireVfxRotation, localPosition: position.WorldRotation * ability.Ability.FireVfxOffset);
                 if (vfx != null)
                 {
                     firingState.FireVfx.Add(vfx);

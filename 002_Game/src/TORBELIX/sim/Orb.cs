@@ -161,7 +161,7 @@ namespace TORBELIX.sim
             // Only static orbs leave residue after collection.
             if (Collected && !isDynamic)
             {
-                residueGameObject = visualsRoot.World.SpawnPooled(visualsRoot, this.DBOrb.m_residueTemplate, worldPosition: originalWorldPosition);
+                residueGameObject = visualsRoot.World.SpawnPooled(visualsRoot, this.DBOrb.m_residueTemplate, worldPointGlobal: originalWorldPosition);
                 GearPlacementManagerComponent.OnSpawn(residueGameObject);
             }
 
@@ -169,7 +169,7 @@ namespace TORBELIX.sim
             // restores it.
             if (!Collected || IsChasing)
             {
-                orbGameObject = visualsRoot.World.SpawnPooled(visualsRoot, this.DBOrb.m_collectableTemplate, worldPosition: WorldPosition);
+                orbGameObject = visualsRoot.World.SpawnPooled(visualsRoot, this.DBOrb.m_collectableTemplate, worldPointGlobal: WorldPosition);
                 GearPlacementManagerComponent.OnSpawn(orbGameObject);
             }
         }
@@ -192,7 +192,7 @@ namespace TORBELIX.sim
         private void StartCollectFX()
         {
             // Effect spawns at the arrival point, not at the original position.
-            visualsRoot.World.SpawnVFXAsync(visualsRoot, this.DBOrb.m_pickupFXTemplate, worldPosition: WorldPosition);
+            visualsRoot.World.SpawnVFXAsync(visualsRoot, this.DBOrb.m_pickupFXTemplate, worldPointGlobal: WorldPosition);
         }
     }
 }

@@ -87,7 +87,7 @@ namespace TORBELIX.sim
             }
 
             var entity = World.GetDatabaseGame().Get(footprintID);
-            footprintGameObject = World.SpawnVFX(visualsRoot, entity.m_footprintTemplate, worldPosition: WorldPosition + HeightOffset, worldOrientation: worldOrientation);
+            footprintGameObject = World.SpawnVFX(visualsRoot, entity.m_footprintTemplate, worldPointGlobal: WorldPosition + HeightOffset, worldRotationGlobal: worldOrientation);
         }
 
         private void DespawnVisual()

@@ -8,14 +8,10 @@ using DBGame;
 using Ixtarex.Engine;
 using Ixtarex.Engine.Collision;
 using Ixtarex.Util;
-using GameFlow.Entities;
 using TORBELIX;
-using TORBELIX.gameflow;
 using TORBELIX.sim;
-using TORBELIX.sim.physics;
 using Game.Utils;
 using Ixtarex.Templates;
-using Game.Components.Audio;
 
 namespace TORBELIX.sim
 {

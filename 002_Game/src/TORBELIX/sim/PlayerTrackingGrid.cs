@@ -6,7 +6,6 @@ using DBGame;
 using System;
 using System.ComponentModel;
 using Component = Ixtarex.Engine.Component;
-using SharedComponents.UserInterface.Hud;
 using SharedComponents.UserInterface.Diagnostics.DebugRender;
 using Game.Components.Sim;
 using Ixtarex.Engine.Geom;

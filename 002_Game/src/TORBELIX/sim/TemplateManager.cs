@@ -99,6 +99,12 @@ namespace TORBELIX.sim
         {
             world.GetGlobalComponent<TemplateManagerComponent>()?.SpawnAsync(root, path, name, localPosition, localRotation);
         }
+
+        /// <summary>Spawns the template under root at a world point.</summary>
+        public static GameObject SpawnPooled(this World world, GameObject root, string path, Vector3 worldPointGlobal, string name = null)
+        {
+            return world.SpawnPooled(root, path, name, root.WorldToObject(worldPointGlobal));
+        }
     }
 
     /// <summary>

@@ -12,7 +12,7 @@ using Ixtarex.Sequences;
 using Ixtarex.Templates;
 using Newtonsoft.Json.Linq;
 using static TORBELIX.sim.EffectManagerComponent;
-using static DamageSource;
+using static TORBELIX.sim.DamageSource;
 
 namespace TORBELIX.sim
 {

@@ -32,6 +32,18 @@ namespace TORBELIX.sim
             world.GetGlobalComponent<VFXManagerComponent>()?.SpawnAsync(root, db.Get(vfx).m_name, name,
                 localPosition, localRotation);
         }
+
+        /// <summary>Spawns the effect under root at a world point and rotation (under parent instead, when given).</summary>
+        public static GameObject SpawnVFX(this World world, GameObject root, VFX.ID vfx, Vector3 worldPointGlobal, Quaternion? worldRotationGlobal = null, GameObject parent = null, string name = null)
+        {
+            var under = parent ?? root;
+            return world.SpawnVFX(under, vfx, name, under.WorldToObject(worldPointGlobal), under.WorldRotation.Inverse() * (worldRotationGlobal ?? Quaternion.Identity));
+        }
+
+        public static void SpawnVFXAsync(this World world, GameObject root, VFX.ID vfx, Vector3 worldPointGlobal, Quaternion? worldRotationGlobal = null, string name = null)
+        {
+            world.SpawnVFXAsync(root, vfx, name, root.WorldToObject(worldPointGlobal), root.WorldRotation.Inverse() * (worldRotationGlobal ?? Quaternion.Identity));
+        }
     }
 
     /// <summary>

@@ -18,7 +18,6 @@ using Ixtarex.Util.Functional;
 using Ixtarex.VSSFramework;
 using Ixtarex.VSSFramework.Customization;
 using SharedComponents;
-using static Template.TemplateDescriptorExtensions;
 using static UserInterface.AudioTypes;
 
 namespace TORBELIX.sim.Interactables

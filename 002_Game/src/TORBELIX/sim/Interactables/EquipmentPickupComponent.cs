@@ -9,7 +9,6 @@ using Ixtarex.Engine;
 using Ixtarex.Engine.Math;
 using Ixtarex.Input;
 using Ixtarex.Util;
-using Template;
 using Ixtarex.Engine.Components.SequenceUtils.Utils.SequenceUtils;
 using Ixtarex.LBS.Model;
 using Ixtarex.Online.UI.ScriptObjects.Convert;

@@ -17,7 +17,7 @@ using Game;
 namespace TORBELIX.sim.Interactables
 {
     [Ixtarex.Engine.Component("Interactables/Gear Pickup", false)]
-    public abstract class GearPickupComponent : CircularInteractableVolume, ISettableVisiblity
+    public abstract class GearPickupComponent : CircularInteractableVolume, ISettableVisiblity, ISponsorAction
     {
         /// <summary>
         /// Strategy object that supplies the item-specific rules; a subclass must assign it before

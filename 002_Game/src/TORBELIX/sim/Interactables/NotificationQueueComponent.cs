@@ -5,7 +5,6 @@ using System;
 
 using UserInterface;
 using UserInterface.BridgeTypes;
-using UserInterface.Enums;
 
 using SharedComponents.UserInterface;
 using System.Collections.Generic;

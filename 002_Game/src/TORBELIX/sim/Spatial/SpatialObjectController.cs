@@ -1,7 +1,4 @@
-using TORBELIX.sim.Movement.Jumping;
 using Ixtarex.Engine;
-using Game.Utils.Math;
-using Game.PredictiveTransform;
 using Game.Components.Sim;
 
 namespace TORBELIX.sim.Spatial
