@@ -6,12 +6,13 @@ using Ixtarex;
 using Ixtarex.Engine;
 using Ixtarex.Util;
 using Ixtarex.OnlinePlatform;
-using Ixtarex.OnlinePlatform.Messaging;
+using static Ixtarex.OnlinePlatform.Messaging;
 using SharedComponents;
 using Game.Base;
 using UserInterface;
 using Ixtarex.Logs;
 using Ixtarex.VSSFramework;
+using TableLoader = Ixtarex.Engine.TableLoader;
 
 namespace Game
 {

@@ -10,7 +10,7 @@ using Ixtarex.Sequences;
 using Ixtarex.VSSFramework;
 using Ixtarex.Util;
 using Ixtarex.OnlinePlatform;
-using Ixtarex.OnlinePlatform.Messaging;
+using static Ixtarex.OnlinePlatform.Messaging;
 using SharedComponents;
 using System.Threading.Tasks;
 using Ixtarex.Engine.Math;
@@ -23,6 +23,7 @@ using System.Threading;
 using Ixtarex.Aspects;
 using Ixtarex.Casper;
 using Ixtarex.DeltaDNA;
+using TableLoader = Ixtarex.Engine.TableLoader;
 
 namespace Game
 {
