@@ -31,7 +31,7 @@ namespace Ixtarex.Engine
         public World(GameApplication application, bool? isServer, bool headless)
         {
             Application = application;
-            IsServer = isServer;
+            isServerKnown = isServer;
             Headless = headless;
             Root = new GameObject(this, "Root");
             GlobalComponents = Root.AddGameObject(null, "Global Components");
@@ -54,7 +54,6 @@ namespace Ixtarex.Engine
             get { return LevelComponents; }
         }
 
-        public bool? IsServer { get; set; }
 
         public bool Headless { get; set; }
 

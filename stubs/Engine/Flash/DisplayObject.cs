@@ -44,20 +44,20 @@ namespace Ixtarex.Engine.UI.Flash.Display
         private float _x, _y, _z, _scaleX = 1, _scaleY = 1, _scaleZ = 1, _rotationX, _rotationY, _rotationZ;
         private Filter[] _filters = new Filter[0];
 
-        internal DisplayObjectContainer parent;
+        internal DisplayObjectContainer _parent;
 
         public string Name { get; set; }
 
         /// <summary>The container; setting it moves the object to the top of that container.</summary>
         public DisplayObjectContainer Parent
         {
-            get { return parent; }
+            get { return _parent; }
             set
             {
-                if (value == parent)
+                if (value == _parent)
                     return;
                 if (value == null)
-                    parent.RemoveChild(this);
+                    _parent.RemoveChild(this);
                 else
                     value.AddChild(this);
             }
@@ -66,7 +66,7 @@ namespace Ixtarex.Engine.UI.Flash.Display
         /// <summary>The stage above this object, null while it is off stage.</summary>
         public Stage Stage
         {
-            get { return this as Stage ?? parent?.Stage; }
+            get { return this as Stage ?? _parent?.Stage; }
         }
 
         public virtual float X { get { return _x; } set { _x = value; } }
@@ -173,7 +173,7 @@ namespace Ixtarex.Engine.UI.Flash.Display
 
         public void RemoveFromParent()
         {
-            parent?.RemoveChild(this);
+            _parent?.RemoveChild(this);
         }
 
         /// <summary>The point p of this object's space in the parent's space.</summary>
@@ -190,15 +190,15 @@ namespace Ixtarex.Engine.UI.Flash.Display
 
         public Vector2 LocalToGlobal(Vector2 p)
         {
-            for (DisplayObject o = this; o != null && !(o is Stage); o = o.parent)
+            for (DisplayObject o = this; o != null && !(o is Stage); o = o._parent)
                 p = o.LocalToParent(p);
             return p;
         }
 
         public Vector2 GlobalToLocal(Vector2 p)
         {
-            if (parent != null && !(parent is Stage))
-                p = parent.GlobalToLocal(p);
+            if (_parent != null && !(_parent is Stage))
+                p = _parent.GlobalToLocal(p);
             p = new Vector2(p.X - X, p.Y - Y);
             if (RotationZ != 0)
             {

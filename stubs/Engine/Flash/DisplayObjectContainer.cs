@@ -19,6 +19,10 @@ namespace Ixtarex.Engine.UI.Flash.Display
             get { return _children.Count; }
         }
 
+        /// <summary>Raised after a child is added to this container, or removed from it.</summary>
+        public event DisplayListEventHandler ChildAdded;
+        public event DisplayListEventHandler ChildRemoved;
+
         public IReadOnlyList<DisplayObject> Children
         {
             get { return _children; }
@@ -26,39 +30,41 @@ namespace Ixtarex.Engine.UI.Flash.Display
 
         public T AddChild<T>(T child) where T : DisplayObject
         {
-            return AddChildAt(child, child.parent == this ? _children.Count - 1 : _children.Count);
+            return AddChildAt(child, child._parent == this ? _children.Count - 1 : _children.Count);
         }
 
         public T AddChildAt<T>(T child, int index) where T : DisplayObject
         {
             if (child == this)
                 throw new ArgumentException("A container cannot hold itself.", nameof(child));
-            if (child.parent == this)
+            if (child._parent == this)
             {
                 SetChildIndex(child, index);
                 return child;
             }
-            child.parent?.RemoveChild(child);
+            child._parent?.RemoveChild(child);
             _children.Insert(System.Math.Min(System.Math.Max(index, 0), _children.Count), child);
-            child.parent = this;
+            child._parent = this;
             child.DispatchEvent(Event.Added, new DisplayObject.AddedEventArgs());
             if (Stage != null)
                 child.StageChanged(true);
+            ChildAdded?.Invoke(this, new DisplayListEventArgs(child));
             return child;
         }
 
         public T RemoveChild<T>(T child) where T : DisplayObject
         {
-            if (child == null || child.parent != this)
+            if (child == null || child._parent != this)
                 return child;
             // Sent while the child is still in place, so its handlers can reach the stage.
             child.DispatchEvent(Event.Removed, new DisplayObject.RemovedEventArgs());
             if (Stage != null)
                 child.StageChanged(false);
-            if (child.parent == this)
+            if (child._parent == this)
             {
                 _children.Remove(child);
-                child.parent = null;
+                child._parent = null;
+                ChildRemoved?.Invoke(this, new DisplayListEventArgs(child));
             }
             return child;
         }
@@ -99,7 +105,7 @@ namespace Ixtarex.Engine.UI.Flash.Display
 
         public bool Contains(DisplayObject child)
         {
-            for (var o = child; o != null; o = o.parent)
+            for (var o = child; o != null; o = o._parent)
                 if (o == this)
                     return true;
             return false;
@@ -129,7 +135,7 @@ namespace Ixtarex.Engine.UI.Flash.Display
             base.StageChanged(onStage);
             foreach (var child in _children.ToList())
             {
-                if (child.parent == this)
+                if (child._parent == this)
                     child.StageChanged(onStage);
             }
         }
@@ -242,5 +248,15 @@ namespace Ixtarex.Engine.UI.Flash.Display
         {
             _current = default(Fill);
         }
+    }
+
+    public delegate void DisplayListEventHandler(DisplayObjectContainer sender, DisplayListEventArgs e);
+
+    /// <summary>The child a container gained or lost.</summary>
+    public class DisplayListEventArgs : EventArgs
+    {
+        public DisplayListEventArgs(DisplayObject child) { Child = child; }
+
+        public DisplayObject Child { get; }
     }
 }

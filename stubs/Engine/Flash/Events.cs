@@ -42,6 +42,24 @@ namespace Ixtarex.Engine.UI.Flash.Events
             _listeners?.Remove(type);
         }
 
+        /// <summary>Adds handler to the event field, once: a handler already there is not added again.</summary>
+        public void AddEventListenerOnce<T>(ref T field, T handler) where T : Delegate
+        {
+            field = (T)Delegate.Combine(Delegate.Remove(field, handler), handler);
+        }
+
+        /// <summary>Removes handler from the event field.</summary>
+        public void DisposeEventListeners<T>(ref T field, T handler) where T : Delegate
+        {
+            field = (T)Delegate.Remove(field, handler);
+        }
+
+        /// <summary>Removes every listener of every event.</summary>
+        public void DisposeEventListeners()
+        {
+            _listeners = null;
+        }
+
         public bool HasEventListener(string type)
         {
             return _listeners != null && _listeners.TryGetValue(type, out var list) && list.Count > 0;

@@ -8,7 +8,7 @@ using Ixtarex.Engine.UI.Flash.Display;
 namespace Ixtarex.Engine
 {
     [KeepInHeadlessMode(false)]
-    public class SWFComponent : Component
+    public partial class SWFComponent : Component
     {
         /// <summary>The type of the UI root (a MovieClip subclass), as the level data names it.</summary>
         public Type RootType { get; set; }

@@ -83,7 +83,7 @@ namespace Ixtarex.Engine.UI.Flash.Display
         /// takes no touches.</summary>
         public bool Tap(DisplayObject target, int touchId = 0)
         {
-            for (var o = target; o != this; o = o.parent)
+            for (var o = target; o != this; o = o._parent)
             {
                 if (o == null || !o.Visible || (o as InteractiveObject)?.TouchEnabled == false)
                     return false;
@@ -126,7 +126,7 @@ namespace Ixtarex.Engine.UI.Flash.Display
         {
             e.Target = target;
             var above = new List<DisplayObject>();
-            for (var o = target.parent; o != null; o = o.parent)
+            for (var o = target._parent; o != null; o = o._parent)
                 above.Insert(0, o);
             foreach (var o in above)
             {
@@ -141,7 +141,7 @@ namespace Ixtarex.Engine.UI.Flash.Display
         internal static void Bubble(DisplayObject target, string type, TouchEventArgs e)
         {
             e.Target = e.Target ?? target;
-            for (var o = target; o != null; o = o.parent)
+            for (var o = target; o != null; o = o._parent)
             {
                 e.CurrentTarget = o;
                 o.DispatchEvent(type, e);
