@@ -5,7 +5,7 @@ using Ixtarex.Aspects;
 
 namespace Ixtarex.Engine
 {
-    public abstract partial class Component
+    public abstract partial class Component : IFastAccess
     {
         protected static int __ne3d4c169e652bd281002979e(FastTokenKey key, int level)
         {
@@ -20,6 +20,26 @@ namespace Ixtarex.Engine
         protected object __n7e112281d370f3d69a0cd4d1(int token, int level)
         {
             throw new FastAccessException(token);
+        }
+
+        protected static int GetFastTokenLevel(FastTokenKey key, int level)
+        {
+            return __ne3d4c169e652bd281002979e(key, level);
+        }
+
+        protected static int GetFastToken(FastTokenKey key, int level)
+        {
+            return __ne3d4c169e652bd281002979e(key, level);
+        }
+
+        void IFastAccess.SetFastValue(int token, int level, object value)
+        {
+            __n93c51a8a61f0a7dde6eca4fe(token, level, value);
+        }
+
+        object IFastAccess.GetFastValue(int token, int level)
+        {
+            return __n7e112281d370f3d69a0cd4d1(token, level);
         }
 
         protected void SetFastValue(int token, int level, object value)

@@ -42,6 +42,7 @@ namespace Ixtarex.Engine.UI.Flash.Display
             _children.Insert(System.Math.Min(System.Math.Max(index, 0), _children.Count), child);
             child.parent = this;
             child.DispatchEvent(Event.Added, new DisplayObject.AddedEventArgs());
+            ChildAdded?.Invoke(this, new DisplayListEventArgs(child));
             if (Stage != null)
                 child.StageChanged(true);
             return child;
@@ -193,6 +194,7 @@ namespace Ixtarex.Engine.UI.Flash.Display
         public void Clear()
         {
             _fills.Clear();
+            _lines.Clear();
             _current = default(Fill);
         }
 

@@ -15,6 +15,9 @@ namespace Ixtarex.Engine
 
         public Stage Stage { get; private set; }
 
+        /// <summary>The screen size the UI was laid out for, as the level data names it.</summary>
+        public Vector2 ReferenceResolution { get; set; } = new Vector2(1280, 720);
+
         /// <summary>The UI root, while it is on the stage.</summary>
         public MovieClip MovieClip { get; private set; }
 

@@ -69,6 +69,9 @@ namespace Ixtarex.Engine.UI.Flash.Display
                 case TouchEventArgs.TouchType.TOUCH_MOVE:
                     Dispatch(target, TouchEventArgs.MOVED, new TouchEventArgs(type, position, touchId));
                     break;
+                case TouchEventArgs.TouchType.TOUCH_HOLD:
+                    Dispatch(target, TouchEventArgs.HOLD, new TouchEventArgs(type, position, touchId));
+                    break;
                 default:
                     _touchTargets.Remove(touchId);
                     Dispatch(target, TouchEventArgs.ENDED, new TouchEventArgs(TouchEventArgs.TouchType.TOUCH_END, position, touchId));

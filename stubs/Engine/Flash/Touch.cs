@@ -11,6 +11,7 @@ namespace Ixtarex.Engine.UI.Flash.Display
         public const string MOVED = "touchMove";
         public const string ENDED = "touchEnd";
         public const string TAP = "touchTap";
+        public const string HOLD = "touchHold";
 
         public enum TouchType
         {
@@ -18,6 +19,7 @@ namespace Ixtarex.Engine.UI.Flash.Display
             TOUCH_MOVE,
             TOUCH_END,
             TOUCH_TAP,
+            TOUCH_HOLD,
         }
 
         public TouchEventArgs(TouchType type, Vector2 stagePos, int touchPointId)

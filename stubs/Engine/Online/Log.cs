@@ -45,6 +45,7 @@ namespace Ixtarex
 
         private static void Write(string level, string message, string category, object context, Exception exception)
         {
+            Settings.Hand(new Ixtarex.Logs.LogEntry(LevelOf(level), null, null, 0, message, exception));
             Console.Error.WriteLine("[" + level + "]" + (category == null ? "" : " [" + category + "]") + " " + message
                 + (context == null ? "" : " (" + context + ")") + (exception == null ? "" : " " + exception.GetType().Name + ": " + exception.Message));
         }

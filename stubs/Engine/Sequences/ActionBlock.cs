@@ -53,6 +53,11 @@ namespace Ixtarex.Sequences
             Value = value;
         }
 
+        public object GetValue(IScriptContext context)
+        {
+            return Value;
+        }
+
         /// <summary>Hands this connection's value on to the linked connections.</summary>
         public void Push()
         {
@@ -93,6 +98,19 @@ namespace Ixtarex.Sequences
     {
         public EnumTypeField(string value) { Value = value; }
         public string Value { get; set; }
+    }
+
+    /// <summary>An enum value picked in the editor, by its name.</summary>
+    public class EnumValueField
+    {
+        public EnumValueField(string value) { Value = value; }
+        public string Value { get; set; }
+    }
+
+    /// <summary>A block's run failed.</summary>
+    public class SequenceException : Exception
+    {
+        public SequenceException(string message, Exception innerException = null) : base(message, innerException) { }
     }
 
     /// <summary>Where a run goes on.</summary>

@@ -1,6 +1,6 @@
 using Ixtarex.Aspects;
 using Ixtarex.Engine;
-using Ixtarex.Engine.InputManager;
+using static Ixtarex.Engine.InputManager;
 using Ixtarex.Engine.UI.Flash.Display;
 using System;
 using System.Collections.Generic;

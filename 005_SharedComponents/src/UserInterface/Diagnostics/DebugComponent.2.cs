@@ -5,7 +5,7 @@ using System.Linq;
 using Ixtarex.Aspects;
 using Ixtarex.Casper.Navigation;
 using Ixtarex.Engine;
-using Ixtarex.Engine.InputManager;
+using static Ixtarex.Engine.InputManager;
 
 namespace SharedComponents.UserInterface.Diagnostics
 {

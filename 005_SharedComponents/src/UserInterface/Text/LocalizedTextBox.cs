@@ -1,5 +1,6 @@
 using Ixtarex.Aspects;
 using Ixtarex.Casper.Text;
+using Ixtarex.Engine;
 using Ixtarex.Engine.UI.Flash.Text;
 using SharedComponents.Localization;
 

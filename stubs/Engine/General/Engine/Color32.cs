@@ -38,6 +38,7 @@ namespace Ixtarex.Engine
         public Color ToColor() { return new Color(this); }
 
         public Color32 WithAlpha(byte a) { return new Color32(R, G, B, a); }
+        public Color32 WithAlpha(float alpha) { return WithAlpha((byte)System.Math.Round(System.Math.Clamp(alpha, 0f, 1f) * 255)); }
 
         public static bool operator ==(Color32 a, Color32 b) { return a.R == b.R && a.G == b.G && a.B == b.B && a.A == b.A; }
         public static bool operator !=(Color32 a, Color32 b) { return !(a == b); }

@@ -17,6 +17,7 @@ namespace Ixtarex.Engine
         public static int Clamp(int v, int min, int max) { return v < min ? min : v > max ? max : v; }
         public static float Clamp01(float v) { return Clamp(v, 0f, 1f); }
         public static float Lerp(float a, float b, float t) { return a + (b - a) * t; }
+        public static Vector3 Lerp(Vector3 a, Vector3 b, float t) { return a + (b - a) * t; }
         public static float LerpClamped(float a, float b, float t) { return Lerp(a, b, Clamp01(t)); }
         public static float Pow2(float a) { return a * a; }
         public static float PowE(float a) { return (float)System.Math.Exp(a); }

@@ -15,6 +15,17 @@ namespace Ixtarex.Util
             return AppDomain.CurrentDomain.GetAssemblies().Where(a => !a.IsDynamic && !IsRuntimeAssembly(a.GetName().Name)).ToList();
         }
 
+        public static bool IsEnum(Type type)
+        {
+            return type != null && type.IsEnum;
+        }
+
+        /// <summary>The type's full name and its assembly's simple name, which Type.GetType reads back.</summary>
+        public static string GetShortAssemblyQualifiedName(Type type)
+        {
+            return type.FullName + ", " + type.Assembly.GetName().Name;
+        }
+
         private static bool IsRuntimeAssembly(string name)
         {
             return name == "mscorlib" || name == "netstandard" || name.StartsWith("System", StringComparison.Ordinal) || name.StartsWith("Microsoft.", StringComparison.Ordinal);

@@ -81,9 +81,9 @@ namespace Ixtarex.Util
     }
 
     [AttributeUsage(AttributeTargets.All)]
-    public class ListAttributeAttribute : Attribute
+    public class ListAttribute : Attribute
     {
-        public ListAttributeAttribute(bool ordered, bool unique) { Ordered = ordered; Unique = unique; }
+        public ListAttribute(bool ordered, bool unique) { Ordered = ordered; Unique = unique; }
         public bool Ordered { get; }
         public bool Unique { get; }
     }

@@ -1,7 +1,7 @@
 namespace SharedComponents.UserInterface.Diagnostics.Console
 {
 	using Ixtarex.Casper.Navigation;
-	using Ixtarex.Log;
+	using static Ixtarex.Log;
 	using SharedComponents;
 	using SharedComponents.UserInterface.Diagnostics.Console;
 	using Ixtarex.Engine.UI.Flash.Display;

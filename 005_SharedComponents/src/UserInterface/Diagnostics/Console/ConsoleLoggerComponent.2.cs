@@ -11,7 +11,7 @@ namespace SharedComponents.UserInterface.Diagnostics.Console
 	{
 		public ConsoleLoggerComponent()
 		{
-			ToggleKey = InputManager.Key.CONSOLE;
+			ToggleKey = InputManager.Key.BackQuote;
 			ToggleTapSequence = "6844";
 		}
 

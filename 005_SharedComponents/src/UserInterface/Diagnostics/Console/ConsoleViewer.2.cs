@@ -267,13 +267,13 @@ namespace SharedComponents.UserInterface.Diagnostics.Console
 		/// </summary>
 		private Dictionary<Enum, ControlSettings> CreateControlSettings() => new Dictionary<Enum, ControlSettings>()
 		{
-			{ LogLevel.INFO,          		new ControlSettings("66FF33", true,  "INFO", true) },
-			{ LogLevel.DEBUG,           	new ControlSettings("0066FF", true,  "DEBUG", true) },
-			{ LogLevel.WARNING,       		new ControlSettings("FF9900", true,  "WARNING", true) },
-			{ LogLevel.ERROR,         		new ControlSettings("FF0000", true,  "ERROR", true) },
-			{ LogLevel.FATAL,         		new ControlSettings("800000", true,  "FATAL", true) },
-			{ LogLevel.NONE,         		new ControlSettings("000000", true,  "NONE", true) },
-			{ LogLevel.SERVER,        		new ControlSettings("FF00FF", true,  "SERVER", true) },
+			{ LogLevel.Info,          		new ControlSettings("66FF33", true,  "INFO", true) },
+			{ LogLevel.Debug,          	new ControlSettings("0066FF", true,  "DEBUG", true) },
+			{ LogLevel.Warning,      		new ControlSettings("FF9900", true,  "WARNING", true) },
+			{ LogLevel.Error,        		new ControlSettings("FF0000", true,  "ERROR", true) },
+			{ LogLevel.Fatal,        		new ControlSettings("800000", true,  "FATAL", true) },
+			{ LogLevel.Off,         		new ControlSettings("000000", true,  "NONE", true) },
+			{ LogLevel.Verbose,       		new ControlSettings("FF00FF", true,  "SERVER", true) },
 			{ SettingsType.time,      		new ControlSettings("FFFFFF", false, "SHOW TIME", true) },
 			{ SettingsType.filterEntries,   new ControlSettings("FFFFFF", false, "FILTER ENTRIES", false) },
 			{ SettingsType.autoScroll,   	new ControlSettings("FFFFFF", true, "AUTO SCROLL", false) },

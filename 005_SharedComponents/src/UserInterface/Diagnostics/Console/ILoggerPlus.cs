@@ -1,7 +1,6 @@
 using Ixtarex.Logs;
 using System;
 using System.Collections.Generic;
-using static Ixtarex.Logs.Logger;
 
 namespace SharedComponents.UserInterface.Diagnostics.Console
 {

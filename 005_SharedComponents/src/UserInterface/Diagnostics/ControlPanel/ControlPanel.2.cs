@@ -89,7 +89,7 @@ namespace SharedComponents.UserInterface.Diagnostics.ControlPanel
             _textInput.BackgroundColor = 0xCC333333;
             AddChild(_textInput);
 
-            _list = new ControlsList();
+            _list = new ControlsList(ControlsList.Direction.Vertical);
             _list.X = _textInput.X;
             _list.Y = _textInput.Y + _textInput.Height + 20;
             AddChild(_list);

@@ -2,7 +2,6 @@ using Ixtarex.Aspects;
 using Ixtarex.Engine;
 using Ixtarex.Templates;
 using Ixtarex.Logs;
-using glitch.scene;
 using System.Collections.Generic;
 using System.Linq;
 

@@ -2,9 +2,8 @@ using Ixtarex.Aspects;
 using Ixtarex.Engine.UI.Flash.Display;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
-using Ixtarex.Engine.InputManager;
+using static Ixtarex.Engine.InputManager;
 using Ixtarex.Engine;
-using SharedComponents.Diagnostics;
 
 namespace SharedComponents.UserInterface.Diagnostics.SWFController
 {
@@ -17,7 +16,7 @@ namespace SharedComponents.UserInterface.Diagnostics.SWFController
 
 		public SWFControllerComponent()
 		{
-			ToggleKey = Key.Key_5;
+			ToggleKey = Key.Number5;
 			ToggleTapSequence = "0286";
 			VisibleOnStart = true;
 		}

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Collections.Generic;
 using Ixtarex.Engine;
+using static Ixtarex.Engine.InputManager;
 using Ixtarex.Engine.Math;
 using Ixtarex.Engine.UI.Flash;
 using Ixtarex.Engine.UI.Flash.Display;
@@ -150,7 +151,7 @@ namespace SharedComponents.UserInterface.Diagnostics.Stats
             _textField = new Textfield
             {
                 AntiSpillType = AntiSpillType.Quality0,
-                TextColor = Color32.White,
+                TextColor32 = Color32.White,
                 Multiline = true,
                 FontSize = 20,
                 Width = 1000,

@@ -1,5 +1,6 @@
 using Ixtarex.Aspects;
 using Ixtarex.Engine;
+using static Ixtarex.Engine.InputManager;
 using Ixtarex.Engine.Math;
 using Ixtarex.Engine.UI.Flash;
 using Ixtarex.Engine.UI.Flash.Display;

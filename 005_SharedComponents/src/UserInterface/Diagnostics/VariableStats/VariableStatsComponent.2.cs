@@ -14,7 +14,7 @@ namespace SharedComponents.UserInterface.Diagnostics.VariableStats
 	{
 		public VariableStatsComponent()
 		{
-			ToggleKey = InputManager.Key.VK_8;
+			ToggleKey = InputManager.Key.Number8;
 			ToggleTapSequence = "*..-*..";
 		}
 

@@ -1,4 +1,4 @@
-using Ixtarex.Engine.InputManager;
+using static Ixtarex.Engine.InputManager;
 using System;
 using System.Collections.Generic;
 

@@ -11,7 +11,7 @@ namespace SharedComponents.UserInterface.Diagnostics.VirtualController
     {
         public VirtualControllerComponent()
         {
-            ToggleKey = InputManager.Key.VK_L;
+            ToggleKey = InputManager.Key.L;
             ToggleTapSequence = "68771";
             // Starting visible means the controller gets first claim on input from the first
             // frame, before any toggle.

@@ -1,10 +1,9 @@
 using Ixtarex.Aspects;
 using Ixtarex.Engine;
-using Ixtarex.Engine.InputManager;
+using static Ixtarex.Engine.InputManager;
 using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Engine.UI.Flash.Geom;
 using Ixtarex.Engine.UI.Flash.Text;
-using SharedComponents.Diagnostics;
 using SharedComponents.UserInterface.Diagnostics.SWFController;
 using System;
 using System.Collections.Generic;

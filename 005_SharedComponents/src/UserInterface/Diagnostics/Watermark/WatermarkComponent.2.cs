@@ -15,7 +15,7 @@ namespace SharedComponents.UserInterface.Diagnostics.Watermark
 		public WatermarkComponent()
 		{
 			_watermark = new Watermark(Watermark.Position.Bottom);
-			this.ToggleKey = InputManager.Key.BACKSPACE;
+			this.ToggleKey = InputManager.Key.Back;
 			this.ToggleTapSequence = "68774";
 			this.VisibleOnStart = true;
 		}

@@ -10,7 +10,7 @@ using Ixtarex.Casper.Reflection.Controls;
 using Ixtarex.Casper.Text;
 using Ixtarex.Engine;
 using Ixtarex.Engine.Scenes;
-using Ixtarex.Engine.InputManager;
+using static Ixtarex.Engine.InputManager;
 using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Engine.UI.Flash.Geom;
 

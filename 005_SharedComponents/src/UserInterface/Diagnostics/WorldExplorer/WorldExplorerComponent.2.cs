@@ -1,4 +1,5 @@
 using Ixtarex.Engine;
+using static Ixtarex.Engine.InputManager;
 using Ixtarex.Engine.Math;
 
 namespace SharedComponents.UserInterface.Diagnostics.WorldExplorer

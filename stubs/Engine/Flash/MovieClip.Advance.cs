@@ -1,0 +1,110 @@
+// Stand-in: the engine's per-frame advance of movie clips on a stage, the label of the frame shown,
+// and dragging a clip with a finger. Each UI tick, a clip on a stage is asked whether it needs to
+// advance (UpdateNeedsAdvance) and, if it does, is advanced by the time since the last tick.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Ixtarex.Engine.UI.Animation;
+
+namespace Ixtarex.Engine.UI.Flash.Display
+{
+    public partial class MovieClip
+    {
+        private static readonly List<MovieClip> OnStage = new List<MovieClip>();
+        private static long _lastTick = -1;
+
+        private int _dragTouch = -1;
+        private Vector2 _dragOffset;
+
+        /// <summary>Whether the next UI tick advances this clip; subclasses set it in UpdateNeedsAdvance.</summary>
+        protected bool NeedsAdvance { get; set; }
+
+        /// <summary>The label of the frame shown, or null when that frame has none.</summary>
+        public string CurrentFrameLabel
+        {
+            get { return _labels.FirstOrDefault(l => l.frame == CurrentFrame)?.name; }
+        }
+
+        /// <summary>What the clip carries while a finger drags it.</summary>
+        public object DragData { get; private set; }
+
+        public bool IsDragged
+        {
+            get { return _dragTouch >= 0; }
+        }
+
+        protected virtual void UpdateNeedsAdvance()
+        {
+        }
+
+        public virtual void Advance(ref TimeSpan dt)
+        {
+        }
+
+        /// <summary>The clip follows the finger of touchEvent (keeping where it was grabbed) until EndDragDrop.</summary>
+        public void BeginDragDrop(TouchEventArgs touchEvent, object data)
+        {
+            EndDragDrop();
+            DragData = data;
+            _dragTouch = touchEvent.TouchPointID;
+            var grab = Parent != null ? Parent.GlobalToLocal(touchEvent.StagePos) : touchEvent.StagePos;
+            _dragOffset = new Vector2(X - grab.X, Y - grab.Y);
+            if (Stage != null)
+                Stage.CaptureTouchMove += OnDragMove;
+        }
+
+        public void EndDragDrop()
+        {
+            if (Stage != null)
+                Stage.CaptureTouchMove -= OnDragMove;
+            _dragTouch = -1;
+            DragData = null;
+        }
+
+        private void OnDragMove(object sender, TouchEventArgs e)
+        {
+            if (e.TouchPointID != _dragTouch)
+                return;
+            var p = Parent != null ? Parent.GlobalToLocal(e.StagePos) : e.StagePos;
+            X = p.X + _dragOffset.X;
+            Y = p.Y + _dragOffset.Y;
+        }
+
+        internal override void StageChanged(bool onStage)
+        {
+            base.StageChanged(onStage);
+            lock (OnStage)
+            {
+                if (!onStage)
+                {
+                    OnStage.Remove(this);
+                    return;
+                }
+                if (OnStage.Contains(this))
+                    return;
+                if (OnStage.Count == 0 && _lastTick < 0)
+                {
+                    _lastTick = Ticker.Instance.GetElapsedTime();
+                    Ticker.Instance.Tick += AdvanceAll;
+                }
+                OnStage.Add(this);
+            }
+        }
+
+        private static void AdvanceAll(object sender, EventArgs e)
+        {
+            long now = Ticker.Instance.GetElapsedTime();
+            var dt = TimeSpan.FromMilliseconds(now - _lastTick);
+            _lastTick = now;
+            MovieClip[] clips;
+            lock (OnStage)
+                clips = OnStage.ToArray();
+            foreach (var clip in clips)
+            {
+                clip.UpdateNeedsAdvance();
+                if (clip.NeedsAdvance && clip.Stage != null)
+                    clip.Advance(ref dt);
+            }
+        }
+    }
+}
