@@ -83,7 +83,7 @@ namespace Game.Components.Tracking
                 // Events sent before initialisation are dropped, not queued.
                 if (HasInitialized)
                 {
-                    var gameEvent = new GameEvent(evt.EventName);
+                    var gameEvent = new Ixtarex.DeltaDNA.GameEvent(evt.EventName);
                     foreach (KeyValuePair<string, object> pair in evt.EventParams)
                     {
                         gameEvent.AddParam(pair.Key, pair.Value);
