@@ -3,5 +3,8 @@ namespace DBGame
     public enum CharacterPhaseStateType
     {
         Game,
+        Alive,
+        Dead,
+        Victory,
     }
 }

@@ -22,12 +22,12 @@ namespace Ixtarex.Engine
             throw new FastAccessException(token);
         }
 
-        protected void SetFastValue(int token, int level, object value)
+        public void SetFastValue(int token, int level, object value)
         {
             __n93c51a8a61f0a7dde6eca4fe(token, level, value);
         }
 
-        protected object GetFastValue(int token, int level)
+        public object GetFastValue(int token, int level)
         {
             return __n7e112281d370f3d69a0cd4d1(token, level);
         }

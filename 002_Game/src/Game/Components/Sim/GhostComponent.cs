@@ -233,7 +233,7 @@ namespace Game.Components.Sim
                     {
                         // A failed lookup is not checked. Get is still called with whatever item
                         // holds.
-                        bool found = DBGame.Find(name, ref item);
+                        bool found = DBGame.Find(name, out item);
                         BodyPart entry = DBGame.Get(item);
                         bodyParts.Add(entry);
                     }

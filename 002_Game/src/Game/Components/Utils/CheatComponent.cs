@@ -380,7 +380,7 @@ namespace Game.Components.Utils
                     // The enum member's name is the database lookup key, so renaming a
                     // WeaponChoice member breaks its lookup. When the name is not found, the
                     // method returns without changing the weapon.
-                    if (!db.Find(weaponType.Name(), ref itemId))
+                    if (!db.Find(weaponType.Name(), out itemId))
                     {
                         return;
                     }
@@ -389,7 +389,7 @@ namespace Game.Components.Utils
                     // upgradeLevel is cast to uint, so a negative level wraps to a very large
                     // number, e.g. -1 becomes 4294967295. That lookup fails and the method
                     // returns.
-                    if (!db.Find(itemId, (uint)upgradeLevel, ref weaponId))
+                    if (!db.Find(itemId, (uint)upgradeLevel, out weaponId))
                     {
                         return;
                     }
@@ -432,7 +432,7 @@ namespace Game.Components.Utils
                             var weaponId = default(DBGame.Weapon.ID);
                             // At the top level no entry exists for the next level, so the weapon
                             // stays as it is.
-                            if (!db.Find(itemId, nextMetaLevel, ref weaponId))
+                            if (!db.Find(itemId, nextMetaLevel, out weaponId))
                             {
                                 return;
                             }
@@ -475,13 +475,13 @@ namespace Game.Components.Utils
                     var itemId = default(DBGame.Item.ID);
                     // Lookups use the ConsumableChoice member name, so that name has to match the
                     // database item name.
-                    if (!db.Find(consumableType.Name(), ref itemId))
+                    if (!db.Find(consumableType.Name(), out itemId))
                     {
                         return;
                     }
 
                     var consumableId = default(DBGame.Consumable.ID);
-                    if (!db.Find(itemId, (uint)upgradeLevel, ref consumableId))
+                    if (!db.Find(itemId, (uint)upgradeLevel, out consumableId))
                     {
                         return;
                     }
@@ -525,13 +525,13 @@ namespace Game.Components.Utils
                     var itemId = default(DBGame.Item.ID);
                     // Lookups use the EquipmentChoice member name; unknown names or levels return
                     // without changing anything.
-                    if (!db.Find(equipmentType.Name(), ref itemId))
+                    if (!db.Find(equipmentType.Name(), out itemId))
                     {
                         return;
                     }
 
                     var shieldId = default(DBGame.EquipmentItem.ID);
-                    if (!db.Find(itemId, (uint)upgradeLevel, ref shieldId))
+                    if (!db.Find(itemId, (uint)upgradeLevel, out shieldId))
                     {
                         return;
                     }

@@ -5,6 +5,7 @@ using TORBELIX.sim;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Game.Components.Sim.MovementStateMachiene;
 
 namespace Game.Components.Sim.Character
 {

@@ -8,6 +8,8 @@ using Ixtarex.Templates;
 using Ixtarex.Util;
 using TORBELIX.sim;
 using Type = System.Type;
+using Ability = DBGame.Ability;
+using Weapon = DBGame.Weapon;
 
 namespace Game.Components.Sim.Projectiles
 {

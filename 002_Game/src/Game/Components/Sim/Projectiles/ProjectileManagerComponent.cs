@@ -13,6 +13,7 @@ using Ixtarex.Util;
 using Game.Components.Online;
 using TORBELIX;
 using TORBELIX.sim;
+using Ability = DBGame.Ability;
 
 namespace Game.Components.Sim.Projectiles
 {

@@ -7,6 +7,7 @@ using TORBELIX.sim;
 using Ixtarex.Aspects;
 using Ixtarex.Engine;
 using Ixtarex.Engine.PhysX;
+using Game.Components.Sim.MovementStateMachiene;
 namespace Game.Components.Sim.Character.MovementStateMachiene
 {
     /// <summary>

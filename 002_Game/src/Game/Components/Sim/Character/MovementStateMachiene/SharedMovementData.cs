@@ -4,6 +4,7 @@ using Game.Components.Online;
 using Game.Components.Sim.ZipLines;
 using Ixtarex.Engine;
 using System.Collections.Generic;
+using Game.Components.Sim.MovementStateMachiene;
 
 namespace Game.Components.Sim.Character.MovementStateMachiene
 {
@@ -64,7 +65,7 @@ namespace Game.Components.Sim.Character.MovementStateMachiene
             DBGame.CharacterMovement.ID iD = default(DBGame.CharacterMovement.ID);
             // If the lookup fails, m_characterMovement stays null and reading m_gravity on the
             // next line throws.
-            if (m_database.Find(m_characterMovementType, ref iD))
+            if (m_database.Find(m_characterMovementType, out iD))
             {
                 m_characterMovement = m_database.Get(iD);
             }
@@ -90,7 +91,7 @@ namespace Game.Components.Sim.Character.MovementStateMachiene
             DBGame.CharacterMovement.ID iD = default(DBGame.CharacterMovement.ID);
             DBGame.CharacterMovement characterMovement = null;
             // An unknown movement type falls back to a single foot at the origin offset.
-            if (!m_database.Find(m_characterMovementType, ref iD))
+            if (!m_database.Find(m_characterMovementType, out iD))
             {
                 FeetOffsets = new List<Vector2>();
                 FeetOffsets.Add(new Vector2(0, 0));
