@@ -1,12 +1,25 @@
+using System;
+using System.Collections.Generic;
 using System.Linq;
+using DBGame;
 using Game.Components.Online;
+using Game.Components.Sim;
+using Game.Components.Sim.Navigation;
 using Ixtarex.Engine;
+using Ixtarex.Recast;
 using Xunit;
 
 namespace Tests.Game
 {
-    public class SimComponentsTests
+    public class SimComponentsTests : IDisposable
     {
+        private readonly World world = new World(null, false, false);
+
+        public void Dispose()
+        {
+            world.Dispose();
+        }
+
         private static Time T(double seconds) => Time.FromSeconds(seconds);
 
         /// <summary>The snapshot buffer of the optional network synchronisation.</summary>
@@ -51,6 +64,50 @@ namespace Tests.Game
                 buffer.QueueData(i, T(i));
 
             Assert.Equal(new[] { 3, 4, 5 }, buffer.m_dataQueue.Select(d => d.data));
+        }
+    
+        [Fact]
+        public void LevelConfigListsOneBehaviourPerBotInEnumOrder()
+        {
+            var config = world.GlobalComponents.AddComponent<LevelConfigComponent>();
+            config.Scavenger = 2;
+            config.Noob = 1;
+            config.KillerBeginner = 3;
+
+            config.InitBehaviourData();
+            config.InitBehaviourDataBeginner();
+
+            Assert.Equal(new[] { AIBehaviours.Noob, AIBehaviours.Scavenger, AIBehaviours.Scavenger }, config.behaviourArray);
+            Assert.Equal(Enumerable.Repeat(AIBehaviours.Killer, 3), config.behaviourArrayBeginner);
+            Assert.Equal("TotalBots: 3\r\n", config.BotInfo);
+        }
+
+        /// <summary>Navigation on the 014 nav mesh: an off-mesh link's path points become links snapped onto the mesh.</summary>
+        [Fact]
+        public void OffMeshLinkJoinsNeighbouringPointsSnappedOntoTheNavMesh()
+        {
+            Native.Register();
+            var navMesh = world.GlobalComponents.AddComponent<NavMeshComponent>();
+            navMesh.AddTile(new[] { new Vector3(0, 0, 0), new Vector3(30, 0, 0), new Vector3(30, 0, 30), new Vector3(0, 0, 30) },
+                new[] { new[] { 0, 1, 2, 3 } }, new[] { 1 });
+            var link = world.Root.AddGameObject(null, "ladder").AddComponent<OffMeshLink>();
+            link.IsBidirectional = true;
+            foreach (var position in new[] { new Vector3(5, 4, 5), new Vector3(10, 9, 10), new Vector3(20, 2, 25) })
+            {
+                if (link.PointsOnPath.Count == 1)
+                    Assert.Null(link.GetLinks());   // one point is no link yet
+                var point = world.Root.AddGameObject(null, "point");
+                point.WorldPosition = position;
+                link.PointsOnPath.Add(point);
+            }
+
+            var links = link.GetLinks().ToList();
+
+            Assert.Equal(2, links.Count);
+            Assert.Equal(new Vector3(5, 0, 5), links[0].Start);
+            Assert.Equal(new Vector3(10, 0, 10), links[0].End);
+            Assert.Equal(new Vector3(20, 0, 25), links[1].End);
+            Assert.All(links, l => Assert.Equal((1, 1), (l.AreaId, l.Bidirectional)));
         }
     }
 }
