@@ -1,6 +1,5 @@
 using System.Runtime.CompilerServices;
 using Ixtarex.Aspects;
-using Ixtarex.Engine.Debug;
 using Ixtarex.Engine.Math;
 using Ixtarex.Engine.UI.Flash;
 using Ixtarex.Engine.UI.Flash.Display;

@@ -1,5 +1,7 @@
 namespace SharedComponents.Utilities
 {
+	using Component = Ixtarex.Engine.Component;
+
 	using System;
 	using System.Collections.Generic;
 	using System.ComponentModel;

@@ -72,6 +72,8 @@ namespace Ixtarex.Engine.UI.Flash.Display
 
         internal override void StageChanged(bool onStage)
         {
+            if (onStage)
+                DropReplacedPlaceholders();
             base.StageChanged(onStage);
             lock (OnStage)
             {

@@ -3,7 +3,9 @@
 // field that the SWF would bind: a new instance of the field's type, named after the field and added
 // as a child. A class woven for fast access (see *.Fast.cs) is bound through its
 // IFastAccess.SetFastValue with the tokens of its static __FastAccessMap; others get the field set.
-// The woven classes call the protected members below for what lies in their base classes.
+// The woven classes call the protected members below for what lies in their base classes. A
+// placeholder that the class's constructor replaced with an object of its own leaves the clip before
+// the clip first goes on a stage.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -104,6 +106,7 @@ namespace Ixtarex.Engine.UI.Flash.Display
                     var child = Placeholder(binding.Field.FieldType, binding.Field.Name);
                     if (child == null)
                         continue;
+                    (_placeholders ??= new List<KeyValuePair<FieldInfo, DisplayObject>>()).Add(new KeyValuePair<FieldInfo, DisplayObject>(binding.Field, child));
                     if (binding.Setter != null)
                         binding.Setter.Invoke(this, BindingFlags.DoNotWrapExceptions, null, new object[] { binding.Token, 0, child }, null);
                     else
@@ -114,6 +117,23 @@ namespace Ixtarex.Engine.UI.Flash.Display
             {
                 _creating.RemoveAt(_creating.Count - 1);
             }
+        }
+
+        /// <summary>The placeholders put in for the fields, with their fields.</summary>
+        private List<KeyValuePair<FieldInfo, DisplayObject>> _placeholders;
+
+        /// <summary>A class that builds its own children assigns its fields in its constructor: the
+        /// placeholders it replaced so are no part of it, and leave before it goes on a stage.</summary>
+        private void DropReplacedPlaceholders()
+        {
+            if (_placeholders == null)
+                return;
+            foreach (var p in _placeholders)
+            {
+                if (p.Key.GetValue(this) != p.Value && p.Value.Parent == this)
+                    RemoveChild(p.Value);
+            }
+            _placeholders = null;
         }
 
         private struct Binding

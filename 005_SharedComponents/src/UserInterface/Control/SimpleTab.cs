@@ -1,6 +1,5 @@
 using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Logs;
-using SharedComponents.Framework;
 
 namespace SharedComponents.UserInterface.Control
 {

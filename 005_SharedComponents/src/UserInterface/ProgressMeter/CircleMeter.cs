@@ -1,7 +1,6 @@
 using Ixtarex.Engine;
 using Ixtarex.Engine.Math.Transitions;
 using Ixtarex.Engine.UI.Flash.Display;
-using Ixtarex.Engine.Util;
 
 using System;
 

@@ -136,6 +136,11 @@ namespace SharedComponents.UserInterface.Diagnostics.Console
         /// </summary>
         public void Resize(float width, float height)
 		{
+			// A menu resizes what it holds when it goes on the stage, before this viewer has built
+			// its controls there; they are laid out when they are built.
+			if (controlSettings == null)
+				return;
+
 			float spaceCont = 0;
 			SimpleCheckBox reference = null;
 			foreach (KeyValuePair<Enum, ControlSettings> pair in controlSettings)

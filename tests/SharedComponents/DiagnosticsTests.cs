@@ -1,0 +1,159 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Ixtarex.Casper.Animation;
+using Ixtarex.Casper.Reflection;
+using Ixtarex.Casper.Utility;
+using Ixtarex.Engine;
+using Ixtarex.Engine.UI.Flash.Display;
+using Ixtarex.Engine.UI.Flash.Text;
+using Ixtarex.Logs;
+using SharedComponents.UserInterface.Diagnostics;
+using SharedComponents.UserInterface.Diagnostics.Console;
+using SharedComponents.UserInterface.Diagnostics.ControlPanel;
+using SharedComponents.UserInterface.Diagnostics.SWFController;
+using SharedComponents.UserInterface.Diagnostics.Watermark;
+using Xunit;
+
+namespace Tests.SharedComponents
+{
+    /// <summary>The debug tools on a level's Flash stage, started as the engine starts components.</summary>
+    public class DiagnosticsTests : IDisposable
+    {
+        private readonly World world;
+        private readonly SWFComponent swf;
+
+        public DiagnosticsTests()
+        {
+            MainLoop.Start(MainLoop.ModeType.UI, new string[0], false);
+            world = GameApplication.Instance.World;
+            swf = world.Root.AddGameObject("UI").AddComponent<SWFComponent>();
+        }
+
+        public void Dispose()
+        {
+            if (DebugComponent.MenuStack.Top != null)
+                DebugComponent.MenuStack.PopAll();
+            Tween.KillAll();
+            ProgressTimer.KillAll();
+            MainLoop.Quit();
+        }
+
+        /// <summary>The text of every visible text field on the stage, as the stand-in renderer prints it.</summary>
+        private string Shown()
+        {
+            var texts = new List<string>();
+            void Walk(DisplayObject o)
+            {
+                if (!o.Visible)
+                    return;
+                if (o is Textfield tf)
+                    texts.Add(tf.Text);
+                if (o is DisplayObjectContainer c)
+                    foreach (var child in c.Children)
+                        Walk(child);
+            }
+            Walk(swf.Stage);
+            return string.Join("\n", texts);
+        }
+
+        private static void Frames(int count)
+        {
+            for (int i = 0; i < count; i++)
+                MainLoop.Frame();
+        }
+
+        [Fact]
+        public void TheConsoleShowsTheEngineLogFilteredByLevel()
+        {
+            var console = swf.GameObject.AddComponent<ConsoleLoggerComponent>();
+            Frames(1);
+            Assert.False(console.Visible);
+            Ixtarex.Log.Info("before the console");
+
+            // Its toggle key makes it visible: the console menu goes on the debug menu stack.
+            console.Visible = true;
+            Frames(2);
+            var menu = Assert.IsType<ConsoleLogMenu>(DebugComponent.MenuStack.Top);
+            Assert.Same(swf.Stage, menu.Parent);
+            Ixtarex.Log.Info("level loaded");
+            Ixtarex.Log.Warning("low memory");
+            Assert.Contains("level loaded", Shown());
+            Assert.Contains("low memory", Shown());
+            Assert.DoesNotContain("before the console", Shown());
+
+            // Unticking WARNING shows the saved entries again without the warnings.
+            menu.consoleViewer.TapCheckBoxByLevel(LogLevel.Warning);
+            Assert.Contains("level loaded", Shown());
+            Assert.DoesNotContain("low memory", Shown());
+            menu.consoleViewer.TapCheckBoxByLevel(LogLevel.Warning);
+            Assert.Contains("low memory", Shown());
+
+            console.Visible = false;
+            Frames(2);
+            Assert.Null(DebugComponent.MenuStack.Top);
+            Assert.DoesNotContain("level loaded", Shown());
+        }
+
+        [Fact]
+        public void TheWatermarkShowsWhatIsLoggedToIt()
+        {
+            WatermarkLogger.Instance.Log("Revision: 12");
+            var watermark = swf.GameObject.AddComponent<WatermarkComponent>();
+            Frames(1);
+            Assert.True(watermark.Visible);
+            Assert.Contains("Revision: 12", Shown());
+            var strip = swf.Stage.Children.OfType<Watermark>().Single();
+            Assert.Equal(0, strip.Y);
+
+            WatermarkLogger.Instance.Log("Build: 34");
+            Assert.Contains("Build: 34", Shown());
+            Assert.DoesNotContain("Revision: 12", Shown());
+
+            // It stays on top of what is added after it.
+            swf.Stage.AddChild(new MovieClip());
+            Assert.Same(strip, swf.Stage.GetChildAt(swf.Stage.NumChildren - 1));
+
+            watermark.Visible = false;
+            Assert.DoesNotContain("Build: 34", Shown());
+            watermark.Alignment = Watermark.Position.Bottom;
+            watermark.Visible = true;
+            Assert.True(strip.Y > Stage.StageHeight / 2);
+        }
+
+        [Inspectable]
+        public static bool ShowHitBoxes { get; set; }
+
+        [Inspectable]
+        public static int BotCount { get; set; }
+
+        [Fact]
+        public void TheControlPanelListsTheStaticInspectablesAndTheSwfControllerHidesTheStage()
+        {
+            var panel = swf.GameObject.AddComponent<ControlPanelComponent>();
+            var controller = swf.GameObject.AddComponent<SWFControllerComponent>();
+            Frames(1);
+            Assert.True(controller.Visible);
+            Assert.Equal(1, swf.Stage.Alpha);
+
+            panel.Visible = true;
+            Frames(2);
+            Assert.True(panel.Visible);
+            Assert.Same(ControlPanel.Instance, DebugComponent.MenuStack.Top);
+            Assert.Contains("ShowHitBoxes", Shown());
+            Assert.Contains("BotCount", Shown());
+
+            panel.Visible = false;
+            Frames(2);
+            Assert.False(panel.Visible);
+            Assert.DoesNotContain("ShowHitBoxes", Shown());
+
+            // Hidden, the SWF controller leaves the stage in place but transparent and untouchable.
+            controller.Visible = false;
+            Assert.Equal(0, swf.Stage.Alpha);
+            Assert.False(swf.Stage.MouseEnabled);
+            controller.InteractiveWhenHidden = true;
+            Assert.True(swf.Stage.MouseEnabled);
+        }
+    }
+}
