@@ -1,0 +1,99 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Ixtarex.Engine;
+using TORBELIX.sim;
+using UserInterface;
+
+namespace Game
+{
+    /// <summary>
+    /// Keeps the match's players: each player record by its player's ID once the player it
+    /// controls has arrived, the players by their index, the local user's player, and the object
+    /// that holds the real (not ghost) players. Tells listeners when the local user's player is
+    /// synced, and the HUD when the local user's sponsor energy changes.
+    /// </summary>
+    public class PlayerManagerComponent : Component
+    {
+        private const string RealPlayersName = "RealPlayers";
+
+        public Dictionary<string, PlayerRecordComponent> PlayerRecords { get; } = new Dictionary<string, PlayerRecordComponent>();
+
+        public Dictionary<short, Player> PlayerLookup { get; } = new Dictionary<short, Player>();
+
+        /// <summary>The controllable of the local user's record; null until it has synced.</summary>
+        public IControllable LocalPlayer { get; private set; }
+
+        /// <summary>The object under which the real players are created.</summary>
+        public GameObject RealPlayersContainer { get; private set; }
+
+        public int HumanPlayersCount
+        {
+            get { return PlayerRecords.Values.Count(x => !x.IsBot); }
+        }
+
+        /// <summary>The local user's record, its old controllable and its new one.</summary>
+        public event Action<PlayerRecordComponent, IControllable, IControllable> OnClientLocalControllableSynced;
+
+        protected override void OnCreate()
+        {
+            base.OnCreate();
+            RealPlayersContainer = GameObject.GetChildByName(RealPlayersName) ?? GameObject.AddGameObject(null, RealPlayersName);
+        }
+
+        public void OnClientPlayerRecordCreated(PlayerRecordComponent record)
+        {
+            record.OnClientControllableSynced += OnRecordControllableSynced;
+        }
+
+        public void AddPlayerToLookup(Player player)
+        {
+            PlayerLookup[player.Index] = player;
+        }
+
+        public void OnPlayerRecordEnergyUpdated(PlayerRecordComponent record)
+        {
+            if (IsLocal(record.ID))
+            {
+                this.GetBridge<GameBridgeComponent>()?.SetEnergy(record.Energy);
+            }
+        }
+
+        /// <summary>Forgets a removed player and destroys its record's object.</summary>
+        public void DestroyPlayer(string id, PlayerRecordComponent record)
+        {
+            if (id != null)
+            {
+                PlayerRecords.Remove(id);
+            }
+
+            foreach (var entry in PlayerLookup.Where(x => x.Value.ID == id).ToList())
+            {
+                PlayerLookup.Remove(entry.Key);
+            }
+
+            if (LocalPlayer != null && LocalPlayer.ID == id)
+            {
+                LocalPlayer = null;
+            }
+
+            record.GameObject.Destroy();
+        }
+
+        private void OnRecordControllableSynced(PlayerRecordComponent record, IControllable controllable)
+        {
+            PlayerRecords[controllable.ID] = record;
+            if (IsLocal(controllable.ID))
+            {
+                var oldControllable = LocalPlayer;
+                LocalPlayer = controllable;
+                OnClientLocalControllableSynced?.Invoke(record, oldControllable, controllable);
+            }
+        }
+
+        private bool IsLocal(string id)
+        {
+            return id != null && World.GetClient()?.Session()?.Credential.FormattedCredential == id;
+        }
+    }
+}
