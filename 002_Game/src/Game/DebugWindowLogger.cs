@@ -2,6 +2,7 @@ using Ixtarex.Engine;
 using Ixtarex.Templates;
 using Ixtarex.Util;
 using UnityEngine;
+using Component = Ixtarex.Engine.Component;
 
 namespace Game
 {
@@ -33,7 +34,7 @@ namespace Game
 	/// <summary>
 	/// Has no members, so an instance carries no data.
 	/// </summary>
-	public class LocalDebugArgs
+	public partial class LocalDebugArgs
 	{
 	}
 }
