@@ -20,7 +20,6 @@ using UserInterface.Menus.Inventory;
 using UserInterface.Menus.Settings;
 using UserInterface.Popups.Confirmation;
 using UserInterface.Popups.Notification;
-using UserInterface.Scenes;
 using UserInterface.Tutorial;
 
 

@@ -3,7 +3,6 @@ namespace Strings
     using System;
     using Ixtarex.Engine;
     using SharedComponents.Localization;
-    using Shared.Strings;
 
     /// <summary>
     /// Gear type and rarity labels; values without a case fall back to the weapon and common
@@ -271,7 +270,7 @@ namespace Strings
         /// Days are folded into hours and the days slot is left empty, so 1 d 2 h 3 m 4 s shows as
         /// 26 h 3 m 4 s.
         /// </summary>
-        public static string FormatHourMinuteSecondTime(TimeSpan timeSpan)
+        public static string FormatHourMinuteSecondTime(this TimeSpan timeSpan)
         {
             var hours = timeSpan.Days * 24;
             return (string)Global.ShortTime.GetLocalizedString(string.Empty,

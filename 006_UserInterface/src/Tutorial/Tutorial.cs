@@ -1,4 +1,3 @@
-using SharedComponents.Raptor.Navigation;
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;

@@ -114,7 +114,7 @@ namespace Ixtarex.Casper.Navigation
         }
 
         protected Rectangle CurrentSize { get => _currentSize; [MethodImpl(MethodImplOptions.NoInlining)] private set => _currentSize = value; }
-        protected Rectangle DesignSize { [MethodImpl(MethodImplOptions.NoInlining)] set => _designSize = value; }
+        protected Rectangle DesignSize { get => _designSize; [MethodImpl(MethodImplOptions.NoInlining)] set => _designSize = value; }
 
         protected internal PushHandler OnPush { [MethodImpl(MethodImplOptions.NoInlining)] set => _push = value; }
         protected internal ResetHandler OnReset { [MethodImpl(MethodImplOptions.NoInlining)] set => _reset = value; }

@@ -72,7 +72,7 @@ namespace Ixtarex.Engine.UI.Flash.Display
 
         protected internal override Rectangle OwnBounds
         {
-            get { return HitRect ?? (BitmapData != null ? new Rectangle(0, 0, BitmapData.Width, BitmapData.Height) : default(Rectangle)); }
+            get { return ExplicitHitRect ?? (BitmapData != null ? new Rectangle(0, 0, BitmapData.Width, BitmapData.Height) : default(Rectangle)); }
         }
     }
 }

@@ -121,8 +121,21 @@ namespace Ixtarex.Engine.UI.Flash.Display
 
         public ColorTransform ColorTransform { get; set; } = new ColorTransform();
 
-        /// <summary>The area, in local units, that takes touches in place of the drawn shape.</summary>
-        public Rectangle? HitRect { get; set; }
+        private Rectangle? _hitRect;
+
+        /// <summary>The area, in local units, that takes touches in place of the drawn shape (empty
+        /// until one is set).</summary>
+        public Rectangle HitRect
+        {
+            get { return _hitRect ?? default(Rectangle); }
+            set { _hitRect = value; }
+        }
+
+        /// <summary>The hit area set on the object, or null when none was set.</summary>
+        protected internal Rectangle? ExplicitHitRect
+        {
+            get { return _hitRect; }
+        }
 
         /// <summary>Width in the parent's units: the local bounds times ScaleX.</summary>
         public virtual float Width
@@ -156,7 +169,7 @@ namespace Ixtarex.Engine.UI.Flash.Display
         /// <summary>What this object itself covers (its shape or hit area), in its own units.</summary>
         protected internal virtual Rectangle OwnBounds
         {
-            get { return HitRect ?? default(Rectangle); }
+            get { return ExplicitHitRect ?? default(Rectangle); }
         }
 
         public event EventHandler AddedToStage

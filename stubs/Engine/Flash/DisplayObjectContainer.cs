@@ -44,6 +44,7 @@ namespace Ixtarex.Engine.UI.Flash.Display
             child.DispatchEvent(Event.Added, new DisplayObject.AddedEventArgs());
             if (Stage != null)
                 child.StageChanged(true);
+            DispatchEvent(ChildAddedEvent, new DisplayListEventArgs(child));
             return child;
         }
 
@@ -147,7 +148,7 @@ namespace Ixtarex.Engine.UI.Flash.Display
 
         protected internal override Rectangle OwnBounds
         {
-            get { return HitRect ?? _graphics?.Bounds ?? default(Rectangle); }
+            get { return ExplicitHitRect ?? _graphics?.Bounds ?? default(Rectangle); }
         }
     }
 
@@ -158,7 +159,7 @@ namespace Ixtarex.Engine.UI.Flash.Display
 
         protected internal override Rectangle OwnBounds
         {
-            get { return HitRect ?? Graphics.Bounds; }
+            get { return ExplicitHitRect ?? Graphics.Bounds; }
         }
     }
 

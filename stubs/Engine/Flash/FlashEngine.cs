@@ -37,7 +37,10 @@ namespace Ixtarex.Engine
         public void GetFile(string path)
         {
             if (!_files.Contains(path))
+            {
                 _files.Add(path);
+                LoadLayout(path);
+            }
         }
 
         /// <summary>Counts an object made by the UI code.</summary>

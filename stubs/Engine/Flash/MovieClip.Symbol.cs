@@ -109,6 +109,7 @@ namespace Ixtarex.Engine.UI.Flash.Display
                     else
                         binding.Field.SetValue(this, child);
                 }
+                BindLayout(type);
             }
             finally
             {

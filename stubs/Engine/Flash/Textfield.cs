@@ -183,7 +183,7 @@ namespace Ixtarex.Engine.UI.Flash.Text
 
         protected internal override Rectangle OwnBounds
         {
-            get { return HitRect ?? new Rectangle(0, 0, _width, _height); }
+            get { return ExplicitHitRect ?? new Rectangle(0, 0, _width, _height); }
         }
 
         private float CharWidth

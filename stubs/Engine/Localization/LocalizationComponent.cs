@@ -68,6 +68,12 @@ namespace Ixtarex.Engine
             return value.ToString("#,##0.##", Culture.Info);
         }
 
+        /// <summary>A number given as text, formatted; text that is no number is given back as it is.</summary>
+        public string FormatNumber(string value)
+        {
+            return double.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out var number) ? FormatNumber(number) : value;
+        }
+
         public string FormatDate(DateTime value, string format)
         {
             return value.ToString(format, Culture.Info);

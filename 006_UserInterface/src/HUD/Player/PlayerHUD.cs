@@ -1,6 +1,6 @@
 using System;
 using System.Linq;
-using AudioTypes;
+using static UserInterface.AudioTypes;
 using BridgeTypes;
 using DBGame;
 using static Ixtarex.Casper.Navigation.Menu;
@@ -530,7 +530,7 @@ namespace UserInterface.Hud.Player
 
             // The null checks matter because the start button can be tapped only after Show has
             // assigned the bridge.
-            _mainBridge?.PlaySound(SoundEffectStrings.Lookup[SoundEffects.MenuButton1]);
+            _mainBridge?.PlaySound(SoundEffectStrings[SoundEffects.MenuButton1]);
             _mainBridge?.PlayBgm(Bgm.MLBattle);
         }
 

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using static AudioTypes;
+using static UserInterface.AudioTypes;
 using BridgeTypes;
 using SharedComponents.Utilities.Animation;
 using Ixtarex.Casper;
@@ -256,7 +256,7 @@ namespace UserInterface.Hud.Spectator
         {
             bridge.PlaySound(StateActions.SpectatorInvolvementStart.ToString());
             ProgressTimer.KillTimersOf(this);
-            ProgressTimer.Start(SpectatorInvolvementDuration, OnCompleted, userData: this);
+            ProgressTimer.Start(SpectatorInvolvementDuration, OnCompleted, owner: this);
         }
 
         private void OnCompleted(ProgressTimer timer, object param)

@@ -207,7 +207,7 @@ namespace UserInterface.Hud.Spectator
 
 			if (_content != null)
 			{
-				if (e.Type == TouchEventArgs.TouchType.TouchMove)
+				if (e.Type == TouchEventArgs.TouchType.TOUCH_MOVE)
 				{
 					if (_dragging)
 					{

@@ -21,7 +21,7 @@ namespace UserInterface.Hud.Spectator
 
         public override string State
         {
-            set
+            protected set
             {
                 switch (value)
                 {

@@ -58,7 +58,7 @@ namespace UserInterface.Hud.Spectator
 		
 		public override string State
 		{
-			set
+			protected set
 			{
 				base.State = value;
 				

@@ -9,8 +9,7 @@ using SharedComponents.Localization;
 using SharedComponents.UserInterface;
 using Strings;
 using UserInterface.Shared.Backgrounds;
-using static AudioTypes;
-using static BridgeTypes;
+using static UserInterface.AudioTypes;
 
 namespace UserInterface.Loading.Battle
 {

@@ -5,7 +5,6 @@ using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Engine.UI.Flash.Text;
 using SharedComponents.Localization;
 using UserInterface.Shared.Backgrounds;
-using static BridgeTypes;
 
 namespace UserInterface.Loading.Connection
 {

@@ -5,7 +5,6 @@ using Ixtarex.Casper.Extensions;
 using Ixtarex.Casper.Interaction;
 using Ixtarex.Casper.Text;
 using Ixtarex.Engine.UI.Flash.Display;
-using UserInterface.Menus.Character.Scroller;
 using UserInterface.Shared.Gear;
 
 namespace UserInterface.Menus.Character

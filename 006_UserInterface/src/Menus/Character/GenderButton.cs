@@ -24,7 +24,7 @@ namespace UserInterface.Menus.Character
             set => label.Text = value;
         }
 
-        public GenderButton() : base(vibrationTime: 60)
+        public GenderButton() : base(60)
         {
         }
     }

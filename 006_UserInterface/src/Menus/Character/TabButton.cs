@@ -17,7 +17,7 @@ namespace UserInterface.Menus.Character
         public MovieClip icon;
         public MovieClip selected;
 
-        public TabButton() : base(vibrationTime: 60)
+        public TabButton() : base(60)
         {
             icon.Stop();
             selected.Stop();
@@ -52,13 +52,13 @@ namespace UserInterface.Menus.Character
 
         public override string State
         {
-            set
+            protected set
             {
                 base.State = value;
 
                 // The selected art shows for both Selected and Pressed, and the icon hides
                 // whenever it shows.
-                selected.Visible = (value == ButtonState.Selected || value == ButtonState.Pressed);
+                selected.Visible = (value == StateSelected || value == StatePressed);
                 icon.Visible = !selected.Visible;
             }
         }

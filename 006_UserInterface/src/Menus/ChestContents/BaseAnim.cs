@@ -9,10 +9,8 @@ namespace UserInterface.Menus.ChestContents
     using Ixtarex.Engine.UI.Flash.Display;
     using Ixtarex.Engine.UI.Flash.Media;
     using Ixtarex.Engine.UI.Flash.Text;
-    using SharedComponents.UserInterface.Icons;
     using SharedComponents.UserInterface.Text;
     using SharedComponents.UserInterface.Utils;
-    using UserInterface.Menus.Global;
     using Strings;
     using System;
     using System.Collections.Generic;

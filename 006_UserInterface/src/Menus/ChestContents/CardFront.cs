@@ -4,7 +4,7 @@ namespace UserInterface.Menus.ChestContents
     using Ixtarex.Engine;
     using Ixtarex.Engine.UI.Flash.Display;
     using Ixtarex.Engine.UI.Flash.Text;
-    using Shared.Gear;
+    using UserInterface.Shared.Gear;
     using Strings;
 
     public class CardFront : MovieClip

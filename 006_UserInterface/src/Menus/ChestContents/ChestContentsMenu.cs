@@ -19,7 +19,7 @@ namespace UserInterface.Menus.ChestContents
         public Coins coins;
         public Summary summary;
         public LevelUp levelUp;
-        public Shared.Menus.MenuBackground background;
+        public UserInterface.Shared.Menus.MenuBackground background;
 
         private MainBridgeComponent _bridge;
         private BridgeTypes.ChestData _chestData;

@@ -453,7 +453,7 @@ namespace UserInterface.Menus.ChestInfo
         {
             // Back is ignored while input is disabled, such as during transitions. During the
             // chest tutorial, back is refused rather than leaving the menu.
-            if(key == Key.BROWSER_BACK && MouseEnabled)
+            if(key == Key.Back && MouseEnabled)
             {
                 if (_chestTutorial)
                     GameApplication.Instance.GetSystem<MenuManager>().ShowCannotGoBack();

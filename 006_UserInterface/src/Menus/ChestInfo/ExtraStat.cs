@@ -1,7 +1,6 @@
 using Ixtarex.Aspects;
 using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Engine.UI.Flash.Text;
-using Game.Meta;
 
 namespace UserInterface.Menus.ChestInfo
 {

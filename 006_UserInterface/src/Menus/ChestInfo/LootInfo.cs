@@ -1,6 +1,5 @@
 using Ixtarex.Aspects;
 using Ixtarex.Engine.UI.Flash.Display;
-using Game.Meta;
 using SharedComponents.UserInterface.Utils;
 
 namespace UserInterface.Menus.ChestInfo

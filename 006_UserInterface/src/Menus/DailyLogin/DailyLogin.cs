@@ -1,6 +1,4 @@
 using System;
-using AudioTypes = Game.Base.Audio.AudioTypes;
-using BridgeTypes = SharedComponents.Bridge.BridgeTypes;
 using Exception = System.Exception;
 using Ixtarex.Aspects;
 using Ixtarex.Casper.Animation;
@@ -13,7 +11,6 @@ using static Ixtarex.Engine.InputManager;
 using Ixtarex.Engine.UI.Flash.Display;
 using Key = Ixtarex.Engine.InputManager.Key;
 using MenuManager = Ixtarex.Engine.MenuManager;
-using Strings = SharedComponents.Localization.Strings;
 using Tween = Ixtarex.Casper.Animation.Tween;
 using UserInterface.Shared.Menus;
 using Easing = SharedComponents.Utilities.Animation.Easing;
@@ -58,7 +55,7 @@ namespace UserInterface.Menus.DailyLogin
 
         public DailyLoginMenu()
         {
-            OnPush += Init;
+            OnPush = Init;
         }
 
         public override void SetLanguage()

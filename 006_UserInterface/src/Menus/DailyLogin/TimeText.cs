@@ -1,4 +1,3 @@
-using Game.UI.TextEffects.TextEffectChoosers;
 using Ixtarex.Aspects;
 using Ixtarex.Casper.Text;
 using Ixtarex.Engine.Math;

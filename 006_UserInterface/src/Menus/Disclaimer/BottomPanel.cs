@@ -5,10 +5,7 @@ using Ixtarex.Engine.UI.Flash;
 using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Engine.UI.Flash.Events;
 using Ixtarex.Engine.UI.Flash.Text;
-using MetropolisEnums;
-using MetropolisGame.Bonus;
 using SharedComponents;
-using SharedComponents.Gameplay;
 using UserInterface.Menus.Results;
 
 #nullable disable

@@ -6,7 +6,6 @@ using Ixtarex.Casper.Display;
 using Ixtarex.Engine;
 using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Engine.UI.Flash.Events;
-using MetropolisEnums;
 using SharedComponents;
 
 #nullable disable

@@ -9,8 +9,6 @@ using Ixtarex.Engine.UI.Flash;
 using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Engine.UI.Flash.Events;
 using Ixtarex.Engine.UI.Flash.Text;
-using MetropolisEnums;
-using MetropolisGame.Bonus;
 using SharedComponents;
 using SharedComponents.UserInterface.Text;
 
@@ -33,7 +31,7 @@ namespace UserInterface.Menus.Disclaimer
     /// </summary>
     public override string State
     {
-      set
+      protected set
       {
         base.State = value;
         switch (value)

@@ -6,7 +6,6 @@ using Ixtarex.Engine.UI.Flash;
 using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Engine.UI.Flash.Events;
 using Ixtarex.Engine.UI.Flash.Text;
-using MetropolisEnums;
 using SharedComponents;
 using SharedComponents.UserInterface.Text;
 

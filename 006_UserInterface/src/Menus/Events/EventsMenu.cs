@@ -51,7 +51,7 @@ namespace UserInterface.Menus.Events
 
         public EventsMenu()
         {
-            OnPush += Init;
+            OnPush = Init;
         }
 
         #region Overrides

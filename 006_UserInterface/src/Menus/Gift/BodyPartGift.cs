@@ -3,7 +3,6 @@ namespace UserInterface.Menus.Gift
     using System.Runtime.CompilerServices;
     using UserInterface.Shared.Gear;
     using BridgeTypes;
-    using Network;
     using Ixtarex.Engine.UI.Flash.Display;
     using Ixtarex.Aspects;
 

@@ -6,10 +6,7 @@ using Ixtarex.Engine.UI.Flash;
 using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Engine.UI.Flash.Events;
 using Ixtarex.Engine.UI.Flash.Text;
-using MetropolisEnums;
 using SharedComponents;
-using SharedComponents.Audio;
-using SharedComponents.Gameplay;
 using SharedComponents.UserInterface.Text;
 using UserInterface.Shared.Gear;
 

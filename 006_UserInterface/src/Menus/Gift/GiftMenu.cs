@@ -15,7 +15,6 @@ namespace UserInterface.Menus.Gift
     using SharedComponents.Utilities.Animation.Easing;
     using SharedComponents.UserInterface;
     using BridgeTypes;
-    using Network;
     using UserInterface.Shared.Menus;
 
     [FastAccess]
@@ -105,7 +104,7 @@ namespace UserInterface.Menus.Gift
         private void OnKeyPressed(Key key)
         {
             // Back is blocked while input is enabled; the player must claim to leave.
-            if(key == Key.DPAD_LEFT && MouseEnabled)
+            if(key == Key.Back && MouseEnabled)
             {
                 GameApplication.Instance.GetSystem<MenuManager>().ShowCannotGoBack();
             }

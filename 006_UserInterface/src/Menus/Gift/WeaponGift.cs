@@ -10,13 +10,9 @@ using Ixtarex.Engine.UI.Flash;
 using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Engine.UI.Flash.Events;
 using Ixtarex.Engine.UI.Flash.Text;
-using MetropolisEnums;
 using SharedComponents;
-using SharedComponents.Analytics;
-using SharedComponents.Gameplay;
 using SharedComponents.UserInterface.Text;
 using UserInterface.Shared.Gear;
-using UserInterface.Shared.Store;
 
 #nullable disable
 namespace UserInterface.Menus.Gift
@@ -95,7 +91,7 @@ namespace UserInterface.Menus.Gift
         };
       int num;
       if (!WeaponGift.__FastAccessMap.TryGetValue(fastTokenKey, out num))
-        num = Gift.kj(fastTokenKey, level + 1);
+        num = Gift.__ExpandFastAccessData(fastTokenKey, level + 1);
       else
         num |= level << 24 /*0x18*/;
       return num;

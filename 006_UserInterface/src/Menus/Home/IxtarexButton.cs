@@ -11,18 +11,18 @@ namespace UserInterface.Menus.Home
     {
         public override string State
         {
-            set
+            protected set
             {
                 base.State = value;
 
                 // States not listed here, such as hover, leave the brightness as it was.
                 switch (value)
                 {
-                    case ButtonState.Normal:
-                    case ButtonState.Disabled:
+                    case StateNormal:
+                    case StateDisabled:
                         ColorFilters.SetBrightness(this, 0.0f);
                         break;
-                    case ButtonState.Pressed:
+                    case StatePressed:
                         ColorFilters.SetBrightness(this, 0.3f);
                         break;
                 }

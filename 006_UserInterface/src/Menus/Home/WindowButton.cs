@@ -28,14 +28,14 @@ namespace UserInterface.Menus.Home
 
         public override string State
         {
-            set
+            protected set
             {
                 base.State = value;
 
                 // Unlike IxtarexButton, every state other than Pressed resets brightness to 0.
                 switch (value)
                 {
-                    case ButtonState.Pressed:
+                    case StatePressed:
                         ColorFilters.SetBrightness(this, 0.3f);
                         break;
                     default:

@@ -6,7 +6,6 @@ using SharedComponents.Localization;
 using SharedComponents.UserInterface;
 using UserInterface.Shared.Gear;
 using UserInterface.Shared.Menus;
-using static BridgeTypes;
 using static Ixtarex.Engine.InputManager;
 
 namespace UserInterface.Menus.Inventory

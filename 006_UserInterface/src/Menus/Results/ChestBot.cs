@@ -31,7 +31,7 @@ namespace UserInterface.Menus.Results
 
             fullText = new LocalizedTextBox(GetChildByName("txtFull") as Ixtarex.Engine.UI.Flash.Text.Textfield, new Ixtarex.Casper.Text.TextBox.Format()
             {
-                WidthAdjustment = PropertyAutoFit.SCALE
+                WidthAdjustment = Ixtarex.Casper.Text.TextBox.AdjustmentType.ContainText
             });
         }
 

@@ -13,7 +13,7 @@ using SharedComponents.UserInterface;
 using System;
 using System.Collections.Generic;
 using UserInterface.Shared.Menus;
-using static AudioTypes;
+using static UserInterface.AudioTypes;
 using InputManager = Ixtarex.Engine.InputManager;
 using Timer = Ixtarex.Engine.UI.Flash.Display.Timer;
 

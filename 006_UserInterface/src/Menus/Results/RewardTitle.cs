@@ -18,7 +18,7 @@ namespace UserInterface.Menus.Results
             Stop();
             title = new LocalizedTextBox(titleText.GetChildByName("textfield") as Ixtarex.Engine.UI.Flash.Text.Textfield, new Ixtarex.Casper.Text.TextBox.Format()
             {
-                WidthAdjustment = PropertyAutoFit.SCALE
+                WidthAdjustment = Ixtarex.Casper.Text.TextBox.AdjustmentType.ContainText
             });
 
             // At "anim_end" the clip jumps back to "loop_anim_start", so the intro plays once and

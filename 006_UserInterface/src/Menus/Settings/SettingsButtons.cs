@@ -22,7 +22,6 @@ namespace UserInterface.Menus.Settings
     using Ixtarex.Casper;
     using SharedComponents.UserInterface;
     using SharedComponents.UserInterface.Diagnostics.WorldExplorer;
-    using SharedComponents.Utilities.Extensions;
     using System.Collections.Generic;
     using Ixtarex.Aspects;
 

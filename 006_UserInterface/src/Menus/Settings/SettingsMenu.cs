@@ -233,7 +233,7 @@ namespace UserInterface.Menus.Settings
         {
             // Escape is ignored while any popup is open or input is disabled, so it cannot close
             // the menu underneath a confirmation.
-            if (key == Key.Escape
+            if (key == Key.Esc
                 && !this._bridge.IsAnyPopupShown()
                 && this.MouseEnabled)
             {
@@ -326,7 +326,7 @@ namespace UserInterface.Menus.Settings
             break;
             case 8: this._instant = (bool)value;
             break;
-            case 9: this._bridge = (global::MainBridgeComponent)value;
+            case 9: this._bridge = (MainBridgeComponent)value;
             break;
             case 10: this._earlyAccess = (LocalizedTextBox)value;
             break;

@@ -1,5 +1,4 @@
 using System;
-using Bridge;
 using BridgeTypes;
 using Ixtarex.Aspects;
 using Ixtarex.Casper.Contexts;

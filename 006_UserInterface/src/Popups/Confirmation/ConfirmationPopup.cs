@@ -3,7 +3,6 @@ using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Engine.UI.Flash.Text;
 using SharedComponents.Localization;
 using UserInterface.Shared.Menus;
-using static BridgeTypes;
 
 namespace UserInterface.Popups.Confirmation
 {

@@ -74,7 +74,7 @@ namespace UserInterface.Shared.Hud
                 // Other damage arcs sideways along a half-sine.
                 if (_healthPoints < -200) // Sway
                 {
-                    damageText.ScaleX = damageText.ScaleY = 1f + Easing.Elastic.EaseOut(_progress);
+                    damageText.ScaleX = damageText.ScaleY = 1f + Ixtarex.Casper.Animation.Easing.Elastic.EaseOut(_progress);
                     // At progress 1 the text has risen twice the vertical distance, which is 60.
                     damageText.Y = (_verticalMovement)*_progress*2 - damageText.Height/2;
                 }

@@ -40,7 +40,7 @@ namespace UserInterface.Shared.Hud
 
             // The tween only drives Progress. Finishing it does not remove the marker, so the
             // caller must call RemoveMarker.
-            Tween.To(newMarker, duration, new Tween.Args { OnUpdate = UpdateMarkerProgress, Ease = Easing.Linear.EaseNone });
+            Tween.To(newMarker, duration, new Tween.Args { OnUpdate = UpdateMarkerProgress, Ease = Ixtarex.Casper.Animation.Easing.Linear.EaseNone });
 
             // This index is the caller's handle for UpdateMarker and RemoveMarker. After removal
             // the same index can be given to a new marker.

@@ -1,6 +1,5 @@
 using BridgeTypes;
 using Ixtarex.Casper.Text;
-using Ixtarex.Engine.Input.Mouse;
 using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Engine.UI.Flash.Text;
 using SharedComponents.Localization;

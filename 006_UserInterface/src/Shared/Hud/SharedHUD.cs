@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using BridgeTypes;
 using Ixtarex.Aspects;
 using UserInterface.Hud.Player;
+using UserInterface.HUD.Pitching;
 using Ixtarex.Casper.Interaction;
 using Ixtarex.Casper.Navigation;
 using SharedComponents.UserInterface;

@@ -12,7 +12,7 @@ namespace UserInterface.Shared.Menus
     public class LeagueProgress : ProgressBar, IFastAccess
     {
         public LeagueProgress()
-            : base(ProgressBar.Direction.LeftToRight, new Config())
+            : base(ProgressBar.Direction.Horizontal, new Config())
         {
         }
     }

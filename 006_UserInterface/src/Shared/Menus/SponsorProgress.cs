@@ -13,7 +13,7 @@ namespace UserInterface.Shared.Menus
     public class SponsorProgress : ProgressBar, IFastAccess
     {
         public SponsorProgress()
-            : base(ProgressBar.Direction.LeftToRight, new Config()
+            : base(ProgressBar.Direction.Horizontal, new Config()
             {
                 Margin = 2
             })

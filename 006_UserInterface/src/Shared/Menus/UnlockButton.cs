@@ -8,7 +8,6 @@ using Ixtarex.Casper.Text;
 using Ixtarex.Casper.Utility;
 using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Engine.UI.Flash.Text;
-using Shared.CommandSystem.Operations;
 using SharedComponents.UserInterface.Text;
 using StrEnumerator = System.Collections.Generic.IEnumerator<object>;
 using StrEx = System.Collections.Generic.IEnumerable<object>;
@@ -41,7 +40,7 @@ namespace UserInterface.Shared.Menus
 
         public override string State
         {
-            set
+            protected set
             {
                 base.State = value;
                 // Only "pressed" brightens; "normal" and "disabled" reset brightness to 0, and any
