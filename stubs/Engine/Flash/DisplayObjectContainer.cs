@@ -42,9 +42,9 @@ namespace Ixtarex.Engine.UI.Flash.Display
             _children.Insert(System.Math.Min(System.Math.Max(index, 0), _children.Count), child);
             child.parent = this;
             child.DispatchEvent(Event.Added, new DisplayObject.AddedEventArgs());
-            ChildAdded?.Invoke(this, new DisplayListEventArgs(child));
             if (Stage != null)
                 child.StageChanged(true);
+            DispatchEvent(ChildAddedEvent, new DisplayListEventArgs(child));
             return child;
         }
 
@@ -148,7 +148,7 @@ namespace Ixtarex.Engine.UI.Flash.Display
 
         protected internal override Rectangle OwnBounds
         {
-            get { return HitRect ?? _graphics?.Bounds ?? default(Rectangle); }
+            get { return ExplicitHitRect ?? _graphics?.Bounds ?? default(Rectangle); }
         }
     }
 
@@ -159,7 +159,7 @@ namespace Ixtarex.Engine.UI.Flash.Display
 
         protected internal override Rectangle OwnBounds
         {
-            get { return HitRect ?? Graphics.Bounds; }
+            get { return ExplicitHitRect ?? Graphics.Bounds; }
         }
     }
 
