@@ -2,7 +2,7 @@ namespace UserInterface
 {
     public class App
     {
-        public static App Instance { get; set; }
+        public static UserInterface.App Instance { get; set; }
 
         public object mclick { get; set; }
     }

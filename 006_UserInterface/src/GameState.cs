@@ -22,10 +22,17 @@ namespace UserInterface
         {
         }
 
-        public static object Controller { get; set; }
+        public static GameState.ControllerType Controller { get; set; }
 
         public static GameState Current { get; set; }
 
         public object Destination { get; set; }
+
+        public class ControllerType
+        {
+            public void LoadMenu<T>(object value0, object value1, Type value2)
+            {
+            }
+        }
     }
 }

@@ -34,7 +34,7 @@ namespace UserInterface
             /// leftCenterHolder are used in the constructor, so they must already be bound when it
             /// runs.
             /// </summary>
-            public class StartMenu : MenuPlus
+            public partial class StartMenu : MenuPlus
             {
                 public MovieClip topLeftHolder;
 

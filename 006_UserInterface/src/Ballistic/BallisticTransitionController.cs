@@ -10,6 +10,6 @@ namespace UserInterface.Ballistic
         {
         }
 
-        public static BallisticTransitionController Instance { get; set; }
+        public static UserInterface.Ballistic.BallisticTransitionController Instance { get; set; }
     }
 }

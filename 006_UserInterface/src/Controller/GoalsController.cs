@@ -4,6 +4,33 @@ namespace UserInterface.Controller
     {
         public static GoalsController Instance { get; set; }
 
-        public object _goalSetModel { get; set; }
+        public GoalsController.GoalSetModelData _goalSetModel { get; set; }
+
+        public class GoalSetModelData
+        {
+            public object GetCurrentRewardIcon()
+            {
+                return default;
+            }
+
+            public string GetCurrentRewardValue()
+            {
+                return default;
+            }
+
+            public object GetPlayerProgressCurrentSetting()
+            {
+                return default;
+            }
+
+            public object GetPlayerProgressMaxSetting()
+            {
+                return default;
+            }
+
+            public void RewardClaim()
+            {
+            }
+        }
     }
 }

@@ -4,6 +4,27 @@ namespace UserInterface.Controller
     {
         public static LobbyController Instance { get; set; }
 
-        public object lobbyMenu { get; set; }
+        public LobbyController.LobbyMenuData lobbyMenu { get; set; }
+
+        public class LobbyMenuData
+        {
+            public LobbyController.LobbyMenuData.FemaleAvatarControlData femaleAvatarControl { get; set; }
+
+            public LobbyController.LobbyMenuData.MaleAvatarControlData maleAvatarControl { get; set; }
+
+            public class FemaleAvatarControlData
+            {
+                public void PlayAnimation(string value0)
+                {
+                }
+            }
+
+            public class MaleAvatarControlData
+            {
+                public void PlayAnimation(string value0)
+                {
+                }
+            }
+        }
     }
 }

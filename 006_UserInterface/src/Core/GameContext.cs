@@ -2,6 +2,14 @@ namespace UserInterface.Core
 {
     public class GameContext
     {
-        public static object GameplayContext { get; set; }
+        public static GameContext.GameplayContextType GameplayContext { get; set; }
+
+        public class GameplayContextType
+        {
+            public bool IsThisLastMatch()
+            {
+                return default;
+            }
+        }
     }
 }

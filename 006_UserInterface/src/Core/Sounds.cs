@@ -2,6 +2,13 @@ namespace UserInterface.Core
 {
     public class Sounds
     {
-        public static object SoundsController { get; set; }
+        public static Sounds.SoundsControllerType SoundsController { get; set; }
+
+        public class SoundsControllerType
+        {
+            public void ControllerInvalid()
+            {
+            }
+        }
     }
 }

@@ -6,7 +6,7 @@ namespace UserInterface.HUD
         {
         }
 
-        public static BBRoyal Instance { get; set; }
+        public static UserInterface.HUD.BBRoyal Instance { get; set; }
 
         public static object MATCH_TIME_LABEL { get; set; }
 

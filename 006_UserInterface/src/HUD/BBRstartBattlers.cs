@@ -16,7 +16,7 @@ namespace UserInterface.HUD
 	/// Message listing players still in and those dropped. The dropped list is filled by a
 	/// zero-delay animator after Reinit, and the message turns Visible after a timer of 2.
 	/// </summary>
-	public class BBRstartBattlers : MessageBase, IFastAccess
+	public partial class BBRstartBattlers : MessageBase, IFastAccess
     {
 	#region Fields
         public MovieClip bg;

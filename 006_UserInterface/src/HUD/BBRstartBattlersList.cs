@@ -12,7 +12,7 @@ namespace UserInterface.HUD
     /// <summary>
     /// Ten fixed rows, battler0 to battler9, which reInit fills through battlersList.
     /// </summary>
-    public class BBRstartBattlersList : MovieClip, IFastAccess
+    public partial class BBRstartBattlersList : MovieClip, IFastAccess
     {
 	#region Fields
         public BBRstartBattlersListItem battler0;

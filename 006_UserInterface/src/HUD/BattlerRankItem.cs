@@ -26,7 +26,7 @@ namespace UserInterface.HUD
 	/// disconnect icon. The setters below are write-only, so a value pushed in cannot be read back
 	/// through them.
 	/// </summary>
-	public class BattlerRankItem : MovieClip, IFastAccess 
+	public partial class BattlerRankItem : MovieClip, IFastAccess 
 	{
 		
 		public MovieClip battlerRankItemBg;

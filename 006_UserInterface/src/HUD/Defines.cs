@@ -4,8 +4,22 @@ namespace UserInterface.HUD
     {
         public static object SCOREBOARD_POS { get; set; }
 
-        public static object StageOffset { get; set; }
+        public static Defines.StageOffsetType StageOffset { get; set; }
 
-        public static object StageResolution { get; set; }
+        public static Defines.StageResolutionType StageResolution { get; set; }
+
+        public class StageOffsetType
+        {
+            public int x { get; set; }
+
+            public int y { get; set; }
+        }
+
+        public class StageResolutionType
+        {
+            public float x { get; set; }
+
+            public int y { get; set; }
+        }
     }
 }

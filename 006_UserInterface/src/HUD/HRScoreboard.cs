@@ -10,22 +10,43 @@ namespace UserInterface.HUD
         {
         }
 
+        public void UpdateBGLabelSize()
+        {
+        }
+
         public void UpdateValues()
         {
         }
 
-        public object opponentLabel { get; set; }
+        public HRScoreboard.OpponentLabelData opponentLabel { get; set; }
 
-        public object playerLabel { get; set; }
+        public HRScoreboard.PlayerLabelData playerLabel { get; set; }
 
         public object scoreboardPosition { get; set; }
 
-        public object teamLabel { get; set; }
+        public object stadiumCard { get; set; }
+
+        public HRScoreboard.TeamLabelData teamLabel { get; set; }
 
         public bool visible { get; set; }
 
         public object x { get; set; }
 
         public object y { get; set; }
+
+        public class OpponentLabelData
+        {
+            public object text { get; set; }
+        }
+
+        public class PlayerLabelData
+        {
+            public object text { get; set; }
+        }
+
+        public class TeamLabelData
+        {
+            public string text { get; set; }
+        }
     }
 }

@@ -4,6 +4,6 @@ namespace UserInterface.HUD
     {
         public bool IS_MOBILE { get; set; }
 
-        public static LayoutValues Instance { get; set; }
+        public static UserInterface.HUD.LayoutValues Instance { get; set; }
     }
 }

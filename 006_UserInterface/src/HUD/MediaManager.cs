@@ -4,6 +4,14 @@ namespace UserInterface.HUD
     {
         public static MediaManager Instance { get; set; }
 
-        public object TextureManager { get; set; }
+        public MediaManager.TextureManagerData TextureManager { get; set; }
+
+        public class TextureManagerData
+        {
+            public object FetchFromWeb(object stadiumCardPath, object value1)
+            {
+                return default;
+            }
+        }
     }
 }

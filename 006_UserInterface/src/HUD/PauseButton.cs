@@ -12,7 +12,7 @@ using SharedComponents.UserInterface.Control;
 
 namespace UserInterface.HUD
 {
-	public class PauseButton : GenericAudioButton, IFastAccess
+	public partial class PauseButton : GenericAudioButton, IFastAccess
 	{
 		public MovieClip background;
 

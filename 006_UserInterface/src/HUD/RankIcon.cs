@@ -10,8 +10,22 @@ namespace UserInterface.HUD
         {
         }
 
-        public object pulse { get; set; }
+        public RankIcon.PulseData pulse { get; set; }
 
-        public object star { get; set; }
+        public RankIcon.StarData star { get; set; }
+
+        public class PulseData
+        {
+            public void stop()
+            {
+            }
+
+            public bool visible { get; set; }
+        }
+
+        public class StarData
+        {
+            public bool visible { get; set; }
+        }
     }
 }

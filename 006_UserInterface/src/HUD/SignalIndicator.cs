@@ -7,7 +7,7 @@ using JeevesClientLibrary;
 
 namespace UserInterface.HUD
 {
-    public class SignalIndicator : MovieClip, IFastAccess
+    public partial class SignalIndicator : MovieClip, IFastAccess
     {
         /// <summary>
         /// Good and any unlisted status show frame 1; only Bad shows frame 2. Flash frame numbers

@@ -14,7 +14,7 @@ namespace UserInterface.HUD
 	/// Sets State itself and passes every other fast-access token on to the shared control helper
 	/// and then the audio-button helper.
 	/// </summary>
-	public class SubstitutionButton : GenericAudioButton, IFastAccess
+	public partial class SubstitutionButton : GenericAudioButton, IFastAccess
 	{
 		public MovieClip label;
 		public MovieClip subColor;

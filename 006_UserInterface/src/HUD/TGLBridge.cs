@@ -4,7 +4,7 @@ namespace UserInterface.HUD
 {
     public class TGLBridge
     {
-        public static TGLBridge Instance()
+        public static UserInterface.HUD.TGLBridge Instance()
         {
             return default;
         }

@@ -12,8 +12,13 @@ namespace UserInterface.Menus
 
         public static event Action OnDailyLoginStatusChanged;
 
-        public object CommonQuestGoalContainer { get; set; }
+        public AlertBridge.CommonQuestGoalContainerData CommonQuestGoalContainer { get; set; }
 
         public static AlertBridge Instance { get; set; }
+
+        public class CommonQuestGoalContainerData
+        {
+            public bool Visible { get; set; }
+        }
     }
 }

@@ -30,6 +30,11 @@ namespace UserInterface.Menus
 
         public object AthleteType { get; set; }
 
-        public object hitArea { get; set; }
+        public Athlete3DRotatorTouchPanel.HitAreaData hitArea { get; set; }
+
+        public class HitAreaData
+        {
+            public bool visible { get; set; }
+        }
     }
 }

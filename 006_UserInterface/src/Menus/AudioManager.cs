@@ -12,6 +12,6 @@ namespace UserInterface.Menus
         {
         }
 
-        public static AudioManager Instance { get; set; }
+        public static UserInterface.Menus.AudioManager Instance { get; set; }
     }
 }

@@ -5,7 +5,7 @@ namespace UserInterface.Menus
 {
     public class Bridge
     {
-        public object GetExternalInfos()
+        public Bridge.GetExternalInfosResult GetExternalInfos()
         {
             return default;
         }
@@ -55,8 +55,21 @@ namespace UserInterface.Menus
             return default;
         }
 
-        public static object LineupSource { get; set; }
+        public static Bridge.LineupSourceType LineupSource { get; set; }
 
         public static Bridge Safe { get; set; }
+
+        public class GetExternalInfosResult
+        {
+            public object getExternalLink(object type)
+            {
+                return default;
+            }
+        }
+
+        public class LineupSourceType
+        {
+            public object TrainingMenu { get; set; }
+        }
     }
 }

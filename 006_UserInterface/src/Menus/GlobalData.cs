@@ -7,10 +7,27 @@ namespace UserInterface.Menus
             return default;
         }
 
-        public object AthleteGlobalData { get; set; }
+        public GlobalData.AthleteGlobalDataData AthleteGlobalData { get; set; }
 
-        public static object editorPreferences { get; set; }
+        public static GlobalData.EditorPreferencesType editorPreferences { get; set; }
 
-        public static object humanPlayer { get; set; }
+        public static GlobalData.HumanPlayerType humanPlayer { get; set; }
+
+        public class AthleteGlobalDataData
+        {
+            public object BaseStarAssignStats { get; set; }
+        }
+
+        public class EditorPreferencesType
+        {
+            public bool ShowFTUECareer { get; set; }
+        }
+
+        public class HumanPlayerType
+        {
+            public object TeamFlag { get; set; }
+
+            public object TeamName { get; set; }
+        }
     }
 }

@@ -12,9 +12,14 @@ namespace UserInterface.Menus
             return default;
         }
 
-        public static object GetScreenSize()
+        public static LibraryBridgeUtils.GetScreenSizeResult GetScreenSize()
         {
             return default;
+        }
+
+        public class GetScreenSizeResult
+        {
+            public object width { get; set; }
         }
     }
 }

@@ -1,5 +1,6 @@
 using DB;
 using System;
+using System.Collections.Generic;
 
 namespace UserInterface.Menus
 {
@@ -27,20 +28,107 @@ namespace UserInterface.Menus
         {
         }
 
-        public object AlertBridgeObject { get; set; }
+        public MainBridge.AlertBridgeObjectData AlertBridgeObject { get; set; }
 
         public static object CurrentEventStatus { get; set; }
 
         public static MainBridge Instance { get; set; }
 
-        public static object PromoStatus { get; set; }
+        public static MainBridge.PromoStatusType PromoStatus { get; set; }
 
-        public static object RoyalEvent { get; set; }
+        public static MainBridge.RoyalEventType RoyalEvent { get; set; }
 
-        public object composer { get; set; }
+        public MainBridge.ComposerData composer { get; set; }
 
-        public object composerGoal { get; set; }
+        public MainBridge.ComposerGoalData composerGoal { get; set; }
 
-        public object workerSeasonTicket { get; set; }
+        public MainBridge.WorkerSeasonTicketData workerSeasonTicket { get; set; }
+
+        public class AlertBridgeObjectData
+        {
+            public event Action OnDailyLoginStatusChanged;
+        }
+
+        public class ComposerData
+        {
+            public object SessionStatus { get; set; }
+        }
+
+        public class ComposerGoalData
+        {
+            public void RequestClubGoals(object value0)
+            {
+            }
+
+            public MainBridge.ComposerGoalData.GoalManagerData GoalManager { get; set; }
+
+            public class GoalManagerData
+            {
+                public List<object> ClubGoals { get; set; }
+
+                public List<object> DailyGoals { get; set; }
+            }
+        }
+
+        public class PromoStatusType
+        {
+            public object CENTURY { get; set; }
+
+            public object PLAY_OFF { get; set; }
+        }
+
+        public class RoyalEventType
+        {
+            public object TimeLeft()
+            {
+                return default;
+            }
+        }
+
+        public class WorkerSeasonTicketData
+        {
+            public MainBridge.WorkerSeasonTicketData.CatalogData Catalog { get; set; }
+
+            public MainBridge.WorkerSeasonTicketData.CurrentSeasonData currentSeason { get; set; }
+
+            public class CatalogData
+            {
+                public MainBridge.WorkerSeasonTicketData.CatalogData.CurrentSeasonData CurrentSeason { get; set; }
+
+                public MainBridge.WorkerSeasonTicketData.CatalogData.RepeatableProgressiveRewardData RepeatableProgressiveReward { get; set; }
+
+                public MainBridge.WorkerSeasonTicketData.CatalogData.SeasonsData Seasons { get; set; }
+
+                public class CurrentSeasonData
+                {
+                    public bool IsActive { get; set; }
+
+                    public MainBridge.WorkerSeasonTicketData.CatalogData.CurrentSeasonData.ProgressiveRewardIdData ProgressiveRewardId { get; set; }
+
+                    public class ProgressiveRewardIdData
+                    {
+                        public string[] Split(char[] value0)
+                        {
+                            return default;
+                        }
+                    }
+                }
+
+                public class RepeatableProgressiveRewardData
+                {
+                    public object PROGRESS { get; set; }
+                }
+
+                public class SeasonsData
+                {
+                    public int Length { get; set; }
+                }
+            }
+
+            public class CurrentSeasonData
+            {
+                public object REWARD { get; set; }
+            }
+        }
     }
 }

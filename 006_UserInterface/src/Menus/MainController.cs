@@ -8,7 +8,7 @@ namespace UserInterface.Menus
         {
         }
 
-        public static MainController Instance { get; set; }
+        public static UserInterface.Menus.MainController Instance { get; set; }
 
         public LoadingInterface LoadingInterface { get; set; }
     }

@@ -50,24 +50,60 @@ namespace UserInterface.Menus
         {
         }
 
-        public object ControllerManager { get; set; }
+        public MenuManager.ControllerManagerData ControllerManager { get; set; }
 
         public static MenuManager Instance { get; set; }
 
         public static object MenuFadeType { get; set; }
 
-        public object PlayerManager { get; set; }
+        public MenuManager.PlayerManagerData PlayerManager { get; set; }
 
-        public static object PreviousMenu { get; set; }
+        public static MenuManager.PreviousMenuType PreviousMenu { get; set; }
 
-        public object RoomPF { get; set; }
+        public MenuManager.RoomPFData RoomPF { get; set; }
 
         public static object ShowMenuEvent { get; set; }
 
-        public object SoundManager { get; set; }
+        public MenuManager.SoundManagerData SoundManager { get; set; }
 
         public static object TransitionType { get; set; }
 
-        public static object TutorialTypes { get; set; }
+        public static MenuManager.TutorialTypesType TutorialTypes { get; set; }
+
+        public class ControllerManagerData
+        {
+            public bool IsControllerConnected { get; set; }
+
+            public bool IsPlayStationDevice { get; set; }
+        }
+
+        public class PlayerManagerData
+        {
+            public void UpdateSelectedAthleteStrategyOption(MenuSection section)
+            {
+            }
+        }
+
+        public class PreviousMenuType
+        {
+            public object Identification { get; set; }
+        }
+
+        public class RoomPFData
+        {
+            public bool isTesting { get; set; }
+        }
+
+        public class SoundManagerData
+        {
+            public void PlaySound(object eventValue, string value1)
+            {
+            }
+        }
+
+        public class TutorialTypesType
+        {
+            public object CYVERA_MP_Gameplay_Tutorial { get; set; }
+        }
     }
 }

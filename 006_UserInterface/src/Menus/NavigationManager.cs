@@ -8,7 +8,7 @@ namespace UserInterface.Menus
         {
         }
 
-        public static NavigationManager Instance { get; set; }
+        public static UserInterface.Menus.NavigationManager Instance { get; set; }
 
         public Type PreviousNavigationType { get; set; }
     }

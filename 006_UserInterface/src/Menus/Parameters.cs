@@ -2,12 +2,26 @@ namespace UserInterface.Menus
 {
     public class Parameters
     {
-        public static object CareerData { get; set; }
+        public static Parameters.CareerDataType CareerData { get; set; }
 
         public static int Drying_FTUE { get; set; }
 
         public static int Rain_FTUE { get; set; }
 
         public static int Wind_FTUE { get; set; }
+
+        public class CareerDataType
+        {
+            public Parameters.CareerDataType.CareerFaneData CareerFane { get; set; }
+
+            public bool PerformNoContinue { get; set; }
+
+            public object SetupData { get; set; }
+
+            public class CareerFaneData
+            {
+                public object HomeOrAway { get; set; }
+            }
+        }
     }
 }

@@ -12,6 +12,6 @@ namespace UserInterface.Menus
             return default;
         }
 
-        public static ServiceLocator Instance { get; set; }
+        public static UserInterface.Menus.ServiceLocator Instance { get; set; }
     }
 }

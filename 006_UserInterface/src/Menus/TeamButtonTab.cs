@@ -48,6 +48,15 @@ namespace UserInterface.Menus
         {
         }
 
+        public bool Is2DReset()
+        {
+            return default;
+        }
+
+        public void Reset()
+        {
+        }
+
         public void Select(bool value0)
         {
         }
@@ -108,11 +117,13 @@ namespace UserInterface.Menus
 
         public object Parent { get; set; }
 
-        public object Position { get; set; }
+        public TeamButtonTab.PositionData Position { get; set; }
 
-        public object _lockedVersion { get; set; }
+        public TeamButtonTab.LockedVersionData _lockedVersion { get; set; }
 
         public bool active { get; set; }
+
+        public TeamButtonTab.FiltersData filters { get; set; }
 
         public int index { get; set; }
 
@@ -123,5 +134,27 @@ namespace UserInterface.Menus
         public object width { get; set; }
 
         public object x { get; set; }
+
+        public class FiltersData
+        {
+            public object Clone()
+            {
+                return default;
+            }
+        }
+
+        public class LockedVersionData
+        {
+            public void gotoAndStop(int value0)
+            {
+            }
+        }
+
+        public class PositionData
+        {
+            public object x { get; set; }
+
+            public object y { get; set; }
+        }
     }
 }

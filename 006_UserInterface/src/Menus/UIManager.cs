@@ -1,3 +1,5 @@
+using UserInterface.Menus.Career;
+
 namespace UserInterface.Menus
 {
     public class UIManager
@@ -10,8 +12,45 @@ namespace UserInterface.Menus
 
         public bool IsTouchDisabled { get; set; }
 
-        public static object UITeamModel { get; set; }
+        public static UIManager.UITeamModelType UITeamModel { get; set; }
 
-        public static object current { get; set; }
+        public static UIManager.CurrentType current { get; set; }
+
+        public class CurrentType
+        {
+            public void HideMenu(object currentMenu)
+            {
+            }
+
+            public void SetTooltip(UnlockedItems unlockedItems, object instance_TooltipPosition)
+            {
+            }
+
+            public void ShowMenu(string value0)
+            {
+            }
+
+            public void ShowPreviousMenu()
+            {
+            }
+
+            public object CurrentMenu { get; set; }
+
+            public object PreviousMenu { get; set; }
+
+            public UIManager.CurrentType.TeamModelData TeamModel { get; set; }
+
+            public class TeamModelData
+            {
+                public void SetupTeam(object dreamTeam, bool value1, bool value2, object value3, int teamType)
+                {
+                }
+            }
+        }
+
+        public class UITeamModelType
+        {
+            public object Career { get; set; }
+        }
     }
 }

@@ -2,6 +2,8 @@ namespace UserInterface.Services
 {
     public class ClubInfoData
     {
+        public string Logo { get; set; }
+
         public object TeamName { get; set; }
     }
 }

@@ -7,11 +7,19 @@ namespace UserInterface.Services
             return default;
         }
 
-        public object GetClubInfoDataProvider()
+        public ClubService.GetClubInfoDataProviderResult GetClubInfoDataProvider()
         {
             return default;
         }
 
         public static ClubService Instance { get; set; }
+
+        public class GetClubInfoDataProviderResult
+        {
+            public ClubInfoData GetPlayerData(object teamId)
+            {
+                return default;
+            }
+        }
     }
 }

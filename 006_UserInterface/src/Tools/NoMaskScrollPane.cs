@@ -12,7 +12,7 @@ namespace UserInterface.Tools {
     /// Touch-driven scroll area. Scroll values are the negated content position, so ScrollX 120
     /// means content X is -120; touches arrive through the hidden hit-zone sprite.
     /// </summary>
-    public class NoMaskScrollPane : MovieClip {
+    public partial class NoMaskScrollPane : MovieClip {
         public delegate void ScrollPaneEventHandler(NoMaskScrollPane scrollPane);
         public delegate void AxisLockedEventHandler(NoMaskScrollPane sender, Axis axis);
         

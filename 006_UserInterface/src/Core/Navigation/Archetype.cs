@@ -2,8 +2,13 @@ namespace UserInterface.Core.Navigation
 {
     public class Archetype
     {
-        public object parentArchetype { get; set; }
+        public Archetype.ParentArchetypeData parentArchetype { get; set; }
 
         public object textureName { get; set; }
+
+        public class ParentArchetypeData
+        {
+            public object locRarityTextId { get; set; }
+        }
     }
 }

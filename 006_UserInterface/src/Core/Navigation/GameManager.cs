@@ -1,3 +1,5 @@
+using DB;
+
 namespace UserInterface.Core.Navigation
 {
     public class GameManager
@@ -7,10 +9,31 @@ namespace UserInterface.Core.Navigation
             return default;
         }
 
-        public object Career { get; set; }
+        public GameManager.CareerData Career { get; set; }
 
         public static GameManager Instance { get; set; }
 
-        public object Team { get; set; }
+        public GameManager.TeamData Team { get; set; }
+
+        public class CareerData
+        {
+            public GameManager.CareerData.TeamChemistryData teamChemistry { get; set; }
+
+            public class TeamChemistryData
+            {
+                public ChemistryRules GetPossibleChemBonusForPlayer(object player, Database database)
+                {
+                    return default;
+                }
+            }
+        }
+
+        public class TeamData
+        {
+            public Athlete GetAthlete(object athleteId)
+            {
+                return default;
+            }
+        }
     }
 }

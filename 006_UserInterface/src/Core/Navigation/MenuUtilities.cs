@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 namespace UserInterface.Core.Navigation
 {
@@ -12,12 +13,45 @@ namespace UserInterface.Core.Navigation
 
         public static MenuData MenuData { get; set; }
 
-        public static object activeGhosts { get; set; }
+        public static MenuUtilities.ActiveGhostsType activeGhosts { get; set; }
 
-        public static object activeModels { get; set; }
+        public static MenuUtilities.ActiveModelsType activeModels { get; set; }
 
-        public static object athletesInLoadingScreen { get; set; }
+        public static MenuUtilities.AthletesInLoadingScreenType athletesInLoadingScreen { get; set; }
 
-        public static object menuCache { get; set; }
+        public static MenuUtilities.MenuCacheType menuCache { get; set; }
+
+        public class ActiveGhostsType
+        {
+            public bool ContainsKey(int ghostId)
+            {
+                return default;
+            }
+        }
+
+        public class ActiveModelsType
+        {
+            public bool ContainsKey(string eid)
+            {
+                return default;
+            }
+
+            public Dictionary<string, Model>.KeyCollection Keys { get; set; }
+        }
+
+        public class AthletesInLoadingScreenType
+        {
+            public bool ContainsKey(int ghostID)
+            {
+                return default;
+            }
+        }
+
+        public class MenuCacheType
+        {
+            public void Clear()
+            {
+            }
+        }
     }
 }

@@ -6,6 +6,14 @@ namespace UserInterface.Core.Navigation
 
         public object heightCM { get; set; }
 
-        public object metricItemID { get; set; }
+        public Owned.MetricItemIDData metricItemID { get; set; }
+
+        public class MetricItemIDData
+        {
+            public bool Is(object mLBPlayer)
+            {
+                return default;
+            }
+        }
     }
 }

@@ -2,8 +2,22 @@ namespace UserInterface.Core.Navigation
 {
     public class Staff
     {
-        public object Coach { get; set; }
+        public Staff.CoachData Coach { get; set; }
 
-        public object Manager { get; set; }
+        public Staff.ManagerData Manager { get; set; }
+
+        public class CoachData
+        {
+            public object ID { get; set; }
+
+            public object locFullNameID { get; set; }
+        }
+
+        public class ManagerData
+        {
+            public object ID { get; set; }
+
+            public object locFullNameID { get; set; }
+        }
     }
 }

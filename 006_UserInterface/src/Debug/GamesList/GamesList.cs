@@ -19,7 +19,7 @@ namespace UserInterface.Debug.GamesList
     /// Debug screen listing hosted matches. One shared instance is used through Instance, and the
     /// screen leaves the stack through the back button, a long press or a tap on an entry.
     /// </summary>
-    public class GamesList : Menu, IFastAccess
+    public partial class GamesList : Menu, IFastAccess
     {
         private const int FontSize = 20;
         private static GamesList _instance;

@@ -5,7 +5,7 @@ namespace UserInterface.HUD.Bases
     /// <summary>
     /// Tappable minimap base; Index identifies it to whatever handles its press.
     /// </summary>
-    public class MiniMapBaseButton : SimpleButton
+    public partial class MiniMapBaseButton : SimpleButton
     {
         public int Index;
 

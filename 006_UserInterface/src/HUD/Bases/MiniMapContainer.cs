@@ -4,7 +4,7 @@ using SharedComponents.UserInterface;
 
 namespace UserInterface.HUD.Bases
 {
-    public class MiniMapContainer : MovieClipPanel
+    public partial class MiniMapContainer : MovieClipPanel
     {
         public MiniMap miniMap;
 

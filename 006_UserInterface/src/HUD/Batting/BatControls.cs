@@ -9,7 +9,7 @@ using UserInterface.GameBridgeComponent;
 namespace UserInterface.HUD.Batting
 {
     [Aspect]
-    public class BatControls : MovieClip, IFastAccess
+    public partial class BatControls : MovieClip, IFastAccess
     {
         /// <summary>
         /// Static, so one map is shared by every BatControls instance rather than built per clip.

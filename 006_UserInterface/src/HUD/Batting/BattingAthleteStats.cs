@@ -5,7 +5,7 @@ using UserInterface.HUD.Stats;
 
 namespace UserInterface.HUD.Batting
 {
-	public class BattingAthleteStats : MovieClip
+	public partial class BattingAthleteStats : MovieClip
 	{
 		protected const float IconToTextOffset = 30;
 		public BattingAthleteStatsContainer container;

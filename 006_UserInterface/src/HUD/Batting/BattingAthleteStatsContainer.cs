@@ -12,7 +12,7 @@ using Lang;
 
 namespace UserInterface.HUD.Batting
 {
-	public class BattingAthleteStatsContainer : MovieClip
+	public partial class BattingAthleteStatsContainer : MovieClip
 	{
 		public HudAthleteInfoCounter counter;
 		public StatsStarsSmallRight stars;

@@ -2,7 +2,7 @@ namespace UserInterface.HUD.Batting
 {
     public class GameConfigManager
     {
-        public static GameConfigManager Instance { get; set; }
+        public static UserInterface.HUD.Batting.GameConfigManager Instance { get; set; }
 
         public bool flickingAction { get; set; }
     }

@@ -9,7 +9,7 @@ using Math = Ixtarex.Engine.Math;
 #endif
 namespace UserInterface.HUD.Batting
 {
-	public class HitReplay : MovieClip
+	public partial class HitReplay : MovieClip
 	{
 		public HitReplayElement batHit;
 		public HitReplayElement ballHit;

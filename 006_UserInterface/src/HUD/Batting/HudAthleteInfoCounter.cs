@@ -10,7 +10,7 @@ namespace UserInterface.HUD.Batting
     /// Number badge with an optional back plate; the Club setter also rescales the digits and
     /// places them to match the plate frame.
     /// </summary>
-    public class HudAthleteInfoCounter : MovieClip
+    public partial class HudAthleteInfoCounter : MovieClip
     {
         public MovieClip counterBack;
         public Textfield tfCounter;

@@ -1,10 +1,11 @@
+using Ixtarex.Engine;
 using System;
 
 namespace UserInterface.HUD.Commentaries
 {
     public class ApplicationMain
     {
-        public object GetInputManager()
+        public ApplicationMain.GetInputManagerResult GetInputManager()
         {
             return default;
         }
@@ -29,5 +30,12 @@ namespace UserInterface.HUD.Commentaries
         }
 
         public static Action OnFocusGained { get; set; }
+
+        public class GetInputManagerResult
+        {
+            public event Action<Gamepad.InputSource, InputManager.InputEventType, bool> OnControllerInputPerformed;
+
+            public event Action<InputEvent> OnMouseInputPerformed;
+        }
     }
 }

@@ -2,6 +2,11 @@ namespace UserInterface.HUD.Commentaries
 {
     public class GameUtils
     {
-        public static object SAData { get; set; }
+        public static GameUtils.SADataType SAData { get; set; }
+
+        public class SADataType
+        {
+            public object longestBAAD_CurrMatch { get; set; }
+        }
     }
 }

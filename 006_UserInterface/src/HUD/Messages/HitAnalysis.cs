@@ -4,7 +4,7 @@ using Ixtarex.Aspects;
 
 namespace UserInterface.HUD.Messages
 {
-    public class HitAnalysis : MessageBase, IFastAccess
+    public partial class HitAnalysis : MessageBase, IFastAccess
     {
         public Ixtarex.Engine.UI.Flash.Display.MovieClip hit;
         public Ixtarex.Engine.UI.Flash.Display.MovieClip txtHitName;

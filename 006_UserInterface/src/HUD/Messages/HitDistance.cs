@@ -6,7 +6,7 @@ namespace UserInterface.HUD.Messages
     /// <summary>
     /// Message clip that shows the hit distance through the frame of body.
     /// </summary>
-    public class HitDistance : MessageBase, IFastAccess
+    public partial class HitDistance : MessageBase, IFastAccess
     {
         public Ixtarex.Engine.UI.Flash.Display.MovieClip body;
 

@@ -11,7 +11,7 @@ namespace UserInterface.HUD.Messages
     /// <summary>
     /// Shows match messages one at a time. Later ones wait in a first-in, first-out queue.
     /// </summary>
-    public class MessagesDisplay : MovieClip, IFastAccess
+    public partial class MessagesDisplay : MovieClip, IFastAccess
     {
         private readonly List<MessageData> _queue;
         private Message _currentMessage;

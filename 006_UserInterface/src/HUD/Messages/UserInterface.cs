@@ -77,7 +77,7 @@ namespace UserInterface.HUD.Messages
     /// Derives straight from MovieClip, which is why it declares its own frame label constants and
     /// Handler delegate instead of inheriting MessageBase's.
     /// </summary>
-    public class HRWelcomeMessage : Ixtarex.Engine.UI.Flash.Display.MovieClip
+    public partial class HRWelcomeMessage : Ixtarex.Engine.UI.Flash.Display.MovieClip
     {
         public Ixtarex.Engine.UI.Flash.Display.MovieClip welcome;
         public Ixtarex.Engine.UI.Flash.Display.MovieClip logoText;
@@ -159,7 +159,7 @@ namespace UserInterface.HUD.Messages
     /// Base for the messages that take a MessageData; MessageSpecial, MessageUmpire and
     /// MessageNotification each override Data.
     /// </summary>
-    public abstract class Message : MessageBase
+    public abstract partial class Message : MessageBase
     {
         private MessageData _data;
 
@@ -175,7 +175,7 @@ namespace UserInterface.HUD.Messages
     /// Shared base for the HUD messages; every setter here is write-only, and IsShown is the only
     /// state that can be read from outside.
     /// </summary>
-    public abstract class MessageBase : Ixtarex.Engine.UI.Flash.Display.MovieClip
+    public abstract partial class MessageBase : Ixtarex.Engine.UI.Flash.Display.MovieClip
     {
         public delegate void Handler(MessageBase sender);
         private Handler _hideCompleteHandler;
@@ -346,7 +346,7 @@ namespace UserInterface.HUD.Messages
     /// <summary>
     /// Has no Data setter, unlike the Message subclasses.
     /// </summary>
-    public class BattlerRanks : MessageBase
+    public partial class BattlerRanks : MessageBase
     {
         public BattlerRanks() { }
     }
@@ -360,7 +360,7 @@ namespace UserInterface.HUD.Messages
 namespace UserInterface.HUD.HomeRun
 {
     #region FinalScore
-    public class FinalScore : Ixtarex.Engine.UI.Flash.Display.MovieClip
+    public partial class FinalScore : Ixtarex.Engine.UI.Flash.Display.MovieClip
     {
         public Ixtarex.Engine.UI.Flash.Display.MovieClip finalTitle;
         public Ixtarex.Engine.UI.Flash.Display.MovieClip finalPoints;
@@ -374,7 +374,7 @@ namespace UserInterface.HUD.HomeRun
     #endregion
 
     #region HRChase
-    public class HRChase : Ixtarex.Engine.UI.Flash.Display.MovieClip
+    public partial class HRChase : Ixtarex.Engine.UI.Flash.Display.MovieClip
     {
         public ChaseContainer playerChase;
         public ChaseContainer opponentChase;

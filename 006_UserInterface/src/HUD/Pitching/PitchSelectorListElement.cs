@@ -12,7 +12,7 @@ namespace UserInterface.HUD.Pitching
     /// <summary>
     /// Displays a Pitch Icon in the Pitch selector
     /// </summary>
-    public class PitchSelectorListElement : MovieClip, Ixtarex.Engine.UI.Controls.List.IListDataHandler, IFastAccess
+    public partial class PitchSelectorListElement : MovieClip, Ixtarex.Engine.UI.Controls.List.IListDataHandler, IFastAccess
     {
         public PitchIcon pitchIcon;
         public PitchInfo pitchInfo;

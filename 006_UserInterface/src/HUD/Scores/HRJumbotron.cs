@@ -8,7 +8,7 @@ namespace UserInterface.HUD.Scores
     /// Home-run version of the stadium screen. It has logos and scores only: no count dots, inning
     /// text or inning indicators.
     /// </summary>
-    public class HRJumbotron : MovieClip
+    public partial class HRJumbotron : MovieClip
     {
         public delegate void GameScoreboardUpdatedDelegate(BitmapData bitmapData);
 

@@ -79,7 +79,7 @@ namespace UserInterface.HUD.Stats
 		}
 	} 
 	
-	public class PitcherTransitionProfile : TransitionProfile, IFastAccess 
+	public partial class PitcherTransitionProfile : TransitionProfile, IFastAccess 
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public PitcherTransitionProfile() : base()
@@ -92,7 +92,7 @@ namespace UserInterface.HUD.Stats
 		}
 	} 
 	
-	public class BatterTransitionProfile : TransitionProfile, IFastAccess 
+	public partial class BatterTransitionProfile : TransitionProfile, IFastAccess 
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public BatterTransitionProfile() : base()
@@ -247,7 +247,7 @@ namespace UserInterface.HUD.Stats
 		}
 	} 
 	
-	public class PitcherTransitionStats : TransitionStats, IFastAccess 
+	public partial class PitcherTransitionStats : TransitionStats, IFastAccess 
 	{
 		public PitchList pitches;
 		
@@ -267,7 +267,7 @@ namespace UserInterface.HUD.Stats
 		}
 	} 
 	
-	public class BatterTransitionStats : TransitionStats, IFastAccess 
+	public partial class BatterTransitionStats : TransitionStats, IFastAccess 
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public BatterTransitionStats() : base()

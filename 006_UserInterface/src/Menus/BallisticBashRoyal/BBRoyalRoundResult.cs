@@ -15,7 +15,7 @@ namespace UserInterface.Menus.BallisticBashRoyal
     /// Round result screen. It hosts the RoundResult panel and the button row, and holds three
     /// new-record star flags that CompareData or fast access can set.
     /// </summary>
-    public class BBRoyalRoundResult : MenuPlus, IFastAccess
+    public partial class BBRoyalRoundResult : MenuPlus, IFastAccess
     {
     #region Fields
         public MovieClip bg;

@@ -11,7 +11,7 @@ namespace UserInterface.Menus.BallisticBashRoyal
     /// Panel with one player's round stats. Each stat has a MovieClip plus a title and value text
     /// field, and three icons mark a new total, best round score and best single hit.
     /// </summary>
-    public class RoundResult : MovieClip, IFastAccess
+    public partial class RoundResult : MovieClip, IFastAccess
     {
 	#region Fields
         private const int MARGING = 15;

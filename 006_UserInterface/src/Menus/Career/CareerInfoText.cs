@@ -9,7 +9,7 @@ using UserInterface.Menus.Shared;
 
 namespace UserInterface.Menus.Career
 {
-	public class CareerInfoText : MovieClip, IFastAccess
+	public partial class CareerInfoText : MovieClip, IFastAccess
 	{
 		public Textfield title;
 		public Textfield description;

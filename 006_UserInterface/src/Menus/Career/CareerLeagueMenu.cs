@@ -403,7 +403,7 @@ namespace UserInterface.Menus.Career
 }
 namespace UserInterface.Menus.Career
 {
-	public class CareerStarLevel : MovieClip, IFastAccess
+	public partial class CareerStarLevel : MovieClip, IFastAccess
 	{
 		public StatsStarsBase stars;
 		public void SetStars(int amount, int max)

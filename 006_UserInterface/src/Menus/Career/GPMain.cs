@@ -33,15 +33,15 @@ namespace UserInterface.Menus.Career
         {
         }
 
-        public object Career { get; set; }
+        public GPMain.CareerData Career { get; set; }
 
         public object CurrentData { get; set; }
 
-        public object Flow { get; set; }
+        public GPMain.FlowData Flow { get; set; }
 
-        public object Gameplay { get; set; }
+        public GPMain.GameplayData Gameplay { get; set; }
 
-        public object InputMgr { get; set; }
+        public GPMain.InputMgrData InputMgr { get; set; }
 
         public static GPMain Instance { get; set; }
 
@@ -49,6 +49,81 @@ namespace UserInterface.Menus.Career
 
         public object PlayerProfileData { get; set; }
 
-        public object PlayerTeamData { get; set; }
+        public GPMain.PlayerTeamDataData PlayerTeamData { get; set; }
+
+        public class CareerData
+        {
+            public void ClaimRewards()
+            {
+            }
+
+            public void FinishChallenge()
+            {
+            }
+
+            public void SetChallengeTeam(object value0)
+            {
+            }
+
+            public void SetNextTier()
+            {
+            }
+
+            public object getClubNameFromId(object currentClubId)
+            {
+                return default;
+            }
+
+            public Stars getStarsRequiredForTier(object value0)
+            {
+                return default;
+            }
+
+            public object ActiveRulesID { get; set; }
+
+            public object CurrentClubId { get; set; }
+
+            public object CurrentProgress { get; set; }
+
+            public int NumStatGroupsCompleted { get; set; }
+
+            public object OverallCompletionities { get; set; }
+
+            public object UnlocksSpecialConditions { get; set; }
+
+            public bool itemsUnlocked { get; set; }
+
+            public bool teamUnlocked { get; set; }
+        }
+
+        public class FlowData
+        {
+            public void ShowMenus(object currentData, object nONE)
+            {
+            }
+        }
+
+        public class GameplayData
+        {
+            public void SelectPlayerTeamClub(object clubId)
+            {
+            }
+        }
+
+        public class InputMgrData
+        {
+            public bool WaitForAction(object bUTTON_MENU_BACK, object bUTTON_MENU_CANCEL, object bUTTON_MENU_PAUSE)
+            {
+                return default;
+            }
+        }
+
+        public class PlayerTeamDataData
+        {
+            public object GetCareerClubId()
+            {
+                return default;
+            }
+        }
     }
 }

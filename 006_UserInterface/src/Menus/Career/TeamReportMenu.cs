@@ -256,7 +256,7 @@ namespace UserInterface.Menus.Career
 	/// <summary>
 	/// Unlocked-items section that pairs a scroll pane with a separate scroller control.
 	/// </summary>
-	public class UnlockedItems : BaseSection, IFastAccess
+	public partial class UnlockedItems : BaseSection, IFastAccess
 	{
 		public UnlockedItemsPane unlockedItemsPane;
 

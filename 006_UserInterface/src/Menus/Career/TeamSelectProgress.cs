@@ -16,7 +16,7 @@ using UserInterface.Menus.Shared.Teams;
 
 namespace UserInterface.Menus.Career
 {
-	public class TeamSelectProgress : MovieClip, IFastAccess
+	public partial class TeamSelectProgress : MovieClip, IFastAccess
 	{
 		public Textfield title;
 		public StatsStarsBase stars;

@@ -26,6 +26,6 @@ namespace UserInterface.Menus.Common
 
         public static object GROUP_HR_CONTROLS { get; set; }
 
-        public static InteractiveManager instance { get; set; }
+        public static UserInterface.Menus.Common.InteractiveManager instance { get; set; }
     }
 }

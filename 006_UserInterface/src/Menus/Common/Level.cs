@@ -4,6 +4,13 @@ namespace UserInterface.Menus.Common
     {
         public static Level instance { get; set; }
 
-        public object mainCamera { get; set; }
+        public Level.MainCameraData mainCamera { get; set; }
+
+        public class MainCameraData
+        {
+            public object ScreenBounds { get; set; }
+
+            public bool isWideScreen { get; set; }
+        }
     }
 }

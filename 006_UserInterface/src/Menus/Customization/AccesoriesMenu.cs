@@ -2,6 +2,13 @@ namespace UserInterface.Menus.Customization
 {
     public class AccesoriesMenu
     {
-        public object list { get; set; }
+        public AccesoriesMenu.ListData list { get; set; }
+
+        public class ListData
+        {
+            public void forceUpdate()
+            {
+            }
+        }
     }
 }

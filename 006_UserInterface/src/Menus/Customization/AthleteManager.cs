@@ -1,3 +1,4 @@
+using DB;
 using System;
 
 namespace UserInterface.Menus.Customization
@@ -11,7 +12,7 @@ namespace UserInterface.Menus.Customization
             return default;
         }
 
-        public object GetSelectedAthlete()
+        public AthleteManager.GetSelectedAthleteResult GetSelectedAthlete()
         {
             return default;
         }
@@ -21,5 +22,16 @@ namespace UserInterface.Menus.Customization
         }
 
         public bool IsRebalance { get; set; }
+
+        public class GetSelectedAthleteResult
+        {
+            public void MarkCategoryAsSeen(AthleteCustomizationTypes item1)
+            {
+            }
+
+            public object Id { get; set; }
+
+            public bool IsPitcher { get; set; }
+        }
     }
 }

@@ -2,5 +2,8 @@ namespace UserInterface.Menus.Customization
 {
     public class AthletesButton
     {
+        public void focus()
+        {
+        }
     }
 }

@@ -1,3 +1,5 @@
+using System;
+
 namespace UserInterface.Menus.Customization
 {
     public class ClubManager
@@ -27,6 +29,14 @@ namespace UserInterface.Menus.Customization
 
         public object ClubUniforms { get; set; }
 
-        public object Clubs { get; set; }
+        public ClubManager.ClubsData Clubs { get; set; }
+
+        public class ClubsData
+        {
+            public object Select(Action value0)
+            {
+                return default;
+            }
+        }
     }
 }

@@ -21,7 +21,7 @@ namespace UserInterface.Menus.Customization
     /// Top customization menu with batter, pitcher and customize tabs. The state shown comes from
     /// currentState, which LoadNextMenu sets.
     /// </summary>
-    public class CustomizationMenu : MenuPlus
+    public partial class CustomizationMenu : MenuPlus
     {
         public BackButton btnBack;
         public BatterFiltersOption btnBatters;

@@ -3,7 +3,7 @@ using UserInterface.Menus.Shared.Interactive;
 
 namespace UserInterface.Menus.Customization
 {
-    public class CustomizationSectionButton : TabButton
+    public partial class CustomizationSectionButton : TabButton
     {
         public MovieClip icon;
         public MovieClip label;

@@ -19,7 +19,7 @@ namespace UserInterface.Menus.FTUE
     /// Batting tutorial slides with Next, Skip and a page counter. FTUEMenu handles the button
     /// clicks.
     /// </summary>
-    public class BattingFTUE : MovieClip, IFastAccess
+    public partial class BattingFTUE : MovieClip, IFastAccess
     {
         public TabButton btnNext;
         public TabButton btnSkip;

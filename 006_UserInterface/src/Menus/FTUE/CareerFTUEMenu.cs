@@ -18,7 +18,7 @@ namespace UserInterface.Menus.FTUE
     /// <summary>
     /// Career tutorial screen. Finishing or skipping clears ShowFTUECareer and saves it.
     /// </summary>
-    public class CareerFTUEMenu : MenuPlus, IFastAccess
+    public partial class CareerFTUEMenu : MenuPlus, IFastAccess
     {
         public CareerFTUE career;
         public MovieClip background;

@@ -18,7 +18,7 @@ namespace UserInterface.Menus.FTUE
     /// Hosts the welcome, batting and pitching tutorials. currentPopUpType decides what
     /// CompleteFTUE does.
     /// </summary>
-    public class FTUEMenu : MenuPlus, IFastAccess
+    public partial class FTUEMenu : MenuPlus, IFastAccess
     {
         public WelcomeFTUE welcome;
         public BattingFTUE batting;

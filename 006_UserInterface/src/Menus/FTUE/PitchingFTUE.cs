@@ -17,7 +17,7 @@ namespace UserInterface.Menus.FTUE
     /// <summary>
     /// Pitching tutorial slides with Next, Skip and a page counter. FTUEMenu handles the clicks.
     /// </summary>
-    public class PitchingFTUE : MovieClip, IFastAccess
+    public partial class PitchingFTUE : MovieClip, IFastAccess
     {
         public PitchingTutorial pitchingTutorial;
         public TabButton btnNext;

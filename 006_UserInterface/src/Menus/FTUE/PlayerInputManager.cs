@@ -2,6 +2,13 @@ namespace UserInterface.Menus.FTUE
 {
     public class PlayerInputManager
     {
-        public static object device { get; set; }
+        public static PlayerInputManager.DeviceType device { get; set; }
+
+        public class DeviceType
+        {
+            public void AddRemoveControllerText()
+            {
+            }
+        }
     }
 }

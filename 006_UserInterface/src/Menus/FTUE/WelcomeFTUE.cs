@@ -10,7 +10,7 @@ namespace UserInterface.Menus.FTUE
     /// Welcome popup driven by timeline labels. OnAnimationFinished fires when the outro reaches
     /// its end label.
     /// </summary>
-    public class WelcomeFTUE : MovieClip, IFastAccess
+    public partial class WelcomeFTUE : MovieClip, IFastAccess
     {
         public delegate void FinishAnimationDelegate();
         private FinishAnimationDelegate finishAnimation;

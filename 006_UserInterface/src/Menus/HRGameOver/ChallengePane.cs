@@ -17,7 +17,7 @@ namespace UserInterface.Menus.HRGameOver
     /// <summary>
     /// Scrollable list of leaderboard rows for the challenge-results popup.
     /// </summary>
-    public class ChallengePane : ScrollPane
+    public partial class ChallengePane : ScrollPane
     {
         public ChallengePane() : base()
                 { }

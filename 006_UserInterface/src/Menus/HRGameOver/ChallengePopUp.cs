@@ -23,7 +23,7 @@ namespace UserInterface.Menus.HRGameOver
     /// Popup listing challenge results in a ChallengePane, with a scroller, a continue button, and
     /// tap-anywhere-to-close.
     /// </summary>
-    public class ChallengePopUp : PermanentBase
+    public partial class ChallengePopUp : PermanentBase
     {
         public MovieClip background = null;
         public Textfield messageText = null;

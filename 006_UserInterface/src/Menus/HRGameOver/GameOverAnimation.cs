@@ -13,7 +13,7 @@ namespace UserInterface.Menus.HRGameOver
     /// Builds the results screen: win or loss frame, scores, avatars, tip, rank, and the
     /// per-opponent home-run and streak bests.
     /// </summary>
-    public class GameOverAnimation : MovieClip
+    public partial class GameOverAnimation : MovieClip
     {
         public OpponentScore opponentScore;
         public PlayerScore playerScore;

@@ -27,7 +27,7 @@ namespace UserInterface.Menus.HRGameOver
     /// Home-run results menu. It picks the Next or Rematch buttons, stores the home-run best for
     /// the leaderboard, and reacts to two movie events from GameOverAnimation.
     /// </summary>
-    public class HRGameOverMenu : MenuPlus
+    public partial class HRGameOverMenu : MenuPlus
     {
         public static string SHOW_RANKINGS_ANIM_END = "showRankingsEnd";
         public static string SHOW_OPPONENT_ANIM_END = "showOpponentEnd";

@@ -9,7 +9,7 @@ namespace UserInterface.Menus.HRGameOver
     /// <summary>
     /// Holds the title and value text fields that GameOverAnimation fills.
     /// </summary>
-    public class HomeRuns : MovieClip
+    public partial class HomeRuns : MovieClip
     {
         public Textfield homeRunsTitle;
         public Textfield homeRunsValue;

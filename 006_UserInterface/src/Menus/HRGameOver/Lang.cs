@@ -7,6 +7,6 @@ namespace UserInterface.Menus.HRGameOver
             return default;
         }
 
-        public static Lang instance { get; set; }
+        public static UserInterface.Menus.HRGameOver.Lang instance { get; set; }
     }
 }

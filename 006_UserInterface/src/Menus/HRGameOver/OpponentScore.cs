@@ -5,7 +5,7 @@ using UserInterface.Services;
 
 namespace UserInterface.Menus.HRGameOver
 {
-    public class OpponentScore : MovieClip
+    public partial class OpponentScore : MovieClip
     {
         private readonly Textfield _txtUsername;
         private readonly MovieClip _avatar;

@@ -8,7 +8,7 @@ namespace UserInterface.Menus.HRGameOver
     /// <summary>
     /// Player panel with avatar, name, score and a new-high-score badge.
     /// </summary>
-    public class PlayerScore : MovieClip
+    public partial class PlayerScore : MovieClip
     {
         private readonly MovieClip _newHighScore;
         private readonly Textfield _txtUsername;

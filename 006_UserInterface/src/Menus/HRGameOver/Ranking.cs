@@ -9,7 +9,7 @@ namespace UserInterface.Menus.HRGameOver
     /// <summary>
     /// Shows the player's leaderboard rank, with swap animations for rank changes.
     /// </summary>
-    public class Ranking : MovieClip
+    public partial class Ranking : MovieClip
     {
         public Textfield txtRankTitle;
         public RankingItem rank;

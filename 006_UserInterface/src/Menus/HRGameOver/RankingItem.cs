@@ -6,7 +6,7 @@ using Ixtarex.Engine.UI.Flash.Text;
 
 namespace UserInterface.Menus.HRGameOver
 {
-    public class RankingItem : MovieClip
+    public partial class RankingItem : MovieClip
     {
         public Textfield txtRank;
         

@@ -24,6 +24,10 @@ namespace UserInterface.Menus.HRGameOver
         {
         }
 
+        public void RequestHighlightsHRLoadingScreen(object homerunType)
+        {
+        }
+
         public void UnloadLoadingScreenFuze()
         {
         }
@@ -32,14 +36,30 @@ namespace UserInterface.Menus.HRGameOver
         {
         }
 
-        public object GameContext { get; set; }
+        public UIController.GameContextData GameContext { get; set; }
 
-        public object GameIntroMovie { get; set; }
+        public UIController.GameIntroMovieData GameIntroMovie { get; set; }
 
         public static UIController Instance { get; set; }
 
         public bool Is3d { get; set; }
 
         public static UIController instance { get; set; }
+
+        public class GameContextData
+        {
+            public bool HasFuLoaded { get; set; }
+        }
+
+        public class GameIntroMovieData
+        {
+            public void Hide()
+            {
+            }
+
+            public void Play(Action value0)
+            {
+            }
+        }
     }
 }

@@ -1,13 +1,14 @@
 using System;
+using UserInterface.Services.BonusCard.OutGameReward;
 
 namespace UserInterface.Menus.HRGameOver
 {
     public class XPRewardBonusCardHandler
     {
-        public void GetXPCard(Services.BonusCard.OutGameReward.OutGameRewardBonusType hOME_RUN_XP, Action<object> onGoBack)
+        public void GetXPCard(OutGameRewardBonusType hOME_RUN_XP, Action<object> onGoBack)
         {
         }
 
-        public static XPRewardBonusCardHandler Instance { get; set; }
+        public static UserInterface.Menus.HRGameOver.XPRewardBonusCardHandler Instance { get; set; }
     }
 }

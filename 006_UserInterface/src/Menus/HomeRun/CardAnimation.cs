@@ -9,7 +9,7 @@ namespace UserInterface.Menus.HomeRun
     /// <summary>
     /// Star-card intro. Cards 5 and 6 are shown only in LEGEND mode.
     /// </summary>
-    public class CardAnimation : MovieClip
+    public partial class CardAnimation : MovieClip
     {
         public MovieClip logoTitle;
         public MovieClip logoDescription;

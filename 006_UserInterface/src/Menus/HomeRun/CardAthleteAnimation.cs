@@ -16,7 +16,7 @@ namespace UserInterface.Menus.HomeRun
     /// Tab button that wraps one small athlete card. The const strings below are exact,
     /// case-sensitive values, so editing one changes every place in this class that uses it.
     /// </summary>
-    public class CardAthleteAnimation : TabAudioButton, IFastAccess
+    public partial class CardAthleteAnimation : TabAudioButton, IFastAccess
     {
         public AthleteCardSmall card;
         private const string SHOW_ANIM_START = "show_anim_start";

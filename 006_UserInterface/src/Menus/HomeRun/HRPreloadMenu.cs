@@ -17,7 +17,7 @@ namespace UserInterface.Menus.HomeRun
     /// Loading screen shown before the home-run navigation menu. It moves on by itself once the
     /// preload animation allows it.
     /// </summary>
-    public class HRPreloadMenu : MenuPlus, IFastAccess
+    public partial class HRPreloadMenu : MenuPlus, IFastAccess
     {
         public static string ANIM_END;
 

@@ -27,7 +27,7 @@ namespace UserInterface.Menus.HomeRun
     /// Team picker for home-run mode. Accept copies the chosen button's team into
     /// GlobalData.humanTeam and opens the home-run tips.
     /// </summary>
-    public class HRTeamSelectMenu : MenuPlus, IFastAccess
+    public partial class HRTeamSelectMenu : MenuPlus, IFastAccess
     {
         public MovieClip topLeftHolder;
         public MovieClip leftCenterHolder;

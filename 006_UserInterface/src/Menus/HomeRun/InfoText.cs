@@ -14,7 +14,7 @@ namespace UserInterface.Menus.HomeRun
     /// Title and description pair. SetText looks up both ids, so both text fields must be assigned
     /// before it is called.
     /// </summary>
-    public class InfoText : MovieClip, IFastAccess
+    public partial class InfoText : MovieClip, IFastAccess
     {
         public Textfield title;
         public Textfield description;

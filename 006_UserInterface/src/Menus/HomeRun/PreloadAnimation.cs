@@ -14,7 +14,7 @@ namespace UserInterface.Menus.HomeRun
     /// <summary>
     /// Preload screen clip holding the player's card, a ready message and three tip clips.
     /// </summary>
-    public class PreloadAnimation : MovieClip, IFastAccess
+    public partial class PreloadAnimation : MovieClip, IFastAccess
     {
         public AthleteCardSmall playerCard;
         public MovieClip readyMessage;

@@ -7,7 +7,7 @@ namespace UserInterface.Menus.Main
   /// Internal, so it is visible only inside this assembly. MatchOptionsMenu holds one as
   /// _btnAccessPoint.
   /// </summary>
-  internal class AccessPointButton : TabButton, IFastAccess
+  internal partial class AccessPointButton : TabButton, IFastAccess
   {
     private static Dictionary<FastTokenKey, int> __FastAccessMap;
 

@@ -22,7 +22,7 @@ using SharedComponents.Index;
 
 namespace UserInterface.Menus.Main
 {
-    public class BackgroundFlash : MovieClip, IFastAccess
+    public partial class BackgroundFlash : MovieClip, IFastAccess
     {
         /// <summary>
         /// Bounds of the random wait between blinks.

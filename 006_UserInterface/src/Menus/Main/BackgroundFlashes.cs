@@ -24,7 +24,7 @@ namespace UserInterface.Menus.Main
     /// <summary>
     /// Group that starts or stops every BackgroundFlash child it contains.
     /// </summary>
-    public class BackgroundFlashes : MovieClip, IFastAccess
+    public partial class BackgroundFlashes : MovieClip, IFastAccess
     {
         public BackgroundFlashes()
         {

@@ -2,6 +2,13 @@ namespace UserInterface.Menus.Main
 {
     public class CareerDataManager
     {
-        public static object CachedRoyalSystem { get; set; }
+        public static CareerDataManager.CachedRoyalSystemType CachedRoyalSystem { get; set; }
+
+        public class CachedRoyalSystemType
+        {
+            public object RoyalModeActive { get; set; }
+
+            public bool RoyalModeAlertSetting { get; set; }
+        }
     }
 }

@@ -2,7 +2,7 @@ namespace UserInterface.Menus.Main
 {
     public class CareerModeInfo
     {
-        public static CareerModeInfo GetInstance()
+        public static UserInterface.Menus.Main.CareerModeInfo GetInstance()
         {
             return default;
         }

@@ -17,7 +17,7 @@ namespace UserInterface.Menus.Main
 
         public static object ClubId { get; set; }
 
-        public static CloseSettingsCustomizeTeam Instance { get; set; }
+        public static UserInterface.Menus.Main.CloseSettingsCustomizeTeam Instance { get; set; }
 
         public static List<string> Tabs { get; set; }
     }

@@ -1,3 +1,5 @@
+using System;
+
 namespace UserInterface.Menus.Main
 {
     public class ClubInfo
@@ -14,12 +16,20 @@ namespace UserInterface.Menus.Main
 
         public object CurrentSelectedTeam { get; set; }
 
-        public object LastLoggedInDate { get; set; }
+        public ClubInfo.LastLoggedInDateData LastLoggedInDate { get; set; }
 
         public object MyTeam { get; set; }
 
         public bool isNewUser { get; set; }
 
         public object tempTrainingPointsCount { get; set; }
+
+        public class LastLoggedInDateData
+        {
+            public DateTime AddDays(int value0)
+            {
+                return default;
+            }
+        }
     }
 }

@@ -6,7 +6,7 @@ namespace UserInterface.Menus.Main
         {
         }
 
-        public static object GetPlatformServices()
+        public static CoreEngine.GetPlatformServicesResult GetPlatformServices()
         {
             return default;
         }
@@ -22,6 +22,18 @@ namespace UserInterface.Menus.Main
 
         public static void SetNatsEnabled(bool value0)
         {
+        }
+
+        public class GetPlatformServicesResult
+        {
+            public AppInformationForCasper PackAppForCasper()
+            {
+                return default;
+            }
+
+            public void SetBackgroundMusicVolume(float value0)
+            {
+            }
         }
     }
 }

@@ -6,6 +6,6 @@ namespace UserInterface.Menus.Main
         {
         }
 
-        public static DataCollectionData Instance { get; set; }
+        public static UserInterface.Menus.Main.DataCollectionData Instance { get; set; }
     }
 }

@@ -10,6 +10,6 @@ namespace UserInterface.Menus.Main
 
         public object HRCredits { get; set; }
 
-        public static GameCenterBridge Instance { get; set; }
+        public static UserInterface.Menus.Main.GameCenterBridge Instance { get; set; }
     }
 }

@@ -26,7 +26,7 @@ namespace UserInterface.Menus.Main
     /// <summary>
     /// Container for the goals panel, holding the goals progression display and the goals button.
     /// </summary>
-    public class GoalsContainer : MovieClip, IFastAccess
+    public partial class GoalsContainer : MovieClip, IFastAccess
     {
         public GoalsProgression goalsProgress;
         public GoalsButton goalsBtn;

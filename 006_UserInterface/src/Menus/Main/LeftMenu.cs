@@ -8,7 +8,7 @@ namespace UserInterface.Menus.Main
     /// Left menu that moves between top level, sub-menu and exit, and reports back through
     /// callbacks.
     /// </summary>
-    public class LeftMenu : LeftMenuBase, IFastAccess
+    public partial class LeftMenu : LeftMenuBase, IFastAccess
     {
         /// <summary>
         /// Public reads only; the flag is set inside this class.

@@ -42,7 +42,7 @@ using Store = UserInterface.Menus.Main.Login.Store;
 
 namespace UserInterface.Menus.Main
 {
-    public class MainMenu : MenuPlus
+    public partial class MainMenu : MenuPlus
     {
         public LeftMenu leftMenu;
 

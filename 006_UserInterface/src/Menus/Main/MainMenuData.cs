@@ -11,6 +11,11 @@ namespace UserInterface.Menus.Main
         {
         }
 
-        public object eventMenuGoals { get; set; }
+        public MainMenuData.EventMenuGoalsData eventMenuGoals { get; set; }
+
+        public class EventMenuGoalsData
+        {
+            public object Count { get; set; }
+        }
     }
 }

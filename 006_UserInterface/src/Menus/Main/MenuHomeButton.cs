@@ -5,11 +5,11 @@ namespace UserInterface.Menus.Main
     /// <summary>
     /// Empty subclasses that only give the home and quit tabs distinct types.
     /// </summary>
-    public class MenuHomeButton : AnimatedTabButton
+    public partial class MenuHomeButton : AnimatedTabButton
     {
     }
 
-    public class MenuQuitButton : AnimatedTabButton
+    public partial class MenuQuitButton : AnimatedTabButton
     {
     }
 }

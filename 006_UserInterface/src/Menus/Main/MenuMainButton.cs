@@ -6,7 +6,7 @@ namespace UserInterface.Menus.Main
     /// <summary>
     /// Main-menu tab; MainMenu picks one from its list by section value.
     /// </summary>
-    public class MenuMainButton : AnimatedTabButton
+    public partial class MenuMainButton : AnimatedTabButton
     {
         public MovieClip newMarker;
     }

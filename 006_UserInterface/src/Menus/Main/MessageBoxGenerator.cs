@@ -2,7 +2,7 @@ namespace UserInterface.Menus.Main
 {
     public class MessageBoxGenerator
     {
-        public static MessageBoxGenerator GetInstance()
+        public static UserInterface.Menus.Main.MessageBoxGenerator GetInstance()
         {
             return default;
         }

@@ -2,5 +2,6 @@ namespace UserInterface.Menus.Main
 {
     public class SimulationManager
     {
+        public bool Dirty { get; set; }
     }
 }

@@ -29,7 +29,7 @@ namespace UserInterface.Menus.Main
     /// Sub-menu panel with four description buttons, a coming-soon button and team buttons. A timer
     /// plays an animation on one random button.
     /// </summary>
-    public class SubMenu : MovieClip, IFastAccess
+    public partial class SubMenu : MovieClip, IFastAccess
     {
         private Textfield title;
         private Textfield subTitle;

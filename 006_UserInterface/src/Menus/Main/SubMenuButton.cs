@@ -25,7 +25,7 @@ namespace UserInterface.Menus.Main
     /// <summary>
     /// Sub-menu button with an icon, a new-content marker and background animations.
     /// </summary>
-    public class SubMenuButton : GenericAudioButton, IFastAccess
+    public partial class SubMenuButton : GenericAudioButton, IFastAccess
     {
         public MovieClip icon;
         public MovieClip newMarker;

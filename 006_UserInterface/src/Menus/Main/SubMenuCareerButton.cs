@@ -9,7 +9,7 @@ using static Ixtarex.Aspects.GetTokensAspect;
 
 namespace UserInterface.Menus.Main
 {
-	public class SubMenuCareerButton : GenericAudioButton, IFastAccess
+	public partial class SubMenuCareerButton : GenericAudioButton, IFastAccess
 	{
 		[FastToken("icon", typeof(MovieClip))]
 		public MovieClip icon;

@@ -26,7 +26,7 @@ namespace UserInterface.Menus.Main
     /// <summary>
     /// Tips tab button with its caption and a "new" marker that callers switch on and off.
     /// </summary>
-    public class TipsButtonContainer : MovieClip, IFastAccess
+    public partial class TipsButtonContainer : MovieClip, IFastAccess
     {
         public MovieClip bubble;
 

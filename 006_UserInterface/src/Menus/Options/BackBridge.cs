@@ -6,7 +6,7 @@ namespace UserInterface.Menus.Options
         {
         }
 
-        public static BackBridge getInstance()
+        public static UserInterface.Menus.Options.BackBridge getInstance()
         {
             return default;
         }

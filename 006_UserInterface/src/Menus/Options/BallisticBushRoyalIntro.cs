@@ -21,7 +21,7 @@ namespace UserInterface.Menus.Options
     /// Promotional intro panel with a logo animation, two promo text lines and a countdown timer
     /// field.
     /// </summary>
-    public class BallisticBushRoyalIntro : MovieClip
+    public partial class BallisticBushRoyalIntro : MovieClip
     {
         public static string SHOW_ANIM_START = "show_start";
         /// <summary>

@@ -22,7 +22,7 @@ namespace UserInterface.Menus.Options
     /// <summary>
     /// Body of the settings page: audio sliders, on/off toggles and the auto/manual control choice.
     /// </summary>
-    public class GameSettingsContent : MovieClip
+    public partial class GameSettingsContent : MovieClip
     {
         public Textfield txtAudio;
         public Textfield txtGameplay;

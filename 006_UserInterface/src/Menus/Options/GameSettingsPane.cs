@@ -19,7 +19,7 @@ namespace UserInterface.Menus.Options
     /// Scroll pane for the settings page. The scrolled body is the GameSettingsContent held in
     /// content.
     /// </summary>
-    public sealed class GameSettingsPane : ScrollPane
+    public sealed partial class GameSettingsPane : ScrollPane
     {
         public GameSettingsContent content;
     }

@@ -6,7 +6,7 @@ using SharedComponents.UserInterface.Control;
 using SharedComponents.UserInterface.Menu;
 
 namespace UserInterface.Menus.Options {
-	public class HelpTab : TabAudioButton, IFastAccess {
+	public partial class HelpTab : TabAudioButton, IFastAccess {
 		private Ixtarex.Engine.UI.Flash.Display.MovieClip _mainTabButton = null;
 		private Ixtarex.Engine.UI.Flash.Display.MovieClip _icon = null;
 		private static System.Collections.Generic.Dictionary<Ixtarex.Aspects.FastTokenKey, int> __FastAccessMap = new System.Collections.Generic.Dictionary<Ixtarex.Aspects.FastTokenKey, int>() {
@@ -183,7 +183,7 @@ namespace UserInterface.Menus.Options {
 			throw new System.InvalidProgramException();
 		}
 	}
-	public class BaseSection : Ixtarex.Engine.UI.Flash.Display.MovieClip, IFastAccess {
+	public partial class BaseSection : Ixtarex.Engine.UI.Flash.Display.MovieClip, IFastAccess {
 		public void PressBack(object obj) {
 			System.Action<object> action = delegate (object on) {
 				// The section is hidden before backPressed is raised, so handlers already see it

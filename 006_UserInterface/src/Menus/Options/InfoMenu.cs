@@ -20,7 +20,7 @@ namespace UserInterface.Menus.Options
 	/// </summary>
 	[ComposerAnalyzed]
 	[FastAccess]
-	public class InfoMenu : MenuPlus, IFastAccess
+	public partial class InfoMenu : MenuPlus, IFastAccess
 	{
 		/// <summary>
 		/// The integer values are stored in tab names, section keys and the "Section" parameter

@@ -12,7 +12,7 @@ namespace UserInterface.Menus.Options
 	/// </summary>
 	[ComposerAnalyzed]
 	[FastAccess]
-	public class InfoTab : SharedComponents.UserInterface.Control.TabAudioButton, IFastAccess
+	public partial class InfoTab : SharedComponents.UserInterface.Control.TabAudioButton, IFastAccess
 	{
 		#region Private vars
 

@@ -2,6 +2,11 @@ namespace UserInterface.Menus.Options
 {
     public class PlayMenu
     {
-        public static object PlayMenuType { get; set; }
+        public static PlayMenu.PlayMenuTypeType PlayMenuType { get; set; }
+
+        public class PlayMenuTypeType
+        {
+            public object TYPE_Continue { get; set; }
+        }
     }
 }

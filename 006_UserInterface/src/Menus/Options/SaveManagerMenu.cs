@@ -32,7 +32,7 @@ namespace UserInterface.Menus.Options
     /// delete runs through three confirmation pop-ups before the slot is touched, and cancelling
     /// any of them clears slotToReset.
     /// </summary>
-    public class SaveManagerMenu : MenuPlus
+    public partial class SaveManagerMenu : MenuPlus
     {
         public MovieClip topLeftHolder;
         public MovieClip leftCenterHolder;

@@ -20,7 +20,7 @@ namespace UserInterface.Menus.Options
     /// One save-slot tab showing save name, team, last session and games played, or a new-game
     /// label.
     /// </summary>
-    public class SaveTabButton : TabButton
+    public partial class SaveTabButton : TabButton
     {
         public Textfield saveName;
         public Textfield teamName;

@@ -15,7 +15,7 @@ namespace UserInterface.Menus.Options
     /// Automatic option of the control choice on the settings page, paired with
     /// SettingsManualControlButton.
     /// </summary>
-    public class SettingsAutoControlButton : SettingsControlButtonBase
+    public partial class SettingsAutoControlButton : SettingsControlButtonBase
     {
     }
 }

@@ -15,7 +15,7 @@ namespace UserInterface.Menus.Options
     /// Manual option of the control choice on the settings page, paired with
     /// SettingsAutoControlButton.
     /// </summary>
-    public class SettingsManualControlButton : SettingsControlButtonBase
+    public partial class SettingsManualControlButton : SettingsControlButtonBase
     {
     }
 }

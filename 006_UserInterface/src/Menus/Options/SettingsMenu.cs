@@ -18,7 +18,7 @@ namespace UserInterface.Menus.Options
 	/// </summary>
 	[ComposerAnalyzed]
 	[FastAccess]
-	public class SettingsMenu : MenuPlus, IFastAccess
+	public partial class SettingsMenu : MenuPlus, IFastAccess
 	{
 		/// <summary>
 		/// The integer values travel as tab names, section keys and the "Section" parameter.

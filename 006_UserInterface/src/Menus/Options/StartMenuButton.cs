@@ -13,7 +13,7 @@ namespace UserInterface.Menus.Options
     /// <summary>
     /// Start-menu button with an icon, two background animations and an optional new marker.
     /// </summary>
-    public class StartMenuButton : GenericAudioButton
+    public partial class StartMenuButton : GenericAudioButton
     {
         public MovieClip icon;
         public MovieClip backgroundAnimation;

@@ -2,6 +2,11 @@ namespace UserInterface.Menus.Quest
 {
     public class CalendarEvents
     {
-        public static object EventGoalTypes { get; set; }
+        public static CalendarEvents.EventGoalTypesType EventGoalTypes { get; set; }
+
+        public class EventGoalTypesType
+        {
+            public object SPECIAL { get; set; }
+        }
     }
 }

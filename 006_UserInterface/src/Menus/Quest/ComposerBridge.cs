@@ -2,6 +2,11 @@ namespace UserInterface.Menus.Quest
 {
     public class ComposerBridge
     {
-        public static object Status { get; set; }
+        public static ComposerBridge.StatusType Status { get; set; }
+
+        public class StatusType
+        {
+            public object JUST_STARTED { get; set; }
+        }
     }
 }

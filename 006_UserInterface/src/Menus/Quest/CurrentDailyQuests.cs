@@ -2,7 +2,7 @@ namespace UserInterface.Menus.Quest
 {
     public class CurrentDailyQuests
     {
-        public static CurrentDailyQuests Instance { get; set; }
+        public static UserInterface.Menus.Quest.CurrentDailyQuests Instance { get; set; }
 
         public object rewards { get; set; }
 

@@ -2,7 +2,7 @@ namespace UserInterface.Menus.Quest
 {
     public class CurrentMonthlyQuests
     {
-        public static CurrentMonthlyQuests Instance { get; set; }
+        public static UserInterface.Menus.Quest.CurrentMonthlyQuests Instance { get; set; }
 
         public bool arAvailable { get; set; }
 

@@ -11,7 +11,7 @@ namespace UserInterface.Menus.Quest
     /// Seven-day login calendar. The day slots are fixed fields, and SetList gathers them into
     /// rewardList in day order.
     /// </summary>
-    public class DailyLogin : MovieClip
+    public partial class DailyLogin : MovieClip
     {
         public delegate void DailyRewardClaimedDelegate();
 

@@ -9,7 +9,7 @@ namespace UserInterface.Menus.Quest
     /// Daily quest list. Show and Hide only fade alpha to 1 or 0 with the same 98 duration
     /// argument.
     /// </summary>
-    public class DailyQuest : MovieClip
+    public partial class DailyQuest : MovieClip
     {
         public QuestOrderList questOrderList;
 

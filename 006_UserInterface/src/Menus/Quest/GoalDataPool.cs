@@ -6,6 +6,6 @@ namespace UserInterface.Menus.Quest
         {
         }
 
-        public static GoalDataPool Instance { get; set; }
+        public static UserInterface.Menus.Quest.GoalDataPool Instance { get; set; }
     }
 }

@@ -2,8 +2,15 @@ namespace UserInterface.Menus.Quest
 {
     public class GoalServiceManager
     {
-        public object Catalog { get; set; }
+        public GoalServiceManager.CatalogData Catalog { get; set; }
 
         public static GoalServiceManager Instance { get; set; }
+
+        public class CatalogData
+        {
+            public void Update(object value0)
+            {
+            }
+        }
     }
 }

@@ -11,7 +11,7 @@ namespace UserInterface.Menus.Quest
     /// One goal row: a title, a progress bar, a claim button and two reward slots (normal and
     /// event). Each slot has an animated duplicate that is filled alongside it.
     /// </summary>
-    public class GoalsPoolItem : MovieClip
+    public partial class GoalsPoolItem : MovieClip
     {
         public delegate void GoalClaimedDelegate(int id);
 

@@ -11,7 +11,7 @@ namespace UserInterface.Menus.Quest
     /// Monthly screen: one progress bar with three points and three reward cards. All values are
     /// read from CurrentMonthlyQuests.Instance.
     /// </summary>
-    public class MonthlyQuest : MovieClip
+    public partial class MonthlyQuest : MovieClip
     {
         public delegate void GoalClaimedDelegate(string name);
 

@@ -4,6 +4,11 @@ namespace UserInterface.Menus.Quest
     {
         public static bool deviceIsSquare { get; set; }
 
-        public static object screenSafeArea { get; set; }
+        public static MyGame.ScreenSafeAreaType screenSafeArea { get; set; }
+
+        public class ScreenSafeAreaType
+        {
+            public int _y { get; set; }
+        }
     }
 }

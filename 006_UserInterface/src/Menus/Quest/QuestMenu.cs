@@ -16,7 +16,7 @@ namespace UserInterface.Menus.Quest
     /// Quest hall screen. It hosts four section clips and shows one at a time through ChangeOption.
     /// currentState holds the open section.
     /// </summary>
-    public class QuestMenu : MenuPlus
+    public partial class QuestMenu : MenuPlus
     {
         public MovieClip topLeftHolder;
         public MovieClip centerTopHolder;

@@ -2,6 +2,16 @@ namespace UserInterface.Menus.Quest
 {
     public class UI_MGR
     {
-        public static object m_instance { get; set; }
+        public static UI_MGR.M_instanceType m_instance { get; set; }
+
+        public class M_instanceType
+        {
+            public UI_MGR.M_instanceType.M_workOffPlayerData m_workOffPlayer { get; set; }
+
+            public class M_workOffPlayerData
+            {
+                public int DailyRewardCountDown { get; set; }
+            }
+        }
     }
 }

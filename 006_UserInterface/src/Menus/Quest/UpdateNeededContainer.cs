@@ -4,7 +4,7 @@ using GameServices;
 
 namespace UserInterface.Menus.Quest
 {
-    public class UpdateNeededContainer : MovieClip
+    public partial class UpdateNeededContainer : MovieClip
     {
         public MovieClip _updateNeededBg;
         public MovieClip _updateNeededArrows;

@@ -13,7 +13,7 @@ namespace UserInterface.Menus.Reconnect
     /// <summary>
     /// Number clip on the reconnect screen. Its only child is numberText.
     /// </summary>
-    public class ReconnectNumberAnim:MovieClip,IFastAccess
+    public partial class ReconnectNumberAnim:MovieClip,IFastAccess
     {
         public MovieClip numberText;
         public ReconnectNumberAnim() { }

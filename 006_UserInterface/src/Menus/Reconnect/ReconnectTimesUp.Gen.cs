@@ -8,7 +8,7 @@ namespace UserInterface.Menus.Reconnect
     /// <summary>
     /// Time's up clip. timeUpText is public, so the parent can reach the child clip directly.
     /// </summary>
-    public class ReconnectTimesUp:MovieClip,IFastAccess
+    public partial class ReconnectTimesUp:MovieClip,IFastAccess
     {
         public MovieClip timeUpText;
         public ReconnectTimesUp() { }

@@ -3,7 +3,7 @@ using Ixtarex.Engine.UI.Flash.Display;
 
 namespace UserInterface.Menus.Shared
 {
-    public class AdjustableLabel : GenericLabel
+    public partial class AdjustableLabel : GenericLabel
     {
         
         public override float Width

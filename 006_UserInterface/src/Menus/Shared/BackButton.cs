@@ -7,7 +7,7 @@ using SharedComponents.UserInterface.Screens;
 
 namespace UserInterface.Menus.Shared
 {
-    public class BackButton : BackAudioButton
+    public partial class BackButton : BackAudioButton
     {
         protected override string State
         {

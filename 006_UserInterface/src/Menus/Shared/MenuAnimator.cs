@@ -7,7 +7,7 @@ using System.Collections.Generic;
 
 namespace UserInterface.Menus.Shared
 {
-    public class MenuAnimator : MovieClip
+    public partial class MenuAnimator : MovieClip
     {
         #region Private fields
 

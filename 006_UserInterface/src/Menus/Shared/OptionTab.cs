@@ -7,7 +7,7 @@ using SharedComponents.UserInterface.Control;
 
 namespace UserInterface.Menus.Shared
 {
-    public class OptionTab : TabAudioButton
+    public partial class OptionTab : TabAudioButton
     {
         /// <summary>
         /// Frame labels on the icon clip, passed to SetIcon. They must match the clip's labels

@@ -7,7 +7,7 @@ using SharedComponents.UserInterface.Control;
 
 namespace UserInterface.Menus.Shared
 {
-    public class SwapButton : GenericAudioButton
+    public partial class SwapButton : GenericAudioButton
     {
         public MovieClip icon;
         public MovieClip selected;

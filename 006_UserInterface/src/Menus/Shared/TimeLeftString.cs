@@ -9,7 +9,7 @@ using System.Linq;
 
 namespace UserInterface.Menus.Shared
 {
-    class TimeLeftString
+    partial class TimeLeftString
     {
         // Keep ordered from big to small
         private readonly int oneHourMS = 60 * 60 * 1000; // 1 hour in MS

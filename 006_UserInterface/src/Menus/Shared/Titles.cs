@@ -9,11 +9,11 @@ namespace UserInterface.Menus.Shared
     /// <summary>
     /// Both titles add only a distinct type over AdjustableLabel, with no extra behaviour.
     /// </summary>
-    public class MenuTitle : AdjustableLabel
+    public partial class MenuTitle : AdjustableLabel
     {
     }
 
-    public class MenuSubtitle : AdjustableLabel
+    public partial class MenuSubtitle : AdjustableLabel
     {
     }
 }

@@ -18,7 +18,7 @@ namespace UserInterface.Menus.Strategy
     {
     }
 
-    public class DefensiveToolTip : MovieClip
+    public partial class DefensiveToolTip : MovieClip
     {
         /// <summary>
         /// Starts as null, so SetTitle needs this field to be set before it is called.

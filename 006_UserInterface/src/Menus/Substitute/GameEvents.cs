@@ -1,7 +1,14 @@
+using Game;
+
 namespace UserInterface.Menus.Substitute
 {
     public class GameEvents
     {
-        public static object Gameplay { get; set; }
+        public static GameEvents.GameplayType Gameplay { get; set; }
+
+        public class GameplayType
+        {
+            public GameEvent AthletesSubstituted { get; set; }
+        }
     }
 }

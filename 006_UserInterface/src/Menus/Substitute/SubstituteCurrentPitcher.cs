@@ -20,7 +20,7 @@ namespace UserInterface.Menus.Substitute
     using SharedComponents.UserInterface.Loader;
     using TextLoader = SharedComponents.UserInterface.Loader.StringTextureLoader;
 
-    public class SubstituteCurrentPitcher : MovieClip
+    public partial class SubstituteCurrentPitcher : MovieClip
     {
         public Textfield athleteName;
         public StatsStarsBigRight averageStars;

@@ -22,7 +22,7 @@ namespace UserInterface.Menus.Substitute
 	using SharedComponents.UserInterface.Loader;
 	using TextLoader = SharedComponents.UserInterface.Loader.StringTextureLoader;
 
-    public class SubstitutePitcher : MovieClip
+    public partial class SubstitutePitcher : MovieClip
     {
         public MovieClip cardTierBackground;
         public Textfield athleteName;

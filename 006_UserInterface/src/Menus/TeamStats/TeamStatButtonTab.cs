@@ -13,7 +13,7 @@ using Ixtarex.Engine.UI.Flash.Net.Media;
 
 namespace UserInterface.Menus.TeamStats
 {
-    public class TeamStatButtonTab : TabAudioButton
+    public partial class TeamStatButtonTab : TabAudioButton
     {
     	public MovieClip teamLogo;
     	public MovieClip selected;

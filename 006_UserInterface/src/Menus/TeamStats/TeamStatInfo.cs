@@ -16,7 +16,7 @@ using Stat = Game.AthleteAttributeType;
 
 namespace UserInterface.Menus.TeamStats
 {
-	public class TeamStatInfo : MovieClip
+	public partial class TeamStatInfo : MovieClip
 	{
 		public Textfield title;
 		public StatsStarsBase stars;

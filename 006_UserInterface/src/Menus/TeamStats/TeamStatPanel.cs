@@ -30,7 +30,7 @@ using UnityComponent = UnityEngine.Component;
 
 namespace UserInterface.Menus.TeamStats
 {
-	public class TeamStatPanel : MovieClip
+	public partial class TeamStatPanel : MovieClip
 	{
 		public TeamStatButtonTab btnLogo;
 

@@ -8,7 +8,7 @@ namespace UserInterface.Menus.Tips
 	/// Base for every topic page. Each page overrides SetLanguage and SetItemList and inherits the
 	/// rest.
 	/// </summary>
-	public class TipsBase : MovieClip, IFastAccess
+	public partial class TipsBase : MovieClip, IFastAccess
 	{
 		/// <summary>
 		/// Protected, so derived pages can reach both lists directly.

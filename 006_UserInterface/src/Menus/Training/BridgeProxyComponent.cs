@@ -1,9 +1,18 @@
+using System;
+
 namespace UserInterface.Menus.Training
 {
     public class BridgeProxyComponent
     {
-        public object Bridge { get; set; }
+        public BridgeProxyComponent.BridgeData Bridge { get; set; }
 
         public static BridgeProxyComponent Safe { get; set; }
+
+        public class BridgeData
+        {
+            public void SendBridgeMessage(MessageChangeAssignedPerkPoints messageChangeAssignedPerkPoints, Action value1)
+            {
+            }
+        }
     }
 }

@@ -7,6 +7,6 @@ namespace UserInterface.Menus.Training
             return default;
         }
 
-        public static PriceManager Safe { get; set; }
+        public static UserInterface.Menus.Training.PriceManager Safe { get; set; }
     }
 }

@@ -8,7 +8,7 @@ namespace UserInterface.Menus.Training
     /// <summary>
     /// isShowingPitcher starts as false until one of the setters changes it.
     /// </summary>
-    public class TrainingPointsInfo : MovieClip
+    public partial class TrainingPointsInfo : MovieClip
     {
         public Textfield label;
         public Textfield stat1Value;

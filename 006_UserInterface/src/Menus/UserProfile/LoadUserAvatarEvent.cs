@@ -2,6 +2,11 @@ namespace UserInterface.Menus.UserProfile
 {
     public class LoadUserAvatarEvent
     {
-        public static object MenuType { get; set; }
+        public static LoadUserAvatarEvent.MenuTypeType MenuType { get; set; }
+
+        public class MenuTypeType
+        {
+            public object USER_PROFILE { get; set; }
+        }
     }
 }

@@ -13,7 +13,7 @@ namespace UserInterface.Menus.UserProfile
     /// <summary>
     /// Avatar clip with a name label. Both parts are found by instance name when the clip is built.
     /// </summary>
-    public class UserProfileAvatar : MovieClip, IFastAccess
+    public partial class UserProfileAvatar : MovieClip, IFastAccess
     {
         private static Dictionary<FastTokenKey, int> __FastAccessMap = new Dictionary<FastTokenKey, int>{};
 

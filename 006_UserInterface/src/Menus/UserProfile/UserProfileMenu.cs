@@ -28,7 +28,7 @@ namespace UserInterface.Menus.UserProfile
     /// Profile page: a small profile card, large stats for win percentage, wins, losses and home
     /// runs, the best home run score, and three small stats under a divider line.
     /// </summary>
-    public class UserProfileMenu : MenuPlus, IFastAccess
+    public partial class UserProfileMenu : MenuPlus, IFastAccess
     {
         private static Dictionary<FastTokenKey, int> __FastAccessMap = new Dictionary<FastTokenKey, int>{{new FastTokenKey(0x3e182e83, "userProfileCard"), 0xf8}};
 

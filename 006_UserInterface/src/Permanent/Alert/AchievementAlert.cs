@@ -20,7 +20,7 @@ namespace UserInterface.Permanent.Alert
     /// Lifecycle: appears over 500 ms, stays 3500 ms, disappears over 500 ms, then removes itself
     /// from the stage.
     /// </summary>
-    public class AchievementAlert : MovieClipPanel, IFastAccess
+    public partial class AchievementAlert : MovieClipPanel, IFastAccess
     {
         /// <summary>
         /// Milliseconds; they are divided by 1000f for the tweens, so 500 becomes 0.5 s.

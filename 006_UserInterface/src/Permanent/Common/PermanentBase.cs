@@ -19,7 +19,7 @@ namespace UserInterface.Permanent.Common
     /// <summary>
     /// Base for always-visible UI pieces. Show is an overridable hook, and Hide disables.
     /// </summary>
-    public class PermanentBase : MovieClip, IFastAccess
+    public partial class PermanentBase : MovieClip, IFastAccess
     {
         protected float currentWidth;
         protected float currentHeight;

@@ -23,7 +23,7 @@ namespace UserInterface.Permanent.Freemium
     /// Bar with five currency slots. setsDictionary maps each currency to the slot most recently
     /// given it by Set.
     /// </summary>
-    public class FreemiumBar : PermanentBase, IFastAccess
+    public partial class FreemiumBar : PermanentBase, IFastAccess
     {
         public FreemiumSet currencySet1;
         public FreemiumSet currencySet2;

@@ -8,7 +8,7 @@ using Ixtarex.Engine.UI.Flash.Text;
 
 namespace UserInterface.Permanent.Freemium
 {
-    public class FreemiumBarLabel : MovieClip, IFastAccess
+    public partial class FreemiumBarLabel : MovieClip, IFastAccess
     {
         public Textfield label;
         private int counter;

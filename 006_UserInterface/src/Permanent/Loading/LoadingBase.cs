@@ -14,7 +14,7 @@ namespace UserInterface.Permanent.Loading
     /// Base for loading screens. SetUp and the two Update hooks take params arrays, so each
     /// subclass defines its own arguments.
     /// </summary>
-    public class LoadingBase : PermanentBase, IFastAccess
+    public partial class LoadingBase : PermanentBase, IFastAccess
     {
         public MovieClip loading;
         protected float loadingY;

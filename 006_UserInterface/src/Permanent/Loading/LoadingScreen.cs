@@ -18,7 +18,7 @@ namespace UserInterface.Permanent.Loading
     /// <summary>
     /// Full-screen loading view that also toggles itself off when hidden.
     /// </summary>
-    public class LoadingScreen : LoadingBase, ILoadingScreen, IFastAccess
+    public partial class LoadingScreen : LoadingBase, ILoadingScreen, IFastAccess
     {
         private const string BACKGROUND_FOLDER = "Assets/UI/Loading/";
 

@@ -16,7 +16,7 @@ namespace UserInterface.Permanent.Splash
     /// Plays the logo sequence: a black backdrop, a start delay, the logo fade-in, a hold, the
     /// fade-out, a pause, then the backdrop fades and Finished is raised.
     /// </summary>
-    public class SplashScreen : PermanentBase, IFastAccess
+    public partial class SplashScreen : PermanentBase, IFastAccess
     {
         private static Dictionary<FastTokenKey, int> __FastAccessMap = new Dictionary<FastTokenKey, int>{{new FastTokenKey(0xa550cfd, "Finished"), 0x128}};
 

@@ -9,5 +9,23 @@ namespace UserInterface.Core.Animation.Transitions
         public static object PlayType { get; set; }
 
         public object SetupData { get; set; }
+
+        public class CareerTypeType
+        {
+            public object FriendlyCareer { get; set; }
+        }
+
+        public class ContextType
+        {
+            public UserInterface.Core.Animation.Transitions.DataManager.ContextType getInstance()
+            {
+                return default;
+            }
+        }
+
+        public class PlayTypeType
+        {
+            public object PTFriendlyBBR { get; set; }
+        }
     }
 }

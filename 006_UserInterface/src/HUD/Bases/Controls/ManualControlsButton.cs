@@ -8,7 +8,7 @@ namespace UserInterface.HUD.Bases.Controls
 	/// Button that runs the action set by SetInteraction on each press; subclasses supply the
 	/// pressed and released visuals.
 	/// </summary>
-	public class ManualControlsButton : MovieClip
+	public partial class ManualControlsButton : MovieClip
     {
         private Timer pressTimer;
         public bool Active;

@@ -6,7 +6,7 @@ using SharedComponents;
 
 namespace UserInterface.HUD.Bases.Controls
 {
-	public class ManualControlsDirectionsButtons : MovieClip
+	public partial class ManualControlsDirectionsButtons : MovieClip
     {
         public ManualControlsDpadDs dualshockDpad;
         public ManualControlsDpadXb xboxAxis;

@@ -3,7 +3,7 @@ using Ixtarex.Engine.UI.Flash.Display;
 
 namespace UserInterface.Menus.Shared.Backgrounds
 {
-    public class SlantsBackground : MovieClip
+    public partial class SlantsBackground : MovieClip
     {
         public void AnimIn()
         {

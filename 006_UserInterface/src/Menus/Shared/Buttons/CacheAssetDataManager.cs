@@ -7,6 +7,6 @@ namespace UserInterface.Menus.Shared.Buttons
             return default;
         }
 
-        public static CacheAssetDataManager Instance { get; set; }
+        public static UserInterface.Menus.Shared.Buttons.CacheAssetDataManager Instance { get; set; }
     }
 }

@@ -8,7 +8,7 @@ namespace UserInterface.Menus.Shared.Cards
 	/// <summary>
 	/// Re-lists IFastAccess so interface calls on this type reach its own SetFastValue.
 	/// </summary>
-	public class CardAssetLoaderSmall : CardAssetLoaderBase, IFastAccess
+	public partial class CardAssetLoaderSmall : CardAssetLoaderBase, IFastAccess
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public CardAssetLoaderSmall()

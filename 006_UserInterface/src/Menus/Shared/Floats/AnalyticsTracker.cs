@@ -8,6 +8,11 @@ namespace UserInterface.Menus.Shared.Floats
 
         public static AnalyticsTracker Instance { get; set; }
 
-        public static object ProgressState { get; set; }
+        public static AnalyticsTracker.ProgressStateType ProgressState { get; set; }
+
+        public class ProgressStateType
+        {
+            public object Start { get; set; }
+        }
     }
 }

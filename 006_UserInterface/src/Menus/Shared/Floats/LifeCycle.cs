@@ -4,7 +4,7 @@ namespace UserInterface.Menus.Shared.Floats
     {
         public bool EmptySlot { get; set; }
 
-        public static LifeCycle Instance { get; set; }
+        public static UserInterface.Menus.Shared.Floats.LifeCycle Instance { get; set; }
 
         public int SaveIndex { get; set; }
     }

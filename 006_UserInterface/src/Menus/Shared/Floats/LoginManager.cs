@@ -2,7 +2,7 @@ namespace UserInterface.Menus.Shared.Floats
 {
     public class LoginManager
     {
-        public static LoginManager Instance { get; set; }
+        public static UserInterface.Menus.Shared.Floats.LoginManager Instance { get; set; }
 
         public object UserStatus { get; set; }
     }

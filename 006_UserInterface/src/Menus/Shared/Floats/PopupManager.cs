@@ -7,6 +7,6 @@ namespace UserInterface.Menus.Shared.Floats
             return default;
         }
 
-        public static PopupManager Instance { get; set; }
+        public static UserInterface.Menus.Shared.Floats.PopupManager Instance { get; set; }
     }
 }

@@ -24,10 +24,15 @@ namespace UserInterface.Menus.Shared.Floats
         {
         }
 
-        public object ActiveSaveData { get; set; }
+        public StatusManager.ActiveSaveDataData ActiveSaveData { get; set; }
 
         public int CurrentSaveSlot { get; set; }
 
         public static StatusManager Instance { get; set; }
+
+        public class ActiveSaveDataData
+        {
+            public bool SaveInProgress { get; set; }
+        }
     }
 }

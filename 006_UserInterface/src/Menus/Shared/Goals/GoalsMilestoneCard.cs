@@ -12,7 +12,7 @@ namespace UserInterface.Menus.Shared.Goals
 	/// Milestone marker on the goals progress bar. It shows a position, stars and a value, and
 	/// turns red once passed.
 	/// </summary>
-	public class GoalsMilestoneCard: MovieClip, IFastAccess
+	public partial class GoalsMilestoneCard: MovieClip, IFastAccess
 	{
 
 		public MovieClip milestoneCard;

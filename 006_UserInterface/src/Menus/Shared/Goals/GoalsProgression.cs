@@ -17,7 +17,7 @@ namespace UserInterface.Menus.Shared.Goals
 	/// Goals panel with a progress bar, three milestone cards, and an event panel (promotion or
 	/// rival battle) that replaces the bar while an event runs.
 	/// </summary>
-	public class GoalsProgression: MovieClip, IFastAccess
+	public partial class GoalsProgression: MovieClip, IFastAccess
 	{
 		private MovieClip goalsContainer;
 

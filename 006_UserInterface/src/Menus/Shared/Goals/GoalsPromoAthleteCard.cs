@@ -14,7 +14,7 @@ namespace UserInterface.Menus.Shared.Goals
 	/// Promo athlete card with a loader and position and hand fields. SetData here does nothing and
 	/// is virtual so subclasses can fill it.
 	/// </summary>
-	public class GoalsPromoAthleteCard: MovieClip, IFastAccess
+	public partial class GoalsPromoAthleteCard: MovieClip, IFastAccess
 	{
 		public UserInterface.Menus.Shared.Cards.CardAssetResizableLoader loader;
 		

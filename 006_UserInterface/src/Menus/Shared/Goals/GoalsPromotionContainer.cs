@@ -13,7 +13,7 @@ namespace UserInterface.Menus.Shared.Goals
 	/// Explicitly implements IFastAccess, so SetFastValue is reachable only through an IFastAccess
 	/// reference, never through this class type.
 	/// </summary>
-	public class GoalsPromotionContainer : MovieClip, IFastAccess
+	public partial class GoalsPromotionContainer : MovieClip, IFastAccess
 	{
 		/// <summary>
 		/// NoInlining keeps this method a separate call that the JIT never folds into its callers.

@@ -8,7 +8,7 @@ using Jeeves.ClientLib;
 
 namespace UserInterface.Menus.Shared.Goals
 {
-	public class GoalsStar : MovieClip, IFastAccess
+	public partial class GoalsStar : MovieClip, IFastAccess
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public GoalsStar()

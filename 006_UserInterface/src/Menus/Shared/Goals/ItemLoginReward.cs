@@ -15,7 +15,7 @@ namespace UserInterface.Menus.Shared.Goals
 	/// One day slot in the daily login row. The setters below switch its background clips between
 	/// the done, active, locked and seventh-day looks.
 	/// </summary>
-	public class ItemLoginReward: MovieClip, IFastAccess
+	public partial class ItemLoginReward: MovieClip, IFastAccess
 	{
         protected const string START_ANIMATION = "animationStart"; 
 		protected const string END_ANIMATION = "animationEnd";

@@ -7,7 +7,7 @@ namespace UserInterface.Menus.Shared.Interactive
     /// <summary>
     /// Continue button. SetText only forwards to the base, so all text handling is inherited.
     /// </summary>
-    public class ButtonContinue : GenericAudioButton, IFastAccess
+    public partial class ButtonContinue : GenericAudioButton, IFastAccess
     {
         public MovieClip background;
 

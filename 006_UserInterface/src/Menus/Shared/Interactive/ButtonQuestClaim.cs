@@ -12,7 +12,7 @@ using UserInterface.Menus.Strategy;
 using Versioning;
 
 namespace UserInterface.Menus.Shared.Interactive {
-	public class ButtonQuestClaim : TabAudioButton {
+	public partial class ButtonQuestClaim : TabAudioButton {
 		
 		private const string BUTTON_STATE_ACTIVE = "active";
 		private const string BUTTON_STATE_DONE = "done";

@@ -13,7 +13,7 @@ using UserInterface.Menus.Strategy;
 using Versioning;
 
 namespace UserInterface.Menus.Shared.Interactive {
-	public class ConfirmButton : TabButton {
+	public partial class ConfirmButton : TabButton {
 		/// <summary>
 		/// Text and the adjust flag are discarded, so the caption never changes through SetText.
 		/// </summary>

@@ -13,7 +13,7 @@ using UserInterface.Menus.Strategy;
 using Versioning;
 
 namespace UserInterface.Menus.Shared.Interactive {
-	public class ConfirmTabButton : TabButton {
+	public partial class ConfirmTabButton : TabButton {
 		private static Dictionary<FastTokenKey, int> __FastAccessMap = new Dictionary<FastTokenKey, int>
 		{
 			

@@ -13,7 +13,7 @@ using UserInterface.Menus.Strategy;
 using Versioning;
 
 namespace UserInterface.Menus.Shared.Interactive {
-	public class CurrencyButton : TabButton {
+	public partial class CurrencyButton : TabButton {
 		public Textfield		valueTxt;
 		public MovieClip		currencyIcon;
 		

@@ -17,7 +17,7 @@ namespace UserInterface.Menus.Shared.Interactive
     /// Base button with one callback and payload for activate, back and each direction, used for
     /// remote-style navigation.
     /// </summary>
-    public class GenericButton : Button, IInteractiveControl, IFastAccess
+    public partial class GenericButton : Button, IInteractiveControl, IFastAccess
     {
         public Textfield tf = null;
 

@@ -13,7 +13,7 @@ using UserInterface.Menus.Strategy;
 using Versioning;
 
 namespace UserInterface.Menus.Shared.Interactive {
-	public class GoalsButton : TabAudioButton {
+	public partial class GoalsButton : TabAudioButton {
 		public MovieClip background;
 		public MovieClip selected;
 		public MovieClip newMarker;

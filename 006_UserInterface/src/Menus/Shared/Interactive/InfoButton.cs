@@ -6,7 +6,7 @@ namespace UserInterface.Menus.Shared.Interactive
     /// <summary>
     /// Tab button with no state handling of its own beyond the base.
     /// </summary>
-    public class InfoButton : TabAudioButton, IFastAccess
+    public partial class InfoButton : TabAudioButton, IFastAccess
     {
         protected override string State
         { 

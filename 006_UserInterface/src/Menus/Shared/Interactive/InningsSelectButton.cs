@@ -8,7 +8,7 @@ namespace UserInterface.Menus.Shared.Interactive
     /// Tab button whose selected clip tracks activation: frame 0 when deactivated, frame 1 when
     /// activated.
     /// </summary>
-    public class InningsSelectButton : TabAudioButton, IFastAccess
+    public partial class InningsSelectButton : TabAudioButton, IFastAccess
     {
         public MovieClip selected;
 

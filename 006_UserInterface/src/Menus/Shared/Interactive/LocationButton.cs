@@ -14,7 +14,7 @@ namespace UserInterface.Menus.Shared.Interactive
     /// Tab button that shows a home or away icon and a selected marker that follows the activation
     /// state.
     /// </summary>
-    public class LocationButton : TabAudioButton, IFastAccess
+    public partial class LocationButton : TabAudioButton, IFastAccess
     {
         public MovieClip icon;
         public MovieClip selected;

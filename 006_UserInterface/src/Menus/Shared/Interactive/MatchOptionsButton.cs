@@ -7,7 +7,7 @@ namespace UserInterface.Menus.Shared.Interactive
     /// <summary>
     /// Tab button whose selected clip shows frame 0 when deactivated and frame 1 when activated.
     /// </summary>
-    public class MatchOptionsButton : TabAudioButton, IFastAccess
+    public partial class MatchOptionsButton : TabAudioButton, IFastAccess
     {
         public MovieClip selected;
 

@@ -8,7 +8,7 @@ namespace UserInterface.Menus.Shared.Interactive
     /// Navigation button. Both the state setter and SetText pass straight through to
     /// GenericAudioButton.
     /// </summary>
-    public class NavButton : GenericAudioButton, IFastAccess
+    public partial class NavButton : GenericAudioButton, IFastAccess
     {
         public MovieClip background;
 

@@ -15,7 +15,7 @@ namespace UserInterface.Menus.Shared.Interactive
     /// Tab button with a background whose frame is chosen by label, and a selected clip that tracks
     /// activation.
     /// </summary>
-    public class TabButton : TabAudioButton, IFastAccess
+    public partial class TabButton : TabAudioButton, IFastAccess
     {
         public MovieClip background;
         public MovieClip selected;

@@ -6,6 +6,11 @@ namespace UserInterface.Menus.Shared.PlayerInfo
         {
         }
 
-        public static object careerProfiles { get; set; }
+        public static Save.CareerProfilesType careerProfiles { get; set; }
+
+        public class CareerProfilesType
+        {
+            public object SelectedProfile { get; set; }
+        }
     }
 }

@@ -11,7 +11,7 @@ namespace UserInterface.Menus.Shared.Rooms {
     /// <summary>
     /// Card de comparatie atleti
     /// </summary>
-    public class AthleteComparisonCardBase : MovieClip, IFastAccess {
+    public partial class AthleteComparisonCardBase : MovieClip, IFastAccess {
         
         /// <summary>
         /// SetCardData takes only AthleteCardBaseData, while SetData takes the full

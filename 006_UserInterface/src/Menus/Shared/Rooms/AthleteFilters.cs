@@ -9,7 +9,7 @@ namespace UserInterface.Menus.Shared.Rooms
     /// Batter/pitcher switch. battersSelected holds the current side, and FilterChanged fires only
     /// when that side actually flips.
     /// </summary>
-    public class AthleteFilters : MovieClip
+    public partial class AthleteFilters : MovieClip
     {
         private FilterChangeDelegate filterChangedHandler;
         private BackPressedDelegate backPressedHandler;

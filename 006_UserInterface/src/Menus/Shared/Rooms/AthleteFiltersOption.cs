@@ -7,7 +7,7 @@ namespace UserInterface.Menus.Shared.Rooms
     /// <summary>
     /// Tab button whose batter and pitcher states also move _mainTabButton to a matching frame.
     /// </summary>
-    public class AthleteFiltersOption : TabAudioButton
+    public partial class AthleteFiltersOption : TabAudioButton
     {
         public const string BATTER_FRAME = "batter";
         public const string PITCHER_FRAME = "pitcher";

@@ -14,7 +14,7 @@ using UserInterface.Menus.Strategy;
 
 namespace UserInterface.Menus.Shared.Rooms
 {
-	public class AthleteListElementBase : GenericTab
+	public partial class AthleteListElementBase : GenericTab
 	{
 		public StatsStarsBase averageStars;
 		public MovieClip		tierBackground;

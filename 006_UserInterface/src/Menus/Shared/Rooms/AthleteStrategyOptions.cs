@@ -9,7 +9,7 @@ using SharedComponents.UserInterface.Flash;
 
 namespace UserInterface.Menus.Shared.Rooms
 {
-    public class AthleteStrategyOptions : MovieClip, IFastAccess
+    public partial class AthleteStrategyOptions : MovieClip, IFastAccess
     {
         static Dictionary<FastTokenKey, int> __FastAccessMap;
         public AthleteFiltersOption defensiveLayoutOption;

@@ -10,7 +10,7 @@ namespace UserInterface.Menus.Shared.Rooms {
     /// Panel of four attribute cards (stat1 to stat4) and one perk card, each raised or lowered
     /// through the Increase and Decrease methods.
     /// </summary>
-    public class AthleteTrainingPanel : MovieClip, IFastAccess {
+    public partial class AthleteTrainingPanel : MovieClip, IFastAccess {
         
         public global::UserInterface.Menus.Shared.Rooms.AthleteTrainingCardStat stat1;
         

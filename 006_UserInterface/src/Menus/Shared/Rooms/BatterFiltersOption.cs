@@ -4,7 +4,7 @@ namespace UserInterface.Menus.Shared.Rooms
     /// <summary>
     /// Declares no members; all behavior comes from AthleteFiltersOption.
     /// </summary>
-    public class BatterFiltersOption : AthleteFiltersOption
+    public partial class BatterFiltersOption : AthleteFiltersOption
     {
     }
 }

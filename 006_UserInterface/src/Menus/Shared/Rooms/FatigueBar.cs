@@ -8,7 +8,7 @@ namespace UserInterface.Menus.Shared.Rooms
     /// <summary>
     /// Fatigue indicator with one coloured bar per fatigue state.
     /// </summary>
-    public class FatigueBar : MovieClip, IFastAccess
+    public partial class FatigueBar : MovieClip, IFastAccess
     {
         public MovieClip barBackground;
 

@@ -8,7 +8,7 @@ using SharedComponents.UserInterface.Flash;
 
 namespace UserInterface.Menus.Shared.Rooms
 {
-    public class PerkIcon : MovieClip, IFastAccess
+    public partial class PerkIcon : MovieClip, IFastAccess
     {
         static Dictionary<FastTokenKey, int> __FastAccessMap;
         string _iconFrame;

@@ -8,7 +8,7 @@ using SharedComponents.UserInterface.Flash;
 
 namespace UserInterface.Menus.Shared.Rooms
 {
-    public class PerkIconButton : GenericAudioButton, IFastAccess
+    public partial class PerkIconButton : GenericAudioButton, IFastAccess
     {
         public MovieClip highlight;
         public PerkIcon icon;

@@ -9,7 +9,7 @@ using SharedComponents.UserInterface.Flash;
 
 namespace UserInterface.Menus.Shared.Rooms
 {
-    public class PerkTypeTraining : GenericAudioButton, IFastAccess
+    public partial class PerkTypeTraining : GenericAudioButton, IFastAccess
     {
         /// <summary>
         /// Static, so the text is fetched once at type initialisation and SetData compares against

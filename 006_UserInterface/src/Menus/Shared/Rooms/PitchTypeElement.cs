@@ -8,7 +8,7 @@ namespace UserInterface.Menus.Shared.Rooms
     /// Pitch icon with a tooltip. SetData fills the frame, the icon and the tooltip in a single
     /// call.
     /// </summary>
-    public class PitchTypeElement : MovieClip, IFastAccess
+    public partial class PitchTypeElement : MovieClip, IFastAccess
     {
         public PitchToolTipBase toolTip;
         public MovieClip pitchFrame;

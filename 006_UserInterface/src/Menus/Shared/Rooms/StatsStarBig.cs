@@ -11,7 +11,7 @@ namespace UserInterface.Menus.Shared.Rooms {
     /// One of the StatsStarBase types (Tiny, Small, Big, Huge and Intro); none adds anything but
     /// its own static map.
     /// </summary>
-    public class StatsStarBig : StatsStarBase, IFastAccess {
+    public partial class StatsStarBig : StatsStarBase, IFastAccess {
         
         static System.Collections.Generic.Dictionary<Ixtarex.Aspects.FastTokenKey, int> __FastAccessMap;
 

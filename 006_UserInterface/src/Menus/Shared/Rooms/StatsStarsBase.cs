@@ -11,7 +11,7 @@ namespace UserInterface.Menus.Shared.Rooms
     /// Row of up to five stars. SetDataAndAnimate and the three-argument SetData count in half
     /// stars, so 10 means five full stars. SetAverageData counts in whole stars.
     /// </summary>
-    public class StatsStarsBase : MovieClip, IFastAccess
+    public partial class StatsStarsBase : MovieClip, IFastAccess
     {
         protected const string START_TIER_FOUR_ANIMATION = "startAnimationTierFour";
         protected const string END_TIER_FOUR_ANIMATION = "endAnimationTierFour";

@@ -10,7 +10,7 @@ namespace UserInterface.Menus.Shared.Rooms {
     /// Declares no members beyond StatsStarsBase, so its behaviour is the base's, and any field
     /// typed StatsStarsBase can hold it.
     /// </summary>
-    public class StatsStarsSmallRight : StatsStarsBase, IFastAccess {
+    public partial class StatsStarsSmallRight : StatsStarsBase, IFastAccess {
         
         /// <summary>
         /// Static, so there is one map per type; each sibling class declares its own and none is
@@ -45,7 +45,7 @@ namespace UserInterface.Menus.Shared.Rooms {
         }
     }
     
-    public class StatsStarsBigRight : StatsStarsBase, IFastAccess {
+    public partial class StatsStarsBigRight : StatsStarsBase, IFastAccess {
         
         static System.Collections.Generic.Dictionary<Ixtarex.Aspects.FastTokenKey, int> __FastAccessMap;
 

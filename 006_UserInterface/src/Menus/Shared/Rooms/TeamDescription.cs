@@ -12,7 +12,7 @@ namespace UserInterface.Menus.Shared.Rooms
     /// Team overview panel. Show and Change both play the intro from "intro_start", and OnShown
     /// then parks the clip on "intro_end". Hide does the same with the outro frames.
     /// </summary>
-    public class TeamDescription : MovieClip, IFastAccess
+    public partial class TeamDescription : MovieClip, IFastAccess
     {
         public TeamDescriptionStatsContainer stats_container;
 

@@ -1,7 +1,21 @@
+using DB;
+
 namespace UserInterface.Menus.Shared.Settings
 {
     public class AudioSettings
     {
-        public object AlwaysOnAudios { get; set; }
+        public AudioSettings.AlwaysOnAudiosData AlwaysOnAudios { get; set; }
+
+        public class AlwaysOnAudiosData
+        {
+            public void Add(AudioID it)
+            {
+            }
+
+            public object ToArray()
+            {
+                return default;
+            }
+        }
     }
 }

@@ -12,7 +12,7 @@ using SharedComponents.GameData.Audio;
 
 namespace UserInterface.Menus.Shared.Settings
 {
-    public class AudioSliderBar : MovieClip
+    public partial class AudioSliderBar : MovieClip
     {
         public MovieClip frame;
         public MovieClip container;

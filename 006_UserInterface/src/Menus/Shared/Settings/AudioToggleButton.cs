@@ -11,7 +11,7 @@ namespace UserInterface.Menus.Shared.Settings
     /// <summary>
     /// Adds nothing and behaves exactly as ToggleButton.
     /// </summary>
-    public class AudioToggleButton : ToggleButton
+    public partial class AudioToggleButton : ToggleButton
     {
     }
 }

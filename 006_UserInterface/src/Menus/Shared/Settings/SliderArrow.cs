@@ -7,7 +7,7 @@ using SharedComponents.UserInterface.Control;
 
 namespace UserInterface.Menus.Shared.Settings
 {
-    public class SliderArrow : GenericAudioButton
+    public partial class SliderArrow : GenericAudioButton
     {
         /// <summary>
         /// Moves displayArea to the frame named by the state, then lets the base setter run.

@@ -3,7 +3,7 @@ using Ixtarex.Aspects;
 
 namespace UserInterface.Menus.Shared.Tutorial
 {
-    public class BattingManualControlsPage1LeftHint : ManualControlsHintBase
+    public partial class BattingManualControlsPage1LeftHint : ManualControlsHintBase
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public BattingManualControlsPage1LeftHint()

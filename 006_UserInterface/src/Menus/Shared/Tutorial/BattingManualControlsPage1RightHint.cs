@@ -3,7 +3,7 @@ using Ixtarex.Aspects;
 
 namespace UserInterface.Menus.Shared.Tutorial
 {
-    public class BattingManualControlsPage1RightHint : ManualControlsHintBase
+    public partial class BattingManualControlsPage1RightHint : ManualControlsHintBase
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public BattingManualControlsPage1RightHint()

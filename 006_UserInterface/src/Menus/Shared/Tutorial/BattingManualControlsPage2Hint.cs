@@ -3,7 +3,7 @@ using Ixtarex.Aspects;
 
 namespace UserInterface.Menus.Shared.Tutorial
 {
-    public class BattingManualControlsPage2Hint : ManualControlsHintBase
+    public partial class BattingManualControlsPage2Hint : ManualControlsHintBase
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public BattingManualControlsPage2Hint()

@@ -10,7 +10,7 @@ namespace UserInterface.Menus.Shared.Tutorial
     /// Labels for the batting order help screen. It shares the OrderAttributeText and
     /// SwapButtonText types with the pitcher screen.
     /// </summary>
-    public class BattingOrderMenuTexts : MovieClip
+    public partial class BattingOrderMenuTexts : MovieClip
     {
         public Textfield title;
         public Textfield subTitle;

@@ -5,7 +5,7 @@ using SharedComponents.UserInterface.Control;
 
 namespace UserInterface.Menus.Shared.Tutorial
 {
-    public class BattingTutorial : TutorialBase
+    public partial class BattingTutorial : TutorialBase
     {
         /// <summary>
         /// none is listed first, so it is the enum's default value (0) and names no page.

@@ -7,7 +7,7 @@ namespace UserInterface.Menus.Shared.Tutorial
 	/// Xbox button graphic. Neither SetControllerButtonsLayout nor UnsetControllerButtonsLayout
 	/// changes its visibility.
 	/// </summary>
-	public class ButtonsXbox
+	public partial class ButtonsXbox
 	#region Display Objects
     :
 Ixtarex.Engine.UI.Flash.Display.MovieClip, IFastAccess

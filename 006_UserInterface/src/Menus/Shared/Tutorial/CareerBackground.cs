@@ -8,7 +8,7 @@ namespace UserInterface.Menus.Shared.Tutorial
 	/// Same members as HomeRunBackground: a loader clip, a private Image, and setters for
 	/// background, removal and language.
 	/// </summary>
-	public class CareerBackground
+	public partial class CareerBackground
 	#region Display Objects
 	:
 Ixtarex.Engine.UI.Flash.Display.MovieClip, IFastAccess

@@ -11,7 +11,7 @@ namespace UserInterface.Menus.Shared.Tutorial
 	/// Pager over the five career layouts. CurrentList decides which pages next and previous can
 	/// reach.
 	/// </summary>
-	public class CareerTutorial : MovieClip, IFastAccess
+	public partial class CareerTutorial : MovieClip, IFastAccess
 	{
 		public CareerMainMenuLayout mainMenuLayout;
 		public CareerTrainingLayout trainingLayout;

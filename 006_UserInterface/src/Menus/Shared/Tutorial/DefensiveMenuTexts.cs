@@ -8,7 +8,7 @@ namespace UserInterface.Menus.Shared.Tutorial
     /// <summary>
     /// Labels for the defensive help screen: a title, a subtitle and two tips.
     /// </summary>
-    public class DefensiveMenuTexts : MovieClip
+    public partial class DefensiveMenuTexts : MovieClip
     {
         public Textfield title;
         public Textfield subTitle;

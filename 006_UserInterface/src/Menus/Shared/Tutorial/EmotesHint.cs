@@ -7,7 +7,7 @@ namespace UserInterface.Menus.Shared.Tutorial
 	/// <summary>
 	/// Inherits everything from Hint, and its own token map stays empty.
 	/// </summary>
-	public class EmotesHint : Hint, IFastAccess
+	public partial class EmotesHint : Hint, IFastAccess
 	{
 		public EmotesHint()
 		{

@@ -19,6 +19,6 @@ namespace UserInterface.Menus.Shared.Tutorial
             return default;
         }
 
-        public static Engine Instance { get; set; }
+        public static UserInterface.Menus.Shared.Tutorial.Engine Instance { get; set; }
     }
 }

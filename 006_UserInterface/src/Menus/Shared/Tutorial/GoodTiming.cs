@@ -7,7 +7,7 @@ namespace UserInterface.Menus.Shared.Tutorial
 	/// <summary>
 	/// Has an empty token map; title assignment is inherited from Hint.
 	/// </summary>
-	public class GoodTiming : Hint, IFastAccess
+	public partial class GoodTiming : Hint, IFastAccess
 	{
 		public GoodTiming()
 		{

@@ -3,7 +3,7 @@ using Ixtarex.Engine.UI.Flash.Display;
 
 namespace UserInterface.Menus.Shared.Tutorial
 {
-    public class HelpMainMenuButton : Hint
+    public partial class HelpMainMenuButton : Hint
     {
         /// <summary>
         /// Only the setter is overridden. The new width resizes just the background clip.

@@ -35,13 +35,13 @@ namespace UserInterface.Menus.Shared.Tutorial
 
     public class BuntHit : Hint{}
 
-    public class Chase : Hint{}
+    public partial class Chase : Hint{}
 
-    public class HitTargets : Hint{}
+    public partial class HitTargets : Hint{}
 
-    public class Swings : Hint{}
+    public partial class Swings : Hint{}
 
-    public class SuperTarget : Hint{}
+    public partial class SuperTarget : Hint{}
 
-    public class Multiplier : Hint{}
+    public partial class Multiplier : Hint{}
 }

@@ -17,7 +17,7 @@ namespace UserInterface.Menus.Shared.Tutorial
             return default;
         }
 
-        public static LocaleManager Instance { get; set; }
+        public static UserInterface.Menus.Shared.Tutorial.LocaleManager Instance { get; set; }
 
         public static string cLanguageFR { get; set; }
 

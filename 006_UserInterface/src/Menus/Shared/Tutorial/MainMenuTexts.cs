@@ -8,7 +8,7 @@ namespace UserInterface.Menus.Shared.Tutorial
     /// <summary>
     /// Labels for the main menu help screen: a title, a subtitle and one button per mode.
     /// </summary>
-    public class MainMenuTexts : MovieClip
+    public partial class MainMenuTexts : MovieClip
     {
         public Textfield title;
         public Textfield subTitle;

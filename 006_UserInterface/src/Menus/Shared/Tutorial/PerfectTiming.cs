@@ -7,7 +7,7 @@ namespace UserInterface.Menus.Shared.Tutorial
 	/// <summary>
 	/// Adds no fields, so the Arabic alignment swap applies as in Hint.
 	/// </summary>
-	public class PerfectTiming : Hint, IFastAccess
+	public partial class PerfectTiming : Hint, IFastAccess
 	{
 		public PerfectTiming()
 		{

@@ -12,7 +12,7 @@ using UserInterface.Menus.GlobalOffense.Shared.HUD;
 
 namespace UserInterface.Menus.Shared.Tutorial
 {
-    public class PitchDescriptions : MovieClip, IFastAccess
+    public partial class PitchDescriptions : MovieClip, IFastAccess
     {
         static Dictionary<FastTokenKey, int> __FastAccessMap;
         public Textfield title;                

@@ -7,7 +7,7 @@ namespace UserInterface.Menus.Shared.Tutorial
 	/// <summary>
 	/// Adds no fields, so every token and all text handling come from Hint.
 	/// </summary>
-	public class PitchLocation : Hint, IFastAccess
+	public partial class PitchLocation : Hint, IFastAccess
 	{
 		public PitchLocation()
 		{

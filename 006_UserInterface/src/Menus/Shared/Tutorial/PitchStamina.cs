@@ -7,7 +7,7 @@ namespace UserInterface.Menus.Shared.Tutorial
 	/// <summary>
 	/// An empty subclass of Hint, so every token reaches the base handler.
 	/// </summary>
-	public class PitchStamina : Hint, IFastAccess
+	public partial class PitchStamina : Hint, IFastAccess
 	{
 		public PitchStamina()
 		{

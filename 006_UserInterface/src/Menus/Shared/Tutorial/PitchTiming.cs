@@ -7,7 +7,7 @@ namespace UserInterface.Menus.Shared.Tutorial
 	/// <summary>
 	/// Declares no members; all token and alignment handling belongs to Hint.
 	/// </summary>
-	public class PitchTiming : Hint, IFastAccess
+	public partial class PitchTiming : Hint, IFastAccess
 	{
 		public PitchTiming()
 		{

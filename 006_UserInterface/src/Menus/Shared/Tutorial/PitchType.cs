@@ -7,7 +7,7 @@ namespace UserInterface.Menus.Shared.Tutorial
 	/// <summary>
 	/// Declares no fields of its own; Hint handles tokens and alignment.
 	/// </summary>
-	public class PitchType : Hint, IFastAccess
+	public partial class PitchType : Hint, IFastAccess
 	{
 		public PitchType()
 		{

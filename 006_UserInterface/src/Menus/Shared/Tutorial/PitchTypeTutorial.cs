@@ -9,7 +9,7 @@ using UserInterface.Menus.Shared.HUD;
 
 namespace UserInterface.Menus.Shared.Tutorial
 {
-    public class PitchTypeTutorial : PitchTypeStat, IFastAccess
+    public partial class PitchTypeTutorial : PitchTypeStat, IFastAccess
     {
         static Dictionary<FastTokenKey, int> __FastAccessMap;
         public Textfield pitchSpeed;

@@ -5,7 +5,7 @@ using Localization;
 
 namespace UserInterface.Menus.Shared.Tutorial
 {
-    public class PitchingControllerButtonsHintLayout : MovieClip
+    public partial class PitchingControllerButtonsHintLayout : MovieClip
     {
         public StartPitch startPitch;
         public PitchLocation pitchLocation;

@@ -6,7 +6,7 @@ using Ixtarex.Engine.UI.Flash.Display;
 
 namespace UserInterface.Menus.Shared.Tutorial
 {
-    public class PitchingControllerButtonsLayout : MovieClip
+    public partial class PitchingControllerButtonsLayout : MovieClip
     {
         public AxisXbox axisXboxPitching;
         public AxisPlayStation axisPlayStationPitching;

@@ -12,7 +12,7 @@ using UserInterface.Menus.Shared.HUD.MechanicController;
 
 namespace UserInterface.Menus.Shared.Tutorial
 {
-    public class PitchingControllerLayout : MovieClip, IFastAccess
+    public partial class PitchingControllerLayout : MovieClip, IFastAccess
     {
         static Dictionary<FastTokenKey, int> __FastAccessMap;
         public StartPitch startPitch;

@@ -10,7 +10,7 @@ using UserInterface.Menus.Shared.HUD.MechanicController;
 
 namespace UserInterface.Menus.Shared.Tutorial
 {
-    public class PitchingDefaultLayout : MovieClip, IFastAccess
+    public partial class PitchingDefaultLayout : MovieClip, IFastAccess
     {
         static Dictionary<FastTokenKey, int> __FastAccessMap;
         public StartPitch startPitch;

@@ -3,7 +3,7 @@ using Ixtarex.Aspects;
 
 namespace UserInterface.Menus.Shared.Tutorial
 {
-    public class PitchingManualControlsHint : Hint
+    public partial class PitchingManualControlsHint : Hint
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public PitchingManualControlsHint()

@@ -6,7 +6,7 @@ using UserInterface.HUD.Bases.Controls;
 
 namespace UserInterface.Menus.Shared.Tutorial
 {
-    public class PitchingManualControlsLayout : ManualControlsTutorialPageLayout
+    public partial class PitchingManualControlsLayout : ManualControlsTutorialPageLayout
     {
         public PitchingManualControlsHint hintTf;
 

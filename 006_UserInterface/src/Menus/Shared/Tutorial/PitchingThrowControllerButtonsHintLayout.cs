@@ -5,7 +5,7 @@ using Localization;
 
 namespace UserInterface.Menus.Shared.Tutorial
 {
-    public class PitchingThrowControllerButtonsHintLayout : MovieClip
+    public partial class PitchingThrowControllerButtonsHintLayout : MovieClip
     {
         public PitchTiming pitchTiming;
         public GoodTiming goodTiming;

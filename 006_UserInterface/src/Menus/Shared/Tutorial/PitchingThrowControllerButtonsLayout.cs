@@ -6,7 +6,7 @@ using Ixtarex.Engine.UI.Flash.Display;
 
 namespace UserInterface.Menus.Shared.Tutorial
 {
-    public class PitchingThrowControllerButtonsLayout : MovieClip
+    public partial class PitchingThrowControllerButtonsLayout : MovieClip
     {
         public GamepadIcon gamepadIconPitchingThrow;
         public ButtonsXbox buttonsThrowPitchXbox;

@@ -9,7 +9,7 @@ using Ixtarex.Engine.UI.Flash.Text;
 
 namespace UserInterface.Menus.Shared.Tutorial
 {
-    public class PitchingThrowControllerLayout : MovieClip, IFastAccess
+    public partial class PitchingThrowControllerLayout : MovieClip, IFastAccess
     {
         static Dictionary<FastTokenKey, int> __FastAccessMap;
         public PitchTiming pitchTiming;

@@ -9,7 +9,7 @@ using Ixtarex.Engine.UI.Flash.Text;
 
 namespace UserInterface.Menus.Shared.Tutorial
 {
-    public class PitchingThrowLayout : MovieClip, IFastAccess
+    public partial class PitchingThrowLayout : MovieClip, IFastAccess
     {
         static Dictionary<FastTokenKey, int> __FastAccessMap;
         public PitchTiming pitchTiming;

@@ -28,7 +28,7 @@ namespace UserInterface.Menus.Shared.Tutorial
     /// Multi-page pitching tutorial. The active page list sets the order, and ShowPage hides every
     /// layout before showing the one for the requested page.
     /// </summary>
-    public class PitchingTutorial : TutorialBase, IFastAccess
+    public partial class PitchingTutorial : TutorialBase, IFastAccess
     {
         /// <summary>
         /// The order of these values does not drive navigation; the page lists do, and a value may

@@ -7,7 +7,7 @@ namespace UserInterface.Menus.Shared.Tutorial
 	/// <summary>
 	/// Has no own state; Hint handles text, tokens and vertical placement.
 	/// </summary>
-	public class PoorTiming : Hint, IFastAccess
+	public partial class PoorTiming : Hint, IFastAccess
 	{
 		public PoorTiming()
 		{

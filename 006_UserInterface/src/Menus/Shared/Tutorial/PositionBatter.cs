@@ -7,7 +7,7 @@ namespace UserInterface.Menus.Shared.Tutorial
 	/// <summary>
 	/// An empty map and no fields, so all setup goes through Hint.
 	/// </summary>
-	public class PositionBatter : Hint, IFastAccess
+	public partial class PositionBatter : Hint, IFastAccess
 	{
 		private static Dictionary<FastTokenKey, int> __FastAccessMap = new Dictionary<FastTokenKey, int>();
 		public PositionBatter()

@@ -7,7 +7,7 @@ namespace UserInterface.Menus.Shared.Tutorial
 	/// <summary>
 	/// Adds no fields; the title token and alignment come from Hint.
 	/// </summary>
-	public class SettingsHint : Hint, IFastAccess
+	public partial class SettingsHint : Hint, IFastAccess
 	{
 		public SettingsHint()
 		{

@@ -9,7 +9,7 @@ namespace UserInterface.Menus.Shared.Tutorial
     /// Labels for the starting pitcher help screen, covering bench, description, attributes and
     /// swap button.
     /// </summary>
-    public class StartingPitcherMenuTexts : MovieClip
+    public partial class StartingPitcherMenuTexts : MovieClip
     {
         public Textfield title;
         public Textfield subTitle;

@@ -7,7 +7,7 @@ namespace UserInterface.Menus.Shared.Tutorial
 	/// <summary>
 	/// With no own fields, Hint's SetFastValue receives every token it gets.
 	/// </summary>
-	public class StrikeZone : Hint, IFastAccess
+	public partial class StrikeZone : Hint, IFastAccess
 	{
 		public StrikeZone()
 		{

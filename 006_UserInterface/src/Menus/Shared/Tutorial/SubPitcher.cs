@@ -7,7 +7,7 @@ namespace UserInterface.Menus.Shared.Tutorial
 	/// <summary>
 	/// Adds nothing over Hint, so SetHint and token handling are inherited.
 	/// </summary>
-	public class SubPitcher : Hint, IFastAccess
+	public partial class SubPitcher : Hint, IFastAccess
 	{
 		public SubPitcher()
 		{

@@ -7,7 +7,7 @@ namespace UserInterface.Menus.Shared.Tutorial
 	/// <summary>
 	/// Has no members beyond Hint, so alignment rules apply unchanged here.
 	/// </summary>
-	public class SwingBat : Hint, IFastAccess
+	public partial class SwingBat : Hint, IFastAccess
 	{
 		public SwingBat()
 		{

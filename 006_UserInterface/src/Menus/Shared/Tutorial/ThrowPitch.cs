@@ -7,7 +7,7 @@ namespace UserInterface.Menus.Shared.Tutorial
 	/// <summary>
 	/// Adds no fields and relies entirely on Hint for setup and text.
 	/// </summary>
-	public class ThrowPitch : Hint, IFastAccess
+	public partial class ThrowPitch : Hint, IFastAccess
 	{
 		public ThrowPitch()
 		{

@@ -9,7 +9,7 @@ namespace UserInterface.Menus.Shared.Tutorial
     /// <summary>
     /// Labels for the training help screen, with one title for each trainable attribute.
     /// </summary>
-    public class TrainingMenuTexts : MovieClip
+    public partial class TrainingMenuTexts : MovieClip
     {
         public Textfield title;
         public Textfield subTitle;

@@ -9,7 +9,7 @@ using SharedComponents.UserInterface.Control;
 
 namespace UserInterface.Menus.Shared.UserProfile
 {
-    public class TipsSmallButtonContainer : MovieClip
+    public partial class TipsSmallButtonContainer : MovieClip
     {
 
         public TipsSmallButton btnTips = null;

@@ -10,7 +10,7 @@ using SharedComponents.Util;
 
 namespace UserInterface.Menus.Shared.UserProfile
 {
-    public class UserProfileCardSmall : MovieClip
+    public partial class UserProfileCardSmall : MovieClip
     {
 
         public TipsSmallButtonContainer buttonContainer = null;

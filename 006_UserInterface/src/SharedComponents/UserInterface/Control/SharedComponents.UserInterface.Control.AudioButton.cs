@@ -29,7 +29,7 @@ namespace SharedComponents.UserInterface.Control
 		
 	}
 
-	public class GenericAudioButton : AudioButton
+	public partial class GenericAudioButton : AudioButton
 	{
 		
 	}

@@ -61,7 +61,7 @@ namespace SharedComponents.UserInterface.Control
 	/// Derives from GenericTab, so it declares its own tapAudioID and does not inherit the one on
 	/// AudioButton.
 	/// </summary>
-	public class TabAudioButton : GenericTab 
+	public partial class TabAudioButton : GenericTab 
 	{
 		public override void PerformAction()
 		{

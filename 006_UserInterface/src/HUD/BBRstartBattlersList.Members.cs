@@ -1,0 +1,13 @@
+namespace UserInterface.HUD
+{
+    partial class BBRstartBattlersList
+    {
+        public void Hide(bool value0)
+        {
+        }
+
+        public void Show(bool value0)
+        {
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace UserInterface.HUD.Bases.Controls
+{
+    partial class ManualControlsButton
+    {
+        public bool touchDownCheck { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace UserInterface.HUD.Bases.Controls
+{
+    partial class ManualControlsDirectionsButtons
+    {
+        public void Hide()
+        {
+        }
+    }
+}

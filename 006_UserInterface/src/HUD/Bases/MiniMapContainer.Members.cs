@@ -1,0 +1,9 @@
+namespace UserInterface.HUD.Bases
+{
+    partial class MiniMapContainer
+    {
+        public void Hide(string value0)
+        {
+        }
+    }
+}

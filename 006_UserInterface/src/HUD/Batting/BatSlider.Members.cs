@@ -1,0 +1,24 @@
+using Ixtarex.Engine.UI.Flash.Display;
+
+namespace UserInterface.HUD.Batting
+{
+    partial class BatSlider
+    {
+        public void RaiseBattingActionUpdated(float value0)
+        {
+        }
+
+        public void ResetFrames()
+        {
+        }
+
+        public void SetBackgroundFrames()
+        {
+        }
+
+        public float UpdateSelectorPosition(TouchEventArgs touchEvent)
+        {
+            return default;
+        }
+    }
+}

@@ -1,0 +1,32 @@
+using System;
+
+namespace UserInterface.HUD.Batting
+{
+    partial class BatStick
+    {
+        public void SetSwipe(object up, Action swing, float swipeGap)
+        {
+        }
+
+        public void StopAllCoroutines()
+        {
+        }
+
+        public object BuntPositionX { get; set; }
+
+        public float PlaceHolderWidth { get; set; }
+
+        public object SwingPositionX { get; set; }
+
+        public int dragAreaSizeDivisorHeight { get; set; }
+
+        public int dragAreaSizeDivisorWidth { get; set; }
+
+        public BatStick.InitialData initial { get; set; }
+
+        public class InitialData
+        {
+            public float position { get; set; }
+        }
+    }
+}

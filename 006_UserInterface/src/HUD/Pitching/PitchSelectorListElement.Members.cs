@@ -1,0 +1,25 @@
+using Ixtarex.Engine.UI.Flash.Geom;
+
+namespace UserInterface.HUD.Pitching
+{
+    partial class PitchSelectorListElement
+    {
+        public void UpdateComponents()
+        {
+        }
+
+        public PitchSelectorListElement.GameObjectData gameObject { get; set; }
+
+        public class GameObjectData
+        {
+            public void ResetTransform()
+            {
+            }
+
+            public object TransformPoint(Point point)
+            {
+                return default;
+            }
+        }
+    }
+}

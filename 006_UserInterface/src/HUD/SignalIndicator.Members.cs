@@ -1,0 +1,7 @@
+namespace UserInterface.HUD
+{
+    partial class SignalIndicator
+    {
+        public object holder { get; set; }
+    }
+}

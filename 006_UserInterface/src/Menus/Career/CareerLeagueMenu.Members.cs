@@ -1,0 +1,7 @@
+namespace UserInterface.Menus.Career
+{
+    partial class CareerLeagueMenu
+    {
+        public object Instance_TooltipPosition { get; set; }
+    }
+}

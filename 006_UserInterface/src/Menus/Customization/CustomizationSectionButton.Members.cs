@@ -1,0 +1,65 @@
+using System;
+
+namespace UserInterface.Menus.Customization
+{
+    partial class CustomizationSectionButton
+    {
+        public void CleanupObservers()
+        {
+        }
+
+        public void Forward()
+        {
+        }
+
+        public bool IsSelected()
+        {
+            return default;
+        }
+
+        public void addCallBack(Action<CustomizationSectionButton> selectElement)
+        {
+        }
+
+        public void clearCallBack()
+        {
+        }
+
+        public void focus()
+        {
+        }
+
+        public void unFocus(bool value0)
+        {
+        }
+
+        public object Tag { get; set; }
+
+        public CustomizationSectionButton.Text_ShadowData Text_Shadow { get; set; }
+
+        public bool doShowInterface { get; set; }
+
+        public Action newMarkerCallback { get; set; }
+
+        public bool showInterfaceSoundOnPress { get; set; }
+
+        public CustomizationSectionButton.Text_assetData text_asset { get; set; }
+
+        public CustomizationSectionButton.Text_asset_shadowData text_asset_shadow { get; set; }
+
+        public class Text_ShadowData
+        {
+            public object text { get; set; }
+        }
+
+        public class Text_assetData
+        {
+            public object htmlText { get; set; }
+        }
+
+        public class Text_asset_shadowData
+        {
+            public object htmlText { get; set; }
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace UserInterface.Menus.FTUE
+{
+    partial class CareerFTUEMenu
+    {
+        public bool StartListenOnClick { get; set; }
+    }
+}

@@ -1,0 +1,16 @@
+using System;
+
+namespace UserInterface.Menus.FTUE
+{
+    partial class PitchingFTUE
+    {
+        public void AssignComponent(string value0, Action action)
+        {
+        }
+
+        public string GetLocalizedText(string value0)
+        {
+            return default;
+        }
+    }
+}

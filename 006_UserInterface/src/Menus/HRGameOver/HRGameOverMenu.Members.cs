@@ -1,0 +1,9 @@
+namespace UserInterface.Menus.HRGameOver
+{
+    partial class HRGameOverMenu
+    {
+        public object OnLeagueUpComplete { get; set; }
+
+        public object OnReturnToAchievements { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+namespace UserInterface.Menus.HRGameOver
+{
+    partial class HomeRuns
+    {
+        public void Back()
+        {
+        }
+
+        public object frameLabels { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace UserInterface.Menus.HRGameOver
+{
+    partial class OpponentScore
+    {
+        public void Hide()
+        {
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace UserInterface.Menus.HRGameOver
+{
+    partial class RankingItem
+    {
+        public object frameLabels { get; set; }
+    }
+}

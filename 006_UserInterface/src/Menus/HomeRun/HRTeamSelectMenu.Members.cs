@@ -1,0 +1,98 @@
+using Ixtarex.Engine.UI.Flash.Display;
+
+namespace UserInterface.Menus.HomeRun
+{
+    partial class HRTeamSelectMenu
+    {
+        public void ChangeTeamButton(int index)
+        {
+        }
+
+        public void CommitSelection()
+        {
+        }
+
+        public void ForEachTeamButton(object value0)
+        {
+        }
+
+        public LevelData GetAllLevels()
+        {
+            return default;
+        }
+
+        public MovieClip GetAndSetupDisplayObject<T>(string value0)
+        {
+            return default;
+        }
+
+        public string GetLocalizedText(string value0)
+        {
+            return default;
+        }
+
+        public T GetMenu<T>()
+        {
+            return default;
+        }
+
+        public object GetStageWidth()
+        {
+            return default;
+        }
+
+        public TeamButtonTab GetTeamButton(int index)
+        {
+            return default;
+        }
+
+        public void HideMenu()
+        {
+        }
+
+        public void RefreshMenu()
+        {
+        }
+
+        public void UpdateLayout()
+        {
+        }
+
+        public HRTeamSelectMenu.GlobalDataData GlobalData { get; set; }
+
+        public HRTeamSelectMenu.SaveData Save { get; set; }
+
+        public bool startShowing { get; set; }
+
+        public class GlobalDataData
+        {
+            public HRTeamSelectMenu.GlobalDataData.HumanTeamData humanTeam { get; set; }
+
+            public class HumanTeamData
+            {
+                public int bullpenIndex { get; set; }
+
+                public int index { get; set; }
+
+                public int lineupIndex { get; set; }
+
+                public int teamId { get; set; }
+            }
+        }
+
+        public class SaveData
+        {
+            public HRTeamSelectMenu.SaveData.CareerProfilesData careerProfiles { get; set; }
+
+            public class CareerProfilesData
+            {
+                public HRTeamSelectMenu.SaveData.CareerProfilesData.SelectedProfileData SelectedProfile { get; set; }
+
+                public class SelectedProfileData
+                {
+                    public UserProfileCardData userData { get; set; }
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace UserInterface.Menus.HomeRun
+{
+    partial class PreloadAnimation
+    {
+        public bool enableMoveMenu { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace UserInterface.Menus.Main
+{
+    partial class BackgroundFlashes
+    {
+        public void ForEachObject(Action value0)
+        {
+        }
+    }
+}

@@ -1,0 +1,106 @@
+using Ixtarex.Engine.UI.Flash.Display;
+using System;
+
+namespace UserInterface.Menus.Main
+{
+    partial class MainMenu
+    {
+        public event Action AvatarChanged;
+
+        public event Action onMessageResponse;
+
+        public void CoinValueChanged_OnTopLeagueDominance(bool value0)
+        {
+        }
+
+        public void Delay(Action value0, float value1)
+        {
+        }
+
+        public void KillScreen()
+        {
+        }
+
+        public void PlayBackgroundMusic(object value0, object value1)
+        {
+        }
+
+        public void SendCoinValueChanged_OnCoinValueChange(object tempTrainingPointsCount)
+        {
+        }
+
+        public void SendMessageWithURLParams(string query)
+        {
+        }
+
+        public object DownloadAvatar { get; set; }
+
+        public object OnTabSelected { get; set; }
+
+        public object _animations { get; set; }
+
+        public MainMenu.BackgroundData _background { get; set; }
+
+        public object animations { get; set; }
+
+        public MainMenu.AnimatorData animator { get; set; }
+
+        public object existingKeys { get; set; }
+
+        public int leaderboardRefreshThreshold { get; set; }
+
+        public MainMenu.MovieClipData movieClip { get; set; }
+
+        public Action onDataDownloaded { get; set; }
+
+        public object showContentObject { get; set; }
+
+        public class AnimatorData
+        {
+            public void SetFrame(int value0)
+            {
+            }
+
+            public object _animations { get; set; }
+
+            public object currentAnimation { get; set; }
+        }
+
+        public class BackgroundData
+        {
+            public void Hide()
+            {
+            }
+
+            public void HideComplete()
+            {
+            }
+
+            public void Show()
+            {
+            }
+        }
+
+        public class MovieClipData
+        {
+            public void Delay(Action showSubmenu, MenuConstants aPPEAR_TIME)
+            {
+            }
+
+            public void Delay(Action<Type> showContent, object duration, Type previousMenu)
+            {
+            }
+
+            public void Delay(Action<Type, object> loadNextMenu, object duration, Type type, object param)
+            {
+            }
+
+            public MovieClip getChildByName<T>(string playTabButton)
+            {
+                return default;
+            }
+
+            public bool _visible { get; set; }
+        }
+    }
+}

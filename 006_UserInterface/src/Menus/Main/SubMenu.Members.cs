@@ -1,0 +1,221 @@
+namespace UserInterface.Menus.Main
+{
+    partial class SubMenu
+    {
+        public void Layout(object layout, ref string msg)
+        {
+        }
+
+        public void PlayAnimation(string sUBMENU_4_BUTTONS_FRAME)
+        {
+        }
+
+        public void PlayEnter()
+        {
+        }
+
+        public void PlayEntranceAnimation()
+        {
+        }
+
+        public void PlayExit()
+        {
+        }
+
+        public void RemoveAllObjects()
+        {
+        }
+
+        public void ResetAll()
+        {
+        }
+
+        public SubMenu.CurrentClickedButtonData CurrentClickedButton { get; set; }
+
+        public object CurrentNavigationType { get; set; }
+
+        public object IN_ANIMATION { get; set; }
+
+        public SubMenu.MetersData _meters { get; set; }
+
+        public SubMenu.BtnPlayer1Data btnPlayer1 { get; set; }
+
+        public SubMenu.BtnPlayer2Data btnPlayer2 { get; set; }
+
+        public SubMenu.BtnPlayer3Data btnPlayer3 { get; set; }
+
+        public SubMenu.BtnPlayer4Data btnPlayer4 { get; set; }
+
+        public SubMenu.BtnsData btns { get; set; }
+
+        public class BtnPlayer1Data
+        {
+            public void SetLanguage()
+            {
+            }
+        }
+
+        public class BtnPlayer2Data
+        {
+            public void SetLanguage()
+            {
+            }
+        }
+
+        public class BtnPlayer3Data
+        {
+            public void SetLanguage()
+            {
+            }
+        }
+
+        public class BtnPlayer4Data
+        {
+            public void SetLanguage()
+            {
+            }
+        }
+
+        public class BtnsData
+        {
+            public object ToList()
+            {
+                return default;
+            }
+        }
+
+        public class CurrentClickedButtonData
+        {
+            public object ID { get; set; }
+        }
+
+        public class MetersData
+        {
+            public void Disable()
+            {
+            }
+
+            public int GetFrameNumber()
+            {
+                return default;
+            }
+
+            public void PlayAnimation(object sTEP_MAINTATUS_TRANS_PARTIAL)
+            {
+            }
+
+            public void playAnimationInverse()
+            {
+            }
+
+            public void setVisibleWithoutAnimation(bool value0)
+            {
+            }
+
+            public bool Enabled { get; set; }
+
+            public bool Visible { get; set; }
+
+            public SubMenu.MetersData.AccuracyBarData _accuracyBar { get; set; }
+
+            public SubMenu.MetersData.MeleeBarData _meleeBar { get; set; }
+
+            public SubMenu.MetersData.MetersDataInfo _meters { get; set; }
+
+            public SubMenu.MetersData.PowerBarData _powerBar { get; set; }
+
+            public SubMenu.MetersData.SpeedBarData _speedBar { get; set; }
+
+            public SubMenu.MetersData.StaminaBarData _staminaBar { get; set; }
+
+            public SubMenu.MetersData.TrainingBarData _trainingBar { get; set; }
+
+            public bool _visible { get; set; }
+
+            public class AccuracyBarData
+            {
+                public SubMenu.MetersData.AccuracyBarData.BarData _bar { get; set; }
+
+                public class BarData
+                {
+                    public object _currentBar { get; set; }
+                }
+            }
+
+            public class MeleeBarData
+            {
+                public SubMenu.MetersData.MeleeBarData.BarData _bar { get; set; }
+
+                public class BarData
+                {
+                    public object _currentBar { get; set; }
+                }
+            }
+
+            public class MetersDataInfo
+            {
+                public int GetFrameNumber()
+                {
+                    return default;
+                }
+
+                public object HideFrame(int value0)
+                {
+                    return default;
+                }
+
+                public void ShowFrame(object currentFrame)
+                {
+                }
+
+                public void goToAndStop(int value0)
+                {
+                }
+
+                public object currentFrame { get; set; }
+
+                public object movieClip { get; set; }
+            }
+
+            public class PowerBarData
+            {
+                public SubMenu.MetersData.PowerBarData.BarData _bar { get; set; }
+
+                public class BarData
+                {
+                    public object _currentBar { get; set; }
+                }
+            }
+
+            public class SpeedBarData
+            {
+                public SubMenu.MetersData.SpeedBarData.BarData _bar { get; set; }
+
+                public class BarData
+                {
+                    public object _currentBar { get; set; }
+                }
+            }
+
+            public class StaminaBarData
+            {
+                public SubMenu.MetersData.StaminaBarData.BarData _bar { get; set; }
+
+                public class BarData
+                {
+                    public object _currentBar { get; set; }
+                }
+            }
+
+            public class TrainingBarData
+            {
+                public SubMenu.MetersData.TrainingBarData.BarData _bar { get; set; }
+
+                public class BarData
+                {
+                    public object _currentBar { get; set; }
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace UserInterface.Menus.Options
+{
+    partial class BallisticBushRoyalIntro
+    {
+        public void Show()
+        {
+        }
+    }
+}

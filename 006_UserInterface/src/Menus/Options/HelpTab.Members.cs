@@ -1,0 +1,7 @@
+namespace UserInterface.Menus.Options
+{
+    partial class HelpTab
+    {
+        public object state { get; set; }
+    }
+}

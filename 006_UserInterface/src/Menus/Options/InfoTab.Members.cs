@@ -1,0 +1,21 @@
+using UserInterface.Core.HLInterface;
+
+namespace UserInterface.Menus.Options
+{
+    partial class InfoTab
+    {
+        public void UpdateGotoAndStop(HLObject hlObject)
+        {
+        }
+
+        public InfoTab.StatesData _states { get; set; }
+
+        public class StatesData
+        {
+            public bool ContainsKey(string valueValue)
+            {
+                return default;
+            }
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace UserInterface.Menus.Options
+{
+    partial class SettingsAutoControlButton
+    {
+        public object AfterClickedControl { get; set; }
+
+        public object AfterClickedPadless { get; set; }
+    }
+}

@@ -1,0 +1,47 @@
+using System;
+
+namespace UserInterface.Menus.Quest
+{
+    partial class DailyLogin
+    {
+        public void AlphaTween(float value0, float value1)
+        {
+        }
+
+        public void Init(Type value0)
+        {
+        }
+
+        public void SetScrollbar(bool value0)
+        {
+        }
+
+        public DailyLogin.DailyLoginIndicatorData DailyLoginIndicator { get; set; }
+
+        public DailyLogin.ResetDailyLoginUIData ResetDailyLoginUI { get; set; }
+
+        public bool m_eventOnGoing { get; set; }
+
+        public bool m_isInit { get; set; }
+
+        public class DailyLoginIndicatorData
+        {
+            public void showClipByState(string value0)
+            {
+            }
+
+            public bool Visible { get; set; }
+        }
+
+        public class ResetDailyLoginUIData
+        {
+            public void Add(object value0)
+            {
+            }
+
+            public void Clear()
+            {
+            }
+        }
+    }
+}

@@ -1,0 +1,21 @@
+namespace UserInterface.Menus.Quest
+{
+    partial class DailyQuest
+    {
+        public void AlphaTween(int value0, float value1)
+        {
+        }
+
+        public void Init()
+        {
+        }
+
+        public void updateDailyGoals()
+        {
+        }
+
+        public object DailyGoals { get; set; }
+
+        public object QuestProgresBarDailyGoals { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace UserInterface.Menus.Quest
+{
+    partial class UpdateNeededContainer
+    {
+        public void Hide()
+        {
+        }
+    }
+}

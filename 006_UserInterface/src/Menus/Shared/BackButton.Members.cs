@@ -1,0 +1,93 @@
+using System;
+using UserInterface.Menus.Options;
+
+namespace UserInterface.Menus.Shared
+{
+    partial class BackButton
+    {
+        public event Action Touched;
+
+        public void CallOnRelease(Action<object> goBack)
+        {
+        }
+
+        public void ConfigureBackButton(object value0)
+        {
+        }
+
+        public void Destroy()
+        {
+        }
+
+        public BackButton.GetClubIdResult GetClubId()
+        {
+            return default;
+        }
+
+        public void Hide()
+        {
+        }
+
+        public void Init(Action<object> goBack, object playBackCustomizationSound)
+        {
+        }
+
+        public void NormalState()
+        {
+        }
+
+        public void OnPress(object value0)
+        {
+        }
+
+        public void SetAction(Action<object> loadPreviousMenu)
+        {
+        }
+
+        public void SetAction(object pOINTER_END, ButtonAction buttonAction)
+        {
+        }
+
+        public void SetLanguage()
+        {
+        }
+
+        public void Show()
+        {
+        }
+
+        public void SubscribeToLanguageChange()
+        {
+        }
+
+        public void focus()
+        {
+        }
+
+        public bool HasParameters { get; set; }
+
+        public Command ReleaseCommand { get; set; }
+
+        public BackButton.Text_ShadowData Text_Shadow { get; set; }
+
+        public BackButton.ContentTransformInfoData _contentTransformInfo { get; set; }
+
+        public class ContentTransformInfoData
+        {
+            public int _zSort { get; set; }
+        }
+
+        public class GetClubIdResult
+        {
+            public object getLocId()
+            {
+                return default;
+            }
+        }
+
+        public class Text_ShadowData
+        {
+            public object text { get; set; }
+        }
+    }
+}

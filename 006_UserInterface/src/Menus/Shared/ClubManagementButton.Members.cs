@@ -1,0 +1,9 @@
+namespace UserInterface.Menus.Shared
+{
+    partial class ClubManagementButton
+    {
+        public void focus()
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace UserInterface.Menus.Shared.Goals
+{
+    partial class GoalsMilestoneCard
+    {
+        public void setValue(int milestoneValue)
+        {
+        }
+    }
+}

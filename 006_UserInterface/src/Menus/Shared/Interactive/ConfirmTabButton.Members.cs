@@ -1,0 +1,11 @@
+using System;
+
+namespace UserInterface.Menus.Shared.Interactive
+{
+    partial class ConfirmTabButton
+    {
+        public void SetAction(Action<object> changeSpecificButton)
+        {
+        }
+    }
+}

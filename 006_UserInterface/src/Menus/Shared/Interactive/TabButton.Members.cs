@@ -1,0 +1,65 @@
+using SharedComponents.UserInterface.Control;
+using System;
+using UserInterface.Menus.Options;
+
+namespace UserInterface.Menus.Shared.Interactive
+{
+    partial class TabButton
+    {
+        public event Action<object> Click;
+
+        public static object FastCreate(PitchingHelp value0, string value1, string value2, int value3)
+        {
+            return default;
+        }
+
+        public static TabButton GetValue(object obj)
+        {
+            return default;
+        }
+
+        public void Hide()
+        {
+        }
+
+        public void SetController(ControllerInput controllerInput)
+        {
+        }
+
+        public void Show()
+        {
+        }
+
+        public float BlurX { get; set; }
+
+        public float BlurY { get; set; }
+
+        public bool CanBePressed { get; set; }
+
+        public object Label { get; set; }
+
+        public Action OnMouseClick { get; set; }
+
+        public TabButton.ButtonTitleData buttonTitle { get; set; }
+
+        public Action clickHandler { get; set; }
+
+        public object dataIndex { get; set; }
+
+        public TabButton.TxtData txt { get; set; }
+
+        public object value { get; set; }
+
+        public object verticalAlign { get; set; }
+
+        public class ButtonTitleData
+        {
+            public object text { get; set; }
+        }
+
+        public class TxtData
+        {
+            public object text { get; set; }
+        }
+    }
+}

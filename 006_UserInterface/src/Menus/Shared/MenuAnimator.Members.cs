@@ -1,0 +1,11 @@
+using UserInterface.HUD;
+
+namespace UserInterface.Menus.Shared
+{
+    partial class MenuAnimator
+    {
+        public void Start(BBRstartBattlers value0)
+        {
+        }
+    }
+}

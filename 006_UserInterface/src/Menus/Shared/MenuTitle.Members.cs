@@ -1,0 +1,49 @@
+namespace UserInterface.Menus.Shared
+{
+    partial class MenuTitle
+    {
+        public void Destroy()
+        {
+        }
+
+        public void HideNoAnimation()
+        {
+        }
+
+        public void Init(object value0)
+        {
+        }
+
+        public void NextInvoke(string value0, object value1)
+        {
+        }
+
+        public void SetLanguage()
+        {
+        }
+
+        public void Show()
+        {
+        }
+
+        public void SubscribeToLanguageChange()
+        {
+        }
+
+        public object TextString { get; set; }
+
+        public MenuTitle.Text_ShadowData Text_Shadow { get; set; }
+
+        public MenuTitle.TitleTextData TitleText { get; set; }
+
+        public class Text_ShadowData
+        {
+            public object text { get; set; }
+        }
+
+        public class TitleTextData
+        {
+            public string text { get; set; }
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace UserInterface.Menus.Shared.Rooms
+{
+    partial class FatigueBar
+    {
+        public void SetFatigue(object userFatigue)
+        {
+        }
+    }
+}

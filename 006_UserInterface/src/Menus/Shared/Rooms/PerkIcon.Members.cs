@@ -1,0 +1,11 @@
+using DB;
+
+namespace UserInterface.Menus.Shared.Rooms
+{
+    partial class PerkIcon
+    {
+        public void Init(Database db, PerkTypes perk, object athleteId)
+        {
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace UserInterface.Menus.Shared
+{
+    partial class SwapButton
+    {
+        public bool IsButtonOn { get; set; }
+    }
+}

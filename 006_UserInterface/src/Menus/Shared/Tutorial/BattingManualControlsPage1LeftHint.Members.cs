@@ -1,0 +1,9 @@
+namespace UserInterface.Menus.Shared.Tutorial
+{
+    partial class BattingManualControlsPage1LeftHint
+    {
+        public void SetData()
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace UserInterface.Menus.Shared.Tutorial
+{
+    partial class BattingManualControlsPage1RightHint
+    {
+        public void SetData()
+        {
+        }
+    }
+}

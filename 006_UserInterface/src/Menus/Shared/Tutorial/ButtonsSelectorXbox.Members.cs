@@ -1,0 +1,7 @@
+namespace UserInterface.Menus.Shared.Tutorial
+{
+    partial class ButtonsSelectorXbox
+    {
+        public object Frame { get; set; }
+    }
+}

@@ -1,0 +1,20 @@
+namespace UserInterface.Menus.Shared.Tutorial
+{
+    partial class PitchDescriptions
+    {
+        public bool IsVisible { get; set; }
+
+        public PitchDescriptions.CLocTextData cLocText { get; set; }
+
+        public class CLocTextData
+        {
+            public object Tutorial_Pitches_Title { get; set; }
+
+            public object Tutorial_PitchingPitchDescription_BreakingTitle { get; set; }
+
+            public object Tutorial_PitchingPitchDescription_FastballTitle { get; set; }
+
+            public object Tutorial_PitchingPitchDescription_OffspeedTitle { get; set; }
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace UserInterface.Menus.Shared.Tutorial
+{
+    partial class PitchingControllerLayout
+    {
+        public bool IsVisible { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace UserInterface.Menus.Shared.Tutorial
+{
+    partial class PitchingManualControlsHint
+    {
+        public void SetLanguage()
+        {
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace UserInterface.Menus.Shared.Tutorial
+{
+    partial class PitchingThrowControllerLayout
+    {
+        public bool IsVisible { get; set; }
+    }
+}

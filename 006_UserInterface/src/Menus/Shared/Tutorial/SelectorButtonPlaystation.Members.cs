@@ -1,0 +1,7 @@
+namespace UserInterface.Menus.Shared.Tutorial
+{
+    partial class SelectorButtonPlaystation
+    {
+        public object Frame { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace UserInterface.Menus.Strategy
+{
+    partial class DefensiveToolTip
+    {
+        public void SetText(int value0)
+        {
+        }
+    }
+}

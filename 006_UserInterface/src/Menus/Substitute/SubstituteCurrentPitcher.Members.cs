@@ -1,0 +1,13 @@
+namespace UserInterface.Menus.Substitute
+{
+    partial class SubstituteCurrentPitcher
+    {
+        public void Close()
+        {
+        }
+
+        public void Open()
+        {
+        }
+    }
+}

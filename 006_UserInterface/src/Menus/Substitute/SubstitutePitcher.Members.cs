@@ -1,0 +1,9 @@
+namespace UserInterface.Menus.Substitute
+{
+    partial class SubstitutePitcher
+    {
+        public void SetLanguage()
+        {
+        }
+    }
+}

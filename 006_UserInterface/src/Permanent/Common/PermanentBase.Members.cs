@@ -1,0 +1,7 @@
+namespace UserInterface.Permanent.Common
+{
+    partial class PermanentBase
+    {
+        public bool Enabled { get; set; }
+    }
+}

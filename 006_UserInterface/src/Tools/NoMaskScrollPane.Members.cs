@@ -1,0 +1,7 @@
+namespace UserInterface.Tools
+{
+    partial class NoMaskScrollPane
+    {
+        public object AbsoluteParent { get; set; }
+    }
+}
