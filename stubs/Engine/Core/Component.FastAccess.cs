@@ -12,6 +12,11 @@ namespace Ixtarex.Engine
             return 0;
         }
 
+        protected static int TokenLookUp(FastTokenKey key, int level)
+        {
+            return 0;
+        }
+
         protected void __n93c51a8a61f0a7dde6eca4fe(int token, int level, object value)
         {
             throw new FastAccessException(token);

@@ -1,5 +1,5 @@
 // Stand-in: the engine component's property notification (NotifySet sets a backing field and, when
-// the value changed, calls OnPropertyChanged with the property's name) and its cancellation token,
+// the value changed, tells the editor and calls OnPropertyChanged with the property's name) and its cancellation token,
 // cancelled when the component is destroyed.
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
@@ -23,6 +23,7 @@ namespace Ixtarex.Engine
             if (EqualityComparer<T>.Default.Equals(field, value))
                 return false;
             field = value;
+            NotifyChanged(NotifyType.Instance);
             OnPropertyChanged(name);
             return true;
         }
