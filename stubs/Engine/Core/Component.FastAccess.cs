@@ -5,7 +5,7 @@ using Ixtarex.Aspects;
 
 namespace Ixtarex.Engine
 {
-    public abstract partial class Component : IFastAccess
+    public abstract partial class Component
     {
         protected static int __ne3d4c169e652bd281002979e(FastTokenKey key, int level)
         {
@@ -14,7 +14,7 @@ namespace Ixtarex.Engine
 
         protected static int TokenLookUp(FastTokenKey key, int level)
         {
-            return 0;
+            return __ne3d4c169e652bd281002979e(key, level);
         }
 
         protected void __n93c51a8a61f0a7dde6eca4fe(int token, int level, object value)
@@ -27,32 +27,12 @@ namespace Ixtarex.Engine
             throw new FastAccessException(token);
         }
 
-        protected static int GetFastTokenLevel(FastTokenKey key, int level)
-        {
-            return __ne3d4c169e652bd281002979e(key, level);
-        }
-
-        protected static int GetFastToken(FastTokenKey key, int level)
-        {
-            return __ne3d4c169e652bd281002979e(key, level);
-        }
-
-        void IFastAccess.SetFastValue(int token, int level, object value)
+        protected void SetFastValue(int token, int level, object value)
         {
             __n93c51a8a61f0a7dde6eca4fe(token, level, value);
         }
 
-        object IFastAccess.GetFastValue(int token, int level)
-        {
-            return __n7e112281d370f3d69a0cd4d1(token, level);
-        }
-
-        public void SetFastValue(int token, int level, object value)
-        {
-            __n93c51a8a61f0a7dde6eca4fe(token, level, value);
-        }
-
-        public object GetFastValue(int token, int level)
+        protected object GetFastValue(int token, int level)
         {
             return __n7e112281d370f3d69a0cd4d1(token, level);
         }
