@@ -54,7 +54,7 @@ namespace SharedComponents.Component
                 {   /* First Curp */
                     new BezierCurveElement(startPointBeizerCurve,startPointBeizerCurve,PreCubePos,BezierCurveElementMode.PostControlPointOnly)
                     /* Second Curp */
-                ,    new BezierCurveElement(endPointBeizerCurve,endPointBeizerCurve,PostCubePos,BezierCurveElementMode.PreControlPointOnly)                                     };
+                ,    new BezierCurveElement(PostCubePos,endPointBeizerCurve,endPointBeizerCurve,BezierCurveElementMode.PreControlPointOnly)                                     };
         }
     }
 }

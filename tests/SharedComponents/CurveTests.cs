@@ -1,0 +1,131 @@
+using System;
+using System.Collections.Generic;
+using Ixtarex.Engine;
+using SharedComponents.Component;
+using SharedComponents.Utility;
+using Xunit;
+
+namespace Tests.SharedComponents
+{
+    public class CurveTests : IDisposable
+    {
+        private readonly World world = new World(null, false, false);
+
+        public void Dispose()
+        {
+            world.Dispose();
+        }
+
+        private static void Near(Vector3 expected, Vector3 actual)
+        {
+            Assert.True(Vector3.Distance(expected, actual) < 1e-3f, $"expected {expected}, got {actual}");
+        }
+
+        [Fact]
+        public void ABallisticCurveFollowsTheProjectileThatTheAimIndicatorPredicts()
+        {
+            var curve = world.Root.AddGameObject("Aim").AddComponent<BezierCurve>();
+
+            // Launched at (10, 10, 0) under a gravity of -10 for 2 s: at 1 s it is at (10, 5, 0),
+            // at 0.5 s at (5, 3.75, 0), and it lands at (20, 0, 0).
+            BallisticToBezierCurve.CreatCurveFromTrajectory(new Vector3(0, 0, 0), new Vector3(10, 10, 0), -10, 2, curve);
+            Assert.Equal(2, curve.Elements.Count);
+            Near(new Vector3(0, 0, 0), curve.GetPointLocal(0));
+            Near(new Vector3(5, 3.75f, 0), curve.GetPointLocal(0.25f));
+            Near(new Vector3(10, 5, 0), curve.GetPointLocal(0.5f));
+            Near(new Vector3(20, 0, 0), curve.GetPointLocal(1));
+            Near(new Vector3(10, 10, 0) / Vector3.Distance(Vector3.Zero, new Vector3(10, 10, 0)), curve.GetDirectionLocal(0));
+        }
+
+        [Fact]
+        public void TheCurveSharesTimeEquallyBetweenItsSegments()
+        {
+            var curve = world.Root.AddGameObject("Path").AddComponent<BezierCurve>();
+            curve.Elements = new List<BezierCurveElement>
+            {
+                new BezierCurveElement { Point = new Vector3(0, 0, 0) },
+                new BezierCurveElement { Point = new Vector3(10, 0, 0) },
+                new BezierCurveElement { Point = new Vector3(10, 30, 0) },
+            };
+
+            // Two straight segments, each half of the time whatever its length.
+            Near(new Vector3(5, 0, 0), curve.GetPointLocal(0.25f));
+            Near(new Vector3(10, 15, 0), curve.GetPointLocal(0.75f));
+            Near(new Vector3(10, 30, 0), curve.GetPointLocal(1));
+            Assert.Equal(40, curve.CalculateLength(8), 3);
+
+            // Looped, a third segment runs back to the first point.
+            curve.Loop = true;
+            Near(new Vector3(10, 30, 0), curve.GetPointLocal(2f / 3));
+            Near(new Vector3(5, 15, 0), curve.GetPointLocal(5f / 6));
+
+            // One point makes no segment.
+            curve.Loop = false;
+            curve.Elements = new List<BezierCurveElement> { new BezierCurveElement { Point = new Vector3(1, 2, 3) } };
+            Near(Vector3.Zero, curve.GetPointLocal(0.5f));
+            Assert.Equal(0, curve.CalculateLength(4));
+        }
+
+        public class Target : Component
+        {
+            public readonly List<string> Calls = new List<string>();
+
+            public void Explode(float force = 2.5f) { Calls.Add("Explode " + force); }
+
+            public void Move(Vector3 to, int speed) { Calls.Add("Move " + to + " " + speed); }
+
+            public void Say(string text) { Calls.Add("Say " + text); }
+        }
+
+        [Fact]
+        public void CinematicEventsAndCallsRunOnceUntilTheirFlagIsReset()
+        {
+            var go = world.Root.AddGameObject("Cinematic");
+            var target = go.AddComponent<Target>();
+
+            var evt = go.AddComponent<CinematicEvent>();
+            int fired = 0;
+            evt.OnCinematicEvent += (s, e) => fired++;
+            evt.FireEvent = true;
+            evt.FireEvent = true;
+            Assert.Equal(1, fired);
+            evt.FireEvent = false;
+            evt.FireEvent = true;
+            Assert.Equal(2, fired);
+
+            // A call takes the method's default arguments; methods that need arguments are not offered.
+            var call = go.AddComponent<CinematicFunctionCall>();
+            call.TargetClass = target;
+            Assert.Contains("Explode", call.FunctionList.Keys);
+            Assert.DoesNotContain("Say", call.FunctionList.Keys);
+            call.FunctionName = "Explode";
+            call.CallFuncion = true;
+            call.CallFuncion = true;
+            Assert.Equal(new[] { "Explode 2.5" }, target.Calls);
+
+            // A complex call passes typed values, read from their text.
+            var complex = go.AddComponent<ComplexCinematicFunctionCall>();
+            complex.TargetClass = target;
+            var move = Assert.Single(complex.FunctionList.Keys, k => k.StartsWith("Move("));
+            complex.FunctionSignatue = move;
+            Assert.Equal(2, complex.ParameterList.Count);
+            complex.ParameterList[0].Value = "(1, 2, 3)";
+            complex.ParameterList[1].Value = "4";
+            complex.CallFuncion = true;
+            Assert.Equal("Move " + new Vector3(1, 2, 3) + " 4", target.Calls[1]);
+        }
+
+        [Fact]
+        public void TheWorldEventsExposerTellsScriptsOfTheFirstFlashSafeUpdate()
+        {
+            var exposer = world.Root.AddGameObject("Events").AddComponent<WorldEventsExposer>();
+            var events = new List<string>();
+            exposer.OnStartEvent += (s, e) => events.Add("start");
+            exposer.OnUpdateEvent += (s, e) => events.Add("update");
+            exposer.OnFlashSafeStartEvent += (s, e) => events.Add("flash");
+            for (int i = 0; i < 3; i++)
+                world.Update(0.016);
+            Assert.Equal(new[] { "start", "update", "update", "flash", "update" }, events);
+        }
+    }
+}
