@@ -1,23 +1,30 @@
-// Stand-in: the engine's display-list event of a container, raised when a child is put in it.
+// Stand-in: the engine's Flash display-list events: a container tells its listeners each child it
+// takes in (ChildAdded), after the child is in place.
 using System;
 
 namespace Ixtarex.Engine.UI.Flash.Display
 {
     public delegate void DisplayListEventHandler(DisplayObjectContainer sender, DisplayListEventArgs e);
 
-    public class DisplayListEventArgs : EventArgs
+    public partial class DisplayListEventArgs : EventArgs
     {
         public DisplayListEventArgs(DisplayObject child)
         {
             Child = child;
         }
 
+        /// <summary>The child added.</summary>
         public DisplayObject Child { get; }
     }
 
     public partial class DisplayObjectContainer
     {
-        /// <summary>A child was put in this container (not when one it holds is only moved).</summary>
-        public event DisplayListEventHandler ChildAdded;
+        public const string ChildAddedEvent = "childAdded";
+
+        public event DisplayListEventHandler ChildAdded
+        {
+            add { AddListener(ChildAddedEvent, value, (s, e) => value(this, (DisplayListEventArgs)e)); }
+            remove { RemoveListener(ChildAddedEvent, value); }
+        }
     }
 }
