@@ -50,7 +50,6 @@ namespace Ixtarex.Engine.Components.SequenceUtils { public static class Sequence
 namespace Ixtarex.Engine.Components.SequenceUtils.Utils { public static class UtilsNamespace { } }
 namespace Ixtarex.Engine.Components.SequenceUtils.Utils.SequenceUtils { public static class SequenceUtilsNamespace { } }
 namespace Ixtarex.Engine.Connection { public static class ConnectionNamespace { } }
-namespace Ixtarex.Engine.Constants { public static class ConstantsNamespace { } }
 namespace Ixtarex.Engine.Control { public static class ControlNamespace { } }
 namespace Ixtarex.Engine.Control.Input { public static class InputNamespace { } }
 namespace Ixtarex.Engine.Converter { public static class ConverterNamespace { } }

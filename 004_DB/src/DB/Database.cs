@@ -10,7 +10,7 @@ namespace DB
 	/// whole. A caller that kept a reference to the old list or settings object goes on seeing the
 	/// old rows after such a replacement.
 	/// </summary>
-	public class Database
+	public partial class Database
 	{
 		/// <summary>
 		/// Orders AthleteDefensiveCapabilit rows by ascending m_id. The comparer holds no state, so

@@ -28,5 +28,8 @@ namespace DB
 		public float m_maxShakeOffset;
 		public float m_travelDuration;
 		public string m_iconFrame;
+		/// <summary>The throw styles this pitch can be thrown with.</summary>
+		public System.Collections.Generic.List<PitchThrowStyle> throwStyles = new System.Collections.Generic.List<PitchThrowStyle>();
+		public PitchTypes pitchType => m_pitchType;
 	}
 }

@@ -6,6 +6,7 @@ namespace DB
 public enum EventDurationType
 {
 Short,
-Long
+Long,
+None
 }
 }

@@ -7,6 +7,8 @@ public enum MatchConnectionType
 {
 Embedded,
 PeerToPeer,
-Friends
+Friends,
+UNKNOWN,
+Friendly = Friends
 }
 }

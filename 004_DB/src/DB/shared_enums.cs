@@ -94,7 +94,12 @@ namespace DB
 		Gold,
 		Diamond,
 		Platinum,
-		SuperAthlete
+		SuperAthlete,
+		BRONZE = Bronze,
+		SILVER = Silver,
+		GOLD = Gold,
+		DIAMOND = Diamond,
+		LEGEND = Platinum
 	}
 
 	#endregion
@@ -212,7 +217,8 @@ namespace DB
 		BadBall,
         SpecialTwoSeamFastball,
 
-		COUNT
+		COUNT,
+		NONE = None
 
 	}
 
@@ -335,7 +341,19 @@ namespace DB
 		Wide,
 		Sidearm,
 		CateSpecial,
-		COUNT
+		COUNT,
+		// The throw styles that the pitch definitions draw a spline for, and none.
+		NONE,
+		ALTERNATE_FASTBALL,
+		READY_FASTBALL,
+		SLOW,
+		FIGURE_8,
+		ONE_FINGER_DOO_WOP,
+		SINKER,
+		SLIDER,
+		CURVE,
+		FORKBALL,
+		CIRCLE_CHANGE
 	}
 	#endregion
 

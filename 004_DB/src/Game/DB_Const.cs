@@ -1,4 +1,3 @@
-using DBDefinitions;
 using Errors = Ixtarex.Design.Errors;
 using Pattern = Ixtarex.Design.Pattern;
 using PatternDic = Ixtarex.Design.PatternDictionary;

@@ -89,6 +89,7 @@ namespace Game
 		FindMatch,
 		SinglePlayer,
 		QuickPlay,
+		MODE_QUICK = QuickPlay,
 	}
 }
 

@@ -1,5 +1,4 @@
 using DB;
-using Game.DB;
 
 namespace Game
 {

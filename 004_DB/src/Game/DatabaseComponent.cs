@@ -57,5 +57,38 @@ namespace Game
                     return m_guiCache;
                 }
             }
+
+            /// <summary>The database file, a JSON object whose keys are the Database's table fields.</summary>
+            public string Path
+            {
+                get { return m_path; }
+                set { m_path = value; }
+            }
+
+            /// <summary>Raised with each database loaded.</summary>
+            public event Action<Database> OnLoaded;
+
+            public override void OnStart()
+            {
+                base.OnStart();
+                Load();
+            }
+
+            /// <summary>
+            /// Reads the file at Path from the program's data into a new Database, which becomes Database.Instance;
+            /// a reload raises OnDatabaseReload after OnLoaded.
+            /// </summary>
+            public void Load()
+            {
+                bool reload = m_database != null;
+                Database = Newtonsoft.Json.JsonConvert.DeserializeObject<Database>(AssetStream.ReadAllText(m_path));
+                m_guiCache = new DatabaseGUICache();
+                DB.Database.Instance = m_database;
+                OnLoaded?.Invoke(m_database);
+                if (reload)
+                {
+                    m_onDatabaseReload?.Invoke(this, EventArgs.Empty);
+                }
+            }
         }
 }

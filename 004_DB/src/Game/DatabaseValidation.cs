@@ -7,7 +7,7 @@ namespace Game
     /// </summary>
     public class DatabaseValidation
     {
-        private bool m_isValid;
+        private bool m_isValid = true;
 
         private string m_message;
 

@@ -1,4 +1,3 @@
-using Ixtarex.Math;
 
 namespace Game
 {

@@ -1,7 +1,5 @@
 using DB;
 using Ixtarex.Engine;
-using Game.DB;
-using Game.LT;
 using System.Collections.Generic;
 
 namespace Game

@@ -1,6 +1,5 @@
 using Game;
 using System;
-using SharedComponents.Services;
 using Object = System.Object;
 
 namespace Game

@@ -1,6 +1,4 @@
 using DB;
-using Game.DB;
-using Game.LT;
 using UserInterface;
 
 namespace Game

@@ -1,5 +1,4 @@
 using DB;
-using Game.DB;
 using Newtonsoft.Json.Linq;
 using System.Collections.Generic;
 

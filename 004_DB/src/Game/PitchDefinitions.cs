@@ -123,6 +123,9 @@ public class PitchStyleReleaseInfo
 
 public partial class PitchDefinitions : Component, IFastAccess
 {
+    /// <summary>The woven tokens of the members set through IFastAccess.</summary>
+    private enum FastToken { m_pitches, PitchStyleReleasePoints, NumOfDistributedPoints }
+
     public const string RIGHT_HANDED_SPLINE_PREFIX = "RH_";
     public const string LEFT_HANDED_SPLINE_PREFIX = "LH_";
 

@@ -531,7 +531,8 @@ namespace Game
 		PROMO,
 		ONGOING,
 		FAREWELL,
-		INACTIVE
+		INACTIVE,
+		ACTIVE = ONGOING
 	}
 
 	#endregion

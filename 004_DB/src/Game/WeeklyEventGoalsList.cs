@@ -1,6 +1,4 @@
 using DB;
-using Game.DB;
-using Game.LT;
 
 namespace Game
 {

@@ -3,7 +3,6 @@ namespace Strings
     using Ixtarex.Redist;
     using Ixtarex.Sequences;
     using Ixtarex.Sequences.Threads;
-    using Ixtarex.UI;
     using Jeeves;
     using Jeeves.GameFramework.Status;
     using Jeeves.GameFramework.UI.Scaleform;

@@ -6,6 +6,11 @@ namespace Ixtarex.Engine
 {
     public partial struct Vector3
     {
+        public Vector3 Clone()
+        {
+            return this;
+        }
+
         public static readonly Vector3 Up = new Vector3(0, 1, 0);
         public static readonly Vector3 Down = new Vector3(0, -1, 0);
         public static readonly Vector3 Front = new Vector3(0, 0, 1);
