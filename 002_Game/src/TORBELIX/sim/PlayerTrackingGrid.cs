@@ -5,7 +5,7 @@ using Game.Utils;
 using DBGame;
 using System;
 using System.ComponentModel;
-using SharedComponents.UserInterface.Hud;
+using Component = Ixtarex.Engine.Component;
 using SharedComponents.UserInterface.Diagnostics.DebugRender;
 using Game.Components.Sim;
 using Ixtarex.Engine.Geom;

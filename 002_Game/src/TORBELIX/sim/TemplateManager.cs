@@ -1,5 +1,4 @@
 using DBGame;
-using DBGame.Utils;
 using Game;
 using Game.Utils;
 using Ixtarex.Engine;
@@ -99,6 +98,12 @@ namespace TORBELIX.sim
         public static void SpawnPooledAsync(this World world, GameObject root, string path, string name = null, Vector3? localPosition = null, Quaternion? localRotation = null)
         {
             world.GetGlobalComponent<TemplateManagerComponent>()?.SpawnAsync(root, path, name, localPosition, localRotation);
+        }
+
+        /// <summary>Spawns the template under root at a world point.</summary>
+        public static GameObject SpawnPooled(this World world, GameObject root, string path, Vector3 worldPointGlobal, string name = null)
+        {
+            return world.SpawnPooled(root, path, name, root.WorldToObject(worldPointGlobal));
         }
     }
 

@@ -5,7 +5,6 @@ using System;
 
 using UserInterface;
 using UserInterface.BridgeTypes;
-using UserInterface.Enums;
 
 using SharedComponents.UserInterface;
 using System.Collections.Generic;
@@ -56,7 +55,7 @@ namespace TORBELIX.sim.Interactables
             DBGame.Notification.ID notificationId = new DBGame.Notification.ID();
             DBGame.Database database = Game.DatabaseExtensions.GetDatabaseGame(World);
 
-            if (database.Find(nextNotification, ref notificationId))
+            if (database.Find(nextNotification, out notificationId))
             {
                 GameBridgeComponent gameBridge = this.GetBridge<GameBridgeComponent>();
 

@@ -16,6 +16,8 @@ using Ixtarex.Engine.UI.Flash.Geom;
 
 namespace SharedComponents.UserInterface.Diagnostics.WorldExplorer
 {
+    using Component = Ixtarex.Engine.Component;
+
     /// <summary>
     /// Singleton menu that lists scene objects and component categories on the left and shows the
     /// selected row's properties on the right. Row i of _objectsList always pairs with
@@ -118,7 +120,7 @@ namespace SharedComponents.UserInterface.Diagnostics.WorldExplorer
 
             _textInput = new TextBox(new TextBox.Format()
             {
-                HeightAdjustment = TextBox.AdjustmentType.AutoSize,
+                HeightAdjustment = TextBox.AdjustmentType.FitToText,
                 Color = 0xffffff,
                 FontSize = FontSize
             })
@@ -173,7 +175,7 @@ namespace SharedComponents.UserInterface.Diagnostics.WorldExplorer
 
         public bool ShowOnlyInspectable { get; set; } = true;
 
-        protected override void Show(Type previousMenu = null)
+        protected internal override void Show(Type previousMenu = null)
         {
             base.Show(previousMenu);
 
@@ -187,7 +189,7 @@ namespace SharedComponents.UserInterface.Diagnostics.WorldExplorer
             UpdateItems();
         }
 
-        protected override void Hide(Type nextMenu = null)
+        protected internal override void Hide(Type nextMenu = null)
         {
             base.Hide(nextMenu);
 
@@ -334,8 +336,8 @@ namespace SharedComponents.UserInterface.Diagnostics.WorldExplorer
                 {
                     textBox = new TextBox(new TextBox.Format()
                     {
-                        HeightAdjustment = TextBox.AdjustmentType.AutoSize,
-                        WidthAdjustment = TextBox.AdjustmentType.AutoSize,
+                        HeightAdjustment = TextBox.AdjustmentType.FitToText,
+                        WidthAdjustment = TextBox.AdjustmentType.FitToText,
                         Color = 0xffffff,
                         Multiline = false,
                         FontSize = FontSize
@@ -391,8 +393,8 @@ namespace SharedComponents.UserInterface.Diagnostics.WorldExplorer
                     {
                         textBox = new TextBox(new TextBox.Format()
                         {
-                            HeightAdjustment = TextBox.AdjustmentType.AutoSize,
-                            WidthAdjustment = TextBox.AdjustmentType.AutoSize,
+                            HeightAdjustment = TextBox.AdjustmentType.FitToText,
+                            WidthAdjustment = TextBox.AdjustmentType.FitToText,
                             Color = 0xffffff,
                             FontSize = FontSize
                         });

@@ -1,0 +1,9 @@
+namespace DBGame
+{
+    public enum SkinTone
+    {
+        Light,
+        Medium,
+        Dark,
+    }
+}
