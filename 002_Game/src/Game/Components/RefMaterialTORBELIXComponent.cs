@@ -150,15 +150,15 @@ namespace Game.Components
                 {
                     macros.Add(techMacro);
                 }
-                techniqueDataList.Add(new TechniqueData(defaultTechniqueName + techSuffix, macros));
+                techniqueDataList.Add(new TechniqueData(defaultTechniqueName + techSuffix, macros, null));
                 // Both variants share the same macros list instance.
-                techniqueDataList.Add(new TechniqueData("Merged" + techSuffix, macros));
+                techniqueDataList.Add(new TechniqueData("Merged" + techSuffix, macros, null));
             }
 
             // Add the Atlasgen technique
             var techMacros = new List<string>();
             techMacros.Add("USE_ATLASGEN");
-            techniqueDataList.Add(new TechniqueData("Atlas", techMacros));
+            techniqueDataList.Add(new TechniqueData("Atlas", techMacros, null));
 
             var techModifiers = new List<TechniqueModifier>();
             techModifiers.Add(new TechniqueModifier("Skinned", "SKINNED"));

@@ -8,7 +8,6 @@ using Component = Ixtarex.Engine.Component;
 
 namespace Game.Components.Animation
 {
-	using Verb = Ixtarex.Util.VerbAttribute;
 
 	[Component("Game/Animations/AnimationSelector", false)]
 	[KeepInHeadlessMode(false)]

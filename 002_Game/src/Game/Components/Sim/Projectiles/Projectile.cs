@@ -10,6 +10,7 @@ using TORBELIX.sim;
 using Type = System.Type;
 using Ability = DBGame.Ability;
 using Weapon = DBGame.Weapon;
+using Game.Components.Sim.Spatial;
 
 namespace Game.Components.Sim.Projectiles
 {
