@@ -16,5 +16,8 @@ namespace DBGame
         public string m_detailMeshName;
         public string m_iconName;
         public bool m_dayOne;
+        public Rarity m_rarity;
+        public string m_title;
+        public string m_defaultIconName;
     }
 }

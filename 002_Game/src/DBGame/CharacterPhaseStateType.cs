@@ -1,7 +1,11 @@
 namespace DBGame
 {
+    /// <summary>The phases of a player's life in a match; a player starts the game Alive.</summary>
     public enum CharacterPhaseStateType
     {
-        Game,
+        Alive,
+        Dead,
+        Victory,
+        Game = Alive,
     }
 }

@@ -6,6 +6,5 @@ namespace DBGame
         Common,
         Rare,
         Epic,
-        Basic = Common,
     }
 }

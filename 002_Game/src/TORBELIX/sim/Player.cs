@@ -2625,14 +2625,14 @@ namespace TORBELIX.sim
             // state is set before the sound is played.
             if (containsWeapon)
             {
-                string soundKey = (rarity == DBGame.Rarity.Basic) ? AudioTypes.BASIC_WEAPON : AudioTypes.GOLD_WEAPON;
+                string soundKey = (rarity == DBGame.Rarity.Common) ? AudioTypes.BASIC_WEAPON : AudioTypes.GOLD_WEAPON;
 
                 this.GameObject.SetSoundState(AudioTypes.States.SwitchCategories.ToString(), soundKey);
                 this.GameObject.PlaySound(AudioTypes.SoundEffects.SFX_CHEST_OPEN); // Temporary
             }
             else if (containsItem)
             {
-                string soundKey = (rarity == DBGame.Rarity.Basic) ? AudioTypes.BASIC_ITEM : AudioTypes.GOLD_ITEM;
+                string soundKey = (rarity == DBGame.Rarity.Common) ? AudioTypes.BASIC_ITEM : AudioTypes.GOLD_ITEM;
 
                 this.GameObject.SetSoundState(AudioTypes.States.SwitchCategories.ToString(), soundKey);
                 this.GameObject.PlaySound(AudioTypes.SoundEffects.SFX_CHEST_OPEN); // Temporary
