@@ -194,6 +194,7 @@ namespace Ixtarex.Engine.UI.Flash.Display
         public void Clear()
         {
             _fills.Clear();
+            _lines.Clear();
             _current = default(Fill);
         }
 
