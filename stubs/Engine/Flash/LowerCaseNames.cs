@@ -1,0 +1,110 @@
+// Stand-in: the engine's Flash API also answers to the flash.display / flash.text member names in
+// lower case (x, visible, gotoAndStop, text, ...). Each one here is the same value or call as the
+// upper-case member beside it; nothing is added to what the stand-in keeps.
+using Ixtarex.Engine.UI.Flash.Display;
+using Ixtarex.Engine.UI.Flash.Text;
+
+namespace Ixtarex.Engine.UI.Flash.Display
+{
+    public abstract partial class DisplayObject
+    {
+        public float x { get { return X; } set { X = value; } }
+        public float y { get { return Y; } set { Y = value; } }
+        public float z { get { return Z; } set { Z = value; } }
+        public float width { get { return Width; } set { Width = value; } }
+        public float height { get { return Height; } set { Height = value; } }
+        public float scaleX { get { return ScaleX; } set { ScaleX = value; } }
+        public float scaleY { get { return ScaleY; } set { ScaleY = value; } }
+        public float rotation { get { return RotationZ; } set { RotationZ = value; } }
+        public float alpha { get { return Alpha; } set { Alpha = value; } }
+        public bool visible { get { return Visible; } set { Visible = value; } }
+        public string name { get { return Name; } set { Name = value; } }
+        public DisplayObject mask { get { return Mask; } set { Mask = value; } }
+        public Stage stage { get { return Stage; } }
+
+        /// <summary>Releases what the object holds; the stand-in holds nothing native.</summary>
+        public virtual void Dispose()
+        {
+        }
+    }
+
+    public abstract partial class InteractiveObject
+    {
+        public bool mouseEnabled { get { return MouseEnabled; } set { MouseEnabled = value; } }
+        public bool touchEnabled { get { return TouchEnabled; } set { TouchEnabled = value; } }
+    }
+
+    public partial class DisplayObjectContainer
+    {
+        public int numChildren { get { return NumChildren; } }
+        public bool mouseChildren { get { return MouseChildren; } set { MouseChildren = value; } }
+        public DisplayObject getChildByName(string name) { return GetChildByName(name); }
+        public DisplayObject getChildAt(int index) { return GetChildAt(index); }
+        public int getChildIndex(DisplayObject child) { return GetChildIndex(child); }
+        public void setChildIndex(DisplayObject child, int index) { SetChildIndex(child, index); }
+        public T addChild<T>(T child) where T : DisplayObject { return AddChild(child); }
+        public T removeChild<T>(T child) where T : DisplayObject { return RemoveChild(child); }
+    }
+
+    public partial class Sprite
+    {
+        public Graphics graphics { get { return Graphics; } }
+    }
+
+    public partial class MovieClip
+    {
+        public int currentFrame { get { return CurrentFrame; } }
+        public int totalFrames { get { return TotalFrames; } }
+        public bool isPlaying { get { return IsPlaying; } }
+
+        /// <summary>The label of the frame shown, or null when it has none.</summary>
+        public string currentFrameLabel
+        {
+            get
+            {
+                foreach (FrameLabel label in CurrentLabels)
+                    if (label.frame == CurrentFrame)
+                        return label.name;
+                return null;
+            }
+        }
+
+        public void gotoAndStop(int frame) { GotoAndStop(frame); }
+        public void gotoAndStop(string label) { GotoAndStop(label); }
+        public void gotoAndPlay(int frame) { GotoAndPlay(frame); }
+        public void gotoAndPlay(string label) { GotoAndPlay(label); }
+        public void play() { Play(); }
+        public void stop() { Stop(); }
+        public void nextFrame() { GotoAndStop(CurrentFrame + 1); }
+        public void prevFrame() { GotoAndStop(CurrentFrame - 1); }
+    }
+
+    public partial class TouchEventArgs
+    {
+        public float stageX { get { return StageX; } }
+        public float stageY { get { return StageY; } }
+        public DisplayObject target { get { return Target; } }
+        public DisplayObject currentTarget { get { return CurrentTarget; } }
+    }
+
+    public partial class Stage
+    {
+        public float stageWidth { get { return StageWidth; } }
+        public float stageHeight { get { return StageHeight; } }
+    }
+}
+
+namespace Ixtarex.Engine.UI.Flash.Text
+{
+    public partial class Textfield
+    {
+        public string text { get { return Text; } set { Text = value; } }
+        public string htmlText { get { return HtmlText; } set { HtmlText = value; } }
+        public int textWidth { get { return TextWidth; } }
+        public int textHeight { get { return TextHeight; } }
+        public TextFormat defaultTextFormat { get { return TextFormat; } set { TextFormat = value; } }
+        public TextFormat getTextFormat() { return TextFormat; }
+        public void setTextFormat(TextFormat format) { TextFormat = format; }
+        public void appendText(string more) { Text = Text + more; }
+    }
+}
