@@ -44,20 +44,20 @@ namespace Ixtarex.Engine.UI.Flash.Display
         private float _x, _y, _z, _scaleX = 1, _scaleY = 1, _scaleZ = 1, _rotationX, _rotationY, _rotationZ;
         private Filter[] _filters = new Filter[0];
 
-        internal DisplayObjectContainer _parent;
+        internal DisplayObjectContainer parent;
 
         public string Name { get; set; }
 
         /// <summary>The container; setting it moves the object to the top of that container.</summary>
         public DisplayObjectContainer Parent
         {
-            get { return _parent; }
+            get { return parent; }
             set
             {
-                if (value == _parent)
+                if (value == parent)
                     return;
                 if (value == null)
-                    _parent.RemoveChild(this);
+                    parent.RemoveChild(this);
                 else
                     value.AddChild(this);
             }
@@ -66,7 +66,7 @@ namespace Ixtarex.Engine.UI.Flash.Display
         /// <summary>The stage above this object, null while it is off stage.</summary>
         public Stage Stage
         {
-            get { return this as Stage ?? _parent?.Stage; }
+            get { return this as Stage ?? parent?.Stage; }
         }
 
         public virtual float X { get { return _x; } set { _x = value; } }
@@ -121,8 +121,21 @@ namespace Ixtarex.Engine.UI.Flash.Display
 
         public ColorTransform ColorTransform { get; set; } = new ColorTransform();
 
-        /// <summary>The area, in local units, that takes touches in place of the drawn shape.</summary>
-        public Rectangle? HitRect { get; set; }
+        private Rectangle? _hitRect;
+
+        /// <summary>The area, in local units, that takes touches in place of the drawn shape (empty
+        /// until one is set).</summary>
+        public Rectangle HitRect
+        {
+            get { return _hitRect ?? default(Rectangle); }
+            set { _hitRect = value; }
+        }
+
+        /// <summary>The hit area set on the object, or null when none was set.</summary>
+        protected internal Rectangle? ExplicitHitRect
+        {
+            get { return _hitRect; }
+        }
 
         /// <summary>Width in the parent's units: the local bounds times ScaleX.</summary>
         public virtual float Width
@@ -156,7 +169,7 @@ namespace Ixtarex.Engine.UI.Flash.Display
         /// <summary>What this object itself covers (its shape or hit area), in its own units.</summary>
         protected internal virtual Rectangle OwnBounds
         {
-            get { return HitRect ?? default(Rectangle); }
+            get { return ExplicitHitRect ?? default(Rectangle); }
         }
 
         public event EventHandler AddedToStage
@@ -173,7 +186,7 @@ namespace Ixtarex.Engine.UI.Flash.Display
 
         public void RemoveFromParent()
         {
-            _parent?.RemoveChild(this);
+            parent?.RemoveChild(this);
         }
 
         /// <summary>The point p of this object's space in the parent's space.</summary>
@@ -190,15 +203,15 @@ namespace Ixtarex.Engine.UI.Flash.Display
 
         public Vector2 LocalToGlobal(Vector2 p)
         {
-            for (DisplayObject o = this; o != null && !(o is Stage); o = o._parent)
+            for (DisplayObject o = this; o != null && !(o is Stage); o = o.parent)
                 p = o.LocalToParent(p);
             return p;
         }
 
         public Vector2 GlobalToLocal(Vector2 p)
         {
-            if (_parent != null && !(_parent is Stage))
-                p = _parent.GlobalToLocal(p);
+            if (parent != null && !(parent is Stage))
+                p = parent.GlobalToLocal(p);
             p = new Vector2(p.X - X, p.Y - Y);
             if (RotationZ != 0)
             {

@@ -8,12 +8,15 @@ using Ixtarex.Engine.UI.Flash.Display;
 namespace Ixtarex.Engine
 {
     [KeepInHeadlessMode(false)]
-    public partial class SWFComponent : Component
+    public class SWFComponent : Component
     {
         /// <summary>The type of the UI root (a MovieClip subclass), as the level data names it.</summary>
         public Type RootType { get; set; }
 
         public Stage Stage { get; private set; }
+
+        /// <summary>The screen size the UI was laid out for, as the level data names it.</summary>
+        public Vector2 ReferenceResolution { get; set; } = new Vector2(1280, 720);
 
         /// <summary>The UI root, while it is on the stage.</summary>
         public MovieClip MovieClip { get; private set; }

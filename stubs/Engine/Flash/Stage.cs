@@ -69,6 +69,9 @@ namespace Ixtarex.Engine.UI.Flash.Display
                 case TouchEventArgs.TouchType.TOUCH_MOVE:
                     Dispatch(target, TouchEventArgs.MOVED, new TouchEventArgs(type, position, touchId));
                     break;
+                case TouchEventArgs.TouchType.TOUCH_HOLD:
+                    Dispatch(target, TouchEventArgs.HOLD, new TouchEventArgs(type, position, touchId));
+                    break;
                 default:
                     _touchTargets.Remove(touchId);
                     Dispatch(target, TouchEventArgs.ENDED, new TouchEventArgs(TouchEventArgs.TouchType.TOUCH_END, position, touchId));
@@ -83,7 +86,7 @@ namespace Ixtarex.Engine.UI.Flash.Display
         /// takes no touches.</summary>
         public bool Tap(DisplayObject target, int touchId = 0)
         {
-            for (var o = target; o != this; o = o._parent)
+            for (var o = target; o != this; o = o.parent)
             {
                 if (o == null || !o.Visible || (o as InteractiveObject)?.TouchEnabled == false)
                     return false;
@@ -126,7 +129,7 @@ namespace Ixtarex.Engine.UI.Flash.Display
         {
             e.Target = target;
             var above = new List<DisplayObject>();
-            for (var o = target._parent; o != null; o = o._parent)
+            for (var o = target.parent; o != null; o = o.parent)
                 above.Insert(0, o);
             foreach (var o in above)
             {
@@ -141,7 +144,7 @@ namespace Ixtarex.Engine.UI.Flash.Display
         internal static void Bubble(DisplayObject target, string type, TouchEventArgs e)
         {
             e.Target = e.Target ?? target;
-            for (var o = target; o != null; o = o._parent)
+            for (var o = target; o != null; o = o.parent)
             {
                 e.CurrentTarget = o;
                 o.DispatchEvent(type, e);

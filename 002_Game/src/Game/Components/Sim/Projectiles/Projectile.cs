@@ -8,6 +8,9 @@ using Ixtarex.Templates;
 using Ixtarex.Util;
 using TORBELIX.sim;
 using Type = System.Type;
+using Ability = DBGame.Ability;
+using Weapon = DBGame.Weapon;
+using Game.Components.Sim.Spatial;
 
 namespace Game.Components.Sim.Projectiles
 {
