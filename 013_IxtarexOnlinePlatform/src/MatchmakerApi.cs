@@ -87,6 +87,29 @@ namespace Ixtarex.OnlinePlatform
 			Members = token["members"]?.ToObject<List<RoomUser>>() ?? Members;
 			Settings = token["settings"] as JObject ?? Settings;
 		}
+
+		/// <summary>
+		/// Takes the room info's values into the room's settings (attributes).
+		/// </summary>
+		public void Update(Dictionary<string, object> info)
+		{
+			Settings.Merge(JObject.FromObject(info));
+		}
+
+		/// <summary>
+		/// The room info, as Update reads it.
+		/// </summary>
+		public JObject ToJObject()
+		{
+			return new JObject
+			{
+				["id"] = Id,
+				["server_type"] = ServerType,
+				["owner"] = (string)Owner,
+				["members"] = JArray.FromObject(Members),
+				["settings"] = Settings,
+			};
+		}
 	}
 
 	/// <summary>

@@ -49,7 +49,6 @@ namespace Ixtarex.Engine.Components { public static class ComponentsNamespace { 
 namespace Ixtarex.Engine.Components.SequenceUtils { public static class SequenceUtilsNamespace { } }
 namespace Ixtarex.Engine.Components.SequenceUtils.Utils { public static class UtilsNamespace { } }
 namespace Ixtarex.Engine.Components.SequenceUtils.Utils.SequenceUtils { public static class SequenceUtilsNamespace { } }
-namespace Ixtarex.Engine.Connection { public static class ConnectionNamespace { } }
 namespace Ixtarex.Engine.Control { public static class ControlNamespace { } }
 namespace Ixtarex.Engine.Control.Input { public static class InputNamespace { } }
 namespace Ixtarex.Engine.Converter { public static class ConverterNamespace { } }
@@ -105,7 +104,6 @@ namespace Ixtarex.Engine.Notification { public static class NotificationNamespac
 namespace Ixtarex.Engine.Notifications { public static class NotificationsNamespace { } }
 namespace Ixtarex.Engine.OctreeElement { public static class OctreeElementNamespace { } }
 namespace Ixtarex.Engine.Platform { public static class PlatformNamespace { } }
-namespace Ixtarex.Engine.PlatformInfo { public static class PlatformInfoNamespace { } }
 namespace Ixtarex.Engine.Popup { public static class PopupNamespace { } }
 namespace Ixtarex.Engine.Profile { public static class ProfileNamespace { } }
 namespace Ixtarex.Engine.Rendering { public static class RenderingNamespace { } }

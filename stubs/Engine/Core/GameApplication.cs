@@ -77,6 +77,7 @@ namespace Ixtarex.Engine
 
         public void Update(double dt)
         {
+            context.RunPosted();
             foreach (var system in systems.Values.OfType<ISystem>().ToList())
                 system.OnUpdate(dt);
             foreach (var world in Worlds.ToList())

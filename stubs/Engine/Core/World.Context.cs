@@ -1,5 +1,5 @@
-// Stand-in: the world's synchronization context (work posted to it runs at the start of the world's
-// next frame), its main camera and the application's resume event.
+// Stand-in: the world's and the application's synchronization contexts (work posted to one runs at
+// the start of its owner's next frame), the world's main camera and the application's resume event.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -9,7 +9,7 @@ namespace Ixtarex.Engine
 {
     public partial class World
     {
-        private readonly WorldSynchronizationContext context = new WorldSynchronizationContext();
+        private readonly FrameSynchronizationContext context = new FrameSynchronizationContext();
         private CameraComponent mainCamera;
 
         /// <summary>Runs posted work on the world's frames.</summary>
@@ -32,33 +32,66 @@ namespace Ixtarex.Engine
         {
             AppResumed?.Invoke();
         }
+    }
 
-        private sealed class WorldSynchronizationContext : SynchronizationContext
+    /// <summary>Work posted to it runs when its owner's frame calls RunPosted.</summary>
+    public sealed class FrameSynchronizationContext : SynchronizationContext
+    {
+        private readonly List<(SendOrPostCallback, object)> posted = new List<(SendOrPostCallback, object)>();
+
+        public override void Post(SendOrPostCallback d, object state)
         {
-            private readonly List<(SendOrPostCallback, object)> posted = new List<(SendOrPostCallback, object)>();
+            lock (posted)
+                posted.Add((d, state));
+        }
 
-            public override void Post(SendOrPostCallback d, object state)
+        public override void Send(SendOrPostCallback d, object state)
+        {
+            d(state);
+        }
+
+        /// <summary>Makes this the current context until the scope is disposed.</summary>
+        public IDisposable Scope()
+        {
+            return new ContextScope(this);
+        }
+
+        internal void RunPosted()
+        {
+            List<(SendOrPostCallback, object)> now;
+            lock (posted)
             {
-                lock (posted)
-                    posted.Add((d, state));
+                now = posted.ToList();
+                posted.Clear();
             }
-
-            public override void Send(SendOrPostCallback d, object state)
-            {
+            foreach (var (d, state) in now)
                 d(state);
+        }
+
+        private sealed class ContextScope : IDisposable
+        {
+            private readonly SynchronizationContext previous = Current;
+
+            public ContextScope(SynchronizationContext context)
+            {
+                SetSynchronizationContext(context);
             }
 
-            internal void RunPosted()
+            public void Dispose()
             {
-                List<(SendOrPostCallback, object)> now;
-                lock (posted)
-                {
-                    now = posted.ToList();
-                    posted.Clear();
-                }
-                foreach (var (d, state) in now)
-                    d(state);
+                SetSynchronizationContext(previous);
             }
+        }
+    }
+
+    public partial class GameApplication
+    {
+        private readonly FrameSynchronizationContext context = new FrameSynchronizationContext();
+
+        /// <summary>Runs posted work at the start of the application's next frame.</summary>
+        public FrameSynchronizationContext Context
+        {
+            get { return context; }
         }
     }
 }

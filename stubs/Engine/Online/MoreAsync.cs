@@ -51,6 +51,11 @@ namespace Ixtarex.Util
         }
 
         /// <summary>Lets the task run on; a failure other than a cancellation is logged.</summary>
+        public static void FireAndForget(this Task task)
+        {
+            task.FireAndForgetTask();
+        }
+
         public static void FireAndForgetTask(this Task task)
         {
             task.ContinueWith(t => Log.Error("Task failed", t.Exception.GetBaseException()), TaskContinuationOptions.OnlyOnFaulted);

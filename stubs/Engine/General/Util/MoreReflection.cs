@@ -15,6 +15,14 @@ namespace Ixtarex.Util
             return AppDomain.CurrentDomain.GetAssemblies().Where(a => !a.IsDynamic && !IsRuntimeAssembly(a.GetName().Name)).ToList();
         }
 
+        /// <summary>The type of that (assembly-qualified or full) name in the application's assemblies, or null.</summary>
+        public static Type GetType(string name)
+        {
+            if (string.IsNullOrEmpty(name))
+                return null;
+            return Type.GetType(name) ?? GetApplicationAssemblies().Select(a => a.GetType(name)).FirstOrDefault(t => t != null);
+        }
+
         public static bool IsEnum(Type type)
         {
             return type != null && type.IsEnum;

@@ -1,0 +1,181 @@
+// Stand-in: the engine's client component (a global component of a client world). It holds the
+// links to the servers; connecting a link pairs it with a server component of a world of this
+// process (the one whose ServerType the link's id names: "ts" the transaction server, the game
+// server otherwise), sends the handshake, hands the server's answer on as its version
+// authentication, and automatches when the link's mode says so.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using Newtonsoft.Json.Linq;
+
+namespace Ixtarex.Engine
+{
+    /// <summary>Gives the platform session of the world's user (the world's authentication).</summary>
+    public interface ISessionProvider
+    {
+        object CurrentSession { get; }
+    }
+
+    /// <summary>A server end that takes connections (the server component).</summary>
+    public interface IConnectionAcceptor
+    {
+        string ServerType { get; }
+        void AddConnection(Connection connection);
+    }
+
+    public class ConnectionException : Exception
+    {
+        public ConnectionException(string message, Exception inner) : base(message, inner) { }
+    }
+
+    [KeepInHeadlessMode(false)]
+    public class ClientComponent : Component
+    {
+        public enum ClientMode { Default, Connected, Host, TransitionalHost, Automatch, Bot }
+
+        /// <summary>The links to the servers, as the level data lists them.</summary>
+        public List<ClientLink> Links { get; } = new List<ClientLink>();
+
+        /// <summary>The link connected last.</summary>
+        public ClientLink CurrentClientLink { get; private set; }
+
+        public ClientMode CurrentClientMode
+        {
+            get { return CurrentClientLink?.Settings.ClientMode ?? ClientMode.Default; }
+        }
+
+        public event EventHandler Connected;
+        public event EventHandler Disconnected;
+        public event EventHandler<Connection.DataReceivedEventArgs> DataReceived;
+
+        /// <summary>Connects link to its server, handshakes, and automatches when its mode says so.</summary>
+        public async Task Connect(ClientLink link, CancellationToken ct)
+        {
+            CurrentClientLink = link;
+            try
+            {
+                var server = FindServer(link);
+                if (server == null)
+                    throw new ConnectionException("No server for link " + link.Id + " runs in this process.", null);
+                var session = World.Root.AllComponents.OfType<ISessionProvider>().FirstOrDefault()?.CurrentSession;
+                var (client, serverEnd) = Connection.CreatePair(session);
+                client.DataReceived += (s, e) => DataReceived?.Invoke(s, e);
+                client.ControlMessageReceived += (c, message, type, name) => ControlMessageReceived(c, message, type, name);
+                client.Closed += (s, e) => OnLinkClosed(link, client);
+                link.Connection = client;
+                server.AddConnection(serverEnd);
+                var reply = await client.SendControlRequest(Connection.RequestName.Handshake, new JObject(), ct);
+                ControlMessageReceived(client, reply, Connection.MessageType.OnRequest, Connection.RequestName.VersionAuthentication.ToString());
+                if (link.Settings.ClientMode == ClientMode.Automatch)
+                    await Automatch(link, ct);
+                if (link.Settings.StartSynchronizationUponConnection)
+                    World.GetSynchronization()?.StartSynchronization(true);
+                Connected?.Invoke(this, EventArgs.Empty);
+            }
+            catch (OperationCanceledException)
+            {
+                throw;
+            }
+            catch (ConnectionException e)
+            {
+                OnConnectionError(link, e);
+            }
+            catch (Exception e)
+            {
+                OnOnlineError(e, link);
+            }
+        }
+
+        /// <summary>Connects the links that were connected again, with their saved settings.</summary>
+        public async Task Reconnect(CancellationToken ct)
+        {
+            foreach (var link in Links.ToList())
+            {
+                link.RestoreSettings(World);
+                if (link.Connection == null && link == CurrentClientLink)
+                    await Connect(link, ct);
+            }
+        }
+
+        /// <summary>Asks link's server to pause (it keeps the user's state until resumed).</summary>
+        public async Task PauseServer(ClientLink link)
+        {
+            if (link?.Connection != null)
+                await link.Connection.SendControlRequest(Connection.RequestName.PauseServer, new JObject(), CancellationToken);
+        }
+
+        protected async Task ResumeServer(ClientLink link, CancellationToken ct)
+        {
+            if (link?.Connection != null)
+                await link.Connection.SendControlRequest(Connection.RequestName.ResumeServer, new JObject(), ct);
+        }
+
+        public void Disconnect(ClientLink link)
+        {
+            link?.Disconnect();
+        }
+
+        /// <summary>Drops the client's network socket: in this process there is none to drop.</summary>
+        protected void DestroyEnetSocket()
+        {
+        }
+
+        public void DisconnectFromServers()
+        {
+            foreach (var link in Links.ToList())
+                link.Disconnect();
+        }
+
+        /// <summary>Gets a room for link by automatch; the game's client component does it.</summary>
+        public virtual Task Automatch(ClientLink link, CancellationToken ct)
+        {
+            return Task.CompletedTask;
+        }
+
+        protected virtual void ControlMessageReceived(object sender, JObject message, Connection.MessageType messageType, string requestName)
+        {
+        }
+
+        protected virtual void OnOnlineError(Exception e, ClientLink link)
+        {
+        }
+
+        protected virtual void OnConnectionError(ClientLink link, Exception e)
+        {
+        }
+
+        protected virtual void OnDisconnected()
+        {
+        }
+
+        private void OnLinkClosed(ClientLink link, Connection connection)
+        {
+            if (link.Connection == connection)
+                link.Connection = null;
+            OnDisconnected();
+            Disconnected?.Invoke(this, EventArgs.Empty);
+        }
+
+        private IConnectionAcceptor FindServer(ClientLink link)
+        {
+            if (link.Target != null)
+                return link.Target;
+            string type = link.Id == "ts" ? "ts" : "gs";
+            var worlds = new List<World> { World };
+            if (GameApplication.Instance != null)
+                worlds.AddRange(GameApplication.Instance.Worlds.Where(w => w != World));
+            return worlds.SelectMany(w => w.Root.AllComponents.OfType<IConnectionAcceptor>()).FirstOrDefault(s => s.ServerType == type);
+        }
+    }
+
+    public partial class GameApplication
+    {
+        public partial class Arguments
+        {
+            /// <summary>The client mode the command line asks for (Default: the links' own).</summary>
+            public ClientComponent.ClientMode ClientMode;
+        }
+    }
+}
