@@ -22,7 +22,23 @@ namespace Ixtarex.Engine
 
         public World World { get; private set; }
 
-        public GameObject Parent { get; private set; }
+        private GameObject parent;
+
+        /// <summary>Setting it moves the object under the new parent (null: off its parent).</summary>
+        public GameObject Parent
+        {
+            get { return parent; }
+            set
+            {
+                if (value != null)
+                    value.AddChild(this);
+                else if (parent != null)
+                {
+                    parent.children.Remove(this);
+                    parent = null;
+                }
+            }
+        }
 
         public bool IsSceneRoot
         {
@@ -136,8 +152,8 @@ namespace Ixtarex.Engine
 
         public void AddChild(GameObject child)
         {
-            child.Parent?.children.Remove(child);
-            child.Parent = this;
+            child.parent?.children.Remove(child);
+            child.parent = this;
             child.World = World;
             children.Add(child);
             foreach (var c in child.AllComponents.ToList())
@@ -187,8 +203,8 @@ namespace Ixtarex.Engine
             foreach (var c in components.ToList())
                 RemoveComponent(c);
             Destroyed = true;
-            Parent?.children.Remove(this);
-            Parent = null;
+            parent?.children.Remove(this);
+            parent = null;
         }
 
         IRoutedEventNode IRoutedEventNode.ParentNode

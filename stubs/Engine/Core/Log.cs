@@ -6,6 +6,7 @@ namespace Ixtarex.Engine
     public static partial class Log
     {
         public static void Info(string format, params object[] args) { Write("info", format, args); }
+        public static void Info(Ixtarex.Logs.LogTag tag, string message) { Write("info", "[" + tag + "] " + message, null); }
         public static void Warning(string format, params object[] args) { Write("warning", format, args); }
         public static void Error(string format, params object[] args) { Write("error", format, args); }
 

@@ -9,7 +9,7 @@ namespace Ixtarex.Templates
 {
     public enum PixelFormat { Rgba, Rgb, R8, RG16F, Rgba16F, Rgba32F, A8R8G8B8, R16F, A32R32G32B32F }
     public enum DepthFormat { None, Depth16, Depth24, Depth24S8 }
-    public enum PrimitiveType { PointList, LineList, LineStrip, TriangleList, TriangleStrip }
+    public enum PrimitiveType { PointList, LineList, LineStrip, TriangleList, TriangleStrip, LINELIST = LineList }
 }
 
 namespace Ixtarex.Engine

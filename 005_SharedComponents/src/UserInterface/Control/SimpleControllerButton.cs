@@ -53,7 +53,7 @@ namespace SharedComponents.UserInterface.Control
         {
             // Hover only logs, under the GENERAL tag and not UI. The instance name is included so
             // hover traces can be matched to a specific button.
-            Log.Info(LogTag.GENERAL, "Button is being hovered on instance " + name);
+            Log.Info(LogTag.GENERAL, "Button is being hovered on instance " + Name);
         }
 
         /// <summary>
@@ -63,7 +63,7 @@ namespace SharedComponents.UserInterface.Control
         {
             // This is the matching log for leaving hover, with the same tag and instance name, so
             // hover periods can be paired in the log.
-            Log.Info(LogTag.GENERAL, "Button is no longer being hovered on instance " + name);
+            Log.Info(LogTag.GENERAL, "Button is no longer being hovered on instance " + Name);
         }
     }
 }

@@ -1,0 +1,15 @@
+// Stand-in: adding a child object placed at a position (and rotation) in its parent's space.
+namespace Ixtarex.Engine
+{
+    public partial class GameObject
+    {
+        public GameObject AddGameObject(object template, string name, Vector3 position, Quaternion? rotation = null)
+        {
+            var child = AddGameObject(template, name);
+            child.LocalPosition = position;
+            if (rotation.HasValue)
+                child.LocalRotation = rotation.Value;
+            return child;
+        }
+    }
+}
