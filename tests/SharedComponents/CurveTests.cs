@@ -127,5 +127,90 @@ namespace Tests.SharedComponents
                 world.Update(0.016);
             Assert.Equal(new[] { "start", "update", "update", "flash", "update" }, events);
         }
+
+        [Fact]
+        public void TheCameraControllerFollowsTheCurrentCamera()
+        {
+            var home = world.Root.AddGameObject("Home");
+            var controller = home.AddComponent<CameraControllerComponent>();
+            var main = home.GetChildByName("Main Camera").GetComponent<CameraComponent>();
+            var wide = world.Root.AddGameObject("Wide").AddComponent<CameraComponent>();
+            wide.GameObject.WorldPosition = new Vector3(0, 10, -20);
+            wide.FOV = 1.2f;
+            var close = world.Root.AddGameObject("Close").AddComponent<CameraComponent>();
+            close.GameObject.WorldPosition = new Vector3(2, 1, 3);
+
+            // The first camera is taken at once, lens and all; the main camera is the world's.
+            controller.CurrentCamera = wide;
+            world.Update(0.016);
+            Assert.Equal(new Vector3(0, 10, -20), main.GameObject.WorldPosition);
+            Assert.Equal(1.2f, main.FOV);
+            Assert.True(main.Main);
+            Assert.Same(main, world.MainCamera);
+
+            // A later one is reached by a tween, on the UI clock.
+            MainLoop.Start(MainLoop.ModeType.UI, new string[0], false);
+            try
+            {
+                controller.SetCamera(close, 200);
+                Assert.Equal(new Vector3(0, 10, -20), main.GameObject.WorldPosition);
+                for (int i = 0; i < 20; i++)
+                    MainLoop.Frame();
+                Near(new Vector3(2, 1, 3), main.GameObject.WorldPosition);
+            }
+            finally
+            {
+                MainLoop.Quit();
+            }
+        }
+
+        [Fact]
+        public void AMeshAnchorPutsItsObjectUnderTheNamedBone()
+        {
+            var character = world.Root.AddGameObject("Character");
+            var hand = character.AddGameObject("Spine").AddGameObject("Hand_R");
+            var sword = world.Root.AddGameObject("Sword");
+            var anchor = sword.AddComponent<MeshAnchor>();
+            anchor.BoneName = "Hand_R";
+            anchor.TargetMeshParent = character;
+            world.Update(0.016);
+            Assert.Same(hand, sword.Parent);
+
+            // A bone that is not there leaves the object where it is.
+            var shield = world.Root.AddGameObject("Shield");
+            var missing = shield.AddComponent<MeshAnchor>();
+            missing.BoneName = "Hand_L";
+            missing.TargetMeshParent = character;
+            world.Update(0.016);
+            Assert.Same(world.Root, shield.Parent);
+        }
+
+        [Fact]
+        public void TheCurveRendererBuildsFourStripsAlongTheCurve()
+        {
+            var aim = world.Root.AddGameObject("Aim");
+            var curve = aim.AddComponent<BezierCurve>();
+            BallisticToBezierCurve.CreatCurveFromTrajectory(Vector3.Zero, new Vector3(10, 10, 0), -10, 2, curve);
+            aim.AddComponent<MaterialComponent>();
+            var render = aim.AddComponent<BezierCurveRender>();
+            render.Width = 0.5f;
+            render.BezierCurve = curve;
+
+            Assert.Equal(4, render.PartCount);
+            var strip = Assert.IsType<MeshPart<GeometryFactory.GeometryVertex>>(render.Parts[0]);
+            // Two vertices a section (k_meshSectionCount + 1 sections), each pair Width apart
+            // around the curve; a strip of n vertices is n - 2 triangles.
+            Assert.Equal(0, strip.Vertices.Length % 2);
+            Assert.Equal(strip.Vertices.Length - 2, strip.PrimitiveCount);
+            var first = (strip.Vertices[0].Position + strip.Vertices[1].Position) / 2;
+            Assert.True(Vector3.Distance(first, curve.GetPointLocal(0.001f)) < 0.5f);
+            Assert.Equal(0.5f, Vector3.Distance(strip.Vertices[0].Position, strip.Vertices[1].Position), 3);
+
+            // The visible part can be cut short: fewer sections.
+            render.MaxLimit = 0.5f;
+            var half = Assert.IsType<MeshPart<GeometryFactory.GeometryVertex>>(render.Parts[0]);
+            Assert.True(half.Vertices.Length < strip.Vertices.Length);
+            Assert.Equal(4, render.PartCount);
+        }
     }
 }

@@ -11,8 +11,10 @@ using Ixtarex.Logs;
 using SharedComponents.UserInterface.Diagnostics;
 using SharedComponents.UserInterface.Diagnostics.Console;
 using SharedComponents.UserInterface.Diagnostics.ControlPanel;
+using SharedComponents.UserInterface.Diagnostics.DebugRender;
 using SharedComponents.UserInterface.Diagnostics.SWFController;
 using SharedComponents.UserInterface.Diagnostics.Watermark;
+using SharedComponents.UserInterface.Diagnostics.WorldExplorer;
 using Xunit;
 
 namespace Tests.SharedComponents
@@ -154,6 +156,70 @@ namespace Tests.SharedComponents
             Assert.False(swf.Stage.MouseEnabled);
             controller.InteractiveWhenHidden = true;
             Assert.True(swf.Stage.MouseEnabled);
+        }
+
+        public class Turret : Component
+        {
+            [Inspectable("Combat")]
+            public int Damage { get; set; } = 12;
+        }
+
+        [Fact]
+        public void TheWorldExplorerListsTheWorldsObjectsAndComponents()
+        {
+            world.Root.AddGameObject("Arena").AddGameObject("Tower").AddComponent<Turret>();
+            var explorer = swf.GameObject.AddComponent<WorldExplorerComponent>();
+            Frames(1);
+            explorer.Visible = true;
+            Frames(2);
+            Assert.True(explorer.Visible);
+            Assert.Contains("Tower.Turret#Combat", Shown());
+
+            explorer.Visible = false;
+            Frames(2);
+            Assert.DoesNotContain("Tower.Turret", Shown());
+        }
+
+        [Fact]
+        public void DebugDrawBuildsItsShapesAsMeshTriangles()
+        {
+            var grid = world.Root.AddGameObject("Grid");
+            var draw = grid.AddComponent<DebugDrawComponent>();
+            draw.InitDrawing("Tracking Grid");
+            Assert.Same(grid, draw.debugMeshObj.Parent);
+
+            // A filled box is twelve triangles around its centre.
+            draw.RenderType = DebugDrawComponent.RenderTypeEnum.Fill;
+            draw.AddBox(new Vector3(0, 0, 0), new Vector3(10, 20, 30));
+            draw.FinaliseData();
+            var part = Assert.IsType<MeshPart<DebugDrawComponent.DebugPoint>>(Assert.Single(draw.meshComponent.Parts));
+            Assert.Equal(36, part.Vertices.Length);
+            Assert.Equal(-5, part.Vertices.Min(p => p.Position.X));
+            Assert.Equal(5, part.Vertices.Max(p => p.Position.X));
+            Assert.Equal(15, part.Vertices.Max(p => p.Position.Z));
+            draw.ClearData();
+            draw.FinaliseData();
+            Assert.Empty(Assert.IsType<MeshPart<DebugDrawComponent.DebugPoint>>(Assert.Single(draw.meshComponent.Parts)).Vertices);
+
+            // In screen space an outlined and filled box is two fill triangles and four lines of
+            // two triangles each.
+            var hud = grid.AddComponent<DebugDrawScreenSpaceComponent>();
+            hud.InitDrawing("Hud");
+            hud.RenderType = DebugDrawScreenSpaceComponent.RenderTypeEnum.OutlineAndFill;
+            hud.LineWidthScale = 1;
+            hud.AddBox(50, 50, 20, 10);
+            hud.FinaliseData();
+            var screen = Assert.IsType<MeshPart<DebugDrawScreenSpaceComponent.DebugPoint>>(Assert.Single(hud.meshComponent.Parts));
+            Assert.Equal(30, screen.Vertices.Length);
+            Assert.Equal(10, screen.PrimitiveCount);
+            Assert.Equal(40, screen.Vertices.Min(p => p.Position.X));
+            Assert.Equal(55, screen.Vertices.Max(p => p.Position.Y), 2);
+
+            // Sides are kept between 3 and 72: two asked for make a triangle fan of three.
+            hud.ClearData();
+            hud.RenderType = DebugDrawScreenSpaceComponent.RenderTypeEnum.Fill;
+            hud.AddNSided(0, 0, 10, 10, 2);
+            Assert.Equal(3 * 4, hud.screenSpacePoints.Count);
         }
     }
 }

@@ -1,5 +1,7 @@
 // Stand-in: the engine's scene object, a named node holding components and child objects.
 using System;
+using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Collections.Generic;
 using System.Linq;
 using Ixtarex.Util;
@@ -96,11 +98,16 @@ namespace Ixtarex.Engine
             return (T)AddComponent(typeof(T));
         }
 
+        /// <summary>Makes a component of type on this object; as in the engine, the component is on
+        /// its object (and so in its world) while its constructor runs.</summary>
         public Component AddComponent(Type type)
         {
-            var component = (Component)Activator.CreateInstance(type, true);
-            components.Add(component);
+            var ctor = type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null)
+                ?? throw new MissingMethodException(type.FullName, ".ctor");
+            var component = (Component)RuntimeHelpers.GetUninitializedObject(type);
             component.GameObject = this;
+            ctor.Invoke(component, BindingFlags.DoNotWrapExceptions, null, null, null);
+            components.Add(component);
             component.Create();
             World?.ComponentAdded(component);
             return component;

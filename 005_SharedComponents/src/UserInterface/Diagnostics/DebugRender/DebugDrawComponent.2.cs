@@ -150,7 +150,7 @@ namespace SharedComponents.UserInterface.Diagnostics.DebugRender
             Vector3 halfDimensions = dimensions / 2.0f;
 
             Vector3 v1 = posCentre - halfDimensions;
-            Vector3 v2 = v1 - new Vector3(dimensions.X, 0, 0);
+            Vector3 v2 = v1 + new Vector3(dimensions.X, 0, 0);
             Vector3 v3 = v2 + new Vector3(0, 0, dimensions.Z);
             Vector3 v4 = v1 + new Vector3(0, 0, dimensions.Z);
             Vector3 v5 = v1 + new Vector3(0, dimensions.Y, 0);
