@@ -13,6 +13,7 @@ using SharedComponents.UserInterface.Diagnostics.Console;
 using SharedComponents.UserInterface.Diagnostics.ControlPanel;
 using SharedComponents.UserInterface.Diagnostics.DebugRender;
 using SharedComponents.UserInterface.Diagnostics.SWFController;
+using SharedComponents.UserInterface.Diagnostics.VariableStats;
 using SharedComponents.UserInterface.Diagnostics.Watermark;
 using SharedComponents.UserInterface.Diagnostics.WorldExplorer;
 using Xunit;
@@ -90,6 +91,15 @@ namespace Tests.SharedComponents
             Assert.DoesNotContain("low memory", Shown());
             menu.consoleViewer.TapCheckBoxByLevel(LogLevel.Warning);
             Assert.Contains("low memory", Shown());
+
+            // With every level unticked the console shows nothing, old or new.
+            foreach (LogLevel level in Enum.GetValues(typeof(LogLevel)))
+                menu.consoleViewer.TapCheckBoxByLevel(level);
+            Ixtarex.Log.Error("disk full");
+            Assert.DoesNotContain("level loaded", Shown());
+            Assert.DoesNotContain("disk full", Shown());
+            menu.consoleViewer.TapCheckBoxByLevel(LogLevel.Error);
+            Assert.Contains("disk full", Shown());
 
             console.Visible = false;
             Frames(2);
@@ -220,6 +230,33 @@ namespace Tests.SharedComponents
             hud.RenderType = DebugDrawScreenSpaceComponent.RenderTypeEnum.Fill;
             hud.AddNSided(0, 0, 10, 10, 2);
             Assert.Equal(3 * 4, hud.screenSpacePoints.Count);
+        }
+
+        [Fact]
+        public void VariableStatsGraphTheSamplesOfEachFrame()
+        {
+            var stats = swf.GameObject.AddComponent<VariableStatsComponent>();
+            Frames(1);
+            stats.Visible = true;
+            var panel = VariableStats.Instance;
+            Assert.Same(swf.Stage, panel.Parent);
+            var speed = panel.RegisterGraph(VariableStats.GraphType.GraphType_Float, "speed");
+            VariableStats.AddSample(speed, 3f);
+            Frames(1);
+            VariableStats.AddSample(speed, 7f);
+            Frames(1);
+            Assert.Contains("speed", Shown());
+            Assert.Contains("7", Shown());
+
+            // Each frame redraws the panel from scratch: its lines are those of this frame only.
+            var background = panel.Children.OfType<MovieClip>().First();
+            int lines = background.Graphics.Lines.Count;
+            Assert.True(lines > 0);
+            Frames(1);
+            Assert.Equal(lines, background.Graphics.Lines.Count);
+
+            stats.Visible = false;
+            Assert.Null(panel.Parent);
         }
     }
 }

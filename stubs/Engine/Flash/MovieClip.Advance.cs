@@ -1,17 +1,21 @@
 // Stand-in: the engine's per-frame advance of movie clips on a stage, the label of the frame shown,
-// and dragging a clip with a finger. Each UI tick, a clip on a stage is asked whether it needs to
-// advance (UpdateNeedsAdvance) and, if it does, is advanced by the time since the last tick.
+// and dragging a clip with a finger. Each UI tick, a clip on a stage whose class advances itself is
+// asked whether it needs to advance (UpdateNeedsAdvance) and, if it does, is advanced by the time
+// since the last tick.
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using Ixtarex.Engine.UI.Animation;
 
 namespace Ixtarex.Engine.UI.Flash.Display
 {
     public partial class MovieClip
     {
-        private static readonly List<MovieClip> OnStage = new List<MovieClip>();
-        private static long _lastTick = -1;
+        private static readonly Dictionary<Type, bool> Advancing = new Dictionary<Type, bool>();
+
+        private bool _advancing;
+        private long _lastTick;
 
         private int _dragTouch = -1;
         private Vector2 _dragOffset;
@@ -75,37 +79,41 @@ namespace Ixtarex.Engine.UI.Flash.Display
             if (onStage)
                 DropReplacedPlaceholders();
             base.StageChanged(onStage);
-            lock (OnStage)
+            if (!AdvancesItself(GetType()) || onStage == _advancing)
+                return;
+            _advancing = onStage;
+            if (onStage)
             {
-                if (!onStage)
-                {
-                    OnStage.Remove(this);
-                    return;
-                }
-                if (OnStage.Contains(this))
-                    return;
-                if (OnStage.Count == 0 && _lastTick < 0)
-                {
-                    _lastTick = Ticker.Instance.GetElapsedTime();
-                    Ticker.Instance.Tick += AdvanceAll;
-                }
-                OnStage.Add(this);
+                _lastTick = Ticker.Instance.GetElapsedTime();
+                Ticker.Instance.Tick += OnTick;
             }
+            else
+                Ticker.Instance.Tick -= OnTick;
         }
 
-        private static void AdvanceAll(object sender, EventArgs e)
+        private void OnTick(object sender, EventArgs e)
         {
             long now = Ticker.Instance.GetElapsedTime();
             var dt = TimeSpan.FromMilliseconds(now - _lastTick);
             _lastTick = now;
-            MovieClip[] clips;
-            lock (OnStage)
-                clips = OnStage.ToArray();
-            foreach (var clip in clips)
+            UpdateNeedsAdvance();
+            if (NeedsAdvance && Stage != null)
+                Advance(ref dt);
+        }
+
+        /// <summary>Whether type (a clip class) has an advance of its own.</summary>
+        private static bool AdvancesItself(Type type)
+        {
+            lock (Advancing)
             {
-                clip.UpdateNeedsAdvance();
-                if (clip.NeedsAdvance && clip.Stage != null)
-                    clip.Advance(ref dt);
+                if (!Advancing.TryGetValue(type, out bool advances))
+                {
+                    const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+                    advances = type.GetMethod(nameof(Advance), flags).DeclaringType != typeof(MovieClip)
+                        || type.GetMethod(nameof(UpdateNeedsAdvance), flags).DeclaringType != typeof(MovieClip);
+                    Advancing[type] = advances;
+                }
+                return advances;
             }
         }
     }
