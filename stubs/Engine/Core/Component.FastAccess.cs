@@ -6,7 +6,7 @@ using Ixtarex.Aspects;
 
 namespace Ixtarex.Engine
 {
-    public abstract partial class Component
+    public abstract partial class Component : IFastAccess
     {
         void IFastAccess.SetFastValue(int token, int level, object value)
         {
@@ -19,6 +19,16 @@ namespace Ixtarex.Engine
         }
 
         protected static int TokenLookUp(FastTokenKey key, int level)
+        {
+            return __ne3d4c169e652bd281002979e(key, level);
+        }
+
+        protected static int GetFastTokenLevel(FastTokenKey key, int level)
+        {
+            return __ne3d4c169e652bd281002979e(key, level);
+        }
+
+        protected static int GetFastToken(FastTokenKey key, int level)
         {
             return __ne3d4c169e652bd281002979e(key, level);
         }

@@ -62,12 +62,6 @@ namespace Ixtarex.Engine.UI.Flash.Display
 
     public partial class MovieClip
     {
-        /// <summary>The label of the frame shown, or null when it has none.</summary>
-        public string CurrentFrameLabel
-        {
-            get { return CurrentLabels.FirstOrDefault(l => l.frame == CurrentFrame)?.name; }
-        }
-
         /// <summary>The woven classes' name for the token lookup of their base (see
         /// __ne3d4c169e652bd281002979e).</summary>
         protected static int __ExpandFastAccessData(Ixtarex.Aspects.FastTokenKey key, int level)

@@ -21,11 +21,6 @@ namespace Ixtarex.Engine.UI.Flash.Display
         public string name { get { return Name; } set { Name = value; } }
         public DisplayObject mask { get { return Mask; } set { Mask = value; } }
         public Stage stage { get { return Stage; } }
-
-        /// <summary>Releases what the object holds; the stand-in holds nothing native.</summary>
-        public virtual void Dispose()
-        {
-        }
     }
 
     public abstract partial class InteractiveObject
