@@ -12,5 +12,7 @@ namespace DB
 		/// </summary>
 		public int m_priority;
 		public int m_duration;
+		/// <summary>Shown before every alert that waits.</summary>
+		public bool ShowRightAway;
 	}
 }

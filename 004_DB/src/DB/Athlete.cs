@@ -2,7 +2,8 @@ namespace DB
 {
 	public class Athlete
 	{
-		public enum ID { }
+		/// <summary>Row ids start at 1; AthleteNone (0) names no athlete.</summary>
+		public enum ID { AthleteNone }
 		public ID m_id;
 		public string m_name;
 		/// <summary>

@@ -11,5 +11,6 @@ namespace DB
     RegularInside = 2,
     Handle = 1,
     None = 0,
+    Good = 6,
   }
 }

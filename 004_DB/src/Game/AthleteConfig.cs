@@ -8,8 +8,6 @@ using Component = Ixtarex.Engine.Component;
 using Ixtarex.Sequences;
 using Ixtarex.Engine;
 using Ixtarex.Engine.Animation;
-using Ixtarex.Engine.Graphics;
-using Ixtarex.Engine.Physics;
 using Ixtarex.Engine.Vfx;
 
 namespace Game
@@ -128,7 +126,7 @@ namespace Game
         {
             // Only X is kept. The assertion that Y and Z are zero runs in debug builds only; in
             // other builds they are dropped silently.
-            set { Debug.Assert(value.Z == 0f && value.Y == 0f); m_throwBallReleasePositionOffset = value.X; }
+            set { System.Diagnostics.Debug.Assert(value.Z == 0f && value.Y == 0f); m_throwBallReleasePositionOffset = value.X; }
         }
 
         // Total length of the pitch animation, so we can use for calculating release times

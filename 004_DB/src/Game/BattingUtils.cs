@@ -1,17 +1,12 @@
 using Ixtarex.Util;
 using Idle = Ixtarex.Engine.Idle;
 using Side = DB.Side;
-using Actions = GameEvent.Actions;
-using Cube = DB.Cube;
 using BezierCurve = SharedComponents.Component.BezierCurve;
-using Catch = DB.Catch;
 using FastToken = Ixtarex.Aspects.FastToken;
 using FastTokenKey = Ixtarex.Aspects.FastTokenKey;
 using IFastAccess = Ixtarex.Aspects.IFastAccess;
-using FastAccess = Ixtarex.Aspects.FastAccess;
 using Ixtarex.Engine;
 using SharedComponents.Component;
-using Game.Characters;
 using System.Diagnostics.CodeAnalysis;
 
 namespace Game

@@ -307,7 +307,9 @@ namespace Game
 		/// <summary>
 		/// COUNT is 4, one past Third, and fits as the length of an array indexed by (int)PlateId.
 		/// </summary>
-		COUNT
+		COUNT,
+		/// <summary>No plate.</summary>
+		None
 	}
 }
 
@@ -466,7 +468,9 @@ namespace Game
 		/// Get the amount of role types there are, keep in mind that batter starts from zero.
 		/// And remember to add any new roles to the roles mask, keeping a suitable power-of-2 value for bitmask comparison.
 		/// </summary>
-		COUNT
+		COUNT,
+		/// <summary>An athlete with no role.</summary>
+		NoRole
 	}
 
 	/// <summary>
@@ -578,7 +582,8 @@ namespace Game
 		GroundRuleDouble,
 		HomeRun,
 
-		COUNT
+		COUNT,
+		Pitch_Ball
 	}
 }
 

@@ -216,6 +216,12 @@ namespace Game
 
 		#endregion
 
+		/// <summary>The category, where the message comes from, and the message.</summary>
+		private static string FormatMessage(string message, string category, string callerFile, string callerMethodName, int callerLineNumber)
+		{
+			return "[" + category + "] " + System.IO.Path.GetFileName(callerFile) + ":" + callerLineNumber + " " + callerMethodName + ": " + message;
+		}
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private static void PrintMessageToStudioConsole(string message, string category, DeploymentType deploymentType, MessageHandler messageFunc)
 		{

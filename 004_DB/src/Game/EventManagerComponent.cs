@@ -4,9 +4,6 @@ using UserInterface;
 using DB;
 using System;
 using System.Collections.Generic;
-using Game.DB;
-using Game.LT;
-using Game.UserInterface;
 using Newtonsoft.Json.Linq;
 
 namespace Game

@@ -30,7 +30,7 @@ namespace Game
 			// The dictionary is new, but each runner's PlateId list is still shared with the
 			// source's list.
 			runnersControlState = new Dictionary<SharedObjectId, List<PlateId>>(other.runnersControlState);
-			roundOutcome = new RoundOutcome(other.roundOutcome);
+			roundOutcome = other.roundOutcome;
 			gameEventQueue = new List<GameEventMessage>(other.gameEventQueue);
 			thrower = other.thrower;
 			forwardRunners = new List<SharedObjectId>(other.forwardRunners);

@@ -1,5 +1,4 @@
 using System;
-using Ixtarex.Math;
 
 namespace Game
 {

@@ -184,7 +184,8 @@ namespace Game
 		Hit, 
 		BigHit,
 		HomerunHit,		
-		COUNT
+		COUNT,
+		Pop
 	}
 
 	#endregion

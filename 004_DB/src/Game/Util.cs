@@ -73,7 +73,7 @@ namespace Game
 			public static TimeUpdateMethod UpdateMethod { [MethodImpl(MethodImplOptions.NoInlining)][UsedImplicitly] set { s_updateMethod = value; } }
 			#endregion
 
-			public Boolean IsTimeUp { [MethodImpl(MethodImplOptions.NoInlining)][UsedImplicitly] private set { m_isTimeUp = value; } }
+			public Boolean IsTimeUp { get { return m_isTimeUp; } [MethodImpl(MethodImplOptions.NoInlining)][UsedImplicitly] private set { m_isTimeUp = value; } }
 			public Single CurrentTime { [MethodImpl(MethodImplOptions.NoInlining)][UsedImplicitly] set { m_currentTime = value; } }
 			public Single RemainingTime { [MethodImpl(MethodImplOptions.NoInlining)][UsedImplicitly] get; }
 			public Single FinishTime { [MethodImpl(MethodImplOptions.NoInlining)][UsedImplicitly] set { m_endTime = value; } }
@@ -231,10 +231,10 @@ namespace Game
 			/// <summary>
 			/// The size limit can only be changed from inside DropOutStack.
 			/// </summary>
-			public Int32 SizeLimit { [MethodImpl(MethodImplOptions.NoInlining)][UsedImplicitly] private set { m_sizeLimit = value; } }
+			public Int32 SizeLimit { get { return m_sizeLimit; } [MethodImpl(MethodImplOptions.NoInlining)][UsedImplicitly] private set { m_sizeLimit = value; } }
 			public T[] Values { [MethodImpl(MethodImplOptions.NoInlining)][UsedImplicitly] get; }
 			public ValueResult[] ValuesInfo { [MethodImpl(MethodImplOptions.NoInlining)][UsedImplicitly] get; }
-			public Int32 CurrentSize { [MethodImpl(MethodImplOptions.NoInlining)][UsedImplicitly] private set { m_currentSize = value; } }
+			public Int32 CurrentSize { get { return m_currentSize; } [MethodImpl(MethodImplOptions.NoInlining)][UsedImplicitly] private set { m_currentSize = value; } }
 
 			private Int32 CurrentIndex { [MethodImpl(MethodImplOptions.NoInlining)][UsedImplicitly] get; }
 			#endregion

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using JetBrains.Annotations;
 using System.Diagnostics.CodeAnalysis;
 using System.IO.Compression;
 using Ixtarex.Aspects;
@@ -159,7 +160,7 @@ namespace UserInterface
             }
             // Comparing with any other type fails the assert in development builds and always
             // throws.
-            Debug.Assert(false, "Object type doesn't match" + obj.ToString() );
+            System.Diagnostics.Debug.Assert(false, "Object type doesn't match" + obj.ToString() );
             throw new ArgumentException("Object is not a AlertMessageData");
         }
     }

@@ -22,6 +22,9 @@ namespace UserInterface
         /// types with identical parameters are still distinct types and cannot be assigned to each
         /// other.
         /// </summary>
+        public delegate void CreateGhostAthlete3DModelDelegate(Athlete3DModelData data, int emptyID, Vector2 screenPosition);
+        public delegate void PositionAthlete3DModelDelegate(Athlete.ID athleteId, Vector2 screenPosition);
+        public delegate void PositionGhost3DModelDelegate(int ghostId, Vector2 screenPosition);
         public delegate void RemoveGhost3DModelDelegate(int emptyID);
         public delegate void CreateAthlete3DModelDelegate(Athlete3DModelData data);
         public delegate void SetAthlete3DModelDelegate(Athlete3DModelData data);
