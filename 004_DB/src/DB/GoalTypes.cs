@@ -9,6 +9,19 @@ Daily,
 Weekly,
 Monthly,
 WeeklySpecial,
-DailyLogin
+DailyLogin,
+DailyEventGoal,
+WeeklyEventGoal,
+ChallengeBalls,
+ClaimableItem,
+COUNT,
+// The names other callers give the types above.
+DAILY = Daily,
+DailyGoal = Daily,
+WEEKLY = Weekly,
+MONTHLY = Monthly,
+MonthlyGoal = Monthly,
+WeeklySpecialGoal = WeeklySpecial,
+DAILY_LOGIN = DailyLogin
 }
 }

@@ -12,6 +12,10 @@ OutfieldShallow,
 /// <summary>
 /// COUNT equals the 7 strategies above it, so new ones go before it.
 /// </summary>
-COUNT
+COUNT,
+/// <summary>
+/// Another strategy that a role can default to.
+/// </summary>
+PERPENDICULAR
 }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Ixtarex.Templates;
+using Ixtarex.Aspects;
 
 using Ixtarex.Engine;
 

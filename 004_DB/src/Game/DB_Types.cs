@@ -470,7 +470,27 @@ namespace Game
 		/// </summary>
 		COUNT,
 		/// <summary>An athlete with no role.</summary>
-		NoRole
+		NoRole,
+		COACH_BULLPEN,
+		STADIUM_MANAGER,
+		BATSMAN_NO_BAT,
+		// The names other callers give the roles above.
+		PITCHER = Pitcher,
+		CATCHER = Catcher,
+		FIRST_BASE_MAN = FirstBase,
+		SECOND_BASE_MAN = SecondBase,
+		THIRD_BASE_MAN = ThirdBase,
+		SHORT_STOP = ShortStop,
+		LEFT_FIELDER = LeftField,
+		CENTER_FIELDER = CenterField,
+		RIGHT_FIELDER = RightField,
+		UMPIRE_BACK_PLATE = UmpireHome,
+		UMPIRE_FIRST_BASE = UmpireFirst,
+		UMPIRE_SECOND_BASE = UmpireSecond,
+		UMPIRE_THIRD_BASE = UmpireThird,
+		COACH_FIRST_BASE = FirstBaseCoach,
+		COACH_THIRD_BASE = ThirdBaseCoach,
+		INVALID = NoRole
 	}
 
 	/// <summary>

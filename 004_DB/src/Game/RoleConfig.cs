@@ -13,6 +13,9 @@ namespace Game
 
 public partial class RoleConfig : Component, IFastAccess
 {
+    /// <summary>The woven tokens of the members set through IFastAccess.</summary>
+    private enum FastToken { RoleDefinitions }
+
     /// <summary>
     /// This string matches the class name, so renaming RoleConfig without changing it leaves the
     /// two out of step.

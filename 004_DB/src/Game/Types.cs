@@ -211,6 +211,7 @@ namespace Game
 		Left,
 		Right,
 		COUNT,
+		NONE = None,
 	}
     #endregion
 
