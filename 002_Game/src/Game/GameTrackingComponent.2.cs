@@ -1,5 +1,4 @@
 using System.Linq;
-using TORBELIX.lib.input;
 using TORBELIX.sim;
 using Ixtarex.Adapter;
 using Ixtarex.Aspects;
@@ -16,12 +15,10 @@ using Ixtarex.VSSFramework;
 using Ability = TORBELIX.sim.Ability;
 using Weapon = TORBELIX.sim.Weapon;
 using Ixtarex.Recast;
-using TORBELIXCustomization = TORBELIX.lib.customization.TORBELIXCustomization;
 
 namespace Game
 {
     [Scriptable]
-    [KeepInHeadlessMode(true)]
     public partial class GameTrackingComponent : TrackingComponent, IFastAccess
     {
         #region Metronome

@@ -208,7 +208,7 @@ namespace Game
 
             if (enumVal == default)
                 return ServerItemName.AGE_RESET;
-            else return enumVal;
+            else return (ServerItemName)enumVal;
         }
 
         /// <summary>

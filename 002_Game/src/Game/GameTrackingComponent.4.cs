@@ -10,7 +10,6 @@ using Ixtarex.Engine.UI.Flash;
 using ScaleMode = Ixtarex.Engine.UI.Flash.ScaleMode;
 using System.Collections.Concurrent;
 using Ixtarex.Collections;
-using Mod = Game.Mods.Mod;
 using Network = Ixtarex.Engine.Network;
 
 namespace Game

@@ -14,6 +14,9 @@ using System.Reflection;
 using DBMeta;
 using DBGame;
 using TORBELIX.sim.Interactables;
+using Weapon = DBGame.Weapon;
+using Consumable = DBGame.Consumable;
+using Orb = TORBELIX.sim.Orb;
 
 namespace Game
 {

@@ -60,7 +60,6 @@ namespace Game
 
 		private string serverClientId;
 
-		private GameplaySessionComponent _gameplay;
 
 
 		public void InitAggregateTrackingSession()

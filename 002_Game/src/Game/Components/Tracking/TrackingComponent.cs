@@ -30,12 +30,14 @@ namespace Ixtarex.Engine
 
         protected void TrackServerEvent(uint id, object data)
         {
-            ServerEventsSent.Add((id, data, false));
+            lock (ServerEventsSent)
+                ServerEventsSent.Add((id, data, false));
         }
 
         protected void TrackServerEventImmediately(uint id, object data, bool wait)
         {
-            ServerEventsSent.Add((id, data, true));
+            lock (ServerEventsSent)
+                ServerEventsSent.Add((id, data, true));
         }
 
         protected virtual void RegisterProfileOnServer(ProfileComponent clientProfile)
