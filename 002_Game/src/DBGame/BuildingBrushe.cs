@@ -8,7 +8,7 @@ namespace DBGame
         {
         }
 
-        public string m_name;
+        public BuildingPiece.ID m_name;
         public BuildingPiece.ID m_pieceType;
         public string m_brushTemplate;
     }

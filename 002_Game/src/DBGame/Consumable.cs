@@ -11,15 +11,15 @@ namespace DBGame
         public Item.ID m_name;
         public uint m_metaLevel;
         public Ability.ID m_ability;
-        public string m_statKey0;
+        public GearItemStatTypes m_statKey0;
         public float m_statValue0;
-        public string m_statKey1;
+        public GearItemStatTypes m_statKey1;
         public float m_statValue1;
-        public string m_statKey2;
+        public GearItemStatTypes m_statKey2;
         public float m_statValue2;
-        public string m_statKey3;
+        public GearItemStatTypes m_statKey3;
         public float m_statValue3;
-        public string m_statKey4;
+        public GearItemStatTypes m_statKey4;
         public float m_statValue4;
     }
 }

@@ -185,13 +185,13 @@ namespace DBGame
         public bool Find(Item.ID key, out Consumable.ID id) { return Find(m_consumables, row => row.m_name == key, out id); }
         public bool Find(Item.ID key, uint key2, out Consumable.ID id) { return Find(m_consumables, row => row.m_name == key && row.m_metaLevel == key2, out id); }
         public bool Find(Item.ID key, out ConsumableDetail.ID id) { return Find(m_consumableDetails, row => row.m_name == key, out id); }
-        public bool Find(string key, out GearItemStatDetail.ID id) { return Find(m_gearItemStatDetails, row => row.m_name == key, out id); }
+        public bool Find(GearItemStatTypes key, out GearItemStatDetail.ID id) { return Find(m_gearItemStatDetails, row => row.m_name == key, out id); }
         public bool Find(string key, out Orb.ID id) { return Find(m_orbs, row => row.m_name == key, out id); }
         public bool Find(string key, out BodyPart.ID id) { return Find(m_bodyParts, row => row.m_name == key, out id); }
         public bool Find(NotificationType key, out Notification.ID id) { return Find(m_notifications, row => row.m_name == key, out id); }
         public bool Find(SponsorItem.ID key, out SponsorActionManagerProbabilitie.ID id) { return Find(m_sponsorActionManagerProbabilities, row => row.m_name == key, out id); }
         public bool Find(string key, out BuildingPiece.ID id) { return Find(m_buildingPieces, row => row.m_name == key, out id); }
-        public bool Find(BuildingPiece.ID key, out BuildingBrushe.ID id) { return Find(m_buildingBrushes, row => row.m_pieceType == key, out id); }
+        public bool Find(BuildingPiece.ID key, out BuildingBrushe.ID id) { return Find(m_buildingBrushes, row => row.m_name == key, out id); }
         public bool Find(MovementStateType key, out CharacterMovementSetting.ID id) { return Find(m_characterMovementSettings, row => row.m_name == key, out id); }
         public bool Find(MovementStateType key, out CharacterMovementVisual.ID id) { return Find(m_characterMovementVisuals, row => row.m_name == key, out id); }
         public bool Find(string key, out BattleChest.ID id) { return Find(m_battleChests, row => row.m_name == key, out id); }

@@ -1,6 +1,6 @@
 namespace DBGame
 {
-    /// <summary>The title shown for a gear stat key.</summary>
+    /// <summary>The title shown for a gear stat.</summary>
     public class GearItemStatDetail
     {
         /// <summary>The row's index in m_gearItemStatDetails; the named values are rows that the code refers to.</summary>
@@ -8,7 +8,7 @@ namespace DBGame
         {
         }
 
-        public string m_name;
+        public GearItemStatTypes m_name;
         public string m_title;
     }
 }

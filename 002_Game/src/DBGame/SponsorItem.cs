@@ -11,7 +11,7 @@ namespace DBGame
         public string m_name;
         public SponsorActionTypes m_type;
         public string m_template;
-        public uint m_energyCost;
+        public int m_energyCost;
         public int m_createScore;
         public int m_successScore;
     }

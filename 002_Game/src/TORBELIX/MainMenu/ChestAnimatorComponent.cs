@@ -229,19 +229,19 @@ namespace TORBELIX.MainMenu
         /// Only delivery and docking report a length; every other animation, a missing clip or no
         /// animator gives 0.
         /// </summary>
-        private uint GetClipLength(BridgeTypes.ChestAnimation animation)
+        private uint GetClipLength(UserInterface.BridgeTypes.ChestAnimation animation)
         {
             if (_currentAnimator != null)
             {
                 switch (animation)
                 {
-                    case BridgeTypes.ChestAnimation.DeliveryStart:
+                    case UserInterface.BridgeTypes.ChestAnimation.DeliveryStart:
                         if (_animatorClips.ContainsKey(EntryClip))
                         {
                             return (uint)_currentAnimator.GetClipLength(_animatorClips[EntryClip]);
                         }
                         break;
-                    case BridgeTypes.ChestAnimation.DockingStart:
+                    case UserInterface.BridgeTypes.ChestAnimation.DockingStart:
                         if (_animatorClips.ContainsKey(DockingClip))
                         {
                             return (uint)_currentAnimator.GetClipLength(_animatorClips[DockingClip]);
@@ -255,7 +255,7 @@ namespace TORBELIX.MainMenu
         /// <summary>
         /// Handles one bridge request and returns the clip length for the caller to wait on.
         /// </summary>
-        private uint ChestAnim(int index, BridgeTypes.ChestAnimation animation)
+        private uint ChestAnim(int index, UserInterface.BridgeTypes.ChestAnimation animation)
         {
             if (Index == index)
             {
@@ -267,38 +267,38 @@ namespace TORBELIX.MainMenu
 
                 // Visible for every animation except None and DockingStart; docking enables itself
                 // again in AnimateNewChestDocking.
-                GameObject.Enabled = (animation != BridgeTypes.ChestAnimation.None && animation != BridgeTypes.ChestAnimation.DockingStart);
+                GameObject.Enabled = (animation != UserInterface.BridgeTypes.ChestAnimation.None && animation != UserInterface.BridgeTypes.ChestAnimation.DockingStart);
 
                 switch (animation)
                 {
-                    case BridgeTypes.ChestAnimation.DeliveryStart:
+                    case UserInterface.BridgeTypes.ChestAnimation.DeliveryStart:
                         AnimateChestDelivery();
                         break;
-                    case BridgeTypes.ChestAnimation.DockingStart:
+                    case UserInterface.BridgeTypes.ChestAnimation.DockingStart:
                         AnimateNewChestDocking();
                         break;
-                    case BridgeTypes.ChestAnimation.SitOn1:
+                    case UserInterface.BridgeTypes.ChestAnimation.SitOn1:
                         AnimateSitting(Sit1Clip);
                         break;
-                    case BridgeTypes.ChestAnimation.Opening:
+                    case UserInterface.BridgeTypes.ChestAnimation.Opening:
                         AnimateOpening();
                         break;
-                    case BridgeTypes.ChestAnimation.SitOn3:
+                    case UserInterface.BridgeTypes.ChestAnimation.SitOn3:
                         AnimateSitting(Sit3Clip);
                         break;
-                    case BridgeTypes.ChestAnimation.SitOn2:
+                    case UserInterface.BridgeTypes.ChestAnimation.SitOn2:
                         AnimateSitting(Sit2Clip);
                         break;
-                    case BridgeTypes.ChestAnimation.Leaving:
+                    case UserInterface.BridgeTypes.ChestAnimation.Leaving:
                         AnimateLeaving();
                         break;
-                    case BridgeTypes.ChestAnimation.New:
+                    case UserInterface.BridgeTypes.ChestAnimation.New:
                         AnimateSitting(NewClip);
                         break;
-                    case BridgeTypes.ChestAnimation.Selected:
+                    case UserInterface.BridgeTypes.ChestAnimation.Selected:
                         AnimateSelected();
                         break;
-                    case BridgeTypes.ChestAnimation.None:
+                    case UserInterface.BridgeTypes.ChestAnimation.None:
                         GameObject.Enabled = false;
                         break;
                 }              

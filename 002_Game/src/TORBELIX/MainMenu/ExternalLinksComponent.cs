@@ -41,35 +41,35 @@ namespace TORBELIX.MainMenu
         /// Each link goes through the world's game browser. If the world or browser is missing, the
         /// request is silently ignored. Link types without a case do nothing.
         /// </summary>
-        private void ProvideExternalLink(BridgeTypes.ExternalLinkType externalLinkType)
+        private void ProvideExternalLink(UserInterface.BridgeTypes.ExternalLinkType externalLinkType)
         {
             switch (externalLinkType)
             {
-                case BridgeTypes.ExternalLinkType.DISCORD:
+                case UserInterface.BridgeTypes.ExternalLinkType.DISCORD:
                     World?.GetGameBrowser()?.OpenDiscord();
                     break;
 
-                case BridgeTypes.ExternalLinkType.EULA:
+                case UserInterface.BridgeTypes.ExternalLinkType.EULA:
                     World?.GetGameBrowser()?.ShowEULA();
                     break;
 
-                case BridgeTypes.ExternalLinkType.FACEBOOK:
+                case UserInterface.BridgeTypes.ExternalLinkType.FACEBOOK:
                     World?.GetGameBrowser()?.OpenFacebook();
                     break;
 
-                case BridgeTypes.ExternalLinkType.FORUM:
+                case UserInterface.BridgeTypes.ExternalLinkType.FORUM:
                     World?.GetGameBrowser()?.ShowForum();
                     break;
 
-                case BridgeTypes.ExternalLinkType.PRIVACYPOLICY:
+                case UserInterface.BridgeTypes.ExternalLinkType.PRIVACYPOLICY:
                     World?.GetGameBrowser()?.ShowPrivacyPolicy();
                     break;
 
-                case BridgeTypes.ExternalLinkType.SURVEYMONKEY:
+                case UserInterface.BridgeTypes.ExternalLinkType.SURVEYMONKEY:
                     World?.GetGameBrowser()?.OpenSurveyMonkey();
                     break;
 
-                case BridgeTypes.ExternalLinkType.TERMSSOFUSE:
+                case UserInterface.BridgeTypes.ExternalLinkType.TERMSSOFUSE:
                     World?.GetGameBrowser()?.ShowTermsOfUse();
                     break;
             }

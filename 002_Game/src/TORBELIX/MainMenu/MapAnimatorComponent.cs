@@ -86,14 +86,14 @@ namespace TORBELIX.MainMenu
         /// <summary>
         /// Animations other than Open and Close are ignored.
         /// </summary>
-        private void MapAnim(BridgeTypes.MapAnimation animation)
+        private void MapAnim(UserInterface.BridgeTypes.MapAnimation animation)
         {
             switch (animation)
             {
-                case BridgeTypes.MapAnimation.Open:
+                case UserInterface.BridgeTypes.MapAnimation.Open:
                     Open();
                     break;
-                case BridgeTypes.MapAnimation.Close:
+                case UserInterface.BridgeTypes.MapAnimation.Close:
                     Close();
                     break;
             }

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Diagnostics;
-using UserInterface.AudioTypes;
+using static UserInterface.AudioTypes;
 using Game;
 using Ixtarex.Engine;
 using DBGame;

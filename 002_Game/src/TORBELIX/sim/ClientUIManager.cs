@@ -7,6 +7,7 @@ using Ixtarex.Aspects;
 using Ixtarex.Engine;
 using UserInterface;
 using UserInterface.BridgeTypes;
+using MessageData = UserInterface.BridgeTypes.MessageData;
 
 /// <summary>
 /// Synchronizes session game state with User Interface.

@@ -423,7 +423,7 @@ namespace TORBELIX.sim
                     {
                         var id = new DBGame.Notification.ID();
                         this.db.Find(DBGame.NotificationType.Warning, out id);
-                        var messageData = new BridgeTypes.MessageData()
+                        var messageData = new UserInterface.BridgeTypes.MessageData()
                         {
                             Config = this.db.Get(id),
                         };
@@ -547,7 +547,7 @@ namespace TORBELIX.sim
             var id = new DBGame.Notification.ID();
             this.db.Find(DBGame.NotificationType.RingStartMovingClient, out id);
             var notification = this.db.Get(id);
-            var messageData = new BridgeTypes.MessageData()
+            var messageData = new UserInterface.BridgeTypes.MessageData()
             {
                 Config = notification,
             };
@@ -579,7 +579,7 @@ namespace TORBELIX.sim
                     var id1 = new DBGame.Notification.ID();
                     this.db.Find(DBGame.NotificationType.HazardAreaIntroMessage1, out id1);
                     var notifiaction1 = this.db.Get(id1);
-                    var messageData1 = new BridgeTypes.MessageData()
+                    var messageData1 = new UserInterface.BridgeTypes.MessageData()
                     {
                         Config = notifiaction1,
                     };
@@ -593,7 +593,7 @@ namespace TORBELIX.sim
                     var id2 = new DBGame.Notification.ID();
                     this.db.Find(DBGame.NotificationType.HazardAreaIntroMessage2, out id2);
                     var notifiaction2 = this.db.Get(id2);
-                    var messageData2 = new BridgeTypes.MessageData()
+                    var messageData2 = new UserInterface.BridgeTypes.MessageData()
                     {
                         Config = notifiaction2,
                     };
@@ -607,7 +607,7 @@ namespace TORBELIX.sim
                     var id3 = new DBGame.Notification.ID();
                     this.db.Find(DBGame.NotificationType.HazardAreaIntroMessage3, out id3);
                     var notifiaction3 = this.db.Get(id3);
-                    var messageData3 = new BridgeTypes.MessageData()
+                    var messageData3 = new UserInterface.BridgeTypes.MessageData()
                     {
                         Config = notifiaction3,
                     };
