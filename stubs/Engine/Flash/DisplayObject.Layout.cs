@@ -2,7 +2,6 @@
 // object above its siblings, rectangles between coordinate spaces, bounds in another object's units
 // and the stage's viewport.
 using System;
-using System.Linq;
 using Ixtarex.Engine.UI.Flash.Geom;
 
 namespace Ixtarex.Engine.UI.Flash.Display
@@ -62,12 +61,6 @@ namespace Ixtarex.Engine.UI.Flash.Display
 
     public partial class MovieClip
     {
-        /// <summary>The label of the frame shown, or null when it has none.</summary>
-        public string CurrentFrameLabel
-        {
-            get { return CurrentLabels.FirstOrDefault(l => l.frame == CurrentFrame)?.name; }
-        }
-
         /// <summary>The woven classes' name for the token lookup of their base (see
         /// __ne3d4c169e652bd281002979e).</summary>
         protected static int __ExpandFastAccessData(Ixtarex.Aspects.FastTokenKey key, int level)
