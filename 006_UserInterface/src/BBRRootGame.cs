@@ -8,7 +8,6 @@ using Ixtarex.Casper;
 using Casper = Ixtarex.Casper;
 using UserInterface.Managers;
 using Game;
-using UserInterface.Trophies;
 
 namespace UserInterface
 {

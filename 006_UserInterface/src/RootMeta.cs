@@ -10,9 +10,7 @@ using Casper = Ixtarex.Casper;
 using Game;
 using UserInterface.Managers;
 using UserInterface.Menus;
-using S3D;
 using UserInterface.Permanent.Alert;
-using UserInterface.Scoreboard;
 using UserInterface.Permanent.Loading;
 
 namespace UserInterface

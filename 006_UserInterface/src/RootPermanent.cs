@@ -5,7 +5,6 @@ using Ixtarex.Engine;
 using Ixtarex.Engine.UI.Flash;
 using Ixtarex.Engine.UI.Flash.Display;
 
-using Author;
 using Casper = Ixtarex.Casper;
 using UI = Ixtarex.Engine.UI;
 
@@ -19,7 +18,6 @@ using UserInterface.Permanent.Freemium;
 using UserInterface.Permanent.Loading;
 using UserInterface.Permanent.Splash;
 
-using Sponsorship;
 
 
 

@@ -11,15 +11,9 @@ using Jeeves.ClientLib;
 using System;
 using UserInterface.Core.Navigation;
 using UserInterface.Menus.Shared;
-using UserInterface.Settings;
-using UserInterface.UserInterface.Casper;
-using static Battle;
-using static MainMenu;
-using static UserInterface.Utils.Constants;
 using Play;
 using System.Linq;
 using UserInterface.Menus.Shared.Interactive;
-using UserInterface.Menus.Shared.Other;
 using UserInterface.Core;
 
 namespace UserInterface

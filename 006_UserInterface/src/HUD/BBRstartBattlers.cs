@@ -5,9 +5,7 @@ using Game;
 using Ixtarex.Aspects;
 using Ixtarex.Engine.Managers;
 using Ixtarex.Engine.UI.Flash.Display;
-using UserInterface.Core.DataTransfer;
 using UserInterface.HUD.Messages;
-using UserInterface.Menus.MenuWidgets;
 using UserInterface.Menus.Shared;
 
 namespace UserInterface.HUD

@@ -7,18 +7,15 @@ namespace UserInterface.HUD
 	using Ixtarex.Engine.UI.Flash.Text;
 	using Ixtarex.Engine.UI.Flash.Utils;
 	using Ixtarex.Engine.UI.Flash.Events;
-	using Ixtarex.Engine.Graphics;
 	using Timer = Ixtarex.Engine.UI.Flash.Display.Timer;
 	using KeyboardEvent = Ixtarex.Engine.UI.Flash.Events.KeyboardEvent;
 	using GoTo = global::Ixtarex.Aspects.GoToAttribute;
 	using UserInterface.Menus.Shared;
 	using UserInterface.Shared;
-	using Blobs;
 	using DB;
 	using UserInterface.Menus.Shared.HUD;
-	using UserInterface.Menus.Carousel;
 	using UserInterface.Menus.Shared.Interactive;
-	using UserInterface.GameBridgeComponent;
+	using static UserInterface.GameBridgeComponent;
 	using System.Runtime.CompilerServices;
 
 	/// <summary>

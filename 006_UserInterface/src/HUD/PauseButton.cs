@@ -5,8 +5,6 @@ using Ixtarex.Aspects;
 using Ixtarex.Engine.UI.Flash;
 using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Engine.UI.Flash.Events;
-using SharedComponents.AssetManagement;
-using SharedComponents.Casper;
 using SharedComponents.UserInterface;
 using SharedComponents.UserInterface.Control;
 

@@ -3,7 +3,6 @@ using Ixtarex.Engine.UI.Flash;
 using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Engine.UI.Flash.Events;
 using SharedComponents.UserInterface.Control;
-using SharedComponents.Utils.Extensions;
 using Ixtarex.Aspects;
 
 namespace UserInterface.Tests

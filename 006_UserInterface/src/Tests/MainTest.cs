@@ -1,12 +1,9 @@
 using Ixtarex.Aspects;
-using Ixtarex.Engine.Gamepad;
+using static Ixtarex.Engine.Gamepad;
 using Ixtarex.Engine.UI.Flash;
 using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Engine.UI.Flash.Events;
-using SharedComponents.Utils;
-using SharedComponents.Utils.Extensions;
 using System;
-using UserInterface.Core.Input;
 using UserInterface.Core.Navigation;
 
 namespace UserInterface.Tests

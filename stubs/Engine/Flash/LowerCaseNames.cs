@@ -106,5 +106,7 @@ namespace Ixtarex.Engine.UI.Flash.Text
         public TextFormat getTextFormat() { return TextFormat; }
         public void setTextFormat(TextFormat format) { TextFormat = format; }
         public void appendText(string more) { Text = Text + more; }
+        public bool wordWrap { get; set; }
+        public bool embedFonts { get; set; }
     }
 }

@@ -1,5 +1,5 @@
 using System.Runtime.CompilerServices;
-using Ixtarex.Casper.Animation.Tween;
+using static Ixtarex.Casper.Animation.Tween;
 
 namespace UserInterface.Core.Config {
 	public class TweenAnimations {

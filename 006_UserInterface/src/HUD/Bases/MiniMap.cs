@@ -9,7 +9,6 @@ using Debug = Ixtarex.Engine.Debug;
 using Rectangle = Flash.Geom.Rectangle;
 using Game;
 #endif
-using UserInterface.Core.Menus.Shared.Interactive;
 
 namespace UserInterface.HUD.Bases
 {

@@ -8,7 +8,7 @@ using SharedComponents.UserInterface.Control;
 
 namespace UserInterface.HUD.Bases
 {
-    public class Runner : SimpleButton, UserInterface.Core.Config.IAnimateElement
+    public partial class Runner : SimpleButton, UserInterface.Core.Config.IAnimateElement
     {
         public MovieClip capIcon;
         public MovieClip capEdges;

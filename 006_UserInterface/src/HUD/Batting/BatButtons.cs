@@ -5,7 +5,7 @@ using Ixtarex.Aspects;
 using Ixtarex.Engine;
 using Ixtarex.Engine.UI.Flash;
 using Ixtarex.Engine.UI.Flash.Display;
-using UserInterface.GameBridgeComponent;
+using static UserInterface.GameBridgeComponent;
 
 namespace UserInterface.HUD.Batting
 {

@@ -4,7 +4,7 @@ using Ixtarex.Aspects;
 using Ixtarex.Engine;
 using Ixtarex.Engine.UI.Flash.Display;
 using Game;
-using UserInterface.GameBridgeComponent;
+using static UserInterface.GameBridgeComponent;
 
 namespace UserInterface.HUD.Batting
 {

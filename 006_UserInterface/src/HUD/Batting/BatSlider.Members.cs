@@ -16,6 +16,10 @@ namespace UserInterface.HUD.Batting
         {
         }
 
+        public void SetControlsPosition(float position, int orientation)
+        {
+        }
+
         public float UpdateSelectorPosition(TouchEventArgs touchEvent)
         {
             return default;

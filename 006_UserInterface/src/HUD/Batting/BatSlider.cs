@@ -3,7 +3,6 @@ using DB;
 using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Casper.Animation;
 using UserInterface.Events.ControlEvents;
-using SharedComponents.UserInterface.Animation;
 
 namespace UserInterface.HUD.Batting
 {

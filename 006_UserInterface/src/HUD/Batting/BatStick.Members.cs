@@ -1,9 +1,19 @@
+using Ixtarex.Engine.UI.Flash.Display;
 using System;
 
 namespace UserInterface.HUD.Batting
 {
     partial class BatStick
     {
+        public void SetControlsPosition(BatStick.InitialData initial, int orientation)
+        {
+        }
+
+        public void SetControlsPosition(TouchEventArgs touchEvent, bool value1, out ControlsPosition controlsPosition)
+        {
+            controlsPosition = default;
+        }
+
         public void SetSwipe(object up, Action swing, float swipeGap)
         {
         }

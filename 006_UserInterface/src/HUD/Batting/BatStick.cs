@@ -3,12 +3,11 @@ using DB;
 using UserInterface.Events.ControlEvents;
 using Ixtarex.Engine.UI.Flash.Display;
 using SharedComponents.UserInterface.Control;
-using UserInterface.GameBridgeComponent;
-using UserInterface.Utils;
+using static UserInterface.GameBridgeComponent;
+using static UserInterface.Utils;
 using Ixtarex.Casper.Animation;
 using Ixtarex.Engine.UI.Flash.Text;
 using Ixtarex.Util;
-using SharedComponents.UserInterface.Animation;
 
 namespace UserInterface.HUD.Batting
 {

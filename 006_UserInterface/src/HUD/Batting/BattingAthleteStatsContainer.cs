@@ -6,9 +6,8 @@ using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Engine.UI.Flash.Text;
 using UserInterface.Menus.Shared.Rooms;
 using SharedComponents.UserInterface.Control;
-using UserInterface.Utils;
+using static UserInterface.Utils;
 using UserInterface.HUD;
-using Lang;
 
 namespace UserInterface.HUD.Batting
 {

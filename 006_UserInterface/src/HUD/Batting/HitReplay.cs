@@ -1,5 +1,4 @@
 using System;
-using CurveEditor;
 using Game;
 #if MODULE_ENGINE_PRESENT
 using Ixtarex.Engine;

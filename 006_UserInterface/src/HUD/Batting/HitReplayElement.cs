@@ -2,7 +2,6 @@ using Game;
 using Ixtarex.Engine.UI.Flash;
 using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Engine.Math;
-using CurveEditor;
 
 namespace UserInterface.HUD.Batting
 {

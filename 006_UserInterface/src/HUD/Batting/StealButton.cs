@@ -1,4 +1,3 @@
-using DB.Data.Shared;
 using Game;
 #if MODULE_ENGINE_PRESENT
 using Ixtarex.Engine.UI.Flash;

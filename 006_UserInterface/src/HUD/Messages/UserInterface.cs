@@ -16,17 +16,12 @@ using Ixtarex.Casper.Display.Primitives.Geom;
 using Ixtarex.Casper.Resources;
 using Ixtarex.Casper.Threading;
 using Ixtarex.Casper.Threading.Impl;
-using Game.Framework;
 using Ixtarex.Casper.Utility;
-using MiniGames;
 using Game.Base;
 using Jeeves;
 using Newtonsoft.Json;
-using Avatar;
-using DB.CareerMode;
 using Game.Components;
 using Ixtarex.Aspects;
-using HUD;
 
 //---------------------------------------------------------------------------------------------------
 

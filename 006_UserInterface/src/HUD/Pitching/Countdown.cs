@@ -1,7 +1,6 @@
 using System;
 using Ixtarex.Engine.UI.Animation;
 using Ixtarex.Engine.UI.Flash.Display;
-using UserInterface.Menus.Shared.PinchPopups;
 
 namespace UserInterface.HUD.Pitching
 {

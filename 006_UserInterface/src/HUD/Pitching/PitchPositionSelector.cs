@@ -3,7 +3,6 @@ using System.Runtime.CompilerServices;
 using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Engine;
 using Ixtarex.Aspects;
-using Game.Game;
 using Ixtarex.Casper.Animation;
 
 namespace UserInterface.HUD.Pitching

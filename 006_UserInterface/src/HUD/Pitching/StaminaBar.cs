@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
-using Game.Match.Model.Components;
 using Ixtarex.Aspects;
 using Ixtarex.Casper;
 using Ixtarex.Casper.Animation;

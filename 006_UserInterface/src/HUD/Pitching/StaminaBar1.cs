@@ -1,4 +1,3 @@
-using Game.Game;
 using Ixtarex.Aspects;
 using Ixtarex.Casper.Compatibility.System.Data;
 using Ixtarex.Casper.Animation;

@@ -8,7 +8,6 @@ namespace UserInterface.HUD.Stats
 	using UserInterface.Menus.Shared;
 	using UserInterface.Menus.Shared.Interactive;
 	using UserInterface.Menus.Shared.Rooms;
-	using UserInterface.Trophy;
 	using GoTo = global::Ixtarex.Aspects.GoToAttribute;
 	using System.Runtime.CompilerServices;
 

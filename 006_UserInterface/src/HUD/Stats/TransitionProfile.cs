@@ -3,7 +3,6 @@ namespace UserInterface.HUD.Stats
 	using System.Collections;
 	using System.Collections.Generic;
 	using DB;
-	using Blobs;
 	using Ixtarex.Aspects;
 	using Ixtarex.Engine.UI.Flash.Display;
 	using Ixtarex.Engine.UI.Flash.Events;

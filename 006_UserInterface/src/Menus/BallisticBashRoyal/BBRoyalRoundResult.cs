@@ -3,8 +3,6 @@ using Ixtarex.Aspects;
 using Ixtarex.Engine.UI.Flash.Display;
 using System.Runtime.CompilerServices;
 using UserInterface.Core.Navigation;
-using UserInterface.Menus.GenericMenus;
-using UserInterface.Menus.MenuWidgets;
 using UserInterface.Menus.Shared;
 using UserInterface.Menus.Shared.Interactive;
 using Ixtarex.Engine.UI.Flash;

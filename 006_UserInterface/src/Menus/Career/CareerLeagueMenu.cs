@@ -14,19 +14,12 @@ using Ixtarex.Util;
 using UserInterface.Core;
 using UserInterface.Core.Navigation;
 using UserInterface.Menus.Customization;
-using UserInterface.Menus.Extra;
 using UserInterface.Menus.Main;
-using UserInterface.Menus.MatchResult;
 using UserInterface.Menus.Shared;
-using UserInterface.Menus.Shared.AchievementsMenu;
-using UserInterface.Menus.Shared.GemsRewardedMenu;
 using UserInterface.Menus.Shared.Interactive;
-using UserInterface.Menus.Shared.LevelUpAnimations;
 using UserInterface.Menus.Shared.Rooms;
-using UserInterface.Menus.Shared.Teams;
 using UserInterface.Menus.Shared.Tutorial;
 using UserInterface.Menus.Shared.UserProfile;
-using UserInterface.Menus.Store;
 using UserInterface.Menus.TeamStats;
 
 namespace UserInterface.Menus.Career

@@ -10,31 +10,20 @@ using Ixtarex.Casper.Interaction;
 using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Engine.UI.Flash.Events;
 using Ixtarex.Engine.UI.Flash.Text;
-using SharedComponents.UserInterface.ComponentEvents;
 using SharedComponents.UserInterface.Control;
-using UserInterface.Container;
-using UserInterface.Core.Menu;
 using UserInterface.Core.Navigation;
 using UserInterface.Events;
-using UserInterface.Internet;
-using UserInterface.Menus.Career.achievements;
 using UserInterface.Menus.Main;
 using UserInterface.Menus.Options;
 using UserInterface.Menus.Shared;
 using UserInterface.Menus.Shared.Interactive;
 using UserInterface.Menus.Shared.UserProfile;
-using UserInterface.Menus.Stadium;
 using UserInterface.Menus.TeamStats;
 using Ixtarex.Engine;
 using Ixtarex.Engine.UI.Flash.Sandbox;
 using Texture = Ixtarex.Engine.UI.Flash.Display.Texture;
-using UserInterface.Menus.Authentication;
-using APIProtocol;
-using UserInterface.Internet.IledComm;
 using UnityEngine;
-using UserInterface.Menus.Shared.UserProfile.Avatar;
 using UserInterface.Menus;
-using UserInterface.Menus.Shared.Back;
 
 namespace UserInterface.Menus.Career
 {

@@ -6,13 +6,10 @@ using Ixtarex.Engine.UI.Flash;
 using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Engine.UI.Flash.Text;
 using Ixtarex.Localization;
-using MainBridgeComponent;
 using UnityEngine;
 using UnityEngineDebug = UnityEngine.Debug;
-using UserInterface.AppSpecific;
 using UserInterface.Menus.Customization;
 using UserInterface.Menus.Shared.Rooms;
-using UserInterface.Menus.Shared.Teams;
 
 namespace UserInterface.Menus.Career
 {

@@ -1,11 +1,9 @@
 using DB;
 using Ixtarex.Engine;
 using Ixtarex.Engine.UI.Animation;
-using Ixtarex.Engine.UI.Data.List;
 using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Engine.UI.Flash.Text;
 using Ixtarex.Util;
-using SharedComponents.UserInterface.Components;
 using SharedComponents.UserInterface.Control;
 using System;
 using System.Collections.Generic;

@@ -2,11 +2,9 @@
 
 using System;
 using SharedComponents.UserInterface.Control;
-using SharedComponents.UserInterface.Navigation;
 using Ixtarex.Aspects;
 using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Engine.UI.Flash.Text;
-using UserInterface.Core.Input;
 using UserInterface.Menus.Shared.Interactive;
 using UserInterface.Menus.Shared.Tutorial;
 

@@ -10,7 +10,7 @@ namespace UserInterface.Menus.FTUE
     /// Career tutorial slides with Next, Skip and a page counter. CareerFTUEMenu handles the
     /// clicks.
     /// </summary>
-    public class CareerFTUE : MovieClip, IFastAccess
+    public partial class CareerFTUE : MovieClip, IFastAccess
     {
         public TabButton btnNext;
         public TabButton btnSkip;

@@ -4,8 +4,6 @@ using System;
 using Ixtarex.Aspects;
 using Ixtarex.Casper.Utility;
 using Ixtarex.Engine.UI.Flash.Display;
-using MainBridgeComponent.DataHandling;
-using UserInterface.Core.Input;
 using UserInterface.Core.Navigation;
 using UserInterface.Menus.Shared.Interactive;
 

@@ -2,7 +2,6 @@
 
 using System;
 using SharedComponents.UserInterface.Control;
-using SharedComponents.UserInterface.Navigation;
 using Ixtarex.Aspects;
 using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Engine.UI.Flash.Text;

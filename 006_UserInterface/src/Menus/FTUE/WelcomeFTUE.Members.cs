@@ -2,6 +2,16 @@ namespace UserInterface.Menus.FTUE
 {
     partial class WelcomeFTUE
     {
+        public string GetLocalizedText(string value0)
+        {
+            return default;
+        }
+
+        public string GetLocalizedText(string value0, object teamFlag, object teamName)
+        {
+            return default;
+        }
+
         public void Show()
         {
         }

@@ -9,6 +9,10 @@ namespace UserInterface.Menus.HRGameOver
 
         public event Action<ScrollPane> navigated;
 
+        public void Invalidate()
+        {
+        }
+
         public void SelectItem(object value0)
         {
         }

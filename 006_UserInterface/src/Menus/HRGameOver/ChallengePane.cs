@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 
 using Ixtarex.Casper.Interaction;
-using Ixtarex.Casper.Layout;
 using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Engine.UI.Flash.Text;
 using Ixtarex.Aspects;

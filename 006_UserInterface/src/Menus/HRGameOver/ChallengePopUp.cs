@@ -12,7 +12,7 @@ using Game;
 
 using SharedComponents.UserInterface.Control;
 
-using UserInterface.Menus.Common;
+using static UserInterface.Menus.Common;
 using UserInterface.Menus.Options;
 using UserInterface.Menus.Shared.Interactive;
 using UserInterface.Permanent.Common;

@@ -1,25 +1,20 @@
 namespace UserInterface.Menus.HomeRun
 {
 	using DB;
-	using DB.HomeRuns;
 	using Ixtarex.Aspects;
 	using Ixtarex.Engine.UI.Flash;
 	using Ixtarex.Engine.UI.Flash.Display;
 	using Ixtarex.Engine.UI.Flash.Events;
 	using Ixtarex.Engine.UI.Flash.Text;
-	using Ixtarex.Engine.Util;
 	using SharedComponents.UserInterface.Control;
 	using System;
 	using System.Collections.Generic;
 	using UserInterface;
 	using UserInterface.Core.Navigation;
-	using UserInterface.Games.Athletes;
-	using UserInterface.Localization;
 	using UserInterface.Menus.Customization;
 	using UserInterface.Menus.Shared;
 	using UserInterface.Menus.Shared.Cards;
 	using UserInterface.Menus.Shared.Interactive;
-	using UserInterface.Menus.Errors;
 
     /// <summary>
     /// Menu where the player picks an athlete. It switches between the athlete list, the uniform

@@ -1,23 +1,19 @@
 namespace UserInterface.Menus.HomeRun
 {
 	using DB;
-	using DB.HomeRuns;
 	using Ixtarex.Aspects;
 	using Ixtarex.Engine.UI.Flash;
 	using Ixtarex.Engine.UI.Flash.Display;
 	using Ixtarex.Engine.UI.Flash.Events;
 	using Ixtarex.Engine.UI.Flash.Text;
 	using Ixtarex.Engine.UI.Flash.Util;
-	using Ixtarex.Engine.Util;
 	using SharedComponents.UserInterface.Control;
 	using System;
 	using UserInterface;
 	using UserInterface.Core.Navigation;
-	using UserInterface.Localization;
 	using UserInterface.Menus.Shared;
 	using UserInterface.Menus.Shared.Cards;
 	using UserInterface.Menus.Shared.Interactive;
-	using UserInterface.Menus.Errors;
 	using System.Collections.Generic;
 
     /// <summary>

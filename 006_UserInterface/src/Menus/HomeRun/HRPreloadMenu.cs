@@ -3,7 +3,6 @@
 using System;
 using Ixtarex.Aspects;
 using Ixtarex.Engine.UI.Flash.Display;
-using UserInterface.Core.Input;
 using UserInterface.Core.Navigation;
 using UserInterface.Menus.Results;
 using UserInterface.Menus.Shared.Interactive;

@@ -1,26 +1,20 @@
 namespace UserInterface.Menus.HomeRun
 {
 	using DB;
-	using DB.HomeRuns;
 	using Ixtarex.Aspects;
 	using Ixtarex.Engine.UI.Flash;
 	using Ixtarex.Engine.UI.Flash.Display;
 	using Ixtarex.Engine.UI.Flash.Events;
 	using Ixtarex.Engine.UI.Flash.Text;
-	using Ixtarex.Engine.Util;
 	using SharedComponents.UserInterface.Control;
 	using System;
 	using System.Collections.Generic;
 	using UserInterface;
 	using UserInterface.Core.Navigation;
-	using UserInterface.Localization;
 	using UserInterface.Menus.Shared;
 	using UserInterface.Menus.Shared.Cards;
 	using UserInterface.Menus.Shared.Interactive;
 	using UserInterface.Menus.Results;
-	using UserInterface.Framework;
-    using UserInterface.Games.ModeSelection.HomeRun;
-    using UserInterface.Menus.Errors;
 
     /// <summary>
     /// Menu where the player picks a star athlete card. It derives from MenuPlus and also

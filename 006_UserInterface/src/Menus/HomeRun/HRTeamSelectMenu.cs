@@ -6,16 +6,11 @@ using System.Linq;
 using Ixtarex.Aspects;
 using Ixtarex.Casper.Utility;
 using Ixtarex.Engine.UI.Flash.Display;
-using UserInterface.Core.DLC;
-using UserInterface.Core.Input;
 using UserInterface.Core.Navigation;
 using UserInterface.Menus.Customization;
 using UserInterface.Menus.Shared;
-using UserInterface.Menus.Shared.BonusTypes;
 using UserInterface.Menus.Shared.Interactive;
 using UserInterface.Menus.Shared.PlayerInfo;
-using UserInterface.Menus.Shared.Services;
-using UserInterface.Menus.Shared.Tips;
 using UserInterface.Menus.Shared.UserProfile;
 
 #endregion

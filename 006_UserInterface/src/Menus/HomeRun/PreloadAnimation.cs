@@ -6,8 +6,6 @@ namespace UserInterface.Menus.HomeRun
 	using Ixtarex.Engine.UI.Flash.Events;
 	using Ixtarex.Engine.UI.Flash.Text;
 	using UserInterface;
-	using UserInterface.Games.ModeSelection.HomeRun;
-	using UserInterface.Localization;
 	using UserInterface.Menus.Shared.Cards;
 	using System.Collections.Generic;
 

@@ -1,7 +1,6 @@
 using Ixtarex.Aspects;
 using Ixtarex.Engine.UI.Flash.Display;
 using UserInterface.Menus.Shared.Interactive;
-using SharedComponents.DB;
 
 namespace UserInterface.Menus.Main
 {
@@ -9,7 +8,7 @@ namespace UserInterface.Menus.Main
     /// Career panel with the training and strategy buttons, the report tab, the training point
     /// display and the star progress.
     /// </summary>
-    public class CareerOptions : MovieClip, IFastAccess
+    public partial class CareerOptions : MovieClip, IFastAccess
     {
         public SubMenuCareerButton btnTraining;
         public TabButton btnReport;

@@ -3,7 +3,6 @@ using Ixtarex.Engine;
 using Ixtarex.Engine.LocIds;
 using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Engine.UI.Flash.Text;
-using SharedComponents.UserInterface.Extensions;
 using UserInterface.Menus.Shared.Rooms;
 
 

@@ -1,10 +1,18 @@
+using System;
+
 namespace UserInterface.Menus.Main
 {
     partial class GoalsContainer
     {
+        public void PlayAnimation(object hIDE_ANIMATION, Action value1)
+        {
+        }
+
         public void PlayVisibility(bool active, int value1, bool value2)
         {
         }
+
+        public object HIDE_ANIMATION { get; set; }
 
         public GoalsContainer.ButtonData _button { get; set; }
 

@@ -1,6 +1,5 @@
 using Ixtarex.Aspects;
 using Ixtarex.Engine.UI.Flash.Display;
-using UserInterface.Menus.Shared.General.CareerChallenges;
 
 namespace UserInterface.Menus.Main
 {

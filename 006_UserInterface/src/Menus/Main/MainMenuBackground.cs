@@ -1,7 +1,6 @@
 using Ixtarex.Engine;
 using Ixtarex.Engine.LocIds;
 using SharedComponents;
-using SharedComponents.Simulation;
 using Ixtarex.Aspects;
 using Ixtarex.Engine.UI;
 using Ixtarex.Engine.UI.Flash;
@@ -9,15 +8,7 @@ using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Engine.UI.Flash.Events;
 using Ixtarex.Engine.UI.Flash.Text;
 using Ixtarex.Engine.Math;
-using SharedComponents.Analytics;
-using SharedComponents.Utils;
-using SharedComponents.UserInterface.Extensions;
 using SharedComponents.UserInterface.Control;
-using SharedComponents.Character;
-using SharedComponents.Casper;
-using SharedComponents.DB;
-using GameCore.DB;
-using SharedComponents.Index;
 
 
 namespace UserInterface.Menus.Main

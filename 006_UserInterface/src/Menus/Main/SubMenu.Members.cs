@@ -138,7 +138,12 @@ namespace UserInterface.Menus.Main
 
                 public class BarData
                 {
-                    public object _currentBar { get; set; }
+                    public SubMenu.MetersData.AccuracyBarData.BarData.CurrentBarData _currentBar { get; set; }
+
+                    public class CurrentBarData
+                    {
+                        public bool _visible { get; set; }
+                    }
                 }
             }
 
@@ -148,7 +153,12 @@ namespace UserInterface.Menus.Main
 
                 public class BarData
                 {
-                    public object _currentBar { get; set; }
+                    public SubMenu.MetersData.MeleeBarData.BarData.CurrentBarData _currentBar { get; set; }
+
+                    public class CurrentBarData
+                    {
+                        public bool _visible { get; set; }
+                    }
                 }
             }
 
@@ -183,7 +193,12 @@ namespace UserInterface.Menus.Main
 
                 public class BarData
                 {
-                    public object _currentBar { get; set; }
+                    public SubMenu.MetersData.PowerBarData.BarData.CurrentBarData _currentBar { get; set; }
+
+                    public class CurrentBarData
+                    {
+                        public bool _visible { get; set; }
+                    }
                 }
             }
 
@@ -193,7 +208,12 @@ namespace UserInterface.Menus.Main
 
                 public class BarData
                 {
-                    public object _currentBar { get; set; }
+                    public SubMenu.MetersData.SpeedBarData.BarData.CurrentBarData _currentBar { get; set; }
+
+                    public class CurrentBarData
+                    {
+                        public bool _visible { get; set; }
+                    }
                 }
             }
 
@@ -203,7 +223,12 @@ namespace UserInterface.Menus.Main
 
                 public class BarData
                 {
-                    public object _currentBar { get; set; }
+                    public SubMenu.MetersData.StaminaBarData.BarData.CurrentBarData _currentBar { get; set; }
+
+                    public class CurrentBarData
+                    {
+                        public bool _visible { get; set; }
+                    }
                 }
             }
 
@@ -213,7 +238,12 @@ namespace UserInterface.Menus.Main
 
                 public class BarData
                 {
-                    public object _currentBar { get; set; }
+                    public SubMenu.MetersData.TrainingBarData.BarData.CurrentBarData _currentBar { get; set; }
+
+                    public class CurrentBarData
+                    {
+                        public bool _visible { get; set; }
+                    }
                 }
             }
         }

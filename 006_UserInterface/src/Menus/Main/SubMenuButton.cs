@@ -8,16 +8,7 @@ using Ixtarex.Engine.UI.Flash.Events;
 using Ixtarex.Engine.UI.Flash.Text;
 using Ixtarex.Engine.Math;
 using SharedComponents;
-using SharedComponents.Analytics;
-using SharedComponents.Utils;
-using SharedComponents.UserInterface.Extensions;
 using SharedComponents.UserInterface.Control;
-using SharedComponents.Character;
-using SharedComponents.Casper;
-using SharedComponents.DB;
-using GameCore.DB;
-using SharedComponents.Index;
-using SharedComponents.OnlineServices;
 
 
 namespace UserInterface.Menus.Main

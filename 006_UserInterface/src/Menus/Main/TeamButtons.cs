@@ -1,4 +1,3 @@
-using Core;
 using DB;
 using Game;
 using Ixtarex.Aspects;

@@ -10,8 +10,7 @@ using System;
 using System.Collections.Generic;
 using UserInterface.Core;
 using UserInterface.Core.Navigation;
-using UserInterface.Core.Resource;
-using UserInterface.Core.Utils;
+using static UserInterface.Core.Utils;
 using UserInterface.Menus.Shared.Interactive;
 namespace UserInterface.Menus.MatchMaking
 {

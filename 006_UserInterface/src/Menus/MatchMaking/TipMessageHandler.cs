@@ -1,5 +1,3 @@
-using Core.Event;
-using Core.Settings;
 using DB;
 using Ixtarex.Aspects;
 using Ixtarex.Engine.UI.Flash.Display;

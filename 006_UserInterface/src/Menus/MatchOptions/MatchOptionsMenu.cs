@@ -8,7 +8,6 @@ using System;
 using System.Collections.Generic;
 using UserInterface.Core;
 using UserInterface.Core.Navigation;
-using UserInterface.Core.Resource;
 using UserInterface.Menus.Main;
 using UserInterface.Menus.Shared;
 using UserInterface.Menus.Shared.Interactive;

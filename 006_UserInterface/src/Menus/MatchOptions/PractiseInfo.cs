@@ -12,7 +12,6 @@ using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Engine.UI.Flash.Text;
 
 using UserInterface.Core.Animation.Transitions;
-using UserInterface.Core.Audio;
 using UserInterface.Menus.Shared.Interactive;
 using ImageUtils = SharedComponents.UserInterface.ImageUtils;
 

@@ -2,7 +2,6 @@ using DB;
 using Ixtarex.Aspects;
 using Ixtarex.Casper.Display;
 using Ixtarex.Casper.Text;
-using Ixtarex.Engine.UI.Data.List;
 using System.Collections.Generic;
 namespace UserInterface.Menus.Options
 {

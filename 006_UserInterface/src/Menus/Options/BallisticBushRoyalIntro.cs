@@ -1,17 +1,12 @@
-using Assets.Scripts.PhoneUI;
 using Ixtarex.EventDispatching;
 using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Engine.UI.Flash.Text;
 using Ixtarex.Util;
 using SharedComponents;
 using SharedComponents.Localization;
-using SharedComponents.Managers;
-using UI;
-using TK.SharedComponents.Time;
 using UserInterface.Core;
 using UserInterface.Menus.Main;
 using UserInterface.Menus.Options;
-using Isolates;
 using Game;
 using Event = Ixtarex.EventDispatching.Event;
 

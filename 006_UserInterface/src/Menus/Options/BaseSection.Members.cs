@@ -92,24 +92,79 @@ namespace UserInterface.Menus.Options
 
                 public BaseSection.Game__Data.GLOBEData.PlayerPrefsData PlayerPrefs { get; set; }
 
-                public object PlayerProfile { get; set; }
+                public BaseSection.Game__Data.GLOBEData.PlayerProfileData PlayerProfile { get; set; }
 
-                public object ProfileManager { get; set; }
+                public BaseSection.Game__Data.GLOBEData.ProfileManagerData ProfileManager { get; set; }
 
-                public object Settings { get; set; }
+                public BaseSection.Game__Data.GLOBEData.SettingsData Settings { get; set; }
 
                 public BaseSection.Game__Data.GLOBEData.SoundIdData SoundId { get; set; }
 
-                public object UIGameLogic { get; set; }
+                public BaseSection.Game__Data.GLOBEData.UIGameLogicData UIGameLogic { get; set; }
 
                 public class PlayerPrefsData
                 {
                     public object Language { get; set; }
                 }
 
+                public class PlayerProfileData
+                {
+                    public BaseSection.Game__Data.GLOBEData.PlayerProfileData.LoginInfoData LoginInfo { get; set; }
+
+                    public BaseSection.Game__Data.GLOBEData.PlayerProfileData.PlayerInventoryData PlayerInventory { get; set; }
+
+                    public class LoginInfoData
+                    {
+                        public int BBR_Streak { get; set; }
+                    }
+
+                    public class PlayerInventoryData
+                    {
+                        public object UnlockedCoaches { get; set; }
+                    }
+                }
+
+                public class ProfileManagerData
+                {
+                    public bool IsActiveProfileThin()
+                    {
+                        return default;
+                    }
+                }
+
+                public class SettingsData
+                {
+                    public object DataCollection { get; set; }
+
+                    public string FxInitialVolume { get; set; }
+
+                    public object Haptic { get; set; }
+
+                    public int Language { get; set; }
+
+                    public string MusicInitialVolume { get; set; }
+
+                    public object ShowEmotes { get; set; }
+
+                    public object Subtitles { get; set; }
+
+                    public object VoiceChat { get; set; }
+
+                    public string VoiceChatVolume { get; set; }
+
+                    public string VoiceInitialVolume { get; set; }
+                }
+
                 public class SoundIdData
                 {
                     public object SOUND_INTERFACE_YES { get; set; }
+                }
+
+                public class UIGameLogicData
+                {
+                    public void SetControlMode(object aUTO)
+                    {
+                    }
                 }
             }
         }

@@ -8,12 +8,10 @@ using UserInterface.Menus.Shared.Settings;
 using UserInterface.Core;
 using Ixtarex.Casper.Interaction;
 using Ixtarex.Engine.Collections;
-using Ixtarex.Engine.Graphics;
 using Ixtarex.Engine.Math.Geom;
 using Ixtarex.Engine.UI;
 using Ixtarex.Engine.UI.Flash.Filters;
 using GlassHUD = Game.GlassHUD;
-using Isolates;
 using Ixtarex.Engine.UI.Flash.Geom;
 using Event = Ixtarex.EventDispatching.Event;
 
@@ -60,8 +58,8 @@ namespace UserInterface.Menus.Options
                 base.Height = value - BOTTOM_PADDING;
                 // The divider and the data-collection toggle are shown only when the requested
                 // value equals the height read back from the base after the assignment.
-                dividerDataCollection.visibile = value == base.Height;
-                btnDataCollection.visibile = value == base.Height;
+                dividerDataCollection.visible = value == base.Height;
+                btnDataCollection.visible = value == base.Height;
             }
         }
 

@@ -5,7 +5,6 @@ using Ixtarex.Engine.UI.Flash.Text;
 using SharedComponents; 
 using Ixtarex.Casper.Interaction;
 using Ixtarex.Engine.Collections;
-using Ixtarex.Engine.Graphics;
 using Ixtarex.Engine.Math.Geom;
 using Ixtarex.Engine.UI;
 using Ixtarex.Engine.UI.Flash.Filters;

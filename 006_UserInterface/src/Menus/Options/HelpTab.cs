@@ -1,9 +1,6 @@
-using Common;
 using Ixtarex.Aspects;
 using Ixtarex.Engine.UI.Flash.Events;
-using Ixtarex.Engine.UI.Flash.System;
 using SharedComponents.UserInterface.Control;
-using SharedComponents.UserInterface.Menu;
 
 namespace UserInterface.Menus.Options {
 	public partial class HelpTab : TabAudioButton, IFastAccess {

@@ -1,22 +1,15 @@
-using Assets.Scripts.PhoneUI;
 using Ixtarex.EventDispatching;
 using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Engine.UI.Flash.Text;
-using Game.Gaming.UI;
 using SharedComponents.Localization;
 using SharedComponents.UserInterface.Control;
 using UserInterface.Menus.Shared.Tutorial;
 using UserInterface.Menus.Shared.Interactive;
-using Game.UI;
-using Game.UI.Data;
 using Ixtarex.Engine.Collections;
-using Ixtarex.Engine.Graphics;
 using Ixtarex.Engine.Math.Geom;
 using Ixtarex.Engine.UI;
 using Ixtarex.Engine.UI.Flash.Filters;
 using GlassHUD = Game.GlassHUD;
-using Isolates;
-using UI;
 using Ixtarex.Engine.UI.Flash.Geom;
 using Event = Ixtarex.EventDispatching.Event;
 

@@ -1,4 +1,3 @@
-using SharedComponents.Cards;
 using System.Runtime.CompilerServices;
 
 namespace UserInterface.Menus.Options

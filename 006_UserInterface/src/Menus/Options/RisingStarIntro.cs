@@ -1,19 +1,13 @@
-using Assets.Scripts.PhoneUI;
 using Ixtarex.EventDispatching;
 using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Engine.UI.Flash.Text;
 using Ixtarex.Util;
 using SharedComponents;
 using SharedComponents.Localization;
-using SharedComponents.Managers;
-using TK.SharedComponents.Time;
 using UserInterface.Core;
 using UserInterface.Menus.Main;
 using Game;
-using UserInterface.Core.Screen;
 using UserInterface.Menus.Shared.Cards;
-using Isolates;
-using UI;
 using Event = Ixtarex.EventDispatching.Event;
 
 namespace UserInterface.Menus.Options

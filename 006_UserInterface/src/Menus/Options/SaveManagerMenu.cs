@@ -1,27 +1,22 @@
 using System;
 using System.Collections.Generic;
 using System.Timers;
-using Assets.Scripts.PhoneUI;
-using DataModel;
 using Game;
 using Ixtarex.EventDispatching;
 using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Engine.UI.Flash.Text;
 using SharedComponents;
 using SharedComponents.Localization;
-using SharedComponents.Managers;
 using SharedComponents.UserInterface.Control;
 using UserInterface.Menus.Shared;
 using UserInterface.Core.Navigation;
 using UserInterface.Menus.Main;
 using UserInterface.Menus.Shared.Floats;
 using UserInterface.Menus.Shared.Interactive;
-using UserInterface.Menus.Shared.Menus;
 using Ixtarex.Aspects;
 using Ixtarex.Engine.NativeServices;
 using Ixtarex.Extensions;
 using Service = Game.Service;
-using UserInterface.Core.Screen;
 using Event = Ixtarex.EventDispatching.Event;
 using LocId = Ixtarex.Engine.LocId;
 
@@ -94,7 +89,7 @@ namespace UserInterface.Menus.Options
             saveManagerBg.height = height;
 
             // The slanted left background stays hidden at every size.
-            _slantsLeftBackground.visibile = false;
+            _slantsLeftBackground.visible = false;
         }
 
         [Ixtarex.Aspects.Translate]
@@ -178,8 +173,8 @@ namespace UserInterface.Menus.Options
                     if (_params.saveManagerOption == SaveManagerOptions.FORCE_LOCK)
                     {
                         saveSlot_1.gotoAndStop(2);
-                        saveSlot_2.visibile = false;
-                        saveSlot_3.visibile = false;
+                        saveSlot_2.visible = false;
+                        saveSlot_3.visible = false;
                         ControllerSelectedSlot(0);
                     }
 
@@ -195,14 +190,14 @@ namespace UserInterface.Menus.Options
             switch (_params.status)
             {
                 case UserStatus.LOGGED:
-                    saveSlot_1.visibile = true;
-                    saveSlot_2.visibile = true;
-                    saveSlot_3.visibile = true;
+                    saveSlot_1.visible = true;
+                    saveSlot_2.visible = true;
+                    saveSlot_3.visible = true;
                     break;
                 case UserStatus.GUEST:
                 default:
-                    saveSlot_2.visibile = false;
-                    saveSlot_3.visibile = false;
+                    saveSlot_2.visible = false;
+                    saveSlot_3.visible = false;
                     break;
             }
         }

@@ -1,9 +1,6 @@
-using Assets.Scripts.PhoneUI;
-using DataModel;
 using Game;
 using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Engine.UI.Flash.Text;
-using SharedComponents.Managers;
 using UserInterface.Core;
 using UserInterface.Menus.Shared.Interactive;
 using Ixtarex.Aspects;

@@ -1,5 +1,4 @@
 using SharedComponents.Localization;
-using SharedComponents.Managers;
 using Ixtarex.Util;
 using Ixtarex.Aspects;
 using Ixtarex.Engine.Math.Geom;

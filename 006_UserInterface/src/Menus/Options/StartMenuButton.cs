@@ -3,7 +3,6 @@ using Ixtarex.Engine.UI.Flash.Display;
 using SharedComponents.UserInterface.Control;
 using UserInterface.Core;
 using SharedComponents;
-using UI;
 using UserInterface.Menus.Main;
 using Ixtarex.Engine.UI.Flash.Geom;
 using Event = Ixtarex.EventDispatching.Event;

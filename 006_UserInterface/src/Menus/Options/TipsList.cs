@@ -1,11 +1,9 @@
-using Data;
 using DB;
 using Ixtarex.Aspects;
 using Ixtarex.Casper.Display;
 using Ixtarex.Engine.UI.Flash.Events;
 using System.Collections.Generic;
 using UserInterface.Menus.Shared.Goals;
-using Utils;
 namespace UserInterface.Menus.Options
 {
 	public partial class TipsList : DisplayList<TipsPanel>, IFastAccess

@@ -1,6 +1,5 @@
 using Ixtarex.Casper.Cluster;
 using Ixtarex.Engine;
-using UserInterface.Menus.Options.Windows;
 using UserInterface.Menus.Shared;
 using System.Runtime.CompilerServices;
 

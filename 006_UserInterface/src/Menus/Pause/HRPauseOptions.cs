@@ -6,12 +6,10 @@ using Ixtarex.Engine.UI.Flash.Display.Filters;
 using Ixtarex.Engine.UI.Flash.Text;
 using Ixtarex.Game.Base;
 using Ixtarex.Util;
-using UserInterface.Core.Animations;
 using UserInterface.Core.Navigation;
 using UserInterface.Menus.Options;
 using UserInterface.Menus.Shared;
 using UserInterface.Menus.Shared.Interactive;
-using UserInterface.Menus.StateMachine;
 
 namespace UserInterface.Menus.Pause
 {

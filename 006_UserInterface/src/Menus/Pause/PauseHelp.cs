@@ -4,10 +4,6 @@ namespace UserInterface.Menus.Pause
     using Ixtarex.Engine.Library;
     using Ixtarex.Engine.UI.Flash.Display;
     using Ixtarex.Engine.UI.Flash.Text;
-    using Menus.Options;
-    using Menus.Shared.Interactive;
-    using Menus.Shared.LocalizeKeys;
-    using Menus.Shared.Tutorial;
     using SharedComponents.UserInterface.Control;
 
     public class PauseHelp : BaseSection

@@ -1,9 +1,5 @@
 namespace UserInterface.Menus.Pause
 {
-    using Achievements.Buttons;
-    using Analytics;
-    using Canvas;
-    using Core.Navigation;
     using Game;
     using Ixtarex.Casper.Animation;
     using Ixtarex.Casper.Session;
@@ -12,13 +8,7 @@ namespace UserInterface.Menus.Pause
     using Ixtarex.Engine.Library;
     using Ixtarex.Engine.UI.Flash.Display;
     using Ixtarex.Engine.UI.Flash.Text;
-    using Hud;
-    using Menus.Shared.Interactive;
-    using Menus.Shared.LocalizeKeys;
-    using Menus.Shared.Shared_Movieclips;
-    using MoreRich;
     using System;
-    using BBR.Achievements;
 
     /// <summary>
     /// Owns every pause section and tracks the active one in currentState.

@@ -3,9 +3,6 @@ namespace UserInterface.Menus.Pause
     using Interaction = Ixtarex.Casper.Interaction;
     using Ixtarex.Engine.Library;
     using Ixtarex.Engine.UI.Flash.Text;
-    using Menus.Options;
-    using Menus.Shared.Interactive;
-    using Menus.Shared.LocalizeKeys;
 
     /// <summary>
     /// Top-level options list with settings, help, quit and tips buttons and a back button.

@@ -4,11 +4,6 @@ namespace UserInterface.Menus.Pause
     using Game;
     using Ixtarex.Engine.Library;
     using Ixtarex.Engine.UI.Flash.Text;
-    using Menus.Options;
-    using Menus.Settings;
-    using Menus.Shared.Interactive;
-    using Menus.Shared.LocalizeKeys;
-    using Menus.Shared.Settings;
 
     /// <summary>
     /// Audio and feedback settings, with four toggles and four volume sliders. The voice-chat

@@ -10,11 +10,6 @@ namespace UserInterface.Menus.Pause
     using Ixtarex.Engine.UI.Flash.Text;
     using Ixtarex.StringExtensions;
     using Ixtarex.Util;
-    using MatchResults;
-    using Menus.Options;
-    using Menus.Shared.Interactive;
-    using Menus.Shared.LocalizeKeys;
-    using MoreRich;
     using Newtonsoft.Json;
     using SharedComponents;
     using SharedComponents.UserInterface.Control;

@@ -15,7 +15,6 @@ using UserInterface.Core.Navigation;
 using UserInterface.Menus.Options;
 using UserInterface.Menus.Shared;
 using UserInterface.Menus.Shared.Settings;
-using UserInterface.Navigation.Utils;
 using UserInterface.Tools;
 
 namespace UserInterface.Menus.Perks

@@ -1,14 +1,11 @@
 using DB;
-using GameServices;
 using System;
 using System.Collections.Generic;
 using Ixtarex.Engine.Math;
 using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Engine.UI.Flash.Text;
 using UserInterface.Core.Navigation;
-using UserInterface.Menus.Dealer;
 using UserInterface.Menus.Shared;
-using UserInterface.MyTeam.Menus.AvatarPopUp;
 
 namespace UserInterface.Menus.Quest
 {

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using GameServices;
 using DB;
 using Ixtarex.Engine.UI.Flash.Display;
 

@@ -1,6 +1,5 @@
 using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Engine.UI.Flash.Text;
-using GameServices;
 
 namespace UserInterface.Menus.Quest
 {

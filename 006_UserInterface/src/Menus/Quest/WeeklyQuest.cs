@@ -1,6 +1,4 @@
 using DB;
-using Core;
-using GameServices;
 using Ixtarex.Engine.UI.Flash.Display;
 
 namespace UserInterface.Menus.Quest

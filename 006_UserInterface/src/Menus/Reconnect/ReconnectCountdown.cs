@@ -1,7 +1,6 @@
 using Ixtarex.Engine.UI.Animation;
 using Ixtarex.Engine.UI.Flash.Display;
 using System;
-using UserInterface.Menus.PlayMenus.PregamePanels;
 
 namespace UserInterface.Menus.Reconnect
 {

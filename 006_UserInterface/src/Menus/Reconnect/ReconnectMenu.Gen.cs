@@ -1,6 +1,5 @@
 using Ixtarex.Casper.Display;
 using Ixtarex.Engine.UI.Flash.Display;
-using Mortal.Core;
 using UserInterface.Core;
 using UserInterface.Core.Navigation;
 using UserInterface.Menus.Shared.Interactive;
@@ -10,10 +9,7 @@ using System.Runtime.CompilerServices;
 using Ixtarex.Aspects;
 using Ixtarex.Engine.UI.Flash.Text;
 using Game;
-using UserInterface.Core.Tweens;
 using UserInterface.Menus.Options;
-using Core.Managers;
-using UserInterface.Core.ContentCreator;
 using Ixtarex.Engine.Engine.Utilities;
 namespace UserInterface.Menus.Reconnect
 {

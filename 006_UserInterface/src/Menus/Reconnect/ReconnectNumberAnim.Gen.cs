@@ -4,9 +4,6 @@ using Ixtarex.Aspects;
 using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Engine.UI.Flash.Text;
 using Game;
-using UserInterface.Core.Tweens;
-using Core.Managers;
-using UserInterface.Core.ContentCreator;
 using Ixtarex.Engine.Engine.Utilities;
 namespace UserInterface.Menus.Reconnect
 {

@@ -6,9 +6,7 @@ using Ixtarex.Engine.UI.Flash.Text;
 using Ixtarex.Casper;
 using Game;
 using UserInterface.Menus.Options;
-using Core.Managers;
 using UserInterface.Menus.Shared.Interactive;
-using UserInterface.Core.ContentCreator;
 using Ixtarex.Engine.Engine.Utilities;
 namespace UserInterface.Menus.Reconnect
 {

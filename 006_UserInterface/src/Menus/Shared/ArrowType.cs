@@ -1,7 +1,5 @@
-using Ixtarex.Casper.Config;
 using Ixtarex.Engine.UI.Controls;
 using UserInterface.Menus.Customization;
-using UserInterface.Menus.Customization.CareerCustomization;
 using UserInterface.Menus.Main;
 using UserInterface.Menus.Options;
 using UserInterface.Menus.Quest;

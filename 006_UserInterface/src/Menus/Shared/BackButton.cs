@@ -1,9 +1,7 @@
 using Ixtarex.Casper;
 using Ixtarex.Casper.Interaction;
 using Ixtarex.Engine.UI.Flash.Display;
-using SharedComponents.Audio;
 using SharedComponents.UserInterface.Control;
-using SharedComponents.UserInterface.Screens;
 
 namespace UserInterface.Menus.Shared
 {

@@ -1,6 +1,4 @@
 using Ixtarex.Engine;
-using Ixtarex.Engine.Graphics;
-using Ixtarex.Engine.Graphics.Controllers;
 using Ixtarex.Engine.UI.Flash.Media;
 using Ixtarex.Engine.Utility;
 using System;

@@ -5,7 +5,6 @@ using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Engine.UI.Flash.Text;
 using UserInterface.Controls;
 using UserInterface.Controls.SimplifiedScrolls;
-using UserInterface.Controls.UserInterface.Model.Data.ObjectModels;
 using UserInterface.Menus.Shared;
 
 namespace UserInterface.Menus.Strategy

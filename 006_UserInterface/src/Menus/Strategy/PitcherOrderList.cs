@@ -2,8 +2,6 @@ using System.Runtime.CompilerServices;
 using Ixtarex.Aspects;
 using UserInterface.Core;
 using UserInterface.Core.Animation;
-using UserInterface.Core.Localization;
-using UserInterface.Core.SFX;
 using UserInterface.Menus.Shared.Rooms;
 using Ixtarex.Util.Time;
 

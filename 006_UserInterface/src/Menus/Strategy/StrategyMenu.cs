@@ -17,14 +17,11 @@ using Ixtarex.Sports.Common.Protocol;
 using Ixtarex.Sports.Framework.Locale;
 using SharedComponents.Localization;
 using SharedComponents.UserInterface.Control;
-using SharedComponents.UserInterface.Feedback;
 using System;
 using System.Runtime.CompilerServices;
 using UserInterface.Controls;
-using UserInterface.Controls.ScrollingLists.AthleteList;
 using UserInterface.Core;
 using UserInterface.Core.Navigation;
-using UserInterface.Core.UserInterface.Model.Data;
 using UserInterface.Menus.Shared;
 using UserInterface.Menus.Shared.Rooms;
 

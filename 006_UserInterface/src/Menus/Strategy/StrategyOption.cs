@@ -2,7 +2,6 @@ using Ixtarex.Casper;
 using Ixtarex.Casper.Animation;
 using Ixtarex.Engine;
 using Ixtarex.Engine.Assets.Sounds;
-using Ixtarex.Engine.Graphics;
 using Ixtarex.Engine.UI.Flash;
 using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Engine.UI.Flash.Text;

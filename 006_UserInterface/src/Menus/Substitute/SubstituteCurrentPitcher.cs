@@ -1,23 +1,18 @@
 using Ixtarex.Aspects;
 using UnityComponent = UnityEngine.Component;
 
-using UserInterface.Utils.Texture;
 using UserInterface.Menus.Shared.Rooms;
 using System.Runtime.CompilerServices;
 using UnityEngine;
 using UserInterface.HUD.Stats;
 using UserInterface.Menus.Shared.HUD;
-using UserInterface.Menus.Stadium;
 using Game;
 using Ixtarex.Casper;
 using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Engine.UI.Flash.Text;
-using UserInterface.Rooms.Stadium;
 
 namespace UserInterface.Menus.Substitute
 {
-    using SharedComponents.UserInterface.Animation;
-    using SharedComponents.UserInterface.Loader;
     using TextLoader = SharedComponents.UserInterface.Loader.StringTextureLoader;
 
     public partial class SubstituteCurrentPitcher : MovieClip

@@ -1,25 +1,20 @@
 using Ixtarex.Aspects;
 using UnityComponent = UnityEngine.Component;
-using UserInterface.Utils.Texture;
 using UserInterface.Menus.Shared.Rooms;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using UnityEngine;
 using UserInterface.HUD.Stats;
 using UserInterface.Menus.Shared.HUD;
-using UserInterface.Menus.Stadium;
 using Game;
 using Ixtarex.Casper;
 using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Engine.UI.Flash.Text;
-using UserInterface.Rooms.Stadium;
 using Ixtarex.Engine.Math.Flash;
 using Ixtarex.Engine.Model;
 
 namespace UserInterface.Menus.Substitute
 {
-    using SharedComponents.UserInterface.Animation;
-    using SharedComponents.UserInterface.Loader;
     using TextLoader = SharedComponents.UserInterface.Loader.StringTextureLoader;
 
     public partial class SubstituteCurrentPitcherStats : MovieClip

@@ -8,15 +8,11 @@ using System.Collections.Generic;
 using UnityEngine;
 using UserInterface.Menus.Shared;
 using UserInterface.Menus.Shared.Rooms;
-using UserInterface.Menus.Misc;
-using UserInterface.Utils;
+using static UserInterface.Utils;
 using System.Linq;
 using Ixtarex.Engine.Tweening;
-using UserInterface.Core.Input;
-using UserInterface.Core.Input.Touch;
 using Game;
 using UserInterface.HUD.Pitching;
-using UserInterface.Menus.Shared.Popups;
 using Ixtarex.Casper;
 using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Engine.UI.Flash.Events;
@@ -26,7 +22,6 @@ using UserInterface.Core.Navigation;
 namespace UserInterface.Menus.Substitute
 {
     using SharedComponents;
-    using SharedComponents.Tween;
 
     public partial class SubstituteMenu : MenuPlus
     {

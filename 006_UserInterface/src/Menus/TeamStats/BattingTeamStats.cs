@@ -1,11 +1,9 @@
 namespace UserInterface.Menus.TeamStats
 {
-    using Core.Audio;
-    using Core.Navigation;
     using Game;
     using global::UserInterface.Core.Game.Enums;
     using global::UserInterface.Core.UserData.Enums;
-    using global::UserInterface.Menus.Common;
+    using static global::UserInterface.Menus.Common;
     using global::UserInterface.Menus.Options;
     using global::UserInterface.Menus.Shared.Elements;
     using Ixtarex.Aspects;

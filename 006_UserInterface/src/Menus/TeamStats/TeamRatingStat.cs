@@ -1,6 +1,5 @@
 namespace UserInterface.Menus.TeamStats
 {
-    using Core.Data.Progression;
     using Game;
     using Ixtarex.Aspects;
     using Ixtarex.Engine.UI.Flash.Display;

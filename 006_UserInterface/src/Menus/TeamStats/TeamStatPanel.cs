@@ -15,17 +15,10 @@ using Ixtarex.Engine.UI.Flash.Events;
 using UnityEngine;
 using TweenLite = Ixtarex.Engine.Tweening.TweenLite;
 using UserInterface.Core;
-using UserInterface.Menus.Common;
-using UserInterface.Menus.HUD.Batting;
-using UserInterface.Menus.HUD.Pitching;
-using UserInterface.Menus.Misc;
-using UserInterface.Menus.RewardsPopup;
+using static UserInterface.Menus.Common;
 using UserInterface.Menus.Shared;
 using UserInterface.Menus.Shared.Buttons;
-using UserInterface.Menus.Stadium;
-using UserInterface.Menus.Tutorial;
-using UserInterface.Menus.Roster;
-using UserInterface.Utils;
+using static UserInterface.Utils;
 using UnityComponent = UnityEngine.Component;
 
 namespace UserInterface.Menus.TeamStats

@@ -5,7 +5,6 @@ using Ixtarex.Aspects;
 using Ixtarex.Engine.UI.Flash.Events;
 using UserInterface.Menus.Options;
 using UserInterface.Core;
-using UserInterface.Core.Localization;
 using DB;
 
 namespace UserInterface.Menus.Tips

@@ -11,7 +11,6 @@ namespace UserInterface.Menus.Tips
 	using UserInterface.Menus.Shared;
 	using DB;
 	using Ixtarex.Engine.UI.Flash.Events;
-	using Core;
 
 	public class TipsMenu : MenuPlus, IFastAccess
 	{

@@ -6,12 +6,9 @@ namespace UserInterface.Menus.Tips
 	using Ixtarex.Engine.UI.Flash.Display;
 	using System;
 	using UserInterface.Core.Navigation;
-	using UserInterface.JsonClasses;
-	using UserInterface.Menus.ButtonActions;
 	using UserInterface.Menus.Main;
 	using UserInterface.Menus.Options;
 	using UserInterface.Menus.Shared;
-	using UserInterface.ScreenUpdateHandlers;
 
 	/// <summary>
 	/// Menu where the player picks a tips topic. It derives from MenuPlus and joins the shared

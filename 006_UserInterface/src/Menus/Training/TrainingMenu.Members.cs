@@ -77,7 +77,20 @@ namespace UserInterface.Menus.Training
 
                 public class PerkStatData
                 {
-                    public object perkStatsAssigns { get; set; }
+                    public TrainingMenu.RootData.Training_menuData.PerkStatData.PerkStatsAssignsData perkStatsAssigns { get; set; }
+
+                    public class PerkStatsAssignsData
+                    {
+                        public object Max(Action value0)
+                        {
+                            return default;
+                        }
+
+                        public object Min(Action value0)
+                        {
+                            return default;
+                        }
+                    }
                 }
 
                 public class PitcherStatsData

@@ -7,7 +7,7 @@ namespace UserInterface.Menus.UserProfile
     using System;
     using System.Collections.Generic;
     using System.Runtime.CompilerServices;
-    using UserInterface.Core.Utils;
+    using static UserInterface.Core.Utils;
 
     /// <summary>
     /// Best home run display. Its text fields are public and are not looked up in the constructor,

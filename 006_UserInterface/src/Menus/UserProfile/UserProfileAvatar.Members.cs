@@ -8,5 +8,10 @@ namespace UserInterface.Menus.UserProfile
         {
             return default;
         }
+
+        public object getProperty(string value0)
+        {
+            return default;
+        }
     }
 }

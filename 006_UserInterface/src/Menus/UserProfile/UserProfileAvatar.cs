@@ -7,8 +7,7 @@ namespace UserInterface.Menus.UserProfile
     using Ixtarex.Util;
     using System.Collections.Generic;
     using System.Runtime.CompilerServices;
-    using UserInterface.Core.Data;
-    using UserInterface.Core.Utils;
+    using static UserInterface.Core.Utils;
 
     /// <summary>
     /// Avatar clip with a name label. Both parts are found by instance name when the clip is built.

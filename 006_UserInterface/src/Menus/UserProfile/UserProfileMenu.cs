@@ -1,14 +1,12 @@
 namespace UserInterface.Menus.UserProfile
 {
-    using Core.Data;
-    using Core.Screens.OnlineEvent;
     using Game;
     using global::UserInterface.Core.Game.Enums;
     using global::UserInterface.Core.Model;
     using global::UserInterface.Core.Navigation;
     using global::UserInterface.Core.UserData;
     using global::UserInterface.Core.UserData.Enums;
-    using global::UserInterface.Core.Utils;
+    using static global::UserInterface.Core.Utils;
     using global::UserInterface.Menus.Main;
     using global::UserInterface.Menus.Shared;
     using global::UserInterface.Menus.Shared.UserProfile;
@@ -19,8 +17,6 @@ namespace UserInterface.Menus.UserProfile
     using Ixtarex.Game.GameData;
     using Ixtarex.Util;
     using SharedComponents.UserInterface.Control;
-    using SharedComponents.UserInterface.Data.Player;
-    using SharedComponents.UserInterface.Mappings.Buttons;
     using System.Collections.Generic;
     using System.Runtime.CompilerServices;
 

@@ -10,7 +10,7 @@ namespace UserInterface.Menus.UserProfile
     /// Base for the progress rows. Both text fields are found by instance name. A field stays null
     /// if its child is missing or is not a Textfield.
     /// </summary>
-    public class UserProfileProgress : MovieClip, IFastAccess
+    public partial class UserProfileProgress : MovieClip, IFastAccess
     {
         private static Dictionary<FastTokenKey, int> __FastAccessMap = new Dictionary<FastTokenKey, int>{};
 

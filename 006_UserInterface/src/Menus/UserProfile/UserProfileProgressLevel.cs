@@ -6,8 +6,7 @@ namespace UserInterface.Menus.UserProfile
     using Ixtarex.Util;
     using System.Collections.Generic;
     using System.Runtime.CompilerServices;
-    using UserInterface.Core.Data;
-    using UserInterface.Core.Utils;
+    using static UserInterface.Core.Utils;
 
     /// <summary>
     /// Progress row that shows the star count and the level.

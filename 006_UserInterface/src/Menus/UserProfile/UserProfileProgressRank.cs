@@ -1,7 +1,5 @@
 namespace UserInterface.Menus.UserProfile
 {
-    using Core.Data;
-    using Core.Utils;
     using Game;
     using Ixtarex.Aspects;
     using Ixtarex.Engine.UI.Flash.Display;
@@ -13,7 +11,7 @@ namespace UserInterface.Menus.UserProfile
     /// <summary>
     /// Progress row that shows the star count, the rank name and the rank icon.
     /// </summary>
-    public class UserProfileProgressRank : UserProfileProgress, IFastAccess
+    public partial class UserProfileProgressRank : UserProfileProgress, IFastAccess
     {
         private static Dictionary<FastTokenKey, int> __FastAccessMap = new Dictionary<FastTokenKey, int>{};
 

@@ -1,6 +1,5 @@
 namespace UserInterface.Menus.UserProfile
 {
-    using Core.Data.Progression;
     using Game;
     using Ixtarex.Aspects;
     using Ixtarex.Casper.Display;
@@ -9,13 +8,13 @@ namespace UserInterface.Menus.UserProfile
     using Ixtarex.Util;
     using System.Collections.Generic;
     using System.Runtime.CompilerServices;
-    using UserInterface.Core.Utils;
+    using static UserInterface.Core.Utils;
     using UserInterface.Core;
 
     /// <summary>
     /// Icon stat whose title comes from a database lookup, chosen by the runtime subclass.
     /// </summary>
-    public class UserStatIcon : MovieClip, IFastAccess
+    public partial class UserStatIcon : MovieClip, IFastAccess
     {
         private static Dictionary<FastTokenKey, int> __FastAccessMap = new Dictionary<FastTokenKey, int>{};
 

@@ -1,6 +1,5 @@
 namespace UserInterface.Menus.UserProfile
 {
-    using Core.Data.Progression;
     using Game;
     using Ixtarex.Aspects;
     using System.Collections.Generic;

@@ -1,6 +1,5 @@
 namespace UserInterface.Menus.UserProfile
 {
-    using Core.Utils;
     using Ixtarex.Aspects;
     using Ixtarex.Engine.UI.Flash.Display;
     using Ixtarex.Engine.UI.Flash.Geom;

@@ -1,6 +1,5 @@
 namespace UserInterface.Menus.UserProfile
 {
-    using Core.Utils;
     using Ixtarex.Aspects;
     using Ixtarex.Engine.UI.Flash.Display;
     using Ixtarex.Engine.UI.Flash.Text;
@@ -13,7 +12,7 @@ namespace UserInterface.Menus.UserProfile
     /// Base for stat rows: a title field and a value field, both found by instance name at
     /// construction.
     /// </summary>
-    public class UserStats : MovieClip, IFastAccess
+    public partial class UserStats : MovieClip, IFastAccess
     {
         private static Dictionary<FastTokenKey, int> __FastAccessMap = new Dictionary<FastTokenKey, int>{};
 

@@ -9,10 +9,6 @@ using Ixtarex.Engine.UI.Flash.Text;
 using Game;
 using UserInterface.Core.Navigation;
 using UserInterface.Menus.Shared.Interactive;
-using Mortal.Core;
-using UserInterface.Core.Tweens;
-using Core.Managers;
-using UserInterface.Core.ContentCreator;
 using Ixtarex.Engine.Engine.Utilities;
 namespace UserInterface.Menus.WhatsNew
 {

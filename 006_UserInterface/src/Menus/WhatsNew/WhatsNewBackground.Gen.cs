@@ -5,9 +5,6 @@ using System.Runtime.CompilerServices;
 using Ixtarex.Aspects;
 using Ixtarex.Engine.UI.Flash.Text;
 using Game;
-using UserInterface.Core.Tweens;
-using Core.Managers;
-using UserInterface.Core.ContentCreator;
 using Ixtarex.Casper;
 using Ixtarex.Engine.Engine.Utilities;
 namespace UserInterface.Menus.WhatsNew

@@ -5,9 +5,6 @@ using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Engine.UI.Flash.Text;
 using Game;
 using UserInterface.Menus.Shared.Tutorial;
-using UserInterface.Core.Tweens;
-using Core.Managers;
-using UserInterface.Core.ContentCreator;
 using Ixtarex.Engine.Engine.Utilities;
 namespace UserInterface.Menus.WhatsNew
 {

@@ -4,10 +4,7 @@ using System.Runtime.CompilerServices;
 using Ixtarex.Aspects;
 using Ixtarex.Engine.UI.Flash.Text;
 using Game;
-using UserInterface.Core.Tweens;
-using Core.Managers;
 using DB;
-using UserInterface.Core.ContentCreator;
 using Ixtarex.Engine.Engine.Utilities;
 namespace UserInterface.Menus.WhatsNew
 {

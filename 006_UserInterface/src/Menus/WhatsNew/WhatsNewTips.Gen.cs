@@ -5,9 +5,6 @@ using Ixtarex.Aspects;
 using Ixtarex.Engine.UI.Flash.Text;
 using Game;
 using static UserInterface.Menus.Shared.Tutorial.Hint;
-using UserInterface.Core.Tweens;
-using Core.Managers;
-using UserInterface.Core.ContentCreator;
 using Ixtarex.Engine.Engine.Utilities;
 namespace UserInterface.Menus.WhatsNew
 {

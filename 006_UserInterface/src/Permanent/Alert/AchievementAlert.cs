@@ -1,5 +1,4 @@
 using Ixtarex.Aspects;
-using Game.Achievements;
 using Ixtarex.Casper.Animation;
 using Ixtarex.CasperUI;
 using Ixtarex.Engine.UI.Flash.Display;
@@ -11,7 +10,6 @@ using Ixtarex.Casper.Utils;
 using Ixtarex.Engine.UI.Flash;
 using Scenes = DB.Scenes;
 using Ixtarex.Engine;
-using GLUtils.Debug;
 using DB;
 
 namespace UserInterface.Permanent.Alert

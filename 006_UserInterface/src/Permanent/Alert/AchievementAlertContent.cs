@@ -9,7 +9,6 @@ using UserInterface.Menus.Shared.Cards;
 using UserInterface.Menus.Shared.Rooms;
 using UserInterface.Tools;
 using System.Runtime.CompilerServices;
-using GLUtils.Debug;
 using Ixtarex.Engine.UI.Flash;
 using Ixtarex.Engine.UI.Flash.Text;
 using Database = DB.Database;

@@ -9,7 +9,6 @@ using Ixtarex.Casper.Utils;
 using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.CasperUI;
 using UnityEngine;
-using GLUtils.Debug;
 using Ixtarex.Engine.UI.Flash;
 using SharedComponents;
 using Text = Ixtarex.Engine.UI.Flash.Text;

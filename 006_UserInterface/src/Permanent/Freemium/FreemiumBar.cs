@@ -7,7 +7,6 @@ using Ixtarex.Engine.UI.Flash.Display;
 using System.Collections.Generic;
 using Ixtarex.Casper.Extensions;
 using Ixtarex.Casper.Debugging;
-using GLUtils.Debug;
 using Ixtarex.Engine.Debugging;
 using Ixtarex.Engine.UI.Flash;
 using Game;

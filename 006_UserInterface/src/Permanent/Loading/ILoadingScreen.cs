@@ -1,4 +1,3 @@
-using Data;
 using Ixtarex.Engine.UI.Flash.Display;
 using System.Runtime.CompilerServices;
 namespace UserInterface.Permanent.Loading

@@ -1,11 +1,8 @@
 namespace UserInterface.Permanent.Splash
 {
-    using Common;
-    using Core.Data;
     using Ixtarex.Casper.Display;
     using Ixtarex.Engine.UI.Flash.Display;
     using Ixtarex.Engine.UI.Flash.Events;
-    using SharedComponents.Utils;
     using System.Collections.Generic;
     using System;
     using System.Runtime.CompilerServices;

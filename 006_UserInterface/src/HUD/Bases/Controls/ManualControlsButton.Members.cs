@@ -2,6 +2,8 @@ namespace UserInterface.HUD.Bases.Controls
 {
     partial class ManualControlsButton
     {
+        public bool Touchable { get; set; }
+
         public bool touchDownCheck { get; set; }
     }
 }

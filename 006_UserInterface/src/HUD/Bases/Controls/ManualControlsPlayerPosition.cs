@@ -1,5 +1,4 @@
 using Ixtarex.Engine.UI.Flash.Display;
-using UserInterface.Engines;
 using System;
 namespace UserInterface.HUD.Bases.Controls
 {

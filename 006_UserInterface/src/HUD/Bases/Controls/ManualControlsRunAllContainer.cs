@@ -1,7 +1,7 @@
 using Ixtarex.Engine.UI.Flash.Display;
 using SharedComponents.UserInterface.Control;
-using Ixtarex.Engine.Gamepad;
-using Ixtarex.Engine.InputManager;
+using static Ixtarex.Engine.Gamepad;
+using static Ixtarex.Engine.InputManager;
 namespace UserInterface.HUD.Bases.Controls
 {
     public class ManualControlsRunAllContainer : MovieClipPanel

@@ -1,7 +1,7 @@
 using Ixtarex.Engine.UI.Flash.Display;
 using SharedComponents.UserInterface.Control;
-using Ixtarex.Engine.Gamepad;
-using Ixtarex.Engine.InputManager;
+using static Ixtarex.Engine.Gamepad;
+using static Ixtarex.Engine.InputManager;
 using System.Collections.Generic;
 namespace UserInterface.HUD.Bases.Controls
 {

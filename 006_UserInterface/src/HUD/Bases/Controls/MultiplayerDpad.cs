@@ -3,7 +3,6 @@ using Ixtarex.Engine.UI.Controls;
 using Ixtarex.Engine.UI.Flash;
 using System.Runtime.CompilerServices;
 using UserInterface.Tools;
-using UserInterface.Tools.Cheats;
 
 namespace UserInterface.HUD.Bases.Controls {
     /// <summary>

@@ -4,7 +4,6 @@ using Ixtarex.Aspects;
 using Ixtarex.Engine.UI.Controls.List;
 using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Engine.UI.Flash.Events;
-using SharedComponents.UserInterface.AnimatedAssets;
 using SharedComponents.UserInterface.Control;
 using UserInterface.Menus.Shared.Goals;
 using Jeeves.ClientLib;

@@ -4,7 +4,6 @@ using System.Runtime.CompilerServices;
 using Ixtarex.Aspects;
 using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Engine.UI.Flash.Events;
-using SharedComponents.UserInterface.AnimatedAssets;
 using Jeeves.ClientLib;
 
 namespace UserInterface.Menus.Shared.Cards

@@ -3,7 +3,6 @@ using Ixtarex.Aspects;
 using Ixtarex.Engine;
 using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Engine.UI.Flash.Text;
-using SharedComponents.UserInterface.Animation;
 using UserInterface.Controller;
 
 namespace UserInterface.Menus.Shared.Goals

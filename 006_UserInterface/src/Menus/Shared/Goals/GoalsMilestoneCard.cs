@@ -4,7 +4,6 @@ using UI = UserInterface;
 using Ixtarex.Engine;
 using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Engine.UI.Flash.Text;
-using SharedComponents.UserInterface.Animation;
 
 namespace UserInterface.Menus.Shared.Goals
 {

@@ -1,5 +1,5 @@
 using Ixtarex.Aspects;
-using Ixtarex.Engine.Debug;
+using static Ixtarex.Engine.Debug;
 using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Engine.UI.Flash.Geom;
 using Ixtarex.Engine.UI.Flash.Text;

@@ -10,7 +10,6 @@ using SharedComponents.UserInterface.Control;
 using UserInterface.Menus.Shared.Interactive;
 using UserInterface.Menus.Shared.HUD;
 using UserInterface.Menus.Strategy;
-using Versioning;
 
 namespace UserInterface.Menus.Shared.Interactive {
 	public partial class ConfirmButton : TabButton {

@@ -1,7 +1,6 @@
 using Ixtarex.Aspects;
 using SharedComponents.UserInterface.Control;
 using System;
-using UserInterface.Controller.VO;
 using Actions = UserInterface.Action;
 using UI = UserInterface;
 using Ixtarex.Engine.UI.Flash.Display;

@@ -2,8 +2,6 @@ using Ixtarex.Engine.Animations.Tween;
 using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Engine.UI.Flash.Text;
 using Jeeves.Avatar.Messages;
-using SocialNetworking;
-using UserInterface.Avatar;
 
 // ReSharper disable once CheckNamespace
 

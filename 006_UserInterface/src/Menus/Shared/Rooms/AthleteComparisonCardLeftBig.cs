@@ -1,4 +1,3 @@
-using UserInterface.Generic;
 
 // ReSharper disable once CheckNamespace
 

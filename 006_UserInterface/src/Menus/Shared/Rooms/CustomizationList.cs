@@ -3,7 +3,6 @@ using Ixtarex.Aspects;
 using Ixtarex.Engine.UI.Controls;
 using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Engine.UI.Flash.Events;
-using Utils;
 namespace UserInterface.Menus.Shared.Rooms
 {
 	/// <summary>

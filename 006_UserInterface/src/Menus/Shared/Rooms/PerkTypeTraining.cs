@@ -5,7 +5,6 @@ using Ixtarex.Engine.UI.Flash;
 using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Engine.UI.Flash.Text;
 using SharedComponents.UserInterface.Control;
-using SharedComponents.UserInterface.Flash;
 
 namespace UserInterface.Menus.Shared.Rooms
 {

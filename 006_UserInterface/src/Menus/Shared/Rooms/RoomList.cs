@@ -1,11 +1,9 @@
 using Ixtarex.Aspects;
 using Ixtarex.Engine.UI.Controls;
-using Ixtarex.Engine.UI.Data.List;
 using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Engine.UI.Flash.Events;
 using Ixtarex.Engine.UI.Input;
 using SharedComponents.UserInterface.Control;
-using Utils;
 namespace UserInterface.Menus.Shared.Rooms
 {
 	public partial class RoomList : ScrollingList, IFastAccess

@@ -1,10 +1,9 @@
 using System.Collections.Generic;
 using Ixtarex.Aspects;
 using Ixtarex.Engine;
-using Ixtarex.Engine.Debug;
+using static Ixtarex.Engine.Debug;
 using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Engine.UI.Flash.Text;
-using UserInterface.UI.Flash.Display;
 
 namespace UserInterface.Menus.Shared.Scores
 {

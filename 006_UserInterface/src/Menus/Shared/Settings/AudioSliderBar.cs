@@ -3,12 +3,11 @@ using System.Linq;
 using DB;
 using Ixtarex.Aspects;
 using Ixtarex.Casper.Interaction;
-using Ixtarex.Engine.Debug;
+using static Ixtarex.Engine.Debug;
 using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Engine.UI.Flash.Text;
 using Ixtarex.Engine.UI.Fonts;
 using SharedComponents;
-using SharedComponents.GameData.Audio;
 
 namespace UserInterface.Menus.Shared.Settings
 {

@@ -20,8 +20,6 @@ namespace UserInterface.Menus.Shared.Settings
 
         public bool Value { get; set; }
 
-        public bool visibile { get; set; }
-
         public class BtnOnClickData
         {
             public void addEventListener(object sTOP_PLAY, Action<object> toogleHaptic)

@@ -1,10 +1,9 @@
 using DB;
 using Ixtarex.Aspects;
-using Ixtarex.Engine.Debug;
+using static Ixtarex.Engine.Debug;
 using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Engine.UI.Flash.Text;
 using SharedComponents;
-using SharedComponents.GameData.Audio;
 
 namespace UserInterface.Menus.Shared.Settings
 {

@@ -1,6 +1,6 @@
 using System;
 using Ixtarex.Aspects;
-using Ixtarex.Engine.Debug;
+using static Ixtarex.Engine.Debug;
 using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Engine.UI.Flash.Text;
 using Ixtarex.Engine.UI.Fonts;

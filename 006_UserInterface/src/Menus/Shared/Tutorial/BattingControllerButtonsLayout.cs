@@ -2,7 +2,7 @@ using System.Diagnostics.CodeAnalysis;
 
 namespace UserInterface.Menus.Shared.Tutorial
 {
-    using Ixtarex.Engine.InputManager;
+    using static Ixtarex.Engine.InputManager;
     using Ixtarex.Aspects;
 
     /// <summary>

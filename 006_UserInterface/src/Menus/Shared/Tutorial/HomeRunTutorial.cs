@@ -1,7 +1,4 @@
 using Ixtarex.Aspects;
-using SharedComponents.Core;
-using SharedComponents.Features.Gameplay;
-using SharedComponents.Features.GameplayView;
 using SharedComponents.UserInterface.Control;
 using System.Collections.Generic;
 

@@ -1,6 +1,6 @@
 using Ixtarex.Aspects;
 using Ixtarex.Casper.Interaction;
-using Ixtarex.Engine.Debug;
+using static Ixtarex.Engine.Debug;
 using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Engine.UI.Flash.Geom;
 using Ixtarex.Engine.UI.Flash.Text;

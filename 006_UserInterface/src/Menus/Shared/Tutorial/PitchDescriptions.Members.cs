@@ -2,6 +2,11 @@ namespace UserInterface.Menus.Shared.Tutorial
 {
     partial class PitchDescriptions
     {
+        public string GetLocalizedText(object tutorial_Pitches_Title)
+        {
+            return default;
+        }
+
         public bool IsVisible { get; set; }
 
         public PitchDescriptions.CLocTextData cLocText { get; set; }

@@ -3,12 +3,9 @@ using Ixtarex.Engine.UI.Flash;
 using Ixtarex.Aspects;
 using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Casper.Display;
-using SharedComponents.UserInterface.Flash;
 using Ixtarex.Engine.UI.Flash.Text;
 using UserInterface.Menus.Shared.HUD;
-using SharedComponents.Animation;
 using Ixtarex.Engine;
-using UserInterface.Menus.GlobalOffense.Shared.HUD;
 
 namespace UserInterface.Menus.Shared.Tutorial
 {

@@ -4,7 +4,6 @@ using Ixtarex.Casper;
 using Ixtarex.Casper.Display;
 using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Engine.UI.Flash.Text;
-using Localization;
 
 namespace UserInterface.Menus.Shared.Tutorial
 {

@@ -3,10 +3,7 @@ using Ixtarex.Engine.UI.Flash;
 using Ixtarex.Aspects;
 using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Casper.Display;
-using SharedComponents.UserInterface.Flash;
 using Ixtarex.Engine.UI.Flash.Text;
-using UserInterface.Menus.Rooms.TeamManagement;
-using UserInterface.Menus.Shared.HUD.MechanicController;
 
 namespace UserInterface.Menus.Shared.Tutorial
 {

@@ -1,7 +1,6 @@
 using System.Runtime.CompilerServices;
 using Ixtarex.Aspects;
 using Ixtarex.Engine.UI.Flash.Display;
-using Localization;
 
 namespace UserInterface.Menus.Shared.Tutorial
 {

@@ -11,16 +11,8 @@ using Ixtarex.Engine.Build;
 using Ixtarex.Engine.UI.Flash;
 using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Engine.UI.Flash.Text;
-using SharedComponents.Animation;
-using SharedComponents.GameSource.Ixtarex.UserInterface.Animation.Motions.Easing;
-using SharedComponents.Managers;
 using SharedComponents.UserInterface.Control;
-using SharedComponents.UserInterface.Core;
-using SharedComponents.UserInterface.Flash;
-using SharedComponents.Util;
-using UserInterface.Menus.Rooms.TeamManagement;
 using UserInterface.Menus.Shared.HUD;
-using UserInterface.Menus.Shared.HUD.MechanicController;
 
 namespace UserInterface.Menus.Shared.Tutorial
 {

@@ -3,7 +3,6 @@ using Ixtarex.Engine.UI.Flash;
 using Ixtarex.Aspects;
 using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Casper.Display;
-using SharedComponents.UserInterface.Flash;
 using Ixtarex.Engine.UI.Flash.Text;
 
 

@@ -1,12 +1,11 @@
 using System;
 using Game;
-using Game.DatabaseUtils;
+using static Game.DatabaseUtils;
 using Ixtarex.Casper;
 using Ixtarex.Casper.Text;
 using Ixtarex.Engine;
 using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Engine.UI.Flash.Text;
-using SharedComponents.Util;
 
 namespace UserInterface.Menus.Shared.UserProfile
 {

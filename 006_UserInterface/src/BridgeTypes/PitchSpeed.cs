@@ -1,0 +1,6 @@
+namespace UserInterface.BridgeTypes
+{
+    public class PitchSpeed
+    {
+    }
+}

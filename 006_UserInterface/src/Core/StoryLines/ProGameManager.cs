@@ -1,0 +1,6 @@
+namespace UserInterface.Core.StoryLines
+{
+    public class ProGameManager
+    {
+    }
+}

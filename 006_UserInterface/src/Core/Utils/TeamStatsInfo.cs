@@ -1,7 +1,0 @@
-namespace UserInterface.Core.Utils
-{
-    public class TeamStatsInfo
-    {
-        public string statsTitle { get; set; }
-    }
-}

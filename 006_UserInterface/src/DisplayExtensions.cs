@@ -1,0 +1,147 @@
+using System;
+using Ixtarex.Engine.UI.Flash.Display;
+using Ixtarex.Engine.UI.Flash.Text;
+
+namespace UserInterface
+{
+    /// <summary>
+    /// The helpers the menus call on their movie clips and text fields: children by name, position,
+    /// visibility and frames, each on the clip's own display-list members.
+    /// </summary>
+    public static class DisplayExtensions
+    {
+        extension(MovieClip clip)
+        {
+            /// <summary>The room a clip gives what is loaded into it: its own size.</summary>
+            public float MaxWidth => clip.Width;
+
+            public float MaxHeight => clip.Height;
+
+            public bool IsVisible
+            {
+                get => clip.Visible;
+                set => clip.Visible = value;
+            }
+
+            public bool touchChildren
+            {
+                get => clip.MouseChildren;
+                set => clip.MouseChildren = value;
+            }
+        }
+
+        public static MovieClip GetClipByName(this MovieClip clip, string name)
+        {
+            return clip.GetChildByName(name) as MovieClip;
+        }
+
+        public static DisplayObject GetObject(this MovieClip clip, string name)
+        {
+            return clip.GetChildByName(name);
+        }
+
+        public static T GetObject<T>(this MovieClip clip, string name) where T : DisplayObject
+        {
+            return clip.GetChildByName(name) as T;
+        }
+
+        public static void move(this DisplayObject obj, float x, float y)
+        {
+            obj.X = x;
+            obj.Y = y;
+        }
+
+        public static float getX(this DisplayObject obj)
+        {
+            return obj.X;
+        }
+
+        public static void setX(this DisplayObject obj, float x)
+        {
+            obj.X = x;
+        }
+
+        public static void Show(this MovieClip clip)
+        {
+            clip.Visible = true;
+        }
+
+        public static void Hide(this MovieClip clip)
+        {
+            clip.Visible = false;
+        }
+
+        public static void HideNoAnimation(this MovieClip clip)
+        {
+            clip.Visible = false;
+        }
+
+        public static void SetVisible(this MovieClip clip, bool visible)
+        {
+            clip.Visible = visible;
+        }
+
+        public static void SetAlpha(this MovieClip clip, float alpha)
+        {
+            clip.Alpha = alpha;
+        }
+
+        /// <summary>A state is shown as the frame of the same label.</summary>
+        public static void SetState(this MovieClip clip, string state)
+        {
+            clip.GotoAndStop(state);
+        }
+
+        public static void showClipByState(this MovieClip clip, string state)
+        {
+            clip.GotoAndStop(state);
+        }
+
+        public static void SetFrame(this MovieClip clip, string label)
+        {
+            clip.GotoAndStop(label);
+        }
+
+        public static void StopAtFrame(this MovieClip clip, int frame)
+        {
+            clip.GotoAndStop(frame);
+        }
+
+        public static int getTotalFrames(this MovieClip clip)
+        {
+            return clip.TotalFrames;
+        }
+
+        public static float getCurrentFrameNumber(this MovieClip clip)
+        {
+            return clip.CurrentFrame;
+        }
+
+        /// <summary>Runs the handler each time the clip reaches the frame of the label.</summary>
+        public static void addMovieEventListener(this MovieClip clip, string label, Action<MovieClip> handler)
+        {
+            clip.AddFrameScript(label, handler);
+        }
+
+        public static void addMovieEventListener(this MovieClip clip, string label, Action<object> handler)
+        {
+            clip.AddFrameScript(label, c => handler(c));
+        }
+
+        public static void removeMovieEventListener(this MovieClip clip, string label, Action<MovieClip> handler)
+        {
+            clip.RemoveFrameScript(clip.GetFrameIndex(label));
+        }
+
+        public static void setText(this Textfield field, string text)
+        {
+            field.Text = text;
+        }
+
+        /// <summary>The text is set whole; nothing is drawn, so there is no glyph size to shrink.</summary>
+        public static void SetTextWithShrinking(this Textfield field, string text)
+        {
+            field.Text = text;
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace UserInterface.HUD.Bases
+{
+    partial class Runner
+    {
+        public bool Touchable { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace UserInterface.HUD.Batting
+{
+    public class MovieClipAspects
+    {
+    }
+}

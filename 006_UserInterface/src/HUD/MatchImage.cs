@@ -1,0 +1,9 @@
+namespace UserInterface.HUD
+{
+    public class MatchImage
+    {
+        public void Change(object textInfo)
+        {
+        }
+    }
+}

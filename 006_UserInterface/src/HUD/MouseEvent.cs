@@ -1,0 +1,7 @@
+namespace UserInterface.HUD
+{
+    public enum MouseEvent
+    {
+        CLICK,
+    }
+}

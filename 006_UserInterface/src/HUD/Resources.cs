@@ -1,0 +1,9 @@
+namespace UserInterface.HUD
+{
+    public class Resources
+    {
+        public static void FreePowerGlobalAssetData(string battingTransAvatar)
+        {
+        }
+    }
+}

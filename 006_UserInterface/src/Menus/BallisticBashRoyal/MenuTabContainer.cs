@@ -1,0 +1,6 @@
+namespace UserInterface.Menus.BallisticBashRoyal
+{
+    public class MenuTabContainer
+    {
+    }
+}

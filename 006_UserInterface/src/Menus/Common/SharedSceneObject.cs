@@ -1,9 +1,0 @@
-namespace UserInterface.Menus.Common
-{
-    public class SharedSceneObject
-    {
-        public void DisableFusion()
-        {
-        }
-    }
-}

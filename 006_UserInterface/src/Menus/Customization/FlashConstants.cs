@@ -1,0 +1,7 @@
+namespace UserInterface.Menus.Customization
+{
+    public enum FlashConstants
+    {
+        UP,
+    }
+}

@@ -1,0 +1,10 @@
+namespace UserInterface.Menus.Main
+{
+    public class AudioClip
+    {
+        public object GetIdentifier()
+        {
+            return default;
+        }
+    }
+}

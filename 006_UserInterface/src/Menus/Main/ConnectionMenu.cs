@@ -1,0 +1,6 @@
+namespace UserInterface.Menus.Main
+{
+    public class ConnectionMenu
+    {
+    }
+}

@@ -1,0 +1,10 @@
+namespace UserInterface.Menus.Options
+{
+    public enum ControlMode
+    {
+        AUTO,
+        AUTO_PADLESS,
+        MANUAL,
+        MANUAL_PADLESS,
+    }
+}

@@ -1,0 +1,6 @@
+namespace UserInterface.Menus.Quest
+{
+    public class MovieClipX
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace UserInterface.Menus.Quest
+{
+    public class MultipleUnclaimedGoalsData
+    {
+        public object state { get; set; }
+    }
+}

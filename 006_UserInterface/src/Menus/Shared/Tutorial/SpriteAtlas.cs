@@ -1,0 +1,6 @@
+namespace UserInterface.Menus.Shared.Tutorial
+{
+    public class SpriteAtlas
+    {
+    }
+}

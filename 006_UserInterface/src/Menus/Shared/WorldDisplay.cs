@@ -1,0 +1,6 @@
+namespace UserInterface.Menus.Shared
+{
+    public class WorldDisplay
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace UserInterface.Menus.Training
+{
+    public class TouchEventType
+    {
+        public static object Tap { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace UserInterface.Menus.UserProfile
+{
+    partial class UserProfileProgressRank
+    {
+        public object getProperty(string value0)
+        {
+            return default;
+        }
+    }
+}

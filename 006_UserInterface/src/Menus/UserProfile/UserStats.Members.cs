@@ -1,0 +1,10 @@
+namespace UserInterface.Menus.UserProfile
+{
+    partial class UserStats
+    {
+        public object getProperty(string value0)
+        {
+            return default;
+        }
+    }
+}

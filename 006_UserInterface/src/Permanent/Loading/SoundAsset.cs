@@ -1,0 +1,6 @@
+namespace UserInterface.Permanent.Loading
+{
+    public class SoundAsset
+    {
+    }
+}

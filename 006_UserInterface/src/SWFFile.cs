@@ -1,0 +1,6 @@
+namespace UserInterface
+{
+    public class SWFFile
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace UserInterface.Sequences
+{
+    public class Sequence
+    {
+        public static object MenuIdleBlendTime { get; set; }
+    }
+}

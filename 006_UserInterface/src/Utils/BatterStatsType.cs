@@ -1,7 +1,0 @@
-namespace UserInterface.Utils
-{
-    public class BatterStatsType
-    {
-        public static object Power { get; set; }
-    }
-}

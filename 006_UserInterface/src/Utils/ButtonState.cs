@@ -1,7 +1,0 @@
-namespace UserInterface.Utils
-{
-    public class ButtonState
-    {
-        public static object On { get; set; }
-    }
-}

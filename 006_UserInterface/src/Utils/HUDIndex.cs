@@ -1,7 +1,0 @@
-namespace UserInterface.Utils
-{
-    public enum HUDIndex
-    {
-        MAIN,
-    }
-}

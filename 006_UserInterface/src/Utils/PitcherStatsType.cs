@@ -1,7 +1,0 @@
-namespace UserInterface.Utils
-{
-    public class PitcherStatsType
-    {
-        public static object Control { get; set; }
-    }
-}

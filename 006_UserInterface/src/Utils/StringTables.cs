@@ -1,6 +1,0 @@
-namespace UserInterface.Utils
-{
-    public class StringTables
-    {
-    }
-}
