@@ -89,6 +89,7 @@ namespace Game
 		FindMatch,
 		SinglePlayer,
 		QuickPlay,
+		MODE_QUICK = QuickPlay,
 	}
 }
 
@@ -306,7 +307,9 @@ namespace Game
 		/// <summary>
 		/// COUNT is 4, one past Third, and fits as the length of an array indexed by (int)PlateId.
 		/// </summary>
-		COUNT
+		COUNT,
+		/// <summary>No plate.</summary>
+		None
 	}
 }
 
@@ -465,7 +468,29 @@ namespace Game
 		/// Get the amount of role types there are, keep in mind that batter starts from zero.
 		/// And remember to add any new roles to the roles mask, keeping a suitable power-of-2 value for bitmask comparison.
 		/// </summary>
-		COUNT
+		COUNT,
+		/// <summary>An athlete with no role.</summary>
+		NoRole,
+		COACH_BULLPEN,
+		STADIUM_MANAGER,
+		BATSMAN_NO_BAT,
+		// The names other callers give the roles above.
+		PITCHER = Pitcher,
+		CATCHER = Catcher,
+		FIRST_BASE_MAN = FirstBase,
+		SECOND_BASE_MAN = SecondBase,
+		THIRD_BASE_MAN = ThirdBase,
+		SHORT_STOP = ShortStop,
+		LEFT_FIELDER = LeftField,
+		CENTER_FIELDER = CenterField,
+		RIGHT_FIELDER = RightField,
+		UMPIRE_BACK_PLATE = UmpireHome,
+		UMPIRE_FIRST_BASE = UmpireFirst,
+		UMPIRE_SECOND_BASE = UmpireSecond,
+		UMPIRE_THIRD_BASE = UmpireThird,
+		COACH_FIRST_BASE = FirstBaseCoach,
+		COACH_THIRD_BASE = ThirdBaseCoach,
+		INVALID = NoRole
 	}
 
 	/// <summary>
@@ -577,7 +602,8 @@ namespace Game
 		GroundRuleDouble,
 		HomeRun,
 
-		COUNT
+		COUNT,
+		Pitch_Ball
 	}
 }
 
