@@ -9,10 +9,7 @@ using Ixtarex.Engine.Scene;
 using Ixtarex.OnlinePlatform;
 using Ixtarex.OnlinePlatform.Announce;
 using Ixtarex.Util;
-using Ixtarex.Engine.Debug;
-using static Game.EnchantableComponent;
 using Ixtarex.Engine.Math;
-using Ixtarex.Engine.Templates;
 using Ixtarex.Engine.Localization;
 
 namespace Game

@@ -1,4 +1,3 @@
-using Game.Components.World;
 using Ixtarex.Collections;
 using Ixtarex.Engine;
 using Ixtarex.Util;

@@ -2,6 +2,7 @@ using System;
 using Ixtarex;
 using Ixtarex.Engine;
 using Ixtarex.Logs;
+using Log = Ixtarex.Log;
 
 namespace Game
 {

@@ -5,6 +5,7 @@ namespace Ixtarex.Logs
     {
         Off,
         Fatal,
+        Critical,
         Error,
         Warning,
         Info,
