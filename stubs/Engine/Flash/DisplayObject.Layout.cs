@@ -2,6 +2,7 @@
 // object above its siblings, rectangles between coordinate spaces, bounds in another object's units
 // and the stage's viewport.
 using System;
+using System.Linq;
 using Ixtarex.Engine.UI.Flash.Geom;
 
 namespace Ixtarex.Engine.UI.Flash.Display
