@@ -1,12 +1,18 @@
 // Stand-in: the woven fast member access at the engine component's level. A woven component hands
 // what is not its own to its base class; the component base has no woven members, so a token that
-// reaches it is unknown (FastAccessException) and a key looked up from it has no token (0).
+// reaches it is unknown (FastAccessException) and a key looked up from it has no token (0). A component
+// that names IFastAccess without woven members of its own maps it to this level.
 using Ixtarex.Aspects;
 
 namespace Ixtarex.Engine
 {
     public abstract partial class Component : IFastAccess
     {
+        void IFastAccess.SetFastValue(int token, int level, object value)
+        {
+            __n93c51a8a61f0a7dde6eca4fe(token, level, value);
+        }
+
         protected static int __ne3d4c169e652bd281002979e(FastTokenKey key, int level)
         {
             return 0;
