@@ -17,5 +17,7 @@ namespace DBGame
         public string m_fireDroneAnimation;
         public string m_iconID;
         public string m_aimVFX;
+        public string m_fireVfxBoneAttach1;
+        public string m_fireVfxBoneAttach2;
     }
 }

@@ -5,7 +5,6 @@ using Ixtarex.Engine;
 using TORBELIX.sim;
 using TORBELIX.sim.Interactables;
 using DBGame;
-using Game;
 using Weapon = DBGame.Weapon;
 using Ixtarex.Aspects;
 using Game.Components;

@@ -206,7 +206,7 @@ namespace TORBELIX.sim
             base.OnCreate();
 
             collisionProvider = (ICollisionHandler)this.World.GetPhysics();
-            databaseGame = DatabaseExtensions.GetDatabaseGame(World);
+            databaseGame = DatabaseGameExtensions.GetDatabaseGame(World);
 
             // Reuses an existing container by name so recreating the component does not add a
             // second root.

@@ -37,7 +37,7 @@ namespace TORBELIX.sim
         {
             base.OnActivate();
 
-            var db = Game.DatabaseExtensions.GetDatabaseGame(World);
+            var db = DatabaseGameExtensions.GetDatabaseGame(World);
             tickTime = db.m_globalDamageMarkersManager.m_tickTime;
 
             validTargets = new HashSet<ITarget>();

@@ -8,7 +8,7 @@ using static Ixtarex.Engine.Vector3;
 using static Ixtarex.Engine.InputManager;
 using SharedComponents.UserInterface;
 using static Ixtarex.Engine.KeyboardEvent;
-using static Ixtarex.Engine.MouseTouchEvent;
+using Ixtarex.Engine.MouseTouchEvent;
 
 
 namespace TORBELIX.sim

@@ -1,7 +1,6 @@
 namespace TORBELIX.sim
 {
     using Game;
-    using Game.Utils.BotLearning;
     using Ixtarex.Engine;
     using Ixtarex.Templates;
     using Ixtarex.VSS;
@@ -121,7 +120,7 @@ namespace TORBELIX.sim
 
         public override void OnStart()
         {
-            this.db = DatabaseExtensions.GetDatabaseGame(this.World);
+            this.db = DatabaseGameExtensions.GetDatabaseGame(this.World);
             this.config = this.db.m_globalHazardAreaVariables;
 
             this.bridge = BridgeComponent.GetBridge<GameBridgeComponent>(this.World);

@@ -1,6 +1,5 @@
 using Game.Components.Sim.Character.MovementStateMachiene;
 using Game.Utils;
-using Game;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -16,6 +16,7 @@ using TORBELIX.sim.CharacterRender;
 using TORBELIX.sim.DynamicEnvironment;
 using UserInterface;
 using UserInterface.BridgeTypes;
+using MessageData = UserInterface.BridgeTypes.MessageData;
 
 using PhysX = Ixtarex.Engine.PhysX;
 using SoundEffects = UserInterface.AudioTypes.SoundEffects;

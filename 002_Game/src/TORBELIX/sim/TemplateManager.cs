@@ -3,7 +3,7 @@ using Game;
 using Game.Utils;
 using Ixtarex.Engine;
 using Ixtarex.Util;
-using static Ixtarex.Engine.OctreeElement;
+using Ixtarex.Engine.OctreeElement;
 using System.Threading.Tasks;
 
 namespace TORBELIX.sim

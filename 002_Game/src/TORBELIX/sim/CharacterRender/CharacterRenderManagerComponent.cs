@@ -123,7 +123,7 @@ namespace TORBELIX.sim.CharacterRender
 			// throws IndexOutOfRangeException.
 			activeEffect = SwitchRenderMode(activeEffect, ref effectInstances[(int)activeEffectType], possibleEffectTypes[(int)activeEffectType]);
 			activeEffect.StartEffect(duration);
-			Database databaseGame = DatabaseExtensions.GetDatabaseGame(base.World);
+			Database databaseGame = DatabaseGameExtensions.GetDatabaseGame(base.World);
 			// Each effect type maps to a data-table row that chooses which visibility mode goes
 			// with it.
 			CharacterRenderConfig renderConfig = GetRenderConfig(databaseGame, activeEffectType);

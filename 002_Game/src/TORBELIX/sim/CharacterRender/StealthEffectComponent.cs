@@ -38,7 +38,7 @@ namespace TORBELIX.sim.CharacterRender
 		public override void OnStart()
 		{
 			base.OnStart();
-			Database databaseGame = DatabaseExtensions.GetDatabaseGame(base.World);
+			Database databaseGame = DatabaseGameExtensions.GetDatabaseGame(base.World);
 			fadeToOpacity = databaseGame.m_globalStealthEffect.m_fadeToOpacity;
 			fadeInDuration = databaseGame.m_globalStealthEffect.m_fadeInDuration;
 			fadeOutDuration = databaseGame.m_globalStealthEffect.m_fadeOutDuration;

@@ -56,7 +56,7 @@ namespace TORBELIX.sim.Interactables
         [TemplateIgnore(true)]
         public Rarity Rarity { get; protected set; }
 
-        public bool CanBeOccludedByTerrain => Game.DatabaseExtensions.GetDatabaseGame(World).m_globalLineOfSightSettings.m_pickups;
+        public bool CanBeOccludedByTerrain => DatabaseGameExtensions.GetDatabaseGame(World).m_globalLineOfSightSettings.m_pickups;
 
         public Vector3 FocalPoint => WorldPosition;
 
@@ -240,7 +240,7 @@ namespace TORBELIX.sim.Interactables
         /// </summary>
         protected void InitPickup(PickupDetail pickupDetails)
         {
-            Database databaseGame = Game.DatabaseExtensions.GetDatabaseGame(World);
+            Database databaseGame = DatabaseGameExtensions.GetDatabaseGame(World);
             firstPickupTime = databaseGame.m_globalPickupConfigs.m_timeWhenEmpty;
             standardPickupTime = databaseGame.m_globalPickupConfigs.m_time;
             InteractionTimer = standardPickupTime;

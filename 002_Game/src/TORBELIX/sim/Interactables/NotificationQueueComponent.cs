@@ -10,6 +10,7 @@ using SharedComponents.UserInterface;
 using System.Collections.Generic;
 using System.ComponentModel;
 using Game;
+using Ixtarex.Engine;
 
 namespace TORBELIX.sim.Interactables
 {
@@ -53,7 +54,7 @@ namespace TORBELIX.sim.Interactables
             ++notificationIndex;
 
             DBGame.Notification.ID notificationId = new DBGame.Notification.ID();
-            DBGame.Database database = Game.DatabaseExtensions.GetDatabaseGame(World);
+            DBGame.Database database = DatabaseGameExtensions.GetDatabaseGame(World);
 
             if (database.Find(nextNotification, out notificationId))
             {

@@ -1,4 +1,5 @@
 using Game;
+using Ixtarex.Engine;
 using SharedComponents.UserInterface;
 using UserInterface;
 using UserInterface.BridgeTypes;

@@ -21,7 +21,7 @@ namespace TORBELIX.sim.Interactables
             {
                 WeaponID = newWeapon;
 
-                Database databaseGame = Game.DatabaseExtensions.GetDatabaseGame(instance.World);
+                Database databaseGame = DatabaseGameExtensions.GetDatabaseGame(instance.World);
                 DBGame.Weapon baseWeapon = databaseGame.Get(WeaponID);
                 WeaponDetail weaponDetails = databaseGame.Get(baseWeapon.m_weaponDetails);
                 WeaponVisual weaponVisual = databaseGame.Get(baseWeapon.m_visuals);
@@ -58,7 +58,7 @@ namespace TORBELIX.sim.Interactables
                     return false;
                 }
 
-                Database database = Game.DatabaseExtensions.GetDatabaseGame(player.World);
+                Database database = DatabaseGameExtensions.GetDatabaseGame(player.World);
                 DBGame.Weapon pickupWeapon = database.Get(WeaponID);
                 DBGame.Weapon equippedWeapon = database.Get(player.EquipmentComponent.EquippedWeaponID);
 

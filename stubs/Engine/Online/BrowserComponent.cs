@@ -1,0 +1,30 @@
+// Stand-in: the engine's browser component, which opens web pages in the platform's browser. There
+// is no browser here: each page asked for is kept, in order, in OpenedUrls. The platform's pages
+// (forum, EULA, privacy policy, terms of use, Facebook page) are addresses set on the component.
+using System.Collections.Generic;
+
+namespace Ixtarex.Engine
+{
+    public class BrowserComponent : Component
+    {
+        public string ForumPageUrl { get; set; }
+        public string EulaUrl { get; set; }
+        public string PrivacyPolicyUrl { get; set; }
+        public string TermsOfUseUrl { get; set; }
+        public string FacebookPageUrl { get; set; }
+
+        public List<string> OpenedUrls { get; } = new List<string>();
+
+        public void OpenUrl(string url, bool inApp)
+        {
+            if (!string.IsNullOrEmpty(url))
+                OpenedUrls.Add(url);
+        }
+
+        public void ShowForum() { OpenUrl(ForumPageUrl, true); }
+        public void ShowEULA() { OpenUrl(EulaUrl, true); }
+        public void ShowPrivacyPolicy() { OpenUrl(PrivacyPolicyUrl, true); }
+        public void ShowTermsOfUse() { OpenUrl(TermsOfUseUrl, true); }
+        public void OpenFacebook() { OpenUrl(FacebookPageUrl, false); }
+    }
+}
