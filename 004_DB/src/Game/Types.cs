@@ -184,7 +184,8 @@ namespace Game
 		Hit, 
 		BigHit,
 		HomerunHit,		
-		COUNT
+		COUNT,
+		Pop
 	}
 
 	#endregion
@@ -210,6 +211,7 @@ namespace Game
 		Left,
 		Right,
 		COUNT,
+		NONE = None,
 	}
     #endregion
 
@@ -531,7 +533,8 @@ namespace Game
 		PROMO,
 		ONGOING,
 		FAREWELL,
-		INACTIVE
+		INACTIVE,
+		ACTIVE = ONGOING
 	}
 
 	#endregion

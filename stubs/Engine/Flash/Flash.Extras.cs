@@ -1,0 +1,50 @@
+// Stand-in: more of the engine's Flash UI that the code names: the movie clip's event names, a touch's
+// info, a text field's plain text, and the ActionScript names that LowerCaseNames.cs lacks.
+namespace Ixtarex.Engine.UI.Flash.Display
+{
+    public partial class MovieClip
+    {
+        /// <summary>The names of the events a clip dispatches.</summary>
+        public static class EventType
+        {
+            public const string DOWN = TouchEventArgs.BEGAN;
+            public const string MOVE = TouchEventArgs.MOVED;
+            public const string UP = TouchEventArgs.ENDED;
+            public const string ADDED_TO_STAGE = Event.AddedToStage;
+            public const string REMOVED_FROM_STAGE = Event.RemovedFromStage;
+        }
+
+        public FrameLabel[] currentLabels { get { return CurrentLabels; } }
+        public int getTotalFrames() { return TotalFrames; }
+    }
+
+    public abstract partial class DisplayObject
+    {
+        public Vector2 localToGlobal(Vector2 p) { return LocalToGlobal(p); }
+        public Vector2 globalToLocal(Vector2 p) { return GlobalToLocal(p); }
+    }
+
+    public partial class TouchEventArgs
+    {
+        /// <summary>The finger of the touch.</summary>
+        public class TouchInfo
+        {
+            public TouchInfo(int id) { Id = id; }
+            public int Id { get; }
+        }
+
+        public TouchInfo touchInfo
+        {
+            get { return new TouchInfo(TouchPointID); }
+        }
+    }
+}
+
+namespace Ixtarex.Engine.UI.Flash.Text
+{
+    public partial class Textfield
+    {
+        /// <summary>The text alone, without markup.</summary>
+        public string soloText { get { return Text; } set { Text = value; } }
+    }
+}
