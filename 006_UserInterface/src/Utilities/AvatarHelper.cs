@@ -4,7 +4,6 @@ using Ixtarex.Devtools;
 using Ixtarex.Engine;
 using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Util.Content;
-using SharedComponents.Utils.Extensions;
 
 namespace UserInterface.Utilities
 {

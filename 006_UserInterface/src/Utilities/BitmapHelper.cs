@@ -2,7 +2,6 @@ using Ixtarex.Aspects;
 using Ixtarex.Engine;
 using System;
 using System.Runtime.CompilerServices;
-using Ixtarex.Debug;
 using Ixtarex.Engine.Websystem;
 using Ixtarex.Util.Content;
 using Object = Ixtarex.Engine.UI.Flash.InAs3.Type.Object;

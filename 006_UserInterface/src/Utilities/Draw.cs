@@ -1,5 +1,4 @@
 using Ixtarex.Aspects;
-using Ixtarex.Debug;
 using Ixtarex.Engine.UI.Flash;
 using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Engine.UI.Flash.Geom;
