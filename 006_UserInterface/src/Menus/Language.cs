@@ -2,7 +2,7 @@ namespace UserInterface.Menus
 {
     public class Language
     {
-        public static Language Get(string text)
+        public Language Get(string text)
         {
             return default;
         }

@@ -10,7 +10,7 @@ namespace UserInterface.Menus
 
         public static event Action EventStatusChanged;
 
-        public static event Action GoalsChanged;
+        public event Action GoalsChanged;
 
         public event Action<EventMilestoneType> RisingStarAthleteEvolved;
 

@@ -1,9 +1,10 @@
 namespace UserInterface.Core.Navigation
 {
+    /// <summary>The customization section a menu opens on, and the button selected in it.</summary>
     public class MenuData
     {
-        public int index { get; set; }
+        public MenuSection section;
 
-        public static MenuSection section { get; set; }
+        public int index;
     }
 }

@@ -10,11 +10,202 @@ namespace UserInterface.Core.Navigation
 {
     partial class MenuPlus
     {
-        public void AddEventListenerOnce(ref object onDatabaseReload, Action<object, EventArgs> menuPlus_OnDatabaseReload)
+        /// <summary>Attaches the handler to the event field, once: a handler already there is not added again.</summary>
+        public void AddEventListenerOnce<T>(ref T evt, T handler) where T : Delegate
+        {
+            evt = (T)Delegate.Combine(Delegate.Remove(evt, handler), handler);
+        }
+
+        /// <summary>Detaches the handler from the event field.</summary>
+        public void DisposeEventListeners<T>(ref T evt, T handler) where T : Delegate
+        {
+            evt = (T)Delegate.Remove(evt, handler);
+        }
+
+        /// <summary>Starts a tween of the menu with the arguments.</summary>
+        public void AddTween(Ixtarex.Casper.Animation.Tween.Args args)
+        {
+            Ixtarex.Casper.Animation.Tween.To(this, args);
+        }
+
+        /// <summary>The menu's vertical position.</summary>
+        public float PositionY
+        {
+            get { return Y; }
+            set { Y = value; }
+        }
+
+        /// <summary>Whether popups play their tone, from the player's settings.</summary>
+        protected bool currentPopUpTone;
+
+        protected Game.BBRPlayerProfileData playerProfile;
+
+        // What the bridges, the database and the controller input report; a menu overrides those it shows.
+        protected virtual void ErrorLoadingAd(object sender, EventArgs e)
         {
         }
 
-        public void AddTween(object args)
+        protected virtual void FreemiumLoadProgress(object sender, EventArgs e)
+        {
+        }
+
+        protected virtual void FreemiumSaveProgress(object sender, EventArgs e)
+        {
+        }
+
+        protected virtual void HelpShieldEnded(object sender, EventArgs e)
+        {
+        }
+
+        protected virtual void OnAdContentInProgress(object sender, EventArgs e)
+        {
+        }
+
+        protected virtual void OnAdvertisingId(object sender, EventArgs e)
+        {
+        }
+
+        protected virtual void OnControllerChange(object sender, EventArgs e)
+        {
+        }
+
+        protected virtual void OnCrossPromo(object sender, EventArgs e)
+        {
+        }
+
+        protected virtual void OnCrossPromoDataReady(object sender, EventArgs e)
+        {
+        }
+
+        protected virtual void OnFillItemPackFailed(object sender, EventArgs e)
+        {
+        }
+
+        protected virtual void OnFillItemPackSuccess(object sender, EventArgs e)
+        {
+        }
+
+        protected virtual void OnFreemiumLogin(object sender, EventArgs e)
+        {
+        }
+
+        protected virtual void OnFreemiumProgressReceived(object sender, EventArgs e)
+        {
+        }
+
+        protected virtual void OnFreemiumRequest(object sender, EventArgs e)
+        {
+        }
+
+        protected virtual void OnHRPlayerReady(object sender, EventArgs e)
+        {
+        }
+
+        protected virtual void OnLoadCharactersChanged(object sender, EventArgs e)
+        {
+        }
+
+        protected virtual void OnLogoutFromPopup(object sender, EventArgs e)
+        {
+        }
+
+        protected virtual void OnNotifyComboBreakerFailed(object sender, EventArgs e)
+        {
+        }
+
+        protected virtual void OnNotifyComboBreakerSuccess(object sender, EventArgs e)
+        {
+        }
+
+        protected virtual void OnReceiveEvent(object sender, EventArgs e)
+        {
+        }
+
+        protected virtual void OnShowManualLowPowerOffer(object sender, EventArgs e)
+        {
+        }
+
+        protected virtual void OnSubscriptionDone(object sender, EventArgs e)
+        {
+        }
+
+        protected virtual void OnSubscriptionNeeded(object sender, EventArgs e)
+        {
+        }
+
+        protected virtual void OnSubscriptionSelected(object sender, EventArgs e)
+        {
+        }
+
+        protected virtual void OnSubscriptionUpdated(object sender, EventArgs e)
+        {
+        }
+
+        protected virtual void OnlowPowerOfferExitClicked(object sender, EventArgs e)
+        {
+        }
+
+        protected virtual void OnlowPowerOfferNoClicked(object sender, EventArgs e)
+        {
+        }
+
+        protected virtual void OnlowPowerOfferWillCancel(object sender, EventArgs e)
+        {
+        }
+
+        protected virtual void OnlowPowerOfferWillPurchase(object sender, EventArgs e)
+        {
+        }
+
+        protected virtual void OnlowPowerOfferWillShow(object sender, EventArgs e)
+        {
+        }
+
+        protected virtual void ResumeAd(object sender, EventArgs e)
+        {
+        }
+
+        protected virtual void UpdateLoadingStatus(object sender, EventArgs e)
+        {
+        }
+
+        protected virtual void UpdateLoadingTeamData(object sender, EventArgs e)
+        {
+        }
+
+        protected virtual void UpdateMenu(object sender, EventArgs e)
+        {
+        }
+
+        protected virtual void UpdateQuestData(object sender, EventArgs e)
+        {
+        }
+
+        protected virtual void UpdateQuestInfo(object sender, EventArgs e)
+        {
+        }
+
+        protected virtual void UpdateQuestProgress(object sender, EventArgs e)
+        {
+        }
+
+        protected virtual void UpdateQuestReward(object sender, EventArgs e)
+        {
+        }
+
+        protected virtual void UpdateQuestsData(object sender, EventArgs e)
+        {
+        }
+
+        protected virtual void UpdateQuestsProgress(object sender, EventArgs e)
+        {
+        }
+
+        protected virtual void UpdateRewardsData(object sender, EventArgs e)
+        {
+        }
+
+        protected virtual void UpdateRewardsProgress(object sender, EventArgs e)
         {
         }
 
@@ -22,21 +213,17 @@ namespace UserInterface.Core.Navigation
         {
         }
 
-        public void DisposeEventListeners(ref object onDatabaseReload, Action<object, EventArgs> menuPlus_OnDatabaseReload)
-        {
-        }
-
-        public static object GetAsINavMenu()
+        public object GetAsINavMenu()
         {
             return default;
         }
 
-        public static T GetMenu<T>()
+        public T GetMenu<T>()
         {
             return default;
         }
 
-        public static void GoBack()
+        public void GoBack()
         {
         }
 
@@ -44,7 +231,7 @@ namespace UserInterface.Core.Navigation
         {
         }
 
-        public static bool HasActiveControl()
+        public bool HasActiveControl()
         {
             return default;
         }
@@ -61,7 +248,7 @@ namespace UserInterface.Core.Navigation
         {
         }
 
-        public static void SetState(string value0)
+        public void SetState(string value0)
         {
         }
 
@@ -103,15 +290,7 @@ namespace UserInterface.Core.Navigation
 
         public static object BACKGROUND_INTERFACE_SUFFIX { get; set; }
 
-        public object ErrorLoadingAd { get; set; }
-
-        public object FreemiumLoadProgress { get; set; }
-
-        public object FreemiumSaveProgress { get; set; }
-
         public bool HasComeFromHome { get; set; }
-
-        public object HelpShieldEnded { get; set; }
 
         public bool IsActiveMenu { get; set; }
 
@@ -119,95 +298,17 @@ namespace UserInterface.Core.Navigation
 
         public bool LoadingCompleteOnce { get; set; }
 
-        public static object MenuClip { get; set; }
+        public object MenuClip { get; set; }
 
         public AthletesButton NextFocusable { get; set; }
 
         public GenericTab NextFocusableSibling { get; set; }
 
-        public object OnAdContentInProgress { get; set; }
+        public object SwfClip { get; set; }
 
-        public object OnAdvertisingId { get; set; }
+        public object Viewport { get; set; }
 
-        public object OnControllerChange { get; set; }
-
-        public object OnCrossPromo { get; set; }
-
-        public object OnCrossPromoDataReady { get; set; }
-
-        public object OnFillItemPackFailed { get; set; }
-
-        public object OnFillItemPackSuccess { get; set; }
-
-        public object OnFreemiumLogin { get; set; }
-
-        public object OnFreemiumProgressReceived { get; set; }
-
-        public object OnFreemiumRequest { get; set; }
-
-        public object OnHRPlayerReady { get; set; }
-
-        public object OnLoadCharactersChanged { get; set; }
-
-        public object OnLogoutFromPopup { get; set; }
-
-        public object OnNotifyComboBreakerFailed { get; set; }
-
-        public object OnNotifyComboBreakerSuccess { get; set; }
-
-        public object OnReceiveEvent { get; set; }
-
-        public object OnShowManualLowPowerOffer { get; set; }
-
-        public object OnSubscriptionDone { get; set; }
-
-        public object OnSubscriptionNeeded { get; set; }
-
-        public object OnSubscriptionSelected { get; set; }
-
-        public object OnSubscriptionUpdated { get; set; }
-
-        public object OnlowPowerOfferExitClicked { get; set; }
-
-        public object OnlowPowerOfferNoClicked { get; set; }
-
-        public object OnlowPowerOfferWillCancel { get; set; }
-
-        public object OnlowPowerOfferWillPurchase { get; set; }
-
-        public object OnlowPowerOfferWillShow { get; set; }
-
-        public int PositionY { get; set; }
-
-        public object ResumeAd { get; set; }
-
-        public static object SwfClip { get; set; }
-
-        public object UpdateLoadingStatus { get; set; }
-
-        public object UpdateLoadingTeamData { get; set; }
-
-        public object UpdateMenu { get; set; }
-
-        public object UpdateQuestData { get; set; }
-
-        public object UpdateQuestInfo { get; set; }
-
-        public object UpdateQuestProgress { get; set; }
-
-        public object UpdateQuestReward { get; set; }
-
-        public object UpdateQuestsData { get; set; }
-
-        public object UpdateQuestsProgress { get; set; }
-
-        public object UpdateRewardsData { get; set; }
-
-        public object UpdateRewardsProgress { get; set; }
-
-        public static object Viewport { get; set; }
-
-        public static object _activeControl { get; set; }
+        public object _activeControl { get; set; }
 
         public UserProfileCardData _activeUserProfileData { get; set; }
 
@@ -220,8 +321,6 @@ namespace UserInterface.Core.Navigation
         public ControllerInput controllerInput { get; set; }
 
         public MenuPlus.CurrencyDisplayData currencyDisplay { get; set; }
-
-        public object currentPopUpTone { get; set; }
 
         public Database database { get; set; }
 
@@ -243,17 +342,15 @@ namespace UserInterface.Core.Navigation
 
         public MenuPlus.Model_utilData model_util { get; set; }
 
-        public object playerProfile { get; set; }
+        public object preloadOnInit { get; set; }
 
-        public static object preloadOnInit { get; set; }
-
-        public static object siblings { get; set; }
+        public object siblings { get; set; }
 
         public MenuPlus.TeamDisplayData teamDisplay { get; set; }
 
         public MenuPlus.UserInfoData userInfo { get; set; }
 
-        public static object vars { get; set; }
+        public object vars { get; set; }
 
         public class AccesoriesListData
         {

@@ -3,55 +3,43 @@ using System.Collections.Generic;
 
 namespace UserInterface.Core.Navigation
 {
-    public class MenuUtilities
+    /// <summary>
+    /// What the menus share: the menus kept for reuse, the customization section asked for, and the
+    /// 3D athlete models and ghosts on screen with the placeholders they are loaded into.
+    /// </summary>
+    public static class MenuUtilities
     {
-        public static Comparison<AthleteCardBaseData> AthleteCardDataDurationSort { get; set; }
+        /// <summary>Menus kept for reuse; emptied whenever a menu is disposed.</summary>
+        public static readonly Dictionary<Type, MenuPlus> menuCache = new Dictionary<Type, MenuPlus>();
 
-        public static Comparison<AthleteCardBaseData> AthleteCardDataHeightSort { get; set; }
-
-        public static Comparison<AthleteCardBaseData> AthleteCardDataRaritySort { get; set; }
-
+        /// <summary>The customization section and button the next customization menu opens on.</summary>
         public static MenuData MenuData { get; set; }
 
-        public static MenuUtilities.ActiveGhostsType activeGhosts { get; set; }
+        /// <summary>The athlete models on screen, by athlete id.</summary>
+        public static readonly Dictionary<string, Model> activeModels = new Dictionary<string, Model>();
 
-        public static MenuUtilities.ActiveModelsType activeModels { get; set; }
+        /// <summary>The ghost models on screen, by ghost id.</summary>
+        public static readonly Dictionary<int, Model> activeGhosts = new Dictionary<int, Model>();
 
-        public static MenuUtilities.AthletesInLoadingScreenType athletesInLoadingScreen { get; set; }
+        /// <summary>Where each athlete (by id) or ghost (by ghost id) is to be shown, and with which model.</summary>
+        public static readonly Dictionary<object, AthleteInLoadingScreen> athletesInLoadingScreen = new Dictionary<object, AthleteInLoadingScreen>();
 
-        public static MenuUtilities.MenuCacheType menuCache { get; set; }
-
-        public class ActiveGhostsType
+        /// <summary>The card holds no duration, so cards compare equal and keep their order.</summary>
+        public static int AthleteCardDataDurationSort(AthleteCardBaseData a, AthleteCardBaseData b)
         {
-            public bool ContainsKey(int ghostId)
-            {
-                return default;
-            }
+            return 0;
         }
 
-        public class ActiveModelsType
+        /// <summary>The card holds no height, so cards compare equal and keep their order.</summary>
+        public static int AthleteCardDataHeightSort(AthleteCardBaseData a, AthleteCardBaseData b)
         {
-            public bool ContainsKey(string eid)
-            {
-                return default;
-            }
-
-            public Dictionary<string, Model>.KeyCollection Keys { get; set; }
+            return 0;
         }
 
-        public class AthletesInLoadingScreenType
+        /// <summary>Rarity is the tier: lower tier order first.</summary>
+        public static int AthleteCardDataRaritySort(AthleteCardBaseData a, AthleteCardBaseData b)
         {
-            public bool ContainsKey(int ghostID)
-            {
-                return default;
-            }
-        }
-
-        public class MenuCacheType
-        {
-            public void Clear()
-            {
-            }
+            return a.tierOrder.CompareTo(b.tierOrder);
         }
     }
 }

@@ -16,7 +16,12 @@ namespace UserInterface.Menus.Shared.Goals
 
                 public class GetData
                 {
-                    public object Button { get; set; }
+                    public AssetBundleManager.AssetsType.IconData.GetData.ButtonData Button { get; set; }
+
+                    public class ButtonData
+                    {
+                        public object Trophy { get; set; }
+                    }
                 }
             }
         }

@@ -1,4 +1,0 @@
-namespace UserInterface.Core.Config
-{
-    public delegate void EaseDelegate();
-}
