@@ -15,6 +15,7 @@ using Play;
 using System.Linq;
 using UserInterface.Menus.Shared.Interactive;
 using UserInterface.Core;
+using Game;
 
 namespace UserInterface
 {

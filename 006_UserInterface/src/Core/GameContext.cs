@@ -1,8 +1,24 @@
+using Game;
+
 namespace UserInterface.Core
 {
     public class GameContext
     {
         public static GameContext.GameplayContextType GameplayContext { get; set; }
+
+        public bool HasSelectedPlayersFaceLoaded { get; set; }
+
+        public static GameContext Instance { get; set; }
+
+        public bool IsProTeam2 { get; set; }
+
+        public object PlayerAssignedTeam { get; set; }
+
+        public object SeasonStats { get; set; }
+
+        public object Team2 { get; set; }
+
+        public object playerShot_JointTag { get; set; }
 
         public class GameplayContextType
         {
@@ -10,6 +26,8 @@ namespace UserInterface.Core
             {
                 return default;
             }
+
+            public Result Result { get; set; }
         }
     }
 }

@@ -1,10 +1,97 @@
 using Game;
+using UserInterface.Menus.HRGameOver;
+using UserInterface.Menus.Quest;
 
 namespace UserInterface.Core
 {
     public class GameData
     {
+        public object AddEventCurrency { get; set; }
+
+        public object AddSoftCurrency { get; set; }
+
+        public static GameData.AllTimeStatsType AllTimeStats { get; set; }
+
+        public static GameData.CurrentGameCheckAchievementsType CurrentGameCheckAchievements { get; set; }
+
+        public static GameData.CurrentServerAnalyticDatasType CurrentServerAnalyticDatas { get; set; }
+
+        public static GameData.CurrentSessionType CurrentSession { get; set; }
+
+        public static GameData.CurrentUserType CurrentUser { get; set; }
+
+        public static GameData.EParticipantsType EParticipants { get; set; }
+
+        public static GameData.GameTypeType GameType { get; set; }
+
+        public static GameData.HomeRunTipsType HomeRunTips { get; set; }
+
         public static GameData.LogicType Logic { get; set; }
+
+        public static GameData.RankInfoType RankInfo { get; set; }
+
+        public static GameData.Team2Type Team2 { get; set; }
+
+        public object addCoins { get; set; }
+
+        public object addHardCurrency { get; set; }
+
+        public object currentEventType { get; set; }
+
+        public GoalCatalogIndex currentGoalToShow { get; set; }
+
+        public class AllTimeStatsType
+        {
+            public string HomeRunPlayer1 { get; set; }
+        }
+
+        public class CurrentGameCheckAchievementsType
+        {
+            public object TrophyIDs { get; set; }
+        }
+
+        public class CurrentServerAnalyticDatasType
+        {
+            public void SaveValuesInCache()
+            {
+            }
+
+            public void SetValue(ProAnalyticsDataProperties rEMATCH, bool value1)
+            {
+            }
+        }
+
+        public class CurrentSessionType
+        {
+            public object AchievedHomeRunsByOppositeTeam { get; set; }
+
+            public int HomeRunPlayer1 { get; set; }
+
+            public int HomeRunTopStreakPlayer1 { get; set; }
+        }
+
+        public class CurrentUserType
+        {
+            public string Name { get; set; }
+        }
+
+        public class EParticipantsType
+        {
+            public object PLAYER1 { get; set; }
+        }
+
+        public class GameTypeType
+        {
+            public object ModeType { get; set; }
+        }
+
+        public class HomeRunTipsType
+        {
+            public string RandomElement()
+            {
+                return default;
+            }
+        }
 
         public class LogicType
         {
@@ -24,6 +111,22 @@ namespace UserInterface.Core
                     return default;
                 }
             }
+        }
+
+        public class RankInfoType
+        {
+            public bool ShowPopup { get; set; }
+        }
+
+        public class Team2Type
+        {
+            public object HomerunAvatarPath { get; set; }
+
+            public object Picture { get; set; }
+
+            public object TeamID { get; set; }
+
+            public string TeamName { get; set; }
         }
     }
 }

@@ -27,6 +27,7 @@ using UserInterface.HUD.Stats;
 using UserInterface.Menus.Shared.Interactive;
 using Ixtarex.Engine.UI.Flash.Engine.InputEvent;
 using UserInterface.Ballistic;
+using UnityEngine;
 using Math = System.Math;
 
 namespace UserInterface.HUD

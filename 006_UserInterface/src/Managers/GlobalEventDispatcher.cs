@@ -1,5 +1,6 @@
 using Ixtarex.Engine.UI.Flash.Events;
 using System.Runtime.CompilerServices;
+using Ixtarex.Engine.UI.Flash.Display;
 
 namespace UserInterface.Managers
 {

@@ -6,5 +6,10 @@ namespace UserInterface.Menus
         {
             return default;
         }
+
+        public object ToUpper()
+        {
+            return default;
+        }
     }
 }

@@ -7,5 +7,21 @@ namespace UserInterface.Utilities
         public static void ExtractWrapper(LoadingMenu loadingMenu)
         {
         }
+
+        public static object CareerFTUE { get; set; }
+
+        public static object CareerTeamSelectMenu { get; set; }
+
+        public static object FTUE { get; set; }
+
+        public static object HRNavigationMenu { get; set; }
+
+        public static object HRPreload { get; set; }
+
+        public static object HRTeamSelectMenu { get; set; }
+
+        public static object HRTipsMenu { get; set; }
+
+        public static object Tips { get; set; }
     }
 }

@@ -1,7 +1,7 @@
 using System.Runtime.CompilerServices;
 
 namespace UserInterface.Core.Config {
-	public class Global {
+	public partial class Global {
 		public const string WhatsNewVisited = "WhatsNewVisited";
 		public const string WhatsNewUpdate12Visited = "WhatsNewUpdate21Visited";
 		public const string HelpVisited = "HelpVisited";

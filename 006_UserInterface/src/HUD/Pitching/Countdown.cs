@@ -1,6 +1,7 @@
 using System;
 using Ixtarex.Engine.UI.Animation;
 using Ixtarex.Engine.UI.Flash.Display;
+using Ixtarex.Casper.Animation;
 
 namespace UserInterface.HUD.Pitching
 {

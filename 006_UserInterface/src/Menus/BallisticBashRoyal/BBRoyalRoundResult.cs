@@ -6,6 +6,10 @@ using UserInterface.Core.Navigation;
 using UserInterface.Menus.Shared;
 using UserInterface.Menus.Shared.Interactive;
 using Ixtarex.Engine.UI.Flash;
+using Ixtarex.Engine.UI.Flash.Events;
+using Strings;
+using UserInterface.Menus.Main;
+using UserInterface.Utilities;
 
 namespace UserInterface.Menus.BallisticBashRoyal
 {

@@ -19,6 +19,8 @@ using UserInterface.Menus.Shared;
 using UserInterface.Menus.Shared.Interactive;
 using UserInterface.Menus.Shared.Tutorial;
 using UserInterface.Menus.Shared.UserProfile;
+using Ixtarex.OnlinePlatform;
+using Microsoft.VisualBasic;
 using Club = DB.Club;
 
 namespace UserInterface.Menus.Career

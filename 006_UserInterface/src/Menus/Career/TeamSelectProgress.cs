@@ -10,6 +10,7 @@ using UnityEngine;
 using UnityEngineDebug = UnityEngine.Debug;
 using UserInterface.Menus.Customization;
 using UserInterface.Menus.Shared.Rooms;
+using Microsoft.VisualBasic;
 
 namespace UserInterface.Menus.Career
 {

@@ -7,7 +7,7 @@ using UserInterface.Menus.Shared.Rooms;
 
 namespace UserInterface.Menus.Customization
 {
-    public class AthleteInfo : MovieClip
+    public partial class AthleteInfo : MovieClip
     {
         public StatsStarsBase averageStars;
         public MovieClip cardTierBackground;

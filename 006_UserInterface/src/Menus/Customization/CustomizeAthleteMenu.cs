@@ -12,6 +12,7 @@ using UserInterface.Core;
 using UserInterface.Core.Navigation;
 using UserInterface.Menus.Shared;
 using UserInterface.Menus.Shared.Interactive;
+using Ixtarex.Casper.Interaction;
 
 namespace UserInterface.Menus.Customization
 {

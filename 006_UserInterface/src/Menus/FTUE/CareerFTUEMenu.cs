@@ -7,6 +7,7 @@ using Ixtarex.Engine.UI.Flash.Display;
 using UserInterface.Core.Navigation;
 using UserInterface.Menus.Shared.Interactive;
 using UserInterface.Menus.Shared.PlayerInfo;
+using UserInterface.Utilities;
 
 #endregion
 

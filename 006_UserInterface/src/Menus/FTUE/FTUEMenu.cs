@@ -6,6 +6,8 @@ using Ixtarex.Casper.Utility;
 using Ixtarex.Engine.UI.Flash.Display;
 using UserInterface.Core.Navigation;
 using UserInterface.Menus.Shared.Interactive;
+using UserInterface.Menus.Main;
+using UserInterface.Utilities;
 
 #endregion
 

@@ -10,6 +10,7 @@ using DB;
 using Game;
 
 using UserInterface.Menus.Shared.Interactive;
+using Ixtarex.Engine;
 
 namespace UserInterface.Menus.HRGameOver
 {

@@ -16,6 +16,10 @@ using static UserInterface.Menus.Common;
 using UserInterface.Menus.Options;
 using UserInterface.Menus.Shared.Interactive;
 using UserInterface.Permanent.Common;
+using Ixtarex.OnlinePlatform;
+using UnityEngine;
+using UserInterface.Core;
+using UserInterface.Core.Config;
 
 namespace UserInterface.Menus.HRGameOver
 {

@@ -6,6 +6,9 @@ using Ixtarex.Casper.Wrappers;
 using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Engine.UI.Flash.Text;
 using UserInterface.Services;
+using Game;
+using Ixtarex.OnlinePlatform;
+using UserInterface.Core;
 
 namespace UserInterface.Menus.HRGameOver
 {

@@ -13,6 +13,8 @@ using UserInterface.Menus.Settings;
 using UserInterface.Menus.Shared.Interactive;
 using UserInterface.Permanent.Common;
 using UserInterface.Services.BonusCard.OutGameReward;
+using Ixtarex.OnlinePlatform;
+using UserInterface.Core;
 
 namespace UserInterface.Menus.HRGameOver
 {

@@ -3,6 +3,7 @@ using Ixtarex.Casper.Wrappers;
 using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Engine.UI.Flash.Text;
 using UserInterface.Services;
+using Ixtarex.OnlinePlatform;
 
 namespace UserInterface.Menus.HRGameOver
 {

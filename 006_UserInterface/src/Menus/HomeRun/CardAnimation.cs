@@ -3,6 +3,8 @@ using Ixtarex.Casper.Core;
 using Ixtarex.Casper.Wrappers;
 using Ixtarex.Engine.UI.Flash.Display;
 using UserInterface.Services;
+using Game;
+using Ixtarex.OnlinePlatform;
 
 namespace UserInterface.Menus.HomeRun
 {

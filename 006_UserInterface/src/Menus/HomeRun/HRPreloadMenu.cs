@@ -6,6 +6,7 @@ using Ixtarex.Engine.UI.Flash.Display;
 using UserInterface.Core.Navigation;
 using UserInterface.Menus.Results;
 using UserInterface.Menus.Shared.Interactive;
+using UserInterface.Utilities;
 
 #endregion
 

@@ -12,6 +12,8 @@ using UserInterface.Menus.Shared;
 using UserInterface.Menus.Shared.Interactive;
 using UserInterface.Menus.Shared.PlayerInfo;
 using UserInterface.Menus.Shared.UserProfile;
+using UserInterface.Menus.Main;
+using UserInterface.Utilities;
 
 #endregion
 

@@ -33,6 +33,14 @@ namespace UserInterface.Menus.Main
         {
         }
 
+        public void ShowBatterStartingPopUp()
+        {
+        }
+
+        public void ShowPitcherStartingPopUp()
+        {
+        }
+
         public object DownloadAvatar { get; set; }
 
         public object OnTabSelected { get; set; }

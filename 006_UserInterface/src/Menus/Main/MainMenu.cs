@@ -20,6 +20,8 @@ using UserInterface.Menus.Shared.Backgrounds;
 using UserInterface.Menus.Shared.Goals;
 using UserInterface.Menus.Shared.Interactive;
 using UserInterface.Menus.Shared.UserProfile;
+using Game.GameEvents;
+using UserInterface.Menus.UserProfile;
 using Store = UserInterface.Menus.Main.Login.Store;
 
 namespace UserInterface.Menus.Main

@@ -12,6 +12,7 @@ using System.Linq;
 using SharedComponents.UserInterface;
 using UserInterface.Menus.Customization;
 using UserInterface.Menus.Shared.Interactive;
+using Ixtarex.OnlinePlatform;
 using static Ixtarex.Aspects.GetTokensAspect;
 
 namespace UserInterface.Menus.Main

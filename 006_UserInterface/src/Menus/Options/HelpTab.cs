@@ -245,7 +245,7 @@ namespace UserInterface.Menus.Options {
 		private SectionPressedDelegate sectionPressed;
 		public delegate void SectionPressedDelegate(object obj);
 	}
-	public class GameInfo : BaseSection, IFastAccess {
+	public partial class GameInfo : BaseSection, IFastAccess {
 		public void PressExternalLink(BridgeTypes.ExternalLinkType type) {
 			// Nothing happens when no listener is attached.
 			if (this.externalLinkPressed != null) {

@@ -10,6 +10,7 @@ using Ixtarex.Engine.UI.Flash.Geom;
 using Ixtarex.HL.Flow.Core;
 using BridgeTypes;
 using UserInterface.Core.Navigation;
+using Android.Graphics;
 
 [assembly: Aspect]
 namespace UserInterface.Menus.Options

@@ -7,6 +7,7 @@ using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Engine.UI.Flash.Filters;
 using Ixtarex.Engine.UI.Flash.Text;
 using UserInterface.Menus.Shared.Interactive;
+using Ixtarex.Engine;
 using Event = Ixtarex.EventDispatching.Event;
 using LocId = Ixtarex.Engine.LocId;
 

@@ -9,6 +9,7 @@ using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Engine.UI.Flash.Geom;
 using Ixtarex.HL.Flow.Core;
 using UserInterface.Core.Navigation;
+using Android.Graphics;
 
 namespace UserInterface.Menus.Options
 {

@@ -1,3 +1,6 @@
+using UserInterface.Menus.Options;
+using UserInterface.Menus.Shared.Interactive;
+using UserInterface.Menus.Shared.Tutorial;
 namespace UserInterface.Menus.Pause
 {
     using Ixtarex.Casper.Interaction;

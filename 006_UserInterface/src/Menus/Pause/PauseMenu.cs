@@ -1,3 +1,4 @@
+using UserInterface.Core.Navigation;
 namespace UserInterface.Menus.Pause
 {
     using Game;

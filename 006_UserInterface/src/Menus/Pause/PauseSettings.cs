@@ -1,3 +1,6 @@
+using UserInterface.Menus.Options;
+using UserInterface.Menus.Shared.Interactive;
+using UserInterface.Menus.Shared.Settings;
 namespace UserInterface.Menus.Pause
 {
     using Interaction = Ixtarex.Casper.Interaction;

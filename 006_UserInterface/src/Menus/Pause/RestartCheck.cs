@@ -1,3 +1,4 @@
+using UserInterface.Menus.Options;
 namespace UserInterface.Menus.Pause
 {
     using Game;

@@ -4,6 +4,7 @@ using Ixtarex.Engine.UI.Flash.Text;
 using UserInterface.Menus.Shared;
 using UserInterface.Menus.Shared.Goals;
 using UserInterface.Menus.Shared.Interactive;
+using UserInterface.Menus.Options;
 
 namespace UserInterface.Menus.Quest
 {

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using DB;
 using Ixtarex.Engine.UI.Flash.Display;
+using UserInterface.Core;
 
 namespace UserInterface.Menus.Quest
 {

@@ -2,6 +2,7 @@ using Ixtarex.Aspects;
 using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Engine.UI.Flash.Text;
 using UserInterface.Menus.Shared;
+using UserInterface.Menus.Options;
 
 namespace UserInterface.Menus.Quest
 {

@@ -1,6 +1,7 @@
 using Ixtarex.Engine.UI.Animation;
 using Ixtarex.Engine.UI.Flash.Display;
 using System;
+using Ixtarex.Casper.Animation;
 
 namespace UserInterface.Menus.Reconnect
 {

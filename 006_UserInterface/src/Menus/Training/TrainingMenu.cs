@@ -12,6 +12,8 @@ using UserInterface.Menus.Customization;
 using UserInterface.Menus.Shared;
 using UserInterface.Menus.Shared.Interactive;
 using UserInterface.Menus.Shared.Rooms;
+using UnityEngine;
+using UserInterface.Menus.Main;
 using HUD = UserInterface.Menus.Shared.HUD;
 
 namespace UserInterface.Menus.Training

@@ -16,8 +16,15 @@ namespace UserInterface.Menus.UserProfile
         {
         }
 
+        public static UserInterface.Menus.UserProfile.UserProfileMenu GetInstance()
+        {
+            return default;
+        }
+
         public void LoadUserAvatar(object uSER_PROFILE, int value1, Action value2)
         {
         }
+
+        public UserProfileCardData Data { get; set; }
     }
 }

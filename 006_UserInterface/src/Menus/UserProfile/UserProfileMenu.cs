@@ -1,3 +1,4 @@
+using Microsoft.VisualBasic;
 namespace UserInterface.Menus.UserProfile
 {
     using Game;

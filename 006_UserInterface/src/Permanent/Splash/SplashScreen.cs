@@ -1,3 +1,4 @@
+using UserInterface.Permanent.Common;
 namespace UserInterface.Permanent.Splash
 {
     using Ixtarex.Casper.Display;

@@ -10,6 +10,7 @@ using UI = UserInterface;
 using meta = SharedComponents.Meta;
 using UserInterface.Menus.Shared.Interactive;
 using UserInterface.Menus.Shared.Cards;
+using Game;
 
 namespace UserInterface.Menus.Shared.Goals
 {

@@ -11,6 +11,7 @@ using SharedComponents.UserInterface.Control;
 using UserInterface.Menus.Shared.Interactive;
 using UserInterface.Menus.Shared.HUD;
 using UserInterface.Menus.Strategy;
+using UserInterface.Menus.Customization;
 
 
 namespace UserInterface.Menus.Shared.Rooms {

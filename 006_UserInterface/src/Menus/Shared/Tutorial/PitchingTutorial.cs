@@ -13,6 +13,7 @@ using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Engine.UI.Flash.Text;
 using SharedComponents.UserInterface.Control;
 using UserInterface.Menus.Shared.HUD;
+using Game;
 
 namespace UserInterface.Menus.Shared.Tutorial
 {

@@ -1,0 +1,10 @@
+namespace UserInterface.Menus.Options
+{
+    partial class GameInfo
+    {
+        public static string ConvertToUpperCase(object value0)
+        {
+            return default;
+        }
+    }
+}
