@@ -73,6 +73,9 @@ namespace DBGame
         public List<CharacterMovement> m_characterMovements = new List<CharacterMovement>();
         public List<MusicType> m_musicTypes = new List<MusicType>();
         public List<MonorailPath> m_monorailPaths = new List<MonorailPath>();
+        public List<PooledTemplate> m_pooledTemplates = new List<PooledTemplate>();
+        public List<TruceEffect> m_truceEffects = new List<TruceEffect>();
+        public List<BetaUserChestDrop> m_betaUserChestDrops = new List<BetaUserChestDrop>();
         public GlobalNullEntrie m_globalNullEntries = new GlobalNullEntrie();
         public GlobalLineOfSightSetting m_globalLineOfSightSettings = new GlobalLineOfSightSetting();
         public GlobalPlayerConfig m_globalPlayerConfigs = new GlobalPlayerConfig();
@@ -157,6 +160,9 @@ namespace DBGame
         public CharacterMovement Get(CharacterMovement.ID id) { return m_characterMovements[(int)id]; }
         public MusicType Get(MusicType.ID id) { return m_musicTypes[(int)id]; }
         public MonorailPath Get(MonorailPath.ID id) { return m_monorailPaths[(int)id]; }
+        public PooledTemplate Get(PooledTemplate.ID id) { return m_pooledTemplates[(int)id]; }
+        public TruceEffect Get(TruceEffect.ID id) { return m_truceEffects[(int)id]; }
+        public BetaUserChestDrop Get(BetaUserChestDrop.ID id) { return m_betaUserChestDrops[(int)id]; }
 
         public bool ToID(uint index, ref BotPassiveEffect.ID id) { return ToID(m_botPassiveEffects, index, ref id); }
         public bool ToID(uint index, ref OrbHealthLevel.ID id) { return ToID(m_orbHealthLevels, index, ref id); }
@@ -179,7 +185,7 @@ namespace DBGame
         public bool Find(Item.ID key, out Consumable.ID id) { return Find(m_consumables, row => row.m_name == key, out id); }
         public bool Find(Item.ID key, uint key2, out Consumable.ID id) { return Find(m_consumables, row => row.m_name == key && row.m_metaLevel == key2, out id); }
         public bool Find(Item.ID key, out ConsumableDetail.ID id) { return Find(m_consumableDetails, row => row.m_name == key, out id); }
-        public bool Find(string key, out GearItemStatDetail.ID id) { return Find(m_gearItemStatDetails, row => row.m_name == key, out id); }
+        public bool Find(GearItemStatTypes key, out GearItemStatDetail.ID id) { return Find(m_gearItemStatDetails, row => row.m_name == key, out id); }
         public bool Find(string key, out Orb.ID id) { return Find(m_orbs, row => row.m_name == key, out id); }
         public bool Find(string key, out BodyPart.ID id) { return Find(m_bodyParts, row => row.m_name == key, out id); }
         public bool Find(NotificationType key, out Notification.ID id) { return Find(m_notifications, row => row.m_name == key, out id); }

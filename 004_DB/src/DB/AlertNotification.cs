@@ -2,6 +2,8 @@ namespace DB
 {
 	public class AlertNotification
 	{
+		public enum ID { }
+		public ID m_id;
 		public AlertNotificationID m_name;
 		public string m_text;
 		/// <summary>
@@ -10,5 +12,7 @@ namespace DB
 		/// </summary>
 		public int m_priority;
 		public int m_duration;
+		/// <summary>Shown before every alert that waits.</summary>
+		public bool ShowRightAway;
 	}
 }

@@ -2,6 +2,9 @@ namespace DB
 {
 	public class Athlete
 	{
+		/// <summary>Row ids start at 1; AthleteNone (0) names no athlete.</summary>
+		public enum ID { AthleteNone }
+		public ID m_id;
 		public string m_name;
 		/// <summary>
 		/// The tier, archetype, pitch group and base fatigue fields are typed keys into other

@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.ComponentModel;
+using Component = Ixtarex.Engine.Component;
 using SharedComponents.Component;
 
 using Ixtarex.Engine;
@@ -122,6 +123,9 @@ public class PitchStyleReleaseInfo
 
 public partial class PitchDefinitions : Component, IFastAccess
 {
+    /// <summary>The woven tokens of the members set through IFastAccess.</summary>
+    private enum FastToken { m_pitches, PitchStyleReleasePoints, NumOfDistributedPoints }
+
     public const string RIGHT_HANDED_SPLINE_PREFIX = "RH_";
     public const string LEFT_HANDED_SPLINE_PREFIX = "LH_";
 

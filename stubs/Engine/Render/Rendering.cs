@@ -9,7 +9,7 @@ namespace Ixtarex.Templates
 {
     public enum PixelFormat { Rgba, Rgb, R8, RG16F, Rgba16F, Rgba32F, A8R8G8B8, R16F, A32R32G32B32F }
     public enum DepthFormat { None, Depth16, Depth24, Depth24S8 }
-    public enum PrimitiveType { PointList, LineList, LineStrip, TriangleList, TriangleStrip }
+    public enum PrimitiveType { PointList, LineList, LineStrip, TriangleList, TriangleStrip, LINELIST = LineList }
 }
 
 namespace Ixtarex.Engine
@@ -40,6 +40,9 @@ namespace Ixtarex.Engine
     public partial class RenderTarget : IDisposable
     {
         private static int count;
+
+        /// <summary>The screen: the device's display, 1280 by 720.</summary>
+        public static RenderTarget ScreenRenderTarget { get; } = new RenderTarget(1280, 720, PixelFormat.Rgba, DepthFormat.Depth24S8);
 
         public RenderTarget(int width, int height, PixelFormat format, DepthFormat depth)
         {

@@ -3,11 +3,11 @@ namespace TORBELIX.sim;
 using Game;
 using DBGame;
 using Game.Components.Sim;
-using Game.Components.Sim.Equipment;
 using Ixtarex.Aspects;
 using Ixtarex.Engine;
 using UserInterface;
 using UserInterface.BridgeTypes;
+using MessageData = UserInterface.BridgeTypes.MessageData;
 
 /// <summary>
 /// Synchronizes session game state with User Interface.

@@ -10,9 +10,11 @@ using TORBELIX.sim.Interactables;
 using TORBELIX.utils;
 using UserInterface;
 using UserInterface.BridgeTypes;
+using MessageData = UserInterface.BridgeTypes.MessageData;
 using Component = Ixtarex.Engine.Component;
 using Tordenix = TORBELIX.sim;
 using DBGame;
+using ItemType = DBGame.ItemType;
 using Game.Components.Sim.HudIndicators;
 using Ixtarex.Engine;
 using Ixtarex.Engine.Math;
@@ -1353,7 +1355,7 @@ namespace TORBELIX.sim
                 // VFX are attached to the interpolated object when one exists, so they follow the
                 // smoothed position.
                 var position = player.m_position_interpolation != null ? player.m_position_interpolation.GameObject : GameObject;
-                var vfx = World.SpawnVFX(position, ability.Ability.Visuals.m_fireVFX, rotation: ability.Ability.FireVfxRotation, localPosition: position.WorldRotation * ability.Ability.FireVfxOffset);
+                var vfx = World.SpawnVFX(position, ability.Ability.Visuals.m_fireVFX, localRotation: ability.Ability.FireVfxRotation, localPosition: position.WorldRotation * ability.Ability.FireVfxOffset);
                 if (vfx != null)
                 {
                     firingState.FireVfx.Add(vfx);

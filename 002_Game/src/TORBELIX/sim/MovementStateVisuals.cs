@@ -1,6 +1,6 @@
 using Game.Components.Sim.Character.MovementStateMachiene;
 using Game.Utils;
-using Modegame;
+using Game;
 using System;
 using System.Collections.Generic;
 using System.Linq;

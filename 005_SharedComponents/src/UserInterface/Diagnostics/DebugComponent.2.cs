@@ -5,10 +5,12 @@ using System.Linq;
 using Ixtarex.Aspects;
 using Ixtarex.Casper.Navigation;
 using Ixtarex.Engine;
-using Ixtarex.Engine.InputManager;
+using static Ixtarex.Engine.InputManager;
 
 namespace SharedComponents.UserInterface.Diagnostics
 {
+    using Component = Ixtarex.Engine.Component;
+
     /// <summary>
     /// Base for debug overlays shown or hidden by a key or a tap sequence, tracked both as Morse
     /// timing and as screen zones.

@@ -2,12 +2,13 @@ using Ixtarex.Aspects;
 using Ixtarex.Engine;
 using Ixtarex.Templates;
 using Ixtarex.Logs;
-using glitch.scene;
 using System.Collections.Generic;
 using System.Linq;
 
 namespace SharedComponents.UserInterface.Diagnostics.DebugRender
 {
+    using Component = Ixtarex.Engine.Component;
+
     /// <summary>
     /// Collects coloured screen-space points, three per triangle, and rebuilds them into one
     /// triangle-list mesh on a child object when FinaliseData is called.
