@@ -1,5 +1,7 @@
 // Stand-in: the engine's scene object, a named node holding components and child objects.
 using System;
+using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Collections.Generic;
 using System.Linq;
 using Ixtarex.Util;
@@ -22,7 +24,23 @@ namespace Ixtarex.Engine
 
         public World World { get; private set; }
 
-        public GameObject Parent { get; private set; }
+        private GameObject parent;
+
+        /// <summary>Setting it moves the object under the new parent (null: off its parent).</summary>
+        public GameObject Parent
+        {
+            get { return parent; }
+            set
+            {
+                if (value != null)
+                    value.AddChild(this);
+                else if (parent != null)
+                {
+                    parent.children.Remove(this);
+                    parent = null;
+                }
+            }
+        }
 
         public bool IsSceneRoot
         {
@@ -80,11 +98,16 @@ namespace Ixtarex.Engine
             return (T)AddComponent(typeof(T));
         }
 
+        /// <summary>Makes a component of type on this object; as in the engine, the component is on
+        /// its object (and so in its world) while its constructor runs.</summary>
         public Component AddComponent(Type type)
         {
-            var component = (Component)Activator.CreateInstance(type, true);
-            components.Add(component);
+            var ctor = type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null)
+                ?? throw new MissingMethodException(type.FullName, ".ctor");
+            var component = (Component)RuntimeHelpers.GetUninitializedObject(type);
             component.GameObject = this;
+            ctor.Invoke(component, BindingFlags.DoNotWrapExceptions, null, null, null);
+            components.Add(component);
             component.Create();
             World?.ComponentAdded(component);
             return component;
@@ -136,8 +159,8 @@ namespace Ixtarex.Engine
 
         public void AddChild(GameObject child)
         {
-            child.Parent?.children.Remove(child);
-            child.Parent = this;
+            child.parent?.children.Remove(child);
+            child.parent = this;
             child.World = World;
             children.Add(child);
             foreach (var c in child.AllComponents.ToList())
@@ -187,8 +210,8 @@ namespace Ixtarex.Engine
             foreach (var c in components.ToList())
                 RemoveComponent(c);
             Destroyed = true;
-            Parent?.children.Remove(this);
-            Parent = null;
+            parent?.children.Remove(this);
+            parent = null;
         }
 
         IRoutedEventNode IRoutedEventNode.ParentNode

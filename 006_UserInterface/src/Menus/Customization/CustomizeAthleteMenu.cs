@@ -2,10 +2,8 @@ using DB;
 using Ixtarex.Engine;
 using Ixtarex.Engine.Data;
 using Ixtarex.Engine.UI.Animation;
-using Ixtarex.Engine.UI.Data.List;
 using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Util;
-using SharedComponents.UserInterface.Components;
 using SharedComponents.UserInterface.Control;
 using System;
 using System.Collections.Generic;
@@ -14,6 +12,7 @@ using UserInterface.Core;
 using UserInterface.Core.Navigation;
 using UserInterface.Menus.Shared;
 using UserInterface.Menus.Shared.Interactive;
+using Ixtarex.Casper.Interaction;
 
 namespace UserInterface.Menus.Customization
 {

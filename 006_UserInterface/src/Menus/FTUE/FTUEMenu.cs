@@ -4,10 +4,10 @@ using System;
 using Ixtarex.Aspects;
 using Ixtarex.Casper.Utility;
 using Ixtarex.Engine.UI.Flash.Display;
-using MainBridgeComponent.DataHandling;
-using UserInterface.Core.Input;
 using UserInterface.Core.Navigation;
 using UserInterface.Menus.Shared.Interactive;
+using UserInterface.Menus.Main;
+using UserInterface.Utilities;
 
 #endregion
 

@@ -1,25 +1,20 @@
 using Ixtarex.Aspects;
 using DB;
 using Game;
-using Game.Achievements;
-using Game.Callbacks;
 using Ixtarex.Casper.Core;
 using Ixtarex.Casper.Utility;
 using Ixtarex.Casper.Wrappers;
 using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Engine.UI.Flash.Text;
-using UI;
-using UI.Fields;
-using UI.Shared;
-using UI.Video;
 using UserInterface.Core.Navigation;
 using UserInterface.Core.StoryLines;
-using UserInterface.Menus.ECTS20152016;
 using UserInterface.Menus.HRSelectPlayer;
 using UserInterface.Menus.Settings;
 using UserInterface.Menus.Shared.Interactive;
 using UserInterface.Permanent.Common;
 using UserInterface.Services.BonusCard.OutGameReward;
+using Ixtarex.OnlinePlatform;
+using UserInterface.Core;
 
 namespace UserInterface.Menus.HRGameOver
 {

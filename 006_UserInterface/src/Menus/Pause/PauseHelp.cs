@@ -1,13 +1,12 @@
+using UserInterface.Menus.Options;
+using UserInterface.Menus.Shared.Interactive;
+using UserInterface.Menus.Shared.Tutorial;
 namespace UserInterface.Menus.Pause
 {
     using Ixtarex.Casper.Interaction;
     using Ixtarex.Engine.Library;
     using Ixtarex.Engine.UI.Flash.Display;
     using Ixtarex.Engine.UI.Flash.Text;
-    using Menus.Options;
-    using Menus.Shared.Interactive;
-    using Menus.Shared.LocalizeKeys;
-    using Menus.Shared.Tutorial;
     using SharedComponents.UserInterface.Control;
 
     public class PauseHelp : BaseSection

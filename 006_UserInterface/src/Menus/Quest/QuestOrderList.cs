@@ -1,7 +1,7 @@
 using System.Collections.Generic;
-using GameServices;
 using DB;
 using Ixtarex.Engine.UI.Flash.Display;
+using UserInterface.Core;
 
 namespace UserInterface.Menus.Quest
 {

@@ -11,7 +11,7 @@ using SharedComponents.UserInterface.Control;
 using UserInterface.Menus.Shared.Interactive;
 using UserInterface.Menus.Shared.HUD;
 using UserInterface.Menus.Strategy;
-using Versioning;
+using UserInterface.Menus.Customization;
 
 
 namespace UserInterface.Menus.Shared.Rooms {
