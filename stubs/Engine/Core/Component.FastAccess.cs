@@ -8,6 +8,9 @@ namespace Ixtarex.Engine
 {
     public abstract partial class Component : IFastAccess
     {
+        /// <summary>A counter the woven maps of components number their entries with.</summary>
+        public static int MAX_SET_COUNT;
+
         void IFastAccess.SetFastValue(int token, int level, object value)
         {
             __n93c51a8a61f0a7dde6eca4fe(token, level, value);

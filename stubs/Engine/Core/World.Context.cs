@@ -25,12 +25,15 @@ namespace Ixtarex.Engine
             set { mainCamera = value; }
         }
 
-        /// <summary>Raised when the application comes back to the foreground.</summary>
+        /// <summary>Raised when the application comes back to the foreground (resumed, and focused).</summary>
         public event Action AppResumed;
+        public event Action AppFocusGained;
 
+        /// <summary>The host tells that the application came back to the foreground.</summary>
         public void RaiseAppResumed()
         {
             AppResumed?.Invoke();
+            AppFocusGained?.Invoke();
         }
     }
 

@@ -1,6 +1,7 @@
-// Stand-in: the engine's browser component, which opens web pages in the platform's browser. There
-// is no browser here: each page asked for is kept, in order, in OpenedUrls. The platform's pages
-// (forum, EULA, privacy policy, terms of use, Facebook page) are addresses set on the component.
+// Stand-in: the engine's browser component, which opens web pages in the platform's browser or in the
+// app. There is no browser here: each page asked for is kept, in order, in OpenedUrls. The platform's
+// pages (forum, game review, EULA, privacy policy, terms of use, Facebook page) are addresses set on
+// the component.
 using System.Collections.Generic;
 
 namespace Ixtarex.Engine
@@ -8,23 +9,34 @@ namespace Ixtarex.Engine
     public class BrowserComponent : Component
     {
         public string ForumPageUrl { get; set; }
+        public string GameReviewUrl { get; set; }
         public string EulaUrl { get; set; }
         public string PrivacyPolicyUrl { get; set; }
         public string TermsOfUseUrl { get; set; }
         public string FacebookPageUrl { get; set; }
 
-        public List<string> OpenedUrls { get; } = new List<string>();
+        /// <summary>The pages opened, in order, with whether each was opened in the app.</summary>
+        public List<(string Url, bool InApp)> OpenedUrls { get; } = new List<(string, bool)>();
 
         public void OpenUrl(string url, bool inApp)
         {
             if (!string.IsNullOrEmpty(url))
-                OpenedUrls.Add(url);
+                OpenedUrls.Add((url, inApp));
         }
 
-        public void ShowForum() { OpenUrl(ForumPageUrl, true); }
+        public void ShowForum() { OpenUrl(ForumPageUrl, false); }
+        public void ShowGameReview() { OpenUrl(GameReviewUrl, false); }
         public void ShowEULA() { OpenUrl(EulaUrl, true); }
         public void ShowPrivacyPolicy() { OpenUrl(PrivacyPolicyUrl, true); }
         public void ShowTermsOfUse() { OpenUrl(TermsOfUseUrl, true); }
         public void OpenFacebook() { OpenUrl(FacebookPageUrl, false); }
+    }
+
+    public static class BrowserWorldExtensions
+    {
+        public static BrowserComponent GetBrowser(this World world)
+        {
+            return world.GetGlobalComponent<BrowserComponent>();
+        }
     }
 }

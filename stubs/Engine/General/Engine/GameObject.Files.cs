@@ -47,6 +47,18 @@ namespace Ixtarex.Engine
             Enabled = active;
         }
 
+        /// <summary>The first component of type T on this object or the nearest one above it.</summary>
+        public T GetComponentInParent<T>() where T : class
+        {
+            for (var o = this; o != null; o = o.Parent)
+            {
+                var c = o.GetComponent<T>();
+                if (c != null)
+                    return c;
+            }
+            return null;
+        }
+
         public Vector3 GetPosition()
         {
             return WorldPosition;
