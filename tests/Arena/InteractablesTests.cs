@@ -8,6 +8,7 @@ using TORBELIX.sim.Interactables;
 using UserInterface;
 using UserInterface.BridgeTypes;
 using Xunit;
+using NotificationType = DBGame.NotificationType;
 
 namespace Tests.Arena
 {

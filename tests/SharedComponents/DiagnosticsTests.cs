@@ -93,7 +93,7 @@ namespace Tests.SharedComponents
             Assert.Contains("low memory", Shown());
 
             // With every level unticked the console shows nothing, old or new.
-            foreach (LogLevel level in Enum.GetValues(typeof(LogLevel)))
+            foreach (var level in new[] { LogLevel.Info, LogLevel.Debug, LogLevel.Warning, LogLevel.Error, LogLevel.Fatal, LogLevel.Off, LogLevel.Verbose })
                 menu.consoleViewer.TapCheckBoxByLevel(level);
             Ixtarex.Log.Error("disk full");
             Assert.DoesNotContain("level loaded", Shown());

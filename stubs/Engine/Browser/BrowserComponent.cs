@@ -1,5 +1,7 @@
-// Stand-in: the engine's browser component (web pages opened in the device's browser or in the app).
-// No browser opens here; the pages asked for are kept (OpenedUrls).
+// Stand-in: the engine's browser component, which opens web pages in the device's browser or in the
+// app. There is no browser here: each page asked for is kept, in order, in OpenedUrls. The platform's
+// pages (forum, EULA, privacy policy, terms of use, Facebook page, game review) are addresses set on
+// the component.
 using System.Collections.Generic;
 
 namespace Ixtarex.Engine
@@ -7,28 +9,26 @@ namespace Ixtarex.Engine
     public class BrowserComponent : Component
     {
         public string ForumPageUrl { get; set; }
-
+        public string EulaUrl { get; set; }
+        public string PrivacyPolicyUrl { get; set; }
+        public string TermsOfUseUrl { get; set; }
+        public string FacebookPageUrl { get; set; }
         public string GameReviewUrl { get; set; }
 
-        /// <summary>The pages opened, in order, with whether each was opened in the app.</summary>
-        public List<(string Url, bool InApp)> OpenedUrls { get; } = new List<(string, bool)>();
+        public List<string> OpenedUrls { get; } = new List<string>();
 
         public void OpenUrl(string url, bool inApp)
         {
-            OpenedUrls.Add((url, inApp));
+            if (!string.IsNullOrEmpty(url))
+                OpenedUrls.Add(url);
         }
 
-        public void ShowForum()
-        {
-            if (!string.IsNullOrEmpty(ForumPageUrl))
-                OpenUrl(ForumPageUrl, false);
-        }
-
-        public void ShowGameReview()
-        {
-            if (!string.IsNullOrEmpty(GameReviewUrl))
-                OpenUrl(GameReviewUrl, false);
-        }
+        public void ShowForum() { OpenUrl(ForumPageUrl, true); }
+        public void ShowEULA() { OpenUrl(EulaUrl, true); }
+        public void ShowPrivacyPolicy() { OpenUrl(PrivacyPolicyUrl, true); }
+        public void ShowTermsOfUse() { OpenUrl(TermsOfUseUrl, true); }
+        public void OpenFacebook() { OpenUrl(FacebookPageUrl, false); }
+        public void ShowGameReview() { OpenUrl(GameReviewUrl, false); }
     }
 
     public static class BrowserWorldExtensions
