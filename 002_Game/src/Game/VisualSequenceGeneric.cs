@@ -3,14 +3,14 @@ using UserInterface;
 
 namespace Game
 {
-    public delegate void GenericCallback(object invoker, object ret);
-
     /// <summary>
     /// Base for sequences that push a UI popup on enter and finish when the current moment
     /// completes. Subclasses set m_uiStateType and m_callbackOnInvoke before calling OnEnter.
     /// </summary>
     public abstract class VisualSequenceGeneric : VisualSequence
     {
+        public delegate void GenericCallback(object invoker, object ret);
+
         protected GameUIStateType m_uiStateType = GameUIStateType.Generic;
         protected VisualSequenceType m_sequenceType = VisualSequenceType.Generic;
         protected GenericCallback m_callbackOnInvoke;

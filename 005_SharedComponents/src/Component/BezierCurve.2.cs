@@ -24,6 +24,23 @@ namespace SharedComponents.Component
                                                                    new BezierCurveElement(new Vector3(-2.5f, 0, 0), new Vector3(-1.5f, 0, 0), new Vector3(-0.5f, 0, -1), BezierCurveElementMode.PostControlPointOnly),
                                                                    new BezierCurveElement(new Vector3(0.5f, 0, 1), new Vector3(1.5f, 0, 0), new Vector3(2.5f, 0, 0), BezierCurveElementMode.PreControlPointOnly)
                                                                  };
+        public BezierCurve()
+        {
+        }
+
+        /// <summary>
+        /// One cubic segment from start to end, leaving start towards startControl and reaching end
+        /// from endControl.
+        /// </summary>
+        public BezierCurve(Vector3 start, Vector3 startControl, Vector3 endControl, Vector3 end)
+        {
+            Elements = new List<BezierCurveElement>
+            {
+                new BezierCurveElement(start, start, startControl, BezierCurveElementMode.PostControlPointOnly),
+                new BezierCurveElement(endControl, end, end, BezierCurveElementMode.PreControlPointOnly)
+            };
+        }
+
         /// <summary>
         /// Number of editable points, as indexed by GetPoint and SetPoint; null elements add
         /// nothing.
