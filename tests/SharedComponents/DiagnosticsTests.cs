@@ -183,11 +183,11 @@ namespace Tests.SharedComponents
             explorer.Visible = true;
             Frames(2);
             Assert.True(explorer.Visible);
-            Assert.Contains("Tower.Turret#Combat", Shown());
+            Assert.Contains("Tower.Tower#Combat", Shown());
 
             explorer.Visible = false;
             Frames(2);
-            Assert.DoesNotContain("Tower.Turret", Shown());
+            Assert.DoesNotContain("Tower.Tower", Shown());
         }
 
         [Fact]

@@ -6,6 +6,7 @@ using Ixtarex.Engine;
 using Ixtarex.Engine.UI.Flash.Display;
 using SharedComponents.UserInterface.Container;
 using SharedComponents.UserInterface.Control;
+using SharedComponents.UserInterface.Text;
 using SharedComponents.Utilities;
 using SharedComponents.Utilities.Animation;
 using SharedComponents.Utilities.Animation.Easing;
@@ -60,6 +61,12 @@ namespace Tests.SharedComponents
             button.PerformAction();
             Assert.Equal("level 2", handed);
             Assert.Equal("Play", button.tf.Text);
+
+            // A localized text box shows the text of the string it is given.
+            var title = stage.AddChild(new LocalizedTextBox());
+            title.Text = new LocalizedString("Victory!");
+            Assert.Equal("Victory!", title.Text.Text);
+            Assert.Equal("Victory!", ((Ixtarex.Casper.Text.TextBox)title).Text);
         }
 
         [Fact]
@@ -120,7 +127,7 @@ namespace Tests.SharedComponents
         }
 
         [Fact]
-        public void TheMaterialRemapperNamesTheMaterialToUse()
+        public void ReferenceMaterialsConfigureTheMaterialsTheyNameThroughTheRemapper()
         {
             var world = GameApplication.Instance.World;
             var remapper = world.Root.AddGameObject("Level").AddComponent<MaterialRemapperComponent>();
@@ -131,6 +138,20 @@ namespace Tests.SharedComponents
             };
             Assert.Equal("Wall_Night", remapper.GetRemappedMaterialName("WALL"));
             Assert.Null(remapper.GetRemappedMaterialName("Floor"));
+
+            // The reference material of the remapped name sets the states of the level's material.
+            var night = world.Root.AddGameObject("Wall_Night").AddComponent<RefMaterialComponent>();
+            night.CommonStateData = new RefMaterialComponent.CommonStateInfo { DepthWriteEnabled = false, CullMode = CullMode.None };
+            var wall = remapper.GameObject.AddGameObject("WallMesh").AddComponent<MaterialComponent>();
+            wall.Name = "Wall";
+            var floor = remapper.GameObject.AddGameObject("FloorMesh").AddComponent<MaterialComponent>();
+            floor.Name = "Floor";
+            MainLoop.Frame();
+            RefMaterialComponent.RefreshAllWorldMaterials(world);
+            Assert.False(wall.DepthWriteEnabled);
+            Assert.Equal(CullMode.None, wall.CullMode);
+            Assert.True(floor.DepthWriteEnabled);
+            Assert.Equal(CullMode.Back, floor.CullMode);
         }
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in: the engine component's name, as the level data sets it (without one, its type's name),
+// Stand-in: the engine component's name, as the level data sets it (without one, its object's name),
 // and whether it is saved with the level (a component made at run time is not).
 namespace Ixtarex.Engine
 {
@@ -8,7 +8,7 @@ namespace Ixtarex.Engine
 
         public string Name
         {
-            get { return name ?? GetType().Name; }
+            get { return name ?? GameObject?.Name ?? GetType().Name; }
             set { name = value; }
         }
 
