@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Ixtarex.Engine;
 using SharedComponents.Component;
+using SharedComponents.UserInterface;
 using SharedComponents.Utility;
 using Xunit;
 
@@ -211,6 +212,35 @@ namespace Tests.SharedComponents
             var half = Assert.IsType<MeshPart<GeometryFactory.GeometryVertex>>(render.Parts[0]);
             Assert.True(half.Vertices.Length < strip.Vertices.Length);
             Assert.Equal(4, render.PartCount);
+        }
+
+        private class Marker : SpriteProjectorComponent
+        {
+            public Projection Projected => GetProjection();
+        }
+
+        [Fact]
+        public void ASpriteProjectorGivesTheScreenRectangleOfItsObject()
+        {
+            world.Root.AddGameObject("Camera").AddComponent<CameraComponent>().Main = true;
+            var marker = world.Root.AddGameObject("Chest").AddComponent<Marker>();
+            marker.GameObject.WorldPosition = new Vector3(0, 0, 10);
+            marker.Width = 2;
+            marker.Height = 2;
+            var screen = RenderTarget.ScreenRenderTarget;
+
+            // Straight ahead, it is at the middle of the screen.
+            var near = marker.Projected;
+            Assert.Equal(screen.Width / 2f, near.screenCoordinates.X, 1);
+            Assert.Equal(screen.Height / 2f, near.screenCoordinates.Y, 1);
+            Assert.True(near.width > 0 && near.height > 0);
+
+            // Twice as far, half as large; twice as wide, twice as wide on screen.
+            marker.GameObject.WorldPosition = new Vector3(0, 0, 20);
+            Assert.Equal(near.width / 2, marker.Projected.width, 1);
+            marker.Width = 4;
+            Assert.Equal(near.width, marker.Projected.width, 1);
+            Assert.Equal(near.height / 2, marker.Projected.height, 1);
         }
     }
 }
