@@ -2,7 +2,12 @@ namespace UserInterface.Menus
 {
     public class Language
     {
-        public static Language Get(string text)
+        public Language Get(string text)
+        {
+            return default;
+        }
+
+        public object ToUpper()
         {
             return default;
         }
