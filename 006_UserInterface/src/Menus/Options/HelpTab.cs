@@ -1,9 +1,6 @@
-using Common;
 using Ixtarex.Aspects;
 using Ixtarex.Engine.UI.Flash.Events;
-using Ixtarex.Engine.UI.Flash.System;
 using SharedComponents.UserInterface.Control;
-using SharedComponents.UserInterface.Menu;
 
 namespace UserInterface.Menus.Options {
 	public partial class HelpTab : TabAudioButton, IFastAccess {
@@ -248,7 +245,7 @@ namespace UserInterface.Menus.Options {
 		private SectionPressedDelegate sectionPressed;
 		public delegate void SectionPressedDelegate(object obj);
 	}
-	public class GameInfo : BaseSection, IFastAccess {
+	public partial class GameInfo : BaseSection, IFastAccess {
 		public void PressExternalLink(BridgeTypes.ExternalLinkType type) {
 			// Nothing happens when no listener is attached.
 			if (this.externalLinkPressed != null) {
