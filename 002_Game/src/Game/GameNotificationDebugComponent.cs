@@ -1,4 +1,5 @@
 using Ixtarex.Engine;
+using Ixtarex.Engine.Notifications;
 
 namespace Game
 {

@@ -19,10 +19,7 @@ namespace Ixtarex.Engine.Notifications
         public bool WasInBackground { get; }
         public string UserData { get; }
     }
-}
 
-namespace Ixtarex.Engine
-{
     public enum NotificationType
     {
         Local,

@@ -1,6 +1,6 @@
 // Stand-in: the engine's browser component, which opens web pages in the platform's browser. There
 // is no browser here: each page asked for is kept, in order, in OpenedUrls. The platform's pages
-// (forum, EULA, privacy policy, terms of use, Facebook page) are addresses set on the component.
+// (forum, EULA, privacy policy, terms of use, Facebook page, game review) are addresses set on the component.
 using System.Collections.Generic;
 
 namespace Ixtarex.Engine
@@ -12,6 +12,7 @@ namespace Ixtarex.Engine
         public string PrivacyPolicyUrl { get; set; }
         public string TermsOfUseUrl { get; set; }
         public string FacebookPageUrl { get; set; }
+        public string GameReviewUrl { get; set; }
 
         public List<string> OpenedUrls { get; } = new List<string>();
 
@@ -26,5 +27,14 @@ namespace Ixtarex.Engine
         public void ShowPrivacyPolicy() { OpenUrl(PrivacyPolicyUrl, true); }
         public void ShowTermsOfUse() { OpenUrl(TermsOfUseUrl, true); }
         public void OpenFacebook() { OpenUrl(FacebookPageUrl, false); }
+        public void ShowGameReview() { OpenUrl(GameReviewUrl, false); }
+    }
+
+    public static class BrowserWorldExtensions
+    {
+        public static BrowserComponent GetBrowser(this World world)
+        {
+            return world.GetGlobalComponent<BrowserComponent>();
+        }
     }
 }

@@ -5,11 +5,12 @@ namespace Ixtarex.Logs
     {
         Off,
         Fatal,
-        Critical,
         Error,
         Warning,
         Info,
         Debug,
         Verbose,
+        /// <summary>The general log's name of Fatal.</summary>
+        Critical = Fatal,
     }
 }
