@@ -104,7 +104,8 @@ namespace Game
 			// bot added.
 			for (uint i = 0; i < db.m_botPassiveEffects.Count; i++)
 			{
-				db.ToID(i, out Effect.ID effectID);
+				Effect.ID effectID = default;
+				db.ToID(i, ref effectID);
 				yield return effectID;
 			}
 		}

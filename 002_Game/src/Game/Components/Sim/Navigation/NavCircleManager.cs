@@ -333,7 +333,7 @@ namespace Game.Components.Sim.Navigation
 
 		public NavCircle GetACurrentCircle( Vector3 worldPos )
 		{
-			List<NavCircle> nearbyCircles = spatialPartitioner.FindWithinCoarseProximity<NavCircle>( worldPos, MaxCircleRange );
+			var nearbyCircles = spatialPartitioner.FindWithinCoarseProximity<NavCircle>( worldPos, MaxCircleRange );
 
 			foreach( NavCircle circle in nearbyCircles)
 			{
@@ -348,7 +348,7 @@ namespace Game.Components.Sim.Navigation
 
 		public NavCircle GetClosestNavCircle( Vector3 worldPos, float range = 50.0f)
 		{
-			List<NavCircle> nearbyCircles = spatialPartitioner.FindWithinCoarseProximity<NavCircle>( worldPos, range );
+			var nearbyCircles = spatialPartitioner.FindWithinCoarseProximity<NavCircle>( worldPos, range );
 
 			NavCircle closestCircle = null;
 

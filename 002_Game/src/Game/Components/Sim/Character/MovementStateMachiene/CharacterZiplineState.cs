@@ -299,7 +299,7 @@ namespace Game.Components.Sim.Character.MovementStateMachiene
             int token;
             if (!CharacterZiplineState.__FastAccessMap.TryGetValue(fastTokenKey, out token))
             {
-                token = CharacterMovementState.FastTokenMap(fastTokenKey, level + 1);
+                token = CharacterMovementState.GetFastToken(fastTokenKey, level + 1);
             }
             else
             {
