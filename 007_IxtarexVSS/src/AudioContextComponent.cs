@@ -13,11 +13,17 @@ namespace Ixtarex.VSS
     {
         public AudioContextId Id { get; private set; } = VoxSoundSystemFramework.invalidComponentId;
 
+        /// <summary>
+        /// The context's global actor, made with it: what plays scene-wide plays through it.
+        /// </summary>
+        public GlobalActorId GlobalActorId { get; private set; } = VoxSoundSystemFramework.invalidComponentId;
+
         protected override void OnCreate()
         {
             base.OnCreate();
 
             Id = VoxSoundSystemFramework.CreateContext(out GlobalActorId globalActorId);
+            GlobalActorId = globalActorId;
             VoxSoundSystemFramework.AddContext(this);
         }
 

@@ -2,7 +2,7 @@ using Ixtarex.Engine;
 using Ixtarex.VSS;
 using System;
 using System.Collections.Generic;
-using UserInterface.AudioTypes;
+using static UserInterface.AudioTypes;
 
 namespace Ixtarex.Components.Utils
 {
