@@ -1,7 +1,7 @@
 using System;
 using Ixtarex.Engine.UI.Animation;
 using Ixtarex.Engine.UI.Flash.Display;
-using UserInterface.Menus.Shared.PinchPopups;
+using Ixtarex.Casper.Animation;
 
 namespace UserInterface.HUD.Pitching
 {

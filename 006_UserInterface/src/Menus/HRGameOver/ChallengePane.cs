@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 
 using Ixtarex.Casper.Interaction;
-using Ixtarex.Casper.Layout;
 using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Engine.UI.Flash.Text;
 using Ixtarex.Aspects;
@@ -11,6 +10,7 @@ using DB;
 using Game;
 
 using UserInterface.Menus.Shared.Interactive;
+using Ixtarex.Engine;
 
 namespace UserInterface.Menus.HRGameOver
 {

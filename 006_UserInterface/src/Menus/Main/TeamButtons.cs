@@ -1,4 +1,3 @@
-using Core;
 using DB;
 using Game;
 using Ixtarex.Aspects;
@@ -13,6 +12,7 @@ using System.Linq;
 using SharedComponents.UserInterface;
 using UserInterface.Menus.Customization;
 using UserInterface.Menus.Shared.Interactive;
+using Ixtarex.OnlinePlatform;
 using static Ixtarex.Aspects.GetTokensAspect;
 
 namespace UserInterface.Menus.Main

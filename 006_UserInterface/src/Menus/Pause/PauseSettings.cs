@@ -1,14 +1,12 @@
+using UserInterface.Menus.Options;
+using UserInterface.Menus.Shared.Interactive;
+using UserInterface.Menus.Shared.Settings;
 namespace UserInterface.Menus.Pause
 {
     using Interaction = Ixtarex.Casper.Interaction;
     using Game;
     using Ixtarex.Engine.Library;
     using Ixtarex.Engine.UI.Flash.Text;
-    using Menus.Options;
-    using Menus.Settings;
-    using Menus.Shared.Interactive;
-    using Menus.Shared.LocalizeKeys;
-    using Menus.Shared.Settings;
 
     /// <summary>
     /// Audio and feedback settings, with four toggles and four volume sliders. The voice-chat
