@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using DBGame;
+using NotificationType = DBGame.NotificationType;
 using DatabaseGameComponent = Game.DatabaseGameComponent;
 using Ixtarex.Engine;
 using TORBELIX.sim.Interactables;
