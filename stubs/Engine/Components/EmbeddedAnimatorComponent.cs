@@ -40,9 +40,15 @@ namespace Ixtarex.Engine
             }
         }
 
+        /// <summary>The name of the clip playing; setting a clip's name starts that clip (an unknown name changes nothing).</summary>
         public string CurrentClipName
         {
             get { return CurrentClip_Values.FirstOrDefault(kv => kv.Value == currentClip).Key; }
+            set
+            {
+                if (value != null && CurrentClip_Values.TryGetValue(value, out int clip))
+                    CurrentClip = clip;
+            }
         }
 
         public float CurrentClipLength

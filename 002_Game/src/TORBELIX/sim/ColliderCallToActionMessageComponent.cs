@@ -2,6 +2,7 @@ using Ixtarex.Aspects;
 using Ixtarex.Engine;
 using Ixtarex.Engine.PhysX;
 using DBGame;
+using NotificationType = DBGame.NotificationType;
 using Game;
 
 namespace TORBELIX.sim

@@ -1,4 +1,5 @@
 using DBGame;
+using NotificationType = DBGame.NotificationType;
 using Ixtarex.Engine;
 using Ixtarex.Engine.PhysX;
 using Ixtarex.Util;

@@ -14,6 +14,7 @@ using MessageData = UserInterface.BridgeTypes.MessageData;
 using Component = Ixtarex.Engine.Component;
 using Tordenix = TORBELIX.sim;
 using DBGame;
+using NotificationType = DBGame.NotificationType;
 using ItemType = DBGame.ItemType;
 using Game.Components.Sim.HudIndicators;
 using Ixtarex.Engine;
@@ -699,7 +700,7 @@ namespace TORBELIX.sim
                 // ServerActivateAbility.
                 if (fromAbility == null)
                 {
-                    World.RaiseEvent(GameTrackingComponent.ShotWeapon, new GameTrackingComponent.WeaponShootEventArgs(player, null, equippedWeaponID, 0));
+                    World.RaiseEvent(GameTrackingComponent.ShotWeapon, new GameTrackingComponent.WeaponShootEventArgs(player, null, equippedWeaponID, 0, false));
                 }
             }
         }
@@ -2146,7 +2147,7 @@ namespace TORBELIX.sim
             }
 
             // Raised for every slot and reports the equipped weapon ID.
-            World.RaiseEvent(GameTrackingComponent.UsedWeaponAbility, new GameTrackingComponent.WeaponShootEventArgs(player, null, equippedWeaponID, 0));
+            World.RaiseEvent(GameTrackingComponent.UsedWeaponAbility, new GameTrackingComponent.WeaponShootEventArgs(player, null, equippedWeaponID, 0, false));
         }
 
         private void OnPlayerTargetChanged(ITarget oldtarget, ITarget newtarget)

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using DBGame;
+using NotificationType = DBGame.NotificationType;
 using Game;
 using Ixtarex.Aspects;
 using Ixtarex.Components;

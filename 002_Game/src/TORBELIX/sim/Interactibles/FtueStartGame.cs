@@ -4,6 +4,7 @@ using UserInterface.BridgeTypes;
 using Game;
 using Game.Components;
 using DBGame;
+using NotificationType = DBGame.NotificationType;
 using SharedComponents.UserInterface;
 
 namespace TORBELIX.sim.Interactibles
