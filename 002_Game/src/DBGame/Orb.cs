@@ -15,5 +15,6 @@ namespace DBGame
         public string m_collectableTemplate;
         public string m_residueTemplate;
         public VFX.ID m_pickupFXTemplate;
+        public bool m_droppable;
     }
 }
