@@ -30,7 +30,6 @@ namespace UserInterface {
 		public bool isAlertPopupShown;
 		private UpdateRoyalPlayersFoundDelegate royalPlayersFoundUpdated;
 		private GameMenusDelegate gameMenusChanged;
-		private ShowMenuDelegate showMenuRequested;
 		private PlayerLeftGameDelegate playerLeftGame;
 		private ReconnectMenuClosedDelegate reconnectMenuClosed;
 		private SkipButtonShownDelegate skipButtonShown;
@@ -417,7 +416,6 @@ namespace UserInterface {
 		/// argument therefore delivers null to every handler, whatever default the handler
 		/// declares.
 		/// </summary>
-		public delegate void ShowMenuDelegate(BridgeTypes.MenuType id, object param = null);
 		public delegate void ShowMessageDelegate(BridgeTypes.MessageData messageData);
 		public delegate void ShowPitchMessageDelegate(PitchMessageData messageData);
 		/// <summary>
@@ -609,16 +607,6 @@ namespace UserInterface {
 			add { }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			remove { }
-		}
-
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public void ShowMenu(BridgeTypes.MenuType menuType, object param = null) { showMenuRequested?.Invoke(menuType, param); }
-
-		public event ShowMenuDelegate ShowMenuRequested {
-			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			add { showMenuRequested += value; }
-			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			remove { showMenuRequested -= value; }
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
