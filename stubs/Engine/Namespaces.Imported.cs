@@ -91,7 +91,6 @@ namespace Ixtarex.Engine.Math.Vector3 { public static class Vector3Namespace { }
 namespace Ixtarex.Engine.Math.Vector3df { public static class Vector3dfNamespace { } }
 namespace Ixtarex.Engine.MathUtility { public static class MathUtilityNamespace { } }
 namespace Ixtarex.Engine.Menu { public static class MenuNamespace { } }
-namespace Ixtarex.Engine.MenuManager { public static class MenuManagerNamespace { } }
 namespace Ixtarex.Engine.Meta { public static class MetaNamespace { } }
 namespace Ixtarex.Engine.Misc { public static class MiscNamespace { } }
 namespace Ixtarex.Engine.Misc.CasperUtility { public static class CasperUtilityNamespace { } }

@@ -339,7 +339,7 @@ namespace UserInterface.Hud.Player
             if (key == InputManager.Key.Back)
             {
                 // si no tiene accion de back
-                GameApplication.Instance.GetSystem<MenuManager>().ShowCannotGoBack();
+                GameApplication.Instance.GetSystem<Ixtarex.Engine.MenuManager>().ShowCannotGoBack();
             }
         }
 

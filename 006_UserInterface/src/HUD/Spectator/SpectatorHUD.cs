@@ -237,7 +237,7 @@ namespace UserInterface.Hud.Spectator
                 }
                 else
                 {
-                    GameApplication.Instance.GetSystem<MenuManager>().ShowCannotGoBack();
+                    GameApplication.Instance.GetSystem<Ixtarex.Engine.MenuManager>().ShowCannotGoBack();
                 }
             }
         }

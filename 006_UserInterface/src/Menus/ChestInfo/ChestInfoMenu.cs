@@ -456,7 +456,7 @@ namespace UserInterface.Menus.ChestInfo
             if(key == Key.Back && MouseEnabled)
             {
                 if (_chestTutorial)
-                    GameApplication.Instance.GetSystem<MenuManager>().ShowCannotGoBack();
+                    GameApplication.Instance.GetSystem<Ixtarex.Engine.MenuManager>().ShowCannotGoBack();
                 else
                     PopMenu();
             }

@@ -10,7 +10,6 @@ using Ixtarex.Engine;
 using static Ixtarex.Engine.InputManager;
 using Ixtarex.Engine.UI.Flash.Display;
 using Key = Ixtarex.Engine.InputManager.Key;
-using MenuManager = Ixtarex.Engine.MenuManager;
 using Tween = Ixtarex.Casper.Animation.Tween;
 using UserInterface.Shared.Menus;
 using Easing = SharedComponents.Utilities.Animation.Easing;
@@ -202,7 +201,7 @@ namespace UserInterface.Menus.DailyLogin
                 }
                 else
                 {
-                    GameApplication.Instance.GetSystem<MenuManager>().ShowCannotGoBack();
+                    GameApplication.Instance.GetSystem<Ixtarex.Engine.MenuManager>().ShowCannotGoBack();
                 }
             }
         }

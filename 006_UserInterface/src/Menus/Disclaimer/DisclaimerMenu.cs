@@ -181,7 +181,7 @@ namespace UserInterface.Menus.Disclaimer
             // handle it.
             if (key == Key.Back && MouseEnabled && !_bridge.IsAnyPopupShown())
             {
-                GameApplication.Instance.GetSystem<MenuManager>().ShowCannotGoBack();
+                GameApplication.Instance.GetSystem<Ixtarex.Engine.MenuManager>().ShowCannotGoBack();
             }
         }
     }

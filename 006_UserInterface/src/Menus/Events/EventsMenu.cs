@@ -193,7 +193,7 @@ namespace UserInterface.Menus.Events
                 {
                     // An automatic opening has no back route; the player must use the continue
                     // button.
-                    GameApplication.Instance.GetSystem<MenuManager>().ShowCannotGoBack();
+                    GameApplication.Instance.GetSystem<Ixtarex.Engine.MenuManager>().ShowCannotGoBack();
                 }
             }
         }

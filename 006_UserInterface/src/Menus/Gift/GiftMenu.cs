@@ -106,7 +106,7 @@ namespace UserInterface.Menus.Gift
             // Back is blocked while input is enabled; the player must claim to leave.
             if(key == Key.Back && MouseEnabled)
             {
-                GameApplication.Instance.GetSystem<MenuManager>().ShowCannotGoBack();
+                GameApplication.Instance.GetSystem<Ixtarex.Engine.MenuManager>().ShowCannotGoBack();
             }
         }
 

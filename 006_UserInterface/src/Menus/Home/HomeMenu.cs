@@ -504,7 +504,7 @@ namespace UserInterface.Menus.Home
                 // During either tutorial, leaving is refused instead of asking to quit.
                 if (_chestTutorial || _finishTutorial)
                 {
-                    GameApplication.Instance.GetSystem<MenuManager>().ShowCannotGoBack();
+                    GameApplication.Instance.GetSystem<Ixtarex.Engine.MenuManager>().ShowCannotGoBack();
                 }
                 else
                 {

@@ -304,7 +304,7 @@ namespace UserInterface.Menus.Results
             // Back is refused here. A message is shown only while input is enabled.
             if (key == InputManager.Key.Esc && MouseEnabled)
             {
-                GameApplication.Instance.GetSystem<MenuManager>().ShowCannotGoBack();
+                GameApplication.Instance.GetSystem<Ixtarex.Engine.MenuManager>().ShowCannotGoBack();
             }
         }
 
