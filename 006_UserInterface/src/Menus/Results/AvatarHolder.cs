@@ -1,6 +1,4 @@
 using Ixtarex.Aspects;
-using Statistics.Network;
-using Statistics.StatisticTypes.Server;
 using SharedComponents.Localization;
 using SharedComponents.UserInterface.Text;
 using Ixtarex.Casper.Text;

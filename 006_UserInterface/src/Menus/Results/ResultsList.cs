@@ -26,7 +26,7 @@ namespace UserInterface.Menus.Results
 
 				SetConfiguration(new DisplayList<Rank>.Config()
 				{
-					SizeAdjustment = AdjustmentType.TOTAL,
+					SizeAdjustment = AdjustmentType.Both,
 					MarginLeft = firstItem.X,
 					MarginRight = firstItem.Y,
 					MarginTop = firstItem.Y,

@@ -21,7 +21,7 @@ namespace UserInterface.Menus.Results
         public ResultsPane() : base()
         {
             HorizontalScroll = false;
-            HorizontalAlign = HorizontalPosition.ALIGN_LEFT;
+            HorizontalAlign = HorizontalPosition.Left;
         }
 
         public void SetItems(List<MatchResult> results, int playerRank)

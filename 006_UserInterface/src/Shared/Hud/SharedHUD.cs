@@ -241,7 +241,7 @@ namespace UserInterface.Shared.Hud
 		private void SetText(string value)
 		{
 			// Top messages reuse the call-to-action queue with a 2000 duration and priority 0.
-			callToAction.ShowMessage(new MessageData { Config = new Notification() { m_name = NotificationType.v22_script, m_duration = 2000, m_priority = 0, m_text = value } });
+			callToAction.ShowMessage(new MessageData { Config = new Notification() { m_name = DBGame.NotificationType.v22_script, m_duration = 2000, m_priority = 0, m_text = value } });
 		}
 
 		private void OpenWorldExplorer(object sender, TouchEventArgs touchevent)
