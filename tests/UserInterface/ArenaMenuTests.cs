@@ -1,0 +1,134 @@
+using System.Collections.Generic;
+using Ixtarex.Casper.Navigation;
+using Ixtarex.Engine;
+using Ixtarex.Engine.UI.Flash.Display;
+using SharedComponents.UserInterface;
+using UserInterface;
+using UserInterface.BridgeTypes;
+using UserInterface.Menus.About;
+using UserInterface.Menus.Disclaimer;
+using UserInterface.Menus.Inventory;
+using UserInterface.Shared.Gear;
+using System.Linq;
+using Xunit;
+using static Ixtarex.Engine.InputManager;
+
+namespace Tests.UserInterface
+{
+    /// <summary>The arena menus on a menu stack, with the test in the game's place on the other side of the bridge.</summary>
+    public class ArenaMenuTests : UiTest
+    {
+        private readonly Stage _stage;
+        private readonly Sprite _layer;
+        private readonly MenuStack _stack = new MenuStack();
+        private readonly MainBridgeComponent _bridge;
+
+        public ArenaMenuTests()
+        {
+            _stage = NewStage(out _layer);
+            _bridge = BridgeComponent.GetBridge<MainBridgeComponent>(_stage);
+        }
+
+        [Fact]
+        public void DisclaimerIsAcceptedAndItsLinksAskFirst()
+        {
+            var checkpoints = new List<Checkpoint>();
+            var popups = new List<object>();
+            var links = new List<ExternalLinkType>();
+            _bridge.CheckpointReached += checkpoints.Add;
+            _bridge.ShowPopupRequested += (type, data) => popups.Add(data);
+            _bridge.ExternalLinkRequested += links.Add;
+            var menu = Push<DisclaimerMenu>(_stack, _layer, frames: 120);
+
+            // A link asks first; the accepted popup of that link opens it.
+            var eula = menu.disclaimerAnim.panel.externalLinks.btnEULA;
+            Assert.True(_stage.Tap(eula));
+            var data = Assert.IsType<ConfirmationPopupData>(Assert.Single(popups));
+            Assert.Same(eula, data.owner);
+            _bridge.AcceptConfirmationPopup("ConfirmationPopup", data);
+            Assert.Equal(new[] { ExternalLinkType.EULA }, links);
+
+            // The back key is refused; continue agrees to the disclaimer and leaves.
+            _bridge.PressKey(Key.Back);
+            Assert.Equal(1, GameApplication.Instance.GetSystem<MenuManager>().CannotGoBackShown);
+            Assert.True(_stage.Tap(menu.btnContinue));
+            Assert.Equal(new[] { Checkpoint.DisclaimerAgreed }, checkpoints);
+            Frames(2);
+            Assert.Null(_stack.Top);
+        }
+
+        private static CardData Card(int id, string name, DBMeta.GearType type, int level)
+        {
+            var gear = new DBMeta.GearItem { m_name = name, m_type = type, m_title = "Gear.Title" + name, m_icon = name };
+            return new CardData((DBMeta.GearItem.ID)id, gear, null, 0, level);
+        }
+
+        [Fact]
+        public void InventoryEquipsAndUpgradesTheSelectedCard()
+        {
+            // The game's side: one card of each type equipped, the rest in the collection.
+            var cards = new List<CardData> { Card(0, "Rifle", DBMeta.GearType.Weapon, 1), Card(1, "Shield", DBMeta.GearType.Tool, 1),
+                Card(2, "Shotgun", DBMeta.GearType.Weapon, 1), Card(3, "Mines", DBMeta.GearType.Consumable, 0) };
+            var equipped = new List<int> { 0, 1 };
+            var asked = new List<string>();
+            _bridge.InventoryCardsRequested += () => _bridge.ProvideInventoryCards(
+                cards.Where(c => !equipped.Contains((int)c.id)).ToList(), cards.Where(c => equipped.Contains((int)c.id)).ToList(), 1);
+            _bridge.EquipCardRequested += (card, replaced) =>
+            {
+                asked.Add("equip " + card + " for " + replaced);
+                equipped[equipped.IndexOf((int)replaced)] = (int)card;
+            };
+            _bridge.UpgradeCardRequested += card =>
+            {
+                asked.Add("upgrade " + card);
+                var i = cards.FindIndex(c => c.id == card);
+                cards[i] = Card((int)card, cards[i].gearItem.m_name, cards[i].gearItem.m_type, cards[i].level + 1);
+                _bridge.ProvideCardUpgrade(cards[i]);
+            };
+            var checkpoints = new List<Checkpoint>();
+            _bridge.CheckpointReached += checkpoints.Add;
+
+            var menu = Push<InventoryMenu>(_stack, _layer);
+            Assert.Equal(new[] { Checkpoint.GearInspected }, checkpoints);
+            CardButton CardOf(MovieClip row, string name) => row.Children.OfType<CardButton>().Single(c => c.Data.gearItem.m_name == name);
+            Assert.Equal(new[] { "Rifle", "Shield" }, menu.equipped.Children.OfType<CardButton>().Select(c => c.Data.gearItem.m_name));
+
+            // Nothing selected, nothing to do; a locked card can be neither equipped nor upgraded.
+            Assert.False(menu.btnEquip.Enabled);
+            Assert.True(_stage.Tap(CardOf(menu.collection, "Mines")));
+            Assert.False(menu.btnEquip.Enabled);
+            Assert.False(menu.btnUpgrade.Enabled);
+
+            // A collection card takes the place of the equipped card of its type.
+            Assert.True(_stage.Tap(CardOf(menu.collection, "Shotgun")));
+            Assert.True(_stage.Tap(menu.btnEquip));
+            Assert.Equal(new[] { "Shield", "Shotgun" }, menu.equipped.Children.OfType<CardButton>().Select(c => c.Data.gearItem.m_name));
+            Assert.Contains("Rifle", menu.collection.Children.OfType<CardButton>().Select(c => c.Data.gearItem.m_name));
+
+            // An equipped card cannot be equipped again, but it can be upgraded; it stays selected.
+            Assert.False(menu.btnEquip.Enabled);
+            Assert.True(_stage.Tap(menu.btnUpgrade));
+            Assert.Equal(new[] { "equip 2 for 0", "upgrade 2" }, asked);
+            var shotgun = CardOf(menu.equipped, "Shotgun");
+            Assert.Equal(2, shotgun.Data.level);
+            Assert.True(shotgun.Selected);
+
+            Assert.True(_stage.Tap(menu.btnBack));
+            Frames(2);
+            Assert.Null(_stack.Top);
+        }
+
+        [Fact]
+        public void AboutShowsTheGameInfoTheGameGives()
+        {
+            _bridge.GameInfoRequested += () => _bridge.ProvideGameInfo("1.2.3", "eu-west", "player#42");
+            var menu = Push<AboutMenu>(_stack, _layer);
+            Assert.Equal("About.TitleGame\nAbout.GameInfo\n1.2.3\neu-west\nplayer#42", menu.gameInfo.Text);
+            Assert.StartsWith("About.TitleLibraries\n", menu.credits.Text);
+            Assert.Contains("\nAbout.TitleFonts\nAbout.FontPlay", menu.credits.Text);
+            _bridge.PressKey(Key.Back);
+            Frames(2);
+            Assert.Null(_stack.Top);
+        }
+    }
+}
