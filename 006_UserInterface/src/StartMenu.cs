@@ -152,7 +152,7 @@ namespace UserInterface
 
                 }
 
-                protected override void Show(System.Type previousMenu = null)
+                protected internal override void Show(System.Type previousMenu = null)
                 {
                     // The MainBridge handlers are attached on every call to Show.
                     MainBridge.EventStatusChanged += MainBridge_EventStatusChanged;
@@ -377,7 +377,7 @@ namespace UserInterface
                 /// Selection is cleared only when leaving for ModeMenu, so other overlays keep the
                 /// highlighted button.
                 /// </summary>
-                protected override void Hide(System.Type nextMenu = null)
+                protected internal override void Hide(System.Type nextMenu = null)
                 {
                     if (nextMenu == typeof(ModeMenu))
                     {

@@ -330,7 +330,7 @@ namespace UserInterface.HUD
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected override void Show(Type previousMenu = null)
+        protected internal override void Show(Type previousMenu = null)
         {
             GameObject scoreboardPos = GameObject.Find(Defines.SCOREBOARD_POS);
 
@@ -437,7 +437,7 @@ namespace UserInterface.HUD
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected override void Hide(Type nextMenu = null)
+        protected internal override void Hide(Type nextMenu = null)
         {
             GameBridge.Instance.MatchSetUpCompleted -= GameBridge_MatchSetUpCompleted;
 

@@ -200,7 +200,7 @@ namespace UserInterface.HUD
 			base.SetLanguage();
 		}
 
-		protected override void Show(Type previousMenu = null)
+		protected internal override void Show(Type previousMenu = null)
 		{
 			base.Show(previousMenu);
 			messageManager.Visible = false;
@@ -217,7 +217,7 @@ namespace UserInterface.HUD
 			thread.Start();
 		}
 
-		protected override void Hide(Type nextMenu = null)
+		protected internal override void Hide(Type nextMenu = null)
 		{
 			// Listeners are removed when hiding and are not re-added in Show.
 			base.Hide(nextMenu);

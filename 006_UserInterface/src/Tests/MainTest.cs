@@ -37,7 +37,7 @@ namespace UserInterface.Tests
         /// <summary>
         /// The optional Type names the menu being switched to. It is null when none is given.
         /// </summary>
-        protected override void Hide(Type nextMenu = null)
+        protected internal override void Hide(Type nextMenu = null)
         {
         }
 
@@ -52,7 +52,7 @@ namespace UserInterface.Tests
         /// <summary>
         /// The optional Type names the menu being switched from. It is null when none is given.
         /// </summary>
-        protected override void Show(Type previousMenu = null)
+        protected internal override void Show(Type previousMenu = null)
         {
         }
 

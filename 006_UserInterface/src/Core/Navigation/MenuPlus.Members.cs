@@ -318,7 +318,7 @@ namespace UserInterface.Core.Navigation
 
         public MenuPlus.AccesoriesListData accesoriesList { get; set; }
 
-        public ControllerInput controllerInput { get; set; }
+        public SharedComponents.UserInterface.Control.ControllerInput controllerInput { get; set; }
 
         public MenuPlus.CurrencyDisplayData currencyDisplay { get; set; }
 

@@ -74,7 +74,7 @@ namespace UserInterface.Core.Navigation {
 
 		/// <inherited/>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		protected override void Hide(Type nextMenu = null) {
+		protected internal override void Hide(Type nextMenu = null) {
 
 			// Slides the menu off to the left. x runs from the left alignment to minus the menu's
 			// own width, so it ends fully out of view. The duration comes from
@@ -112,7 +112,7 @@ namespace UserInterface.Core.Navigation {
 
 		/// <inherited/>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		protected override void Show(Type previousMenu = null) {
+		protected internal override void Show(Type previousMenu = null) {
 
 			// AddListeners runs on every Show and RemoveListeners in HideComplete, so overrides
 			// should keep the two symmetric.

@@ -105,7 +105,7 @@ namespace UserInterface.Debug.GamesList
         {
         }
 
-        protected override void Show(Type previousMenu = null)
+        protected internal override void Show(Type previousMenu = null)
         {
             base.Show(previousMenu);
 
@@ -122,7 +122,7 @@ namespace UserInterface.Debug.GamesList
 
        
 
-        protected override void Hide(Type nextMenu = null)
+        protected internal override void Hide(Type nextMenu = null)
         {
             base.Hide(nextMenu);
             

@@ -107,7 +107,7 @@ namespace UserInterface.Menus.BallisticBashRoyal
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		protected override void Show(Type previousMenu = null)
+		protected internal override void Show(Type previousMenu = null)
 		{
 		}
 
@@ -212,7 +212,7 @@ namespace UserInterface.Menus.BallisticBashRoyal
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		protected override void Hide(Type nextMenu = null)
+		protected internal override void Hide(Type nextMenu = null)
 		{
 		}
 

@@ -51,7 +51,7 @@ namespace UserInterface.Menus.BallisticBashRoyal
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    protected override void Show(Type previousMenu = default(Type))
+    protected internal override void Show(Type previousMenu = default(Type))
     {
         // Runs the tab update once on show, with the parent container as sender, so the layout is
         // applied without waiting for a layout or tab change event.
@@ -105,7 +105,7 @@ namespace UserInterface.Menus.BallisticBashRoyal
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    protected override void Hide(Type nextMenu = default(Type))
+    protected internal override void Hide(Type nextMenu = default(Type))
     {
         roundResult.Hide();
     }

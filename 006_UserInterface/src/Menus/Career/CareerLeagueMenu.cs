@@ -94,7 +94,7 @@ namespace UserInterface.Menus.Career
 		/// Init runs on every show. It creates unlockedItems only the first time and refreshes the
 		/// profile card each time.
 		/// </summary>
-		protected override void Show(Type previousMenu = null)
+		protected internal override void Show(Type previousMenu = null)
 		{
 			base.Show(previousMenu);
 			base.SetState("startLoop");
@@ -114,7 +114,7 @@ namespace UserInterface.Menus.Career
 			SetData();
 		}
 
-		protected override void Hide(Type nextMenu = null)
+		protected internal override void Hide(Type nextMenu = null)
 		{
 			base.SetState("endLoop");
 		}

@@ -90,7 +90,7 @@ namespace UserInterface.Menus.Career
 		/// SetUp runs on every show, so the button list and layout are rebuilt from the back
 		/// button's parameters each time.
 		/// </summary>
-		protected override void Show(Type previousMenu = null)
+		protected internal override void Show(Type previousMenu = null)
 		{
 			base.Show(previousMenu);
 			SetState("startLoop");
@@ -103,7 +103,7 @@ namespace UserInterface.Menus.Career
 			_preNavigationAction = ButtonActions.GoBack;
 		}
 
-		protected override void Hide(Type nextMenu = null)
+		protected internal override void Hide(Type nextMenu = null)
 		{
 			SetState("endLoop");
 		}

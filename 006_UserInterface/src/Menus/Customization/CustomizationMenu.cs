@@ -154,7 +154,7 @@ namespace UserInterface.Menus.Customization
             uniformList.MovieClip.move((height / -2.0f) + (143.75f * heightDifference), (height / 2.0f) - (261.0f * heightDifference));
         }
 
-        protected override void Show(Type previousMenu = null)
+        protected internal override void Show(Type previousMenu = null)
         {
             base.Show(previousMenu);
 
@@ -246,7 +246,7 @@ namespace UserInterface.Menus.Customization
             }
         }
 
-        protected override void Hide(Type nextMenu = null)
+        protected internal override void Hide(Type nextMenu = null)
         {
             base.Hide(nextMenu);
         }

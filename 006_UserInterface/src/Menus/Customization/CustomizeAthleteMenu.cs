@@ -202,7 +202,7 @@ namespace UserInterface.Menus.Customization
 
         }
 
-        protected override void Show(Type previousMenu = null)
+        protected internal override void Show(Type previousMenu = null)
         {
             base.Show(previousMenu);
             // Subscribed here and removed in Hide, so customization changes only rebuild the
@@ -230,7 +230,7 @@ namespace UserInterface.Menus.Customization
             SetUpButtonsActions();
         }
 
-        protected override void Hide(Type nextMenu = null)
+        protected internal override void Hide(Type nextMenu = null)
         {
             // Functions are turned off before the touch panel is reset and before the base class
             // hides the menu.

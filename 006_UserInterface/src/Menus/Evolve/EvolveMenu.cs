@@ -59,12 +59,12 @@ namespace UserInterface.Menus.Evolve
         /// Keep this null default matching the base declaration. The caller's static type decides
         /// which default applies.
         /// </summary>
-        protected override void Show(System.Type previousMenu = null)
+        protected internal override void Show(System.Type previousMenu = null)
         {
 
         }
 
-        protected override void Hide(System.Type nextMenu = null)
+        protected internal override void Hide(System.Type nextMenu = null)
         {
         }
 

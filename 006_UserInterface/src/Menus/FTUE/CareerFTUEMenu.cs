@@ -41,7 +41,7 @@ namespace UserInterface.Menus.FTUE
         {
         }
 
-        protected override void Show(Type previousMenu = null)
+        protected internal override void Show(Type previousMenu = null)
         {
             base.Show(previousMenu);
             ServiceLocator.Get<MainController>().SetButtonState(true);
@@ -54,7 +54,7 @@ namespace UserInterface.Menus.FTUE
             base.ShowComplete(previousMenu);
         }
 
-        protected override void Hide(Type nextMenu = null)
+        protected internal override void Hide(Type nextMenu = null)
         {
             base.Hide(nextMenu);
         }

@@ -65,7 +65,7 @@ namespace UserInterface.Menus.FTUE
             };
         }
 
-        protected override void Show(Type previousMenu = null)
+        protected internal override void Show(Type previousMenu = null)
         {
             base.Show(previousMenu);
             // The welcome screen only appears while its flag is set, and then over a fully opaque
@@ -84,7 +84,7 @@ namespace UserInterface.Menus.FTUE
             base.ShowComplete(previousMenu);
         }
 
-        protected override void Hide(Type nextMenu = null)
+        protected internal override void Hide(Type nextMenu = null)
         {
             base.Hide(nextMenu);
         }

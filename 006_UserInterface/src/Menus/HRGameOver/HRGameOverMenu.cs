@@ -84,7 +84,7 @@ namespace UserInterface.Menus.HRGameOver
         }
 
 
-        protected override void Show(System.Type previousMenu = null)
+        protected internal override void Show(System.Type previousMenu = null)
         {
             base.Show(previousMenu);
 
@@ -129,7 +129,7 @@ namespace UserInterface.Menus.HRGameOver
         }
 
 
-        protected override void Hide(System.Type nextMenu = null)
+        protected internal override void Hide(System.Type nextMenu = null)
         {
             // The background is reset before the base hide runs.
             _background.Reset();

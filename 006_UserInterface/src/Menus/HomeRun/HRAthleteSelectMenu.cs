@@ -107,7 +107,7 @@ namespace UserInterface.Menus.HomeRun
 		/// previousMenu is null when the caller omits it.
 		/// </summary>
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		protected override void Show(Type previousMenu = null) {}
+		protected internal override void Show(Type previousMenu = null) {}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected override void ShowComplete(Type previousMenu) {}
@@ -116,7 +116,7 @@ namespace UserInterface.Menus.HomeRun
 		/// nextMenu is null when the caller omits it.
 		/// </summary>
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		protected override void Hide(Type nextMenu = null) {}
+		protected internal override void Hide(Type nextMenu = null) {}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected override void AddListeners() {}

@@ -49,7 +49,7 @@ namespace UserInterface.Menus.HomeRun
             this._background.width = (double)this.GetStageWidth() / (double)this.GetStageHeight() * (double)this._background.height;
         }
 
-        protected override void Show(Type previousMenu = null)
+        protected internal override void Show(Type previousMenu = null)
         {
             base.Show(previousMenu);
             this.SetLanguage();
@@ -65,7 +65,7 @@ namespace UserInterface.Menus.HomeRun
             base.ShowComplete(previousMenu);
         }
 
-        protected override void Hide(Type nextMenu = null)
+        protected internal override void Hide(Type nextMenu = null)
         {
             base.Hide(nextMenu);
         }

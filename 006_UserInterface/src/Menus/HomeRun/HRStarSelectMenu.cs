@@ -83,7 +83,7 @@ namespace UserInterface.Menus.HomeRun
 		/// previousMenu is null whenever the caller omits it.
 		/// </summary>
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		protected override void Show(Type previousMenu = null) {}
+		protected internal override void Show(Type previousMenu = null) {}
 
 		/// <summary>
 		/// Unlike Show, previousMenu has no default here, so every caller must pass it. Null is
@@ -96,7 +96,7 @@ namespace UserInterface.Menus.HomeRun
 		/// nextMenu is null whenever the caller omits it.
 		/// </summary>
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		protected override void Hide(Type nextMenu = null) {}
+		protected internal override void Hide(Type nextMenu = null) {}
 
 		/// <summary>
 		/// AddListeners and RemoveListeners are a paired pair of overrides. Whatever one

@@ -6,6 +6,8 @@ namespace UserInterface.Menus.HomeRun {
     /// </summary>
     public enum HRStarSelectMode {
         BALLISTIC_BASH,
-        BALLISTIC_BASH_ROYAL
+        BALLISTIC_BASH_ROYAL,
+        ALL_STAR,
+        LEGEND,
     }
 }

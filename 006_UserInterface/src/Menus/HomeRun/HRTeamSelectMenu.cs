@@ -114,7 +114,7 @@ namespace UserInterface.Menus.HomeRun
             }
         }
 
-        protected override void Show(Type previousMenu = null)
+        protected internal override void Show(Type previousMenu = null)
         {
             base.Show(previousMenu);
             this.SetLanguage();
@@ -184,7 +184,7 @@ namespace UserInterface.Menus.HomeRun
             this.startShowing = false;
 
         }
-        protected override void Hide(Type nextMenu = null)
+        protected internal override void Hide(Type nextMenu = null)
         {
             base.Hide(nextMenu);
         }

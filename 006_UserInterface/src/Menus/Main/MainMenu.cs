@@ -400,7 +400,7 @@ namespace UserInterface.Menus.Main
         /// Shows this instance.
         /// </summary>
         /// <param name="previousMenu">The menu from which this screem was invoked</param>
-        protected override void Show(Type previousMenu = null)
+        protected internal override void Show(Type previousMenu = null)
         {
             base.Show(previousMenu);
 
@@ -417,7 +417,7 @@ namespace UserInterface.Menus.Main
             }
         }
 
-        protected override void Hide(Type nextMenu = null)
+        protected internal override void Hide(Type nextMenu = null)
         {
             base.Hide(nextMenu);
 

@@ -13,6 +13,7 @@ namespace UserInterface.Menus.Main {
         UserProfile,
         Options,
         Customize,
-        HomeRun
+        HomeRun,
+        SUB_MENUS,
     }
 }

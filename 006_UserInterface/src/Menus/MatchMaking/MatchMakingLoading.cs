@@ -85,7 +85,7 @@ namespace UserInterface.Menus.MatchMaking
     {
     }
 
-    protected override void Show(Type previousMenu = null)
+    protected internal override void Show(Type previousMenu = null)
     {
     }
 
@@ -93,7 +93,7 @@ namespace UserInterface.Menus.MatchMaking
     {
     }
 
-    protected override void Hide(Type nextMenu = null)
+    protected internal override void Hide(Type nextMenu = null)
     {
     }
 

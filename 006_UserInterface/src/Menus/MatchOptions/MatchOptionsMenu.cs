@@ -83,7 +83,7 @@ namespace UserInterface.Menus.MatchOptions
     /// <summary>
     /// previousMenu defaults to null when the caller does not say where navigation came from.
     /// </summary>
-    protected override void Show(Type previousMenu = null)
+    protected internal override void Show(Type previousMenu = null)
     {
     }
 
@@ -94,7 +94,7 @@ namespace UserInterface.Menus.MatchOptions
     /// <summary>
     /// nextMenu defaults to null when the destination is not known.
     /// </summary>
-    protected override void Hide(Type nextMenu = null)
+    protected internal override void Hide(Type nextMenu = null)
     {
     }
 

@@ -142,7 +142,7 @@ namespace UserInterface.Menus.Options
 		}
 
 		[ReplaceMethod]
-		protected override void Show(Type previousMenu = null)
+		protected internal override void Show(Type previousMenu = null)
 		{
 			// The section comes from the parameters of the current state. Without them the screen
 			// opens on GameInfo.
@@ -168,7 +168,7 @@ namespace UserInterface.Menus.Options
 		}
 		
 		[ReplaceMethod]
-		protected override void Hide(Type nextMenu = null)
+		protected internal override void Hide(Type nextMenu = null)
 		{
 			this.HandleNavigation(true);
 		}

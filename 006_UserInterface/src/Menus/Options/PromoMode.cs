@@ -7,6 +7,10 @@ namespace UserInterface.Menus.Options
     /// </summary>
     public enum PromoMode {
         PROMO,
-        ONGOING
+        ONGOING,
+        BBR_INIT,
+        CENTURY,
+        None,
+        PLAY_OFF,
     }
 }

@@ -98,7 +98,7 @@ namespace UserInterface.Menus.Options
         }
 
         [Ixtarex.Aspects.Translate]
-        protected override void Show(Type previousMenu = null)
+        protected internal override void Show(Type previousMenu = null)
         {
             // Slot data is rebuilt on every show, so the buttons reflect saves changed since the
             // last visit.
@@ -208,7 +208,7 @@ namespace UserInterface.Menus.Options
         }
 
         [Ixtarex.Aspects.Translate]
-        protected override void Hide(Type nextMenu = null)
+        protected internal override void Hide(Type nextMenu = null)
         {
         }
 

@@ -7,6 +7,9 @@ namespace UserInterface.Menus.Options {
     public enum SaveManagerOptions {
         LOAD_GAME,
         NEW_GAME,
-        DELETE_GAME
+        DELETE_GAME,
+        DEFAULT,
+        FORCE_LOCK,
+        NONE,
     }
 }

@@ -131,7 +131,7 @@ namespace UserInterface.Menus.Options
 		}
 
 		[ReplaceMethod]
-		protected override void Show(Type previousMenu = null)
+		protected internal override void Show(Type previousMenu = null)
 		{
 			Core.ParameterContainer returnMenu = Core.Utils.ExtractParam<Core.ParameterContainer>(Core.Utils.EntitiesFromState(GameState.Current));
 			
@@ -160,7 +160,7 @@ namespace UserInterface.Menus.Options
 		}
 		
 		[ReplaceMethod]
-		protected override void Hide(Type nextMenu = null)
+		protected internal override void Hide(Type nextMenu = null)
 		{
 			this.HandleNavigation(true);
 

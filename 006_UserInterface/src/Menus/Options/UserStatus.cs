@@ -9,6 +9,8 @@ namespace UserInterface.Menus.Options {
     /// </summary>
     public enum UserStatus {
         LOGGED_OUT,
-        LOGGED_IN
+        LOGGED_IN,
+        GUEST = LOGGED_OUT,
+        LOGGED = LOGGED_IN,
     }
 }

@@ -57,7 +57,7 @@ namespace UserInterface.Menus.Pause
         /// <summary>
         /// previousMenu defaults to null, so callers may omit the prior menu.
         /// </summary>
-        protected override void Show(Type previousMenu = null)
+        protected internal override void Show(Type previousMenu = null)
         { }
 
         private void ClearAchievementNotificationQueue()
@@ -69,7 +69,7 @@ namespace UserInterface.Menus.Pause
         /// <summary>
         /// nextMenu defaults to null, so callers may omit the next menu.
         /// </summary>
-        protected override void Hide(Type nextMenu = null)
+        protected internal override void Hide(Type nextMenu = null)
         { }
 
         protected override void AddListeners()

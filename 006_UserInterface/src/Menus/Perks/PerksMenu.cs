@@ -97,7 +97,7 @@ namespace UserInterface.Menus.Perks
 		private void CheckTabsForNewMark(DB.PerkTab perkTab) { }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		protected override void Show(Type previousMenu = null) { }
+		protected internal override void Show(Type previousMenu = null) { }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void ShowComplete(Type previousMenu = null) { }
@@ -106,7 +106,7 @@ namespace UserInterface.Menus.Perks
 		private void SetControllerSelection() { }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		protected override void Hide(Type nextMenu = null) { }
+		protected internal override void Hide(Type nextMenu = null) { }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void InitTab(OptionTab tab, string icon, bool activate, DB.PerkTab pTab) { }

@@ -5,6 +5,9 @@ namespace UserInterface.Menus.Quest {
     public enum ClaimButtonState {
         DISABLED,
         CLAIM,
-        DONE
+        DONE,
+        ACTIVE,
+        CLAIMED,
+        CLAIMING,
     }
 }

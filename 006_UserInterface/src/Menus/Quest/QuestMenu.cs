@@ -315,7 +315,7 @@ namespace UserInterface.Menus.Quest
         /// and the cached goals are used at once. Both paths end by asking for monthly unclaimed
         /// goals before updating the badges.
         /// </summary>
-        protected override void Show(Type previousMenu = null)
+        protected internal override void Show(Type previousMenu = null)
         {
             base.Show(previousMenu);
             TimeSpan timeSpan = ServiceController.GetTimeLeftForDailyGoals();
@@ -717,7 +717,7 @@ namespace UserInterface.Menus.Quest
         /// <summary>
         /// Input is blocked before listeners are removed. base.Hide is given null, not nextMenu.
         /// </summary>
-        protected override void Hide(Type nextMenu = null)
+        protected internal override void Hide(Type nextMenu = null)
         {
             OnBlockInput(true);
             RemoveListeners();

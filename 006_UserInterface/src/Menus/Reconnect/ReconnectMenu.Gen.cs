@@ -32,11 +32,11 @@ namespace UserInterface.Menus.Reconnect
         /// so calls made through MenuPlus use MenuPlus's default.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected override void Show(Type previousMenu = null) { }
+        protected internal override void Show(Type previousMenu = null) { }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void ShowComplete(Type previousMenu) { }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected override void Hide(Type nextMenu = null) { }
+        protected internal override void Hide(Type nextMenu = null) { }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void AddListeners() { }
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -132,7 +132,7 @@ namespace UserInterface.Menus.Strategy
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected override void Show(Type previousMenu = null)
+        protected internal override void Show(Type previousMenu = null)
         {
         }
 
@@ -142,7 +142,7 @@ namespace UserInterface.Menus.Strategy
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected override void Hide(Type nextMenu = null)
+        protected internal override void Hide(Type nextMenu = null)
         {
         }
 

@@ -94,7 +94,7 @@ namespace UserInterface.Menus.Substitute
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected override void Show(Type previousMenu = null)
+        protected internal override void Show(Type previousMenu = null)
         {
         }
 
@@ -120,7 +120,7 @@ namespace UserInterface.Menus.Substitute
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected override void Hide(Type nextMenu = null)
+        protected internal override void Hide(Type nextMenu = null)
         {
             base.Hide(nextMenu);
 

@@ -47,7 +47,7 @@ namespace UserInterface.Menus.Tips
 		/// and must always be given a type.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		protected override void Show(Type previousMenu = null) { }
+		protected internal override void Show(Type previousMenu = null) { }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void ShowComplete(Type previousMenu) { }
@@ -56,7 +56,7 @@ namespace UserInterface.Menus.Tips
 		/// nextMenu may likewise be omitted and then arrives as null.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		protected override void Hide(Type nextMenu = null) { }
+		protected internal override void Hide(Type nextMenu = null) { }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void HideComplete(Type nextMenu) { }

@@ -226,7 +226,7 @@ namespace UserInterface.Menus.Training
         /// An empty or unset list gets a single NULL athlete entry, so selection 0 is valid before
         /// the list is rebuilt below.
         /// </summary>
-        protected override void Show(Type previousMenu = null)
+        protected internal override void Show(Type previousMenu = null)
         {
             if (_trainingPanel.Athletes == null || _trainingPanel.TrainingList.list.numItems == 0)
             {
@@ -272,7 +272,7 @@ namespace UserInterface.Menus.Training
             base.ShowComplete(previousMenu);
         }
 
-        protected override void Hide(Type nextMenu = null)
+        protected internal override void Hide(Type nextMenu = null)
         {
             HidePerkData();
             perkStat.visible = false;

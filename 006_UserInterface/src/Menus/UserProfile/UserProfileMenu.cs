@@ -122,7 +122,7 @@ namespace UserInterface.Menus.UserProfile
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected override void Show(System.Type previousMenu = null)
+        protected internal override void Show(System.Type previousMenu = null)
         {
             base.Show(previousMenu);
             SetLanguage();
@@ -152,7 +152,7 @@ namespace UserInterface.Menus.UserProfile
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected override void Hide(System.Type nextMenu = null)
+        protected internal override void Hide(System.Type nextMenu = null)
         {
             base.Hide(nextMenu);
             // The access point button is disabled before the subscription is removed.

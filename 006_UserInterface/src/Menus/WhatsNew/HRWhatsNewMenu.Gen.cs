@@ -41,11 +41,11 @@ namespace UserInterface.Menus.WhatsNew
         /// since C# binds defaults at the call site.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected override void Show(Type previousMenu = null) { }
+        protected internal override void Show(Type previousMenu = null) { }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void ShowComplete(Type previousMenu) { }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected override void Hide(Type nextMenu = null) { }
+        protected internal override void Hide(Type nextMenu = null) { }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void HideComplete(Type nextMenu) { }
         [MethodImpl(MethodImplOptions.NoInlining)]

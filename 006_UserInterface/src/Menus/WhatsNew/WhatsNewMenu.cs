@@ -48,7 +48,7 @@ namespace UserInterface.Menus.WhatsNew
         /// Defaults on an override are picked by the static type at the call site. Keep this null
         /// default the same as the base declaration so both call paths agree.
         /// </summary>
-        protected override void Show(System.Type previousMenu = null)
+        protected internal override void Show(System.Type previousMenu = null)
         {
         }
 
@@ -59,7 +59,7 @@ namespace UserInterface.Menus.WhatsNew
         /// <summary>
         /// The same default rule applies here: keep null in line with the base.
         /// </summary>
-        protected override void Hide(System.Type nextMenu = null)
+        protected internal override void Hide(System.Type nextMenu = null)
         {
         }
 

@@ -40,11 +40,11 @@ namespace UserInterface.Menus.WhatsNew
         /// declared there, not this one.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected override void Show(Type previousMenu = null) { }
+        protected internal override void Show(Type previousMenu = null) { }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void ShowComplete(Type previousMenu) { }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected override void Hide(Type nextMenu = null) { }
+        protected internal override void Hide(Type nextMenu = null) { }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void HideComplete(Type nextMenu) { }
         [MethodImpl(MethodImplOptions.NoInlining)]

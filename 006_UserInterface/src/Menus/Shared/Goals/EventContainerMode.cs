@@ -8,6 +8,8 @@ namespace UserInterface.Menus.Shared.Goals
 		EVENT,
 		PROMO,
 		MIXED,
-		INACTIVE
+		INACTIVE,
+		None,
+		Promotion,
 	}
 }

@@ -1,4 +1,3 @@
-using SharedComponents.UserInterface.Control;
 using System;
 using UserInterface.Menus.Options;
 
@@ -22,7 +21,7 @@ namespace UserInterface.Menus.Shared.Interactive
         {
         }
 
-        public void SetController(ControllerInput controllerInput)
+        public void SetController(object controllerInput)
         {
         }
 

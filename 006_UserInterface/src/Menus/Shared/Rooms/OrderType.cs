@@ -10,6 +10,8 @@ namespace UserInterface.Menus.Shared.Rooms
 		Stat1,
 		Stat2,
 		Stat3,
-		Stat4
+		Stat4,
+		Duration,
+		Height,
 	}
 }

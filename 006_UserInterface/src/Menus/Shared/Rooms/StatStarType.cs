@@ -15,6 +15,17 @@ namespace UserInterface.Menus.Shared.Rooms
 		HalfAndHalfAnim,
 		FullGlowAnim,
 		HalfGlowAnim,
-		Ghost
+		Ghost,
+		EMPTY = Empty,
+		FULL = Full,
+		FULL_GLOW = FullGlow,
+		FULL_GLOW_ANIM = FullGlowAnim,
+		GHOST = Ghost,
+		HALF = Half,
+		HALF_AND_HALF = HalfAndHalf,
+		HALF_AND_HALF_ANIM = HalfAndHalfAnim,
+		HALF_GLOW = HalfGlow,
+		HALF_GLOW_ANIM = HalfGlowAnim,
+		HIDDEN = Hidden,
 	}
 }

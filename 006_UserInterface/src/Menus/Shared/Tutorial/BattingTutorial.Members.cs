@@ -1,4 +1,3 @@
-using SharedComponents.UserInterface.Control;
 using System;
 
 namespace UserInterface.Menus.Shared.Tutorial
@@ -11,7 +10,7 @@ namespace UserInterface.Menus.Shared.Tutorial
         {
         }
 
-        public void SetController(ControllerInput controllerInput)
+        public void SetController(object controllerInput)
         {
         }
 

@@ -19,6 +19,11 @@ namespace UserInterface.Menus.Shared.Tutorial
 			TV,
 			Qwerty,
 			Azerty,
+			Default,
+			PitchLocation,
+			PitchType,
+			PressAtTheRight,
+			PressButtonInDifferentTimes,
 		}
 
 		public enum ControllerHintType
@@ -26,6 +31,10 @@ namespace UserInterface.Menus.Shared.Tutorial
 			Playstation,
 			Xbox,
 			Generic,
+			PitchLocation,
+			PitchType,
+			PressAtTheRight,
+			PressButtonInDifferentTimes,
 		}
 
 		public enum Align
