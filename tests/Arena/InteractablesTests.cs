@@ -9,7 +9,6 @@ using TORBELIX.sim.Interactables;
 using UserInterface;
 using UserInterface.BridgeTypes;
 using Xunit;
-using NotificationType = DBGame.NotificationType;
 
 namespace Tests.Arena
 {
