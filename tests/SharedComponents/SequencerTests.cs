@@ -3,6 +3,7 @@ using System.Linq;
 using System.Reflection;
 using Ixtarex.Engine;
 using Ixtarex.Sequences;
+using Connection = Ixtarex.Sequences.Connection;
 using SharedComponents.Sequencer;
 using Xunit;
 

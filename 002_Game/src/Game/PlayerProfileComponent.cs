@@ -7,6 +7,7 @@ using Ixtarex;
 using Ixtarex.Engine;
 using Ixtarex.Logs;
 using Ixtarex.Sequences;
+using Connection = Ixtarex.Engine.Connection;
 using Ixtarex.VSSFramework;
 using Ixtarex.Util;
 using Ixtarex.OnlinePlatform;

@@ -1,6 +1,7 @@
 using System;
 using Ixtarex.Sequences;
 using Ixtarex.Engine;
+using Connection = Ixtarex.Sequences.Connection;
 
 namespace SharedComponents.Sequencer
 {
