@@ -12,5 +12,6 @@ namespace Ixtarex.OnlinePlatform.Inventory { public static class InventoryNamesp
 namespace Ixtarex.OnlinePlatform.Missions { public static class MissionsNamespace { } }
 namespace Ixtarex.OnlinePlatform.Player { public static class PlayerNamespace { } }
 namespace Ixtarex.OnlinePlatform.Postmarks { public static class PostmarksNamespace { } }
+namespace Ixtarex.OnlinePlatform.Social { public static class SocialNamespace { } }
 namespace Ixtarex.OnlinePlatform.Storage { public static class StorageNamespace { } }
 namespace Ixtarex.OnlinePlatform.Utils { public static class UtilsNamespace { } }

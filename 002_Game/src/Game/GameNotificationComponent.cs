@@ -83,7 +83,7 @@ namespace Game
         {
             get
             {
-                bool? b = World.IsServer;
+                bool? b = World.IsServer.HasValue ? World.IsServer.Value : null;
                 // A null World.IsServer is treated as client.
                 return b.HasValue ? b.Value : false;
             }

@@ -145,7 +145,9 @@ namespace Game
 			IGP_REWARD = 205676,
 			CRM_REWARD = 230188,
 			IAP_BUNDLE = 210631,
-			REWARD_FROM_SURVEY = 255073
+			REWARD_FROM_SURVEY = 255073,
+			CRM_AD_REWARD,
+			FREE_REWARD
 		}
 
 		public enum InstallerErrorType

@@ -235,6 +235,21 @@ namespace Game
                 WritePerfStats("Loaded Scene");
         }
 
+        private void GameTrackingComponent_DataSent(bool reliable)
+        {
+            // The outgoing bytes are counted where the connection reports them; the synchronization's
+            // notice carries no size.
+        }
+
+        private void GameTrackingComponent_FileOpened(object sender, FileOpenedEventArgs e)
+        {
+            // Files written are measured at the next sample; files read count their size now.
+            if ((e.Mode & AccessModes.Write) != 0)
+                pathsWrittenTo.Add(e.Path);
+            else if (File.Exists(e.Path))
+                diskRead += new FileInfo(e.Path).Length;
+        }
+
         private void OnProfileSaved(IRoutedEventNode sender, PlayerProfileComponent.ProfileFinishedSavingArgs e)
         {
             WritePerfStats("Profile Saved");

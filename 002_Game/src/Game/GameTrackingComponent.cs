@@ -5,7 +5,7 @@ using System.Text;
 using Ixtarex.Engine;
 using Ixtarex.Util;
 using System.Diagnostics;
-using Ixtarex.Engine.Connection;
+using static Ixtarex.Engine.Connection;
 using Ixtarex.Sequences;
 using Ixtarex.Aspects;
 using Ixtarex.Collections;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Ixtarex.Engine;
+using SharedComponents.UserInterface;
 using TORBELIX.sim;
 using UserInterface;
 

@@ -4,6 +4,8 @@ using Ixtarex;
 using Ixtarex.Engine;
 using Ixtarex.VSSFramework;
 using Ixtarex.Util;
+using Ixtarex.Templates;
+using Ixtarex.Aspects;
 using Ixtarex.OnlinePlatform;
 using SharedComponents;
 using Game.Base;

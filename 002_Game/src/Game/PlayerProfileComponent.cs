@@ -8,6 +8,7 @@ using Ixtarex.Engine;
 using Ixtarex.Logs;
 using Ixtarex.Sequences;
 using Connection = Ixtarex.Engine.Connection;
+using StandardCrm = Ixtarex.OnlinePlatform.StandardCrm;
 using Ixtarex.VSSFramework;
 using Ixtarex.Util;
 using Ixtarex.OnlinePlatform;
@@ -497,7 +498,7 @@ namespace Game
         /// A missing id starts at the given quantity. A negative quantity lowers the balance,
         /// nothing clamps the result, and it is not tracked.
         /// </summary>
-        public void AddCurrency(string id, int quantity, RewardItem.TrackingSource source, CurrencyPaymentType paiementType = CurrencyPaymentType.FREE)
+        public void AddCurrency(string id, int quantity, RewardItem.TrackingSource source = default(RewardItem.TrackingSource), CurrencyPaymentType paiementType = CurrencyPaymentType.FREE)
         {
             if (!Currencies.ContainsKey(id))
             {

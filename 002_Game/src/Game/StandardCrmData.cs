@@ -85,7 +85,7 @@ namespace Ixtarex.OnlinePlatform.StandardCrm
             Item = (string)token["item"];
             Quantity = (int?)token["quantity"] ?? 0;
             Description = (string)token["description"];
-            Items = (token["items"] as JArray ?? new JArray()).Select(x => new Reward { Item = (string)x["item"], Quantity = (int?)x["quantity"] ?? 0 }).ToList();
+            Items = (token["items"] as JArray ?? new JArray()).Select(x => new global::Game.Reward { Item = (string)x["item"], Quantity = (int?)x["quantity"] ?? 0 }).ToList();
         }
 
         public string Id { get; }
@@ -93,7 +93,7 @@ namespace Ixtarex.OnlinePlatform.StandardCrm
         public string Item { get; }
         public int Quantity { get; }
         public string Description { get; }
-        public List<Reward> Items { get; }
+        public List<global::Game.Reward> Items { get; }
     }
 
     public class ConditionSet

@@ -149,6 +149,7 @@ namespace Ixtarex.Engine
         {
             var child = new GameObject(World, name);
             AddChild(child);
+            (template as Ixtarex.Templates.TObject)?.ApplyTo(child, Ixtarex.Templates.ApplyOptions.Default, World?.CreateTemplateContext() ?? new Ixtarex.Templates.TemplateContext());
             return child;
         }
 

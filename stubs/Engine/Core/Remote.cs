@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
+using System.Threading.Tasks;
 
 namespace Ixtarex.Engine
 {
@@ -93,8 +94,75 @@ namespace Ixtarex.Engine
         }
     }
 
+    /// <summary>
+    /// A remote request: a remote call that answers. At the caller's end InvokeAsync runs the method
+    /// at the remote end and gives back what its task gives; inside that run ShouldInvoke is false.
+    /// </summary>
+    public class RemoteRequestContext
+    {
+        [ThreadStatic] private static HashSet<(object, string)> remoteEnds;
+
+        private readonly Component component;
+        private readonly string name;
+
+        public RemoteRequestContext(Component component, string name)
+        {
+            this.component = component;
+            this.name = name;
+        }
+
+        public bool ShouldInvoke
+        {
+            get { return remoteEnds == null || !remoteEnds.Contains(((object)component, name)); }
+        }
+
+        public async Task<object> InvokeAsync(params object[] args)
+        {
+            var methods = component.GetType()
+                .GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+                .Where(m => m.Name == name).ToList();
+            var method = methods.FirstOrDefault(m => m.GetParameters().Length == args.Length);
+            if (method == null)
+            {
+                // The sender (a RemoteSource, last) is this process's own player.
+                method = methods.First(m => m.GetParameters().Length == args.Length + 1
+                    && m.GetParameters()[args.Length].ParameterType.Name == "RemoteSource");
+                args = args.Append(Activator.CreateInstance(method.GetParameters()[args.Length].ParameterType)).ToArray();
+            }
+            remoteEnds ??= new HashSet<(object, string)>();
+            var key = ((object)component, name);
+            object result;
+            remoteEnds.Add(key);
+            try
+            {
+                result = method.Invoke(component, args);
+            }
+            catch (TargetInvocationException e) when (e.InnerException != null)
+            {
+                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+                throw;
+            }
+            finally
+            {
+                remoteEnds.Remove(key);
+            }
+            if (result is Task task)
+            {
+                await task;
+                return task.GetType().GetProperty("Result")?.GetValue(task);
+            }
+            return result;
+        }
+    }
+
     public abstract partial class Component
     {
+        /// <summary>The remote request of the calling method (name).</summary>
+        public RemoteRequestContext RemoteRequest([CallerMemberName] string name = "")
+        {
+            return new RemoteRequestContext(this, name);
+        }
+
         /// <summary>The remote call of the calling method (name); local and logging change nothing here.</summary>
         public RemoteCallContext RemoteCall(bool reliable = true, [CallerMemberName] string name = "", [CallerFilePath] string file = "", [CallerMemberName] string member = "", [CallerLineNumber] int line = 0, bool local = false, bool logging = false)
         {

@@ -77,6 +77,13 @@ namespace Ixtarex.Engine
 
         public bool Disposed { get; private set; }
 
+        /// <summary>Raised when a level starts loading, and when it is loaded.</summary>
+        public event EventHandler LoadingScene;
+        public event EventHandler LoadedScene;
+
+        /// <summary>Raised when the editor's play mode changes (never, outside the editor).</summary>
+        public event EventHandler<PlayModeChangedEventArgs> PlayModeChanged;
+
         public event EventHandler<Component> AnyComponentAdded;
         public event EventHandler<Component> AnyComponentRemoved;
 
@@ -99,6 +106,7 @@ namespace Ixtarex.Engine
             var done = pendingLevelDone;
             pendingLevel = null;
             pendingLevelDone = null;
+            LoadingScene?.Invoke(this, EventArgs.Empty);
             levelCts.Cancel();
             levelCts = new CancellationTokenSource();
             foreach (var child in Root.Children.ToList())
@@ -111,6 +119,7 @@ namespace Ixtarex.Engine
             EngineLog.Info("engine", "level " + level.Path);
             if (GameApplication.LevelBuilders.TryGetValue(level.Path, out var build))
                 build(this);
+            LoadedScene?.Invoke(this, EventArgs.Empty);
             done.SetResult(true);
         }
 

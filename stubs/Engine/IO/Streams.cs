@@ -46,6 +46,8 @@ namespace Ixtarex.Engine
             }
             catch (IOException) { }
             catch (UnauthorizedAccessException) { }
+            if (inner != null)
+                FileSystemManager.Current?.Opened(fullPath, mode);
         }
 
         public bool IsOpen

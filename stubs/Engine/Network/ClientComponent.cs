@@ -50,6 +50,12 @@ namespace Ixtarex.Engine
         public event EventHandler Disconnected;
         public event EventHandler<Connection.DataReceivedEventArgs> DataReceived;
 
+        /// <summary>Connects the link connected last again (the first link if none was).</summary>
+        public Task Connect(CancellationToken ct)
+        {
+            return Connect(CurrentClientLink ?? Links.First(), ct);
+        }
+
         /// <summary>Connects link to its server, handshakes, and automatches when its mode says so.</summary>
         public async Task Connect(ClientLink link, CancellationToken ct)
         {

@@ -37,6 +37,9 @@ namespace Ixtarex.Engine
             get { return Session; }
         }
 
+        /// <summary>Raised when the device user's session is open.</summary>
+        public event Action<AuthenticationComponent, Session> OpenSessionSucceded;
+
         /// <summary>Raised when opening the session fails.</summary>
         public event EventHandler<Exception> OpenSessionFailed;
 
@@ -62,6 +65,7 @@ namespace Ixtarex.Engine
             try
             {
                 Session = await Federation.OpenSession(AnonymousCredential, DeviceId, DeviceId, ct: ct);
+                OpenSessionSucceded?.Invoke(this, Session);
                 return true;
             }
             catch (Exception e) when (!(e is OperationCanceledException))

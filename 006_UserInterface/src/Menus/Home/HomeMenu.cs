@@ -47,6 +47,9 @@ namespace UserInterface.Menus.Home
         public WindowCountdownButton btnLogin;
         public WindowButton btnForum;
         public WindowButton btnDiscord;
+
+        /// <summary>Whether the forum button shows; the server's game settings say it (GameClientComponent).</summary>
+        public static bool ShowForumButton { get; set; }
         public IxtarexButton btnIxtarex;
 
         // NonAuthored
@@ -101,6 +104,7 @@ namespace UserInterface.Menus.Home
             btnLogin.HomeObject = BridgeTypes.HomeObject.DayOneReward;
             btnLogin.SetIcon("Login");
             btnForum.SetIcon("Forum");
+            btnForum.visible = ShowForumButton;
             btnDiscord.SetIcon("Discord");
 
             _windowButtons = new[] { btnEvents, btnLogin, btnForum, btnDiscord };
