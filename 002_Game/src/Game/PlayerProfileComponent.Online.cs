@@ -25,6 +25,11 @@ namespace Game
 
         public bool FinishedTutorial { get; set; }
 
+        /// <summary>The profile's version and the game version that saved it, kept in the saved profile (ProfileManagerComponent checks them).</summary>
+        public int Version { get; set; } = -1;
+
+        public string GameVersion { get; set; }
+
         #region Server Time
         public DateTime GetLocalTime()
         {

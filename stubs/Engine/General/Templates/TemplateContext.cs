@@ -163,7 +163,17 @@ namespace Ixtarex.Templates
             var node = CreateTemplateNode(sourceInstance, context);
             foreach (var name in GetNodeNames(sourceInstance))
             {
-                var child = context.ConvertToTemplate(GetNodeValue(sourceInstance, name));
+                object value;
+                try
+                {
+                    value = GetNodeValue(sourceInstance, name);
+                }
+                catch (Exception)
+                {
+                    // A member that cannot be read now is left out of the template.
+                    continue;
+                }
+                var child = context.ConvertToTemplate(value);
                 child.Name = name;
                 node.Add(child);
             }
