@@ -149,6 +149,11 @@ namespace UserInterface
 
         public void RequestGameInfo() => GameInfoRequested?.Invoke();
 
+        private Ixtarex.Engine.UI.VFX.VFXManager _vfxManager;
+
+        /// <summary>Makes the menus' 3D effects (the chest holder of the chest info) in the bridge's world.</summary>
+        public Ixtarex.Engine.UI.VFX.VFXManager VFXManager => _vfxManager ??= new Ixtarex.Engine.UI.VFX.VFXManager(World);
+
         public void ProvideGameInfo(string build, string datacenter, string alias) => GameInfoProvided?.Invoke(build, datacenter, alias);
         #endregion
     }
