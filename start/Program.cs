@@ -1,25 +1,32 @@
 // The start: the host's part, as a console program. It does what Android does with the launcher
 // activity (creates it, passes the command-line arguments as the "phantomArgs" extra, calls
-// OnCreate, later destroys it) and runs the engine's frames until a line "quit" or the end of
-// standard input.
+// OnCreate, later destroys it), gives the engine its levels (Levels.cs), prints the screen as the
+// stand-in renderer sees it, and runs the engine's frames until a line "quit" or the end of
+// standard input. A line "tap NAME" taps the visible display object of that instance name, as a
+// finger would.
 using System;
 using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.Linq;
 using System.Threading;
 using Ixtarex.Engine;
+using Ixtarex.Engine.UI.Flash.Display;
 using XaLaunchANMP;
 
 namespace Start
 {
     public static class Program
     {
-        /// <summary>Frames that run before the next line of input is taken.</summary>
+        /// <summary>Frames that the screen stays unchanged before the next line of input is taken.</summary>
         private const int FramesPerLine = 30;
+
+        /// <summary>Frames after which the next line is taken even while the screen still moves.</summary>
+        private const int MaxFramesPerLine = 600;
 
         public static int Main(string[] args)
         {
             Ixtarex.NativeStubs.NativeStubs.Register(typeof(XamarinMainActivity).Assembly);
+            Levels.Register();
 
             var activity = new XamarinMainActivity();
             if (args.Length > 0)
@@ -27,6 +34,8 @@ namespace Start
             activity.OnCreate(null);
             Console.WriteLine("[host] modules looked up by the launcher: " + string.Join(", ", LookedUpModules()));
             Console.WriteLine("[host] tracking providers saved: " + string.Join(", ", ApplicationContext.Data.All.Select(kv => kv.Key + "=" + kv.Value)));
+            StageRenderer.Output = Console.Out;
+            GameApplication.Instance.GetSystem<StageRenderer>();
 
             var lines = new BlockingCollection<string>();
             var reader = new Thread(() =>
@@ -39,21 +48,28 @@ namespace Start
             reader.Start();
 
             var clock = Stopwatch.StartNew();
-            long framesSinceLine = 0;
+            long lineFrame = 0;
             while (MainLoop.Running)
             {
-                if (framesSinceLine >= FramesPerLine && lines.TryTake(out var line))
+                bool settled = MainLoop.FrameCount - StageRenderer.ChangedAtFrame >= FramesPerLine
+                    || MainLoop.FrameCount - lineFrame >= MaxFramesPerLine;
+                if (settled && lines.TryTake(out var line))
                 {
-                    framesSinceLine = 0;
-                    if (line.Trim() == "quit")
+                    StageRenderer.ChangedAtFrame = lineFrame = MainLoop.FrameCount;
+                    var words = line.Trim().Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
+                    if (words.Length == 0)
+                        continue;
+                    if (words[0] == "quit")
                     {
                         MainLoop.Quit();
                         break;
                     }
-                    Console.WriteLine("[host] unknown command: " + line);
+                    if (words[0] == "tap")
+                        Tap(words.Length > 1 ? words[1].Trim() : "");
+                    else
+                        Console.WriteLine("[host] unknown command: " + line);
                 }
                 MainLoop.Frame();
-                framesSinceLine++;
                 var wait = TimeSpan.FromSeconds(MainLoop.FrameCount * MainLoop.FrameTime) - clock.Elapsed;
                 if (wait > TimeSpan.Zero)
                     Thread.Sleep(wait);
@@ -61,6 +77,17 @@ namespace Start
 
             activity.Finish();
             return 0;
+        }
+
+        /// <summary>A finger tapping the visible display object of instance name, the one on top.</summary>
+        private static void Tap(string name)
+        {
+            Stage stage = null;
+            var target = name.Length > 0 ? StageRenderer.Find(name, out stage) : null;
+            if (target != null && stage.Tap(target))
+                Console.WriteLine("[host] tapped " + name + " (" + target.GetType().Name + ")");
+            else
+                Console.WriteLine("[host] nothing tapped" + (name.Length > 0 ? ": no " + name + " on screen" : ": tap needs a name"));
         }
 
         /// <summary>The module types whose typeof the launcher's OnCreate takes, and whether each has OnInitialize.</summary>

@@ -102,12 +102,20 @@ namespace Ixtarex.Engine
         /// its object (and so in its world) while its constructor runs.</summary>
         public Component AddComponent(Type type)
         {
+            return AddComponent(type, null);
+        }
+
+        /// <summary>Makes a component of type on this object, with setup giving it the values that the
+        /// level data sets before the component is created (OnCreate).</summary>
+        public Component AddComponent(Type type, Action<Component> setup)
+        {
             var ctor = type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null)
                 ?? throw new MissingMethodException(type.FullName, ".ctor");
             var component = (Component)RuntimeHelpers.GetUninitializedObject(type);
             component.GameObject = this;
             ctor.Invoke(component, BindingFlags.DoNotWrapExceptions, null, null, null);
             components.Add(component);
+            setup?.Invoke(component);
             component.Create();
             World?.ComponentAdded(component);
             return component;

@@ -1,0 +1,40 @@
+// What the engine's level files would hold (scenes are not written): by level path, in the engine's
+// level order, each object the code looks up or needs with its components (type full names) and the
+// values the level sets on them, as the engine stand-in reads them (stubs/Engine/Core/LevelFile.cs).
+using Ixtarex.Engine;
+
+namespace Start
+{
+    public static class Levels
+    {
+        public static readonly (string Path, string[] Objects)[] All =
+        {
+            ("Levels/Connection/Connection.level", new[]
+            {
+                "Global Components: Game.GameLocalizationComponent, Game.DatabaseGameComponent, Game.OptionProviderComponent,"
+                    + " Game.GameTrackingComponent, Game.Components.Tracking.GameDDNAComponent",
+                "Loading Menu: Ixtarex.Engine.SWFComponent(RootType=UserInterface.LoadingScreen)",
+            }),
+            ("Levels/MainMenu/MainMenu.level", new[]
+            {
+                "Level Components: TORBELIX.MainMenu.ExternalLinksComponent",
+                "Main Menu: Ixtarex.Engine.SWFComponent(RootType=UserInterface.MainRoot)",
+            }),
+            ("Levels/World/World.level", new[]
+            {
+                "Game Menu: Ixtarex.Engine.SWFComponent(RootType=UserInterface.GameRoot)",
+            }),
+        };
+
+        /// <summary>Gives the engine the levels, as its build settings and level files would.</summary>
+        public static void Register()
+        {
+            foreach (var (path, objects) in All)
+            {
+                if (!GameApplication.LevelPaths.Contains(path))
+                    GameApplication.LevelPaths.Add(path);
+                GameApplication.LevelBuilders[path] = world => LevelFile.Create(world, objects);
+            }
+        }
+    }
+}
