@@ -1,6 +1,7 @@
 // What the engine's level files would hold (scenes are not written): by level path, in the engine's
-// level order, each object the code looks up or needs with its components (type full names) and the
+// level order, each object the code looks up or needs, with its components (type full names) and the
 // values the level sets on them, as the engine stand-in reads them (stubs/Engine/Core/LevelFile.cs).
+// {federation} stands for the address of the federation stand-in's environment switcher.
 using Ixtarex.Engine;
 
 namespace Start
@@ -11,13 +12,18 @@ namespace Start
         {
             ("Levels/Connection/Connection.level", new[]
             {
-                "Global Components: Game.GameLocalizationComponent, Game.DatabaseGameComponent, Game.OptionProviderComponent,"
-                    + " Game.GameTrackingComponent, Game.Components.Tracking.GameDDNAComponent",
+                "Global Components: Game.OnlinePlatformComponent(EnvironmentSwitcherUrl={federation}),"
+                    + " Ixtarex.Engine.AuthenticationComponent, Ixtarex.Engine.SynchronizationComponent, Ixtarex.Engine.MatchmakingComponent,"
+                    + " Game.GameLocalizationComponent, Game.DatabaseGameComponent, Game.OptionProviderComponent, Game.GameTrackingComponent,"
+                    + " Game.Components.Tracking.GameDDNAComponent, Game.FederationTimeComponent, Game.Components.CrashHandlerComponent,"
+                    + " Game.GameClientComponent(Links=ts|gs|quickMatch), Game.LinkSettingsInitializerComponent(Settings={LinkId=ts; Default=Host}),"
+                    + " Game.GameServerComponent(ServerType=ts), Game.ProfileManagerComponent, TORBELIX.ErrorNotificationComponent",
                 "Loading Menu: Ixtarex.Engine.SWFComponent(RootType=UserInterface.LoadingScreen)",
             }),
             ("Levels/MainMenu/MainMenu.level", new[]
             {
-                "Level Components: TORBELIX.MainMenu.ExternalLinksComponent",
+                "Level Components: TORBELIX.MainMenu.HomeSceneControllerComponent, TORBELIX.MainMenu.CharacterCustomisationComponent,"
+                    + " TORBELIX.MainMenu.ExternalLinksComponent, Game.OnlineSetupComponent, Game.GameNotificationComponent",
                 "Main Menu: Ixtarex.Engine.SWFComponent(RootType=UserInterface.MainRoot)",
             }),
             ("Levels/World/World.level", new[]
@@ -27,13 +33,14 @@ namespace Start
         };
 
         /// <summary>Gives the engine the levels, as its build settings and level files would.</summary>
-        public static void Register()
+        public static void Register(string federation)
         {
             foreach (var (path, objects) in All)
             {
                 if (!GameApplication.LevelPaths.Contains(path))
                     GameApplication.LevelPaths.Add(path);
-                GameApplication.LevelBuilders[path] = world => LevelFile.Create(world, objects);
+                var lines = System.Array.ConvertAll(objects, o => o.Replace("{federation}", federation));
+                GameApplication.LevelBuilders[path] = world => LevelFile.Create(world, lines);
             }
         }
     }

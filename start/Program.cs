@@ -9,6 +9,7 @@ using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.Linq;
 using System.Threading;
+using FederationStandIn;
 using Ixtarex.Engine;
 using Ixtarex.Engine.UI.Flash.Display;
 using XaLaunchANMP;
@@ -26,7 +27,9 @@ namespace Start
         public static int Main(string[] args)
         {
             Ixtarex.NativeStubs.NativeStubs.Register(typeof(XamarinMainActivity).Assembly);
-            Levels.Register();
+            // The online platform's servers: the federation stand-in, on this machine.
+            var federation = FederationServer.StartAsync().GetAwaiter().GetResult();
+            Levels.Register(federation.EnvironmentSwitcher);
 
             var activity = new XamarinMainActivity();
             if (args.Length > 0)
@@ -76,6 +79,7 @@ namespace Start
             }
 
             activity.Finish();
+            federation.DisposeAsync().AsTask().GetAwaiter().GetResult();
             return 0;
         }
 

@@ -1,6 +1,6 @@
 // Stand-in: the engine's reader of level files. Scenes are not written, so a level is given as lines
 // of text (the host registers them by level path, see GameApplication.LevelBuilders), one object a
-// line: "Object Name: Type.Name(Member=Value; Member=a|b), Other.Type". Loading the level creates
+// line: "Object Name: Type.Name(Member=Value; List=a|b; Member={Member=Value}), Other.Type". Loading the level creates
 // each object under the world's root (or finds it: "Global Components" and "Level Components" are
 // the world's own) and on it each component by its type's full name, with the values set before
 // the component is created. A global component already there (level 0 loaded again) is not made
@@ -52,6 +52,9 @@ namespace Ixtarex.Engine
             return AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(fullName)).FirstOrDefault(t => t != null);
         }
 
+        /// <summary>Sets member of target to text: a type by its full name, an enum value, a number, an
+        /// object of a type with a constructor from a string, or "{Member=Value; ...}"; a list member
+        /// takes items separated by '|'.</summary>
         private static void Set(object target, string member, string text)
         {
             const BindingFlags all = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.FlattenHierarchy;
@@ -88,6 +91,13 @@ namespace Ixtarex.Engine
                 return Enum.Parse(type, text);
             if (type == typeof(string))
                 return text;
+            if (text.StartsWith("{"))
+            {
+                var item = Activator.CreateInstance(type);
+                foreach (var v in SplitTop(text.Substring(1, text.Length - 2), ';'))
+                    Set(item, v.Substring(0, v.IndexOf('=')).Trim(), v.Substring(v.IndexOf('=') + 1).Trim());
+                return item;
+            }
             var fromString = type.GetConstructor(new[] { typeof(string) });
             if (fromString != null)
                 return fromString.Invoke(new object[] { text });
@@ -107,9 +117,9 @@ namespace Ixtarex.Engine
                         parts.Add(text.Substring(start, i - start).Trim());
                     start = i + 1;
                 }
-                else if (text[i] == '(')
+                else if (text[i] == '(' || text[i] == '{')
                     depth++;
-                else if (text[i] == ')')
+                else if (text[i] == ')' || text[i] == '}')
                     depth--;
             }
             return parts;

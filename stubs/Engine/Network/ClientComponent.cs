@@ -2,7 +2,8 @@
 // links to the servers; connecting a link pairs it with a server component of a world of this
 // process (the one whose ServerType the link's id names: "ts" the transaction server, the game
 // server otherwise), sends the handshake, hands the server's answer on as its version
-// authentication, and automatches when the link's mode says so.
+// authentication, and automatches when the link's mode says so. As the engine does, it connects its
+// first link when it first starts, and once connected on the first level it loads the next one.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -73,6 +74,10 @@ namespace Ixtarex.Engine
                 if (link.Settings.StartSynchronizationUponConnection)
                     World.GetSynchronization()?.StartSynchronization(true);
                 Connected?.Invoke(this, EventArgs.Empty);
+                // Connected on the first level (the connection level), the engine goes on to the next.
+                var levels = GameApplication.LevelPaths;
+                if (levels.Count > 1 && World.CurrentLevelPath == levels[0])
+                    await World.LoadLevelFromIndex(1, ct);
             }
             catch (OperationCanceledException)
             {
@@ -87,6 +92,24 @@ namespace Ixtarex.Engine
                 OnOnlineError(e, link);
             }
         }
+
+        /// <summary>Connects the first link (the level data lists the transaction server's first).</summary>
+        public Task Connect(CancellationToken ct)
+        {
+            return Links.Count > 0 ? Connect(Links[0], ct) : Task.CompletedTask;
+        }
+
+        /// <summary>The engine connects the client once, when it first starts.</summary>
+        public override void OnStart()
+        {
+            base.OnStart();
+            if (startedOnce)
+                return;
+            startedOnce = true;
+            Ixtarex.Util.MoreAsync.FireAndForget(Connect(World.CancellationToken));
+        }
+
+        private bool startedOnce;
 
         /// <summary>Connects the links that were connected again, with their saved settings.</summary>
         public async Task Reconnect(CancellationToken ct)
