@@ -1,11 +1,14 @@
 // Stand-in: adding a child object placed at a position (and rotation) in its parent's space.
+using System;
+using Ixtarex.Templates;
+
 namespace Ixtarex.Engine
 {
     public partial class GameObject
     {
-        public GameObject AddGameObject(object template, string name, Vector3 position, Quaternion? rotation = null)
+        public GameObject AddGameObject(TObject template, string name, Vector3 position, Quaternion? rotation = null)
         {
-            var child = AddGameObject(template, name);
+            var child = AddGameObject((object)template, name);
             child.LocalPosition = position;
             if (rotation.HasValue)
                 child.LocalRotation = rotation.Value;

@@ -1,5 +1,6 @@
 // Stand-in: game objects made from template trees (Ixtarex.Templates.TObject) and the world's
 // template context.
+using System;
 using Ixtarex.Templates;
 
 namespace Ixtarex.Engine
@@ -9,15 +10,17 @@ namespace Ixtarex.Engine
         /// <summary>Whether the object's creation was finished (FinishCreate, or made without DeferFinishCreate).</summary>
         public bool CreateFinished { get; private set; } = true;
 
-        /// <summary>Adds a child made from the template (null: an empty object), its components set from their nodes.</summary>
-        public GameObject AddGameObject(TObject template, string name, Vector3? position, Quaternion? rotation, CreateOptions options = CreateOptions.None, object args = null)
+        /// <summary>Adds a child made from template (null: an empty object; its components set from their
+        /// nodes), placed in this object's space; initialize runs on it before it is handed back.</summary>
+        public GameObject AddGameObject(TObject template = null, string name = null, Vector3? localPosition = null, Quaternion? localRotation = null, CreateOptions options = CreateOptions.None, Action<GameObject> initialize = null)
         {
             var child = AddGameObject((object)template, name);
-            if (position.HasValue)
-                child.WorldPosition = position.Value;
-            if (rotation.HasValue)
-                child.WorldRotation = rotation.Value;
+            if (localPosition.HasValue)
+                child.LocalPosition = localPosition.Value;
+            if (localRotation.HasValue)
+                child.LocalRotation = localRotation.Value;
             child.CreateFinished = (options & CreateOptions.DeferFinishCreate) == 0;
+            initialize?.Invoke(child);
             return child;
         }
 

@@ -130,7 +130,7 @@ namespace Ixtarex.Templates
     }
 
     /// <summary>An object node: members or entries by name, or a list of items.</summary>
-    public class TObject : TNode
+    public partial class TObject : TNode
     {
         public TObject() : base(default(TName)) { }
 
