@@ -62,6 +62,8 @@ namespace UserInterface
 
 		// The values of the audio states and variables that the code sets by name.
 		public const string MENU = "MENU";
+		public const string MUSIC_VOLUME = "MUSIC_VOLUME";
+		public const string SFX_VOLUME = "SFX_VOLUME";
 		public const string LOADING = "LOADING";
 		public const string INGAME = "INGAME";
 		public const string BASIC_ITEM = "BASIC_ITEM";

@@ -72,6 +72,7 @@ namespace Ixtarex.Engine
     [FastCallback("Bloom", "Intensity", 3)]
     public float Intensity
     {
+      get => intensity_Token;
       [MethodImpl(MethodImplOptions.NoInlining)] set
       {
         intensity_Token = value;
@@ -83,6 +84,7 @@ namespace Ixtarex.Engine
     [FastCallback("Bloom", "Threshold", 3)]
     public float Threshold
     {
+      get => threshold_Token;
       [MethodImpl(MethodImplOptions.NoInlining)] set
       {
         // A negative value throws before the token or any Bloom changes. Zero is accepted.
@@ -120,6 +122,7 @@ namespace Ixtarex.Engine
     [VisibleIf("Advanced")]
     public float Sigma
     {
+      get => sigma_Token;
       [MethodImpl(MethodImplOptions.NoInlining)] set
       {
         sigma_Token = value;
@@ -132,6 +135,7 @@ namespace Ixtarex.Engine
     [VisibleIf("Advanced")]
     public float SigmaScale
     {
+      get => sigmaScale_Token;
       [MethodImpl(MethodImplOptions.NoInlining)] set
       {
         sigmaScale_Token = value;

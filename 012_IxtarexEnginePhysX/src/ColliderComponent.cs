@@ -83,16 +83,18 @@ namespace Ixtarex.Engine.PhysX
             base.OnDestroy();
         }
 
-        private void World_AnyComponentAdded(object sender, Component e)
+        private void World_AnyComponentAdded(ComponentListItemArgs args)
         {
+            var e = args.Component;
             if (e.GameObject == GameObject)
             {
                 Attach(e as RigidBodyComponent);
             }
         }
 
-        private void World_AnyComponentRemoved(object sender, Component e)
+        private void World_AnyComponentRemoved(ComponentListItemArgs args)
         {
+            var e = args.Component;
             if (e is RigidBodyComponent body && body.AttachedTo == this)
             {
                 body.AttachedTo = null;
@@ -158,7 +160,7 @@ namespace Ixtarex.Engine.PhysX
             return world;
         }
 
-        protected PhysicsMaterialComponent GetPhysicsMaterialComponent()
+        public PhysicsMaterialComponent GetPhysicsMaterialComponent()
         {
             return PhysicsMaterial ?? World.GetPhysics()?.DefaultPhysicsMaterialComponent;
         }

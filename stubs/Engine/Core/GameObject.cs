@@ -134,6 +134,12 @@ namespace Ixtarex.Engine
             return components.OfType<T>().FirstOrDefault();
         }
 
+        /// <summary>The first component of this object that is of the given type (or implements it).</summary>
+        public Component GetComponent(Type type)
+        {
+            return components.FirstOrDefault(type.IsInstanceOfType);
+        }
+
         public IEnumerable<T> GetComponents<T>() where T : class
         {
             return components.OfType<T>().ToList();

@@ -9,6 +9,14 @@ namespace Ixtarex.Engine
         public static void Info(Ixtarex.Logs.LogTag tag, string message) { Write("info", "[" + tag + "] " + message, null); }
         public static void Warning(string format, params object[] args) { Write("warning", format, args); }
         public static void Error(string format, params object[] args) { Write("error", format, args); }
+        public static void Fatal(string format, params object[] args) { Write("fatal", format, args); }
+
+        /// <summary>Logs the message as an error when the condition does not hold.</summary>
+        public static void Assert(bool condition, string message)
+        {
+            if (!condition)
+                Write("assert", message, null);
+        }
 
         private static void Write(string level, string format, object[] args)
         {

@@ -24,6 +24,7 @@ namespace Ixtarex.Engine
         public static Time operator +(Time a, Time b) { return new Time(a.seconds + b.seconds); }
         public static Time operator -(Time a, Time b) { return new Time(a.seconds - b.seconds); }
         public static Time operator *(Time a, float f) { return new Time(a.seconds * f); }
+        public static Time operator *(double f, Time a) { return new Time(a.seconds * f); }
         public static Time operator /(Time a, float f) { return new Time(a.seconds / f); }
         public static float operator /(Time a, Time b) { return (float)(a.seconds / b.seconds); }
         public static bool operator <(Time a, Time b) { return a.seconds < b.seconds; }

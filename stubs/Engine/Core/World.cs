@@ -65,6 +65,9 @@ namespace Ixtarex.Engine
 
         public Time TotalTime { get; private set; }
 
+        /// <summary>The constant (fixed-step) updates run so far.</summary>
+        public long TotalConstantFrames { get; private set; }
+
         public CancellationToken CancellationToken
         {
             get { return cts.Token; }
@@ -77,8 +80,8 @@ namespace Ixtarex.Engine
 
         public bool Disposed { get; private set; }
 
-        public event EventHandler<Component> AnyComponentAdded;
-        public event EventHandler<Component> AnyComponentRemoved;
+        public event Action<ComponentListItemArgs> AnyComponentAdded;
+        public event Action<ComponentListItemArgs> AnyComponentRemoved;
 
         public Task LoadLevelFromIndex(int index, CancellationToken ct)
         {
@@ -127,13 +130,13 @@ namespace Ixtarex.Engine
         internal void ComponentAdded(Component component)
         {
             pendingStart.Add(component);
-            AnyComponentAdded?.Invoke(this, component);
+            AnyComponentAdded?.Invoke(new ComponentListItemArgs(component));
         }
 
         internal void ComponentRemoved(Component component)
         {
             pendingStart.Remove(component);
-            AnyComponentRemoved?.Invoke(this, component);
+            AnyComponentRemoved?.Invoke(new ComponentListItemArgs(component));
         }
 
         /// <summary>Runs one frame: a pending level load, starts, then the updates of active components.</summary>
@@ -160,6 +163,7 @@ namespace Ixtarex.Engine
                 if (c.Active) c.OnUpdate();
             foreach (var c in active)
                 if (c.Active) c.OnConstantUpdate();
+            TotalConstantFrames++;
             foreach (var c in active)
                 if (c.Active) c.OnPostUpdate();
             foreach (var c in active)

@@ -41,6 +41,12 @@ namespace Ixtarex.Engine
         public bool CastShadow { get; set; }
 
         public Mesh Mesh { get; set; }
+
+        /// <summary>The positions of the mesh's vertices (none without a mesh).</summary>
+        public IEnumerable<Vector3> GetAllVertexPositions() { return Mesh != null ? Mesh.Vertices : new Vector3[0]; }
+
+        /// <summary>Whether the mesh is drawn with the shadows of others on it.</summary>
+        public bool ReceiveShadow { get; set; }
     }
 
     /// <summary>The graphics settings of the program's world.</summary>

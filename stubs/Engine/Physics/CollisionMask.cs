@@ -9,6 +9,10 @@ namespace Ixtarex.Engine
         None = 0,
         Default = 1 << 0,
         Raycast = 1 << 1,
+        Static = 1 << 2,
+        AgentPlatform = 1 << 3,
+        CaperBullet = 1 << 4,
+        CaperItems = 1 << 5,
         All = -1,
     }
 }

@@ -11,5 +11,12 @@ namespace Ixtarex.Engine
         {
             return world.GetGlobalComponent<BasePhysics>();
         }
+
+        /// <summary>Whether the line hits anything of the mask, asked of the world's collision handler (none: no hit).</summary>
+        public static bool CollideAnyWithLine(this World world, Line3 line, CollisionMask layerMask)
+        {
+            var handler = world.GetGlobalComponent<ICollisionHandler>();
+            return handler != null && handler.CollideAnyWithLine(line, layerMask);
+        }
     }
 }

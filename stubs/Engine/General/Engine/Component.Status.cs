@@ -63,6 +63,12 @@ namespace Ixtarex.Engine
             return GameObject?.Components.FirstOrDefault(type.IsInstanceOfType);
         }
 
+        /// <summary>The components of type T on this component's object.</summary>
+        public IEnumerable<T> GetComponents<T>() where T : class
+        {
+            return GameObject == null ? Enumerable.Empty<T>() : GameObject.GetComponents<T>();
+        }
+
         /// <summary>Adds the components of type T on this component's object to list.</summary>
         public void GetComponents<T>(List<T> list) where T : class
         {

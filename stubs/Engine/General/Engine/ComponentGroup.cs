@@ -35,8 +35,8 @@ namespace Ixtarex.Engine
             this.world = world;
             this.type = type;
             this.options = options;
-            world.AnyComponentAdded += (w, c) => { if (IsMember(c)) ComponentAdded?.Invoke(c, this); };
-            world.AnyComponentRemoved += (w, c) => { if (IsMember(c)) ComponentRemoved?.Invoke(c, this); };
+            world.AnyComponentAdded += e => { if (IsMember(e.Component)) ComponentAdded?.Invoke(e.Component, this); };
+            world.AnyComponentRemoved += e => { if (IsMember(e.Component)) ComponentRemoved?.Invoke(e.Component, this); };
         }
 
         /// <summary>Raised when a component of the group's type is added to the world, or removed.</summary>

@@ -6,6 +6,7 @@ namespace Ixtarex.Engine
     [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
     public class FastTokenAttribute : Attribute
     {
+        public FastTokenAttribute() { }
         public FastTokenAttribute(int index) { Index = index; }
         public FastTokenAttribute(string group, string name) { Group = group; Name = name; }
         public FastTokenAttribute(string name, Type type) { Name = name; Type = type; }

@@ -26,7 +26,9 @@ namespace Ixtarex.Engine
         public static float Cos(float a) { return (float)System.Math.Cos(a); }
         public static float Tan(float a) { return (float)System.Math.Tan(a); }
         public static float Atan(float a) { return (float)System.Math.Atan(a); }
-        public static float Atan2(float y, float x) { return (float)System.Math.Atan2(y, x); }
+        public static Angle Atan2(float y, float x) { return new Angle((float)System.Math.Atan2(y, x)); }
+        public static float Cos(Angle a) { return a.Cos; }
+        public static float Sin(Angle a) { return a.Sin; }
         public static float Acos(float a) { return (float)System.Math.Acos(Clamp(a, -1f, 1f)); }
         public static float Sign(float a) { return System.Math.Sign(a); }
         public static int FloorInt(float a) { return (int)System.Math.Floor(a); }

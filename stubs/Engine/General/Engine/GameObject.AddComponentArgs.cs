@@ -6,7 +6,7 @@ namespace Ixtarex.Engine
 {
     public partial class GameObject
     {
-        public T AddComponent<T>(object[] args) where T : Component
+        public T AddComponent<T>(params object[] args) where T : Component
         {
             if (args == null || args.Length == 0)
                 return AddComponent<T>();

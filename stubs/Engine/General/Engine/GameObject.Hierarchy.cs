@@ -8,11 +8,23 @@ namespace Ixtarex.Engine
 {
     public partial class GameObject
     {
-        private readonly Dictionary<(EventHandler<ComponentListItemArgs>, bool), EventHandler<Component>> childComponentHandlers =
-            new Dictionary<(EventHandler<ComponentListItemArgs>, bool), EventHandler<Component>>();
+        private readonly Dictionary<(EventHandler<ComponentListItemArgs>, bool), Action<ComponentListItemArgs>> childComponentHandlers =
+            new Dictionary<(EventHandler<ComponentListItemArgs>, bool), Action<ComponentListItemArgs>>();
 
         /// <summary>Only the editor shows it; no level made here is one.</summary>
         public bool EditorOnly { get; set; }
+
+        /// <summary>The first component of type T on this object or below it, or null.</summary>
+        public T GetFirstComponentInChildren<T>() where T : class
+        {
+            return GetComponentsInChildren<T>().FirstOrDefault();
+        }
+
+        /// <summary>The parent, then its parent, up to the root.</summary>
+        public IEnumerable<GameObject> Parents
+        {
+            get { return ParentsAndSelf.Skip(1); }
+        }
 
         /// <summary>This object, then its parent, up to the root.</summary>
         public IEnumerable<GameObject> ParentsAndSelf
@@ -36,18 +48,18 @@ namespace Ixtarex.Engine
             remove { if (World != null) World.AnyComponentRemoved -= RemoveChildComponentHandler(value, false); }
         }
 
-        private EventHandler<Component> ChildComponentHandler(EventHandler<ComponentListItemArgs> handler, bool added)
+        private Action<ComponentListItemArgs> ChildComponentHandler(EventHandler<ComponentListItemArgs> handler, bool added)
         {
-            EventHandler<Component> h = (sender, c) =>
+            Action<ComponentListItemArgs> h = e =>
             {
-                if (c.GameObject != null && c.GameObject.ParentsAndSelf.Contains(this))
-                    handler(this, new ComponentListItemArgs(c));
+                if (e.GameObject != null && e.GameObject.ParentsAndSelf.Contains(this))
+                    handler(this, e);
             };
             childComponentHandlers[(handler, added)] = h;
             return h;
         }
 
-        private EventHandler<Component> RemoveChildComponentHandler(EventHandler<ComponentListItemArgs> handler, bool added)
+        private Action<ComponentListItemArgs> RemoveChildComponentHandler(EventHandler<ComponentListItemArgs> handler, bool added)
         {
             if (handler == null || !childComponentHandlers.Remove((handler, added), out var h))
                 return null;

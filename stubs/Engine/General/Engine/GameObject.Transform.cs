@@ -26,6 +26,9 @@ namespace Ixtarex.Engine
             set { localTransform.Rotation = value; }
         }
 
+        public void SetScale(Vector3 scale) { LocalScale = scale; }
+        public void SetLocalPosition(Vector3 position) { LocalPosition = position; }
+
         public Vector3 LocalScale
         {
             get { return localTransform.Scale; }

@@ -38,6 +38,8 @@ namespace Ixtarex.Engine
 
         public Vector3 GetNormalized() { return Normalized; }
         public void Normalize() { this = Normalized; }
+        /// <summary>Keeps the direction and sets the length.</summary>
+        public void SetLength(float length) { this = Normalized * length; }
         public static Vector3 Normalize(Vector3 v) { return v.Normalized; }
         public float Dot(Vector3 o) { return Dot(this, o); }
         public float DotProduct(Vector3 o) { return Dot(this, o); }

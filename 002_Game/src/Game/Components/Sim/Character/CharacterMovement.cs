@@ -673,7 +673,7 @@ namespace Game.Components.Sim.Character
 
 			// The packed result stores the class depth in the top byte and the token in the low 24
 			// bits. Unknown keys are looked up in the base class one level deeper.
-			return !__FastAccessMap.TryGetValue(fastTokenKey, out int token) ? SpatialObject.dam(fastTokenKey, level + 1) : token | level << 24;
+			return !__FastAccessMap.TryGetValue(fastTokenKey, out int token) ? SpatialObject.GetFastToken(fastTokenKey, level + 1) : token | level << 24;
 		}
 
 		private static Dictionary<FastTokenKey, int> __FastAccessMap;

@@ -72,7 +72,7 @@ namespace Game.Components.Sim.HudIndicators
             playerMovement.Clear();
 
             // get the list of all movement indicators
-            foreach (var player in m_spatialStructure.FindWithinCoarseProximity<TORBELIX.sim.Player>(m_parentPlayer.WorldPosition, m_movementDetectRange))
+            foreach (TORBELIX.sim.Player player in m_spatialStructure.FindWithinCoarseProximity<TORBELIX.sim.Player>(m_parentPlayer.WorldPosition, m_movementDetectRange))
             {
                 // only process alive objects that we're not that we're no the owner
                 if (player != m_parentPlayer && player.IsAlive){
@@ -108,7 +108,7 @@ namespace Game.Components.Sim.HudIndicators
             }
 
             // get the list of all sounds
-            foreach (var player in m_spatialStructure.FindWithinCoarseProximity<TORBELIX.sim.Player>(m_parentPlayer.WorldPosition, m_movementDetectRange))
+            foreach (TORBELIX.sim.Player player in m_spatialStructure.FindWithinCoarseProximity<TORBELIX.sim.Player>(m_parentPlayer.WorldPosition, m_movementDetectRange))
             {
                 // only process alive objects that we're not that we're no the owner
                 if (player != m_parentPlayer && player.IsAlive)

@@ -128,7 +128,7 @@ namespace Game.Components.Sim.HudIndicators
                 return;
 
             // loop over all players
-            foreach (var item in m_spatialPartition.FindWithinCoarseProximity<IControllable>(base.GameObject.WorldPosition, m_maxIndicateRange))
+            foreach (IControllable item in m_spatialPartition.FindWithinCoarseProximity<IControllable>(base.GameObject.WorldPosition, m_maxIndicateRange))
             {
                 // do not add to self, uses reference equality
                 if(item.GameObject != base.GameObject)

@@ -49,7 +49,7 @@ namespace Game.Components.Sim.Navigation
 
             LinkedNodes = new List<NavCircle>();
             var myPos = GameObject.WorldPosition;
-            foreach (var item in spatialComponent.FindWithinCoarseProximity<NavCircle>(GameObject.WorldPosition, Radius + MaxSize))
+            foreach (NavCircle item in spatialComponent.FindWithinCoarseProximity<NavCircle>(GameObject.WorldPosition, Radius + MaxSize))
             {
                 var dist = Vector3.Distance(myPos, item.GameObject.WorldPosition);
                 if (dist < (item.Radius + Radius))

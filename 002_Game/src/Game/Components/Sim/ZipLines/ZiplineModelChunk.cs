@@ -345,7 +345,7 @@ namespace Game.Components.Sim.ZipLines
 		private void Initialise()
 		{
 			MonorailPath.ID model = default;
-			if (World.GetDatabaseGame().Find(chunkType, ref model))
+			if (World.GetDatabaseGame().Find(chunkType, out model))
 			{
 				bool found = false;
 				string modelPath = World.GetDatabaseGame().Get(model).m_path;
