@@ -121,7 +121,7 @@ namespace Ixtarex.Engine
 		public bool UseSRGB { [MethodImpl(MethodImplOptions.NoInlining)] set { useSrgb = value; } }
 
 		[global::System.ComponentModel.Category("General")]
-		public float Opacity { [MethodImpl(MethodImplOptions.NoInlining)] set {opacity = value; UpdateMaterial();} }
+		public float Opacity { get { return opacity; } [MethodImpl(MethodImplOptions.NoInlining)] set {opacity = value; UpdateMaterial();} }
 
         [global::System.ComponentModel.Category("Orientation")]
 		public bool FaceCamera { [MethodImpl(MethodImplOptions.NoInlining)] set {faceCamera = value; SetQuadDirty();} }

@@ -28,7 +28,9 @@ namespace Ixtarex.Engine.PhysX
         public enum MotionType
         {
             Static,
-            Dynamic
+            Dynamic,
+            Kinematic,
+            AnimatedExclusively
         }
 
         /// <summary>

@@ -217,6 +217,22 @@ namespace Ixtarex.OnlinePlatform
 	}
 
 	/// <summary>
+	/// A request given up because its caller cancelled it.
+	/// </summary>
+	public class OnlineRequestCanceledException : OperationCanceledException, IOnlineRequestException
+	{
+		public OnlineRequestCanceledException(string message, FedRequestMessage request, CancellationToken ct)
+			: base(message, ct)
+		{
+			Request = request;
+		}
+
+		public HttpResponseMessage Response { get { return null; } }
+
+		public FedRequestMessage Request { get; }
+	}
+
+	/// <summary>
 	/// The service refuses this client's version (HTTP 426).
 	/// </summary>
 	public class UpgradeRequiredException : Exception, IOnlineRequestException
@@ -239,7 +255,7 @@ namespace Ixtarex.OnlinePlatform
 		{
 			if (ct.IsCancellationRequested)
 			{
-				throw new OperationCanceledException(string.Format("[{0}]/{1} cancelled", request?.Service, request?.Path), ct);
+				throw new OnlineRequestCanceledException(string.Format("[{0}]/{1} cancelled", request?.Service, request?.Path), request, ct);
 			}
 		}
 

@@ -156,6 +156,17 @@ namespace Ixtarex.OnlinePlatform
 			}
 		}
 
+		/// <summary>
+		/// A short public name of the player's account (the id the player gives support), made once and kept.
+		/// </summary>
+		public async Task<string> CreateAlias(CancellationToken ct)
+		{
+			using (var request = new FedRequestMessage(this, OnlineService.Authentication, HttpMethod.Post, "users/me/alias", "auth"))
+			{
+				return (await JsonRequest(request, ct)).Token?["alias"]?.ToString();
+			}
+		}
+
 		public void Dispose()
 		{
 			cancellationSource.Cancel();

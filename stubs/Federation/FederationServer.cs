@@ -233,6 +233,18 @@ namespace FederationStandIn
                 lock (sync)
                     return Json(new JArray(Caller(context).Credentials));
             });
+            app.MapPost("/auth/users/me/alias", (HttpContext context) =>
+            {
+                lock (sync)
+                {
+                    // The account's alias is a credential of its own, made at the first call.
+                    var account = Caller(context);
+                    string alias = account.Credentials.FirstOrDefault(x => x.StartsWith("alias:")) ?? NewId("alias:");
+                    if (!account.Credentials.Contains(alias))
+                        account.Credentials.Add(alias);
+                    return Json(new JObject { ["alias"] = alias.Substring("alias:".Length) });
+                }
+            });
             app.MapGet("/auth/users/{credential}", (string credential) =>
             {
                 lock (sync)

@@ -137,7 +137,7 @@ namespace Tests.SharedComponents
             var main = home.GetChildByName("Main Camera").GetComponent<CameraComponent>();
             var wide = world.Root.AddGameObject("Wide").AddComponent<CameraComponent>();
             wide.GameObject.WorldPosition = new Vector3(0, 10, -20);
-            wide.FOV = 1.2f;
+            wide.FOV = Angle.FromRadians(1.2f);
             var close = world.Root.AddGameObject("Close").AddComponent<CameraComponent>();
             close.GameObject.WorldPosition = new Vector3(2, 1, 3);
 
@@ -145,7 +145,7 @@ namespace Tests.SharedComponents
             controller.CurrentCamera = wide;
             world.Update(0.016);
             Assert.Equal(new Vector3(0, 10, -20), main.GameObject.WorldPosition);
-            Assert.Equal(1.2f, main.FOV);
+            Assert.Equal(1.2f, main.FOV.Radians);
             Assert.True(main.Main);
             Assert.Same(main, world.MainCamera);
 

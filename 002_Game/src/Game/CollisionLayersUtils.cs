@@ -57,7 +57,7 @@ namespace Game
             yield return BuildingLayerName;
         }
 
-        public static void SetupCollisionMatrix(World world)
+        public static void SetupCollisionMatrix(this World world)
         {
             // Names must be registered in GameLayers before NameToCollisionLayer can resolve them,
             // so this loop runs first.

@@ -21,6 +21,11 @@ namespace Ixtarex.Engine
             return 0;
         }
 
+        protected static int init_FastAccessMap(FastTokenKey key, int level)
+        {
+            return __ne3d4c169e652bd281002979e(key, level);
+        }
+
         protected static int TokenLookUp(FastTokenKey key, int level)
         {
             return __ne3d4c169e652bd281002979e(key, level);

@@ -1,12 +1,38 @@
 // Stand-in: the engine's physics system base. The world's physics is a global component deriving
 // from it; the engine steps it once a frame, after the update, having first called OnPhysicsUpdate
 // on the components of that group, so that the post-update reads what the step left.
+using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 
 namespace Ixtarex.Engine
 {
-    public abstract class BasePhysics : Component
+    public abstract class BasePhysics : Component, ICollisionHandler
     {
+        /// <summary>The first of the layers that the game names (GameLayers), after the engine's two.</summary>
+        public const int FirstGameLayer = 2;
+
+        /// <summary>The names of the game's own collision layers, in layer order.</summary>
+        public List<string> GameLayers { get; } = new List<string>();
+
+        public CollisionLayer NameToCollisionLayer(string name)
+        {
+            int index = GameLayers.IndexOf(name);
+            return index < 0 ? CollisionLayer.Default : (CollisionLayer)(FirstGameLayer + index);
+        }
+
+        public CollisionMask NameToCollisionMask(string name)
+        {
+            return GameLayers.Contains(name) ? (CollisionMask)(1 << (int)NameToCollisionLayer(name)) : CollisionMask.None;
+        }
+
+        // A physics without a scene of its own has nothing to hit; the PhysX system answers these itself.
+        CollisionResult ICollisionHandler.CollideClosestWithLine(Line3 line, CollisionMask layerMask) { return CollisionResult.False; }
+        bool ICollisionHandler.CollideAnyWithLine(Line3 line, CollisionMask layerMask) { return false; }
+        IEnumerable<CollisionResult> ICollisionHandler.CollideAllWithLine(Line3 line, CollisionMask layerMask) { return Enumerable.Empty<CollisionResult>(); }
+        IEnumerable<ICollider> ICollisionHandler.CollideWithCollider(ICollider collider) { return Enumerable.Empty<ICollider>(); }
+        CollisionResult ICollisionHandler.CollideClosestWithCollider(ICollider collider, Vector3 displacement) { return CollisionResult.False; }
+
         private static readonly MethodInfo OnPhysicsUpdateMethod = typeof(Component).GetMethod("OnPhysicsUpdate");
 
         /// <summary>Which collision layers collide with which.</summary>

@@ -9,7 +9,7 @@ namespace Ixtarex.Engine
 {
     public partial class CameraComponent
     {
-        public float FOV { get; set; } = (float)(System.Math.PI / 3);
+        public Angle FOV { get; set; } = Angle.FromRadians((float)(System.Math.PI / 3));
 
         public Vector3 FrontVector { get { return Direction; } }
         public Vector3 RightVector { get { return GameObject?.Right ?? Vector3.Right; } }
@@ -33,7 +33,7 @@ namespace Ixtarex.Engine
         {
             get
             {
-                float t = 1f / (float)System.Math.Tan(FOV / 2);
+                float t = 1f / (float)System.Math.Tan(FOV.Radians / 2);
                 return new Matrix(
                     new Matrix.Row(t / AspectRatio, 0, 0, 0),
                     new Matrix.Row(0, t, 0, 0),
@@ -54,7 +54,7 @@ namespace Ixtarex.Engine
         /// as fractions of its width and height.</summary>
         public Line3 ScreenRatioToWorld(Vector2 ratio)
         {
-            float t = (float)System.Math.Tan(FOV / 2);
+            float t = (float)System.Math.Tan(FOV.Radians / 2);
             var dir = FrontVector + RightVector * ((ratio.X * 2 - 1) * t * AspectRatio) + Up * ((1 - ratio.Y * 2) * t);
             return new Line3(Position + dir * Near, Position + dir * Far);
         }

@@ -178,7 +178,7 @@ namespace Game.Components
         /// the destroyed object is still returned, so callers cannot treat a non-null result as a
         /// usable mesh.
         /// </summary>
-        public GameObject AddMesh(string meshName, bool receiveShadow, bool castShadow)
+        public GameObject AddMesh(string meshName, bool receiveShadow = true, bool castShadow = true)
         {
             if (meshName == null)
             {

@@ -319,12 +319,12 @@ namespace TORBELIX.sim
 
         private Boolean OnInputEvent(InputEvent inputEvent)
         {
-            switch (inputEvent.type)
+            switch (inputEvent.eventType)
             {
-                case InputEventType.MouseButtonDown:
+                case InputEventType.Mouse_Button_Down:
                     MouseEvent cmd = (MouseEvent)inputEvent;
                     
-                    if (cmd.button == MouseButton.LEFT)
+                    if (cmd.button == MouseButton.Left)
                     {
                         //Remove existing item
                         if (brush == null)
@@ -343,7 +343,7 @@ namespace TORBELIX.sim
                         PlacePiece(sponsorItemID, (Int32)brush.Piece, brush.GameObject.WorldPosition, brush.GameObject.WorldRotation);
                         return true;
                     }
-                    else if (cmd.button == MouseButton.MIDDLE)
+                    else if (cmd.button == MouseButton.Middle)
                     {
                         // Middle click toggles: with no brush it restarts the cycle at index 0 and
                         // spawns at the clicked point; with a brush it drops the preview.
@@ -361,7 +361,7 @@ namespace TORBELIX.sim
 
                     break;
 
-                case InputEventType.MouseWheel:
+                case InputEventType.Mouse_Wheel:
                     if (brush != null)
                     {
                         MouseEvent e = (MouseEvent)inputEvent;

@@ -131,18 +131,18 @@ namespace TORBELIX.sim
             damageTickDataQueue = new Queue<DamageTickData>();
         }
 
-        private void OnTargetAddedToWorld(ComponentListItemArgs e)
+        private void OnTargetAddedToWorld(object sender, Component component)
         {
-            if (e.Component is ITarget target)
+            if (component is ITarget target)
             {
                 validTargets.Add(target);
                 target.OnDamaged += OnNewDamage;
             }
         }
 
-        private void OnTargetRemovedToWorld(ComponentListItemArgs e)
+        private void OnTargetRemovedToWorld(object sender, Component component)
         {
-            if (e.Component is ITarget target)
+            if (component is ITarget target)
             {
                 validTargets.Remove(target);
                 target.OnDamaged -= OnNewDamage;

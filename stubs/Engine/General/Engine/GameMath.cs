@@ -10,6 +10,11 @@ namespace Ixtarex.Engine
         public static float Min(float a, float b) { return a < b ? a : b; }
         public static int Min(int a, int b) { return a < b ? a : b; }
         public static float Max(float a, float b) { return a > b ? a : b; }
+        public static float Min(float a, float b, params float[] rest) { foreach (var x in rest) b = Min(b, x); return Min(a, b); }
+        public static float Max(float a, float b, params float[] rest) { foreach (var x in rest) b = Max(b, x); return Max(a, b); }
+        public static float Sin(Angle a) { return a.Sin; }
+        public static float Cos(Angle a) { return a.Cos; }
+        public static float Tan(Angle a) { return (float)System.Math.Tan(a.Radians); }
         public static int Max(int a, int b) { return a > b ? a : b; }
         public static float Abs(float a) { return System.Math.Abs(a); }
         public static int Abs(int a) { return System.Math.Abs(a); }
@@ -25,9 +30,9 @@ namespace Ixtarex.Engine
         public static float Sin(float a) { return (float)System.Math.Sin(a); }
         public static float Cos(float a) { return (float)System.Math.Cos(a); }
         public static float Tan(float a) { return (float)System.Math.Tan(a); }
-        public static float Atan(float a) { return (float)System.Math.Atan(a); }
+        public static Angle Atan(float a) { return Angle.FromRadians((float)System.Math.Atan(a)); }
         public static float Atan2(float y, float x) { return (float)System.Math.Atan2(y, x); }
-        public static float Acos(float a) { return (float)System.Math.Acos(Clamp(a, -1f, 1f)); }
+        public static Angle Acos(float a) { return Angle.FromRadians((float)System.Math.Acos(Clamp(a, -1f, 1f))); }
         public static float Sign(float a) { return System.Math.Sign(a); }
         public static int FloorInt(float a) { return (int)System.Math.Floor(a); }
         public static int CeilInt(float a) { return (int)System.Math.Ceiling(a); }
@@ -35,6 +40,11 @@ namespace Ixtarex.Engine
 
         /// <summary>True when a and b differ by no more than epsilon.</summary>
         public static bool FPEqual(float a, float b, float epsilon = 1e-5f) { return System.Math.Abs(a - b) <= epsilon; }
+
+        public static float SmoothDamp(float current, float target, ref float velocity, Time smoothTime, Time deltaTime)
+        {
+            return SmoothDamp(current, target, ref velocity, smoothTime.Seconds, deltaTime.Seconds);
+        }
 
         /// <summary>Moves current towards target like a critically damped spring reaching it in about smoothTime.</summary>
         public static float SmoothDamp(float current, float target, ref float velocity, float smoothTime, float deltaTime)

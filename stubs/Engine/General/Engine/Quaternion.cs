@@ -186,6 +186,7 @@ namespace Ixtarex.Engine
         /// <summary>Euler angles in degrees.</summary>
         public Vector3 EulerAngles { get { return EuleurRad * (float)(180.0 / System.Math.PI); } }
         public Vector3 ToEulerDeg() { return EulerAngles; }
+        public Vector3 ToEulerRad() { return EuleurRad; }
 
         public static Quaternion operator *(Quaternion a, Quaternion b)
         {

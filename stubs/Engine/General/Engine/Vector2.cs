@@ -28,6 +28,9 @@ namespace Ixtarex.Engine
         public float DistanceSq(Vector2 o) { return (this - o).LengthSquared; }
         public float Distance(Vector2 o) { return (this - o).Length; }
 
+        /// <summary>Scales this to the given length, keeping its direction.</summary>
+        public void SetLength(float length) { this = Normalized * length; }
+
         /// <summary>v turned counter-clockwise by angle.</summary>
         public static Vector2 Rotate(Vector2 v, Angle angle)
         {

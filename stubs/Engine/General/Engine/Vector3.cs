@@ -56,6 +56,33 @@ namespace Ixtarex.Engine
         /// <summary>v mirrored on the plane with the given normal.</summary>
         public static Vector3 Reflect(Vector3 v, Vector3 normal) { return v - 2f * Dot(v, normal) * normal; }
 
+        /// <summary>The squared distance to o in the horizontal (XZ) plane.</summary>
+        public float Distance2DSq(Vector3 o) { float dx = X - o.X, dz = Z - o.Z; return dx * dx + dz * dz; }
+
+        /// <summary>The direction turned from a towards b by the fraction t of the angle between them; the length goes linearly.</summary>
+        public static Vector3 Slerp(Vector3 a, Vector3 b, float t)
+        {
+            float la = a.Length, lb = b.Length;
+            if (la == 0f || lb == 0f)
+                return a + (b - a) * t;
+            Vector3 na = a / la, nb = b / lb;
+            float angle = na.AngleBetween(nb).Radians;
+            float length = la + (lb - la) * t;
+            if (angle < 1e-5f)
+                return (na + (nb - na) * t).Normalized * length;
+            float s = (float)System.Math.Sin(angle);
+            Vector3 dir = na * ((float)System.Math.Sin((1f - t) * angle) / s) + nb * ((float)System.Math.Sin(t * angle) / s);
+            return dir * length;
+        }
+
+        /// <summary>The signed angle that turns from towards to about axis, both taken in the plane normal to axis.</summary>
+        public static Angle AngleAroundAxis(Vector3 from, Vector3 to, Vector3 axis)
+        {
+            Vector3 n = axis.Normalized;
+            Vector3 f = from - n * Dot(from, n), t = to - n * Dot(to, n);
+            return Angle.FromRadians((float)System.Math.Atan2(Dot(Cross(f, t), n), Dot(f, t)));
+        }
+
         /// <summary>The unsigned angle between this and o.</summary>
         public Angle AngleBetween(Vector3 o)
         {

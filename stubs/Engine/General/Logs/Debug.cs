@@ -3,8 +3,21 @@ using System;
 
 namespace Ixtarex.Engine
 {
+    /// <summary>The engine's channels of debug messages.</summary>
+    public enum DebugTag
+    {
+        Engine,
+        Game,
+    }
+
     public static class Debug
     {
+        /// <summary>An error meant for developers, under its channel's name.</summary>
+        public static void ErrDev(DebugTag tag, string message)
+        {
+            Ixtarex.Engine.Log.Error("[" + tag + "] " + message);
+        }
+
         public static void PostWarning(string message)
         {
             Ixtarex.Engine.Log.Warning(message);
