@@ -56,5 +56,37 @@ namespace Tests.DB
             Assert.False(validation.IsValid);
             Assert.Equal("no athletes<br>no stadiums<br>", validation.Message);
         }
-    }
+    
+
+        [Fact]
+        public void PitchSpeedRangesFollowTheRankAndTheRanksPitcherConfig()
+        {
+            var db = new Database();
+            db.m_pitcherConfigs.Add(new SpeedRange { m_rank = 10, _MaxSpeed = 100 });
+            var previous = Database.Instance;
+            Database.Instance = db;
+            try
+            {
+                // Minimum above maximum: the minimum grows by rank (90 + 90*10/200 = 94), the top comes from rank 10's config.
+                var reversed = new Pitche { m_minDisplaySpeed = 90, m_maxDisplaySpeed = 80 };
+                DatabaseUtils.GetPitchDisplaySpeedRange(reversed, 10, out int min, out int max);
+                Assert.Equal(94, min);
+                Assert.InRange(max, 94, 99);
+                // No config for rank 12: the pitch's own maximum is the top, below the minimum, so no draw.
+                DatabaseUtils.GetPitchDisplaySpeedRange(reversed, 12, out min, out max);
+                Assert.Equal((95, 95), (min, max));
+
+                var even = new Pitche { m_minDisplaySpeed = 85, m_maxDisplaySpeed = 85 };
+                DatabaseUtils.GetPitchDisplaySpeedRange(even, 30, out min, out max);
+                Assert.Equal((85, 85), (min, max));
+
+                DatabaseUtils.GetPitchResultSpeedRange(new Pitche { m_legitSpeed = 90 }, 20, out min, out max);
+                Assert.Equal((70, 93), (min, max));
+            }
+            finally
+            {
+                Database.Instance = previous;
+            }
+        }
+}
 }

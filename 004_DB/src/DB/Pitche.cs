@@ -31,5 +31,11 @@ namespace DB
 		/// <summary>The throw styles this pitch can be thrown with.</summary>
 		public System.Collections.Generic.List<PitchThrowStyle> throwStyles = new System.Collections.Generic.List<PitchThrowStyle>();
 		public PitchTypes pitchType => m_pitchType;
+		/// <summary>The pitch's nominal speed, around which its result speeds lie.</summary>
+		public int m_legitSpeed;
+		// The names DatabaseUtils reads these speeds under.
+		public int _MinDisplaySpeed => m_minDisplaySpeed;
+		public int _MaxDisplaySpeed => m_maxDisplaySpeed;
+		public int _LegitSpeed => m_legitSpeed;
 	}
 }

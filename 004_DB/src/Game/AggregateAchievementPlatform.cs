@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Ixtarex.Engine;
+using DB;
 namespace Game
 {
     /// <summary>
@@ -37,5 +38,12 @@ namespace Game
         public void Initialise()
         {
         }
+        // The lookups of IAchievementPlatform, which this platform's first-commit body does not fill: it holds no achievements.
+        public int GetPriorty() => 0;
+        public KeyValuePair<AchievementID, Achievement> GetAchievement(AchievementID achievementIndex) => default(KeyValuePair<AchievementID, Achievement>);
+        public Dictionary<AchievementID, Achievement> GetAchievements() => new Dictionary<AchievementID, Achievement>();
+        public KeyValuePair<AchievementID, Achievement> ConvertToAchievement(object achievement) => default(KeyValuePair<AchievementID, Achievement>);
+        public bool HasAchievement(AchievementID id) => false;
+        public bool CanRewardAchievement(AchievementID id) => false;
     }
 }

@@ -3,6 +3,7 @@ using System;
 using DB;
 
 using Ixtarex.Engine;
+using Logger = Game.DebugLogger;
 
 namespace Game
 {
@@ -10,7 +11,8 @@ namespace Game
     {
         public const string INVALID_PITCH = "None";
 
-        private static Database database;
+        // The database that DatabaseComponent loaded last (nothing else sets one here).
+        private static Database database => Database.Instance;
 
         /// <summary>
         /// One generator shared by every call, seeded once when the type loads.

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using DB;
 namespace Game
@@ -35,5 +36,12 @@ namespace Game
 		public void StopNotifyOnSave(AchievementCallback onStopNotifyOnSave)
 		{
 		}
+		// The lookups of IAchievementPlatform, which this platform's first-commit body does not fill: it holds no achievements.
+		public int GetPriorty() => 0;
+		public KeyValuePair<AchievementID, Achievement> GetAchievement(AchievementID achievementIndex) => default(KeyValuePair<AchievementID, Achievement>);
+		public Dictionary<AchievementID, Achievement> GetAchievements() => new Dictionary<AchievementID, Achievement>();
+		public KeyValuePair<AchievementID, Achievement> ConvertToAchievement(object achievement) => default(KeyValuePair<AchievementID, Achievement>);
+		public bool HasAchievement(AchievementID id) => false;
+		public bool CanRewardAchievement(AchievementID id) => false;
 	}
 }

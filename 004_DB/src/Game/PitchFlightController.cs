@@ -1,7 +1,7 @@
 using Ixtarex.Engine;
 using Ixtarex.Sequences;
 using DB;
-using ClientUtil;
+using static Ixtarex.Engine.GameMath; // Clamp (the ClientUtil namespace it was imported from is held by no file)
 
 namespace Game
 {
@@ -67,7 +67,7 @@ namespace Game
         public DB.PitchTypes PitchType
         {
             // Requires pitch info; ResetPitchState sets it to null.
-            get { return m_pitchInfo.m_pitchType; }
+            get { return m_pitchInfo.Pitch; }
         }
         public bool WillHitBatter
         {
