@@ -13,6 +13,7 @@ using SharedComponents.UserInterface.Diagnostics.Console;
 using SharedComponents.UserInterface.Diagnostics.ControlPanel;
 using SharedComponents.UserInterface.Diagnostics.DebugRender;
 using SharedComponents.UserInterface.Diagnostics.SWFController;
+using SharedComponents.UserInterface.Diagnostics.Stats;
 using SharedComponents.UserInterface.Diagnostics.VariableStats;
 using SharedComponents.UserInterface.Diagnostics.Watermark;
 using SharedComponents.UserInterface.Diagnostics.WorldExplorer;
@@ -230,6 +231,28 @@ namespace Tests.SharedComponents
             hud.RenderType = DebugDrawScreenSpaceComponent.RenderTypeEnum.Fill;
             hud.AddNSided(0, 0, 10, 10, 2);
             Assert.Equal(3 * 4, hud.screenSpacePoints.Count);
+        }
+
+        [Fact]
+        public void StatsShowTheWorldsFrameRateAndTheLinesOfOneCategoryAtATime()
+        {
+            var stats = swf.GameObject.AddComponent<StatsComponent>();
+            Frames(1);
+            stats.Visible = true;
+            Stats.Instance.Log("Bots: 3", "bots", category: "ai");
+            Frames(2);
+            Assert.Contains("FPS: " + world.RenderStats.FPS, Shown());
+            Assert.Contains("Draw Calls: 0", Shown());
+            Assert.DoesNotContain("Bots: 3", Shown());
+
+            Stats.Instance.ToggleCategory();
+            Frames(1);
+            Assert.Contains("Bots: 3", Shown());
+            Assert.DoesNotContain("FPS", Shown());
+            Stats.Instance.ToggleCategory();
+
+            stats.Visible = false;
+            Assert.DoesNotContain("Draw Calls", Shown());
         }
 
         [Fact]

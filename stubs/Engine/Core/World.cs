@@ -145,7 +145,7 @@ namespace Ixtarex.Engine
                 DoLoadLevel();
             context.RunPosted();
             DeltaTime = Time.FromSeconds(dt);
-            RenderStats.FPS = dt > 0 ? (float)(1.0 / dt) : 0;
+            RenderStats = new RenderStats { FPS = dt > 0 ? (float)(1.0 / dt) : 0 };
             ConstantDeltaTime = Time.FromSeconds(dt);
             TotalTime = TotalTime + DeltaTime;
             while (pendingStart.Count > 0)

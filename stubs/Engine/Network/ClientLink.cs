@@ -57,6 +57,12 @@ namespace Ixtarex.Engine
         /// <summary>The client's end of the connection, while connected.</summary>
         public Connection Connection { get; internal set; }
 
+        /// <summary>The round-trip time of the action phase's messages, in seconds, as measured (none in this process).</summary>
+        public float ActionPhaseRTT { get; set; }
+
+        /// <summary>How many pings were sent again unanswered.</summary>
+        public int PingRetryCount { get; set; }
+
         /// <summary>The server this link goes to, when it was found for it (a discovered game).</summary>
         internal IConnectionAcceptor Target { get; set; }
 

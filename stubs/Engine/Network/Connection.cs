@@ -76,6 +76,9 @@ namespace Ixtarex.Engine
 
         public bool IsClosed { get; private set; }
 
+        /// <summary>The clock of the server end, which runs in this process.</summary>
+        public DateTime ServerTime => DateTime.Now;
+
         public event EventHandler<DataReceivedEventArgs> DataReceived;
 
         /// <summary>Raised on each end when the connection closes.</summary>

@@ -2,7 +2,7 @@
 // and what was drawn (nothing is drawn here, so no triangles and no draw calls).
 namespace Ixtarex.Engine
 {
-    public class RenderStats
+    public struct RenderStats
     {
         /// <summary>Frames per second of the last frame.</summary>
         public float FPS { get; internal set; }
@@ -14,6 +14,6 @@ namespace Ixtarex.Engine
 
     public partial class World
     {
-        public RenderStats RenderStats { get; } = new RenderStats();
+        public RenderStats RenderStats { get; internal set; }
     }
 }
