@@ -65,6 +65,9 @@ namespace Ixtarex.Engine
 
         public Time TotalTime { get; private set; }
 
+        /// <summary>The constant (fixed-step) updates run so far.</summary>
+        public long TotalConstantFrames { get; private set; }
+
         public CancellationToken CancellationToken
         {
             get { return cts.Token; }
@@ -77,8 +80,15 @@ namespace Ixtarex.Engine
 
         public bool Disposed { get; private set; }
 
-        public event EventHandler<Component> AnyComponentAdded;
-        public event EventHandler<Component> AnyComponentRemoved;
+        /// <summary>Raised when a level starts loading, and when it is loaded.</summary>
+        public event EventHandler LoadingScene;
+        public event EventHandler LoadedScene;
+
+        /// <summary>Raised when the editor's play mode changes (never, outside the editor).</summary>
+        public event EventHandler<PlayModeChangedEventArgs> PlayModeChanged;
+
+        public event Action<ComponentListItemArgs> AnyComponentAdded;
+        public event Action<ComponentListItemArgs> AnyComponentRemoved;
 
         public Task LoadLevelFromIndex(int index, CancellationToken ct)
         {
@@ -99,6 +109,7 @@ namespace Ixtarex.Engine
             var done = pendingLevelDone;
             pendingLevel = null;
             pendingLevelDone = null;
+            LoadingScene?.Invoke(this, EventArgs.Empty);
             levelCts.Cancel();
             levelCts = new CancellationTokenSource();
             foreach (var child in Root.Children.ToList())
@@ -111,6 +122,7 @@ namespace Ixtarex.Engine
             EngineLog.Info("engine", "level " + level.Path);
             if (GameApplication.LevelBuilders.TryGetValue(level.Path, out var build))
                 build(this);
+            LoadedScene?.Invoke(this, EventArgs.Empty);
             done.SetResult(true);
         }
 
@@ -127,13 +139,13 @@ namespace Ixtarex.Engine
         internal void ComponentAdded(Component component)
         {
             pendingStart.Add(component);
-            AnyComponentAdded?.Invoke(this, component);
+            AnyComponentAdded?.Invoke(new ComponentListItemArgs(component));
         }
 
         internal void ComponentRemoved(Component component)
         {
             pendingStart.Remove(component);
-            AnyComponentRemoved?.Invoke(this, component);
+            AnyComponentRemoved?.Invoke(new ComponentListItemArgs(component));
         }
 
         /// <summary>Runs one frame: a pending level load, starts, then the updates of active components.</summary>
@@ -160,6 +172,7 @@ namespace Ixtarex.Engine
                 if (c.Active) c.OnUpdate();
             foreach (var c in active)
                 if (c.Active) c.OnConstantUpdate();
+            TotalConstantFrames++;
             foreach (var c in active)
                 if (c.Active) c.OnPostUpdate();
             foreach (var c in active)
