@@ -83,12 +83,13 @@ namespace Ixtarex.Engine.UI.Flash.Display
         }
 
         /// <summary>A finger tapping the middle of target; false if it is off this stage, hidden or
-        /// takes no touches.</summary>
+        /// takes no touches, or a container above it lets none reach its children.</summary>
         public bool Tap(DisplayObject target, int touchId = 0)
         {
             for (var o = target; o != this; o = o.parent)
             {
-                if (o == null || !o.Visible || (o as InteractiveObject)?.TouchEnabled == false)
+                if (o == null || !o.Visible || (o as InteractiveObject)?.TouchEnabled == false
+                    || (o != target && (o as DisplayObjectContainer)?.MouseChildren == false))
                     return false;
             }
             var b = target.LocalBounds;
