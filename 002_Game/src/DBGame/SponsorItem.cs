@@ -12,6 +12,7 @@ namespace DBGame
         public SponsorActionTypes m_type;
         public string m_template;
         public int m_energyCost;
+        public string m_icon;
         public int m_createScore;
         public int m_successScore;
     }

@@ -77,7 +77,7 @@ namespace UserInterface
         public event Action<int, Vector2, float> UpdateHealthMarkerRequested;
         public event Action<int> RemoveHealthMarkerRequested;
         public event Func<SoundMarkerType, int> AddSoundMarkerRequested;
-        public event Action<int, Vector2> SetSoundMarkerPositionRequested;
+        public event Func<int, Vector2, bool> SetSoundMarkerPositionRequested;
         public event Action<int, float> SetSoundMarkerAlphaRequested;
         public event Action<int> RemoveSoundMarkerRequested;
         public event Action<string> SetTopMessageRequested;
@@ -116,7 +116,8 @@ namespace UserInterface
         /// <summary>The marker's index; -1 when no HUD answers.</summary>
         public int AddSoundMarker(SoundMarkerType markerType) => AddSoundMarkerRequested?.Invoke(markerType) ?? -1;
 
-        public void SetSoundMarkerPosition(int index, Vector2 screenPosition) => SetSoundMarkerPositionRequested?.Invoke(index, screenPosition);
+        /// <summary>Whether the marker is on screen; false when no HUD answers.</summary>
+        public bool SetSoundMarkerPosition(int index, Vector2 screenPosition) => SetSoundMarkerPositionRequested?.Invoke(index, screenPosition) ?? false;
 
         public void SetSoundMarkerAlpha(int index, float alpha) => SetSoundMarkerAlphaRequested?.Invoke(index, alpha);
 

@@ -16,6 +16,7 @@ namespace Ixtarex.Engine.UI.Flash.Events
 
         private Dictionary<string, List<Listener>> _listeners;
 
+        [System.Runtime.CompilerServices.OverloadResolutionPriority(1)]
         public void AddEventListener(string type, EventHandler handler)
         {
             AddListener(type, handler, (s, e) => handler(s, e));
@@ -26,7 +27,19 @@ namespace Ixtarex.Engine.UI.Flash.Events
             AddListener(type, handler, (s, e) => handler(s, e as T));
         }
 
+        [System.Runtime.CompilerServices.OverloadResolutionPriority(1)]
         public void RemoveEventListener(string type, EventHandler handler)
+        {
+            RemoveListener(type, handler);
+        }
+
+        /// <summary>A touch listener under the event's name (MovieClip.EventType.DOWN, MOVE, UP).</summary>
+        public void AddEventListener(string type, Display.TouchEventHandler handler)
+        {
+            AddListener(type, handler, (s, e) => handler(s, e as Display.TouchEventArgs));
+        }
+
+        public void RemoveEventListener(string type, Display.TouchEventHandler handler)
         {
             RemoveListener(type, handler);
         }

@@ -48,3 +48,12 @@ namespace Ixtarex.Engine.UI.Flash.Text
         public string soloText { get { return Text; } set { Text = value; } }
     }
 }
+
+namespace Ixtarex.Engine.UI.Flash.Display
+{
+    public abstract partial class DisplayObject
+    {
+        /// <summary>The point the object turns and scales about, in its own units (kept; nothing is drawn).</summary>
+        public Geom.Point pivotPoint { get; set; }
+    }
+}

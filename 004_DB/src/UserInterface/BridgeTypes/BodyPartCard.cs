@@ -1,17 +1,17 @@
 namespace UserInterface.BridgeTypes
 {
-    /// <summary>A body part offered in character customisation; a locked one unlocks in unlockTime seconds.</summary>
+    /// <summary>A body part offered in character customisation; a locked one unlocks in timeLeft seconds (the card counts it down).</summary>
     public struct BodyPartCard
     {
         public DBGame.BodyPart bodyPart;
         public bool unlocked;
-        public int unlockTime;
+        public int timeLeft;
 
         public BodyPartCard(DBGame.BodyPart bodyPart, bool unlocked, int unlockTime = 0)
         {
             this.bodyPart = bodyPart;
             this.unlocked = unlocked;
-            this.unlockTime = unlockTime;
+            this.timeLeft = unlockTime;
         }
     }
 }

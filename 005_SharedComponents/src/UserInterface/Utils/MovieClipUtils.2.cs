@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 namespace SharedComponents.UserInterface.Utils
 {
-    public class MovieClipUtils
+    public static class MovieClipUtils
     {
         private static readonly string endTag = "_end";
         private static readonly int endTagSize = endTag.Length;
@@ -26,7 +26,7 @@ namespace SharedComponents.UserInterface.Utils
         /// Labels ending in "_end", such as "intro_end", get a frame script that stops the clip
         /// there.
         /// </summary>
-        public static void AddStops(MovieClip movie, bool includeChildrenRecursively = false)
+        public static void AddStops(this MovieClip movie, bool includeChildrenRecursively = false)
         {
             for (int i = 0; i < movie.CurrentLabels.Length; i++)
             {

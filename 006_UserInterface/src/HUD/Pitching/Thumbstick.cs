@@ -109,6 +109,9 @@ namespace UserInterface.HUD.Pitching
             }
         }
 
+        /// <summary>A fixed stick stays where it is; a free one follows the touch.</summary>
+        public bool Fixed { get; set; }
+
         public bool AutoReset
         {
             [MethodImpl(MethodImplOptions.NoInlining)]

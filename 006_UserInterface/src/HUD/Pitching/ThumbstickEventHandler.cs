@@ -1,4 +1,6 @@
+using Ixtarex.Engine;
+
 namespace UserInterface.HUD.Pitching
 {
-    public delegate void ThumbstickEventHandler();
+    public delegate void ThumbstickEventHandler(Vector2 value, Vector2 screenCoordinates, bool moved, bool tipShown);
 }
