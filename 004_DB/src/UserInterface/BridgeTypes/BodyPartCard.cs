@@ -1,6 +1,6 @@
 namespace UserInterface.BridgeTypes
 {
-    /// <summary>A body part offered in character customisation; a locked one unlocks in timeLeft seconds (the card counts it down).</summary>
+    /// <summary>A body part offered in character customisation; a locked one unlocks in timeLeft seconds.</summary>
     public struct BodyPartCard
     {
         public DBGame.BodyPart bodyPart;
