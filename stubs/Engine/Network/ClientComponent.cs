@@ -51,10 +51,12 @@ namespace Ixtarex.Engine
         public event EventHandler Disconnected;
         public event EventHandler<Connection.DataReceivedEventArgs> DataReceived;
 
-        /// <summary>Connects the link connected last again (the first link if none was).</summary>
+        /// <summary>Connects the link connected last again (the first link if none was; the level data lists the
+        /// transaction server's first).</summary>
         public Task Connect(CancellationToken ct)
         {
-            return Connect(CurrentClientLink ?? Links.First(), ct);
+            var link = CurrentClientLink ?? Links.FirstOrDefault();
+            return link != null ? Connect(link, ct) : Task.CompletedTask;
         }
 
         /// <summary>Connects link to its server, handshakes, and automatches when its mode says so.</summary>
@@ -97,12 +99,6 @@ namespace Ixtarex.Engine
             {
                 OnOnlineError(e, link);
             }
-        }
-
-        /// <summary>Connects the first link (the level data lists the transaction server's first).</summary>
-        public Task Connect(CancellationToken ct)
-        {
-            return Links.Count > 0 ? Connect(Links[0], ct) : Task.CompletedTask;
         }
 
         /// <summary>The engine connects the client once, when it first starts.</summary>

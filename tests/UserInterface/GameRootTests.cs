@@ -1,0 +1,63 @@
+using System.Linq;
+using Ixtarex.Engine;
+using Ixtarex.Engine.UI.Flash.Display;
+using SharedComponents.UserInterface;
+using UserInterface;
+using UserInterface.BridgeTypes;
+using UserInterface.Hud.Player;
+using UserInterface.Hud.Spectator;
+using UserInterface.Loading.Battle;
+using UserInterface.Popups.Notification;
+using Xunit;
+
+namespace Tests.UserInterface
+{
+    /// <summary>The battle level's root on a stage, with the test in the game's place on the other side of the bridge.</summary>
+    public class GameRootTests : UiTest
+    {
+        private static T Shown<T>(DisplayObjectContainer root) where T : DisplayObject
+        {
+            return Assert.Single(root.Children.OfType<T>(), m => m.Visible);
+        }
+
+        [Fact]
+        public void GameRootShowsTheBattleScreenThenTheMenusTheGameAsks()
+        {
+            Texts["Global.Fraction"] = "{0}/{1}";
+            var stage = new Stage { World = GameApplication.Instance.World };
+            var bridge = BridgeComponent.GetBridge<GameBridgeComponent>(stage);
+            var root = new GameRoot();
+            stage.AddChild(root);
+            Frames(1);
+            Shown<BattleScreen>(root);
+            Assert.Equal(typeof(GameRoot), LoadingScreen.LastRoot);
+
+            // The player's HUD shows the meters the game sets up; the HUD says when it is ready.
+            int ready = 0;
+            bridge.SharedBridgeReadyRequested += () => ready++;
+            bridge.ShowMenu(MenuType.PlayerHUD);
+            Frames(30);
+            var hud = Shown<PlayerHUD>(root);
+            Assert.Equal(1, ready);
+            bridge.SetupHealth(120, 3, 90, 0);
+            bridge.SetPlayerLevel(4);
+            Assert.Equal("90/120", hud.healthMeter.valueBox.Text);
+            Assert.Equal("4", hud.healthMeter.levelBox.Text);
+
+            // A popup comes on the popup layer, above the menus; the spectator HUD takes the HUD's place.
+            bridge.ShowPopup(PopupType.Notification, new NotificationPopupData(this, Strings.Global.ErrorTitle,
+                Strings.Global.ErrorMessage, Strings.Global.ButtonOkay));
+            Frames(1);
+            var layer = (DisplayObjectContainer)root.Children.Last();
+            Shown<NotificationPopup>(layer);
+            Assert.True(bridge.IsAnyPopupShown());
+            bridge.HideTopMenu();
+            bridge.ShowMenu(MenuType.SpectatorHUD);
+            Frames(30);
+            var spectator = Shown<SpectatorHUD>(root);
+            bridge.SetEnergy(1500);
+            Assert.Equal("1,500", spectator.energy.amount.Text);
+            Assert.DoesNotContain(root.Children.OfType<PlayerHUD>(), m => m.Visible);
+        }
+    }
+}
