@@ -8,9 +8,6 @@ using SharedComponents;
 using BridgeTypes;
 using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Engine.UI.Flash.Text;
-using Game.Casper;
-using Game.Player.Game;
-using Game.Player.Player;
 
 namespace UserInterface.Menus.Results
 {

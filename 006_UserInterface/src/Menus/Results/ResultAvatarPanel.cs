@@ -1,5 +1,4 @@
 using System.Numerics;
-using Game.Player;
 using Ixtarex.Aspects;
 using Ixtarex.Casper.Utility;
 using Ixtarex.Engine.UI.Flash;

@@ -6,8 +6,6 @@ using Ixtarex.Casper.Runtime;
 using Ixtarex.Aspects;
 using System.Numerics;
 using Game;
-using Game.Club;
-using static Ixtarex.Engine.Task;
 
 namespace UserInterface.Menus.Results
 {

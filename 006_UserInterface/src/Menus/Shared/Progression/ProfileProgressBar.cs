@@ -7,6 +7,10 @@ namespace UserInterface.Menus.Shared.Progression
 	/// </summary>
 	public class ProfileProgressBar : ProgressBar, IFastAccess
 	{
+		public ProfileProgressBar() : base(Direction.Horizontal, (Config)null)
+		{
+		}
+
 		/// <summary>
 		/// Subclasses that list IFastAccess again replace this for interface calls.
 		/// </summary>
