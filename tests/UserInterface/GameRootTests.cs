@@ -59,5 +59,30 @@ namespace Tests.UserInterface
             Assert.Equal("1,500", spectator.energy.amount.Text);
             Assert.DoesNotContain(root.Children.OfType<PlayerHUD>(), m => m.Visible);
         }
+
+        [Fact]
+        public void SoundMarkersReuseFreedSlotsAndSayWhetherTheyAreOnScreen()
+        {
+            var stage = new Stage { World = GameApplication.Instance.World };
+            var bridge = BridgeComponent.GetBridge<GameBridgeComponent>(stage);
+            var root = new GameRoot();
+            stage.AddChild(root);
+            bridge.ShowMenu(MenuType.PlayerHUD);
+            Frames(30);
+            var size = Shown<PlayerHUD>(root).Stage.GlobalViewportSize;
+
+            Assert.Equal(0, bridge.AddSoundMarker(SoundMarkerType.Movement));
+            Assert.Equal(1, bridge.AddSoundMarker(SoundMarkerType.Gunfire));
+            bridge.RemoveSoundMarker(0);
+            Assert.Equal(0, bridge.AddSoundMarker(SoundMarkerType.Vision));
+            Assert.Equal(2, bridge.AddSoundMarker(SoundMarkerType.Movement));
+
+            // Inside the markers' inset the marker stands where it is; outside it only points; a slot never given is no marker.
+            Assert.True(bridge.SetSoundMarkerPosition(1, size / 2));
+            Assert.False(bridge.SetSoundMarkerPosition(1, new Vector2(size.X + 100, size.Y / 2)));
+            Assert.False(bridge.SetSoundMarkerPosition(7, size / 2));
+            bridge.RemoveSoundMarker(1);
+            Assert.False(bridge.SetSoundMarkerPosition(1, size / 2));
+        }
     }
 }
