@@ -3,7 +3,7 @@
 // OnCreate, later destroys it), gives the engine its levels (Levels.cs), prints the screen as the
 // stand-in renderer sees it, and runs the engine's frames until a line "quit" or the end of
 // standard input. A line "tap NAME" taps the visible display object of that instance name, as a
-// finger would.
+// finger would; "type TEXT" types into the text field that has the focus, as the keyboard would.
 using System;
 using System.Collections.Concurrent;
 using System.Diagnostics;
@@ -69,6 +69,8 @@ namespace Start
                     }
                     if (words[0] == "tap")
                         Tap(words.Length > 1 ? words[1].Trim() : "");
+                    else if (words[0] == "type")
+                        Type(words.Length > 1 ? words[1] : "");
                     else
                         Console.WriteLine("[host] unknown command: " + line);
                 }
@@ -92,6 +94,15 @@ namespace Start
                 Console.WriteLine("[host] tapped " + name + " (" + target.GetType().Name + ")");
             else
                 Console.WriteLine("[host] nothing tapped" + (name.Length > 0 ? ": no " + name + " on screen" : ": tap needs a name"));
+        }
+
+        /// <summary>The keyboard typing text into the field that has the focus.</summary>
+        private static void Type(string text)
+        {
+            if (StageRenderer.Stages.ToList().Any(stage => stage.Type(text)))
+                Console.WriteLine("[host] typed \"" + text + "\"");
+            else
+                Console.WriteLine("[host] nothing typed: no text field has the focus");
         }
 
         /// <summary>The module types whose typeof the launcher's OnCreate takes, and whether each has OnInitialize.</summary>

@@ -2,7 +2,7 @@
 // The host (start/, tests) delivers touches: SendTouch at a stage position, hit-testing what is
 // visible and touch-enabled, or Tap on an object it names. A touch goes down the containers above
 // its target (capture), then from the target up to the stage (bubble); lifting it over the object it
-// began on is also a tap.
+// began on is also a tap. The keyboard types into the input field that has the focus.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -97,6 +97,26 @@ namespace Ixtarex.Engine.UI.Flash.Display
             Dispatch(target, TouchEventArgs.ENDED, new TouchEventArgs(TouchEventArgs.TouchType.TOUCH_END, position, touchId));
             Dispatch(target, TouchEventArgs.TAP, new TouchEventArgs(TouchEventArgs.TouchType.TOUCH_TAP, position, touchId));
             return true;
+        }
+
+        /// <summary>The keyboard typing text into the input field of this stage that has the focus (as far
+        /// as its MaxChars lets it); false if no field has it.</summary>
+        public bool Type(string text)
+        {
+            var field = FocusedField(this);
+            if (field == null)
+                return false;
+            var typed = field.Text + text;
+            field.Text = field.MaxChars > 0 && typed.Length > field.MaxChars ? typed.Substring(0, field.MaxChars) : typed;
+            field.DispatchEvent("change", EventArgs.Empty);
+            return true;
+        }
+
+        private static Text.Textfield FocusedField(DisplayObject o)
+        {
+            if (o is Text.Textfield field && field.Focused && field.TextfieldType == Text.TextfieldType.INPUT)
+                return field;
+            return (o as DisplayObjectContainer)?.Children.Select(FocusedField).FirstOrDefault(f => f != null);
         }
 
         /// <summary>The topmost visible object at position that takes touches, or null.</summary>
