@@ -99,12 +99,6 @@ namespace Ixtarex.Engine
             }
         }
 
-        /// <summary>Connects the first link (the level data lists the transaction server's first).</summary>
-        public Task Connect(CancellationToken ct)
-        {
-            return Links.Count > 0 ? Connect(Links[0], ct) : Task.CompletedTask;
-        }
-
         /// <summary>The engine connects the client once, when it first starts.</summary>
         public override void OnStart()
         {
@@ -112,7 +106,8 @@ namespace Ixtarex.Engine
             if (startedOnce)
                 return;
             startedOnce = true;
-            Ixtarex.Util.MoreAsync.FireAndForget(Connect(World.CancellationToken));
+            if (Links.Count > 0)
+                Ixtarex.Util.MoreAsync.FireAndForget(Connect(World.CancellationToken));
         }
 
         private bool startedOnce;
