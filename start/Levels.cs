@@ -15,9 +15,10 @@ namespace Start
                 "Global Components: Game.OnlinePlatformComponent(EnvironmentSwitcherUrl={federation}),"
                     + " Ixtarex.Engine.AuthenticationComponent, Ixtarex.Engine.SynchronizationComponent, Ixtarex.Engine.MatchmakingComponent,"
                     + " Game.GameLocalizationComponent, Game.DatabaseGameComponent, Game.OptionProviderComponent, Game.GameTrackingComponent,"
-                    + " Game.Components.Tracking.GameDDNAComponent, Game.FederationTimeComponent, Game.Components.CrashHandlerComponent,"
+                    + " Game.Components.Tracking.GameDDNAComponent, Game.FederationTimeComponent,"
                     + " Game.GameClientComponent(Links=ts|gs|quickMatch), Game.LinkSettingsInitializerComponent(Settings={LinkId=ts; Default=Host}),"
                     + " Game.GameServerComponent(ServerType=ts), Game.ProfileManagerComponent, TORBELIX.ErrorNotificationComponent",
+                "Scene Components/MetaGame:",
                 "Loading Menu: Ixtarex.Engine.SWFComponent(RootType=UserInterface.LoadingScreen)",
             }),
             ("Levels/MainMenu/MainMenu.level", new[]

@@ -1,10 +1,10 @@
 // Stand-in: the engine's reader of level files. Scenes are not written, so a level is given as lines
 // of text (the host registers them by level path, see GameApplication.LevelBuilders), one object a
 // line: "Object Name: Type.Name(Member=Value; List=a|b; Member={Member=Value}), Other.Type". Loading the level creates
-// each object under the world's root (or finds it: "Global Components" and "Level Components" are
-// the world's own) and on it each component by its type's full name, with the values set before
-// the component is created. A global component already there (level 0 loaded again) is not made
-// twice. A type that no loaded assembly holds is reported and skipped.
+// each object under the world's root (or finds it: "Global Components", "Scene Components" and "Level
+// Components" are the world's own; "Parent/Child" names one below another) and on it each component by its
+// type's full name, with the values set before the component is created. A component already on an
+// object that outlives level loads (level 0 loaded again) is not made twice. A type that no loaded assembly holds is reported and skipped.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -22,8 +22,13 @@ namespace Ixtarex.Engine
             foreach (var line in lines)
             {
                 int colon = line.IndexOf(':');
-                var name = line.Substring(0, colon).Trim();
-                var obj = world.Root.GetChildByName(name) ?? world.Root.AddGameObject(null, name);
+                var obj = world.Root;
+                bool kept = false;
+                foreach (var name in line.Substring(0, colon).Split('/'))
+                {
+                    obj = obj.GetChildByName(name.Trim()) ?? obj.AddGameObject(null, name.Trim());
+                    kept |= obj.KeepOnLoad;
+                }
                 foreach (var entry in SplitTop(line.Substring(colon + 1), ','))
                 {
                     int open = entry.IndexOf('(');
@@ -34,7 +39,7 @@ namespace Ixtarex.Engine
                         EngineLog.Info("engine", "level " + world.CurrentLevelPath + ": " + typeName + " is not in the build");
                         continue;
                     }
-                    if (obj.KeepOnLoad && obj.Components.Any(c => c.GetType() == type))
+                    if (kept && obj.Components.Any(c => c.GetType() == type))
                         continue;
                     var values = open < 0 ? new List<string>() : SplitTop(entry.Substring(open + 1, entry.LastIndexOf(')') - open - 1), ';');
                     obj.AddComponent(type, c =>

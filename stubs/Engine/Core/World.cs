@@ -36,6 +36,8 @@ namespace Ixtarex.Engine
             Root = new GameObject(this, "Root");
             GlobalComponents = Root.AddGameObject(null, "Global Components");
             GlobalComponents.KeepOnLoad = true;
+            SceneComponents = Root.AddGameObject(null, "Scene Components");
+            SceneComponents.KeepOnLoad = true;
             LevelComponents = Root.AddGameObject(null, "Level Components");
         }
 
@@ -49,10 +51,9 @@ namespace Ixtarex.Engine
         /// <summary>Components of the current level; replaced when a level loads.</summary>
         public GameObject LevelComponents { get; private set; }
 
-        public GameObject SceneComponents
-        {
-            get { return LevelComponents; }
-        }
+        /// <summary>The scene's own objects and components (the physics scene, the meta-game's
+        /// profiles), which outlive level loads.</summary>
+        public GameObject SceneComponents { get; }
 
 
         public bool Headless { get; set; }
@@ -206,12 +207,13 @@ namespace Ixtarex.Engine
         {
             if (Disposed)
                 return;
-            // The level ends first, then what stays from level to level.
+            // The level ends first, then what stays from level to level: the scene's, then the global components.
             foreach (var child in Root.Children.ToList())
             {
                 if (!child.KeepOnLoad)
                     child.Destroy();
             }
+            SceneComponents.Destroy();
             Root.Destroy();
             Disposed = true;
             levelCts.Cancel();
