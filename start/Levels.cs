@@ -8,12 +8,15 @@ namespace Start
 {
     public static class Levels
     {
+        /// <summary>The game's client id on the online platform.</summary>
+        public const string ClientId = "1234:56789:1.0.0:android:googleplay";
+
         public static readonly (string Path, string[] Objects)[] All =
         {
             ("Levels/Connection/Connection.level", new[]
             {
-                "Global Components: Game.OnlinePlatformComponent(EnvironmentSwitcherUrl={federation}),"
-                    + " Ixtarex.Engine.AuthenticationComponent, Ixtarex.Engine.SynchronizationComponent, Ixtarex.Engine.MatchmakingComponent,"
+                "Global Components: Game.OnlinePlatformComponent(ClientId=" + ClientId + "; EnvironmentSwitcherUrl={federation}),"
+                    + " Ixtarex.Engine.AuthenticationComponent(Federation=@Game.OnlinePlatformComponent.Federation), Ixtarex.Engine.SynchronizationComponent, Ixtarex.Engine.MatchmakingComponent,"
                     + " Game.GameLocalizationComponent, Game.DatabaseGameComponent, Game.OptionProviderComponent, Game.GameTrackingComponent,"
                     + " Game.Components.Tracking.GameDDNAComponent, Game.FederationTimeComponent,"
                     + " Game.GameClientComponent(Links=ts|gs|quickMatch), Game.LinkSettingsInitializerComponent(Settings={LinkId=ts; Default=Host}),"

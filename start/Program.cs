@@ -26,15 +26,9 @@ namespace Start
 
         public static int Main(string[] args)
         {
-            Ixtarex.NativeStubs.NativeStubs.Register(typeof(XamarinMainActivity).Assembly);
             // The online platform's servers: the federation stand-in, on this machine.
             var federation = FederationServer.StartAsync().GetAwaiter().GetResult();
-            Levels.Register(federation.EnvironmentSwitcher);
-
-            var activity = new XamarinMainActivity();
-            if (args.Length > 0)
-                activity.Intent.PutExtra("phantomArgs", string.Join(":", args));
-            activity.OnCreate(null);
+            var activity = Launch(args, federation.EnvironmentSwitcher);
             Console.WriteLine("[host] modules looked up by the launcher: " + string.Join(", ", LookedUpModules()));
             Console.WriteLine("[host] tracking providers saved: " + string.Join(", ", ApplicationContext.Data.All.Select(kv => kv.Key + "=" + kv.Value)));
             StageRenderer.Output = Console.Out;
@@ -83,6 +77,21 @@ namespace Start
             activity.Finish();
             federation.DisposeAsync().AsTask().GetAwaiter().GetResult();
             return 0;
+        }
+
+        /// <summary>What the device does to start the program: the natives and the levels given to the
+        /// engine, the launcher created with args as its "phantomArgs" extra and its OnCreate called; the
+        /// application then knows the game's client id, as the build would tell it.</summary>
+        public static XamarinMainActivity Launch(string[] args, string federation)
+        {
+            Ixtarex.NativeStubs.NativeStubs.Register(typeof(XamarinMainActivity).Assembly);
+            Levels.Register(federation);
+            var activity = new XamarinMainActivity();
+            if (args.Length > 0)
+                activity.Intent.PutExtra("phantomArgs", string.Join(":", args));
+            activity.OnCreate(null);
+            GameApplication.Instance.ClientId = Levels.ClientId;
+            return activity;
         }
 
         /// <summary>A finger tapping the visible display object of instance name, the one on top.</summary>

@@ -1,10 +1,11 @@
 // Stand-in: the engine's reader of level files. Scenes are not written, so a level is given as lines
 // of text (the host registers them by level path, see GameApplication.LevelBuilders), one object a
-// line: "Object Name: Type.Name(Member=Value; List=a|b; Member={Member=Value}), Other.Type". Loading the level creates
-// each object under the world's root (or finds it: "Global Components", "Scene Components" and "Level
-// Components" are the world's own; "Parent/Child" names one below another) and on it each component by its
-// type's full name, with the values set before the component is created. A component already on an
-// object that outlives level loads (level 0 loaded again) is not made twice. A type that no loaded assembly holds is reported and skipped.
+// line: "Object Name: Type.Name(Member=Value; List=a|b; Member={Member=Value}; Member=@Type.Member), Other.Type".
+// Loading the level creates each object under the world's root (or finds it: "Global Components",
+// "Scene Components" and "Level Components" are the world's own; "Parent/Child" names one below
+// another) and on it each component by its type's full name, with the values set before the
+// component is created. A component already on an object that outlives level loads (level 0 loaded
+// again) is not made twice. A type that no loaded assembly holds is reported and skipped.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -19,6 +20,7 @@ namespace Ixtarex.Engine
         /// <summary>Creates in world the objects and components of the level's lines.</summary>
         public static void Create(World world, IEnumerable<string> lines)
         {
+            loading = world;
             foreach (var line in lines)
             {
                 int colon = line.IndexOf(':');
@@ -51,6 +53,9 @@ namespace Ixtarex.Engine
             }
         }
 
+        /// <summary>The world whose level is being created.</summary>
+        [ThreadStatic] private static World loading;
+
         /// <summary>The type of that full name in the loaded assemblies, or null.</summary>
         public static Type FindType(string fullName)
         {
@@ -58,7 +63,8 @@ namespace Ixtarex.Engine
         }
 
         /// <summary>Sets member of target to text: a type by its full name, an enum value, a number, an
-        /// object of a type with a constructor from a string, or "{Member=Value; ...}"; a list member
+        /// object of a type with a constructor from a string, "{Member=Value; ...}", or "@Type.Member" (that
+        /// member of the world's component of that type); a list member
         /// takes items separated by '|'.</summary>
         private static void Set(object target, string member, string text)
         {
@@ -94,6 +100,14 @@ namespace Ixtarex.Engine
             }
             if (type.IsEnum)
                 return Enum.Parse(type, text);
+            if (text.StartsWith("@"))
+            {
+                // A member of a component created before: "@Type.Full.Name.Member".
+                int dot = text.LastIndexOf('.');
+                var of = FindType(text.Substring(1, dot - 1));
+                var component = loading.Root.AllComponents.FirstOrDefault(c => of != null && of.IsInstanceOfType(c));
+                return component == null ? null : of.GetProperty(text.Substring(dot + 1)).GetValue(component);
+            }
             if (type == typeof(string))
                 return text;
             if (text.StartsWith("{"))
