@@ -108,7 +108,8 @@ namespace Ixtarex.Engine
             if (startedOnce)
                 return;
             startedOnce = true;
-            Ixtarex.Util.MoreAsync.FireAndForget(Connect(World.CancellationToken));
+            if (Links.Count > 0)
+                Ixtarex.Util.MoreAsync.FireAndForget(Connect(World.CancellationToken));
         }
 
         private bool startedOnce;
