@@ -101,6 +101,8 @@ namespace Start
             var target = name.Length > 0 ? StageRenderer.Find(name, out stage) : null;
             if (target != null && stage.Tap(target))
                 Console.WriteLine("[host] tapped " + name + " (" + target.GetType().Name + ")");
+            else if (target != null)
+                Console.WriteLine("[host] nothing tapped: " + name + " takes no touches");
             else
                 Console.WriteLine("[host] nothing tapped" + (name.Length > 0 ? ": no " + name + " on screen" : ": tap needs a name"));
         }
