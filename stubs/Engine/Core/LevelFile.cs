@@ -41,6 +41,9 @@ namespace Ixtarex.Engine
                         EngineLog.Info("engine", "level " + world.CurrentLevelPath + ": " + typeName + " is not in the build");
                         continue;
                     }
+                    // The engine makes no display-only component in a headless world, no server's own in a client world.
+                    if (!Replication.Takes(type, world.IsServer(), world.Headless))
+                        continue;
                     if (kept && obj.Components.Any(c => c.GetType() == type))
                         continue;
                     var values = open < 0 ? new List<string>() : SplitTop(entry.Substring(open + 1, entry.LastIndexOf(')') - open - 1), ';');

@@ -1,6 +1,8 @@
 // Stand-in: the engine's remote calls. The engine's replication runs in this one process, in the
-// code's own Host mode: the caller's end and the remote end of a component are the same object, so
-// a remote call runs the named method again as the remote end.
+// code's own Host mode: a remote call runs the named method at once on the component's twin in the
+// other world (see Network/Replication.cs; from the server, after its synced values went over, as a
+// reliable channel keeps them in order), or, where the component has no twin, again on the same
+// object as the remote end.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -60,10 +62,15 @@ namespace Ixtarex.Engine
         public bool CheckAndInvoke(params object[] args)
         {
             remoteEnds ??= new HashSet<(object, string)>();
-            var key = ((object)component, name);
-            if (remoteEnds.Contains(key))
+            if (remoteEnds.Contains(((object)component, name)))
                 return false;
-            var methods = component.GetType()
+            var target = OtherEnd(component, ref args);
+            var key = ((object)target, name);
+            // Sent from within its own run at the remote end (one process: both ends share the log,
+            // the console, ...): it is there already.
+            if (remoteEnds.Contains(key))
+                return true;
+            var methods = target.GetType()
                 .GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
                 .Where(m => m.Name == name).ToList();
             var method = methods.FirstOrDefault(m => m.GetParameters().Length == args.Length);
@@ -80,7 +87,7 @@ namespace Ixtarex.Engine
             remoteEnds.Add(key);
             try
             {
-                method.Invoke(component, args);
+                method.Invoke(target, args);
             }
             catch (TargetInvocationException e) when (e.InnerException != null)
             {
@@ -91,6 +98,18 @@ namespace Ixtarex.Engine
                 remoteEnds.Remove(key);
             }
             return true;
+        }
+
+        /// <summary>The component's twin at the other end (args given as the other end has them), else the component.</summary>
+        internal static Component OtherEnd(Component component, ref object[] args)
+        {
+            var twin = Replication.TwinOf(component);
+            if (twin == null)
+                return component;
+            if (component.World.IsServer())
+                Replication.Push(component.World);
+            args = args.Select(a => Replication.ToOtherEnd(a, twin.World)).ToArray();
+            return twin;
         }
     }
 
@@ -118,7 +137,8 @@ namespace Ixtarex.Engine
 
         public async Task<object> InvokeAsync(params object[] args)
         {
-            var methods = component.GetType()
+            var target = RemoteCallContext.OtherEnd(component, ref args);
+            var methods = target.GetType()
                 .GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
                 .Where(m => m.Name == name).ToList();
             var method = methods.FirstOrDefault(m => m.GetParameters().Length == args.Length);
@@ -130,12 +150,12 @@ namespace Ixtarex.Engine
                 args = args.Append(Activator.CreateInstance(method.GetParameters()[args.Length].ParameterType)).ToArray();
             }
             remoteEnds ??= new HashSet<(object, string)>();
-            var key = ((object)component, name);
+            var key = ((object)target, name);
             object result;
             remoteEnds.Add(key);
             try
             {
-                result = method.Invoke(component, args);
+                result = method.Invoke(target, args);
             }
             catch (TargetInvocationException e) when (e.InnerException != null)
             {

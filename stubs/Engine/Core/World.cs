@@ -121,6 +121,9 @@ namespace Ixtarex.Engine
             LevelComponents = Root.AddGameObject(null, "Level Components");
             CurrentLevelPath = level.Path;
             EngineLog.Info("engine", "level " + level.Path);
+            // The server world that serves this client world loads the client's levels with it.
+            if (Peer != null && !IsServer())
+                Peer.LoadLevel(level);
             if (GameApplication.LevelBuilders.TryGetValue(level.Path, out var build))
                 build(this);
             LoadedScene?.Invoke(this, EventArgs.Empty);
@@ -178,6 +181,8 @@ namespace Ixtarex.Engine
                 if (c.Active) c.OnPostUpdate();
             foreach (var c in active)
                 if (c.Active) c.OnBeforeRender();
+            if (Peer != null && IsServer())
+                Replication.Push(this);
         }
 
         /// <summary>Renders what camera sees into target; the stand-in draws nothing.</summary>
@@ -223,6 +228,8 @@ namespace Ixtarex.Engine
             levelCts.Cancel();
             cts.Cancel();
             Application?.Worlds.Remove(this);
+            if (Peer != null && IsServer() == false)
+                Peer.Dispose();
         }
     }
 }

@@ -1,7 +1,8 @@
 // Stand-in: the engine's client component (a global component of a client world). It holds the
 // links to the servers; connecting a link pairs it with a server component of a world of this
 // process (the one whose ServerType the link's id names: "ts" the transaction server, the game
-// server otherwise), sends the handshake, hands the server's answer on as its version
+// server otherwise; when none runs, a headless server world is made that loads this world's levels,
+// see Network/Replication.cs), sends the handshake, hands the server's answer on as its version
 // authentication, and automatches when the link's mode says so. As the engine does, it connects its
 // first link when it first starts, and once connected on the first level it loads the next one.
 using System;
@@ -66,6 +67,11 @@ namespace Ixtarex.Engine
             try
             {
                 var server = FindServer(link);
+                if (server == null && link.Target == null && World.Peer == null && World.CurrentLevelPath != null)
+                {
+                    await Replication.CreateServerFor(World);
+                    server = FindServer(link);
+                }
                 if (server == null)
                     throw new ConnectionException("No server for link " + link.Id + " runs in this process.", null);
                 var session = World.Root.AllComponents.OfType<ISessionProvider>().FirstOrDefault()?.CurrentSession;
@@ -190,6 +196,8 @@ namespace Ixtarex.Engine
                 return link.Target;
             string type = link.Id == "ts" ? "ts" : "gs";
             var worlds = new List<World> { World };
+            if (World.Peer != null)
+                worlds.Add(World.Peer);
             if (GameApplication.Instance != null)
                 worlds.AddRange(GameApplication.Instance.Worlds.Where(w => w != World));
             return worlds.SelectMany(w => w.Root.AllComponents.OfType<IConnectionAcceptor>()).FirstOrDefault(s => s.ServerType == type);

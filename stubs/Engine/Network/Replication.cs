@@ -1,0 +1,149 @@
+// Stand-in: the engine's replication between a client world and the headless server world that serves
+// it in this process (the code's Host mode: the client connects a link and no server for it runs, so
+// one is made, and it loads the client's levels as the client loads them). Twins are the components of
+// one type at one object path in both worlds. At the end of each server frame, and before each remote
+// call from the server, the synced values of the server's components ([SyncReliable],
+// [NotifySyncReliable], [Sync], [SynchronizeReliable]) are set on their client twins through their
+// setters (so their change notifications run), components and objects given as their twins; the
+// objects the server made under an object that both worlds have appear on the client, with their
+// components (none of a server's own), and go when the server's go.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Threading.Tasks;
+
+namespace Ixtarex.Engine
+{
+    public partial class World
+    {
+        /// <summary>The world at the other end in this process: the server world made for this client
+        /// world, or the client world that this server world serves.</summary>
+        public World Peer { get; internal set; }
+    }
+
+    public static class Replication
+    {
+        private static readonly Dictionary<Type, (Func<object, object> Get, Action<object, object> Set)[]> synced =
+            new Dictionary<Type, (Func<object, object>, Action<object, object>)[]>();
+
+        private static readonly Dictionary<World, TaskCompletionSource<bool>> loading = new Dictionary<World, TaskCompletionSource<bool>>();
+
+        /// <summary>Makes the headless server world for client, loading the client's level; done at the end
+        /// of the server's frame that loaded and started it.</summary>
+        public static Task CreateServerFor(World client)
+        {
+            var server = new World(client.Application, isServer: true, headless: true) { Peer = client };
+            client.Peer = server;
+            client.Application?.Worlds.Add(server);
+            server.LoadLevel(LevelArguments.FromFile(client.CurrentLevelPath));
+            return (loading[server] = new TaskCompletionSource<bool>()).Task;
+        }
+
+        /// <summary>Whether a world whose server end is isServer takes components of type.</summary>
+        public static bool Takes(Type type, bool isServer, bool headless)
+        {
+            if (headless && type.GetCustomAttribute<KeepInHeadlessModeAttribute>()?.Keep == false)
+                return false;
+            return isServer || !(typeof(IConnectionAcceptor).IsAssignableFrom(type) || type.GetCustomAttribute<ComponentAttribute>()?.ServerOnly == true);
+        }
+
+        /// <summary>The object at obj's path in the other world, or null.</summary>
+        public static GameObject TwinOf(GameObject obj)
+        {
+            var peer = obj?.World?.Peer;
+            if (peer == null || obj.Destroyed)
+                return null;
+            if (obj.Parent == null)
+                return obj == obj.World.Root ? peer.Root : null;
+            return TwinOf(obj.Parent)?.GetChildByName(obj.Name);
+        }
+
+        /// <summary>The component of c's type at c's path in the other world, or null.</summary>
+        public static Component TwinOf(Component c)
+        {
+            var obj = TwinOf(c.GameObject);
+            if (obj == null)
+                return null;
+            int index = c.GameObject.Components.Where(o => o.GetType() == c.GetType()).ToList().IndexOf(c);
+            return obj.Components.Where(o => o.GetType() == c.GetType()).ElementAtOrDefault(index);
+        }
+
+        /// <summary>value as the other end (to) has it: a component or object as its twin there.</summary>
+        public static object ToOtherEnd(object value, World to)
+        {
+            if (value is Component c && c.World != to && c.World?.Peer == to)
+                return TwinOf(c) ?? value;
+            if (value is GameObject o && o.World != to && o.World?.Peer == to)
+                return TwinOf(o) ?? value;
+            return value;
+        }
+
+        /// <summary>Sends server's new objects and synced values to its client world.</summary>
+        public static void Push(World server)
+        {
+            var client = server.Peer;
+            if (client == null || client.Disposed || server.Disposed)
+                return;
+            foreach (var obj in server.Root.GetAllChildren().ToList())
+            {
+                if (!obj.CreateFinished || obj.Parent == null || TwinOf(obj) != null)
+                    continue;
+                var parent = TwinOf(obj.Parent);
+                if (parent == null)
+                    continue;
+                var made = parent.AddGameObject(obj.Name);
+                replicated.Add(made);
+                foreach (var c in obj.Components.Where(c => Takes(c.GetType(), false, client.Headless)))
+                    made.AddComponent(c.GetType());
+            }
+            replicated.RemoveWhere(o => o.Destroyed);
+            foreach (var obj in replicated.Where(o => o.World == client && TwinOf(o) == null).ToList())
+                obj.Destroy();
+            foreach (var c in server.Root.AllComponents)
+            {
+                var members = Synced(c.GetType());
+                if (members.Length == 0)
+                    continue;
+                var twin = TwinOf(c);
+                if (twin == null)
+                    continue;
+                foreach (var (get, set) in members)
+                {
+                    var value = ToOtherEnd(get(c), client);
+                    if (!Equals(get(twin), value))
+                        set(twin, value);
+                }
+            }
+            if (server.CurrentLevelPath != null && loading.Remove(server, out var loaded))
+                loaded.SetResult(true);
+        }
+
+        private static readonly HashSet<GameObject> replicated = new HashSet<GameObject>();
+
+        private static (Func<object, object>, Action<object, object>)[] Synced(Type type)
+        {
+            lock (synced)
+            {
+                if (synced.TryGetValue(type, out var found))
+                    return found;
+                var list = new List<(Func<object, object>, Action<object, object>)>();
+                const BindingFlags own = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+                for (var t = type; t != null && t != typeof(Component); t = t.BaseType)
+                {
+                    foreach (var p in t.GetProperties(own).Where(p => IsSynced(p) && p.GetIndexParameters().Length == 0 && p.GetSetMethod(true) != null))
+                        list.Add((p.GetValue, p.SetValue));
+                    foreach (var f in t.GetFields(own).Where(f => IsSynced(f) && !f.IsInitOnly))
+                        list.Add((f.GetValue, f.SetValue));
+                }
+                return synced[type] = list.ToArray();
+            }
+        }
+
+        private static bool IsSynced(MemberInfo m)
+        {
+            return m.IsDefined(typeof(SyncReliableAttribute), true) || m.IsDefined(typeof(SyncAttribute), true)
+                || m.IsDefined(typeof(Ixtarex.Aspects.SynchronizeReliableAttribute), true);
+        }
+    }
+}

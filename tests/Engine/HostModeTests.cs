@@ -1,0 +1,57 @@
+using System.Linq;
+using Game;
+using Ixtarex.Engine;
+using Xunit;
+
+namespace Tests.Engine
+{
+    /// <summary>The code's Host mode in one process: a client world's link finds no server, so a headless
+    /// server world loads the client's level; the twins of a component (the server log tunnel) take
+    /// remote calls and synced values from each other.</summary>
+    public class HostModeTests
+    {
+        private const string Level = "Levels/Test/Host.level";
+
+        [Fact]
+        public void ServerTwinTakesTheClientsRemoteCallAndItsSyncedValueReachesTheClientTwin()
+        {
+            GameApplication.LevelBuilders[Level] = w => LevelFile.Create(w, new[]
+            {
+                "Global Components: Ixtarex.Engine.ClientComponent(Links=ts), Ixtarex.Engine.ServerComponent(ServerType=ts)",
+                "Tunnel: Game.ServerLogTunnelComponent",
+            });
+            var client = new World(null, false, false);
+            try
+            {
+                client.LoadLevel(LevelArguments.FromFile(Level));
+                for (int i = 0; i < 3; i++)
+                {
+                    client.Update(0.03);
+                    client.Peer?.Update(0.03);
+                }
+                var server = client.Peer;
+                Assert.True(server.IsServer() && server.Headless);
+                Assert.Null(client.GetServer());
+                Assert.Single(server.GetServer().Connections);
+                Assert.Null(server.GetClient());
+                var tunnel = client.Root.GetChildByName("Tunnel").GetComponent<ServerLogTunnelComponent>();
+                var twin = server.Root.GetChildByName("Tunnel").GetComponent<ServerLogTunnelComponent>();
+
+                tunnel.ToggleLogTunnel(true);
+                Assert.True(twin.TunnelServerLoggingToClient);
+                Assert.False(tunnel.TunnelServerLoggingToClient);
+                server.Update(0.03);
+                Assert.True(tunnel.TunnelServerLoggingToClient);
+
+                tunnel.ToggleLogTunnel(false);
+                server.Update(0.03);
+                Assert.False(twin.TunnelServerLoggingToClient || tunnel.TunnelServerLoggingToClient);
+            }
+            finally
+            {
+                client.Dispose();
+                GameApplication.LevelBuilders.Remove(Level);
+            }
+        }
+    }
+}
