@@ -228,8 +228,11 @@ namespace Ixtarex.Engine
             levelCts.Cancel();
             cts.Cancel();
             Application?.Worlds.Remove(this);
+            // The server world made for this client world goes with it; a client forgets its server world that went.
             if (Peer != null && IsServer() == false)
                 Peer.Dispose();
+            else if (Peer?.Peer == this)
+                Peer.Peer = null;
         }
     }
 }

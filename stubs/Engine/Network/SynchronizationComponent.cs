@@ -1,8 +1,9 @@
 // Stand-in: the engine's synchronization of a world's synced values with the other end. Replication
-// runs in this one process (Host mode): both ends are the same objects, so a value set is already
-// at the other end and a remote call runs at once (see Remote.cs). What is left is the protocol's
-// timeline: starting a synchronization tells that it started and that it is ready; a request for
-// one is answered at the world's next frame; while paused, requests wait.
+// runs in this one process (Host mode): the server world sends its synced values to the client
+// world's twins each frame, and a remote call runs at once (see Replication.cs, Remote.cs; with no
+// twin, both ends are the same object). What is left is the protocol's timeline: starting a
+// synchronization takes the server's values over, then tells that it started and that it is ready;
+// a request for one is answered at the world's next frame; while paused, requests wait.
 using System;
 
 namespace Ixtarex.Engine
@@ -38,6 +39,8 @@ namespace Ixtarex.Engine
             requested = false;
             try
             {
+                if (World?.Peer != null && !World.IsServer())
+                    Replication.Push(World.Peer);
                 SynchronizationStarted?.Invoke();
                 DataSent?.Invoke(true);
                 SynchronizationReady?.Invoke();
