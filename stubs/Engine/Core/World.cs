@@ -121,11 +121,15 @@ namespace Ixtarex.Engine
             LevelComponents = Root.AddGameObject(null, "Level Components");
             CurrentLevelPath = level.Path;
             EngineLog.Info("engine", "level " + level.Path);
-            // The server world that serves this client world loads the client's levels with it.
-            if (Peer != null && !IsServer())
-                Peer.LoadLevel(level);
             if (GameApplication.LevelBuilders.TryGetValue(level.Path, out var build))
                 build(this);
+            // The server world that serves this client world loads the client's levels with it, and starts them first.
+            if (Peer != null && !IsServer())
+            {
+                Peer.LoadLevel(level);
+                Peer.DoLoadLevel();
+                Peer.StartPending();
+            }
             LoadedScene?.Invoke(this, EventArgs.Empty);
             done.SetResult(true);
         }
@@ -164,13 +168,7 @@ namespace Ixtarex.Engine
             RenderStats = new RenderStats { FPS = dt > 0 ? (float)(1.0 / dt) : 0 };
             ConstantDeltaTime = Time.FromSeconds(dt);
             TotalTime = TotalTime + DeltaTime;
-            while (pendingStart.Count > 0)
-            {
-                var starting = pendingStart.ToList();
-                pendingStart.Clear();
-                foreach (var c in starting)
-                    c.Start();
-            }
+            StartPending();
             var active = Root.AllComponents.Where(c => c.Active).ToList();
             foreach (var c in active)
                 if (c.Active) c.OnUpdate();
@@ -183,6 +181,17 @@ namespace Ixtarex.Engine
                 if (c.Active) c.OnBeforeRender();
             if (Peer != null && IsServer())
                 Replication.Push(this);
+        }
+
+        private void StartPending()
+        {
+            while (pendingStart.Count > 0)
+            {
+                var starting = pendingStart.ToList();
+                pendingStart.Clear();
+                foreach (var c in starting)
+                    c.Start();
+            }
         }
 
         /// <summary>Renders what camera sees into target; the stand-in draws nothing.</summary>
