@@ -1,5 +1,6 @@
-// Stand-in: the engine's blocking wait on a task. The engine would keep working while it waits;
-// here it waits for the task to end (its failure is not rethrown).
+// Stand-in: the engine's blocking wait on a task. The engine keeps working while it waits: work
+// posted to the application's and the current frame context runs (the task may wait for it); its
+// failure is not rethrown.
 using System;
 using System.Threading.Tasks;
 
@@ -19,7 +20,11 @@ namespace Ixtarex.Engine
         {
             try
             {
-                task.Wait();
+                while (!task.Wait(1))
+                {
+                    GameApplication.Instance?.Context.RunPosted();
+                    (System.Threading.SynchronizationContext.Current as FrameSynchronizationContext)?.RunPosted();
+                }
             }
             catch (AggregateException)
             {
