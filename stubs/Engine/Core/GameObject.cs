@@ -216,7 +216,8 @@ namespace Ixtarex.Engine
                 return;
             foreach (var child in children.ToList())
                 child.Destroy();
-            foreach (var c in components.ToList())
+            // The last made ends first: a component ends before those it found at its start.
+            foreach (var c in Enumerable.Reverse(components.ToList()))
                 RemoveComponent(c);
             Destroyed = true;
             parent?.children.Remove(this);

@@ -101,14 +101,22 @@ namespace Ixtarex.Engine
             }
         }
 
-        /// <summary>The engine connects the client once, when it first starts.</summary>
+        /// <summary>The engine connects the client once, when it first starts and its user is signed in.</summary>
         public override void OnStart()
         {
             base.OnStart();
             if (startedOnce)
                 return;
             startedOnce = true;
-            Ixtarex.Util.MoreAsync.FireAndForget(Connect(World.CancellationToken));
+            Ixtarex.Util.MoreAsync.FireAndForget(ConnectWhenSignedIn(World.CancellationToken));
+        }
+
+        private async Task ConnectWhenSignedIn(CancellationToken ct)
+        {
+            var provider = World.Root.AllComponents.OfType<ISessionProvider>().FirstOrDefault();
+            for (int i = 0; i < 3000 && provider is Component c && c.Active && provider.CurrentSession == null; i++)
+                await Task.Delay(10, ct);
+            await Connect(ct);
         }
 
         private bool startedOnce;
