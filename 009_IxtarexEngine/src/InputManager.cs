@@ -132,7 +132,13 @@ namespace Ixtarex.Engine {
 			LeftShift = 0x63,
 			RightShift = 0x64,
 			CapsLock = 0x65,
-			NumLock = 0x66
+			NumLock = 0x66,
+
+			// The names the cheat and debug components use for the same keys.
+			Key0 = Number0, Key1 = Number1, Key2 = Number2, Key3 = Number3, Key4 = Number4,
+			Key5 = Number5, Key6 = Number6, Key7 = Number7, Key8 = Number8, Key9 = Number9,
+			KeyA = A, KeyC = C, KeyD = D, KeyE = E, KeyH = H, KeyI = I, KeyK = K, KeyO = O, KeyQ = Q, KeyS = S,
+			KeyU = U, KeyW = W, KeySpace = Space, KeyEnter = Return, KEY_F11 = F11
 		}
 
 		/// <summary>

@@ -10,7 +10,9 @@ namespace Ixtarex.Casper.Reflection
     public class InspectableAttribute : Attribute
     {
         public string Name { get; }
-        public string Category { get; }
+        public string Category { get; private set; }
+        /// <summary>The category as a named argument ([Inspectable(category = "INFO")]).</summary>
+        public string category { get => Category; set => Category = value; }
         public InspectableAttribute(string category = null, string name = null)
         {
             Category = category;

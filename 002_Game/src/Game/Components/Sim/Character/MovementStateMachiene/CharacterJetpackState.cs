@@ -19,6 +19,7 @@ namespace Game.Components.Sim.Character.MovementStateMachiene
         protected SharedMovementData m_sharedMovementData;
 
         protected float m_airTimeRemaining;
+        public float AirTimeRemaining => m_airTimeRemaining;
         public override bool IsServerAuthorative => false;
         public override DBGame.MovementStateType Key => DBGame.MovementStateType.Jetpack;
         [Ixtarex.Engine.Remote(RemoteAttribute.Permission.Owner, RemoteAttribute.Permission.Server, false)]
