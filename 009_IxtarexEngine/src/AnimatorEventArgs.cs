@@ -66,6 +66,7 @@ namespace Ixtarex.Engine
 
 		public string Name
 		{
+			get => _mName;
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{

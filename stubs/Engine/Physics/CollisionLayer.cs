@@ -5,5 +5,9 @@ namespace Ixtarex.Engine
     {
         Default = 0,
         Raycast = 1,
+        Static = 2,
+        AgentPlatform = 3,
+        CaperBullet = 4,
+        CaperItems = 5,
     }
 }

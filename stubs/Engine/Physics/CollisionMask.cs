@@ -9,6 +9,7 @@ namespace Ixtarex.Engine
         None = 0,
         Default = 1 << 0,
         Raycast = 1 << 1,
+        // The masks of the engine's other layers (CollisionLayer).
         Static = 1 << 2,
         AgentPlatform = 1 << 3,
         CaperBullet = 1 << 4,

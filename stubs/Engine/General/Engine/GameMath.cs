@@ -9,6 +9,7 @@ namespace Ixtarex.Engine
 
         public static float Min(float a, float b) { return a < b ? a : b; }
         public static int Min(int a, int b) { return a < b ? a : b; }
+        public static float Min(float a, float b, float c) { return Min(Min(a, b), c); }
         public static float Max(float a, float b) { return a > b ? a : b; }
         public static int Max(int a, int b) { return a > b ? a : b; }
         public static float Abs(float a) { return System.Math.Abs(a); }
