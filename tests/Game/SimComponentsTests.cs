@@ -82,6 +82,21 @@ namespace Tests.Game
             Assert.Equal("TotalBots: 3\r\n", config.BotInfo);
         }
 
+        /// <summary>A remote character's mesh follows its moved body one constant step behind, then catches up.</summary>
+        [Fact]
+        public void PositionInterpolationDrawsThePreviousPoseUntilTheNextStep()
+        {
+            var body = world.Root.AddGameObject(null, "body");
+            var mesh = body.AddGameObject("mesh").AddComponent<ObjectPositionInterpolation>();
+            world.Update(0.1);
+
+            body.WorldPosition = new Vector3(2, 0, 0);
+            world.Update(0.1);
+            Assert.Equal(new Vector3(0, 0, 0), mesh.GameObject.WorldPosition);
+            world.Update(0.1);
+            Assert.Equal(new Vector3(2, 0, 0), mesh.GameObject.WorldPosition);
+        }
+
         /// <summary>Navigation on the 014 nav mesh: an off-mesh link's path points become links snapped onto the mesh.</summary>
         [Fact]
         public void OffMeshLinkJoinsNeighbouringPointsSnappedOntoTheNavMesh()
