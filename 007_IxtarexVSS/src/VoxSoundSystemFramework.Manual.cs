@@ -123,6 +123,13 @@ namespace Ixtarex.VSS
     }
 
     /// <summary>
+    /// Creates an actor of its own in the context (a sound source that can be placed).
+    /// </summary>
+    public static GlobalActorId CreateActor(AudioContextId inContextID) {
+      return VoxSoundSystemFramework_CreateActor(inContextID);
+    }
+
+    /// <summary>
     /// Creates a context and its global actor; invalidComponentId when native code refuses.
     /// </summary>
     public static AudioContextId CreateContext(out GlobalActorId globalActorID) {

@@ -66,6 +66,7 @@ namespace Ixtarex.Engine
 
 		public string Name
 		{
+			get { return _mName; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{

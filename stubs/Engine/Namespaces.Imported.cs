@@ -70,6 +70,7 @@ namespace Ixtarex.Engine.GameComponents { public static class GameComponentsName
 namespace Ixtarex.Engine.GameConfig { public static class GameConfigNamespace { } }
 namespace Ixtarex.Engine.GameManager { public static class GameManagerNamespace { } }
 namespace Ixtarex.Engine.GameUtils { public static class GameUtilsNamespace { } }
+namespace Ixtarex.Engine.Geom { public static class GeomNamespace { } }
 namespace Ixtarex.Engine.IO { public static class IONamespace { } }
 namespace Ixtarex.Engine.IO.Network { public static class NetworkNamespace { } }
 namespace Ixtarex.Engine.Idle { public static class IdleNamespace { } }
@@ -173,6 +174,7 @@ namespace Ixtarex.HL.Core { public static class CoreNamespace { } }
 namespace Ixtarex.HL.Core.DataTypes { public static class DataTypesNamespace { } }
 namespace Ixtarex.HL.Flow { public static class FlowNamespace { } }
 namespace Ixtarex.HL.Flow.Core { public static class CoreNamespace { } }
+namespace Ixtarex.Input { public static class InputNamespace { } }
 namespace Ixtarex.Jeeves { public static class JeevesNamespace { } }
 namespace Ixtarex.Jeeves.AudioManagement { public static class AudioManagementNamespace { } }
 namespace Ixtarex.Jeeves.AudioManagement.Components { public static class ComponentsNamespace { } }

@@ -87,7 +87,7 @@ namespace UserInterface
         public event Action<uint, uint?> SetPlayersRequested;
 
         /// <summary>The level is the game's; the marker shows the item's ratings only.</summary>
-        public void StartInteractionMarker(uint duration, string icon, string title, int damageRating, int rangeRating, int fireRateRating, int level) => StartInteractionMarkerRequested?.Invoke(duration, icon, title, damageRating, rangeRating, fireRateRating);
+        public void StartInteractionMarker(uint duration, string icon, string title, int damageRating, int rangeRating, int fireRateRating, uint level) => StartInteractionMarkerRequested?.Invoke(duration, icon, title, damageRating, rangeRating, fireRateRating);
 
         public void StopInteractionMarker() => StopInteractionMarkerRequested?.Invoke();
 

@@ -130,6 +130,17 @@ namespace Ixtarex.Recast
         }
 
         /// <summary>
+        /// The nearest point of the mesh that lies within the box of halfExtents about position.
+        /// </summary>
+        public bool SnapToNavMesh(Vector3 position, Vector3 halfExtents, out Vector3 snapped)
+        {
+            if (!SnapToNavMesh(position, halfExtents.Length, out snapped))
+                return false;
+            Vector3 d = snapped - position;
+            return System.Math.Abs(d.X) <= halfExtents.X && System.Math.Abs(d.Y) <= halfExtents.Y && System.Math.Abs(d.Z) <= halfExtents.Z;
+        }
+
+        /// <summary>
         /// The nearest point of the mesh within maxDistance, or position itself when there is none.
         /// </summary>
         public Vector3 SnapToNavMesh(Vector3 position, float maxDistance)

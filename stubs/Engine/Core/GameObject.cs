@@ -102,7 +102,7 @@ namespace Ixtarex.Engine
         /// its object (and so in its world) while its constructor runs.</summary>
         public Component AddComponent(Type type)
         {
-            return AddComponent(type, null);
+            return AddComponent(type, (Action<Component>)null);
         }
 
         /// <summary>Makes a component of type on this object, with setup giving it the values that the

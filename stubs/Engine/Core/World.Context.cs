@@ -42,6 +42,15 @@ namespace Ixtarex.Engine
     {
         private readonly List<(SendOrPostCallback, object)> posted = new List<(SendOrPostCallback, object)>();
 
+        /// <summary>The thread that runs its owner's frames (the one that made it).</summary>
+        private readonly int frameThread = Environment.CurrentManagedThreadId;
+
+        /// <summary>Whether the caller runs on the thread of its owner's frames.</summary>
+        public bool IsOnFrameThread
+        {
+            get { return Environment.CurrentManagedThreadId == frameThread || Current == this; }
+        }
+
         public override void Post(SendOrPostCallback d, object state)
         {
             lock (posted)
@@ -84,6 +93,15 @@ namespace Ixtarex.Engine
             {
                 SetSynchronizationContext(previous);
             }
+        }
+    }
+
+    public static class SynchronizationContextExtensions
+    {
+        extension(SynchronizationContext context)
+        {
+            /// <summary>Whether the caller runs where the context runs its work.</summary>
+            public bool IsOnExecutingThread => context is FrameSynchronizationContext frames ? frames.IsOnFrameThread : SynchronizationContext.Current == context;
         }
     }
 

@@ -57,6 +57,9 @@ namespace Ixtarex.Engine
 
         public bool Headless { get; set; }
 
+        /// <summary>Whether the world runs the game (rather than being edited): here no editor opens a world.</summary>
+        public bool IsRunning { get { return !Disposed; } }
+
         public string CurrentLevelPath { get; private set; }
 
         public Time DeltaTime { get; private set; }

@@ -64,6 +64,27 @@ namespace Ixtarex.Engine
             return ScreenRatioToWorld(new Vector2(point.X / screenSize.X, point.Y / screenSize.Y));
         }
 
+        /// <summary>Whether the world point is inside the camera's view (its clip volume, between near and far).</summary>
+        public bool IsInFrustum(Vector3 point)
+        {
+            var clip = Projection * (View * new Vector4(point, 1));
+            return clip.W > 0 && System.Math.Abs(clip.X) <= clip.W && System.Math.Abs(clip.Y) <= clip.W && System.Math.Abs(clip.Z) <= clip.W;
+        }
+
+        /// <summary>Whether the world point is inside the cone round the view direction that holds the whole
+        /// view (half-angle: that of the view's corner), between near and far.</summary>
+        public bool IsInFrustumCone(Vector3 point)
+        {
+            Vector3 d = point - Position;
+            float along = Vector3.Dot(d, FrontVector);
+            if (along < Near || along > Far)
+                return false;
+            float t = (float)System.Math.Tan(FOV.Radians / 2);
+            float cornerTan = t * (float)System.Math.Sqrt(1 + AspectRatio * AspectRatio);
+            float side = (d - FrontVector * along).Length;
+            return side <= along * cornerTan;
+        }
+
         /// <summary>Turns the camera's object to face target, with up as near up as it can be.</summary>
         public void LookAt(Vector3 target, Vector3 up)
         {

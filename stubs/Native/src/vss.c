@@ -188,6 +188,12 @@ EXPORT void VoxSoundSystemFramework_StopAllContainers(uint64_t id)
 EXPORT void VoxSoundSystemFramework_SetMasterBusPaused(uint64_t id, bool paused)
 { Actor *a = findActor(id); if (a) a->paused = paused; }
 
+/* A new actor in the context (INVALID_ID when there is no such context). */
+EXPORT uint64_t VoxSoundSystemFramework_CreateActor(uint64_t context)
+{
+    return newActor(context);
+}
+
 EXPORT void VoxSoundSystemFramework_DestroyActor(uint64_t id)
 {
     for (int i = nactors - 1; i >= 0; i--) if (actors[i].id == id) actors[i] = actors[--nactors];

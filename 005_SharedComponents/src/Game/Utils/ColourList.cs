@@ -53,5 +53,35 @@ namespace Game.Utils
                 }
             }
         }
+
+        /// <summary>
+        /// length colours of evenly spaced hues, fully saturated, in the order of ColorListIterate
+        /// (the first hue first), so that neighbours in the list stand apart.
+        /// </summary>
+        public static IEnumerable<Color32> Generate(int length)
+        {
+            if (length <= 0)
+                yield break;
+            yield return Hue(0, length);
+            foreach (int index in ColorListIterate(length))
+                yield return Hue(index, length);
+        }
+
+        private static Color32 Hue(int index, int length)
+        {
+            float h = 6f * index / length;
+            int sector = (int)h;
+            float f = h - sector;
+            int up = (int)(255 * f), down = 255 - up;
+            switch (sector)
+            {
+                case 0: return new Color32(255, up, 0);
+                case 1: return new Color32(down, 255, 0);
+                case 2: return new Color32(0, 255, up);
+                case 3: return new Color32(0, down, 255);
+                case 4: return new Color32(up, 0, 255);
+                default: return new Color32(255, 0, down);
+            }
+        }
     } // end class
 }

@@ -16,6 +16,13 @@ namespace Ixtarex.Engine
             get { return GameObject?.ParentsAndSelf ?? Enumerable.Empty<GameObject>(); }
         }
 
+        /// <summary>Where the component is in the world: the names of its object and its parents from the
+        /// root down, joined by '/', then ':' and the component's type.</summary>
+        public string Path
+        {
+            get { return string.Join("/", Parents.Reverse().Select(o => o.Name)) + ":" + GetType().Name; }
+        }
+
         /// <summary>The first component of type T on the component's object.</summary>
         public T GetComponent<T>() where T : class
         {

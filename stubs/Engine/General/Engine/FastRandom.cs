@@ -30,6 +30,12 @@ namespace Ixtarex.Engine
             return (int)(NextUInt() >> 1);
         }
 
+        /// <summary>An integer from 0 (included) to max (excluded).</summary>
+        public int Next(int max)
+        {
+            return Next(0, max);
+        }
+
         /// <summary>An integer from min (included) to max (excluded).</summary>
         public int Next(int min, int max)
         {

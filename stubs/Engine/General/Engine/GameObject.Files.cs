@@ -2,6 +2,7 @@
 // which are not written: an object made from a file is an empty child named after the file, put
 // where asked, with what the host registered for that file (GameApplication.TemplateBuilders).
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Threading.Tasks;
 
@@ -22,6 +23,22 @@ namespace Ixtarex.Engine
     {
         /// <summary>Kept from being changed or saved by editors.</summary>
         public bool Locked { get; set; }
+
+        private readonly HashSet<string> overriddenProperties = new HashSet<string>();
+
+        /// <summary>Marks a property's value as the object's own rather than its template's (or not).</summary>
+        public void SetPropertyOverriden(string property, bool overridden)
+        {
+            if (overridden)
+                overriddenProperties.Add(property);
+            else
+                overriddenProperties.Remove(property);
+        }
+
+        public bool IsPropertyOverriden(string property)
+        {
+            return overriddenProperties.Contains(property);
+        }
 
         public bool IsActive
         {
