@@ -1,4 +1,5 @@
 using System;
+using Game;
 using Ixtarex.Engine;
 using TORBELIX.MainMenu;
 using UserInterface;
@@ -84,6 +85,22 @@ namespace Tests.Arena
             Assert.Equal("map_opening", map.Animator.CurrentClipName);
             bridge.RequestMapAnim(MapAnimation.Close);
             Assert.Equal("map_closing", map.Animator.CurrentClipName);
+        }
+
+        [Fact]
+        public void ExternalLinksOpenTheirPagesThroughTheGameBrowser()
+        {
+            var browser = world.GlobalComponents.AddComponent<GameBrowserComponent>();
+            browser.DiscordUrl = "https://discord.example/game";
+            browser.EulaUrl = "https://game.example/eula";
+            world.Root.AddGameObject(null, "Links").AddComponent<ExternalLinksComponent>();
+            world.Update(1.0 / 60);
+
+            bridge.RequestExternalLink(ExternalLinkType.DISCORD);
+            bridge.RequestExternalLink(ExternalLinkType.EULA);
+            // No survey address is set: that link opens nothing.
+            bridge.RequestExternalLink(ExternalLinkType.SURVEYMONKEY);
+            Assert.Equal(new[] { "https://discord.example/game", "https://game.example/eula" }, browser.OpenedUrls);
         }
     }
 }

@@ -176,6 +176,10 @@ namespace Ixtarex.Engine
                 if (c.Active) c.OnPostUpdate();
             foreach (var c in active)
                 if (c.Active) c.OnBeforeRender();
+            // The renderer's hook of the frame's render through the main camera.
+            var render = new RenderInfo { Camera = MainCamera };
+            foreach (var c in active)
+                if (c.Active) c.OnBeforeRender(render);
         }
 
         /// <summary>Renders what camera sees into target; the stand-in draws nothing.</summary>
