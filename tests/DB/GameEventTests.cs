@@ -15,6 +15,7 @@ namespace Tests.DB
             GameEventCallback listener = heard.Add;
             trigger.ListenForEvent(GameEvent.PerkChange, listener);
             trigger.ListenForEvent(GameEvent.ShakeCamera, listener);
+            trigger.ListenForEvent(GameEvent.PerkChange, listener); // a second listen of the same callback adds nothing
 
             trigger.TriggerAndBroadcast(GameEvent.PerkChange, (SharedObjectId)3);
             trigger.TriggerEvent(GameEvent.ProfileReloaded, (SharedObjectId)3);
