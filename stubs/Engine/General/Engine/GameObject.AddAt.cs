@@ -14,5 +14,20 @@ namespace Ixtarex.Engine
                 child.LocalRotation = rotation.Value;
             return child;
         }
+
+        public enum Space
+        {
+            Local,
+            Global,
+        }
+
+        /// <summary>Turns this object by rotation, about its own axes (Local) or the world's (Global).</summary>
+        public void Rotate(Quaternion rotation, Space space)
+        {
+            if (space == Space.Local)
+                LocalRotation = LocalRotation * rotation;
+            else
+                WorldRotation = rotation * WorldRotation;
+        }
     }
 }
