@@ -7,8 +7,13 @@ using UserInterface;
 using UserInterface.BridgeTypes;
 using UserInterface.Menus.About;
 using UserInterface.Menus.Disclaimer;
+using UserInterface.Menus.ChestContents;
+using UserInterface.Menus.ChestInfo;
+using UserInterface.Menus.DailyLogin;
 using UserInterface.Menus.Inventory;
+using UserInterface.Menus.Settings;
 using UserInterface.Shared.Gear;
+using UserInterface.Shared.Menus;
 using System.Linq;
 using Xunit;
 using static Ixtarex.Engine.InputManager;
@@ -129,6 +134,91 @@ namespace Tests.UserInterface
             _bridge.PressKey(Key.Back);
             Frames(2);
             Assert.Null(_stack.Top);
+        }
+
+        [Fact]
+        public void SettingsLinksAskFirstAndAboutOpensOverIt()
+        {
+            var links = new List<ExternalLinkType>();
+            var popups = new List<ConfirmationPopupData>();
+            _bridge.ExternalLinkRequested += links.Add;
+            _bridge.ShowPopupRequested += (type, data) => popups.Add((ConfirmationPopupData)data);
+            FlashEngine.Instance.GetFile("Menu/Swf/AboutMenu.swf");
+            _stack.RegisterMenuType(typeof(AboutMenu), _layer);
+            var menu = Push<SettingsMenu>(_stack, _layer, frames: 30);
+
+            // Each link asks first; only the accepted one opens, the link of its own button.
+            Assert.True(_stage.Tap(menu.settingsButtons.btnPrivacy));
+            Assert.True(_stage.Tap(menu.settingsButtons.btnSurvey));
+            Assert.Equal(new object[] { menu.settingsButtons.btnPrivacy, menu.settingsButtons.btnSurvey }, popups.Select(p => p.owner));
+            Assert.Empty(links);
+            _bridge.AcceptConfirmationPopup("ConfirmationPopup", popups[1]);
+            Assert.Equal(new[] { ExternalLinkType.Survey }, links);
+
+            Assert.True(_stage.Tap(menu.settingsButtons.btnAbout));
+            Frames(30);
+            Assert.IsType<AboutMenu>(_stack.Top);
+            Assert.True(menu.Visible);
+        }
+
+        [Fact]
+        public void ChestInfoStartsTheUnlockThenUnlocksAtOnceForItsCost()
+        {
+            // The game's side: the chest's info, and the player's gems.
+            var asked = new List<string>();
+            _bridge.ChestInfoRequested += id => _bridge.ProvideChestInfo(new ChestInfoData { costToUnlock = 30, timeToUnlock = 3600, title = "Chest.Title" });
+            _bridge.CurrenciesRequested += () => _bridge.ProvideCurrencies(50, 0, 0, 0);
+            _bridge.StartUnlockingChestRequested += id => asked.Add("start " + id);
+            _bridge.InstantlyUnlockChestRequested += id => asked.Add("unlock " + id);
+            FlashEngine.Instance.GetFile("Menu/Swf/ChestContentsMenu.swf");
+            _stack.RegisterMenuType(typeof(ChestContentsMenu), _layer);
+            var chest = new ChestData("c1", 3600, DBMeta.ChestState.Locked, DBMeta.BattlePlacementType.Winner);
+            var menu = Push<ChestInfoMenu>(_stack, _layer, chest, frames: 240);
+
+            // A chest not started offers Start; once started, Unlock (its cost in gems) in its place.
+            var start = menu.GetChildByName("btnStart");
+            var unlock = (UnlockButton)menu.GetChildByName("btnUnlock");
+            Assert.True(start.Visible);
+            Assert.False(unlock.Visible);
+            Assert.True(_stage.Tap(start));
+            Assert.False(start.Visible);
+            Assert.True(unlock.Visible);
+            Assert.Equal("30", unlock.Amount.Text);
+            Assert.True(unlock.Enabled);
+
+            // Unlocking asks the game; its confirmation opens the chest's contents.
+            Assert.True(_stage.Tap(unlock));
+            Assert.Equal(new[] { "start c1", "start c1", "unlock c1" }, asked);
+            _bridge.ConfirmChestUnlock();
+            Frames(60);
+            Assert.IsType<ChestContentsMenu>(_stack.Top);
+        }
+
+        [Fact]
+        public void DailyLoginCountsDownThenItsRewardIsCollected()
+        {
+            var unlocked = false;
+            _bridge.ContentUnlockedStateRequested += () => unlocked;
+            _bridge.UnlockTimeRequested += () => unlocked ? System.TimeSpan.Zero : System.TimeSpan.FromHours(2);
+            var checkpoints = new List<Checkpoint>();
+            _bridge.CheckpointReached += checkpoints.Add;
+
+            // From home, while locked: the countdown, and back leaves with nothing collected.
+            var menu = Push<DailyLoginMenu>(_stack, _layer, true, frames: 60);
+            Assert.True(menu.countingDown.Visible);
+            Assert.False(menu.ready.Visible);
+            Assert.True(_stage.Tap(menu.btnBack));
+            Frames(30);
+            Assert.Empty(checkpoints);
+
+            // Shown on its own once unlocked: continue collects the reward.
+            unlocked = true;
+            DailyLoginMenu.WasAutoShown = false;
+            menu = Push<DailyLoginMenu>(_stack, _layer, frames: 60);
+            Assert.True(menu.ready.Visible);
+            Assert.True(_stage.Tap(menu.btnStart));
+            Assert.Equal(new[] { Checkpoint.DailyLoginMenuOpened, Checkpoint.DailyRewardCollected }, checkpoints);
+            Assert.True(DailyLoginMenu.WasAutoShown);
         }
     }
 }
