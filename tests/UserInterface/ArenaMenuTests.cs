@@ -220,5 +220,32 @@ namespace Tests.UserInterface
             Assert.Equal(new[] { Checkpoint.DailyLoginMenuOpened, Checkpoint.DailyRewardCollected }, checkpoints);
             Assert.True(DailyLoginMenu.WasAutoShown);
         }
+
+        [Fact]
+        public void ChestContentsShowsEachCardThenTheCoinsThenCollects()
+        {
+            var asked = new List<string>();
+            var rifle = new CardData(0, new DBMeta.GearItem { m_name = "Rifle", m_type = DBMeta.GearType.Weapon, m_title = "Gear.Rifle", m_icon = "Rifle" },
+                new DBMeta.GearRarityUpgradeCost { m_duplicates = 10 }, 2, 1);
+            _bridge.ChestContentsRequested += id =>
+            {
+                asked.Add("contents " + id);
+                _bridge.ProvideChestContents(new List<CardData> { rifle }, new List<int> { 3 }, 120);
+            };
+            _bridge.CurrenciesRequested += () => _bridge.ProvideCurrencies(0, 500, 0, 0);
+            var menu = Push<ChestContentsMenu>(_stack, _layer, new ChestData("c2", 0, DBMeta.ChestState.Completed, DBMeta.BattlePlacementType.Winner), frames: 300);
+            Assert.Equal(new[] { "contents c2" }, asked);
+
+            // Taps skip the card's and the coins' animations; the summary collects and leaves.
+            for (int i = 0; i < 10 && !menu.summary.Visible; i++)
+            {
+                _stage.Tap(menu);
+                Frames(60);
+            }
+            Assert.True(menu.summary.Visible);
+            Assert.True(_stage.Tap(menu.summary.btnCollect));
+            Frames(60);
+            Assert.Null(_stack.Top);
+        }
     }
 }
