@@ -49,8 +49,10 @@ namespace Tests.UserInterface
             }
             var home = Push<HomeMenu>(_stack, _layer, frames: 60);
 
-            // Gear and character open their menus over home; leaving them shows home again.
+            // Gear and character open their menus over home; leaving them shows home again. While one
+            // is being pushed, home takes no other tap (the stack would push both).
             Assert.True(_stage.Tap(home.GetChildByName("btnGear")));
+            Assert.False(_stage.Tap(home.GetChildByName("btnCharacter")));
             Settle();
             var inventory = Assert.IsType<InventoryMenu>(_stack.Top);
             Assert.True(_stage.Tap(inventory.btnBack));
