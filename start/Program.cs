@@ -3,7 +3,7 @@
 // OnCreate, later destroys it), gives the engine its levels (Levels.cs), prints the screen as the
 // stand-in renderer sees it, and runs the engine's frames until a line "quit" or the end of
 // standard input. A line "tap NAME" taps the visible display object of that instance name, as a
-// finger would.
+// finger would; "type TEXT" types into the text field that has the focus, as the keyboard would.
 using System;
 using System.Collections.Concurrent;
 using System.Diagnostics;
@@ -26,15 +26,9 @@ namespace Start
 
         public static int Main(string[] args)
         {
-            Ixtarex.NativeStubs.NativeStubs.Register(typeof(XamarinMainActivity).Assembly);
             // The online platform's servers: the federation stand-in, on this machine.
             var federation = FederationServer.StartAsync().GetAwaiter().GetResult();
-            Levels.Register(federation.EnvironmentSwitcher);
-
-            var activity = new XamarinMainActivity();
-            if (args.Length > 0)
-                activity.Intent.PutExtra("phantomArgs", string.Join(":", args));
-            activity.OnCreate(null);
+            var activity = Launch(args, federation.EnvironmentSwitcher);
             Console.WriteLine("[host] modules looked up by the launcher: " + string.Join(", ", LookedUpModules()));
             Console.WriteLine("[host] tracking providers saved: " + string.Join(", ", ApplicationContext.Data.All.Select(kv => kv.Key + "=" + kv.Value)));
             StageRenderer.Output = Console.Out;
@@ -69,6 +63,8 @@ namespace Start
                     }
                     if (words[0] == "tap")
                         Tap(words.Length > 1 ? words[1].Trim() : "");
+                    else if (words[0] == "type")
+                        Type(words.Length > 1 ? words[1] : "");
                     else
                         Console.WriteLine("[host] unknown command: " + line);
                 }
@@ -83,6 +79,21 @@ namespace Start
             return 0;
         }
 
+        /// <summary>What the device does to start the program: the natives and the levels given to the
+        /// engine, the launcher created with args as its "phantomArgs" extra and its OnCreate called; the
+        /// application then knows the game's client id, as the build would tell it.</summary>
+        public static XamarinMainActivity Launch(string[] args, string federation)
+        {
+            Ixtarex.NativeStubs.NativeStubs.Register(typeof(XamarinMainActivity).Assembly);
+            Levels.Register(federation);
+            var activity = new XamarinMainActivity();
+            if (args.Length > 0)
+                activity.Intent.PutExtra("phantomArgs", string.Join(":", args));
+            activity.OnCreate(null);
+            GameApplication.Instance.ClientId = Levels.ClientId;
+            return activity;
+        }
+
         /// <summary>A finger tapping the visible display object of instance name, the one on top.</summary>
         private static void Tap(string name)
         {
@@ -90,8 +101,19 @@ namespace Start
             var target = name.Length > 0 ? StageRenderer.Find(name, out stage) : null;
             if (target != null && stage.Tap(target))
                 Console.WriteLine("[host] tapped " + name + " (" + target.GetType().Name + ")");
+            else if (target != null)
+                Console.WriteLine("[host] nothing tapped: " + name + " takes no touches");
             else
                 Console.WriteLine("[host] nothing tapped" + (name.Length > 0 ? ": no " + name + " on screen" : ": tap needs a name"));
+        }
+
+        /// <summary>The keyboard typing text into the field that has the focus.</summary>
+        private static void Type(string text)
+        {
+            if (StageRenderer.Stages.ToList().Any(stage => stage.Type(text)))
+                Console.WriteLine("[host] typed \"" + text + "\"");
+            else
+                Console.WriteLine("[host] nothing typed: no text field has the focus");
         }
 
         /// <summary>The module types whose typeof the launcher's OnCreate takes, and whether each has OnInitialize.</summary>

@@ -102,7 +102,7 @@ namespace Ixtarex.Engine
         /// its object (and so in its world) while its constructor runs.</summary>
         public Component AddComponent(Type type)
         {
-            return AddComponent(type, null);
+            return AddComponent(type, (Action<Component>)null);
         }
 
         /// <summary>Makes a component of type on this object, with setup giving it the values that the
@@ -222,7 +222,8 @@ namespace Ixtarex.Engine
                 return;
             foreach (var child in children.ToList())
                 child.Destroy();
-            foreach (var c in components.ToList())
+            // The last made ends first: a component ends before those it found at its start.
+            foreach (var c in Enumerable.Reverse(components.ToList()))
                 RemoveComponent(c);
             Destroyed = true;
             parent?.children.Remove(this);
