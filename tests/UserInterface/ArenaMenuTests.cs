@@ -219,6 +219,7 @@ namespace Tests.UserInterface
             Assert.True(_stage.Tap(menu.btnStart));
             Assert.Equal(new[] { Checkpoint.DailyLoginMenuOpened, Checkpoint.DailyRewardCollected }, checkpoints);
             Assert.True(DailyLoginMenu.WasAutoShown);
+            DailyLoginMenu.WasAutoShown = false;
         }
 
         [Fact]
