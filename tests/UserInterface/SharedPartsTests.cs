@@ -4,6 +4,7 @@ using Ixtarex.Engine;
 using Ixtarex.Engine.UI.Flash.Display;
 using SharedComponents.UserInterface;
 using UserInterface;
+using UserInterface.BridgeTypes;
 using UserInterface.Shared.Hud;
 using UserInterface.Shared.Menus;
 using Xunit;
@@ -54,6 +55,34 @@ namespace Tests.UserInterface
             shown = feed.Children.OfType<KillMessage>().Where(m => m.Visible && m.Alpha > 0).Select(m => m.victim.Text).ToList();
             Assert.Equal(3, shown.Count);
             Assert.DoesNotContain("victim2", shown);
+        }
+        [Fact]
+        public void FeedbackShowsThreeAtOnceAndTheHighestPriorityWaitingComesNext()
+        {
+            var stage = new Stage { World = GameApplication.Instance.World };
+            var bridge = BridgeComponent.GetBridge<GameBridgeComponent>(stage);
+            var root = stage.AddChild(new GameRoot());
+            bridge.ShowMenu(MenuType.PlayerHUD);
+            Frames(30);
+            var feedback = root.Children.OfType<global::UserInterface.Hud.Player.PlayerHUD>().Single().feedback;
+            void Add(DBGame.NotificationType name, int priority, uint duration) => bridge.AddFeedbackMessage(new MessageData
+            {
+                Config = new DBGame.Notification { m_name = name, m_priority = priority, m_duration = duration, m_text = "HUD.Warning" },
+            });
+
+            Add(DBGame.NotificationType.HURT, 0, 100);
+            Add(DBGame.NotificationType.HURT, 0, 5000);
+            Add(DBGame.NotificationType.HURT, 0, 5000);
+            Add(DBGame.NotificationType.LOOT, 1, 5000);
+            Add(DBGame.NotificationType.MAX_HEALTH, 5, 5000);
+            Assert.Equal(3, feedback.Children.OfType<NegativeMessage>().Count());
+            Assert.Empty(feedback.Children.OfType<PickUpMessage>());
+
+            // The first one's time is up: the waiting message of the highest priority takes the free place.
+            Frames(30);
+            Assert.Equal(2, feedback.Children.OfType<NegativeMessage>().Count());
+            Assert.Single(feedback.Children.OfType<PositiveMessage>());
+            Assert.Empty(feedback.Children.OfType<PickUpMessage>());
         }
     }
 }

@@ -85,6 +85,18 @@ namespace Ixtarex.Engine.UI.Flash.Text
             }
         }
 
+        /// <summary>Sets Text.</summary>
+        public void SetText(string text)
+        {
+            Text = text;
+        }
+
+        /// <summary>Sets Text to the id's localized text.</summary>
+        public void SetText(LocId id)
+        {
+            Text = id?.GetLocalizedString();
+        }
+
         /// <summary>The text with its markup; Text is what it shows.</summary>
         public string HtmlText
         {
