@@ -102,7 +102,7 @@ namespace Ixtarex.Engine
         /// its object (and so in its world) while its constructor runs.</summary>
         public Component AddComponent(Type type)
         {
-            return AddComponent(type, null);
+            return AddComponent(type, (Action<Component>)null);
         }
 
         /// <summary>Makes a component of type on this object, with setup giving it the values that the
@@ -140,6 +140,12 @@ namespace Ixtarex.Engine
         public T GetComponent<T>() where T : class
         {
             return components.OfType<T>().FirstOrDefault();
+        }
+
+        /// <summary>The first component of this object that is of the given type (or implements it).</summary>
+        public Component GetComponent(Type type)
+        {
+            return components.FirstOrDefault(type.IsInstanceOfType);
         }
 
         public IEnumerable<T> GetComponents<T>() where T : class
