@@ -233,7 +233,6 @@ namespace Ixtarex.Util.Extensions { public static class ExtensionsNamespace { } 
 namespace Ixtarex.Util.Functional { public static class FunctionalNamespace { } }
 namespace Ixtarex.Util.Quantization { public static class QuantizationNamespace { } }
 namespace Ixtarex.Util.Quantization.Serializable { public static class SerializableNamespace { } }
-namespace Ixtarex.Util.Random { public static class RandomNamespace { } }
 namespace Ixtarex.Util.Serialization { public static class SerializationNamespace { } }
 namespace Ixtarex.Util.Serialization.Converters { public static class ConvertersNamespace { } }
 namespace Ixtarex.Util.Text { public static class TextNamespace { } }

@@ -27,5 +27,7 @@ namespace DB
 		public string m_normalMap;
 		public Color.ID m_color;
 		public CustomizationBodyTypes m_customizationBodyType;
+		/// <summary>The row of the element's own type (Helmet, Bat, ...) that it is.</summary>
+		public Database.ID m_Customization;
 	}
 }

@@ -16,5 +16,9 @@ Helmets,
 Gloves,
 Uniform,
 None, // NOTE! Always keep this value as last option so that the number of enum options stays correct.
+// The sections of the career customization menu (MenuPlus): not element types, so after None.
+BATTING_T, FACE, FUNCTIONAL_APPEARANCE, HAIR, HEADWEAR,
+// The names AthleteCardData gives the element types above.
+Helmet = Helmets, Sleeves = CompressionSleeve, BaseballGlove = Gloves, Mitts = Mitt, Bat = Bats, Pants = PantStyle, Footwear = Shoes,
 }
 }

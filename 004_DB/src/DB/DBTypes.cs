@@ -111,7 +111,7 @@ namespace DB {
 	    public Int32         m_superTargets;
     }
 
-	public class Club {	
+	public partial class Club {	
 	    public enum ID { }
 	    public ID m_id;
 	    public string           m_name;

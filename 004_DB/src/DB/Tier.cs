@@ -13,5 +13,7 @@ namespace DB
 		public int m_trainingCostMultiplier;
 		public int m_maxStars;
 		public int m_nextTierEvolveCost;
+		/// <summary>The evolution steps (PassiveStepAthleteAttributeUpgrade rows) a card takes on reaching this tier.</summary>
+		public Database.ID[] m_CardEvolutionStepIDs = new Database.ID[0];
 	}
 }

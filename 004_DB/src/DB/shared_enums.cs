@@ -503,7 +503,9 @@ namespace DB
 		BatterSpeedContactAndPowerBooster,
 		BatterSweetSpotSpeedBooster,
 		PitcherFieldingStaminaBooster,
-		COUNT
+		COUNT,
+        // No perk chosen (AthleteCardData); after COUNT, so COUNT still counts the perks.
+        None,
     }
 
     /// <summary>

@@ -332,7 +332,7 @@ namespace Game
 					AthleteCustomizationElement customization = database.Get<AthleteCustomizationElement>(customizationData.m_AthleteCustomizationElement);
 					// Mitts fill mitt and BaseballGlove fills glove. Types not listed leave every
 					// slot untouched.
-					switch (customization.m_CustomizationType)
+					switch (customization.m_customizationType)
 					{
 					case AthleteCustomizationTypes.Helmet:
 						if (database.Get<Helmet>(customization.m_Customization).m_Tab == tab)

@@ -434,12 +434,12 @@ namespace Game
 		}
 
 		[MethodImplAttribute(MethodImplOptions.NoInlining)]
-		public void ClaimRisingStar(Athlete.ID athleteId, Database db, PerksComponent pc)
+		public void ClaimRisingStar(Athlete.ID athleteId, Database db, BasePerksComponent pc)
 		{
 		}
 
 		[MethodImplAttribute(MethodImplOptions.NoInlining)]
-		public void RemoveRisingStar(Athlete.ID athleteId, Database database, PerksComponent pc)
+		public void RemoveRisingStar(Athlete.ID athleteId, Database database, BasePerksComponent pc)
 		{
 		}
 	}

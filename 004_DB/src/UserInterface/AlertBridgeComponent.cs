@@ -9,7 +9,7 @@ namespace UserInterface
     /// replayed to later subscribers.
     /// </summary>
     [KeepInHeadlessMode(false)]
-    public class AlertBridgeComponent : Component
+    public partial class AlertBridgeComponent : Component
     {
         /// <summary>
         /// These defaults apply only when the delegate is invoked directly. ShowAlertMessage always

@@ -33,5 +33,6 @@ namespace UserInterface
 		public FieldPositions 		fieldPosition;
 
 		public AthleteCardIconType	cardIconType;
+		public string				subNameLabelText;
 	}
 }

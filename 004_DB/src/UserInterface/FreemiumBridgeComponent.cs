@@ -6,7 +6,7 @@ namespace UserInterface;
 /// Component responsible for displaying the Freemium Bar at the top of certain screens
 /// </summary>
 [KeepInHeadlessMode(isKeep: false)]
-public class FreemiumBridgeComponent : Component
+public partial class FreemiumBridgeComponent : Component
 {
     /// <summary>
     /// The delegate requires set1 but ShowFreemiumBar defaults it to null; the method always passes

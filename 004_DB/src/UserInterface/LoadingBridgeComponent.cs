@@ -4,7 +4,7 @@ using Ixtarex.Engine;
 namespace UserInterface;
 
 [KeepInHeadlessMode(isKeep: false)]
-public class LoadingBridgeComponent : Component
+public partial class LoadingBridgeComponent : Component
 {
     public delegate void ShowLoadingScreenDelegate(LoadingScreenType loadingScreen);
 

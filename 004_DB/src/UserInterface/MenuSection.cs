@@ -22,6 +22,8 @@ namespace UserInterface
 		PlayerProfile,
 		Options,
 		Career,
-		None
+		None,
+		// The career customization sections (MenuPlus), after None.
+		UVCHANGEBATTINGTENDENCY, UVEDITFACE, UVEDITHAIR, UVEDITHEADWEAR, UVEDITTEAMCOLOR
 	}
 }

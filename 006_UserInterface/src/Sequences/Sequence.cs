@@ -2,6 +2,6 @@ namespace UserInterface.Sequences
 {
     public class Sequence
     {
-        public static object MenuIdleBlendTime { get; set; }
+        public static float MenuIdleBlendTime { get; set; }
     }
 }

@@ -751,6 +751,18 @@ namespace Ixtarex.Casper.Animation
 
             public TweenDelegate OnComplete { get; set; }
 
+            /// <summary>
+            /// The other form the baseball menus give a tween in: the target, and its start and end values as an
+            /// object with members named like the target's (x, y, alpha, ...); see MenuPlus.AddTween.
+            /// </summary>
+            public DisplayObject AnimatedInstance { get; set; }
+
+            public object StartValues { get; set; }
+
+            public object EndValues { get; set; }
+
+            public TweenDelegate OnCompleteDelegate { get; set; }
+
             public object OnCompleteParam { get; set; }
 
             public TweenDelegate OnStart { get; set; }

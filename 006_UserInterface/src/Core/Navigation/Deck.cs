@@ -6,7 +6,7 @@ namespace UserInterface.Core.Navigation
         {
         }
 
-        public Pool CreatePool(object database)
+        public Pool<DB.Athlete> CreatePool(object database)
         {
             return default;
         }

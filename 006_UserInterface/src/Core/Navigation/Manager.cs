@@ -1,6 +1,6 @@
 namespace UserInterface.Core.Navigation
 {
-    public class Manager
+    public class Manager : DB.Athlete
     {
         public object locFullNameID { get; set; }
     }

@@ -10,6 +10,14 @@ namespace UserInterface.Core.Navigation
 {
     partial class MenuPlus
     {
+        /// <summary>A menu of the baseball navigation, with the id it is known by there.</summary>
+        public MenuPlus(object menuId) : this()
+        {
+            MenuId = menuId;
+        }
+
+        public object MenuId { get; }
+
         /// <summary>Attaches the handler to the event field, once: a handler already there is not added again.</summary>
         public void AddEventListenerOnce<T>(ref T evt, T handler) where T : Delegate
         {
@@ -22,10 +30,35 @@ namespace UserInterface.Core.Navigation
             evt = (T)Delegate.Remove(evt, handler);
         }
 
-        /// <summary>Starts a tween of the menu with the arguments.</summary>
+        /// <summary>
+        /// Starts a tween with the arguments: of their AnimatedInstance (else the menu), from its StartValues x
+        /// and y (set at once) to its EndValues x and y.
+        /// </summary>
         public void AddTween(Ixtarex.Casper.Animation.Tween.Args args)
         {
-            Ixtarex.Casper.Animation.Tween.To(this, args);
+            Ixtarex.Engine.UI.Flash.Display.DisplayObject target = args.AnimatedInstance ?? this;
+            float? startX = TweenValue(args.StartValues, "x"), startY = TweenValue(args.StartValues, "y");
+            if (startX.HasValue) target.X = startX.Value;
+            if (startY.HasValue) target.Y = startY.Value;
+            args.X = args.X ?? TweenValue(args.EndValues, "x");
+            args.Y = args.Y ?? TweenValue(args.EndValues, "y");
+            args.OnComplete = args.OnComplete ?? args.OnCompleteDelegate;
+            Ixtarex.Casper.Animation.Tween.To(target, args);
+        }
+
+        private static float? TweenValue(object values, string name)
+        {
+            object value = values?.GetType().GetProperty(name)?.GetValue(values);
+            return value == null ? (float?)null : Convert.ToSingle(value);
+        }
+
+        /// <summary>The navigation the menus ask for other menus through.</summary>
+        protected static class Navigation
+        {
+            public static void RequestMenu<T>() where T : Ixtarex.Casper.Navigation.Menu
+            {
+                UserInterface.GameState.LoadMenu<T>(null);
+            }
         }
 
         /// <summary>The menu's vertical position.</summary>
@@ -302,7 +335,7 @@ namespace UserInterface.Core.Navigation
 
         public AthletesButton NextFocusable { get; set; }
 
-        public GenericTab NextFocusableSibling { get; set; }
+        public object NextFocusableSibling { get; set; }
 
         public object SwfClip { get; set; }
 
@@ -471,9 +504,15 @@ namespace UserInterface.Core.Navigation
 
         public class Model_utilData
         {
-            public object load(object team, object athleteId, int modelId, object type, float cameraZ, int value5, Vector2 position, bool value7)
+            /// <summary>Loads the athlete's model (of the model id, team and kit) placed at the screen position.</summary>
+            public LoadResult load(object team, object athleteId, int modelId, object type, float cameraZ, int value5, Vector2 position, bool value7)
             {
-                return default;
+                return new LoadResult { resource = new UserInterface.Core.Navigation.Model { position = position } };
+            }
+
+            public class LoadResult
+            {
+                public object resource;
             }
         }
 

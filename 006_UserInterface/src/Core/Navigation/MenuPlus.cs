@@ -69,7 +69,6 @@ namespace UserInterface.Core.Navigation {
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void Resize(float width, float height, float widthDifference, float heightDifference) {
-			base.Resize(width, height, widthDifference, heightDifference);
 		}
 
 		/// <inherited/>
@@ -86,7 +85,7 @@ namespace UserInterface.Core.Navigation {
 				Ease = TweenAnimations.HideEase,
 				Duration = TweenAnimations.TweenHideTime,
 				Overwrite = MovieScriptOverwrite.TargetProperty,
-				OnCompleteDelegate = null
+				OnCompleteDelegate = (tween, param) => HideComplete(nextMenu)
 			});
 		}
 
@@ -108,6 +107,7 @@ namespace UserInterface.Core.Navigation {
 			// Menu-specific listeners go first, then every remaining event listener on the menu.
 			RemoveListeners();
 			RemoveAllEventListeners();
+			TriggerHidden();
 		}
 
 		/// <inherited/>
@@ -139,12 +139,13 @@ namespace UserInterface.Core.Navigation {
 				Ease = TweenAnimations.ShowEase,
 				Duration = TweenAnimations.TweenTime,
 				Overwrite = MovieScriptOverwrite.TargetProperty,
-				OnCompleteDelegate = null
+				OnCompleteDelegate = (tween, param) => ShowComplete(previousMenu)
 			});
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected virtual void ShowComplete(Type previousMenu) {
+			TriggerShown();
 		}
 
 
@@ -290,7 +291,7 @@ namespace UserInterface.Core.Navigation {
 				foreach (Athlete athlete in athletePool)
 				{
 					AthleteCardBaseData athleteData = new AthleteCardBaseData();
-					athleteData.athleteId = athlete.ID;
+					athleteData.athleteId = athlete.m_id;
 
 					if (athlete is Manager manager)
 					{
@@ -325,7 +326,7 @@ namespace UserInterface.Core.Navigation {
 				foreach (Athlete athlete in athletePool)
 				{
 					AthleteCardBaseData athleteData = new AthleteCardBaseData();
-					athleteData.athleteId = athlete.ID;
+					athleteData.athleteId = athlete.m_id;
 
 					if (athlete is Manager manager)
 					{

@@ -2,6 +2,8 @@ namespace UserInterface.Core.Navigation
 {
     public class Owned
     {
+        public int stars;
+
         public object durationCM { get; set; }
 
         public object heightCM { get; set; }

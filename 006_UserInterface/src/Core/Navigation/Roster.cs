@@ -2,7 +2,7 @@ namespace UserInterface.Core.Navigation
 {
     public class Roster
     {
-        public Pool CreatePool(object database)
+        public Pool<DB.Athlete> CreatePool(object database)
         {
             return default;
         }

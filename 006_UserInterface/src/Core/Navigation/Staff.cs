@@ -8,14 +8,14 @@ namespace UserInterface.Core.Navigation
 
         public class CoachData
         {
-            public object ID { get; set; }
+            public DB.Athlete.ID ID { get; set; }
 
             public object locFullNameID { get; set; }
         }
 
         public class ManagerData
         {
-            public object ID { get; set; }
+            public DB.Athlete.ID ID { get; set; }
 
             public object locFullNameID { get; set; }
         }

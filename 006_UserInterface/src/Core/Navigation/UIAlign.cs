@@ -2,8 +2,8 @@ namespace UserInterface.Core.Navigation
 {
     public class UIAlign
     {
-        public static object Left { get; set; }
+        public static float Left { get; set; }
 
-        public static object Right { get; set; }
+        public static float Right { get; set; }
     }
 }

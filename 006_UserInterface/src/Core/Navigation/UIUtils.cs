@@ -2,11 +2,11 @@ namespace UserInterface.Core.Navigation
 {
     public class UIUtils
     {
-        public static object GetCameraZ(int modelId, int maxHeight, int value2)
+        public static float GetCameraZ(int modelId, float maxHeight, int value2)
         {
             return default;
         }
 
-        public static object RenderScaleMultiplier { get; set; }
+        public static float RenderScaleMultiplier { get; set; } = 1f;
     }
 }

@@ -1,0 +1,72 @@
+using DB;
+using Ixtarex.Casper.Navigation;
+using Ixtarex.Engine;
+using Ixtarex.Engine.UI.Flash.Display;
+using UserInterface;
+using UserInterface.Core;
+using UserInterface.Core.Config;
+using UserInterface.Core.Navigation;
+using UserInterface.Menus.Customization.CareerCustomization;
+using Xunit;
+
+namespace Tests.UserInterface
+{
+    /// <summary>The baseball menus (MenuPlus) on a menu stack, reached through their own navigation (GameState).</summary>
+    public class BaseballMenuTests : UiTest
+    {
+        /// <summary>A MenuPlus menu whose customization button asks for the career customization menu.</summary>
+        public class CustomizationButtons : MenuPlus
+        {
+            public void Press(AthleteCustomizationTypes type) => ChangeCustomizationSectionSelected(type);
+        }
+
+        [Fact]
+        public void AMenuPlusMenuOpensThroughItsNavigationAndGoesBack()
+        {
+            NewStage(out Sprite layer);
+            var stack = new MenuStack();
+            stack.RegisterMenuType(typeof(CustomizationButtons), layer);
+            stack.RegisterMenuType(typeof(ME_CC_Menu), layer);
+            GameState.Stack = stack;
+            GameState.Reset();
+            UIAlign.Left = 0;
+            UIAlign.Right = 1280;
+            TweenAnimations.TweenTime = 50;
+            TweenAnimations.TweenHideTime = 50;
+
+            var parameters = new ParameterContainer();
+            parameters.SetParameter("Section", 2);
+            GameState.LoadMenu<CustomizationButtons>(parameters);
+            Frames(1);
+            // It slides in from the right: busy until the slide ends.
+            var first = Assert.IsType<CustomizationButtons>(stack.Top);
+            Assert.True(first.X > 0);
+            Assert.True(stack.Busy);
+            Frames(5);
+            Assert.False(stack.Busy);
+            Assert.Equal(0, first.X);
+            Assert.Equal("Placeholder title", Header.TitleText);
+
+            // The hair button opens the career customization menu on the hair section, first button.
+            first.Press(AthleteCustomizationTypes.HAIR);
+            Frames(12);
+            var customization = Assert.IsType<ME_CC_Menu>(stack.Top);
+            Assert.Equal(2, stack.Count);
+            Assert.False(stack.Busy);
+            Assert.Equal(MenuSection.UVEDITHAIR, MenuUtilities.MenuData.section);
+            Assert.Equal(1, MenuUtilities.MenuData.index);
+            Assert.Equal(typeof(ME_CC_Menu), GameState.Current.Destination);
+            Assert.Equal(typeof(CustomizationButtons), GameState.Current.Previous.Destination);
+            Assert.Null(first.Parent);
+
+            // Back: the first menu shows again with the parameters given back.
+            GameState.LoadPreviousMenu(parameters);
+            Frames(12);
+            Assert.Same(first, stack.Top);
+            Assert.Equal(1, stack.Count);
+            Assert.Equal(typeof(CustomizationButtons), GameState.Current.Destination);
+            Assert.Equal(2, GameState.Current.Parameters.GetParameter<int>("Section"));
+            Assert.Null(GameState.Current.Previous);
+        }
+    }
+}
