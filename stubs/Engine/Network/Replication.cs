@@ -3,8 +3,9 @@
 // one is made, and it loads the client's levels as the client loads them). Twins are the components of
 // one type at one object path in both worlds. At the end of each server frame, and before each remote
 // call from the server, the synced values of the server's components ([SyncReliable],
-// [NotifySyncReliable], [Sync], [SynchronizeReliable]) are set on their client twins through their
-// setters (so their change notifications run), components and objects given as their twins; the
+// [NotifySyncReliable], [Sync], [SynchronizeReliable]) that changed since they last went are set on
+// their client twins through their setters (so their change notifications run), components and
+// objects given as their twins; the
 // objects the server made under an object that both worlds have appear on the client, with their
 // components (none of a server's own), and go when the server's go.
 using System;
@@ -108,11 +109,23 @@ namespace Ixtarex.Engine
                 var twin = TwinOf(c);
                 if (twin == null)
                     continue;
-                foreach (var (get, set) in members)
+                // A value goes when it changed on the server since it last went (all of them to a new twin).
+                if (!sent.TryGetValue(c, out var last) || last.Twin != twin)
                 {
-                    var value = ToOtherEnd(get(c), client);
-                    if (!Equals(get(twin), value))
-                        set(twin, value);
+                    last = new Sent { Twin = twin, Values = new object[members.Length], Went = new bool[members.Length] };
+                    sent.AddOrUpdate(c, last);
+                }
+                for (int i = 0; i < members.Length; i++)
+                {
+                    var value = members[i].Get(c);
+                    if (last.Went[i] && Equals(last.Values[i], value))
+                        continue;
+                    var there = ToOtherEnd(value, client);
+                    if (!Equals(members[i].Get(twin), there))
+                        members[i].Set(twin, there);
+                    // A component or object with no twin yet goes again next time.
+                    last.Values[i] = value;
+                    last.Went[i] = !(there is Component || there is GameObject) || there != value;
                 }
             }
             if (server.CurrentLevelPath != null && loading.Remove(server, out var loaded))
@@ -121,7 +134,18 @@ namespace Ixtarex.Engine
 
         private static readonly HashSet<GameObject> replicated = new HashSet<GameObject>();
 
-        private static (Func<object, object>, Action<object, object>)[] Synced(Type type)
+        /// <summary>What went last to a server component's twin.</summary>
+        private class Sent
+        {
+            public Component Twin;
+            public object[] Values;
+            public bool[] Went;
+        }
+
+        private static readonly System.Runtime.CompilerServices.ConditionalWeakTable<Component, Sent> sent =
+            new System.Runtime.CompilerServices.ConditionalWeakTable<Component, Sent>();
+
+        private static (Func<object, object> Get, Action<object, object> Set)[] Synced(Type type)
         {
             lock (synced)
             {
