@@ -1,14 +1,16 @@
 using System;
-using System.Runtime.InteropServices;
+using System.ComponentModel;
 
 namespace Ixtarex.Engine.PhysX
 {
     /// <summary>
-    /// A capsule character controller: it keeps its centre, moves by a displacement and stops against what the
-    /// world's collision queries hit on the way (sides, ceiling, ground), telling each hit through
-    /// OnColliderCollision. It does not move its object: the caller places the object at GetFeetPosition.
+    /// A character's controller: a capsule (Height between the centres of its end spheres, Radius) that
+    /// is moved by Move, sliding along what it meets, rather than pushed by the simulation. Its position
+    /// is the capsule's centre; the feet are GetFeetOffset below it. In the scene it stands as a box
+    /// round the capsule, on its object (whose position is the feet), so that queries find it.
     /// </summary>
-    public class CharacterControllerComponent : PhysicsActorComponent
+    [Component("Physics/CharacterController", false)]
+    public class CharacterControllerComponent : ColliderComponent
     {
         public enum ControllerNonWalkableMode
         {
@@ -25,19 +27,13 @@ namespace Ixtarex.Engine.PhysX
         [Flags]
         public enum MoveResultFlags
         {
+            None = 0,
             CollidedSides = 1 << 0,
             CollidedUp = 1 << 1,
             CollidedDown = 1 << 2,
         }
 
-        public struct CollisionCallbackDesc
-        {
-            public Vector3 worldPos;
-            public Vector3 worldNormal;
-            public Vector3 direction;
-            public float length;
-        }
-
+        /// <summary>What a controller is made with.</summary>
         public struct ControlledActorDesc
         {
             public Vector3 position;
@@ -55,124 +51,178 @@ namespace Ixtarex.Engine.PhysX
             public CapsuleClimbingMode climbingMode;
         }
 
+        /// <summary>Where and how the controller touched something during a move.</summary>
+        public struct CollisionCallbackDesc
+        {
+            public Vector3 worldPos;
+            public Vector3 worldNormal;
+            public Vector3 direction;
+            public float length;
+        }
+
         public delegate void ColliderCollisionHandler(PhysicsObjectComponent instance, CollisionCallbackDesc collision);
 
-        [DllImport("NativePhysX", CallingConvention = CallingConvention.Cdecl)]
-        private static extern IntPtr CharacterControllerComponent_Construct();
-
-        private Vector3 centre;
-        private bool simulation = true;
-        private bool sceneQuery = true;
-
-        public CharacterControllerComponent()
-        {
-            ConstructNative();
-        }
-
-        protected override void ConstructNative()
-        {
-            InitSelf(CharacterControllerComponent_Construct(), true);
-        }
-
+        /// <summary>Raised for each thing the controller meets while it moves.</summary>
         public event ColliderCollisionHandler OnColliderCollision;
 
-        public float Height { get; set; } = 1.8f;
-        public float Radius { get; set; } = 0.4f;
-        /// <summary>The cosine of the steepest walkable slope.</summary>
-        public float SlopeLimit { get; set; } = 0.707f;
+        private float height = 1.8f;
+        private float radius = 0.4f;
+
+        [Category("Shape")]
+        public float Height
+        {
+            get => height;
+            set { if (height != value) { height = value; OnPhysicsChanged(false); } }
+        }
+
+        [Category("Shape")]
+        public float Radius
+        {
+            get => radius;
+            set { if (radius != value) { radius = value; OnPhysicsChanged(false); } }
+        }
+
+        /// <summary>The sine of the steepest slope that counts as ground.</summary>
+        public float SlopeLimit { get; set; }
         public float ContactOffset { get; set; } = 0.1f;
-        public float StepOffset { get; set; } = 0.5f;
+        public float StepOffset { get; set; }
         public float MaxJumpHeight { get; set; }
-        public float ProxyDensity { get; set; } = 10f;
-        public float ProxyScale { get; set; } = 0.9f;
-        public float VolumeGrowth { get; set; } = 1.5f;
+        public float ProxyDensity { get; set; }
+        public float ProxyScale { get; set; }
+        public float VolumeGrowth { get; set; }
         public ControllerNonWalkableMode NonWalkableMode { get; set; }
         public CapsuleClimbingMode ClimbingMode { get; set; }
 
-        /// <summary>Off: moves go through everything.</summary>
-        public void EnableSimulation(bool enable) { simulation = enable; }
+        private bool simulated = true;
 
-        /// <summary>Off: the controller is left out of the queries others make (it is in none here).</summary>
-        public void EnableSceneQuery(bool enable) { sceneQuery = enable; }
+        /// <summary>Whether Move moves the controller.</summary>
+        public void EnableSimulation(bool enable)
+        {
+            simulated = enable;
+        }
 
-        /// <summary>From the centre down to the feet: half the height, the radius and the contact offset.</summary>
-        public float GetFeetOffset() { return Height * 0.5f + Radius + ContactOffset; }
+        /// <summary>Whether queries find the controller: it leaves its scene, or joins the world's again.</summary>
+        public void EnableSceneQuery(bool enable)
+        {
+            PhysicsSceneComponent = enable && Active ? World.GetPhysics()?.DefaultPhysicsSceneComponent : null;
+        }
 
-        public Vector3 GetFeetPosition() { return centre - Vector3.Up * GetFeetOffset(); }
+        /// <summary>The capsule's centre.</summary>
+        public Vector3 Position { get; private set; }
 
-        /// <summary>Puts the centre there, through everything.</summary>
-        public void Teleport(Vector3 position) { centre = position; }
+        /// <summary>How far the feet are below the centre.</summary>
+        public float GetFeetOffset()
+        {
+            return Height * 0.5f + Radius + ContactOffset;
+        }
+
+        public Vector3 GetFeetPosition()
+        {
+            return Position - Vector3.Up * GetFeetOffset();
+        }
+
+        /// <summary>Puts the centre at position, through whatever is between.</summary>
+        public void Teleport(Vector3 position)
+        {
+            Position = position;
+        }
 
         /// <summary>
-        /// Moves the centre by displacement: horizontally until a side hit (the capsule's radius short of it), then
-        /// vertically until the ground under the feet or the ceiling over the head; a move shorter than minDistance
-        /// is not made.
+        /// Moves the centre by displacement, sliding along what it meets (at most three slides); moves
+        /// shorter than minDistance are not made. The flags tell on which sides it touched something.
         /// </summary>
-        public MoveResultFlags Move(Vector3 displacement, float minDistance, float elapsedTime)
+        public MoveResultFlags Move(Vector3 displacement, float minDistance, float deltaTime)
         {
-            if (displacement.Length <= minDistance)
-                return 0;
-            var handler = World?.GetGlobalComponent<ICollisionHandler>();
-            if (!simulation || handler == null)
+            var flags = MoveResultFlags.None;
+            var physics = World.GetPhysics();
+            if (!simulated)
+                return flags;
+            if (physics == null)
             {
-                centre += displacement;
-                return 0;
+                Position += displacement;
+                return flags;
             }
-
-            MoveResultFlags flags = 0;
-            var horizontal = new Vector3(displacement.X, 0f, displacement.Z);
-            if (horizontal.Length > 0f)
+            CollisionMask mask = physics.CollisionMatrix[CollisionLayer];
+            Vector3 remaining = displacement;
+            for (int slide = 0; slide < 3; slide++)
             {
-                var direction = horizontal.Normalized;
-                var hit = handler.CollideClosestWithLine(new Line3(centre, centre + horizontal + direction * Radius), CollisionMask.All);
-                if (hit.Collided)
+                float length = remaining.Length;
+                if (length <= minDistance || length < 1e-6f)
+                    break;
+                Vector3 dir = remaining / length;
+                if (!SweepCapsule(physics, dir, length + ContactOffset, mask, out float travel, out CollisionResult hit))
                 {
-                    flags |= MoveResultFlags.CollidedSides;
-                    horizontal = direction * GameMath.Max(0f, Vector3.Dot(hit.CollisionPoint - centre, direction) - Radius);
-                    Report(hit, direction, horizontal.Length);
+                    Position += remaining;
+                    break;
                 }
-                centre += horizontal;
-            }
-
-            float vertical = displacement.Y;
-            float reach = Height * 0.5f + Radius + ContactOffset;
-            if (vertical <= 0f)
-            {
-                var hit = handler.CollideClosestWithLine(new Line3(centre, centre + Vector3.Up * (vertical - reach)), CollisionMask.All);
-                if (hit.Collided)
-                {
+                float moved = System.Math.Max(0f, System.Math.Min(length, travel - ContactOffset));
+                Position += dir * moved;
+                Vector3 n = hit.CollisionNormal;
+                if (n.Y >= SlopeLimit && n.Y > 0f)
                     flags |= MoveResultFlags.CollidedDown;
-                    vertical = hit.CollisionPoint.Y + reach - centre.Y;
-                    Report(hit, Vector3.Down, -vertical);
-                }
-            }
-            else
-            {
-                var hit = handler.CollideClosestWithLine(new Line3(centre, centre + Vector3.Up * (vertical + reach)), CollisionMask.All);
-                if (hit.Collided)
-                {
+                else if (n.Y <= -0.7f)
                     flags |= MoveResultFlags.CollidedUp;
-                    vertical = GameMath.Max(0f, hit.CollisionPoint.Y - reach - centre.Y);
-                    Report(hit, Vector3.Up, vertical);
-                }
+                else
+                    flags |= MoveResultFlags.CollidedSides;
+                OnColliderCollision?.Invoke(hit.Collider as PhysicsObjectComponent, new CollisionCallbackDesc
+                {
+                    worldPos = hit.CollisionPoint,
+                    worldNormal = n,
+                    direction = dir,
+                    length = moved,
+                });
+                remaining = dir * (length - moved);
+                remaining -= n * Vector3.Dot(remaining, n);
             }
-            centre += Vector3.Up * vertical;
             return flags;
         }
 
-        private void Report(CollisionResult hit, Vector3 direction, float length)
+        /// <summary>The first thing that the capsule's end spheres meet along dir, and how far they travel to it.</summary>
+        private bool SweepCapsule(PhysicsComponent physics, Vector3 dir, float distance, CollisionMask mask, out float travel, out CollisionResult hit)
         {
-            OnColliderCollision?.Invoke(hit.Collider as PhysicsObjectComponent, new CollisionCallbackDesc
+            travel = float.MaxValue;
+            hit = CollisionResult.False;
+            foreach (float side in new[] { -1f, 1f })
             {
-                worldPos = hit.CollisionPoint,
-                worldNormal = hit.CollisionNormal,
-                direction = direction,
-                length = length,
-            });
+                Vector3 centre = Position + Vector3.Up * (side * Height * 0.5f);
+                var result = physics.SphereSweepClosest(centre, Radius, dir, distance, mask, this);
+                if (!result.Collided)
+                    continue;
+                // A sphere touches at its radius along the normal: its centre then is point + normal * radius.
+                float t = Vector3.Dot(result.CollisionPoint + result.CollisionNormal * Radius - centre, dir);
+                if (t < travel)
+                {
+                    travel = t;
+                    hit = result;
+                }
+            }
+            return hit.Collided;
+        }
+
+        protected override AxisBox3 LocalBounds => AxisBox3.FromPointSize(Vector3.Up * GetFeetOffset(), new Vector3(2 * Radius, Height + 2 * Radius, 2 * Radius));
+
+        internal override void RecreateInternalShape()
+        {
+            var material = GetPhysicsMaterialComponent();
+            if (material is null)
+                return;
+
+            unsafe
+            {
+                nint matPtr = ((INativeReference)material).Self;
+                nint* matPtrPtr = &matPtr;
+                // The box is given in the object's space.
+                Vector3 size = new Vector3(2 * Radius, Height + 2 * Radius, 2 * Radius);
+                CreateBoxGeometry_private(size);
+                CreateShape_private(Vector3.Up * GetFeetOffset(), (System.IntPtr)matPtrPtr);
+            }
         }
     }
 
-    /// <summary>Makes the character controllers of a world, set from their description.</summary>
+    /// <summary>
+    /// Makes character controllers: each is a component of the character's object, set up from its description.
+    /// </summary>
+    [Component("Physics/CharacterControllerManager", false)]
     public class CharacterControllerManagerComponent : Component
     {
         public CharacterControllerComponent CreateCharacterControllerComponent(GameObject gameObject, CharacterControllerComponent.ControlledActorDesc desc)
@@ -189,6 +239,7 @@ namespace Ixtarex.Engine.PhysX
             controller.VolumeGrowth = desc.volumeGrowth;
             controller.NonWalkableMode = desc.nonWalkableMode;
             controller.ClimbingMode = desc.climbingMode;
+            controller.Motion = PhysicsRigidActorComponent.MotionType.Kinematic;
             controller.Teleport(desc.position + Vector3.Up * controller.GetFeetOffset());
             return controller;
         }
