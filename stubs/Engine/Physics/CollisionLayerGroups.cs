@@ -3,7 +3,7 @@ namespace Ixtarex.Engine
 {
     public static class CollisionLayerGroups
     {
-        /// <summary>Everything a character can stand on: the default layer, static level geometry and platforms.</summary>
-        public const CollisionMask AllGround = CollisionMask.Default | CollisionMask.Static | CollisionMask.AgentPlatform;
+        /// <summary>Everything a character can stand on: the default layer, the ground (static geometry and terrain) and platforms.</summary>
+        public const CollisionMask AllGround = CollisionMask.Default | CollisionMask.Ground | CollisionMask.AgentPlatform;
     }
 }
