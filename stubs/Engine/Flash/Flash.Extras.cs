@@ -16,6 +16,18 @@ namespace Ixtarex.Engine.UI.Flash.Display
 
         public FrameLabel[] currentLabels { get { return CurrentLabels; } }
         public int getTotalFrames() { return TotalFrames; }
+
+        /// <summary>Goes to label and plays from there (stops there when play is false); onEnd runs when the
+        /// clip reaches its last frame.</summary>
+        public void gotoAndPlay(string label, bool play, System.Action<MovieClip> onEnd)
+        {
+            if (onEnd != null)
+                _frameScripts[TotalFrames - 1] = onEnd;
+            if (play)
+                GotoAndPlay(label);
+            else
+                GotoAndStop(label);
+        }
     }
 
     public abstract partial class DisplayObject

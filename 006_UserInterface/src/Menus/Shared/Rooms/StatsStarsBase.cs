@@ -47,7 +47,7 @@ namespace UserInterface.Menus.Shared.Rooms
 
         public void SetData(AthleteAttributeData data, bool animate)
         {
-            Debug.LogError("Obsolete, remove");
+            global::UnityEngine.Debug.LogError("Obsolete, remove");
             return;
         }
 
@@ -93,7 +93,7 @@ namespace UserInterface.Menus.Shared.Rooms
             }
             else
             {
-               Debug.Log("Should not happen anymore!");
+               global::UnityEngine.Debug.Log("Should not happen anymore!");
             }
         }
 
