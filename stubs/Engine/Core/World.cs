@@ -58,6 +58,9 @@ namespace Ixtarex.Engine
 
         public bool Headless { get; set; }
 
+        /// <summary>Whether the world runs the game (rather than being edited): here no editor opens a world.</summary>
+        public bool IsRunning { get { return !Disposed; } }
+
         public string CurrentLevelPath { get; private set; }
 
         public Time DeltaTime { get; private set; }
@@ -178,6 +181,10 @@ namespace Ixtarex.Engine
                 if (c.Active) c.OnPostUpdate();
             foreach (var c in active)
                 if (c.Active) c.OnBeforeRender();
+            // The renderer's hook of the frame's render through the main camera.
+            var render = new RenderInfo { Camera = MainCamera };
+            foreach (var c in active)
+                if (c.Active) c.OnBeforeRender(render);
         }
 
         /// <summary>Renders what camera sees into target; the stand-in draws nothing.</summary>

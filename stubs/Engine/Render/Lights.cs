@@ -68,9 +68,27 @@ namespace Ixtarex.Engine
         /// <summary>The parameters every material shares.</summary>
         public static readonly Material Globals = new Material { Name = "Globals" };
 
-        public static MaterialParameter GetGlobalParameter(string name)
+        /// <summary>A global parameter (an object, which the code compares with null).</summary>
+        public static GlobalMaterialParameter GetGlobalParameter(string name)
         {
-            return Globals.GetParameter(name);
+            return new GlobalMaterialParameter(Globals.GetParameter(name));
+        }
+    }
+
+    public class GlobalMaterialParameter
+    {
+        private MaterialParameter parameter;
+
+        internal GlobalMaterialParameter(MaterialParameter parameter)
+        {
+            this.parameter = parameter;
+        }
+
+        public object Value { get { return parameter.Value; } }
+
+        public void SetValue(object value)
+        {
+            parameter.SetValue(value);
         }
     }
 
