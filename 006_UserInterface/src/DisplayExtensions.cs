@@ -45,6 +45,12 @@ namespace UserInterface
             return clip.GetChildByName(name) as T;
         }
 
+        /// <summary>Plays the clip's animation at the label.</summary>
+        public static void PlayAnimation(this MovieClip clip, string label)
+        {
+            clip.GotoAndPlay(label);
+        }
+
         public static void move(this DisplayObject obj, float x, float y)
         {
             obj.X = x;

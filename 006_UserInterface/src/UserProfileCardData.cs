@@ -11,5 +11,11 @@ namespace UserInterface
         public UserRankData leagueData;
         public UserLevelData levelData;
         public int trainingPoints;
+        // What the other version's profile card shows (the avatar, the level card and its stars).
+        public string teamName;
+        public string avatarPath;
+        public int CurrentStarCount;
+
+        public int currentLevel => levelData.currentLevel;
     }
 }

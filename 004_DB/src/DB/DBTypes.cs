@@ -112,7 +112,7 @@ namespace DB {
     }
 
 	public partial class Club {	
-	    public enum ID { }
+	    public enum ID { None }
 	    public ID m_id;
 	    public string           m_name;
         public string           m_shortName;

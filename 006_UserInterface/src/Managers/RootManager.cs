@@ -12,7 +12,6 @@ using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Engine.UI.VFX;
 using Game;
 using SharedComponents.UserInterface.Diagnostics.Stats;
-using Characters = DB.Characters;
 using Database = DB.Database;
 using Jeeves;
 

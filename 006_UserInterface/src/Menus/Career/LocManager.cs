@@ -1,10 +1,11 @@
 namespace UserInterface.Menus.Career
 {
+    /// <summary>The text of a LocId (hidden ids give back their key).</summary>
     public class LocManager
     {
-        public static object GetText(object valueValue)
+        public static string GetText(Ixtarex.Engine.LocId id)
         {
-            return default;
+            return id.GetLocalizedString().Text;
         }
     }
 }

@@ -2,9 +2,9 @@ namespace UserInterface.Menus.HomeRun
 {
     partial class InfoText
     {
-        public object GetLocalizedText(object titleLocId)
+        public string GetLocalizedText(Ixtarex.Engine.LocId id)
         {
-            return default;
+            return id.GetLocalizedString().Text;
         }
 
         public void HideNoAnimation()

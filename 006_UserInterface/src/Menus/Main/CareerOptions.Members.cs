@@ -4,10 +4,14 @@ namespace UserInterface.Menus.Main
 {
     partial class CareerOptions
     {
-        public void PlayAnimation(object hIDE_ANIMATION, Action value1)
+        /// <summary>Plays the animation at the label, then hands the clip to onEnd.</summary>
+        public void PlayAnimation(string label, Action<Ixtarex.Engine.UI.Flash.Display.MovieClip> onEnd)
         {
+            Ixtarex.Engine.UI.Flash.Display.MovieClip clip = this as object as Ixtarex.Engine.UI.Flash.Display.MovieClip;
+            clip?.GotoAndPlay(label);
+            onEnd?.Invoke(clip);
         }
 
-        public object HIDE_ANIMATION { get; set; }
+        public string HIDE_ANIMATION { get; set; } = "hide";
     }
 }

@@ -2,10 +2,15 @@ namespace UserInterface.Menus.Main
 {
     partial class SubMenuButton
     {
-        public object ANIMATION { get; set; }
+        public string ANIMATION { get; set; } = "animation";
 
-        public static object READY_ANIMATION { get; set; }
+        public static string READY_ANIMATION { get; set; } = "ready";
 
-        public object SELECTED_ANIMATION { get; set; }
+        public string SELECTED_ANIMATION { get; set; } = "selected";
+
+        public void PlayAnimation(string label)
+        {
+            (this as object as Ixtarex.Engine.UI.Flash.Display.MovieClip)?.GotoAndPlay(label);
+        }
     }
 }

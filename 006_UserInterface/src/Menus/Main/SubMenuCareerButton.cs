@@ -5,7 +5,6 @@ using Ixtarex.Engine;
 using Ixtarex.Engine.UI.Flash.Display;
 using SharedComponents.UserInterface;
 using SharedComponents.UserInterface.Control;
-using static Ixtarex.Aspects.GetTokensAspect;
 
 namespace UserInterface.Menus.Main
 {

@@ -4,15 +4,19 @@ namespace UserInterface.Menus.Main
 {
     partial class TipsButtonContainer
     {
-        public void PlayAnimation(object hIDE_ANIMATION, Action value1)
+        /// <summary>Plays the animation at the label, then hands the clip to onEnd.</summary>
+        public void PlayAnimation(string label, Action<Ixtarex.Engine.UI.Flash.Display.MovieClip> onEnd)
         {
+            Ixtarex.Engine.UI.Flash.Display.MovieClip clip = this as object as Ixtarex.Engine.UI.Flash.Display.MovieClip;
+            clip?.GotoAndPlay(label);
+            onEnd?.Invoke(clip);
         }
 
         public void PlayVisibility(bool active, int value1, bool value2)
         {
         }
 
-        public object HIDE_ANIMATION { get; set; }
+        public string HIDE_ANIMATION { get; set; } = "hide";
 
         public TipsButtonContainer.ButtonData _button { get; set; }
 

@@ -9,7 +9,6 @@ using Ixtarex.Engine.Collections;
 using Ixtarex.Engine.Math.Geom;
 using Ixtarex.Engine.UI;
 using Ixtarex.Engine.UI.Flash.Filters;
-using GlassHUD = Game.GlassHUD;
 using Ixtarex.Engine.UI.Flash.Geom;
 using Event = Ixtarex.EventDispatching.Event;
 

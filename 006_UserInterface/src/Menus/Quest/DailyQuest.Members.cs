@@ -2,7 +2,7 @@ namespace UserInterface.Menus.Quest
 {
     partial class DailyQuest
     {
-        public void AlphaTween(int value0, float value1)
+        public void AlphaTween(float value0, float value1)
         {
         }
 

@@ -33,7 +33,7 @@ namespace UserInterface.Menus.Tips
 		/// <summary>
 		/// Only the getter is overridden. Any setter stays the base class one.
 		/// </summary>
-		public override float Height { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+		public override float Height { [MethodImpl(MethodImplOptions.NoInlining)] get => base.Height; }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public TipsContent() { }

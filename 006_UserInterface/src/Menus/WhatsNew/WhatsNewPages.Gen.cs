@@ -14,13 +14,13 @@ namespace UserInterface.Menus.WhatsNew
     public class WhatsNewPages:MovieClip,IFastAccess
     {
         /// <summary>
-        /// CurrentList has only a private setter. Code inside WhatsNewPages can assign it, but no
+        /// CurrentList has only a setter (an accessor with its own modifier needs both), so no
         /// code can read it through the property.
         /// </summary>
         public List<DB.WhatsNewPage> CurrentList
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            private set { }
+            set { }
         }
         public WhatsNewBunting bunting;
         public WhatsNewStealing stealing;

@@ -24,6 +24,9 @@ namespace Ixtarex.Aspects
         /// <summary>A key by the token and level it stands for, where there is no name.</summary>
         public FastTokenKey(int token, int level) : this(null, null, token, level, null) { }
 
+        /// <summary>A key by the token, in the scope named (the type's own: "").</summary>
+        public FastTokenKey(int token, string scope) : this(scope, null, token, 0, null) { }
+
         private FastTokenKey(string name, string type, int kind, int argumentCount, string[] signatures)
         {
             Name = name;
