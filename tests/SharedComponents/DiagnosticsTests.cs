@@ -15,6 +15,7 @@ using SharedComponents.UserInterface.Diagnostics.DebugRender;
 using SharedComponents.UserInterface.Diagnostics.SWFController;
 using SharedComponents.UserInterface.Diagnostics.Stats;
 using SharedComponents.UserInterface.Diagnostics.VariableStats;
+using SharedComponents.UserInterface.Diagnostics.VirtualController;
 using SharedComponents.UserInterface.Diagnostics.Watermark;
 using SharedComponents.UserInterface.Diagnostics.WorldExplorer;
 using Xunit;
@@ -106,6 +107,43 @@ namespace Tests.SharedComponents
             Frames(2);
             Assert.Null(DebugComponent.MenuStack.Top);
             Assert.DoesNotContain("level loaded", Shown());
+        }
+
+        [Fact]
+        public void TheVirtualControllerRunsTheActionsBoundToTheTapsAndKeysItSees()
+        {
+            var pad = swf.GameObject.AddComponent<VirtualControllerComponent>();
+            Frames(1);
+            Assert.True(pad.Visible);
+            var fired = new List<string>();
+            Action jump = () => fired.Add("jump");
+            VirtualController.Instance.Bind(jump, InputManager.Key.KeyQ, "04");
+            // The engine hands each input event to DebugComponent's hook (InputHook of 009 is a shell here).
+            var hook = typeof(DebugComponent).GetMethod("ProcessInput", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            void Send(InputEvent e) => Assert.False((bool)hook.Invoke(pad, new object[] { e }));
+            void Tap(short x, short y) => Send(new TouchPadEvent(InputManager.InputEventType.Touchpad_Began, 1, x, y));
+            try
+            {
+                // Taps in screen zones 0 (top left) then 4 (middle) make the bound sequence "04".
+                Tap(10, 10);
+                Assert.Empty(fired);
+                Tap(640, 360);
+                Assert.Equal(new[] { "jump" }, fired);
+                Send(new KeyboardEvent(InputManager.InputEventType.Key_Pressed, InputManager.Key.KeyQ));
+                Assert.Equal(2, fired.Count);
+
+                // Its toggle key hides it: then its keys and taps no longer drive the actions.
+                Send(new KeyboardEvent(InputManager.InputEventType.Key_Pressed, InputManager.Key.L));
+                Assert.False(pad.Visible);
+                Send(new KeyboardEvent(InputManager.InputEventType.Key_Pressed, InputManager.Key.KeyQ));
+                Tap(10, 10);
+                Tap(640, 360);
+                Assert.Equal(2, fired.Count);
+            }
+            finally
+            {
+                VirtualController.Instance.Unbind(jump);
+            }
         }
 
         [Fact]
