@@ -142,6 +142,12 @@ namespace Ixtarex.Engine
             return components.OfType<T>().FirstOrDefault();
         }
 
+        /// <summary>The first component of this object that is of the given type (or implements it).</summary>
+        public Component GetComponent(Type type)
+        {
+            return components.FirstOrDefault(type.IsInstanceOfType);
+        }
+
         public IEnumerable<T> GetComponents<T>() where T : class
         {
             return components.OfType<T>().ToList();
@@ -216,7 +222,8 @@ namespace Ixtarex.Engine
                 return;
             foreach (var child in children.ToList())
                 child.Destroy();
-            foreach (var c in components.ToList())
+            // The last made ends first: a component ends before those it found at its start.
+            foreach (var c in Enumerable.Reverse(components.ToList()))
                 RemoveComponent(c);
             Destroyed = true;
             parent?.children.Remove(this);

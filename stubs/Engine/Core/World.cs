@@ -36,6 +36,8 @@ namespace Ixtarex.Engine
             Root = new GameObject(this, "Root");
             GlobalComponents = Root.AddGameObject(null, "Global Components");
             GlobalComponents.KeepOnLoad = true;
+            SceneComponents = Root.AddGameObject(null, "Scene Components");
+            SceneComponents.KeepOnLoad = true;
             LevelComponents = Root.AddGameObject(null, "Level Components");
         }
 
@@ -49,10 +51,9 @@ namespace Ixtarex.Engine
         /// <summary>Components of the current level; replaced when a level loads.</summary>
         public GameObject LevelComponents { get; private set; }
 
-        public GameObject SceneComponents
-        {
-            get { return LevelComponents; }
-        }
+        /// <summary>The scene's own objects and components (the physics scene, the meta-game's
+        /// profiles), which outlive level loads.</summary>
+        public GameObject SceneComponents { get; }
 
 
         public bool Headless { get; set; }
@@ -67,6 +68,9 @@ namespace Ixtarex.Engine
         public Time ConstantDeltaTime { get; private set; }
 
         public Time TotalTime { get; private set; }
+
+        /// <summary>The constant (fixed-step) updates run so far.</summary>
+        public long TotalConstantFrames { get; private set; }
 
         public CancellationToken CancellationToken
         {
@@ -87,8 +91,8 @@ namespace Ixtarex.Engine
         /// <summary>Raised when the editor's play mode changes (never, outside the editor).</summary>
         public event EventHandler<PlayModeChangedEventArgs> PlayModeChanged;
 
-        public event EventHandler<Component> AnyComponentAdded;
-        public event EventHandler<Component> AnyComponentRemoved;
+        public event Action<ComponentListItemArgs> AnyComponentAdded;
+        public event Action<ComponentListItemArgs> AnyComponentRemoved;
 
         public Task LoadLevelFromIndex(int index, CancellationToken ct)
         {
@@ -139,13 +143,13 @@ namespace Ixtarex.Engine
         internal void ComponentAdded(Component component)
         {
             pendingStart.Add(component);
-            AnyComponentAdded?.Invoke(this, component);
+            AnyComponentAdded?.Invoke(new ComponentListItemArgs(component));
         }
 
         internal void ComponentRemoved(Component component)
         {
             pendingStart.Remove(component);
-            AnyComponentRemoved?.Invoke(this, component);
+            AnyComponentRemoved?.Invoke(new ComponentListItemArgs(component));
         }
 
         /// <summary>Runs one frame: a pending level load, starts, then the updates of active components.</summary>
@@ -157,7 +161,7 @@ namespace Ixtarex.Engine
                 DoLoadLevel();
             context.RunPosted();
             DeltaTime = Time.FromSeconds(dt);
-            RenderStats.FPS = dt > 0 ? (float)(1.0 / dt) : 0;
+            RenderStats = new RenderStats { FPS = dt > 0 ? (float)(1.0 / dt) : 0 };
             ConstantDeltaTime = Time.FromSeconds(dt);
             TotalTime = TotalTime + DeltaTime;
             while (pendingStart.Count > 0)
@@ -172,6 +176,7 @@ namespace Ixtarex.Engine
                 if (c.Active) c.OnUpdate();
             foreach (var c in active)
                 if (c.Active) c.OnConstantUpdate();
+            TotalConstantFrames++;
             foreach (var c in active)
                 if (c.Active) c.OnPostUpdate();
             foreach (var c in active)
@@ -213,12 +218,13 @@ namespace Ixtarex.Engine
         {
             if (Disposed)
                 return;
-            // The level ends first, then what stays from level to level.
+            // The level ends first, then what stays from level to level: the scene's, then the global components.
             foreach (var child in Root.Children.ToList())
             {
                 if (!child.KeepOnLoad)
                     child.Destroy();
             }
+            SceneComponents.Destroy();
             Root.Destroy();
             Disposed = true;
             levelCts.Cancel();

@@ -1,39 +1,18 @@
-// Stand-in: the engine's debug drawing (shapes drawn for a while over the scene). Nothing is drawn:
-// the shapes asked for are kept, the last 256, as points and a colour.
-using System.Collections.Generic;
-
+// Stand-in: the engine's immediate debug drawing (lines, boxes, circles, polygons kept on screen for a while). The
+// stand-in renderer draws nothing; it counts the shapes asked for.
 namespace Ixtarex.Engine
 {
     public static class DrawDebug
     {
-        public struct Shape
-        {
-            public string Kind;
-            public Vector3[] Points;
-            public Color Colour;
-        }
+        /// <summary>The shapes asked for so far.</summary>
+        public static int ShapeCount { get; private set; }
 
-        private static readonly Queue<Shape> shapes = new Queue<Shape>();
+        public static void DrawLine(Line3 line, Color color, double secondsDuration = 0.0) { ShapeCount++; }
 
-        /// <summary>The shapes last asked for, oldest first.</summary>
-        public static IEnumerable<Shape> Shapes
-        {
-            get { lock (shapes) return shapes.ToArray(); }
-        }
+        public static void DrawAABB(Vector3 min, Vector3 max, Color color, double secondsDuration = 0.0) { ShapeCount++; }
 
-        private static void Keep(string kind, Color colour, params Vector3[] points)
-        {
-            lock (shapes)
-            {
-                shapes.Enqueue(new Shape { Kind = kind, Points = points, Colour = colour });
-                if (shapes.Count > 256)
-                    shapes.Dequeue();
-            }
-        }
+        public static void DrawCircle(Vector3 centre, float radius, Color color, double secondsDuration = 0.0) { ShapeCount++; }
 
-        public static void DrawPoly(Vector3 a, Vector3 b, Vector3 c, Vector3 d, Color colour)
-        {
-            Keep("poly", colour, a, b, c, d);
-        }
+        public static void DrawPoly(Vector3 a, Vector3 b, Vector3 c, Vector3 d, Color color, double secondsDuration = 0.0) { ShapeCount++; }
     }
 }

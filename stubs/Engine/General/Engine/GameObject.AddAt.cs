@@ -15,19 +15,6 @@ namespace Ixtarex.Engine
             return child;
         }
 
-        /// <summary>Adds a child made from template (null: an empty object), placed in this object's space;
-        /// initialize runs on it before it is handed back.</summary>
-        public GameObject AddGameObject(TObject template = null, string name = null, Vector3? localPosition = null, Quaternion? localRotation = null, CreateOptions options = CreateOptions.None, Action<GameObject> initialize = null)
-        {
-            var child = AddGameObject((object)template, name);
-            if (localPosition.HasValue)
-                child.LocalPosition = localPosition.Value;
-            if (localRotation.HasValue)
-                child.LocalRotation = localRotation.Value;
-            initialize?.Invoke(child);
-            return child;
-        }
-
         public enum Space
         {
             Local,
