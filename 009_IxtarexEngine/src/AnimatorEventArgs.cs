@@ -66,7 +66,7 @@ namespace Ixtarex.Engine
 
 		public string Name
 		{
-			get { return _mName; }
+			get => _mName;
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{

@@ -9,23 +9,6 @@ namespace Ixtarex.Engine
 {
     public abstract class BasePhysics : Component, ICollisionHandler
     {
-        /// <summary>The first of the layers that the game names (GameLayers), after the engine's two.</summary>
-        public const int FirstGameLayer = 2;
-
-        /// <summary>The names of the game's own collision layers, in layer order.</summary>
-        public List<string> GameLayers { get; } = new List<string>();
-
-        public CollisionLayer NameToCollisionLayer(string name)
-        {
-            int index = GameLayers.IndexOf(name);
-            return index < 0 ? CollisionLayer.Default : (CollisionLayer)(FirstGameLayer + index);
-        }
-
-        public CollisionMask NameToCollisionMask(string name)
-        {
-            return GameLayers.Contains(name) ? (CollisionMask)(1 << (int)NameToCollisionLayer(name)) : CollisionMask.None;
-        }
-
         // A physics without a scene of its own has nothing to hit; the PhysX system answers these itself.
         CollisionResult ICollisionHandler.CollideClosestWithLine(Line3 line, CollisionMask layerMask) { return CollisionResult.False; }
         bool ICollisionHandler.CollideAnyWithLine(Line3 line, CollisionMask layerMask) { return false; }
@@ -37,6 +20,24 @@ namespace Ixtarex.Engine
 
         /// <summary>Which collision layers collide with which.</summary>
         public CollisionMatrix CollisionMatrix { get; } = new CollisionMatrix();
+
+        /// <summary>The first layer the game's named layers take; the ones before are the engine's.</summary>
+        public const int FirstGameLayer = 6;
+
+        /// <summary>The game's layer names, in the order of their layers from FirstGameLayer.</summary>
+        public List<string> GameLayers { get; } = new List<string>();
+
+        /// <summary>The layer of a game layer name; the default layer for a name not registered (or past the last layer).</summary>
+        public CollisionLayer NameToCollisionLayer(string name)
+        {
+            int index = GameLayers.IndexOf(name);
+            return index < 0 || FirstGameLayer + index >= CollisionMatrix.LayerCount ? CollisionLayer.Default : (CollisionLayer)(FirstGameLayer + index);
+        }
+
+        public CollisionMask NameToCollisionMask(string name)
+        {
+            return (CollisionMask)(1 << (int)NameToCollisionLayer(name));
+        }
 
         /// <summary>Advances the simulation by dt seconds.</summary>
         public abstract void UpdatePhysics(float dt);
