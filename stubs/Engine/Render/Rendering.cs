@@ -66,6 +66,12 @@ namespace Ixtarex.Engine
     /// <summary>A named shader parameter of a material.</summary>
     public partial struct MaterialParameter
     {
+        /// <summary>Compared with null: whether the parameter has no material (the shared globals always have one).</summary>
+        public static bool operator ==(MaterialParameter parameter, object other) { return other is null ? parameter.material == null : parameter.Equals(other); }
+        public static bool operator !=(MaterialParameter parameter, object other) { return !(parameter == other); }
+        public override bool Equals(object obj) { return obj is MaterialParameter p && p.material == material && p.name == name; }
+        public override int GetHashCode() { return System.HashCode.Combine(material, name); }
+
         private readonly Material material;
         private readonly string name;
 
