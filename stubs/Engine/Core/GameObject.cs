@@ -191,6 +191,9 @@ namespace Ixtarex.Engine
                     yield return o;
         }
 
+        /// <summary>As GetAllChildren(), leaving out objects not active in the hierarchy when activeOnly is set.</summary>
+        public IEnumerable<GameObject> GetAllChildren(bool activeOnly) { return GetAllChildren().Where(o => !activeOnly || o.ActiveInHierarchy); }
+
         public GameObject GetChildByName(string name, bool recursive = false)
         {
             foreach (var child in children)

@@ -47,6 +47,22 @@ namespace Ixtarex.Engine
 
         /// <summary>Whether the mesh is drawn with the shadows of others on it.</summary>
         public bool ReceiveShadow { get; set; }
+
+        /// <summary>The technique modifiers switched on for the mesh's materials.</summary>
+        public readonly HashSet<string> TechniqueModifiers = new HashSet<string>();
+
+        public void SetTechniqueModifierEnable(string modifier, bool enable)
+        {
+            if (enable)
+                TechniqueModifiers.Add(modifier);
+            else
+                TechniqueModifiers.Remove(modifier);
+        }
+
+        /// <summary>The object (by its handle) whose bones the skinned mesh follows.</summary>
+        public IntPtr SkeletonUID { get; private set; }
+
+        public void AttachSkeletonByUID(IntPtr skeletonRoot) { SkeletonUID = skeletonRoot; }
     }
 
     /// <summary>The graphics settings of the program's world.</summary>

@@ -20,5 +20,11 @@ namespace Ixtarex.Engine
             get { return Material.CullMode; }
             set { Material.CullMode = value; }
         }
+
+        public BlendMode Blend
+        {
+            get { return Material.BlendMode; }
+            set { Material.BlendMode = value; }
+        }
     }
 }

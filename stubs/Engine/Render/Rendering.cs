@@ -15,7 +15,20 @@ namespace Ixtarex.Templates
 namespace Ixtarex.Engine
 {
     public enum CullMode { None, Front, Back }
-    public enum BlendMode { Opaque, Alpha, Additive, Multiply }
+    public enum Blend { Zero, One, SrcAlpha, InvSrcAlpha }
+    public enum BlendFunction { Add }
+
+    /// <summary>A blend state; Opaque (the default) leaves blending off.</summary>
+    public struct BlendMode
+    {
+        public bool Enabled;
+        public Blend SourceBlend;
+        public Blend DestBlend;
+        public BlendFunction Function;
+
+        public static readonly BlendMode Opaque = default(BlendMode);
+        public static readonly BlendMode Alpha = new BlendMode { Enabled = true, SourceBlend = Blend.SrcAlpha, DestBlend = Blend.InvSrcAlpha, Function = BlendFunction.Add };
+    }
     public enum RenderFilter { NoFilter, Opaque, Transparent }
     public enum VertexAttributes { Position0, Position1, Position2, Normal, Color, Tangent }
 

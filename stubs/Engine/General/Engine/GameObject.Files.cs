@@ -86,6 +86,17 @@ namespace Ixtarex.Engine
             return FindChild(name);
         }
 
+        /// <summary>The top object of the file scene this object was made in: the nearest object at or above it made from a file, else itself.</summary>
+        public GameObject GetColladaRoot()
+        {
+            for (var o = this; o != null; o = o.Parent)
+            {
+                if (o.TemplatePath != null)
+                    return o;
+            }
+            return this;
+        }
+
         public GameObject AddGameObjectFromFile(string path, string name = null, Vector3? position = null, Quaternion? rotation = null, CreateOptions options = CreateOptions.None)
         {
             var child = AddGameObject(null, name ?? Path.GetFileNameWithoutExtension(path ?? string.Empty));
