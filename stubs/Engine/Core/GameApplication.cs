@@ -56,6 +56,8 @@ namespace Ixtarex.Engine
             app.Mode = mode;
             app.Args.Args = args;
             Instance = app;
+            // The UI ticker ticks each frame of the running application, also for handlers added under an earlier one.
+            FlashEngine.Hook();
             var world = new World(app, isServer: false, headless: false);
             app.Worlds.Add(world);
             if (LevelPaths.Count > 0)
