@@ -209,7 +209,7 @@ namespace Game
                 {
                     using (var stream = SaveStream.OpenWrite(PerformanceJsonFile))
                         stream.Write(perfJson.ToString());
-                    pathsWrittenTo.Add(Path.Combine(GlfStream.SaveRoot, PerformanceJsonFile));
+                    pathsWrittenTo.Add(System.IO.Path.Combine(GlfStream.SaveRoot, PerformanceJsonFile));
                 }
             }
             finally
