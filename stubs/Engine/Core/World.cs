@@ -126,6 +126,13 @@ namespace Ixtarex.Engine
             EngineLog.Info("engine", "level " + level.Path);
             if (GameApplication.LevelBuilders.TryGetValue(level.Path, out var build))
                 build(this);
+            // The server world that serves this client world loads the client's levels with it, and starts them first.
+            if (Peer != null && !IsServer())
+            {
+                Peer.LoadLevel(level);
+                Peer.DoLoadLevel();
+                Peer.StartPending();
+            }
             LoadedScene?.Invoke(this, EventArgs.Empty);
             done.SetResult(true);
         }
@@ -164,13 +171,7 @@ namespace Ixtarex.Engine
             RenderStats = new RenderStats { FPS = dt > 0 ? (float)(1.0 / dt) : 0 };
             ConstantDeltaTime = Time.FromSeconds(dt);
             TotalTime = TotalTime + DeltaTime;
-            while (pendingStart.Count > 0)
-            {
-                var starting = pendingStart.ToList();
-                pendingStart.Clear();
-                foreach (var c in starting)
-                    c.Start();
-            }
+            StartPending();
             var active = Root.AllComponents.Where(c => c.Active).ToList();
             foreach (var c in active)
                 if (c.Active) c.OnUpdate();
@@ -185,6 +186,19 @@ namespace Ixtarex.Engine
             var render = new RenderInfo { Camera = MainCamera };
             foreach (var c in active)
                 if (c.Active) c.OnBeforeRender(render);
+            if (Peer != null && IsServer())
+                Replication.Push(this);
+        }
+
+        private void StartPending()
+        {
+            while (pendingStart.Count > 0)
+            {
+                var starting = pendingStart.ToList();
+                pendingStart.Clear();
+                foreach (var c in starting)
+                    c.Start();
+            }
         }
 
         /// <summary>Renders what camera sees into target; the stand-in draws nothing.</summary>
@@ -230,6 +244,11 @@ namespace Ixtarex.Engine
             levelCts.Cancel();
             cts.Cancel();
             Application?.Worlds.Remove(this);
+            // The server world made for this client world goes with it; a client forgets its server world that went.
+            if (Peer != null && IsServer() == false)
+                Peer.Dispose();
+            else if (Peer?.Peer == this)
+                Peer.Peer = null;
         }
     }
 }

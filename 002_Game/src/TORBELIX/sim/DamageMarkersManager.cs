@@ -131,18 +131,18 @@ namespace TORBELIX.sim
             damageTickDataQueue = new Queue<DamageTickData>();
         }
 
-        private void OnTargetAddedToWorld(object sender, Component component)
+        private void OnTargetAddedToWorld(ComponentListItemArgs e)
         {
-            if (component is ITarget target)
+            if (e.Component is ITarget target)
             {
                 validTargets.Add(target);
                 target.OnDamaged += OnNewDamage;
             }
         }
 
-        private void OnTargetRemovedToWorld(object sender, Component component)
+        private void OnTargetRemovedToWorld(ComponentListItemArgs e)
         {
-            if (component is ITarget target)
+            if (e.Component is ITarget target)
             {
                 validTargets.Remove(target);
                 target.OnDamaged -= OnNewDamage;
