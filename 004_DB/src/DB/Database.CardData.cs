@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Dynamic;
 using System.Reflection;
 
 namespace DB
@@ -32,7 +33,8 @@ namespace DB
             return row == null ? null : Convert.ToString(Field(row, "m_name"));
         }
 
-        /// <summary>The id of the first row, in any table, whose m_name is the name; 0 (no row) when none is.</summary>
+        /// <summary>The id of the first row, in any table, whose m_name is the name; when none is, a value that becomes
+        /// InvalidID of the id type it is assigned to.</summary>
         public dynamic FindID(string name)
         {
             foreach (FieldInfo table in GetType().GetFields())
@@ -46,7 +48,16 @@ namespace DB
                         return Field(row, "m_id");
                 }
             }
-            return InvalidID;
+            return new NoRowID();
+        }
+
+        private sealed class NoRowID : DynamicObject
+        {
+            public override bool TryConvert(ConvertBinder binder, out object result)
+            {
+                result = Enum.ToObject(binder.Type, InvalidID);
+                return true;
+            }
         }
 
         /// <summary>The ids of the rows of the table whose id type is T.</summary>

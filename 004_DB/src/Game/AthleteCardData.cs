@@ -243,7 +243,7 @@ namespace Game
 			}
 			AthleteCustomizationElement.ID FindCustomizationElementID(JObject customJson, string itemName)
 			{
-				return (customJson[itemName] == null) ? Database.InvalidID : db2.FindID(customJson[itemName].Value<string>());
+				return (customJson[itemName] == null) ? (AthleteCustomizationElement.ID)Database.InvalidID : db2.FindID(customJson[itemName].Value<string>());
 			}
 		}
 
