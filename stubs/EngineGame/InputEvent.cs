@@ -23,6 +23,14 @@ namespace Ixtarex.Engine
 		public uint type;
 		public InputManager.InputEventType eventType;
 
+		/// <summary>Kinds of events by the InputManager's event numbers.</summary>
+		public static class Types
+		{
+			public const uint MouseUp = (uint)InputManager.InputEventType.Mouse_Button_Up;
+			public const uint KeyDown = (uint)InputManager.InputEventType.Key_Pressed;
+			public const uint KeyUp = (uint)InputManager.InputEventType.Key_Released;
+		}
+
 		public InputEvent(uint type, InputManager.InputEventType eventType)
 		{
 			this.type = type;

@@ -39,6 +39,17 @@ namespace Game
             get { return buildingLayerMask; }
         }
 
+        /// <summary>The level's terrain.</summary>
+        public static CollisionMask Terrain
+        {
+            get { return CollisionMask.Terrain; }
+        }
+        /// <summary>The level's collision proxies: its static blocking geometry.</summary>
+        public static CollisionMask CollisionProxy
+        {
+            get { return CollisionMask.Static; }
+        }
+
         public const string CharacterLayerName = "Character";
         public const string TriggerLayerName = "Trigger";
         public const string BuildingLayerName = "Building";

@@ -47,6 +47,14 @@ namespace Game
             record.OnClientControllableSynced += OnRecordControllableSynced;
         }
 
+        /// <summary>
+        /// A ghost created on this client. The manager keeps its players through their records, and a ghost reaches
+        /// it the same way (its record's controllable, OnRecordControllableSynced): nothing more is kept here.
+        /// </summary>
+        public void OnGhostClientGhostCreated(Game.Components.Sim.GhostComponent ghost)
+        {
+        }
+
         public void AddPlayerToLookup(Player player)
         {
             PlayerLookup[player.Index] = player;

@@ -1,6 +1,6 @@
 // Stand-in: the engine's browser component, which opens web pages in the device's browser or in the
 // app. There is no browser here: each page asked for is kept, in order, in OpenedUrls. The platform's
-// pages (forum, EULA, privacy policy, terms of use, Facebook page, game review) are addresses set on
+// pages (forum, EULA, privacy policy, terms of use, Facebook page, game review, game update) are addresses set on
 // the component.
 using System.Collections.Generic;
 
@@ -14,6 +14,7 @@ namespace Ixtarex.Engine
         public string TermsOfUseUrl { get; set; }
         public string FacebookPageUrl { get; set; }
         public string GameReviewUrl { get; set; }
+        public string GameUpdateUrl { get; set; }
 
         public List<string> OpenedUrls { get; } = new List<string>();
 
@@ -29,6 +30,7 @@ namespace Ixtarex.Engine
         public void ShowTermsOfUse() { OpenUrl(TermsOfUseUrl, true); }
         public void OpenFacebook() { OpenUrl(FacebookPageUrl, false); }
         public void ShowGameReview() { OpenUrl(GameReviewUrl, false); }
+        public void ShowGameUpdate() { OpenUrl(GameUpdateUrl, false); }
     }
 
     public static class BrowserWorldExtensions

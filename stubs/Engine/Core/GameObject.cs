@@ -225,8 +225,12 @@ namespace Ixtarex.Engine
                 return;
             foreach (var child in children.ToList())
                 child.Destroy();
-            // The last made ends first: a component ends before those it found at its start.
-            foreach (var c in Enumerable.Reverse(components.ToList()))
+            // The last made ends first: a component ends before those it found at its start. All of them end while
+            // the object still holds them, so each one's end still finds the others; then they are removed.
+            var ending = Enumerable.Reverse(components.ToList()).ToList();
+            foreach (var c in ending)
+                c.DestroyComponent();
+            foreach (var c in ending)
                 RemoveComponent(c);
             Destroyed = true;
             parent?.children.Remove(this);

@@ -31,6 +31,11 @@ namespace Ixtarex
             Write("error", message, null, null, e);
         }
 
+        public static void Fatal(string message, string category = null, object context = null, Exception exception = null, [CallerFilePath] string file = "", [CallerMemberName] string member = "", [CallerLineNumber] int line = 0)
+        {
+            Write("fatal", message, category, context, exception);
+        }
+
         public static void ErrorWhen(bool condition, string message, string category = null, object context = null, Exception exception = null, [CallerFilePath] string file = "", [CallerMemberName] string member = "", [CallerLineNumber] int line = 0)
         {
             if (condition)

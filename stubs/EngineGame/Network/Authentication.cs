@@ -126,6 +126,12 @@ namespace Ixtarex.Engine
             return world.GetGlobalComponent<AuthenticationComponent>();
         }
 
+        /// <summary>Credential.Me as the world's signed-in user; any other credential as it is.</summary>
+        public static Credential ResolveFedId(this Credential credential, World world)
+        {
+            return credential == Credential.Me ? world?.GetAuthentication()?.FedId ?? default(Credential) : credential;
+        }
+
         public static MatchmakingComponent GetMatchmaking(this World world)
         {
             return world.GetGlobalComponent<MatchmakingComponent>();

@@ -10,7 +10,8 @@ namespace TORBELIX.sim
 			WeaponAbility,
 			RingOfDeath,
             DeathOnFall,
-            Ghost
+            Ghost,
+            Projectile
 		}
 
 		/// <summary>

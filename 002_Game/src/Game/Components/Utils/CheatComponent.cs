@@ -22,6 +22,8 @@ using UserInterface;
 
 namespace Game.Components.Utils
 {
+    using BridgeTypes = UserInterface.BridgeTypes;
+
     [Component("Debug/Cheats", false)]
     public class CheatComponent : Component, IDisposable
     {
@@ -1042,7 +1044,7 @@ namespace Game.Components.Utils
                         MouseEvent mouseEvent = (MouseEvent)inputEvent;
                         switch (mouseEvent.button)
                         {
-                            case MouseButton.MiddleButton:
+                            case MouseButton.Middle:
                                 {
                                     return TeleportToScreenPosition(localPlayer, new Vector2(mouseEvent.pointX, mouseEvent.pointY));
                                 }

@@ -20,6 +20,8 @@ using Ixtarex.OnlinePlatform.Player;
 using Ixtarex.OnlinePlatform.Utils;
 using Ixtarex.Templates;
 using Ixtarex.Util;
+using Ixtarex.Aspects;
+using SharedComponents.UserInterface;
 using TORBELIX.MainMenu;
 using SharedComponents.UserInterface.Diagnostics;
 using SharedComponents.UserInterface.Diagnostics.Stats;
@@ -64,7 +66,7 @@ namespace Game.Components.Utils
                 }
                 else if (_swfComponent != null)
                 {
-                    Stats.AddTo(_swfComponent, Stats.Position.TOP_LEFT);
+                    Stats.AddTo(_swfComponent, Stats.Position.TopLeft);
                 }
             }
         }
@@ -448,9 +450,9 @@ namespace Game.Components.Utils
         {
             if (Enabled)
             {
-                DateTime? time = _bridge?.GetUnlockTime();
+                TimeSpan? time = _bridge?.GetUnlockTime();
                 Stats.Instance.Log("Unlock Time: " + time, "Unlock");
-                ProgressTimer.Start((uint)TimeSpan.FromSeconds(1f).TotalMilliseconds, UpdateUnlockTimer, timerObject: this);
+                ProgressTimer.Start((uint)TimeSpan.FromSeconds(1f).TotalMilliseconds, UpdateUnlockTimer, owner: this);
             }
         }
 
