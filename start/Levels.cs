@@ -26,7 +26,7 @@ namespace Start
             }),
             ("Levels/MainMenu/MainMenu.level", new[]
             {
-                "Level Components: TORBELIX.MainMenu.HomeSceneControllerComponent, TORBELIX.MainMenu.CharacterCustomisationComponent,"
+                "Level Components: UserInterface.MainBridgeComponent, TORBELIX.MainMenu.HomeSceneControllerComponent, TORBELIX.MainMenu.CharacterCustomisationComponent,"
                     + " TORBELIX.MainMenu.ExternalLinksComponent, Game.OnlineSetupComponent, Game.GameNotificationComponent",
                 "Main Menu: Ixtarex.Engine.SWFComponent(RootType=UserInterface.MainRoot)",
             }),

@@ -33,7 +33,7 @@ namespace Tests.Engine
                 Assert.True(server.IsServer() && server.Headless);
                 Assert.Null(client.GetServer());
                 Assert.Single(server.GetServer().Connections);
-                Assert.Null(server.GetClient());
+                Assert.False(server.GetClient().Enabled);
                 var tunnel = client.Root.GetChildByName("Tunnel").GetComponent<ServerLogTunnelComponent>();
                 var twin = server.Root.GetChildByName("Tunnel").GetComponent<ServerLogTunnelComponent>();
 

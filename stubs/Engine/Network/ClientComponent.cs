@@ -32,10 +32,16 @@ namespace Ixtarex.Engine
         public ConnectionException(string message, Exception inner) : base(message, inner) { }
     }
 
-    [KeepInHeadlessMode(false)]
+    /// <summary>A server world has one too, as it loads the same levels, but disabled: it connects nothing.</summary>
     public class ClientComponent : Component
     {
         public enum ClientMode { Default, Connected, Host, TransitionalHost, Automatch, Bot }
+
+        public ClientComponent()
+        {
+            if (World?.IsServer() == true)
+                Enabled = false;
+        }
 
         /// <summary>The links to the servers, as the level data lists them.</summary>
         public List<ClientLink> Links { get; } = new List<ClientLink>();
@@ -111,7 +117,7 @@ namespace Ixtarex.Engine
         public override void OnStart()
         {
             base.OnStart();
-            if (startedOnce)
+            if (startedOnce || !Enabled)
                 return;
             startedOnce = true;
             Ixtarex.Util.MoreAsync.FireAndForget(ConnectWhenSignedIn(World.CancellationToken));
