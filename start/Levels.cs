@@ -26,7 +26,8 @@ namespace Start
             }),
             ("Levels/MainMenu/MainMenu.level", new[]
             {
-                "Level Components: UserInterface.MainBridgeComponent, TORBELIX.MainMenu.HomeSceneControllerComponent, TORBELIX.MainMenu.CharacterCustomisationComponent,"
+                "Player Visual: TORBELIX.MainMenu.CharacterAnimatorComponent",
+                "Level Components: UserInterface.MainBridgeComponent, TORBELIX.MainMenu.HomeSceneControllerComponent, TORBELIX.MainMenu.CharacterCustomisationComponent(PlayerVisualObject=Player Visual),"
                     + " TORBELIX.MainMenu.ExternalLinksComponent, Game.OnlineSetupComponent, Game.GameNotificationComponent",
                 "Main Menu: Ixtarex.Engine.SWFComponent(RootType=UserInterface.MainRoot)",
             }),

@@ -45,13 +45,19 @@ namespace Start
             reader.Start();
 
             var clock = Stopwatch.StartNew();
-            long lineFrame = 0;
+            long lineFrame = 0, takenFrame = 0;
+            string waiting = null;
             while (MainLoop.Running)
             {
                 bool settled = MainLoop.FrameCount - StageRenderer.ChangedAtFrame >= FramesPerLine
                     || MainLoop.FrameCount - lineFrame >= MaxFramesPerLine;
-                if (settled && lines.TryTake(out var line))
+                string line = null;
+                if (settled && (waiting != null || lines.TryTake(out line)))
                 {
+                    if (waiting != null)
+                        (line, waiting) = (waiting, null);
+                    else
+                        takenFrame = MainLoop.FrameCount;
                     StageRenderer.ChangedAtFrame = lineFrame = MainLoop.FrameCount;
                     var words = line.Trim().Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
                     if (words.Length == 0)
@@ -61,7 +67,11 @@ namespace Start
                         MainLoop.Quit();
                         break;
                     }
-                    if (words[0] == "tap")
+                    // A name not on screen yet is waited for, as a user waits for the button, up to MaxFramesPerLine.
+                    if (words[0] == "tap" && words.Length > 1 && StageRenderer.Find(words[1].Trim(), out _) == null
+                        && MainLoop.FrameCount - takenFrame < MaxFramesPerLine)
+                        waiting = line;
+                    else if (words[0] == "tap")
                         Tap(words.Length > 1 ? words[1].Trim() : "");
                     else if (words[0] == "type")
                         Type(words.Length > 1 ? words[1] : "");

@@ -60,5 +60,35 @@ namespace Tests.Start
             var swf = world.Root.GetChildByName("Loading Menu").GetComponent<SWFComponent>();
             Assert.IsType<LoadingScreen>(swf.MovieClip);
         }
+
+        /// <summary>A finger tapping the visible display object of that instance name, as the start's `tap` does.</summary>
+        private static void Tap(string name)
+        {
+            var target = StageRenderer.Find(name, out var stage);
+            Assert.True(target != null && stage.Tap(target), "tap " + name);
+        }
+
+        [Fact]
+        public void ANewPlayerIsShownTheDisclaimerThenCreatesTheCharacterAndGoesToTheFirstBattle()
+        {
+            // Connected, the MainMenu level's MainRoot gets the start-up config from the new player's profile.
+            RunUntil(() => Top<MainRoot, global::UserInterface.Menus.Disclaimer.DisclaimerMenu>() != null);
+            var world = GameApplication.Instance.World;
+            Assert.Equal("Levels/MainMenu/MainMenu.level", world.CurrentLevelPath);
+            var profile = world.Peer.Root.AllComponents.OfType<TORBELIX.MainMenu.CharacterCustomisationComponent>().Single().Profile;
+            Assert.False(profile.FTUEAgreedToDisclaimer);
+
+            Tap("btnContinue");
+            RunUntil(() => Top<MainRoot, global::UserInterface.Menus.Character.CharacterMenu>() != null);
+            Assert.True(profile.FTUEAgreedToDisclaimer);
+
+            Tap("btnSkin");
+            Tap("userName");
+            Assert.Contains(StageRenderer.Stages.ToList(), stage => stage.Type("Ana"));
+            Tap("btnConfirm");
+            // The character is named on the server's profile, and the first battle (FTUE) is next.
+            RunUntil(() => world.CurrentLevelPath == "Levels/World/World.level");
+            Assert.Equal("Ana", profile.PlayerName);
+        }
     }
 }

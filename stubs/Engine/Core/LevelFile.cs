@@ -67,7 +67,7 @@ namespace Ixtarex.Engine
 
         /// <summary>Sets member of target to text: a type by its full name, an enum value, a number, an
         /// object of a type with a constructor from a string, "{Member=Value; ...}", or "@Type.Member" (that
-        /// member of the world's component of that type); a list member
+        /// member of the world's component of that type), an object of the level by its name; a list member
         /// takes items separated by '|'.</summary>
         private static void Set(object target, string member, string text)
         {
@@ -113,6 +113,8 @@ namespace Ixtarex.Engine
             }
             if (type == typeof(string))
                 return text;
+            if (type == typeof(GameObject))
+                return loading.Root.GetChildByName(text, true);
             if (text.StartsWith("{"))
             {
                 var item = Activator.CreateInstance(type);

@@ -87,6 +87,11 @@ namespace Ixtarex.Engine
                 client.Closed += (s, e) => OnLinkClosed(link, client);
                 link.Connection = client;
                 server.AddConnection(serverEnd);
+                // Connected on the first level (the connection level), the engine goes on to the next, where the
+                // handshake's profile arrives (the server world follows).
+                var levels = GameApplication.LevelPaths;
+                if (levels.Count > 1 && World.CurrentLevelPath == levels[0])
+                    await World.LoadLevelFromIndex(1, ct);
                 var reply = await client.SendControlRequest(Connection.RequestName.Handshake, new JObject(), ct);
                 ControlMessageReceived(client, reply, Connection.MessageType.OnRequest, Connection.RequestName.VersionAuthentication.ToString());
                 if (link.Settings.ClientMode == ClientMode.Automatch)
@@ -94,10 +99,6 @@ namespace Ixtarex.Engine
                 if (link.Settings.StartSynchronizationUponConnection)
                     World.GetSynchronization()?.StartSynchronization(true);
                 Connected?.Invoke(this, EventArgs.Empty);
-                // Connected on the first level (the connection level), the engine goes on to the next.
-                var levels = GameApplication.LevelPaths;
-                if (levels.Count > 1 && World.CurrentLevelPath == levels[0])
-                    await World.LoadLevelFromIndex(1, ct);
             }
             catch (OperationCanceledException)
             {
