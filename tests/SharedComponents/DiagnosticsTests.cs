@@ -285,11 +285,15 @@ namespace Tests.SharedComponents
             Assert.Contains("Draw Calls: 0", Shown());
             Assert.DoesNotContain("Bots: 3", Shown());
 
-            Stats.Instance.ToggleCategory();
+            // One category at a time, in the order first logged (the game may have logged others before).
+            do
+                Stats.Instance.ToggleCategory();
+            while (Stats.Instance.Category != "ai");
             Frames(1);
             Assert.Contains("Bots: 3", Shown());
             Assert.DoesNotContain("FPS", Shown());
-            Stats.Instance.ToggleCategory();
+            while (Stats.Instance.Category != null)
+                Stats.Instance.ToggleCategory();
 
             stats.Visible = false;
             Assert.DoesNotContain("Draw Calls", Shown());

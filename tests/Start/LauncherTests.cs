@@ -15,6 +15,8 @@ namespace Tests.Start
         public LauncherTests()
         {
             Native.Register();
+            // A start run before in this process may have signed a user in: no customer user id, as on a new device.
+            AppsFlyerLib.Instance.SetCustomerIdAndTrack(null, null);
             activity.Intent.PutExtra("phantomArgs", "a:b");
             activity.OnCreate(null);
         }
