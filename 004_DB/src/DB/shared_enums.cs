@@ -326,13 +326,14 @@ namespace DB
 		Miss,
 		Perfect,
 		None,
-
+		Early,
 	}
 
     public enum PitchThrowDirection
     {
         Left,
         Right,
+        In,
     }
 
 	public enum PitchThrowStyle

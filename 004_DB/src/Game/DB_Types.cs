@@ -617,6 +617,11 @@ namespace Game
 		None,
 		StealBase,
 		BackToBase,
+		// The names the bases HUD (006 HUD/Bases Runner) shows a runner's action under.
+		Advance,
+		Steal,
+		Retreat,
+		TagUp,
 	}
 }
 

@@ -8,7 +8,7 @@ namespace UserInterface
     /// defaultPitchIndex indexes into pitches, so it must be below pitches.Count and is zero by
     /// default.
     /// </summary>
-    public struct PitchControlsData
+    public partial struct PitchControlsData
     {
         public float               athleteCurrentStamina;
         public float               athleteMaxStamina;
@@ -26,7 +26,7 @@ namespace UserInterface
     /// The good and perfect bars are each a start and end pair. randomWeight is unsigned, so a
     /// weight can never be negative.
     /// </summary>
-    public struct PitchData
+    public partial struct PitchData
     {
         public Pitche              pitch;
         public string      	       pitchId;

@@ -30,7 +30,7 @@ namespace UserInterface.HUD
 			default:
 				// An unaccepted token is logged, not thrown.
 				if (!this.ControlFastAccessHelper(token, level, value) && !this.GenericAudioButtonFastAccessHelper(token, level, value)) {
-				Debug.LogError("Cannot access \"" + Invariant.FastTokenToString(token) + ((level != -1) ? ("\" at level " + level) : "\" at sub-component level") + " inside the object " + Invariant.ObjectToString((object)(MovieClip)this));
+				global::UnityEngine.Debug.LogError("Cannot access \"" + Invariant.FastTokenToString(token) + ((level != -1) ? ("\" at level " + level) : "\" at sub-component level") + " inside the object " + Invariant.ObjectToString((object)(MovieClip)this));
 				}
 				break;
 			}

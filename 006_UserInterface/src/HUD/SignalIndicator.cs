@@ -46,7 +46,7 @@ namespace UserInterface.HUD
        			} else {
                     // Every other token ends here, since this class registers no fast-access
                     // names.
-                    Debug.LogError("Cannot access \"" + Invariant.FastTokenToString(token) + ((level != -1) ? ("\" at level " + level) : "\" at sub-component level") + " inside the object " + Invariant.ObjectToString((object)(MovieClip)this));
+                    global::Ixtarex.Engine.Debug.LogError("Cannot access \"" + Invariant.FastTokenToString(token) + ((level != -1) ? ("\" at level " + level) : "\" at sub-component level") + " inside the object " + Invariant.ObjectToString((object)(MovieClip)this));
                     break;
        			}
        		}

@@ -46,7 +46,7 @@ namespace UserInterface.HUD
 				// The audio-button helper runs only if the control helper declines, and the error
 				// is logged only when both decline.
 				if (!this.ControlFastAccessHelper(token, level, value) && !this.GenericAudioButtonFastAccessHelper(token, level, value)) {
-				Debug.LogError("Cannot access \"" + Invariant.FastTokenToString(token) + ((level != -1) ? ("\" at level " + level) : "\" at sub-component level") + " inside the object " + Invariant.ObjectToString((object)(MovieClip)this));
+				global::UnityEngine.Debug.LogError("Cannot access \"" + Invariant.FastTokenToString(token) + ((level != -1) ? ("\" at level " + level) : "\" at sub-component level") + " inside the object " + Invariant.ObjectToString((object)(MovieClip)this));
 				}
 				break;
 			}

@@ -64,6 +64,19 @@ namespace Ixtarex.Engine.UI.Flash.Display
             }
         }
 
+        /// <summary>The label of the frame shown or of the nearest labelled frame before it, or null.</summary>
+        public string currentLabel
+        {
+            get
+            {
+                FrameLabel found = null;
+                foreach (FrameLabel label in CurrentLabels)
+                    if (label.frame <= CurrentFrame && (found == null || label.frame >= found.frame))
+                        found = label;
+                return found?.name;
+            }
+        }
+
         public void gotoAndStop(int frame) { GotoAndStop(frame); }
         public void gotoAndStop(string label) { GotoAndStop(label); }
         public void gotoAndPlay(int frame) { GotoAndPlay(frame); }
@@ -103,5 +116,14 @@ namespace Ixtarex.Engine.UI.Flash.Text
         public void appendText(string more) { Text = Text + more; }
         public bool wordWrap { get; set; }
         public bool embedFonts { get; set; }
+    }
+}
+
+namespace Ixtarex.Engine.UI.Flash.Geom
+{
+    public partial struct Point
+    {
+        public float x { get { return X; } set { X = value; } }
+        public float y { get { return Y; } set { Y = value; } }
     }
 }

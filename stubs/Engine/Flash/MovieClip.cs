@@ -130,5 +130,11 @@ namespace Ixtarex.Engine.UI.Flash.Display
             if (_frameScripts.TryGetValue(CurrentFrame, out var script))
                 script(this);
         }
+
+        /// <summary>A point of the engine's scene read as a point of the Flash stage (the same coordinates).</summary>
+        public static Geom.Point Reinterpret(Geom.Point point)
+        {
+            return point;
+        }
     }
 }

@@ -26,13 +26,17 @@ namespace Ixtarex.Engine.UI.Flash.Display
 
         public event EventHandler Tick;
 
+        /// <summary>The same event as Tick, under the names other callers give it.</summary>
+        public event EventHandler OnTick { add { Tick += value; } remove { Tick -= value; } }
+        public event EventHandler TickEvent { add { Tick += value; } remove { Tick -= value; } }
+
         public void Start()
         {
             if (Enabled)
                 return;
             Enabled = true;
             _last = Ticker.Instance.GetElapsedTime();
-            Ticker.Instance.Tick += OnTick;
+            Ticker.Instance.Tick += Advance;
         }
 
         public void Stop()
@@ -40,7 +44,7 @@ namespace Ixtarex.Engine.UI.Flash.Display
             if (!Enabled)
                 return;
             Enabled = false;
-            Ticker.Instance.Tick -= OnTick;
+            Ticker.Instance.Tick -= Advance;
         }
 
         /// <summary>Starts again with a full interval and count.</summary>
@@ -52,7 +56,7 @@ namespace Ixtarex.Engine.UI.Flash.Display
             Start();
         }
 
-        private void OnTick(object sender, EventArgs e)
+        private void Advance(object sender, EventArgs e)
         {
             long now = Ticker.Instance.GetElapsedTime();
             _due += now - _last;

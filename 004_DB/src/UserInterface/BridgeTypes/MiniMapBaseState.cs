@@ -5,5 +5,7 @@ namespace UserInterface.BridgeTypes
         Ready           = 0,
         AITarget        = 1,
         UserTarget      = 2,
+        Click           = 3,
+        Idle            = 4,
     }
 }

@@ -7,6 +7,7 @@ namespace UserInterface.BridgeTypes
     {
         Pitching  = 0,
         Batting   = 1,
-        None      = 2
+        None      = 2,
+        Attacking = 3
     }
 }

@@ -10,8 +10,6 @@ namespace UserInterface.Core.Config
 		bool? LastEnabledState
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get;
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set;
 		}
 	}

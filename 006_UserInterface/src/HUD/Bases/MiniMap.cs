@@ -2,11 +2,8 @@ using System.Collections.Generic;
 #if MODULE_ENGINE_PRESENT
 using Ixtarex.Engine.UI.Flash;
 using Ixtarex.Engine.UI.Flash.Display;
-using Camera = Ixtarex.Engine.UI.Flash.Display.Camera;
 using DisplayObject = Ixtarex.Engine.UI.Flash.Display.DisplayObject;
-using Matrix = Flash.Geom.Matrix;
 using Debug = Ixtarex.Engine.Debug;
-using Rectangle = Flash.Geom.Rectangle;
 using Game;
 #endif
 
@@ -148,7 +145,7 @@ namespace UserInterface.HUD.Bases
             }
             else
             {
-                Debug.LogError("Invalid player mode");
+                global::Ixtarex.Engine.Debug.LogError("Invalid player mode");
             }
         }
 

@@ -2,7 +2,6 @@ using Game;
 #if MODULE_ENGINE_PRESENT
 using Ixtarex.Engine.UI.Flash;
 using Ixtarex.Engine.UI.Flash.Display;
-using Color = Flash.Display.Color;
 #endif
 using SharedComponents.UserInterface.Control;
 

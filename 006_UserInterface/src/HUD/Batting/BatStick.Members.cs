@@ -14,7 +14,7 @@ namespace UserInterface.HUD.Batting
             controlsPosition = default;
         }
 
-        public void SetSwipe(object up, Action swing, float swipeGap)
+        public void SetSwipe(Events.SwipeDirection direction, Action swing, float swipeGap)
         {
         }
 

@@ -62,7 +62,7 @@ namespace UserInterface.HUD.Batting
 
 		private void ShowDescription(object something)
 		{
-			Debug.Log("### ShowDescription " + m_perkDescription);
+			global::Ixtarex.Engine.Debug.Log("### ShowDescription " + m_perkDescription);
 		}
 
 		private void perkIcon_TouchTap(object sender, Ixtarex.Engine.UI.Flash.Display.TouchEventArgs touchEvent)

@@ -1,7 +1,7 @@
 namespace UserInterface.HUD.Batting
 {
-    public class GestureEventArgs
+    public class GestureEventArgs : System.EventArgs
     {
-        public object SwipeDirection { get; set; }
+        public enum SwipeDirection { Left, Right, Up, Down }
     }
 }

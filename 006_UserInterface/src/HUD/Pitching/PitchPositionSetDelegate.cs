@@ -1,4 +1,4 @@
 namespace UserInterface.HUD.Pitching
 {
-    public delegate void PitchPositionSetDelegate();
+    public delegate void PitchPositionSetDelegate(object sender, Game.Coord coord, bool isUserTriggered);
 }

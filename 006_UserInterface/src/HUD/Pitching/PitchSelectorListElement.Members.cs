@@ -16,9 +16,9 @@ namespace UserInterface.HUD.Pitching
             {
             }
 
-            public object TransformPoint(Point point)
+            public Point TransformPoint(Point point)
             {
-                return default;
+                return point;
             }
         }
     }

@@ -187,4 +187,10 @@ namespace Ixtarex.Aspects
     [AttributeUsage(AttributeTargets.All)] public class AspectClassAttribute : Attribute { }
     [AttributeUsage(AttributeTargets.All)] public class FastValueAttribute : Attribute { }
     [AttributeUsage(AttributeTargets.All)] public class TranslateAttribute : Attribute { }
+
+    /// <summary>A mark the weaver reads on a member that jumps to a frame label.</summary>
+    [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
+    public class GoToAttribute : Attribute
+    {
+    }
 }

@@ -2,7 +2,6 @@
 using Ixtarex.Engine.UI.Flash;
 using Ixtarex.Engine.UI.Flash.Display;
 using SharedComponents;
-using Color = Flash.Display.Color;
 #endif
 
 namespace UserInterface.HUD.Bases.Controls

@@ -1,4 +1,0 @@
-namespace UserInterface.HUD.Pitching
-{
-    public delegate void PitchPositionUpdatedDelegate();
-}
