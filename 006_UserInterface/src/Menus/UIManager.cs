@@ -1,4 +1,4 @@
-using UserInterface.Menus.Career;
+using Ixtarex.Engine.UI.Flash.Display;
 
 namespace UserInterface.Menus
 {
@@ -8,7 +8,7 @@ namespace UserInterface.Menus
         {
         }
 
-        public static UIManager Instance { get; set; }
+        public static UIManager Instance { get; } = new UIManager();
 
         public bool IsTouchDisabled { get; set; }
 
@@ -22,7 +22,7 @@ namespace UserInterface.Menus
             {
             }
 
-            public void SetTooltip(UnlockedItems unlockedItems, object instance_TooltipPosition)
+            public void SetTooltip(MovieClip unlockedItems, object instance_TooltipPosition)
             {
             }
 

@@ -7,9 +7,9 @@ namespace UserInterface.Menus.Shared
 {
     public partial class BackButton : BackAudioButton
     {
-        protected override string State
+        public override string State
         {
-            set
+            protected set
             {
                 // Rollover and selected share the selected frame. Every other state, including
                 // disabled, falls back to the normal frame.

@@ -28,9 +28,9 @@ namespace UserInterface.Menus.Shared
             }
         }
         
-        protected override string State
+        public override string State
         {
-            set
+            protected set
             {
                 // Rollover, selected and disabled states show the highlight, but the Disabled flag
                 // always overrides them and hides it.

@@ -28,8 +28,8 @@ namespace UserInterface.Menus.Shared
             }
         }
 
-        protected override string State {
-            set {
+        public override string State {
+            protected set {
                 switch (value)
                 {
                     // Disabled shares the "on" frame with rollover and selected.

@@ -47,8 +47,8 @@ namespace UserInterface.Menus.Shared
             }
         }
         
-        protected override string State {
-            set {
+        public override string State {
+            protected set {
                 // Disabled shares the "on" frame with rollover and selected, so a disabled tab
                 // still looks active.
                 switch (value)

@@ -30,9 +30,9 @@ namespace UserInterface.Menus.Shared
             }
         }
         
-        protected override string State
+        public override string State
         {
-            set
+            protected set
             {
                 // The highlight shows for rollover, selected or disabled states, but never while
                 // the button is Disabled.

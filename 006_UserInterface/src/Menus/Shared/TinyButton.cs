@@ -4,8 +4,8 @@ namespace UserInterface.Menus.Shared
 {
     public class TinyButton: GenericButton
     {
-        protected override string State {
-            set {
+        public override string State {
+            protected set {
                 // Only the exact string "normal" shows frame 1. Every other state shows frame 2.
                 switch (value) {
                     case "normal": gotoAndStop(1); break;

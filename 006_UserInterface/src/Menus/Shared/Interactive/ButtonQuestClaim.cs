@@ -75,8 +75,8 @@ namespace UserInterface.Menus.Shared.Interactive {
 		/// <summary>
 		/// Sets the overlay before the base state, and the base still receives every value.
 		/// </summary>
-		protected override string State {
-			set {
+		public override string State {
+			protected set {
 				if(selected != null) {
 					selected.Visible = value == ConfigButtonStates.ID_SELECTED;
 				}

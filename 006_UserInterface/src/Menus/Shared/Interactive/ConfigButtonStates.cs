@@ -1,7 +1,8 @@
 namespace UserInterface.Menus.Shared.Interactive
 {
-    public enum ConfigButtonStates
+    /// <summary>State names the claim, goals and training buttons compare their State with.</summary>
+    public static class ConfigButtonStates
     {
-        ID_SELECTED,
+        public const string ID_SELECTED = Ixtarex.Casper.Interaction.Button.StateSelected;
     }
 }

@@ -21,8 +21,8 @@ namespace UserInterface.Menus.Shared.Interactive {
 		/// <summary>
 		/// Empty setter: state changes never reach the base. SetText below is ignored the same way.
 		/// </summary>
-		protected override string State {
-			set {}
+		public override string State {
+			protected set {}
 		}
 		
 		public override void SetText(string text, bool adjust = false){}

@@ -1,25 +1,28 @@
-using Ixtarex.Engine.UI.Flash.Text;
+using Ixtarex.Engine.UI.Flash.Display;
 
 namespace UserInterface.Menus.Shared.Interactive
 {
     partial class GenericButton
     {
-        public Textfield FindChildInMovieClip<T>(string value0)
+        /// <summary>The child at a slash-separated path of child names ("container/tf"), or null.</summary>
+        public T FindChildInMovieClip<T>(string path) where T : DisplayObject
         {
-            return default;
+            DisplayObject child = this;
+            foreach (var name in path.Split('/'))
+                child = (child as DisplayObjectContainer)?.GetChildByName(name);
+            return child as T;
         }
 
-        public GenericButton.CButtonData cButton { get; set; }
-
-        public class CButtonData
+        /// <summary>The state names the buttons' State setters switch on.</summary>
+        public static class cButton
         {
-            public const int STATE_DISABLED = 0;
+            public const string STATE_NORMAL = Ixtarex.Casper.Interaction.Button.StateNormal;
 
-            public const int STATE_ROLLOVER = 1;
+            public const string STATE_DISABLED = Ixtarex.Casper.Interaction.Button.StateDisabled;
 
-            public const int STATE_SELECTED = 2;
+            public const string STATE_ROLLOVER = "rollover";
 
-            public object STATE_NORMAL { get; set; }
+            public const string STATE_SELECTED = Ixtarex.Casper.Interaction.Button.StateSelected;
         }
     }
 }

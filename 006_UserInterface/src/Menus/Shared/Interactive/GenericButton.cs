@@ -40,11 +40,11 @@ namespace UserInterface.Menus.Shared.Interactive
         /// </summary>
         public bool IgnoreForTVOS = false;
 
-        protected override string State
+        public override string State
         { 
             // The text field is looked up again before every state change, so tf follows the
             // current clip tree.
-            set {
+            protected set {
                 validateTextfield();
                 base.State = value;
             }
@@ -145,15 +145,15 @@ namespace UserInterface.Menus.Shared.Interactive
 
         public void Select()
         {
-            Selected();
+            Selected = true;
         }
 
         /// <summary>
-        /// playSound is not passed on. The parameterless Deselect runs either way.
+        /// playSound is not passed on.
         /// </summary>
         public void Deselect(bool playSound = true)
         {
-            Deselect();
+            Selected = false;
         }
 
         public void Hover()

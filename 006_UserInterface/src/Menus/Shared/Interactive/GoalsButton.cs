@@ -25,8 +25,8 @@ namespace UserInterface.Menus.Shared.Interactive {
 		/// The overlay shows only for ConfigButtonStates.ID_SELECTED. The base still receives every
 		/// state.
 		/// </summary>
-		protected override string State {
-			set {
+		public override string State {
+			protected set {
 				if(selected != null) {
 					selected.Visible = (value == ConfigButtonStates.ID_SELECTED);
 				}

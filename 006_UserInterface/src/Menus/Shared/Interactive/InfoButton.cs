@@ -8,9 +8,9 @@ namespace UserInterface.Menus.Shared.Interactive
     /// </summary>
     public partial class InfoButton : TabAudioButton, IFastAccess
     {
-        protected override string State
+        public override string State
         { 
-            set 
+            protected set 
             {
                 base.State = value;
                 

@@ -12,9 +12,9 @@ namespace UserInterface.Menus.Shared.Interactive
     {
         public MovieClip selected;
 
-        protected override string State
+        public override string State
         { 
-            set 
+            protected set 
             {
                 // Other state values leave the selected frame as it is, and the base setter still
                 // runs after.

@@ -1,7 +1,13 @@
+using System.Globalization;
+
 namespace UserInterface.Menus.Shared.Interactive
 {
+    /// <summary>The culture numbers are formatted in.</summary>
     public class LC
     {
-        public static object cur { get; set; }
+        public static CultureInfo cur
+        {
+            get { return CultureInfo.CurrentCulture; }
+        }
     }
 }

@@ -1,7 +1,6 @@
 using Ixtarex.Aspects;
 using SharedComponents.UserInterface.Control;
 using System;
-using Actions = UserInterface.Action;
 using UI = UserInterface;
 using Ixtarex.Engine.UI.Flash.Display;
 
@@ -18,9 +17,9 @@ namespace UserInterface.Menus.Shared.Interactive
         public MovieClip icon;
         public MovieClip selected;
 
-        protected override string State
+        public override string State
         { 
-            set 
+            protected set 
             {
                 // States other than deactivated or activated leave the marker frame unchanged.
                 if (value == DEACTIVATED)

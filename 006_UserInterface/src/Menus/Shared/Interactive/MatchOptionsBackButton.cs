@@ -9,9 +9,9 @@ namespace UserInterface.Menus.Shared.Interactive
     /// </summary>
     public class MatchOptionsBackButton : BackAudioButton, IFastAccess
     {
-        protected override string State
+        public override string State
         { 
-            set 
+            protected set 
             {
                 
                 base.State = value;

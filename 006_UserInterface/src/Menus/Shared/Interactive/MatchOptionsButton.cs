@@ -11,9 +11,9 @@ namespace UserInterface.Menus.Shared.Interactive
     {
         public MovieClip selected;
 
-        protected override string State
+        public override string State
         { 
-            set 
+            protected set 
             {
                 // Any other state value keeps the current frame, and then the base state is
                 // applied.

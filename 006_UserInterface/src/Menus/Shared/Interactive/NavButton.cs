@@ -12,9 +12,9 @@ namespace UserInterface.Menus.Shared.Interactive
     {
         public MovieClip background;
 
-        protected override string State
+        public override string State
         { 
-            set {
+            protected set {
                 base.State = value;
             }
          }

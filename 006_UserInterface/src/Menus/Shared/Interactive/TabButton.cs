@@ -2,9 +2,6 @@ using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Aspects;
 using SharedComponents.UserInterface.Control;
 using UI = UserInterface;
-using Dev = SharedComponents.Development;
-using Lang = SharedComponents.Language;
-using Meta = SharedComponents.Meta;
 using Input = Ixtarex.Engine.Control.Input;
 using Formats = Ixtarex.Engine.Formats;
 using Ixtarex.Engine;
@@ -25,9 +22,9 @@ namespace UserInterface.Menus.Shared.Interactive
 
         }
 
-        protected override string State
+        public override string State
         {
-            set
+            protected set
             {
                 // Deactivated shows selected frame 0 and activated shows frame 1. Other states
                 // leave the frame unchanged.

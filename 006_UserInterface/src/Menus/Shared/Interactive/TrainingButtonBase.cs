@@ -14,8 +14,8 @@ using UserInterface.Menus.Strategy;
 namespace UserInterface.Menus.Shared.Interactive {
 	public class TrainingButtonBase : TabAudioButton {
 		
-		protected override string State {
-			set {
+		public override string State {
+			protected set {
 				//Short circuit to avoid using the binding property on disabled buttons
 				if(value != "disabled" && State == "disabled") {
 					Enabled = true;

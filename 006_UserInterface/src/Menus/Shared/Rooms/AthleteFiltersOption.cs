@@ -14,9 +14,9 @@ namespace UserInterface.Menus.Shared.Rooms
 
         private readonly MovieClip _mainTabButton;
         
-        protected override string State
+        public override string State
         {
-            set
+            protected set
             {
                 switch (value)
                 {

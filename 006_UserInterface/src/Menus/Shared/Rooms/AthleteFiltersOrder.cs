@@ -10,9 +10,9 @@ namespace UserInterface.Menus.Shared.Rooms
         public MovieClip arrowIcon;
         public MovieClip selected;
         
-        protected override string State
+        public override string State
         {
-            set
+            protected set
             {
                 // A request for the enabled availability state is dropped. Every other state
                 // passes to GenericTab.

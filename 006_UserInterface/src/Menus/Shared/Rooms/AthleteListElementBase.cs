@@ -82,8 +82,8 @@ namespace UserInterface.Menus.Shared.Rooms
 		/// Only toggles the two overlays. "normal" or any other value hides both, and base.State is
 		/// not called.
 		/// </summary>
-		protected override string State {
-			set {
+		public override string State {
+			protected set {
 				if(selected != null)
 					selected.Visible = value.Equals("selected");
 				if(border != null)

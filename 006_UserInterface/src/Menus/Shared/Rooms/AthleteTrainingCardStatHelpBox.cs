@@ -30,9 +30,9 @@ namespace UserInterface.Menus.Shared.Rooms {
         /// <summary>
         /// Only the setter is overridden; any getter of State comes from GenericTab.
         /// </summary>
-        protected override string State {
+        public override string State {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set {
+            protected set {
             }
         }
         

@@ -17,9 +17,9 @@ namespace UserInterface.Menus.Shared.Rooms
         /// highlight shows only in the highlighted or pressed child state and is rechecked after
         /// every state change.
         /// </summary>
-        protected override string State
+        public override string State
         {
-            set
+            protected set
             {
                 base.State = value;
                 highlight.IsVisible = m_CurChildState == kChildState_Highlighted || m_CurChildState == kChildState_Pressed;

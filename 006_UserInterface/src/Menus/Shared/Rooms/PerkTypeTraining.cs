@@ -25,9 +25,9 @@ namespace UserInterface.Menus.Shared.Rooms
         /// <summary>
         /// The highlight is rechecked after every state change.
         /// </summary>
-        protected override string State
+        public override string State
         {
-            set 
+            protected set 
             {
                 base.State = value;
                 UpdateSelectionFrameGraphics();

@@ -12,9 +12,9 @@ namespace UserInterface.Menus.Shared.Settings
         /// <summary>
         /// Moves displayArea to the frame named by the state, then lets the base setter run.
         /// </summary>
-        protected override string State
+        public override string State
         {
-            set
+            protected set
             {
                 displayArea.gotoAndStop(value);
                 base.State = value;

@@ -35,9 +35,9 @@ namespace UserInterface.Menus.Shared.Settings
         /// toggle.visible must be set before SetState, which reads it to choose the state text.
         /// When flipped, "active" hides the toggle instead of showing it.
         /// </summary>
-        protected override string State
+        public override string State
         {
-            set
+            protected set
             {
                 frame.gotoAndStop(value);
                 if(!_flipped) 

@@ -11,9 +11,9 @@ namespace UserInterface.Menus.Shared.UserProfile
         public MovieClip selected;
         public MovieClip newMarker;
 
-        protected override string State
+        public override string State
         {
-            set
+            protected set
             {
                 // Only rollover shows the highlight. Selected and disabled both hide it, unlike on
                 // the swap buttons.

@@ -9,8 +9,8 @@ namespace UserInterface.Menus.Shared.UserProfile
         public MovieClip newMarker;
         
 
-        protected override string State {
-            set {
+        public override string State {
+            protected set {
                 // Matches the literal "rollover". Every other state, including selected, hides the
                 // highlight.
                 switch (value) {

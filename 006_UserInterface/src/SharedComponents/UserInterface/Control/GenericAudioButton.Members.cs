@@ -1,14 +1,16 @@
+using static UserInterface.Menus.Shared.Interactive.GenericButton;
+
 namespace SharedComponents.UserInterface.Control
 {
     partial class GenericAudioButton
     {
         public bool Disabled { get; set; }
 
-        public object STATE_DISABLED { get; set; }
+        public const string STATE_DISABLED = cButton.STATE_DISABLED;
 
-        public object STATE_ROLLOVER { get; set; }
+        public const string STATE_ROLLOVER = cButton.STATE_ROLLOVER;
 
-        public object STATE_SELECTED { get; set; }
+        public const string STATE_SELECTED = cButton.STATE_SELECTED;
 
         public object kChildState_Highlighted { get; set; }
 

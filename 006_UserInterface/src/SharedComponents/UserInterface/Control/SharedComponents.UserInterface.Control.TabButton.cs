@@ -43,9 +43,9 @@ namespace SharedComponents.UserInterface.Control
 		/// <summary>
 		/// Only the setter is overridden, so any getter comes from the base class.
 		/// </summary>
-		protected override String State
+		public override String State
 		{
-			set
+			protected set
 			{
 				
 			}
