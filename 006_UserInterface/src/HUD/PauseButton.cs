@@ -14,9 +14,9 @@ namespace UserInterface.HUD
 	{
 		public MovieClip background;
 
-		protected override string State
+		public override string State
 		{
-			set => base.State = value;
+			protected set => base.State = value;
 		}
 
 		/// <summary>

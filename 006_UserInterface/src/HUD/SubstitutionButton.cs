@@ -32,9 +32,9 @@ namespace UserInterface.HUD
 		{
 		}
 
-		protected override string State
+		public override string State
 		{
-			set => base.State = value;
+			protected set => base.State = value;
 		}
 
 		void IFastAccess.SetFastValue(int token, int level, object value) {

@@ -51,6 +51,7 @@ namespace Ixtarex.Engine
         public static readonly LocId POPUP_OVERWRITE_TITLE = new LocId("POPUP_OVERWRITE_TITLE");
         public static readonly LocId SETTINGS_DELETE_CONFIRM = new LocId("SETTINGS_DELETE_CONFIRM");
         public static readonly LocId SETTINGS_DELETE_SLOT = new LocId("SETTINGS_DELETE_SLOT");
+        public static readonly LocId SETTINGS_NOT_AVAILABLE = new LocId("SETTINGS_NOT_AVAILABLE");
         public static readonly LocId SETTINGS_START_GAME = new LocId("SETTINGS_START_GAME");
         public static readonly LocId SETTINGS_START_GAME_CONFIRM = new LocId("SETTINGS_START_GAME_CONFIRM");
         public static readonly LocId UI_CUSTOM_BAT = new LocId("UI_CUSTOM_BAT");

@@ -37,7 +37,7 @@ namespace UserInterface.Menus.FTUE
 
         public void SetController(ControllerInput controllerInput)
         {
-            this.pitchingTutorial.SetController(controllerInput);
+            this.pitchingTutorial.SetController(controllerInput, true);
         }
 
         public void SetLanguage()

@@ -32,9 +32,9 @@ namespace UserInterface.Menus.Main
         /// <summary>
         /// The assigned state is ignored, so state changes play no animation on this button.
         /// </summary>
-        protected override string State
+        public override string State
         {
-            set
+            protected set
             {
             }
         }

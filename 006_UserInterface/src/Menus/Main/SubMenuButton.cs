@@ -57,9 +57,9 @@ namespace UserInterface.Menus.Main
         /// Each state name is played as an animation label, so states must match frame labels in
         /// the clip.
         /// </summary>
-        protected override string State
+        public override string State
         {
-            set
+            protected set
             {
                 PlayAnimation(value);
             }

@@ -43,9 +43,9 @@ namespace UserInterface.Menus.Main
 			}
 		}
 
-		protected override string State
+		public override string State
 		{
-			set
+			protected set
 			{
 				base.State = value;
 			}

@@ -10,6 +10,10 @@ namespace UserInterface.Menus.Options
 	/// </summary>
 	public class AboutList : DisplayList<AboutText>, IFastAccess
 	{
+		public AboutList()
+			: base(Direction.Vertical)
+		{
+		}
 		/// <summary>
 		/// Takes Credit data, not AboutText items.
 		/// </summary>

@@ -27,8 +27,8 @@ namespace UserInterface.Menus.Options {
 			this._icon.HitTestDisable();
 		}
 		
-		protected override string State {
-			set {
+		public override string State {
+			protected set {
 				// The base setter runs first so that this.state holds the new value before the
 				// clip jumps to that label.
 				base.State = value;

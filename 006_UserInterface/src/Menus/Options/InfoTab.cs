@@ -35,9 +35,9 @@ namespace UserInterface.Menus.Options
 		}
 
 		[ReplaceMethod]
-		protected override string State 
+		public override string State 
 		{ 			
-			set
+			protected set
 			{
 				base.State = value;
 

@@ -33,10 +33,10 @@ namespace UserInterface.Menus.Options
         /// <summary>
         /// Write-only override: the state cannot be read back through this class.
         /// </summary>
-        protected override string State
+        public override string State
         {
             [Ixtarex.Aspects.Translate]
-            set
+            protected set
             {
             }
         }

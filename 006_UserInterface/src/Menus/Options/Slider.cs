@@ -7,6 +7,10 @@ namespace UserInterface.Menus.Options
 	/// </summary>
 	public class Slider : ScrollBar, IFastAccess
 	{
+		public Slider()
+			: base(Direction.Horizontal, (Config)null)
+		{
+		}
 		/// <summary>
 		/// Explicit implementation, callable only through an IFastAccess reference.
 		/// </summary>

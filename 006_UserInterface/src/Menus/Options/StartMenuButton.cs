@@ -29,10 +29,10 @@ namespace UserInterface.Menus.Options
         {
         }
 
-        protected override string State
+        public override string State
         {
             [Ixtarex.Aspects.Translate]
-            set
+            protected set
             {
             }
         }

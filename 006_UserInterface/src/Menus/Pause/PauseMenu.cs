@@ -1,4 +1,5 @@
 using UserInterface.Core.Navigation;
+using UserInterface.Menus.Shared.Interactive;
 namespace UserInterface.Menus.Pause
 {
     using Game;

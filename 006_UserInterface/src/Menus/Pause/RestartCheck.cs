@@ -1,4 +1,5 @@
 using UserInterface.Menus.Options;
+using UserInterface.Menus.Shared.Interactive;
 namespace UserInterface.Menus.Pause
 {
     using Game;

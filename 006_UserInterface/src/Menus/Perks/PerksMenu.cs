@@ -407,10 +407,10 @@ namespace UserInterface.Menus.Perks
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private PerkItemButton() { }
 
-		protected override string State
+		public override string State
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			set { }
+			protected set { }
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -469,10 +469,10 @@ namespace UserInterface.Menus.Perks
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public PerkItemActionButton() { }
 
-		protected override string State
+		public override string State
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			set { }
+			protected set { }
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

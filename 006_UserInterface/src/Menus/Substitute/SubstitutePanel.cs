@@ -99,10 +99,10 @@ namespace UserInterface.Menus.Substitute
         {
         }
 
-        protected override string State
+        public override string State
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set
+            protected set
             {
                 base.State = value;
                 // Only "over" lights the selection clip. Every other state resets it to frame "0".

@@ -33,10 +33,10 @@ namespace UserInterface.Menus.TeamStats
 			teamLogo.SetState(frame);
 		}
 
-        protected override string State
+        public override string State
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set
+            protected set
             {
                 base.State = value;
                 //just update the state of the sprite since it has children with it's own states
