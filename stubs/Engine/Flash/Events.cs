@@ -33,6 +33,28 @@ namespace Ixtarex.Engine.UI.Flash.Events
             RemoveListener(type, handler);
         }
 
+        /// <summary>Flash's form with the capture flag; the stand-in has no capture phase, so the flag changes nothing.</summary>
+        public void AddEventListener(string type, EventHandler handler, bool useCapture)
+        {
+            AddEventListener(type, handler);
+        }
+
+        public void RemoveEventListener(string type, EventHandler handler, bool useCapture)
+        {
+            RemoveEventListener(type, handler);
+        }
+
+        /// <summary>A listener that is handed the clip that raised the event.</summary>
+        public void AddEventListener(string type, Action<Display.MovieClip> handler)
+        {
+            AddListener(type, handler, (s, e) => handler(s as Display.MovieClip));
+        }
+
+        public void RemoveEventListener(string type, Action<Display.MovieClip> handler)
+        {
+            RemoveListener(type, handler);
+        }
+
         /// <summary>A touch listener under the event's name (MovieClip.EventType.DOWN, MOVE, UP).</summary>
         public void AddEventListener(string type, Display.TouchEventHandler handler)
         {
