@@ -84,5 +84,36 @@ namespace Tests.UserInterface
             bridge.RemoveSoundMarker(1);
             Assert.False(bridge.SetSoundMarkerPosition(1, size / 2));
         }
+        [Fact]
+        public void TheHudStickSteersThroughTheBridgeFromTheTouchPoint()
+        {
+            var stage = new Stage { World = GameApplication.Instance.World };
+            var bridge = BridgeComponent.GetBridge<GameBridgeComponent>(stage);
+            var root = stage.AddChild(new GameRoot());
+            bridge.ShowMenu(MenuType.PlayerHUD);
+            Frames(30);
+            var hud = Shown<PlayerHUD>(root);
+            var size = stage.GlobalViewportSize;
+            var calls = new System.Collections.Generic.List<string>();
+            bridge.ThumbstickPressed += p => calls.Add("press " + p);
+            bridge.ThumbstickMoved += v => calls.Add("move " + v);
+            bridge.ThumbstickReleased += (moved, p, tip) => calls.Add("release " + moved + " " + p + " " + tip);
+
+            // A free stick: a finger down on the free screen, dragged up-right past the stick's radius, then lifted.
+            var down = size / 2;
+            stage.SendTouch(TouchEventArgs.TouchType.TOUCH_BEGIN, down, 3);
+            stage.SendTouch(TouchEventArgs.TouchType.TOUCH_MOVE, down + new Vector2(0, 34), 3);
+            stage.SendTouch(TouchEventArgs.TouchType.TOUCH_MOVE, down + new Vector2(300, -400), 3);
+            stage.SendTouch(TouchEventArgs.TouchType.TOUCH_END, down + new Vector2(300, -400), 3);
+            Assert.Equal(new[] { "press (0.5, 0.5)", "move (0, -0.5)", "move (0.6, 0.8)",
+                "release True " + ((down + new Vector2(300, -400)) / size) + " True" }, calls);
+
+            // A tap that does not move is a release where the finger was; touches of a button are not the stick's.
+            calls.Clear();
+            stage.SendTouch(TouchEventArgs.TouchType.TOUCH_BEGIN, new Vector2(100, 100), 4);
+            stage.SendTouch(TouchEventArgs.TouchType.TOUCH_END, new Vector2(100, 100), 4);
+            Assert.True(stage.Tap(hud.btnJump));
+            Assert.Equal(new[] { "press " + (new Vector2(100, 100) / size), "release False " + (new Vector2(100, 100) / size) + " True" }, calls);
+        }
     }
 }

@@ -1,21 +1,13 @@
 using Ixtarex.Engine.UI.Flash.Display;
-using System;
 
 namespace UserInterface.HUD.Pitching
 {
     partial class Thumbstick
     {
-        public Thumbstick.StageData _stage { get; set; }
-
-        public class StageData
+        /// <summary>The stage the stick is on (null off stage).</summary>
+        private Stage _stage
         {
-            public void RemoveEventListener(object uP, Action<object, TouchEventArgs> onRelease)
-            {
-            }
-
-            public float mouseX { get; set; }
-
-            public float mouseY { get; set; }
+            get { return Stage; }
         }
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Runtime.CompilerServices;
 using Ixtarex.Aspects;
 using Ixtarex.Casper.Animation;
+using Ixtarex.Engine;
 using Ixtarex.Engine.UI.Controls;
 using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Engine.UI.Flash.Geom;
@@ -43,6 +44,9 @@ namespace UserInterface.HUD.Pitching
         private bool _showTipWhenPressed;
         private bool _alwaysVisible;
         private bool _enabled;
+        private Rectangle _interactionArea;
+        private Vector2 _origin;
+        private Vector2 _value;
 
         public event ThumbstickEventHandler Pressed;
         public event ThumbstickEventHandler Moved;
@@ -92,11 +96,13 @@ namespace UserInterface.HUD.Pitching
             this.SetRotation(thumbTip, 0, 0);
         }
 
+        /// <summary>Where on the stage a touch that no other control takes starts the stick.</summary>
         public Rectangle InteractionArea
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                this._interactionArea = value;
             }
         }
 
@@ -245,8 +251,9 @@ namespace UserInterface.HUD.Pitching
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void AddTouchListeners()
         {
-            // Dragging can start only from a DOWN on the tip.
+            // Dragging starts from a DOWN on the tip, or on the free stage inside the interaction area.
             this.thumbTip.AddEventListener(MovieClip.EventType.DOWN, this.OnDown);
+            this._stage?.AddEventListener(MovieClip.EventType.DOWN, this.OnDown);
             this.AddEventListener(MovieClip.EventType.REMOVED_FROM_STAGE, this.OnRemovedFromStage);
         }
 
@@ -255,6 +262,7 @@ namespace UserInterface.HUD.Pitching
         {
             this.thumbTip.RemoveEventListener(MovieClip.EventType.DOWN, this.OnDown);
             this.RemoveEventListener(MovieClip.EventType.DOWN, this.OnDown);
+            this._stage?.RemoveEventListener(MovieClip.EventType.DOWN, this.OnDown);
             this.RemoveEventListener(MovieClip.EventType.REMOVED_FROM_STAGE, this.OnRemovedFromStage);
 
             // MOVE is detached only while a touch is active. The id is cleared so a new touch can
@@ -274,24 +282,46 @@ namespace UserInterface.HUD.Pitching
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnDown(object sender, TouchEventArgs e)
         {
-            // The first finger down wins. Others are ignored until it is released.
+            // The first finger down wins. Others are ignored until it is released. On the stage, only
+            // a touch inside the interaction area that hit no other control counts.
+            if (sender == this._stage && (e.Target != this._stage || !this._interactionArea.ContainsPoint(e.StagePos)))
+                return;
             if (this._touchId == -1)
             {
                 this._touchId = e.touchInfo.Id;
+                // A fixed stick measures from its centre, a free one from where the finger went down.
+                this._origin = this.Fixed ? this.LocalToGlobal(Vector2.Zero) : e.StagePos;
+                this._value = Vector2.Zero;
+                this._moved = false;
+                this._pressed = true;
+                this._tipShown = this._showTipWhenPressed;
                 // UP and MOVE listen on the parent, so dragging continues after the finger leaves
                 // the tip.
                 this.thumbTip.Parent.AddEventListener(MovieClip.EventType.UP, this.OnRelease);
                 this.thumbTip.Parent.AddEventListener(MovieClip.EventType.MOVE, this.OnMove);
+                if (sender == this._stage)
+                {
+                    // A touch of the free stage moves and lifts there, outside the tip's parent.
+                    this._stage.AddEventListener(MovieClip.EventType.UP, this.OnRelease);
+                    this._stage.AddEventListener(MovieClip.EventType.MOVE, this.OnMove);
+                }
+                this.Pressed?.Invoke(this._value, e.StagePos, false, this._tipShown);
             }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnMove(object sender, TouchEventArgs e)
         {
-            // The angle comes from the stage's mouse position, not from the touch event's own
-            // coordinates.
+            // The angle and the value come from the touch's stage point, measured from the origin; the
+            // value is up-positive and at most 1 long (the stick's radius).
             if (this._touchId == e.touchInfo.Id)
-                this.SetRotation(this.thumbTip, this._stage.mouseX, this._stage.mouseY);
+            {
+                Vector2 offset = e.StagePos - this._origin;
+                this._moved |= offset.Length > this.__movement_threshold;
+                this._value = new Vector2(offset.X, -offset.Y) / System.Math.Max(offset.Length, this._radius);
+                this.SetRotation(this.thumbTip, offset.X, offset.Y);
+                this.Moved?.Invoke(this._value, e.StagePos, this._moved, this._tipShown);
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -320,11 +350,15 @@ namespace UserInterface.HUD.Pitching
         {
             // A null event forces a release. When AutoReset is set, the stick then returns to 0
             // degrees.
-            if (e == null || this._touchId == e.touchInfo.Id)
+            if (this._touchId != -1 && (e == null || this._touchId == e.touchInfo.Id))
             {
                 this._touchId = -1;
+                this._pressed = false;
                 this.thumbTip.Parent.RemoveEventListener(MovieClip.EventType.UP, this.OnRelease);
                 this.thumbTip.Parent.RemoveEventListener(MovieClip.EventType.MOVE, this.OnMove);
+                this._stage?.RemoveEventListener(MovieClip.EventType.UP, this.OnRelease);
+                this._stage?.RemoveEventListener(MovieClip.EventType.MOVE, this.OnMove);
+                this.Released?.Invoke(this._value, e?.StagePos ?? this._origin, this._moved, this._tipShown);
 
                 if (this._slideBackEnabled)
                 {
