@@ -1,9 +1,6 @@
 using Ixtarex.Engine;
 using Ixtarex.Engine.UI.Flash.Display;
 using UserInterface;
-using UserInterface.Construction;
-using UserInterface.Construction.Generators;
-using UserInterface.Construction.ViewModels;
 using UserInterface.Menus.Shared.Interactive;
 
 /// <summary>

@@ -54,7 +54,7 @@ namespace UserInterface
 		{
 			// A new SwipeToPartyLoader is added under the "SwipeToParties" key each time menus are
 			// registered, and callers must use this exact key.
-			Casper.Menu.RegisterMenu("SwipeToParties", new SwipeToPartyLoader());
+			Casper.Navigation.Menu.RegisterMenu("SwipeToParties", new SwipeToPartyLoader());
 		}
 		
 		protected override void CreateControls()

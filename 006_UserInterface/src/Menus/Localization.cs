@@ -12,9 +12,10 @@ namespace UserInterface.Menus
             return default;
         }
 
+        /// <summary>The text of a LocId.</summary>
         public string GetText(object gOALS_POINTS)
         {
-            return default;
+            return (gOALS_POINTS as Ixtarex.Engine.LocId)?.GetLocalizedString().Text;
         }
 
         public static string OPTIONS_havesummer_page()
@@ -92,7 +93,7 @@ namespace UserInterface.Menus
             return default;
         }
 
-        public static Localization Instance { get; set; }
+        public static Localization Instance { get; } = new Localization();
 
         public static Localization.UtilsType Utils { get; set; }
 

@@ -59,6 +59,19 @@ namespace Ixtarex.Casper.Text
             Resize();
         }
 
+        /// <summary>A box around the field, showing text (a null second argument is still a format).</summary>
+        [System.Runtime.CompilerServices.OverloadResolutionPriority(-1)]
+        public TextBox(Textfield textfield, string text) : this(textfield)
+        {
+            Text = text;
+        }
+
+        /// <summary>Shows the text of the id.</summary>
+        public LocId LocId
+        {
+            set { Text = value.GetLocalizedString().Text; }
+        }
+
         public TextBox(Format format = null)
         {
             MouseChildren = false;

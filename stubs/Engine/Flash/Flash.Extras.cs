@@ -58,6 +58,9 @@ namespace Ixtarex.Engine.UI.Flash.Text
     {
         /// <summary>The text alone, without markup.</summary>
         public string soloText { get { return Text; } set { Text = value; } }
+
+        /// <summary>Whether the field sizes itself to its text (kept; nothing is measured).</summary>
+        public bool autoSize { get; set; }
     }
 }
 
