@@ -27,10 +27,10 @@ namespace Ixtarex.Engine
 		/// <summary>The events raised, oldest first.</summary>
 		public List<string> RaisedEvents { get; } = new List<string>();
 
-		public int GetAnimationStateMachineCount() { return StateMachines.Count; }
-		public string GetAnimationStateMachineName(int index) { return StateMachines[index]; }
-		public int GetAnimationPackageCount() { return Packages.Count; }
-		public string GetAnimationPackageName(int index) { return Packages[index]; }
+		public uint GetAnimationStateMachineCount() { return (uint)StateMachines.Count; }
+		public string GetAnimationStateMachineName(uint index) { return StateMachines[(int)index]; }
+		public uint GetAnimationPackageCount() { return (uint)Packages.Count; }
+		public string GetAnimationPackageName(uint index) { return Packages[(int)index]; }
 
 		/// <summary>The index of the named variable.</summary>
 		public int GetVariableIndex(string name)

@@ -30,6 +30,8 @@ namespace Tests.SharedComponents
 
         public DiagnosticsTests()
         {
+            // The game's client (started by an earlier test's start path) hides the debug tools until its server allows them.
+            DebugComponent.EnabledOnStart = true;
             MainLoop.Start(MainLoop.ModeType.UI, new string[0], false);
             world = GameApplication.Instance.World;
             swf = world.Root.AddGameObject("UI").AddComponent<SWFComponent>();

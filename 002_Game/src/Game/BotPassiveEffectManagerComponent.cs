@@ -104,9 +104,9 @@ namespace Game
 			// bot added.
 			for (uint i = 0; i < db.m_botPassiveEffects.Count; i++)
 			{
-				Effect.ID effectID = default;
-				db.ToID(i, ref effectID);
-				yield return effectID;
+				BotPassiveEffect.ID passiveEffectID = default;
+				db.ToID(i, ref passiveEffectID);
+				yield return db.Get(passiveEffectID).m_effect;
 			}
 		}
 	}

@@ -7,6 +7,8 @@ namespace Game
 {
 	public partial struct CubicBezier3
 	{
+		public Vector3 P0, P1, P2, P3;
+
 		/// <summary>
 		/// P0 and P3 are the endpoints; P1 and P2 are control points.
 		/// </summary>

@@ -47,15 +47,15 @@ namespace Game.Components.Utils
 
         private bool ProcessInput(InputEvent i_event)
         {
-            switch (i_event.type)
+            switch (i_event.eventType)
             {
-                case InputEventType.PressStart:
+                case InputEventType.Touchpad_Began:
                     {
                         var e = (TouchPadEvent)i_event;
                         m_lastPos = e.GetNormalizedPoint();
                         return true;
                     }
-                case InputEventType.PressMove:
+                case InputEventType.Touchpad_Moved:
                     {
                         var e = (TouchPadEvent)i_event;
                         Vector2 pos = e.GetNormalizedPoint();
