@@ -32,14 +32,15 @@ namespace Ixtarex.Engine
         public ConnectionException(string message, Exception inner) : base(message, inner) { }
     }
 
-    /// <summary>A server world has one too, as it loads the same levels, but disabled: it connects nothing.</summary>
+    /// <summary>The server world made for a client world has one too, as it loads the same levels, but disabled: it
+    /// connects nothing.</summary>
     public class ClientComponent : Component
     {
         public enum ClientMode { Default, Connected, Host, TransitionalHost, Automatch, Bot }
 
         public ClientComponent()
         {
-            if (World?.IsServer() == true)
+            if (World?.IsServer() == true && World.Peer != null)
                 Enabled = false;
         }
 
