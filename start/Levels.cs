@@ -33,6 +33,10 @@ namespace Start
             }),
             ("Levels/World/World.level", new[]
             {
+                "Level Components: Game.GameplaySessionComponent, Game.PlayerManagerComponent, TORBELIX.sim.ClientUIManager,"
+                    + " Game.Components.Online.NetworkConnectionTracker, TORBELIX.sim.LineOfSightManagerComponent, Ixtarex.Engine.PhysX.CharacterControllerManagerComponent",
+                "Start Area: TORBELIX.sim.StartArea",
+                "Start Area/Map:",
                 "Game Menu: Ixtarex.Engine.SWFComponent(RootType=UserInterface.GameRoot)",
             }),
         };

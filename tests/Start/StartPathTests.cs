@@ -89,6 +89,12 @@ namespace Tests.Start
             // The character is named on the server's profile, and the first battle (FTUE) is next.
             RunUntil(() => world.CurrentLevelPath == "Levels/World/World.level");
             Assert.Equal("Ana", profile.PlayerName);
+
+            // On the World level the server's session leaves joining for the spawn choice; the client's follows it.
+            var session = world.Root.AllComponents.OfType<global::Game.GameplaySessionComponent>().Single();
+            RunUntil(() => session.GamePhase == global::Game.GameplaySessionComponent.GameSessionPhase.ChoosingSpawn);
+            Assert.Single(world.Root.AllComponents.OfType<TORBELIX.sim.ClientUIManager>());
+            Assert.Empty(world.Peer.Root.AllComponents.OfType<TORBELIX.sim.ClientUIManager>());
         }
     }
 }
