@@ -35,6 +35,7 @@ namespace Start
             {
                 "Level Components: Game.GameplaySessionComponent, Game.PlayerManagerComponent, TORBELIX.sim.ClientUIManager,"
                     + " Game.Components.Online.NetworkConnectionTracker, TORBELIX.sim.LineOfSightManagerComponent, Ixtarex.Engine.PhysX.CharacterControllerManagerComponent",
+                "Scene Components: SynchronizationNotificationComponent",
                 "Start Area: TORBELIX.sim.StartArea",
                 "Start Area/Map:",
                 "Game Menu: Ixtarex.Engine.SWFComponent(RootType=UserInterface.GameRoot)",
