@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Game;
@@ -5,6 +6,8 @@ using Ixtarex.Engine;
 using Tests.Online;
 using Xunit;
 using HomeMenu = UserInterface.Menus.Home.HomeMenu;
+using UserInterface;
+using UserInterface.BridgeTypes;
 
 namespace Tests.Game
 {
@@ -83,6 +86,49 @@ namespace Tests.Game
             Assert.Equal(0, profile.Version);
             Assert.True(profile.AutoSave);
             Assert.True(HomeMenu.ShowForumButton);
+        }
+
+        [Fact]
+        public async Task ALostConnectionIsShownAsAnErrorWhoseConfirmationRestartsTheGameFromLevelZeroAndConnectsAgain()
+        {
+            const string level = "Levels/Test/Connection.level";
+            GameApplication.LevelPaths.Insert(0, level);
+            GameApplication.LevelBuilders[level] = w => { };
+            try
+            {
+                await StartHost();
+                World.GlobalComponents.AddComponent<TORBELIX.ErrorNotificationComponent>();
+                var bridge = World.LevelComponents.AddComponent<SharedBridgeComponent>();
+                var popups = new List<NotificationPopupData>();
+                bridge.ShowPopupRequested += (type, data) => popups.Add((NotificationPopupData)data);
+                await ConnectedProfile();
+                int connections = 0;
+                Client.Connected += (s, e) => connections++;
+
+                // The server drops the player: the client tells of it once, as a popup.
+                World.GetServer().Connections.Single().Close();
+                World.Update(1.0 / 60);
+                World.Update(1.0 / 60);
+                var popup = Assert.Single(popups);
+                Assert.Equal(global::Strings.Global.ErrorTitle, popup.title);
+
+                // Confirmed, the game restarts: level 0 loads and the client connects again.
+                World.LevelComponents.GetComponent<SharedBridgeComponent>().ConfirmNotificationPopup("Error", popup);
+                for (int i = 0; i < 300 && connections == 0; i++)
+                {
+                    World.Update(1.0 / 60);
+                    await Task.Delay(10);
+                }
+                Assert.Equal(level, World.CurrentLevelPath);
+                Assert.Equal(1, connections);
+                Assert.Single(World.GetServer().Connections);
+                Assert.Single(popups);
+            }
+            finally
+            {
+                GameApplication.LevelPaths.Remove(level);
+                GameApplication.LevelBuilders.Remove(level);
+            }
         }
     }
 }
