@@ -89,6 +89,33 @@ namespace Tests.Game
         }
 
         [Fact]
+        public async Task TheSinglePlayerChoicePausesTheTransactionServerAndLoadsTheWorldLevel()
+        {
+            const string level = "Levels/World/World.level";
+            GameApplication.LevelBuilders[level] = w => { };
+            try
+            {
+                await StartHost();
+                await ConnectedProfile();
+                World.LevelComponents.AddComponent<OnlineSetupComponent>();
+                World.Update(1.0 / 60);
+
+                World.LevelComponents.GetComponent<MainBridgeComponent>().StartGame(PlayMode.SinglePlayer);
+                for (int i = 0; i < 100 && World.CurrentLevelPath != level; i++)
+                {
+                    World.Update(1.0 / 60);
+                    await Task.Delay(10);
+                }
+                Assert.Equal(level, World.CurrentLevelPath);
+                Assert.Equal(World.GetServer().Connections, World.GetServer().Paused);
+            }
+            finally
+            {
+                GameApplication.LevelBuilders.Remove(level);
+            }
+        }
+
+        [Fact]
         public async Task ALostConnectionIsShownAsAnErrorWhoseConfirmationRestartsTheGameFromLevelZeroAndConnectsAgain()
         {
             const string level = "Levels/Test/Connection.level";
