@@ -1,5 +1,8 @@
+using System.Linq;
 using System.Threading.Tasks;
 using Game;
+using Ixtarex.Engine;
+using Newtonsoft.Json.Linq;
 using Xunit;
 
 namespace Tests.Game
@@ -24,6 +27,33 @@ namespace Tests.Game
             Assert.Equal(5, profile.GetCurrency("coin"));
             Assert.Equal(2, profile.Gear["Pistol"].Level);
             Assert.Equal(duplicates - 2, profile.Gear["Pistol"].Quantity);
+        }
+
+        [Fact]
+        public async Task ACrmGiftComesToTheInboxAndPaysOnceWhenClaimed()
+        {
+            Server.CrmConfig = JObject.Parse(@"{ ""base"": { ""pointcuts"": [ { ""location"": ""level_up"", ""actions"": [
+                { ""id"": ""gift"", ""type"": ""give_object"", ""item"": ""ResetSoftCurrency"", ""quantity"": 250, ""conditions"": [] } ] } ] } }");
+            await StartHost();
+            var profile = await ConnectedProfile();
+            var inbox = World.GlobalComponents.AddComponent<InboxComponent>();
+            var crms = World.GlobalComponents.AddComponent<CrmManager>();
+            crms.UserComponentTypes[0] = typeof(GameCRMComponent);
+            World.Update(1.0 / 60);
+            var crm = crms.AddCrm(Auth.Session).GetComponent<GameCRMComponent>();
+            await crm.RefreshCrmConfig(Ct);
+
+            crm.LevelUp(2);
+            World.Update(1.0 / 60);
+            var gift = Assert.Single(profile.InboxMessages);
+            Assert.True(gift.IsClaimable);
+
+            var source = new RemoteSource { FedId = Auth.FedId };
+            var claimed = await inbox.ClaimRewardsForMessageRequest(gift.Id, Ct, source);
+            Assert.Equal(RequestResultEnum.c_noError, claimed.Result);
+            Assert.Equal(250, profile.GetCurrency(CurrencyType.SoftCurrency));
+            Assert.Empty(profile.InboxMessages);
+            Assert.Equal(RequestResultEnum.c_error, (await inbox.ClaimRewardsForMessageRequest(gift.Id, Ct, source)).Result);
         }
     }
 }
