@@ -1,13 +1,15 @@
 namespace DBGame
 {
+    /// <summary>The HUD's three indicator categories (each an index of the receivers' and the manager's arrays:
+    /// footsteps, gunfire, ability), and the events that fall in them.</summary>
     public enum HudIndicatorTypes
     {
-        Steps,
-        PlayerMovement,
-        MovementType,
-        MovementWeaponType,
-        FireWeaponType,
-        WeaponHit,
-        Chest,
+        MovementType = 0,
+        MovementWeaponType = 1,
+        FireWeaponType = 2,
+        Steps = MovementType,
+        PlayerMovement = MovementType,
+        WeaponHit = MovementWeaponType,
+        Chest = FireWeaponType,
     }
 }

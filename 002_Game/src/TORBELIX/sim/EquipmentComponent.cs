@@ -215,9 +215,10 @@ namespace TORBELIX.sim
         // -------------------------------------------------------------
         // Methods
         // -------------------------------------------------------------
-        public override void OnStart()
+        // Set up at creation: the Player that adds this component sets its weapon, consumable and charges at once.
+        protected override void OnCreate()
         {
-            base.OnStart();
+            base.OnCreate();
 
             // The tracker must be fetched before the AbilityInfo objects below, which read its
             // predicted server time.

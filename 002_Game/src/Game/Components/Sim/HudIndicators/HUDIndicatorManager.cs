@@ -550,8 +550,8 @@ namespace Game.Components.Sim.HudIndicators
             //for all clients, send their indicators that are within range
             PlayerRecordComponent playerRecord = m_gameplaySessionComponent.LocalPlayerRecord;
 
-            // Only the local player is sent to, and only while active and connected.
-            if (playerRecord.Active && playerRecord.IsConnected)
+            // Only the local player is sent to, and only while active and connected (a server has none).
+            if (playerRecord != null && playerRecord.Active && playerRecord.IsConnected)
             {
                 var rec = playerRecord.Player?.GameObject.GetComponent<IndicatorEventReceiver>();
                 if (rec != null)

@@ -1,0 +1,46 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Ixtarex.Engine;
+
+namespace Tests.Arena
+{
+    /// <summary>The battle level's components (what the World level's file would hold) in a server world, and
+    /// the template of a player's mesh. Players are added as the server adds them: an object with a Player.</summary>
+    public static class ArenaLevel
+    {
+        public const string Path = "Levels/Test/Arena.level";
+
+        public static readonly string[] Lines =
+        {
+            "Scene Components: SynchronizationNotificationComponent",
+            "Global Components: Game.DatabaseGameComponent, Game.PlayerManagerComponent, Game.GameplaySessionComponent,"
+                + " Game.Components.Online.NetworkConnectionTracker, Game.Components.Sim.HudIndicators.HUDIndicatorManager,"
+                + " Ixtarex.Engine.PhysX.PhysicsComponent, Ixtarex.Engine.PhysX.CharacterControllerManagerComponent, TORBELIX.sim.LineOfSightManagerComponent",
+        };
+
+        public static World Load(params string[] more)
+        {
+            Native.Register();
+            GameApplication.TemplateBuilders["Templates/DummyPlayer.tx"] = o => o.AddComponent<global::Game.Components.CharacterMeshComponent>();
+            GameApplication.LevelBuilders[Path] = w => LevelFile.Create(w, Lines.Concat(more));
+            var world = new World(null, true, true);
+            world.LoadLevel(LevelArguments.FromFile(Path));
+            var ground = world.LevelComponents.AddGameObject(null, "Ground");
+            ground.WorldPosition = new Vector3(0, -0.5f, 0);
+            ground.AddComponent<Ixtarex.Engine.PhysX.BoxColliderComponent>().Size = new Vector3(200, 1, 200);
+            world.Update(0.05);
+            return world;
+        }
+
+        /// <summary>A player named id at position, with the record that the session keeps it by.</summary>
+        public static TORBELIX.sim.Player AddPlayer(World world, string id, Vector3 position)
+        {
+            var go = world.Root.AddGameObject(null, id);
+            go.WorldPosition = position;
+            var player = go.AddComponent<TORBELIX.sim.Player>();
+            world.Root.AddGameObject(null, "Record " + id).AddComponent<global::Game.PlayerRecordComponent>().SyncedObject = go;
+            return player;
+        }
+    }
+}

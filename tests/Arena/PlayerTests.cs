@@ -1,0 +1,54 @@
+using System;
+using System.Collections.Generic;
+using Game;
+using Ixtarex.Engine;
+using TORBELIX.sim;
+using Xunit;
+
+namespace Tests.Arena
+{
+    /// <summary>Players and combat on the server (issue 12, job 2).</summary>
+    public class PlayerTests : IDisposable
+    {
+        private readonly World world = ArenaLevel.Load();
+
+        public void Dispose()
+        {
+            world.Dispose();
+        }
+
+        private RadialDamageComponent Blast(Vector3 at, string by, float max)
+        {
+            var go = world.Root.AddGameObject(null, "Blast");
+            go.WorldPosition = at;
+            var blast = go.AddComponent<RadialDamageComponent>();
+            blast.CreatedByID = by;
+            blast.MaxDamage = max;
+            return blast;
+        }
+
+        [Fact]
+        public void BlastHurtsThoseInItsRadiusByDistanceAndALethalOneKillsWithItsInstigator()
+        {
+            var a = ArenaLevel.AddPlayer(world, "A", new Vector3(-10, 0, 0));
+            var b = ArenaLevel.AddPlayer(world, "B", new Vector3(4, 0, 0));
+            var deaths = new List<(Player, IControllable)>();
+            b.Died += (p, source) => deaths.Add((p, source?.Instigator));
+            world.Update(0.05);
+
+            // Radius 5, 20 at the centre to 10 at the edge: B stands 2.5 away and takes 15; A is out of reach.
+            Blast(new Vector3(1.5f, 0, 0), "A", 20f);
+            for (int i = 0; i < 4; i++)
+                world.Update(0.05);
+            Assert.Equal(85f, b.Health, 3);
+            Assert.Equal(100f, a.Health);
+            Assert.Empty(deaths);
+
+            Blast(b.WorldPosition, "A", 500f);
+            for (int i = 0; i < 4; i++)
+                world.Update(0.05);
+            Assert.False(b.IsAlive);
+            Assert.Equal(new[] { (b, (IControllable)a) }, deaths);
+        }
+    }
+}
