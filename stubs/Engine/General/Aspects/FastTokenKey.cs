@@ -21,6 +21,11 @@ namespace Ixtarex.Aspects
 
         public FastTokenKey(string name, int kind, int argumentCount, string[] signatures) : this(name, null, kind, argumentCount, signatures) { }
 
+        /// <summary>A method's key by its return type and argument types.</summary>
+        [System.Runtime.CompilerServices.OverloadResolutionPriority(-1)]
+        public FastTokenKey(string name, Type returnType, params Type[] argumentTypes)
+            : this(name, null, kMethod, argumentTypes.Length, new[] { returnType }.Concat(argumentTypes).Select(t => t.FullName).ToArray()) { }
+
         /// <summary>A key by the token and level it stands for, where there is no name.</summary>
         public FastTokenKey(int token, int level) : this(null, null, token, level, null) { }
 
