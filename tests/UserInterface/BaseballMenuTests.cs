@@ -6,7 +6,10 @@ using UserInterface;
 using UserInterface.Core;
 using UserInterface.Core.Config;
 using UserInterface.Core.Navigation;
+using MenuManager = UserInterface.Menus.MenuManager;
 using UserInterface.Menus.Customization.CareerCustomization;
+using UserInterface.Menus.HomeRun;
+using UserInterface.Utilities;
 using Xunit;
 
 namespace Tests.UserInterface
@@ -67,6 +70,38 @@ namespace Tests.UserInterface
             Assert.Equal(typeof(CustomizationButtons), GameState.Current.Destination);
             Assert.Equal(2, GameState.Current.Parameters.GetParameter<int>("Section"));
             Assert.Null(GameState.Current.Previous);
+        }
+
+        [Fact]
+        public void TheHomeRunPreloadOpensThroughTheBaseballMenuManagerAndGoesBack()
+        {
+            NewStage(out Sprite layer);
+            var stack = new MenuStack();
+            stack.RegisterMenuType(typeof(CustomizationButtons), layer);
+            FlashEngine.Instance.GetFile("Menu/Swf/HRPreloadMenu.swf");
+            stack.RegisterMenuType(typeof(HRPreloadMenu), layer);
+            GameState.Stack = stack;
+            GameState.Reset();
+            TweenAnimations.TweenTime = 50;
+            TweenAnimations.TweenHideTime = 50;
+            Texts["loc_button_back"] = "Back";
+            GameState.LoadMenu<CustomizationButtons>(null);
+            Frames(6);
+            var first = stack.Top;
+
+            MenuManager.ChangeMenuTo(GameMenu.HRPreload);
+            Frames(12);
+            var preload = Assert.IsType<HRPreloadMenu>(stack.Top);
+            Assert.False(stack.Busy);
+            Assert.Equal(typeof(HRPreloadMenu), GameState.Current.Destination);
+            var back = (MovieClip)preload.GetChildByName("btn_back");
+            var label = (Ixtarex.Engine.UI.Flash.Text.Textfield)((MovieClip)back.GetChildByName("container")).GetChildByName("tf");
+            Assert.Equal("Back", label.Text);
+
+            MenuManager.BackMenu();
+            Frames(12);
+            Assert.Same(first, stack.Top);
+            Assert.Equal(1, stack.Count);
         }
     }
 }

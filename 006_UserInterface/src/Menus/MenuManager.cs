@@ -5,12 +5,16 @@ namespace UserInterface.Menus
 {
     public class MenuManager
     {
+        /// <summary>The baseball screens' name for GameState's navigation: back to the menu this one was reached from.</summary>
         public static void BackMenu()
         {
+            GameState.LoadPreviousMenu(null);
         }
 
-        public static void ChangeMenuTo(object hRNavigationMenu)
+        /// <summary>Opens the menu a GameMenu value names (the menu's type) through GameState.</summary>
+        public static void ChangeMenuTo(object menu)
         {
+            GameState.LoadMenu((Type)menu, null);
         }
 
         public static bool ContainsMenu(Type value0)
@@ -46,7 +50,7 @@ namespace UserInterface.Menus
         {
         }
 
-        public void LoadMenuWithParameter(HelpMenu helpMenu, object previousMenu, object value2, int value3)
+        public void LoadMenuWithParameter(Ixtarex.Casper.Navigation.Menu menu, object previousMenu, object value2, int value3)
         {
         }
 

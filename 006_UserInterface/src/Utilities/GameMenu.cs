@@ -16,7 +16,7 @@ namespace UserInterface.Utilities
 
         public static object HRNavigationMenu { get; set; }
 
-        public static object HRPreload { get; set; }
+        public static object HRPreload { get; set; } = typeof(Menus.HomeRun.HRPreloadMenu);
 
         public static object HRTeamSelectMenu { get; set; }
 

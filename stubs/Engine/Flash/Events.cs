@@ -55,6 +55,11 @@ namespace Ixtarex.Engine.UI.Flash.Events
             RemoveListener(type, handler);
         }
 
+        public void AddEventListener(string type, Action<Display.MovieClip> handler, bool useCapture)
+        {
+            AddEventListener(type, handler);
+        }
+
         /// <summary>A touch listener under the event's name (MovieClip.EventType.DOWN, MOVE, UP).</summary>
         public void AddEventListener(string type, Display.TouchEventHandler handler)
         {

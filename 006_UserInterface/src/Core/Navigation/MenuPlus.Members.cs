@@ -18,6 +18,28 @@ namespace UserInterface.Core.Navigation
 
         public object MenuId { get; }
 
+        /// <summary>The menu's child of that name (a clip of its SWF), as the type the menu keeps it under.</summary>
+        public T GetAndSetupDisplayObject<T>(string name) where T : Ixtarex.Engine.UI.Flash.Display.DisplayObject
+        {
+            return (T)GetChildByName(name);
+        }
+
+        /// <summary>The text of a localization key (a key without a text gives back the key).</summary>
+        public string GetLocalizedText(string key)
+        {
+            return LocId.FromString(key).GetLocalizedString().Text;
+        }
+
+        public float GetStageWidth()
+        {
+            return Ixtarex.Engine.UI.Flash.Display.Stage.StageWidth;
+        }
+
+        public float GetStageHeight()
+        {
+            return Ixtarex.Engine.UI.Flash.Display.Stage.StageHeight;
+        }
+
         /// <summary>Attaches the handler to the event field, once: a handler already there is not added again.</summary>
         public void AddEventListenerOnce<T>(ref T evt, T handler) where T : Delegate
         {

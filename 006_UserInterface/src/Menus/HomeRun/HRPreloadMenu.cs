@@ -46,7 +46,7 @@ namespace UserInterface.Menus.HomeRun
         {
             // Sets the background width from the stage aspect ratio times the background's own
             // height. For example, a 1920x1080 stage and a height of 1080 give a width of 1920.
-            this._background.width = (double)this.GetStageWidth() / (double)this.GetStageHeight() * (double)this._background.height;
+            this._background.width = (float)((double)this.GetStageWidth() / (double)this.GetStageHeight() * (double)this._background.height);
         }
 
         protected internal override void Show(Type previousMenu = null)

@@ -21,25 +21,13 @@ namespace UserInterface.Menus.HomeRun
             return default;
         }
 
-        public MovieClip GetAndSetupDisplayObject<T>(string value0)
-        {
-            return default;
-        }
 
-        public string GetLocalizedText(string value0)
-        {
-            return default;
-        }
 
         public T GetMenu<T>()
         {
             return default;
         }
 
-        public object GetStageWidth()
-        {
-            return default;
-        }
 
         public TeamButtonTab GetTeamButton(int index)
         {
