@@ -5,6 +5,7 @@
 // standard input. A line "tap NAME" taps the visible display object of that instance name, as a
 // finger would; "type TEXT" types into the text field that has the focus, as the keyboard would.
 using System;
+using System.IO;
 using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.Linq;
@@ -86,14 +87,17 @@ namespace Start
 
             activity.Finish();
             federation.DisposeAsync().AsTask().GetAwaiter().GetResult();
+            Directory.Delete(GlfStream.SaveRoot, true);
             return 0;
         }
 
         /// <summary>What the device does to start the program: the natives and the levels given to the
         /// engine, the launcher created with args as its "phantomArgs" extra and its OnCreate called; the
-        /// application then knows the game's client id, as the build would tell it.</summary>
+        /// application then knows the game's client id, as the build would tell it. The device is a new install:
+        /// its saves start empty, as the federation stand-in's profiles do.</summary>
         public static XamarinMainActivity Launch(string[] args, string federation)
         {
+            GlfStream.SaveRoot = Directory.CreateTempSubdirectory("ixtarex-save-").FullName;
             Ixtarex.NativeStubs.NativeStubs.Register(typeof(XamarinMainActivity).Assembly);
             Levels.Register(federation);
             var activity = new XamarinMainActivity();

@@ -54,7 +54,8 @@ namespace Ixtarex.Engine
         {
             foreach (var child in (o as DisplayObjectContainer)?.Children.ToList() ?? new List<DisplayObject>())
             {
-                if (!child.Visible)
+                // Hidden, or faded out all the way: not drawn.
+                if (!child.Visible || child.Alpha <= 0)
                     continue;
                 var name = string.IsNullOrEmpty(child.Name) ? path : (path.Length > 0 ? path + "." : "") + child.Name;
                 if (child is Ixtarex.Casper.Navigation.Menu menu)
@@ -92,7 +93,7 @@ namespace Ixtarex.Engine
 
         private static DisplayObject Find(DisplayObject o, string name)
         {
-            if (!o.Visible)
+            if (!o.Visible || o.Alpha <= 0)
                 return null;
             DisplayObject found = o.Name == name && !(o is Stage) ? o : null;
             foreach (var child in (o as DisplayObjectContainer)?.Children.ToList() ?? new List<DisplayObject>())

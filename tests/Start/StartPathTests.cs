@@ -31,6 +31,7 @@ namespace Tests.Start
             GameApplication.LevelPaths.Clear();
             GameApplication.LevelBuilders.Clear();
             federation.DisposeAsync().AsTask().GetAwaiter().GetResult();
+            System.IO.Directory.Delete(GlfStream.SaveRoot, true);
         }
 
         /// <summary>The top menu of a stack of the root of type R on screen, that is a T.</summary>
@@ -43,7 +44,8 @@ namespace Tests.Start
         /// <summary>Runs frames until done() (at most 20 s of frames; the platform answers on its own threads).</summary>
         private static void RunUntil(Func<bool> done)
         {
-            for (int i = 0; i < 1200 && !done(); i++)
+            var clock = System.Diagnostics.Stopwatch.StartNew();
+            while (clock.Elapsed < TimeSpan.FromSeconds(20) && !done())
             {
                 MainLoop.Frame();
                 Thread.Sleep(2);
@@ -64,6 +66,13 @@ namespace Tests.Start
         /// <summary>A finger tapping the visible display object of that instance name, as the start's `tap` does.</summary>
         private static void Tap(string name)
         {
+            // As the start's host: once the name is drawn and the screen has stood still for half a second.
+            RunUntil(() => StageRenderer.Find(name, out _) != null);
+            for (int i = 0; i < 30; i++)
+            {
+                MainLoop.Frame();
+                Thread.Sleep(16);
+            }
             var target = StageRenderer.Find(name, out var stage);
             Assert.True(target != null && stage.Tap(target), "tap " + name);
         }
