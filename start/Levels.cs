@@ -34,7 +34,8 @@ namespace Start
             ("Levels/World/World.level", new[]
             {
                 "Level Components: Game.GameplaySessionComponent, Game.PlayerManagerComponent, TORBELIX.sim.ClientUIManager,"
-                    + " Game.Components.Online.NetworkConnectionTracker, TORBELIX.sim.LineOfSightManagerComponent, Ixtarex.Engine.PhysX.CharacterControllerManagerComponent",
+                    + " Game.Components.Online.NetworkConnectionTracker, TORBELIX.sim.LineOfSightManagerComponent, Ixtarex.Engine.PhysX.CharacterControllerManagerComponent,"
+                    + " Game.Components.Sim.HudIndicators.HUDIndicatorManager",
                 "Scene Components: SynchronizationNotificationComponent",
                 "Start Area: TORBELIX.sim.StartArea",
                 "Start Area/Map:",

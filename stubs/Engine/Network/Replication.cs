@@ -95,7 +95,8 @@ namespace Ixtarex.Engine
                     continue;
                 var made = parent.AddGameObject(obj.Name);
                 replicated.Add(made);
-                foreach (var c in obj.Components.Where(c => Takes(c.GetType(), false, client.Headless)))
+                // A component made with arguments is made by its owner on each side, not replicated.
+                foreach (var c in obj.Components.Where(c => Takes(c.GetType(), false, client.Headless) && c.GetType().GetConstructor(Type.EmptyTypes) != null))
                     made.AddComponent(c.GetType());
             }
             replicated.RemoveWhere(o => o.Destroyed);
