@@ -45,6 +45,9 @@ namespace Ixtarex.Engine.UI.Flash.Display
             public int Id { get; }
         }
 
+        /// <summary>A tap of that finger made by code (no place on the stage).</summary>
+        public TouchEventArgs(int touchPointId) : this(TouchType.TOUCH_TAP, Vector2.Zero, touchPointId) { }
+
         public TouchInfo touchInfo
         {
             get { return new TouchInfo(TouchPointID); }

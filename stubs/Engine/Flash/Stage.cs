@@ -27,6 +27,9 @@ namespace Ixtarex.Engine.UI.Flash.Display
         /// <summary>The Flash component that shows this stage.</summary>
         public SWFComponent Component { get; set; }
 
+        /// <summary>The sound a tap on this stage plays (kept; nothing is played).</summary>
+        public object ClickSnd { get; set; }
+
         public override float Width
         {
             get { return StageWidth; }
