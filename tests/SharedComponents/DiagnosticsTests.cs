@@ -31,6 +31,8 @@ namespace Tests.SharedComponents
         public DiagnosticsTests()
         {
             MainLoop.Start(MainLoop.ModeType.UI, new string[0], false);
+            // Process-wide, as on the device: a game client started by an earlier test may have turned it off.
+            DebugComponent.EnabledOnStart = true;
             world = GameApplication.Instance.World;
             swf = world.Root.AddGameObject("UI").AddComponent<SWFComponent>();
         }

@@ -5,12 +5,16 @@ namespace UserInterface.Menus
 {
     public class MenuManager
     {
+        /// <summary>Back to the menu the current one was reached from (the baseball navigation, GameState).</summary>
         public static void BackMenu()
         {
+            GameState.LoadPreviousMenu(null);
         }
 
+        /// <summary>Shows the menu of that type as the next state.</summary>
         public static void ChangeMenuTo(object hRNavigationMenu)
         {
+            GameState.LoadMenu((Type)hRNavigationMenu, null);
         }
 
         public static bool ContainsMenu(Type value0)
@@ -44,9 +48,10 @@ namespace UserInterface.Menus
 
         public static void LoadMenu(object identification)
         {
+            ChangeMenuTo(identification);
         }
 
-        public void LoadMenuWithParameter(HelpMenu helpMenu, object previousMenu, object value2, int value3)
+        public void LoadMenuWithParameter(UserInterface.Core.Navigation.MenuPlus helpMenu, object previousMenu, object value2, int value3)
         {
         }
 
