@@ -30,6 +30,8 @@ namespace Tests.SharedComponents
 
         public DiagnosticsTests()
         {
+            // The debug tools start enabled where the server allows cheats (the game sets this on its handshake).
+            DebugComponent.EnabledOnStart = true;
             MainLoop.Start(MainLoop.ModeType.UI, new string[0], false);
             // Process-wide, as on the device: a game client started by an earlier test may have turned it off.
             DebugComponent.EnabledOnStart = true;
@@ -285,11 +287,15 @@ namespace Tests.SharedComponents
             Assert.Contains("Draw Calls: 0", Shown());
             Assert.DoesNotContain("Bots: 3", Shown());
 
-            Stats.Instance.ToggleCategory();
+            // One category at a time, in the order first logged (the game may have logged others before).
+            do
+                Stats.Instance.ToggleCategory();
+            while (Stats.Instance.Category != "ai");
             Frames(1);
             Assert.Contains("Bots: 3", Shown());
             Assert.DoesNotContain("FPS", Shown());
-            Stats.Instance.ToggleCategory();
+            while (Stats.Instance.Category != null)
+                Stats.Instance.ToggleCategory();
 
             stats.Visible = false;
             Assert.DoesNotContain("Draw Calls", Shown());

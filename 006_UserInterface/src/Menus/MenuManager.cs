@@ -5,16 +5,16 @@ namespace UserInterface.Menus
 {
     public class MenuManager
     {
-        /// <summary>Back to the menu the current one was reached from (the baseball navigation, GameState).</summary>
+        /// <summary>The baseball screens' name for GameState's navigation: back to the menu this one was reached from.</summary>
         public static void BackMenu()
         {
             GameState.LoadPreviousMenu(null);
         }
 
-        /// <summary>Shows the menu of that type as the next state.</summary>
-        public static void ChangeMenuTo(object hRNavigationMenu)
+        /// <summary>Opens the menu a GameMenu value names (the menu's type) through GameState.</summary>
+        public static void ChangeMenuTo(object menu)
         {
-            GameState.LoadMenu((Type)hRNavigationMenu, null);
+            GameState.LoadMenu((Type)menu, null);
         }
 
         public static bool ContainsMenu(Type value0)
@@ -51,7 +51,7 @@ namespace UserInterface.Menus
             ChangeMenuTo(identification);
         }
 
-        public void LoadMenuWithParameter(UserInterface.Core.Navigation.MenuPlus helpMenu, object previousMenu, object value2, int value3)
+        public void LoadMenuWithParameter(Ixtarex.Casper.Navigation.Menu menu, object previousMenu, object value2, int value3)
         {
         }
 
