@@ -53,9 +53,9 @@ namespace UserInterface
                 {
                 }
 
-                protected override string State
+                public override string State
                 {
-                    set
+                    protected set
                     {
                         // An "out" state is ignored once the image has reached its "default"
                         // frame, so leaving the cell keeps the loaded image.
