@@ -33,8 +33,6 @@ namespace Tests.SharedComponents
             // The debug tools start enabled where the server allows cheats (the game sets this on its handshake).
             DebugComponent.EnabledOnStart = true;
             MainLoop.Start(MainLoop.ModeType.UI, new string[0], false);
-            // Process-wide, as on the device: a game client started by an earlier test may have turned it off.
-            DebugComponent.EnabledOnStart = true;
             world = GameApplication.Instance.World;
             swf = world.Root.AddGameObject("UI").AddComponent<SWFComponent>();
         }
