@@ -30,9 +30,9 @@ namespace Tests.SharedComponents
 
         public DiagnosticsTests()
         {
+            MainLoop.Start(MainLoop.ModeType.UI, new string[0], false);
             // The debug tools start enabled where the server allows cheats (the game sets this on its handshake).
             DebugComponent.EnabledOnStart = true;
-            MainLoop.Start(MainLoop.ModeType.UI, new string[0], false);
             world = GameApplication.Instance.World;
             swf = world.Root.AddGameObject("UI").AddComponent<SWFComponent>();
         }
