@@ -35,7 +35,7 @@ namespace Start
             {
                 "Level Components: Game.GameplaySessionComponent, Game.PlayerManagerComponent, TORBELIX.sim.ClientUIManager,"
                     + " Game.Components.Online.NetworkConnectionTracker, TORBELIX.sim.LineOfSightManagerComponent, Ixtarex.Engine.PhysX.CharacterControllerManagerComponent,"
-                    + " Game.Components.Sim.HudIndicators.HUDIndicatorManager",
+                    + " Game.Components.Sim.HudIndicators.HUDIndicatorManager, Ixtarex.Components.Utils.AudioControlComponent",
                 "Scene Components: SynchronizationNotificationComponent",
                 "Start Area: TORBELIX.sim.StartArea",
                 "Start Area/Map:",
@@ -53,6 +53,8 @@ namespace Start
                 var lines = System.Array.ConvertAll(objects, o => o.Replace("{federation}", federation));
                 GameApplication.LevelBuilders[path] = world => LevelFile.Create(world, lines);
             }
+            // The template file of a player's visual mesh (PlayerVisualMesh loads it): its mesh component.
+            GameApplication.TemplateBuilders["Templates/DummyPlayer.tx"] = o => o.AddComponent<Game.Components.CharacterMeshComponent>();
         }
     }
 }

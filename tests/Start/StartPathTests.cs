@@ -104,6 +104,8 @@ namespace Tests.Start
             RunUntil(() => session.GamePhase == global::Game.GameplaySessionComponent.GameSessionPhase.ChoosingSpawn);
             Assert.Single(world.Root.AllComponents.OfType<TORBELIX.sim.ClientUIManager>());
             Assert.Empty(world.Peer.Root.AllComponents.OfType<TORBELIX.sim.ClientUIManager>());
+            // The server joined the user to the match: its player reached the client, which shows the player's HUD.
+            RunUntil(() => Top<GameRoot, global::UserInterface.Hud.Player.PlayerHUD>() != null);
         }
     }
 }

@@ -236,6 +236,12 @@ namespace Game
             {
                 case GameSessionPhase.Joining:
                     startArea?.StartJoining();
+                    if (World.IsServer() && World.GetServer() != null)
+                    {
+                        // The users connected to this server join the match.
+                        foreach (var connection in World.GetServer().Connections.ToList())
+                            PlayerManager.AddPlayer(connection);
+                    }
                     break;
                 case GameSessionPhase.ChoosingSpawn:
                     startArea?.StartChoosingSpawn();

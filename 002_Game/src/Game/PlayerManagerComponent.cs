@@ -55,6 +55,26 @@ namespace Game
         {
         }
 
+        /// <summary>
+        /// Server: joins the user of connection to the match. Its record keeps the connection and the user's
+        /// profile; its player, named by the user's credential (the player's ID), is made under the real players.
+        /// </summary>
+        public PlayerRecordComponent AddPlayer(Connection connection)
+        {
+            string id = connection.Credential.FormattedCredential;
+            var record = GameObject.AddGameObject(null, "Record " + id).AddComponent<PlayerRecordComponent>();
+            record.Server.Connection = connection;
+            record.Server.Profile = World.GetProfileComponent(connection.FedId) as TORBELIXPlayerProfileComponent;
+            record.fedId = connection.FedId.FormattedCredential;
+            record.Username = record.Server.Profile?.PlayerName;
+            record.IsConnected = true;
+            record.BodyParts = CharacterDatabase.GetPartsFromProfile(World.GetDatabaseGame(), record.Server.Profile);
+            var player = RealPlayersContainer.AddGameObject(null, id).AddComponent<Player>(record.BodyParts, (short)PlayerLookup.Count);
+            player.FedID = record.fedId;
+            record.SyncedObject = player.GameObject;
+            return record;
+        }
+
         public void AddPlayerToLookup(Player player)
         {
             PlayerLookup[player.Index] = player;

@@ -4,7 +4,7 @@
 // one type at one object path in both worlds. At the end of each server frame, and before each remote
 // call from the server, the synced values of the server's components ([SyncReliable],
 // [NotifySyncReliable], [Sync], [SynchronizeReliable]) that changed since they last went are set on
-// their client twins through their setters (so their change notifications run), components and
+// their client twins, once started, through their setters (so their change notifications run), components and
 // objects given as their twins; the
 // objects the server made under an object that both worlds have appear on the client, with their
 // components (none of a server's own), and go when the server's go.
@@ -95,9 +95,11 @@ namespace Ixtarex.Engine
                     continue;
                 var made = parent.AddGameObject(obj.Name);
                 replicated.Add(made);
-                // A component made with arguments is made by its owner on each side, not replicated.
+                // A component made with arguments is made by its owner on each side, not replicated; nor is one that
+                // a component made before has already made on the client (its twin is there).
                 foreach (var c in obj.Components.Where(c => Takes(c.GetType(), false, client.Headless) && c.GetType().GetConstructor(Type.EmptyTypes) != null))
-                    made.AddComponent(c.GetType());
+                    if (TwinOf(c) == null)
+                        made.AddComponent(c.GetType());
             }
             replicated.RemoveWhere(o => o.Destroyed);
             foreach (var obj in replicated.Where(o => o.World == client && TwinOf(o) == null).ToList())
@@ -108,7 +110,9 @@ namespace Ixtarex.Engine
                 if (members.Length == 0)
                     continue;
                 var twin = TwinOf(c);
-                if (twin == null)
+                // A twin gets the synced values once it has started (the frame after it was made), as its set-up
+                // (OnStart) comes before any value that reaches it.
+                if (twin == null || !twin.Started)
                     continue;
                 // A value goes when it changed on the server since it last went (all of them to a new twin).
                 if (!sent.TryGetValue(c, out var last) || last.Twin != twin)

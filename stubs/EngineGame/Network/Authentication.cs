@@ -137,10 +137,11 @@ namespace Ixtarex.Engine
             return world.GetGlobalComponent<MatchmakingComponent>();
         }
 
-        /// <summary>The session of the client's user.</summary>
+        /// <summary>The session of the client's user; none for the disabled client of a server world, which serves
+        /// no user of its own (its world's sign-in is the server's).</summary>
         public static Session Session(this ClientComponent client)
         {
-            return client.World?.GetAuthentication()?.Session;
+            return client.Enabled ? client.World?.GetAuthentication()?.Session : null;
         }
 
         extension(Connection connection)
