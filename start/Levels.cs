@@ -36,9 +36,11 @@ namespace Start
                 "Level Components: Game.GameplaySessionComponent, Game.PlayerManagerComponent, TORBELIX.sim.ClientUIManager,"
                     + " Game.Components.Online.NetworkConnectionTracker, TORBELIX.sim.LineOfSightManagerComponent, Ixtarex.Engine.PhysX.CharacterControllerManagerComponent,"
                     + " Game.Components.Sim.HudIndicators.HUDIndicatorManager, Ixtarex.Components.Utils.AudioControlComponent",
+                "Global Components: Ixtarex.Engine.PhysX.PhysicsComponent",
                 "Scene Components: SynchronizationNotificationComponent",
                 "Start Area: TORBELIX.sim.StartArea",
                 "Start Area/Map:",
+                "Ground: Ixtarex.Engine.PhysX.BoxColliderComponent(Size={X=200; Y=1; Z=200}; Center={Y=-0.5})",
                 "Game Menu: Ixtarex.Engine.SWFComponent(RootType=UserInterface.GameRoot)",
             }),
         };
