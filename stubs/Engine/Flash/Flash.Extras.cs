@@ -28,6 +28,15 @@ namespace Ixtarex.Engine.UI.Flash.Display
             else
                 GotoAndStop(label);
         }
+
+        public void gotoAndPlay(string label, System.Action<MovieClip> onEnd) { gotoAndPlay(label, true, onEnd); }
+
+        /// <summary>Goes to frame and stops (the clips have one scene).</summary>
+        public void gotoAndStop(int frame, int scene) { GotoAndStop(frame); }
+
+        /// <summary>Fades the clip to alpha over time ms; the stand-in draws nothing in between, so it takes
+        /// the end value at once.</summary>
+        public void AlphaTween(float alpha, float time) { Alpha = alpha; }
     }
 
     public abstract partial class DisplayObject

@@ -46,7 +46,7 @@ namespace UserInterface.Menus.HomeRun
 		/// <summary>
 		/// m_mode starts null, so any read before it is assigned must handle null.
 		/// </summary>
-		HRStarSelectMode m_mode = null;
+		HRStarSelectMode? m_mode = null;
         
 
         #region fastaccess

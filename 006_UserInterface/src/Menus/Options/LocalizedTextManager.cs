@@ -2,9 +2,10 @@ namespace UserInterface.Menus.Options
 {
     public class LocalizedTextManager
     {
-        public static object GetLocalizedText(object iTEM_PAUSE_KB)
+        /// <summary>The text of a LocId (hidden ids give back their key).</summary>
+        public static string GetLocalizedText(Ixtarex.Engine.LocId id)
         {
-            return default;
+            return id.GetLocalizedString().Text;
         }
 
         public static LocalizedTextManager Instance { get; set; }

@@ -4,10 +4,6 @@ namespace UserInterface.Menus.Quest
 {
     partial class DailyLogin
     {
-        public void AlphaTween(float value0, float value1)
-        {
-        }
-
         public void Init(Type value0)
         {
         }

@@ -2,10 +2,6 @@ namespace UserInterface.Menus.Quest
 {
     partial class DailyQuest
     {
-        public void AlphaTween(float value0, float value1)
-        {
-        }
-
         public void Init()
         {
         }
