@@ -14,6 +14,6 @@ namespace UserInterface.Menus.Quest
 
         public int progress { get; set; }
 
-        public object rewardNames { get; set; }
+        public System.Collections.Generic.List<string> rewardNames { get; set; }
     }
 }
