@@ -202,7 +202,7 @@ namespace UserInterface
         /// Implicit values: Welcome is 0, Pitching 1, Batting 2 and Career 3. An uninitialised
         /// FTUEPopUpType therefore reads as Welcome.
         /// </summary>
-        public enum FTUEPopUpType { Welcome, Pitching, Batting, Career }
+        public enum FTUEPopUpType { Welcome, Pitching, Batting, Career, NONE, FTUEWelcome = Welcome, FTUEPitching = Pitching, FTUEBatting = Batting }
         public delegate void FTUERequestedDelegate(FTUEPopUpType popUpType);
         /// <summary>
         /// This delegate returns a bool. For an event of this type, only the last subscriber's
