@@ -1,5 +1,4 @@
-// Stand-in: the engine's list control item contract (Ixtarex.Engine.UI.Controls.List): a list hands each
-// item the data of its row.
+// Stand-in: the engine's UI list control hands each item view the data it shows through this interface.
 namespace Ixtarex.Engine.UI.Controls.List
 {
     public interface IListDataHandler
