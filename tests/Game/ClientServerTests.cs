@@ -11,39 +11,50 @@ using UserInterface.BridgeTypes;
 
 namespace Tests.Game
 {
-    /// <summary>The Connection level's global components in one world, the game's Host mode: the client, the
-    /// transaction server and the profile manager, on the federation stand-in.</summary>
+    /// <summary>The Connection level's global components, the game's Host mode as the engine runs it: the client
+    /// world connects its transaction server link, and the headless server world made for it (loading the same level)
+    /// runs the transaction server and the profile manager; on the federation stand-in.</summary>
     public abstract class HostTest : OnlineTest, IAsyncLifetime
     {
-        protected World World;
+        protected const string Level = "Levels/Test/Host.level";
+
+        /// <summary>The server world (the handshake's profiles), once the client connected.</summary>
+        protected World World => ClientWorld.Peer;
+        protected World ClientWorld;
         protected AuthenticationComponent Auth;
         protected GameClientComponent Client;
-        protected ProfileManagerComponent Profiles;
+        protected ProfileManagerComponent Profiles => World?.GetGlobalComponent<ProfileManagerComponent>();
 
         // The game's client turns the debug tools off until the server's answer allows them.
         private readonly bool debugEnabledOnStart = global::SharedComponents.UserInterface.Diagnostics.DebugComponent.EnabledOnStart;
 
         protected async Task StartHost()
         {
+            GameApplication.LevelBuilders[Level] = w => LevelFile.Create(w, new[]
+            {
+                "Global Components: Game.OnlinePlatformComponent(ClientId=" + ClientId + "; EnvironmentSwitcherUrl=" + Server.EnvironmentSwitcher + "),"
+                    + " Ixtarex.Engine.AuthenticationComponent(Federation=@Game.OnlinePlatformComponent.Federation), Ixtarex.Engine.SynchronizationComponent,"
+                    + " Game.FederationTimeComponent, Game.GameClientComponent(Links=ts), Game.LinkSettingsInitializerComponent(Settings={LinkId=ts; Default=Host}),"
+                    + " Game.GameServerComponent(ServerType=ts), Game.ProfileManagerComponent",
+                "Scene Components/MetaGame:",
+            });
             MainLoop.Start(MainLoop.ModeType.UI, new string[0], false);
-            World = new World(GameApplication.Instance, true, false);
-            World.SceneComponents.AddGameObject(null, "MetaGame");
-            var g = World.GlobalComponents;
-            g.AddComponent(typeof(OnlinePlatformComponent), c => { ((OnlinePlatformComponent)c).ClientId = ClientId; ((OnlinePlatformComponent)c).EnvironmentSwitcherUrl = Server.EnvironmentSwitcher; });
-            g.AddComponent<FederationTimeComponent>();
-            Auth = g.AddComponent<AuthenticationComponent>();
-            Auth.Federation = Federation;
-            g.AddComponent<SynchronizationComponent>();
-            g.AddComponent(typeof(GameServerComponent), c => ((GameServerComponent)c).ServerType = "ts");
-            Profiles = g.AddComponent<ProfileManagerComponent>();
-            Client = (GameClientComponent)g.AddComponent(typeof(GameClientComponent), c => ((GameClientComponent)c).Links.Add(new ClientLink("ts")));
-            g.AddComponent(typeof(LinkSettingsInitializerComponent), c => ((LinkSettingsInitializerComponent)c).Settings.Add(
-                new LinkSettingsInitializerComponent.LinkSettings { LinkId = "ts", Default = ClientComponent.ClientMode.Host }));
+            ClientWorld = GameApplication.Instance.World;
+            ClientWorld.LoadLevel(LevelArguments.FromFile(Level));
+            Frame();
+            Auth = ClientWorld.GetGlobalComponent<AuthenticationComponent>();
+            Client = ClientWorld.GetGlobalComponent<GameClientComponent>();
             for (int i = 0; i < 500 && Auth.Session == null; i++)
             {
-                World.Update(1.0 / 60);
+                Frame();
                 await Task.Delay(10);
             }
+        }
+
+        /// <summary>A frame of both worlds.</summary>
+        protected static void Frame()
+        {
+            MainLoop.Frame();
         }
 
         /// <summary>The player's profile once the client's handshake with the server loaded it.</summary>
@@ -53,17 +64,17 @@ namespace Tests.Game
             Client.Connected += (s, e) => connected = true;
             for (int i = 0; i < 500 && !connected; i++)
             {
-                World.Update(1.0 / 60);
+                Frame();
                 await Task.Delay(10);
             }
-            World.Update(1.0 / 60);
+            Frame();
             return Profiles.GetPlayerProfile(Auth.FedId);
         }
 
         async Task IAsyncLifetime.DisposeAsync()
         {
-            World?.Dispose();
             MainLoop.Quit();
+            GameApplication.LevelBuilders.Remove(Level);
             global::SharedComponents.UserInterface.Diagnostics.DebugComponent.EnabledOnStart = debugEnabledOnStart;
             await base.DisposeAsync();
         }
@@ -97,16 +108,16 @@ namespace Tests.Game
             {
                 await StartHost();
                 await ConnectedProfile();
-                World.LevelComponents.AddComponent<OnlineSetupComponent>();
-                World.Update(1.0 / 60);
+                ClientWorld.LevelComponents.AddComponent<OnlineSetupComponent>();
+                Frame();
 
-                World.LevelComponents.GetComponent<MainBridgeComponent>().StartGame(PlayMode.SinglePlayer);
-                for (int i = 0; i < 100 && World.CurrentLevelPath != level; i++)
+                ClientWorld.LevelComponents.GetComponent<MainBridgeComponent>().StartGame(PlayMode.SinglePlayer);
+                for (int i = 0; i < 100 && ClientWorld.CurrentLevelPath != level; i++)
                 {
-                    World.Update(1.0 / 60);
+                    Frame();
                     await Task.Delay(10);
                 }
-                Assert.Equal(level, World.CurrentLevelPath);
+                Assert.Equal(level, ClientWorld.CurrentLevelPath);
                 Assert.Equal(World.GetServer().Connections, World.GetServer().Paused);
             }
             finally
@@ -118,43 +129,42 @@ namespace Tests.Game
         [Fact]
         public async Task ALostConnectionIsShownAsAnErrorWhoseConfirmationRestartsTheGameFromLevelZeroAndConnectsAgain()
         {
-            const string level = "Levels/Test/Connection.level";
-            GameApplication.LevelPaths.Insert(0, level);
-            GameApplication.LevelBuilders[level] = w => { };
+            GameApplication.LevelPaths.Insert(0, Level);
             try
             {
                 await StartHost();
-                World.GlobalComponents.AddComponent<TORBELIX.ErrorNotificationComponent>();
-                var bridge = World.LevelComponents.AddComponent<SharedBridgeComponent>();
+                ClientWorld.GlobalComponents.AddComponent<TORBELIX.ErrorNotificationComponent>();
+                var bridge = ClientWorld.LevelComponents.AddComponent<SharedBridgeComponent>();
                 var popups = new List<NotificationPopupData>();
                 bridge.ShowPopupRequested += (type, data) => popups.Add((NotificationPopupData)data);
                 await ConnectedProfile();
-                int connections = 0;
+                int connections = 0, loads = 0;
                 Client.Connected += (s, e) => connections++;
+                ClientWorld.LoadedScene += (s, e) => loads++;
 
                 // The server drops the player: the client tells of it once, as a popup.
                 World.GetServer().Connections.Single().Close();
-                World.Update(1.0 / 60);
-                World.Update(1.0 / 60);
+                Frame();
+                Frame();
                 var popup = Assert.Single(popups);
                 Assert.Equal(global::Strings.Global.ErrorTitle, popup.title);
 
                 // Confirmed, the game restarts: level 0 loads and the client connects again.
-                World.LevelComponents.GetComponent<SharedBridgeComponent>().ConfirmNotificationPopup("Error", popup);
+                bridge.ConfirmNotificationPopup("Error", popup);
                 for (int i = 0; i < 300 && connections == 0; i++)
                 {
-                    World.Update(1.0 / 60);
+                    Frame();
                     await Task.Delay(10);
                 }
-                Assert.Equal(level, World.CurrentLevelPath);
+                Assert.Equal(1, loads);
+                Assert.Equal(Level, ClientWorld.CurrentLevelPath);
                 Assert.Equal(1, connections);
                 Assert.Single(World.GetServer().Connections);
                 Assert.Single(popups);
             }
             finally
             {
-                GameApplication.LevelPaths.Remove(level);
-                GameApplication.LevelBuilders.Remove(level);
+                GameApplication.LevelPaths.Remove(Level);
             }
         }
     }

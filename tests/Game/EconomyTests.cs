@@ -39,12 +39,12 @@ namespace Tests.Game
             var inbox = World.GlobalComponents.AddComponent<InboxComponent>();
             var crms = World.GlobalComponents.AddComponent<CrmManager>();
             crms.UserComponentTypes[0] = typeof(GameCRMComponent);
-            World.Update(1.0 / 60);
+            Frame();
             var crm = crms.AddCrm(Auth.Session).GetComponent<GameCRMComponent>();
             await crm.RefreshCrmConfig(Ct);
 
             crm.LevelUp(2);
-            World.Update(1.0 / 60);
+            Frame();
             var gift = Assert.Single(profile.InboxMessages);
             Assert.True(gift.IsClaimable);
 

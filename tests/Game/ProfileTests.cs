@@ -36,6 +36,7 @@ namespace Tests.Game
             // Loaded again, a saved profile takes the game version of the server that loads it.
             (await ConnectedProfile()).GameObject.Destroy();
             var profile = (await Profiles.LoadPlayerProfile(Auth.Session, Ct)).GetComponent<PlayerProfileComponent>();
+            Frame();
             await profile.SaveProfile(Ct, false);
             profile.GameObject.Destroy();
 

@@ -46,7 +46,7 @@ namespace Ixtarex.Engine
         {
             if (headless && type.GetCustomAttribute<KeepInHeadlessModeAttribute>()?.Keep == false)
                 return false;
-            return isServer || !(typeof(IConnectionAcceptor).IsAssignableFrom(type) || type.GetCustomAttribute<ComponentAttribute>()?.ServerOnly == true);
+            return isServer || !(typeof(IConnectionAcceptor).IsAssignableFrom(type) || type.GetCustomAttributes<ComponentAttribute>().FirstOrDefault()?.ServerOnly == true);
         }
 
         /// <summary>The object at obj's path in the other world, or null.</summary>
