@@ -95,7 +95,7 @@ namespace Ixtarex.Engine
                     continue;
                 var made = parent.AddGameObject(obj.Name);
                 replicated.Add(made);
-                foreach (var c in obj.Components.Where(c => Takes(c.GetType(), false, client.Headless)))
+                foreach (var c in obj.Components.Where(c => Takes(c.GetType(), false, client.Headless)).ToList())
                     made.AddComponent(c.GetType());
             }
             replicated.RemoveWhere(o => o.Destroyed);
