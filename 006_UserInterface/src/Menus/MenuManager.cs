@@ -48,6 +48,7 @@ namespace UserInterface.Menus
 
         public static void LoadMenu(object identification)
         {
+            ChangeMenuTo(identification);
         }
 
         public void LoadMenuWithParameter(Ixtarex.Casper.Navigation.Menu menu, object previousMenu, object value2, int value3)
