@@ -53,5 +53,25 @@ namespace Tests.Game
             Assert.Equal(100f, a.Health);
             Assert.Equal(90f, b.Health, 3);
         }
+
+        [Fact]
+        public void APlayersGunfireReachesTheIndicatorsOfPlayersInItsRangeByDistanceForItsDuration()
+        {
+            var a = ArenaLevel.AddPlayer(world, "A", new Vector3(0, 0, 0));
+            var b = ArenaLevel.AddPlayer(world, "B", new Vector3(0, 0, 10));
+            var c = ArenaLevel.AddPlayer(world, "C", new Vector3(0, 0, 30));
+            Frames(1);
+
+            // Gunfire is heard 20 m away, at intensity 1 at the source falling to 0 at 20 m.
+            a.m_indicatorSource.CreateIndicator(DBGame.HudIndicatorTypes.FireWeaponType);
+            Frames(10);
+            var heard = b.m_IndicatorEventReceiver.GetIndicatorCatigory(DBGame.HudIndicatorTypes.FireWeaponType);
+            Assert.Equal(0.5f, Assert.Single(heard.Keys), 3);
+            Assert.Empty(c.m_IndicatorEventReceiver.GetIndicatorCatigory(DBGame.HudIndicatorTypes.FireWeaponType));
+
+            // It lasts its 1 s, then no one hears it.
+            Frames(30);
+            Assert.Empty(b.m_IndicatorEventReceiver.GetIndicatorCatigory(DBGame.HudIndicatorTypes.FireWeaponType));
+        }
     }
 }
