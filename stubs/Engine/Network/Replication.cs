@@ -96,7 +96,7 @@ namespace Ixtarex.Engine
                 var made = parent.AddGameObject(obj.Name);
                 replicated.Add(made);
                 // A component made with arguments is made by its owner on each side, not replicated.
-                foreach (var c in obj.Components.Where(c => Takes(c.GetType(), false, client.Headless) && c.GetType().GetConstructor(Type.EmptyTypes) != null))
+                foreach (var c in obj.Components.Where(c => Takes(c.GetType(), false, client.Headless) && c.GetType().GetConstructor(Type.EmptyTypes) != null).ToList())
                     made.AddComponent(c.GetType());
             }
             replicated.RemoveWhere(o => o.Destroyed);
