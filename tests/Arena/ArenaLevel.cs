@@ -28,7 +28,9 @@ namespace Tests.Arena
             world.LoadLevel(LevelArguments.FromFile(Path));
             var ground = world.LevelComponents.AddGameObject(null, "Ground");
             ground.WorldPosition = new Vector3(0, -0.5f, 0);
-            ground.AddComponent<Ixtarex.Engine.PhysX.BoxColliderComponent>().Size = new Vector3(200, 1, 200);
+            var box = ground.AddComponent<Ixtarex.Engine.PhysX.BoxColliderComponent>();
+            box.Size = new Vector3(400, 1, 400);
+            box.CollisionLayer = CollisionLayer.Static;
             world.Update(0.05);
             return world;
         }

@@ -30,6 +30,8 @@ namespace Tests.SharedComponents
 
         public DiagnosticsTests()
         {
+            // The game's client turns the debug tools off until the platform allows cheats (a test of the start may have run).
+            DebugComponent.EnabledOnStart = true;
             MainLoop.Start(MainLoop.ModeType.UI, new string[0], false);
             world = GameApplication.Instance.World;
             swf = world.Root.AddGameObject("UI").AddComponent<SWFComponent>();

@@ -253,8 +253,8 @@ namespace Game
                         }
                     }
                     OnSessionStarted?.Invoke();
-                    if (!World.IsServer() || World.GetClient() != null)
-                        OnClientGameplayStarted?.Invoke();
+                    // Also on the server: the hazard area keeps its ring there from this call.
+                    OnClientGameplayStarted?.Invoke();
                     OnSessionCompletedStartSequence?.Invoke();
                     break;
                 case GameSessionPhase.Ended:
