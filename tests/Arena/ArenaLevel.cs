@@ -26,12 +26,12 @@ namespace Tests.Arena
             GameApplication.LevelBuilders[Path] = w => LevelFile.Create(w, Lines.Concat(more));
             var world = new World(null, true, true);
             world.LoadLevel(LevelArguments.FromFile(Path));
+            world.Update(0.05);
             var ground = world.LevelComponents.AddGameObject(null, "Ground");
             ground.WorldPosition = new Vector3(0, -0.5f, 0);
             var box = ground.AddComponent<Ixtarex.Engine.PhysX.BoxColliderComponent>();
             box.Size = new Vector3(400, 1, 400);
             box.CollisionLayer = CollisionLayer.Static;
-            world.Update(0.05);
             return world;
         }
 

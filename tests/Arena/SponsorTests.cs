@@ -1,0 +1,50 @@
+using System;
+using DBGame;
+using Game;
+using Ixtarex.Engine;
+using TORBELIX.sim;
+using Xunit;
+
+namespace Tests.Arena
+{
+    /// <summary>A spectator's sponsor item, paid with energy, scores for its sponsor when it works (issue 12, job 8).</summary>
+    public class SponsorTests : IDisposable
+    {
+        private const string Bomb = "Templates/Sponsor/Bomb.tx";
+        private readonly World world = ArenaLevel.Load("Level Components: TORBELIX.sim.SponsorActionManagerComponent");
+
+        public void Dispose()
+        {
+            world.Dispose();
+            GameApplication.TemplateBuilders.Remove(Bomb);
+        }
+
+        [Fact]
+        public void BombCostsEnergyHurtsThoseNearAndScoresForItsSponsor()
+        {
+            // The item's template: a blast.
+            GameApplication.TemplateBuilders[Bomb] = o => o.AddComponent<RadialDamageComponent>();
+            var sponsor = ArenaLevel.AddPlayer(world, "S", new Vector3(-50, 0, 0));
+            var target = ArenaLevel.AddPlayer(world, "T", new Vector3(10, 0, 10));
+            world.Update(0.05);
+            var records = world.GetGlobalComponent<GameplaySessionComponent>().PlayerRecords;
+            records["S"].Energy = 12;
+            var db = world.GetDatabaseGame();
+            var bomb = (SponsorItem.ID)db.m_sponsorItems.FindIndex(x => x.m_name == "Bomb");
+            var manager = world.LevelComponents.GetComponent<SponsorActionManagerComponent>();
+
+            manager.UseItemServer(bomb, new Vector2(10, 10), sponsor, true);
+            for (int i = 0; i < 4; i++)
+                world.Update(0.05);
+            Assert.Equal(2, records["S"].Energy);
+            Assert.Equal(80f, target.Health, 3);
+            Assert.Equal(100f, sponsor.Health);
+            Assert.Equal(15, records["S"].SponsorScore);
+
+            // Too little energy left: nothing is dropped.
+            manager.UseItemServer(bomb, new Vector2(10, 10), sponsor, true);
+            Assert.Single(world.Root.GetChildByName("SponsorDrops").Children);
+            Assert.Equal(2, records["S"].Energy);
+        }
+    }
+}
