@@ -16,7 +16,7 @@ namespace Tests.Arena
             "Scene Components: SynchronizationNotificationComponent",
             "Global Components: Game.DatabaseGameComponent, Game.PlayerManagerComponent, Game.GameplaySessionComponent,"
                 + " Game.Components.Online.NetworkConnectionTracker, Game.Components.Sim.HudIndicators.HUDIndicatorManager,"
-                + " Ixtarex.Engine.PhysX.PhysicsComponent, Ixtarex.Engine.PhysX.CharacterControllerManagerComponent, TORBELIX.sim.LineOfSightManagerComponent",
+                + " Ixtarex.Engine.PhysX.PhysicsComponent, TORBELIX.sim.PhysicsLayerComponent, Ixtarex.Engine.PhysX.CharacterControllerManagerComponent, TORBELIX.sim.LineOfSightManagerComponent",
         };
 
         public static World Load(params string[] more)
@@ -27,11 +27,15 @@ namespace Tests.Arena
             var world = new World(null, true, true);
             world.LoadLevel(LevelArguments.FromFile(Path));
             world.Update(0.05);
-            var ground = world.LevelComponents.AddGameObject(null, "Ground");
-            ground.WorldPosition = new Vector3(0, -0.5f, 0);
-            var box = ground.AddComponent<Ixtarex.Engine.PhysX.BoxColliderComponent>();
-            box.Size = new Vector3(400, 1, 400);
-            box.CollisionLayer = CollisionLayer.Static;
+            // The ground: what characters stand on (default layer) and its static proxy (what drops snap to).
+            foreach (var layer in new[] { CollisionLayer.Default, CollisionLayer.Static })
+            {
+                var ground = world.LevelComponents.AddGameObject(null, "Ground " + layer);
+                ground.WorldPosition = new Vector3(0, -0.5f, 0);
+                var box = ground.AddComponent<Ixtarex.Engine.PhysX.BoxColliderComponent>();
+                box.Size = new Vector3(400, 1, 400);
+                box.CollisionLayer = layer;
+            }
             return world;
         }
 

@@ -28,6 +28,39 @@ namespace Tests.Arena
         }
 
         [Fact]
+        public void AutoFireShootsTheTargetInRangeUntilItDies()
+        {
+            // The start area's bounds are the players' map bounds.
+            var area = world.LevelComponents.AddGameObject(null, "StartArea");
+            var all = area.AddGameObject(null, "All").AddComponent<Ixtarex.Engine.PhysX.BoxColliderComponent>();
+            all.IsTrigger = true;
+            all.Size = new Vector3(40, 20, 40);
+            area.AddGameObject(null, "Map");
+            area.AddComponent<StartArea>().All = all;
+            var a = ArenaLevel.AddPlayer(world, "A", Vector3.Zero);
+            var b = ArenaLevel.AddPlayer(world, "B", new Vector3(1.5f, 0, 0));
+            var deaths = new List<(Player, IControllable, DamageSource.SpecialDamageCauses)>();
+            b.Died += (p, source) => deaths.Add((p, source?.Instigator, source.Value.SpecialDamageCause));
+            world.Update(0.05);
+            a.BetaHackSpawnPlayer(Vector2.Zero, false);
+            b.BetaHackSpawnPlayer(new Vector2(1.5f, 0), false);
+            // B is opening a chest: a player busy interacting does not fire.
+            b.SetInteractionTypeServer(InteractionType.Chest, 60f);
+
+            // A's default weapon (range 2) fires a 10 damage shot every half second at B, its nearest target.
+            world.Update(0.05);
+            Assert.Same(b, a.Target);
+            for (int i = 0; i < 30; i++)
+                world.Update(0.05);
+            Assert.Equal(70f, b.Health);
+            for (int i = 0; i < 80 && b.IsAlive; i++)
+                world.Update(0.05);
+            Assert.False(b.IsAlive);
+            Assert.Equal(100f, a.Health);
+            Assert.Equal(new[] { (b, (IControllable)a, DamageSource.SpecialDamageCauses.Projectile) }, deaths);
+        }
+
+        [Fact]
         public void BlastHurtsThoseInItsRadiusByDistanceAndALethalOneKillsWithItsInstigator()
         {
             var a = ArenaLevel.AddPlayer(world, "A", new Vector3(-10, 0, 0));
