@@ -32,10 +32,17 @@ namespace Ixtarex.Engine
         public ConnectionException(string message, Exception inner) : base(message, inner) { }
     }
 
-    [KeepInHeadlessMode(false)]
+    /// <summary>The server world made for a client world has one too, as it loads the same levels, but disabled: it
+    /// connects nothing.</summary>
     public class ClientComponent : Component
     {
         public enum ClientMode { Default, Connected, Host, TransitionalHost, Automatch, Bot }
+
+        public ClientComponent()
+        {
+            if (World?.IsServer() == true && World.Peer != null)
+                Enabled = false;
+        }
 
         /// <summary>The links to the servers, as the level data lists them.</summary>
         public List<ClientLink> Links { get; } = new List<ClientLink>();
@@ -81,6 +88,11 @@ namespace Ixtarex.Engine
                 client.Closed += (s, e) => OnLinkClosed(link, client);
                 link.Connection = client;
                 server.AddConnection(serverEnd);
+                // Connected on the first level (the connection level), the engine goes on to the next, where the
+                // handshake's profile arrives (the server world follows).
+                var levels = GameApplication.LevelPaths;
+                if (levels.Count > 1 && World.CurrentLevelPath == levels[0])
+                    await World.LoadLevelFromIndex(1, ct);
                 var reply = await client.SendControlRequest(Connection.RequestName.Handshake, new JObject(), ct);
                 ControlMessageReceived(client, reply, Connection.MessageType.OnRequest, Connection.RequestName.VersionAuthentication.ToString());
                 if (link.Settings.ClientMode == ClientMode.Automatch)
@@ -88,10 +100,6 @@ namespace Ixtarex.Engine
                 if (link.Settings.StartSynchronizationUponConnection)
                     World.GetSynchronization()?.StartSynchronization(true);
                 Connected?.Invoke(this, EventArgs.Empty);
-                // Connected on the first level (the connection level), the engine goes on to the next.
-                var levels = GameApplication.LevelPaths;
-                if (levels.Count > 1 && World.CurrentLevelPath == levels[0])
-                    await World.LoadLevelFromIndex(1, ct);
             }
             catch (OperationCanceledException)
             {
@@ -111,7 +119,7 @@ namespace Ixtarex.Engine
         public override void OnStart()
         {
             base.OnStart();
-            if (startedOnce)
+            if (startedOnce || !Enabled)
                 return;
             startedOnce = true;
             Ixtarex.Util.MoreAsync.FireAndForget(ConnectWhenSignedIn(World.CancellationToken));
