@@ -39,6 +39,17 @@ namespace Tests.Arena
             return world;
         }
 
+        /// <summary>The start area: its bounds (size, around the origin) are the players' map bounds.</summary>
+        public static void AddStartArea(World world, float size)
+        {
+            var area = world.LevelComponents.AddGameObject(null, "StartArea");
+            var all = area.AddGameObject(null, "All").AddComponent<Ixtarex.Engine.PhysX.BoxColliderComponent>();
+            all.IsTrigger = true;
+            all.Size = new Vector3(size, 20, size);
+            area.AddGameObject(null, "Map");
+            area.AddComponent<TORBELIX.sim.StartArea>().All = all;
+        }
+
         /// <summary>A player named id at position, with the record that the session keeps it by.</summary>
         public static TORBELIX.sim.Player AddPlayer(World world, string id, Vector3 position)
         {

@@ -30,13 +30,7 @@ namespace Tests.Arena
         [Fact]
         public void AutoFireShootsTheTargetInRangeUntilItDies()
         {
-            // The start area's bounds are the players' map bounds.
-            var area = world.LevelComponents.AddGameObject(null, "StartArea");
-            var all = area.AddGameObject(null, "All").AddComponent<Ixtarex.Engine.PhysX.BoxColliderComponent>();
-            all.IsTrigger = true;
-            all.Size = new Vector3(40, 20, 40);
-            area.AddGameObject(null, "Map");
-            area.AddComponent<StartArea>().All = all;
+            ArenaLevel.AddStartArea(world, 40);
             var a = ArenaLevel.AddPlayer(world, "A", Vector3.Zero);
             var b = ArenaLevel.AddPlayer(world, "B", new Vector3(1.5f, 0, 0));
             var deaths = new List<(Player, IControllable, DamageSource.SpecialDamageCauses)>();
