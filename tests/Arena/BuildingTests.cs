@@ -1,0 +1,95 @@
+using System;
+using System.Linq;
+using Game;
+using Ixtarex.Engine;
+using Ixtarex.Engine.PhysX;
+using TORBELIX.sim;
+using UserInterface;
+using UserInterface.BridgeTypes;
+using Xunit;
+
+namespace Tests.Arena
+{
+    /// <summary>Building: the spectator's brush, refused over a no-placement zone, and a piece that falls when destroyed (issue 12, job 6).</summary>
+    public class BuildingTests : IDisposable
+    {
+        private const string Level = "Levels/Test/Building.level";
+        private const string Brush = "Templates/Building/WallBrush.tx";
+        private const string Wall = "Templates/Building/Wall.tx";
+        private readonly World world = new World(null, false, false);
+
+        public BuildingTests()
+        {
+            Native.Register();
+            // A piece and its brush: a 2 unit box with the component that the database names.
+            GameApplication.TemplateBuilders[Brush] = o =>
+            {
+                o.AddGameObject(null, "Box").AddComponent<BoxColliderComponent>().Size = new Vector3(2, 2, 2);
+                o.AddComponent(typeof(BuildingBrushComponent), (Action<Component>)(c => ((BuildingBrushComponent)c).Type = "Wall"));
+            };
+            GameApplication.TemplateBuilders[Wall] = o =>
+            {
+                o.AddGameObject(null, "Box").AddComponent<BoxColliderComponent>().Size = new Vector3(2, 2, 2);
+                o.AddComponent(typeof(BuildingPieceComponent), (Action<Component>)(c => ((BuildingPieceComponent)c).Type = "Wall"));
+            };
+            GameApplication.LevelBuilders[Level] = w => LevelFile.Create(w, new[]
+            {
+                "Global Components: Game.DatabaseGameComponent, Game.PlayerManagerComponent, Game.GameplaySessionComponent,"
+                    + " Ixtarex.Engine.PhysX.PhysicsComponent, TORBELIX.sim.PhysicsLayerComponent",
+                "Level Components: UserInterface.GameBridgeComponent, TORBELIX.sim.BuildingManagerComponent",
+            });
+            world.LoadLevel(LevelArguments.FromFile(Level));
+            world.Update(0.05);
+            var ground = world.LevelComponents.AddGameObject(null, "Ground");
+            ground.WorldPosition = new Vector3(0, -0.5f, 0);
+            var box = ground.AddComponent<BoxColliderComponent>();
+            box.Size = new Vector3(100, 1, 100);
+            box.CollisionLayer = CollisionLayer.Static;
+        }
+
+        public void Dispose()
+        {
+            world.Dispose();
+            GameApplication.LevelBuilders.Remove(Level);
+            GameApplication.TemplateBuilders.Remove(Brush);
+            GameApplication.TemplateBuilders.Remove(Wall);
+        }
+
+        [Fact]
+        public void BrushIsRefusedOverANoPlacementZoneAndADestroyedPieceGoes()
+        {
+            var zone = world.LevelComponents.AddGameObject(null, "Zone");
+            zone.WorldPosition = new Vector3(20, 0, 20);
+            zone.AddComponent<BuildingNoPlacementZoneComponent>().Size = new Vector3(6, 2, 6);
+            var bridge = world.LevelComponents.GetComponent<GameBridgeComponent>();
+            var db = world.GetDatabaseGame();
+            var barrier = (DBGame.SponsorItem.ID)db.m_sponsorItems.FindIndex(x => x.m_name == "Barrier");
+            world.Update(0.05);
+
+            // The selected item's brush follows where it is put, snapped to whole units on the ground.
+            bridge.SelectSponsorItem(new SponsorItemData(barrier, db.Get(barrier)));
+            var brush = world.Root.AllComponents.OfType<BuildingBrushComponent>().Single();
+            brush.UpdateSimplePosition(new Transform(new Vector3(-20.4f, 3, -20), Quaternion.Identity, Vector3.One));
+            Assert.True(brush.EnablePlacement);
+            Assert.Equal(new Vector3(-21, 0, -19), brush.GameObject.WorldPosition);
+
+            // Over the zone it is refused: asked to place, nothing is placed.
+            brush.UpdateSimplePosition(new Transform(new Vector3(20, 0, 20), Quaternion.Identity, Vector3.One));
+            Assert.False(brush.EnablePlacement);
+            bridge.SelectSponsorAction(SponsorAction.Place);
+            var pieces = world.Root.GetChildByName(BuildingManagerComponent.BUILDINGPIECES);
+            Assert.Empty(pieces.AllComponents.OfType<BuildingPieceComponent>());
+
+            // A piece has the database's hit points; it goes once they are spent.
+            var piece = pieces.AddGameObjectFromFile(Wall, position: new Vector3(5, 0, 5)).GetComponent<BuildingPieceComponent>();
+            world.Update(0.05);
+            Assert.Equal(100f, piece.Health);
+            piece.ApplyDamage(40);
+            world.Update(0.05);
+            Assert.Equal((60f, false), (piece.Health, piece.GameObject.Destroyed));
+            piece.ApplyDamage(80);
+            world.Update(0.05);
+            Assert.Equal((0f, true), (piece.Health, piece.GameObject.Destroyed));
+        }
+    }
+}
