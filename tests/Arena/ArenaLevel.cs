@@ -16,13 +16,20 @@ namespace Tests.Arena
             "Scene Components: SynchronizationNotificationComponent",
             "Global Components: Game.DatabaseGameComponent, Game.PlayerManagerComponent, Game.GameplaySessionComponent,"
                 + " Game.Components.Online.NetworkConnectionTracker, Game.Components.Sim.HudIndicators.HUDIndicatorManager,"
-                + " Ixtarex.Engine.PhysX.PhysicsComponent, TORBELIX.sim.PhysicsLayerComponent, Ixtarex.Engine.PhysX.CharacterControllerManagerComponent, TORBELIX.sim.LineOfSightManagerComponent",
+                + " TORBELIX.sim.TemplateManagerComponent, Ixtarex.Engine.PhysX.PhysicsComponent, TORBELIX.sim.PhysicsLayerComponent, Ixtarex.Engine.PhysX.CharacterControllerManagerComponent, TORBELIX.sim.LineOfSightManagerComponent",
         };
 
         public static World Load(params string[] more)
         {
             Native.Register();
             GameApplication.TemplateBuilders["Templates/DummyPlayer.tx"] = o => o.AddComponent<global::Game.Components.CharacterMeshComponent>();
+            // The skeletons' hand bones, where weapons are held.
+            foreach (var skeleton in new[] { "F1", "M1" })
+                GameApplication.TemplateBuilders["Assets/Models/Characters/skeletons/" + skeleton + "_Base_Skeleton.bdae"] = o =>
+                {
+                    o.AddGameObject(null, "Hand_R");
+                    o.AddGameObject(null, "Hand_L");
+                };
             GameApplication.LevelBuilders[Path] = w => LevelFile.Create(w, Lines.Concat(more));
             var world = new World(null, true, true);
             world.LoadLevel(LevelArguments.FromFile(Path));
@@ -50,12 +57,14 @@ namespace Tests.Arena
             area.AddComponent<TORBELIX.sim.StartArea>().All = all;
         }
 
-        /// <summary>A player named id at position, with the record that the session keeps it by.</summary>
+        /// <summary>A player named id at position, with its index and the record that the session keeps it by.</summary>
         public static TORBELIX.sim.Player AddPlayer(World world, string id, Vector3 position)
         {
             var go = world.Root.AddGameObject(null, id);
             go.WorldPosition = position;
             var player = go.AddComponent<TORBELIX.sim.Player>();
+            // Its index in the match, as the server gives it when the player joins.
+            player.Index = (short)world.GetGlobalComponent<global::Game.PlayerManagerComponent>().PlayerLookup.Count;
             world.Root.AddGameObject(null, "Record " + id).AddComponent<global::Game.PlayerRecordComponent>().SyncedObject = go;
             return player;
         }
