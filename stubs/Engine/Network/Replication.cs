@@ -97,7 +97,7 @@ namespace Ixtarex.Engine
                 replicated.Add(made);
                 // A component made with arguments is made by its owner on each side, not replicated; nor is one that
                 // a component made before has already made on the client (its twin is there).
-                foreach (var c in obj.Components.Where(c => Takes(c.GetType(), false, client.Headless) && c.GetType().GetConstructor(Type.EmptyTypes) != null))
+                foreach (var c in obj.Components.Where(c => Takes(c.GetType(), false, client.Headless) && c.GetType().GetConstructor(Type.EmptyTypes) != null).ToList())
                     if (TwinOf(c) == null)
                         made.AddComponent(c.GetType());
             }
