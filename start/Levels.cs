@@ -41,6 +41,7 @@ namespace Start
                 "Start Area: TORBELIX.sim.StartArea",
                 "Start Area/Map:",
                 "Ground: Ixtarex.Engine.PhysX.BoxColliderComponent(Size={X=200; Y=1; Z=200}; Center={Y=-0.5})",
+                "Ground/Static: Ixtarex.Engine.PhysX.BoxColliderComponent(Size={X=200; Y=1; Z=200}; Center={Y=-0.5}; CollisionLayer=Static)",
                 "Game Menu: Ixtarex.Engine.SWFComponent(RootType=UserInterface.GameRoot)",
             }),
         };
