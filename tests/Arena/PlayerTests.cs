@@ -55,7 +55,7 @@ namespace Tests.Arena
         }
 
         [Fact]
-        public void BlastHurtsThoseInItsRadiusByDistanceAndALethalOneKillsWithItsInstigator()
+        public void BlastHurtsThoseInItsRadiusByDistanceAndALethalOneKillsOnceWithItsInstigator()
         {
             var a = ArenaLevel.AddPlayer(world, "A", new Vector3(-10, 0, 0));
             var b = ArenaLevel.AddPlayer(world, "B", new Vector3(4, 0, 0));
@@ -76,6 +76,13 @@ namespace Tests.Arena
                 world.Update(0.05);
             Assert.False(b.IsAlive);
             Assert.Equal(new[] { (b, (IControllable)a) }, deaths);
+
+            // A dead player takes no more damage and dies once.
+            Blast(b.WorldPosition, "A", 500f);
+            for (int i = 0; i < 4; i++)
+                world.Update(0.05);
+            Assert.Equal(0f, b.Health);
+            Assert.Single(deaths);
         }
     }
 }
