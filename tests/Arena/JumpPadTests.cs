@@ -1,0 +1,48 @@
+using System;
+using Ixtarex.Engine;
+using TORBELIX.sim;
+using TORBELIX.sim.DynamicEnvironment;
+using Xunit;
+
+namespace Tests.Arena
+{
+    /// <summary>Movement and environment: a jump pad throws up the player that stands on it (issue 12, job 9).</summary>
+    public class JumpPadTests : IDisposable
+    {
+        private readonly World world = ArenaLevel.Load();
+
+        public void Dispose()
+        {
+            world.Dispose();
+        }
+
+        [Fact]
+        public void JumpPadThrowsUpThePlayerOnItAndItLandsThere()
+        {
+            ArenaLevel.AddStartArea(world, 40);
+            var pad = world.LevelComponents.AddGameObject(null, "Pad");
+            pad.WorldPosition = new Vector3(5, 0, 0);
+            pad.AddComponent<JumpPad>().Radius = 1f;
+            var a = ArenaLevel.AddPlayer(world, "A", new Vector3(5, 0, 0));
+            var b = ArenaLevel.AddPlayer(world, "B", new Vector3(-5, 0, 0));
+            world.Update(0.05);
+            a.BetaHackSpawnPlayer(new Vector2(5, 0), false);
+            b.BetaHackSpawnPlayer(new Vector2(-5, 0), false);
+
+            float top = 0f, bTop = 0f;
+            for (int i = 0; i < 21; i++)
+            {
+                world.Update(0.05);
+                top = Math.Max(top, a.WorldPosition.Y);
+                bTop = Math.Max(bTop, b.WorldPosition.Y);
+                if (i == 5)
+                    Assert.Equal(DBGame.MovementStateType.JumpPad, a.m_movementStateMachine.CurrentStateKey);
+            }
+            // Up about 3 units and back down on the pad's spot; the player off the pad stays on the ground.
+            Assert.InRange(top, 3f, 4f);
+            Assert.Equal(new Vector3(5, 0, 0), a.WorldPosition);
+            Assert.InRange(bTop, 0f, 1f);
+            Assert.Equal(0f, b.WorldPosition.Y);
+        }
+    }
+}
