@@ -130,6 +130,9 @@ namespace Tests.Game
         public async Task ALostConnectionIsShownAsAnErrorWhoseConfirmationRestartsTheGameFromLevelZeroAndConnectsAgain()
         {
             GameApplication.LevelPaths.Insert(0, Level);
+            // A new process's error queue: an earlier game in this test process may have left one waiting to be confirmed.
+            foreach (var (name, value) in new (string, object)[] { ("_queuedMessages", null), ("_waitingForConfirmation", false), ("_requireRestart", false) })
+                typeof(TORBELIX.ErrorNotificationComponent).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, value);
             try
             {
                 await StartHost();
@@ -144,8 +147,8 @@ namespace Tests.Game
 
                 // The server drops the player: the client tells of it as an error popup.
                 World.GetServer().Connections.Single().Close();
-                Frame();
-                Frame();
+                for (int i = 0; i < 60 && popups.Count == 0; i++)
+                    Frame();
                 Assert.Equal(global::Strings.Global.ErrorTitle, popups.Last().title);
 
                 // Confirmed (with any error left queued by an earlier game in this process), the game restarts:
