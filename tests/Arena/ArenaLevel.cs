@@ -21,16 +21,7 @@ namespace Tests.Arena
 
         public static World Load(params string[] more)
         {
-            Native.Register();
-            GameApplication.TemplateBuilders["Templates/DummyPlayer.tx"] = o => o.AddComponent<global::Game.Components.CharacterMeshComponent>();
-            // The skeletons' hand bones, where weapons are held.
-            foreach (var skeleton in new[] { "F1", "M1" })
-                GameApplication.TemplateBuilders["Assets/Models/Characters/skeletons/" + skeleton + "_Base_Skeleton.bdae"] = o =>
-                {
-                    o.AddGameObject(null, "Hand_R");
-                    o.AddGameObject(null, "Hand_L");
-                };
-            GameApplication.LevelBuilders[Path] = w => LevelFile.Create(w, Lines.Concat(more));
+            Register(Path, Lines.Concat(more));
             var world = new World(null, true, true);
             world.LoadLevel(LevelArguments.FromFile(Path));
             world.Update(0.05);
@@ -44,6 +35,26 @@ namespace Tests.Arena
                 box.CollisionLayer = layer;
             }
             return world;
+        }
+
+        /// <summary>Gives the engine the level (its lines at path) and the templates that players load.</summary>
+        public static void Register(string path, IEnumerable<string> lines)
+        {
+            Native.Register();
+            // A player's mesh, with its material.
+            GameApplication.TemplateBuilders["Templates/DummyPlayer.tx"] = o =>
+            {
+                o.AddComponent<global::Game.Components.CharacterMeshComponent>();
+                o.AddComponent<MaterialComponent>();
+            };
+            // The skeletons' hand bones, where weapons are held.
+            foreach (var skeleton in new[] { "F1", "M1" })
+                GameApplication.TemplateBuilders["Assets/Models/Characters/skeletons/" + skeleton + "_Base_Skeleton.bdae"] = o =>
+                {
+                    o.AddGameObject(null, "Hand_R");
+                    o.AddGameObject(null, "Hand_L");
+                };
+            GameApplication.LevelBuilders[path] = w => LevelFile.Create(w, lines);
         }
 
         /// <summary>The start area: its bounds (size, around the origin) are the players' map bounds.</summary>
