@@ -1,6 +1,5 @@
 using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Engine.UI.Flash.Text;
-using UserInterface.Menus.HRGameOver;
 using UserInterface.Menus.Shared.Interactive;
 
 namespace UserInterface.Menus
@@ -27,7 +26,7 @@ namespace UserInterface.Menus
         {
         }
 
-        public static void ShowPopupNav(ChallengePopUp value0)
+        public static void ShowPopupNav(object value0)
         {
         }
 

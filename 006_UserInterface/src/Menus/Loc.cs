@@ -7,9 +7,10 @@ namespace UserInterface.Menus
             return default;
         }
 
-        public static object GetText(int tRICKY_HOMERUNS)
+        /// <summary>The text id of a hidden (numeric) id; the id stays undecoded.</summary>
+        public static Ixtarex.Engine.LocId GetText(uint id)
         {
-            return default;
+            return new Ixtarex.Engine.LocId(unchecked((int)id));
         }
 
         public static object GetText(object tO_LVL_ON_GAMERS_PROFILE, string perkTipLocString)

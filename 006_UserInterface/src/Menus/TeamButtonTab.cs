@@ -1,11 +1,10 @@
 using Ixtarex.Engine.UI.Flash.Display;
-using UserInterface.Menus.Career;
 
 namespace UserInterface.Menus
 {
     public class TeamButtonTab
     {
-        public object AddActionSetHover(CareerTeamSelectMenu value0, object value1)
+        public object AddActionSetHover(object value0, object value1)
         {
             return default;
         }

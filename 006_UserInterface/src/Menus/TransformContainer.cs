@@ -1,10 +1,9 @@
-using UserInterface.Menus.Options;
 
 namespace UserInterface.Menus
 {
     public class TransformContainer
     {
-        public static void Call(string value0, SettingsMenu value1, int token, int level, object valueValue)
+        public static void Call(string value0, object value1, int token, int level, object valueValue)
         {
         }
     }

@@ -131,6 +131,10 @@ namespace Ixtarex.Engine.UI.Flash.Display
                 script(this);
         }
 
+        /// <summary>The path and name of a picture the engine shows in the clip from outside the SWF (kept; not loaded).</summary>
+        public string externalImagePath { get; set; }
+        public string externalImageName { get; set; }
+
         /// <summary>A point of the engine's scene read as a point of the Flash stage (the same coordinates).</summary>
         public static Geom.Point Reinterpret(Geom.Point point)
         {

@@ -1,5 +1,4 @@
 using System;
-using UserInterface.Menus.Options;
 
 namespace UserInterface.Menus.Shared.Interactive
 {
@@ -7,7 +6,7 @@ namespace UserInterface.Menus.Shared.Interactive
     {
         public event Action<object> Click;
 
-        public static object FastCreate(PitchingHelp value0, string value1, string value2, int value3)
+        public static object FastCreate(Ixtarex.Aspects.IFastAccess value0, string value1, string value2, int value3)
         {
             return default;
         }

@@ -56,7 +56,7 @@ namespace UserInterface.Menus.Shared.Scores
 		public void SetData(InningsScoreboardData scoreboardData)
 		{
 			int i = 0;
-			scoreboardData.innings.ForEach((HomeAndAwayTeamValues score) =>
+			scoreboardData.inningScores.ForEach((HomeAndAwayTeamValues score) =>
 			{
 				var inning = inningScores[i];
 				inning.awayScore.text = score.away;

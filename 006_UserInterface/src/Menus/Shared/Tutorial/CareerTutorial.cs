@@ -67,11 +67,11 @@ namespace UserInterface.Menus.Shared.Tutorial
 			// the list follows that order starting at Mainmenu.
 			switch (page)
 			{
-				case CareerTutorialPages.Mainmenu: { CurrentPageIndex = 0; mainMenuLayout.Visible = true; SetBackgroundImage(139597369); break; }
-				case CareerTutorialPages.Training: { CurrentPageIndex = 1; trainingLayout.Visible = true; SetBackgroundImage(393484625); break; }
-				case CareerTutorialPages.DefensiveLayout: { CurrentPageIndex = 2; defensiveLayout.Visible = true; SetBackgroundImage(151277507); break; }
-				case CareerTutorialPages.BattingOrder: { CurrentPageIndex = 3; battingOrderLayout.Visible = true; SetBackgroundImage(616851396); break; }
-				case CareerTutorialPages.StartingPitcher: { CurrentPageIndex = 4; startingPitcherLayout.Visible = true; SetBackgroundImage(492792378); break; }
+				case CareerTutorialPages.Mainmenu: { CurrentPageIndex = 0; mainMenuLayout.Visible = true; SetBackgroundImage((DB.FileID)139597369); break; }
+				case CareerTutorialPages.Training: { CurrentPageIndex = 1; trainingLayout.Visible = true; SetBackgroundImage((DB.FileID)393484625); break; }
+				case CareerTutorialPages.DefensiveLayout: { CurrentPageIndex = 2; defensiveLayout.Visible = true; SetBackgroundImage((DB.FileID)151277507); break; }
+				case CareerTutorialPages.BattingOrder: { CurrentPageIndex = 3; battingOrderLayout.Visible = true; SetBackgroundImage((DB.FileID)616851396); break; }
+				case CareerTutorialPages.StartingPitcher: { CurrentPageIndex = 4; startingPitcherLayout.Visible = true; SetBackgroundImage((DB.FileID)492792378); break; }
 				case CareerTutorialPages.none: { break; }
 			}
 		}
@@ -109,11 +109,11 @@ namespace UserInterface.Menus.Shared.Tutorial
 		}
 		
 		/// <summary>
-		/// The int ids passed in by ShowPage convert implicitly to DB.FileID.
+		/// ShowPage passes the page's image id as a DB.FileID.
 		/// </summary>
 		private void SetBackgroundImage(DB.FileID fileId)
 		{
-			background.BackgroundImage.text.icon = fileId;
+			background.BackgroundImage.text.icon = (int)fileId;
 		}
 		
 		void IFastAccess.SetFastValue(int token, int level, object value)
