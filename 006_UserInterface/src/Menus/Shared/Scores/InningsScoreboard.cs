@@ -59,8 +59,8 @@ namespace UserInterface.Menus.Shared.Scores
 			scoreboardData.inningScores.ForEach((HomeAndAwayTeamValues score) =>
 			{
 				var inning = inningScores[i];
-				inning.awayScore.text = score.away;
-				inning.homeScore.text = score.home;
+				inning.awayScore.text = score.awayValue.ToString();
+				inning.homeScore.text = score.homeValue.ToString();
 				i++;
 			});
 		}
