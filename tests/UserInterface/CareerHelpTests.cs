@@ -1,0 +1,31 @@
+using UserInterface.Menus.Shared.Tutorial;
+using Xunit;
+
+namespace Tests.UserInterface
+{
+    /// <summary>The career help pages (Menus/Shared/Tutorial) that the career FTUE shows.</summary>
+    public class CareerHelpTests : UiTest
+    {
+        [Fact]
+        public void TheCareerHelpPagesThroughItsListShowingOnePageAndItsImage()
+        {
+            var help = new CareerTutorial();
+            help.GoToFirstPage();
+            Assert.True(help.mainMenuLayout.Visible);
+            Assert.False(help.trainingLayout.Visible);
+            Assert.Equal(139597369, help.background.BackgroundImage.text.icon);
+
+            // The default list holds the main menu and training pages: next stops at training, back returns.
+            help.ShowNextPage();
+            help.ShowNextPage();
+            Assert.Equal(1, help.CurrentPageIndex);
+            Assert.True(help.trainingLayout.Visible);
+            Assert.False(help.mainMenuLayout.Visible);
+            Assert.Equal(393484625, help.background.BackgroundImage.text.icon);
+            help.ShowPrevPage();
+            help.ShowPrevPage();
+            Assert.Equal(0, help.CurrentPageIndex);
+            Assert.True(help.mainMenuLayout.Visible);
+        }
+    }
+}
