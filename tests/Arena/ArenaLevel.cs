@@ -21,6 +21,12 @@ namespace Tests.Arena
 
         public static World Load(params string[] more)
         {
+            return Load(new string[0], more);
+        }
+
+        /// <summary>The level with first's lines before its own: what has started when the match starts joining.</summary>
+        public static World Load(string[] first, string[] more)
+        {
             Native.Register();
             GameApplication.TemplateBuilders["Templates/DummyPlayer.tx"] = o => o.AddComponent<global::Game.Components.CharacterMeshComponent>();
             // The skeletons' hand bones, where weapons are held.
@@ -30,7 +36,7 @@ namespace Tests.Arena
                     o.AddGameObject(null, "Hand_R");
                     o.AddGameObject(null, "Hand_L");
                 };
-            GameApplication.LevelBuilders[Path] = w => LevelFile.Create(w, Lines.Concat(more));
+            GameApplication.LevelBuilders[Path] = w => LevelFile.Create(w, first.Concat(Lines).Concat(more));
             var world = new World(null, true, true);
             world.LoadLevel(LevelArguments.FromFile(Path));
             world.Update(0.05);
@@ -57,10 +63,10 @@ namespace Tests.Arena
             area.AddComponent<TORBELIX.sim.StartArea>().All = all;
         }
 
-        /// <summary>A player named id at position, with its index and the record that the session keeps it by.</summary>
-        public static TORBELIX.sim.Player AddPlayer(World world, string id, Vector3 position)
+        /// <summary>A player named id at position (under parent, else the root), with its index and the record that the session keeps it by.</summary>
+        public static TORBELIX.sim.Player AddPlayer(World world, string id, Vector3 position, GameObject parent = null)
         {
-            var go = world.Root.AddGameObject(null, id);
+            var go = (parent ?? world.Root).AddGameObject(null, id);
             go.WorldPosition = position;
             var player = go.AddComponent<TORBELIX.sim.Player>();
             // Its index in the match, as the server gives it when the player joins.

@@ -242,6 +242,8 @@ namespace Game
                         foreach (var connection in World.GetServer().Connections.ToList())
                             PlayerManager.AddPlayer(connection);
                     }
+                    if (World.IsServer())
+                        PlayerManager.AddBots();
                     break;
                 case GameSessionPhase.ChoosingSpawn:
                     startArea?.StartChoosingSpawn();

@@ -75,6 +75,35 @@ namespace Game
             return record;
         }
 
+        /// <summary>
+        /// Server: the level's bots at the start (its LevelConfigComponent's counts by behaviour), each a player beside
+        /// the real players (not among them: a bot takes the first of those as the human), with its normal behaviour and
+        /// the beginner one at its place (else the normal one), played by a BotPlayerController (autoplay); its record is
+        /// a bot's.
+        /// </summary>
+        public void AddBots()
+        {
+            var config = World.GetGlobalComponent<Game.Components.Sim.LevelConfigComponent>();
+            if (config == null)
+                return;
+            config.InitBehaviourData();
+            config.InitBehaviourDataBeginner();
+            for (int i = 0; i < config.behaviourArray.Length; i++)
+            {
+                string id = "Bot " + i;
+                var record = GameObject.AddGameObject(null, "Record " + id).AddComponent<PlayerRecordComponent>();
+                record.IsBot = true;
+                record.Username = id;
+                record.BodyParts = CharacterDatabase.GetPartsFromProfile(World.GetDatabaseGame(), null);
+                var player = GameObject.AddGameObject(null, id).AddComponent<Player>(record.BodyParts, (short)PlayerLookup.Count);
+                player.BotBehaviourTypeNormal = config.behaviourArray[i];
+                player.BotBehaviourTypeBeginner = i < config.behaviourArrayBeginner.Length ? config.behaviourArrayBeginner[i] : config.behaviourArray[i];
+                player.IsBot = true;
+                player.Autoplay = true;
+                record.SyncedObject = player.GameObject;
+            }
+        }
+
         public void AddPlayerToLookup(Player player)
         {
             PlayerLookup[player.Index] = player;

@@ -67,7 +67,7 @@ namespace Ixtarex.Engine
 
         /// <summary>Sets member of target to text: a type by its full name, an enum value, a number, an
         /// object of a type with a constructor from a string, "{Member=Value; ...}", or "@Type.Member" (that
-        /// member of the world's component of that type), an object of the level by its name; a list member
+        /// member of the world's component of that type), an object of the level by its name (or its component of the member's type); a list member
         /// takes items separated by '|'.</summary>
         private static void Set(object target, string member, string text)
         {
@@ -115,6 +115,8 @@ namespace Ixtarex.Engine
                 return text;
             if (type == typeof(GameObject))
                 return loading.Root.GetChildByName(text, true);
+            if (typeof(Component).IsAssignableFrom(type))
+                return loading.Root.GetChildByName(text, true)?.Components.FirstOrDefault(type.IsInstanceOfType);
             if (text.StartsWith("{"))
             {
                 var item = Activator.CreateInstance(type);

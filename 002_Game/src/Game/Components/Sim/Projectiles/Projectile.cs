@@ -649,7 +649,7 @@ namespace Game.Components.Sim.Projectiles
                 // check.
                 if(m_dataBase.m_globalNullEntries.m_projectileSoundNull != ProjectileDetails.m_sfx)
                 {
-                    this.projectileGameObject.PlaySound(m_dataBase.Get(ProjectileDetails.m_sfx).m_hitSfx);
+                    this.projectileGameObject?.PlaySound(m_dataBase.Get(ProjectileDetails.m_sfx).m_hitSfx);
                 }
             }
 
@@ -677,7 +677,7 @@ namespace Game.Components.Sim.Projectiles
                 // The time-out sound likewise needs a time-out VFX to be set.
                 if (m_dataBase.m_globalNullEntries.m_projectileSoundNull != ProjectileDetails.m_sfx)
                 {
-                    this.projectileGameObject.PlaySound(m_dataBase.Get(ProjectileDetails.m_sfx).m_timeOutSfx);
+                    this.projectileGameObject?.PlaySound(m_dataBase.Get(ProjectileDetails.m_sfx).m_timeOutSfx);
                 }
             }
 
