@@ -242,7 +242,7 @@ namespace UserInterface
 			// closeAfterButtonPress defaults to true and overrideClose defaults to false.
 			if(loadingScreen != null && loadingScreen.IsDisplaying())
 			{
-				Casper.Menu.CallOnStartLoad(loadingScreen);
+				Casper.Navigation.Menu.CallOnStartLoad(loadingScreen);
 			}
 			// The alert work is wrapped in an Action and handed to DoAction instead of running
 			// inline.

@@ -26,7 +26,7 @@ namespace Game
 		}
 	}
 
-	public class BBRPlayerProfileData
+	public partial class BBRPlayerProfileData
 	{
 		public const int CURRENT_VERSION = 27;
 

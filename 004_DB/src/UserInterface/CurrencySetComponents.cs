@@ -3,7 +3,7 @@ namespace UserInterface;
 /// <summary>
 /// The CurrencySet class specifies where a currency shows up in the top freemium bar and if it should have a 'Plus' button next to it.
 /// </summary>
-public class CurrencySet
+public partial class CurrencySet
 {
     public FreemiumCurrency currencyType;
 

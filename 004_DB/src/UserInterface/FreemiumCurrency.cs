@@ -10,6 +10,13 @@ namespace UserInterface
 		HardCurrency,
 		LevelUpCoin,
 		PromotionMedal,
-		TicketShard
+		TicketShard,
+
+		// The same currencies under the names the freemium bar gives them.
+		SC               = SoftCurrency,
+		HC               = HardCurrency,
+		LEVEL_UP_COIN    = LevelUpCoin,
+		PROMOTION_TOKEN  = PromotionMedal,
+		TICKET_SHARD     = TicketShard
 	}
 }

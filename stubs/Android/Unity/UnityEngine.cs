@@ -1,6 +1,7 @@
 // Stand-in: the members of the Unity engine (UnityEngine) that other-version files call: the debug
 // log (written to standard error), random numbers, the JSON utility (Newtonsoft.Json does the
-// work) and the profiler's samples (counted, nothing is measured). Unity itself is not here.
+// work) and the profiler's samples (counted, nothing is measured) and the scene manager (no scene is
+// loaded). Unity itself is not here.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -98,6 +99,24 @@ namespace UnityEngine.Profiling
 }
 
 // Namespaces of Unity that files import and of which they call nothing.
-namespace UnityEngine.SceneManagement { public static class SceneManagementNamespace { } }
+namespace UnityEngine.SceneManagement
+{
+    public static class SceneManagementNamespace { }
+
+    /// <summary>A scene of the Unity build (none is loaded here: the engine has no Unity scenes).</summary>
+    public struct Scene
+    {
+        public int buildIndex;
+    }
+
+    public static class SceneManager
+    {
+        /// <summary>The scene loaded last; the empty scene (build index 0) while none is.</summary>
+        public static Scene GetActiveScene()
+        {
+            return default(Scene);
+        }
+    }
+}
 namespace UnityEngine.Serialization { public static class SerializationNamespace { } }
 namespace UnityEngine.UI { public static class UINamespace { } }

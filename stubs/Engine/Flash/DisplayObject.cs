@@ -184,6 +184,12 @@ namespace Ixtarex.Engine.UI.Flash.Display
             remove { RemoveEventListener(Event.RemovedFromStage, value); }
         }
 
+        /// <summary>Calls action with this object each time it is added to a stage.</summary>
+        public void OnAddedToStage(Action<DisplayObject> action)
+        {
+            AddedToStage += (s, e) => action(this);
+        }
+
         public void RemoveFromParent()
         {
             parent?.RemoveChild(this);

@@ -73,6 +73,23 @@ namespace Ixtarex.Engine.UI.Flash.Text
 
         /// <summary>Whether the field sizes itself to its text (kept; nothing is measured).</summary>
         public bool autoSize { get; set; }
+
+        /// <summary>Sets autoSize: any way of sizing but NONE turns it on.</summary>
+        public AutoSize AutoSize { set { autoSize = value != AutoSize.NONE; } }
+
+        public void DisableAutoSize()
+        {
+            autoSize = false;
+        }
+
+        /// <summary>The field as the object a property animation drives.</summary>
+        public object UnityProperty { get { return this; } }
+    }
+
+    /// <summary>How a text field sizes itself to its text.</summary>
+    public enum AutoSize
+    {
+        NONE,
     }
 }
 

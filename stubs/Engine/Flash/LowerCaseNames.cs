@@ -23,6 +23,15 @@ namespace Ixtarex.Engine.UI.Flash.Display
         public Stage stage { get { return Stage; } }
     }
 
+    /// <summary>The parent under its lower-case name (the stand-in's own field has that name inside the engine).</summary>
+    public static class DisplayObjectParent
+    {
+        extension(DisplayObject o)
+        {
+            public DisplayObjectContainer parent => o.Parent;
+        }
+    }
+
     public abstract partial class InteractiveObject
     {
         public bool mouseEnabled { get { return MouseEnabled; } set { MouseEnabled = value; } }
@@ -44,6 +53,13 @@ namespace Ixtarex.Engine.UI.Flash.Display
     public partial class Sprite
     {
         public Graphics graphics { get { return Graphics; } }
+    }
+
+    public partial class Graphics
+    {
+        public void beginFill(uint color, float alpha = 1) { BeginFill(color, alpha); }
+        public void drawRect(float x, float y, float width, float height) { DrawRect(x, y, width, height); }
+        public void endFill() { EndFill(); }
     }
 
     public partial class MovieClip
@@ -99,6 +115,20 @@ namespace Ixtarex.Engine.UI.Flash.Display
     {
         public float stageWidth { get { return StageWidth; } }
         public float stageHeight { get { return StageHeight; } }
+    }
+}
+
+namespace Ixtarex.Engine.UI.Flash.Events
+{
+    public partial class EventDispatcher
+    {
+        /// <summary>A listener of any delegate type; it is handed the event's arguments if it takes one.</summary>
+        public void addEventListener(string type, System.Delegate listener)
+        {
+            AddListener(type, listener, (s, e) => listener.DynamicInvoke(listener.Method.GetParameters().Length == 0 ? null : new object[] { e }));
+        }
+
+        public void removeEventListener(string type, System.Delegate listener) { RemoveListener(type, listener); }
     }
 }
 

@@ -21,6 +21,14 @@ namespace Ixtarex.Engine.UI.Flash.Display
 
         public static float StageHeight { get; private set; } = 720;
 
+        /// <summary>The stage made last: the one the program shows.</summary>
+        public static Stage Instance { get; private set; }
+
+        public Stage()
+        {
+            Instance = this;
+        }
+
         /// <summary>The world of the Flash component that shows this stage.</summary>
         public World World { get; set; }
 

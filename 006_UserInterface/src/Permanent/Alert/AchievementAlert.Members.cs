@@ -30,9 +30,13 @@ namespace UserInterface.Permanent.Alert
 
             public class TweenToResult
             {
-                public object AddOnComplete(object value0)
+                public AchievementAlert.TweenData.TweenToResult AddOnComplete(System.Action value0)
                 {
                     return default;
+                }
+
+                public void Start()
+                {
                 }
             }
         }

@@ -6,7 +6,7 @@ namespace UserInterface.Permanent.Freemium
 
         public class TweenData
         {
-            public FreemiumBar.TweenData.TweenToResult TweenTo(float value0, int value1, object updateValues)
+            public FreemiumBar.TweenData.TweenToResult TweenTo(float value0, int value1, System.Action<Ixtarex.Casper.Animation.Tween, object> updateValues)
             {
                 return default;
             }

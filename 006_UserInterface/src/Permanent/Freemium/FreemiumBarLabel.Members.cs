@@ -6,9 +6,16 @@ namespace UserInterface.Permanent.Freemium
 
         public class TweenData
         {
-            public object AnimateProperty(object unityProperty, Property tEXT_INT, object value2, int counter, float value4, object easeInOut)
+            public FreemiumBarLabel.TweenData.AnimatePropertyResult AnimateProperty(object unityProperty, Property tEXT_INT, object value2, int counter, float value4, object easeInOut)
             {
                 return default;
+            }
+
+            public class AnimatePropertyResult
+            {
+                public void Start()
+                {
+                }
             }
         }
     }

@@ -1,4 +1,4 @@
 namespace UserInterface.Permanent.Splash
 {
-    public delegate void EnterFrameEventHandler();
+    public delegate void EnterFrameEventHandler(object obj);
 }

@@ -3,7 +3,7 @@ namespace UserInterface.Permanent.Splash
 	/// <summary>
 	/// Value type; a default instance has a null path and zero width and height.
 	/// </summary>
-	internal struct SplashScreenData
+	internal partial struct SplashScreenData
 	{
 		public string path;
 		public int width;

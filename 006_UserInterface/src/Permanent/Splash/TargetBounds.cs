@@ -2,8 +2,8 @@ namespace UserInterface.Permanent.Splash
 {
     public class TargetBounds
     {
-        public static object x { get; set; }
+        public static float x { get; set; }
 
-        public static object y { get; set; }
+        public static float y { get; set; }
     }
 }

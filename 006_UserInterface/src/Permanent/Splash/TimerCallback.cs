@@ -1,4 +1,4 @@
 namespace UserInterface.Permanent.Splash
 {
-    public delegate void TimerCallback();
+    public delegate void TimerCallback(object obj);
 }

@@ -1,7 +1,0 @@
-namespace UserInterface.Permanent.Freemium
-{
-    public enum AutoSize
-    {
-        NONE,
-    }
-}
