@@ -5,7 +5,7 @@ namespace UserInterface.Menus.Options
 {
     partial class StartMenu
     {
-        public void AddOverlay(CurrencySpendMenu currencySpendMenu, object obj)
+        public void AddOverlay(object menu, object obj)
         {
         }
 
@@ -13,20 +13,17 @@ namespace UserInterface.Menus.Options
         {
         }
 
-        public StartMenu.GetAsINavMenuResult GetAsINavMenu()
-        {
-            return default;
-        }
-
         public object PreviousMenu { get; set; }
 
-        public object runAssets { get; set; }
+        /// <summary>Whether the menu is paused (kept).</summary>
+        public bool Paused { get; private set; }
 
-        public Type type { get; set; }
-
-        public class GetAsINavMenuResult
+        public void SetPaused(bool paused)
         {
-            public object PreviousMenu { get; set; }
+            Paused = paused;
         }
+
+        /// <summary>The menu's own type, as the navigation names menus.</summary>
+        public Type type { get { return GetType(); } }
     }
 }

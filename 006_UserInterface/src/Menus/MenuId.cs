@@ -7,7 +7,10 @@ namespace UserInterface.Menus
         CLUB,
         CUSTOMIZATION,
         CUSTOMIZE_ATHLETE,
+        MENU_HELP,
         MENU_START,
+        MENU_TIME_LEFT,
+        MENU_TUTORIAL,
         TRAINING,
         UNIFORM_CLUB_SHOP,
     }

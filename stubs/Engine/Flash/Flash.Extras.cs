@@ -101,3 +101,21 @@ namespace Ixtarex.Engine.UI.Flash.Display
         public Geom.Point pivotPoint { get; set; }
     }
 }
+
+namespace Ixtarex.Engine.UI.Flash.Display
+{
+    public partial class DisplayObjectContainer
+    {
+        /// <summary>The child of that name ("get object"), taken as the type the caller keeps it under.</summary>
+        public dynamic go(string name)
+        {
+            return GetChildByName(name);
+        }
+    }
+
+    public partial class MovieClip
+    {
+        /// <summary>The group of buttons the clip holds (kept).</summary>
+        public object buttons { get; set; }
+    }
+}

@@ -156,4 +156,13 @@ namespace Ixtarex.Engine.UI.Flash.Geom
         public float x { get { return X; } set { X = value; } }
         public float y { get { return Y; } set { Y = value; } }
     }
+
+    public partial struct Rectangle
+    {
+        public float x { get { return X; } set { X = value; } }
+        public float y { get { return Y; } set { Y = value; } }
+        public float width { get { return Width; } set { Width = value; } }
+        public float height { get { return Height; } set { Height = value; } }
+        public bool Contains(float px, float py) { return ContainsPoint(new Vector2(px, py)); }
+    }
 }

@@ -17,12 +17,22 @@ namespace Ixtarex.Engine.UI.Flash.Display
             RepeatCount = repeatCount;
         }
 
+        public Timer(double interval, int repeatCount = 0) : this((long)interval, repeatCount)
+        {
+        }
+
         public long Interval { get; set; }
 
         public int RepeatCount { get; set; }
 
-        /// <summary>Whether the timer is running.</summary>
-        public bool Enabled { get; private set; }
+        private bool _enabled;
+
+        /// <summary>Whether the timer is running; setting it starts or stops it.</summary>
+        public bool Enabled
+        {
+            get { return _enabled; }
+            set { if (value) Start(); else Stop(); }
+        }
 
         public event EventHandler Tick;
 
@@ -32,18 +42,18 @@ namespace Ixtarex.Engine.UI.Flash.Display
 
         public void Start()
         {
-            if (Enabled)
+            if (_enabled)
                 return;
-            Enabled = true;
+            _enabled = true;
             _last = Ticker.Instance.GetElapsedTime();
             Ticker.Instance.Tick += Advance;
         }
 
         public void Stop()
         {
-            if (!Enabled)
+            if (!_enabled)
                 return;
-            Enabled = false;
+            _enabled = false;
             Ticker.Instance.Tick -= Advance;
         }
 

@@ -13,10 +13,32 @@ namespace UserInterface.Core.Navigation
         /// <summary>A menu of the baseball navigation, with the id it is known by there.</summary>
         public MenuPlus(object menuId) : this()
         {
-            MenuId = menuId;
+            MenuId = menuId is MenuId id ? id : default(MenuId);
         }
 
-        public object MenuId { get; }
+        /// <summary>A menu of the baseball navigation, with the assets it is built from and its id.</summary>
+        public MenuPlus(object assets, MenuId menuId) : this(menuId)
+        {
+            Assets = assets;
+        }
+
+        public MenuId MenuId { get; }
+
+        /// <summary>The assets the menu is built from.</summary>
+        public object Assets { get; }
+
+        /// <summary>The assets of the run (start, help) menus.</summary>
+        protected static object runAssets { get; set; }
+
+        private readonly System.Collections.Generic.Dictionary<(float, float), Ixtarex.Engine.UI.Flash.Display.DisplayObject> _placed =
+            new System.Collections.Generic.Dictionary<(float, float), Ixtarex.Engine.UI.Flash.Display.DisplayObject>();
+
+        /// <summary>The element the menu keeps at a layout place (two coordinates): kept, nothing moves it.</summary>
+        public Ixtarex.Engine.UI.Flash.Display.DisplayObject this[float column, float row]
+        {
+            get { return _placed.TryGetValue((column, row), out var element) ? element : null; }
+            set { _placed[(column, row)] = value; }
+        }
 
         /// <summary>The menu's child of that name (a clip of its SWF), as the type the menu keeps it under.</summary>
         public T GetAndSetupDisplayObject<T>(string name) where T : Ixtarex.Engine.UI.Flash.Display.DisplayObject
@@ -268,9 +290,19 @@ namespace UserInterface.Core.Navigation
         {
         }
 
-        public object GetAsINavMenu()
+        private NavMenu _navMenu;
+
+        /// <summary>The menu as the navigation keeps it: its time left and the menu it came from.</summary>
+        public NavMenu GetAsINavMenu()
         {
-            return default;
+            return _navMenu ?? (_navMenu = new NavMenu());
+        }
+
+        public class NavMenu
+        {
+            public object TimeLeft { get; set; }
+
+            public object PreviousMenu { get; set; }
         }
 
         public T GetMenu<T>()
@@ -361,7 +393,11 @@ namespace UserInterface.Core.Navigation
 
         public object SwfClip { get; set; }
 
-        public object Viewport { get; set; }
+        /// <summary>The area the menu shows in: the stage.</summary>
+        public Ixtarex.Engine.UI.Flash.Geom.Rectangle Viewport
+        {
+            get { return new Ixtarex.Engine.UI.Flash.Geom.Rectangle(0, 0, Ixtarex.Engine.UI.Flash.Display.Stage.StageWidth, Ixtarex.Engine.UI.Flash.Display.Stage.StageHeight); }
+        }
 
         public object _activeControl { get; set; }
 
