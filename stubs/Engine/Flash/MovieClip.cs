@@ -129,6 +129,7 @@ namespace Ixtarex.Engine.UI.Flash.Display
             CurrentFrame = System.Math.Min(frame, TotalFrames - 1);
             if (_frameScripts.TryGetValue(CurrentFrame, out var script))
                 script(this);
+            RunFrameActions();
         }
 
         /// <summary>The path and name of a picture the engine shows in the clip from outside the SWF (kept; not loaded).</summary>

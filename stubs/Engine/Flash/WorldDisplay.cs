@@ -42,6 +42,9 @@ namespace Ixtarex.Engine.UI.VFX
         public string Template { get; }
 
         public VFXManager.ReleaseMode ReleaseMode { get; }
+
+        /// <summary>The object holding the effect's 3D content, under its other name.</summary>
+        public GameObject Object3D { get { return GameObject; } }
     }
 
     /// <summary>

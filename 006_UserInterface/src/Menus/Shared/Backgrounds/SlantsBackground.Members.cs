@@ -4,8 +4,6 @@ namespace UserInterface.Menus.Shared.Backgrounds
     {
         public SlantsBackground.BotGraphicData botGraphic { get; set; }
 
-        public object frames { get; set; }
-
         public class BotGraphicData
         {
             public SlantsBackground.BotGraphicData.DoubloonsMenuData doubloonsMenu { get; set; }

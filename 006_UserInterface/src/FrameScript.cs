@@ -1,6 +1,0 @@
-namespace UserInterface
-{
-    public class FrameScript
-    {
-    }
-}
