@@ -12,8 +12,8 @@ namespace Tests.Arena
     {
         private const string Battle = "Levels/Test/ArenaClient.level";
 
-        [Fact]
-        public async Task OnTheClientTheCameraFollowsTheLocalPlayerWhoseRenderAndEffectsAreMadeThere()
+        /// <summary>Connects in Host mode and loads the battle level; its player, local to the client, is there.</summary>
+        private async Task<Player> StartBattle()
         {
             // As the World level has them: the match's components are the level's, the camera the main one.
             ArenaLevel.Register(Battle, new[]
@@ -24,43 +24,66 @@ namespace Tests.Arena
                     + " Game.Components.Online.NetworkConnectionTracker, TORBELIX.sim.LineOfSightManagerComponent, Ixtarex.Engine.PhysX.CharacterControllerManagerComponent,"
                     + " Game.Components.Sim.HudIndicators.HUDIndicatorManager, Ixtarex.Components.Utils.AudioControlComponent",
                 "Camera: Ixtarex.Engine.CameraComponent(Main=true)",
+                "Ground: Ixtarex.Engine.PhysX.BoxColliderComponent(Size={X=200; Y=1; Z=200}; Center={Y=-0.5})",
             });
-            try
-            {
-                await StartHost();
-                await ConnectedProfile();
-                ClientWorld.LoadLevel(LevelArguments.FromFile(Battle));
-                for (int i = 0; i < 200 && ClientWorld.GetGlobalComponent<PlayerManagerComponent>()?.LocalPlayer == null; i++)
-                    Frame();
-                // The server joined the user; on the client its player is the local one, which the camera follows.
-                var player = (Player)ClientWorld.GetGlobalComponent<PlayerManagerComponent>().LocalPlayer;
-                Assert.Same(ClientWorld, player.World);
-                var camera = ClientWorld.MainCamera.GameObject.GetComponent<GameCameraComponent>();
-                Assert.Same(player, camera.Focus);
-                Assert.InRange((camera.GameObject.WorldPosition - player.FocalPoint).Length, 30f, 34f);
-
-                // A hit on the server flashes the player's material on the client, and the flash fades.
-                var material = player.GameObject.GetAllChildren().Select(o => o.GetComponent<MaterialComponent>()).Single(m => m != null);
-                World.Root.AllComponents.OfType<Player>().Single().ApplyDamage(10);
+            await StartHost();
+            await ConnectedProfile();
+            ClientWorld.LoadLevel(LevelArguments.FromFile(Battle));
+            for (int i = 0; i < 200 && ClientWorld.GetGlobalComponent<PlayerManagerComponent>()?.LocalPlayer == null; i++)
                 Frame();
-                Frame();
-                Assert.Equal(90f, player.Health);
-                Assert.InRange(((Color)material.Properties["OverlayColor"]).A, 0.9f, 1f);
-                for (int i = 0; i < 60; i++)
-                    Frame();
-                Assert.Equal(0f, ((Color)material.Properties["OverlayColor"]).A);
+            return (Player)ClientWorld.GetGlobalComponent<PlayerManagerComponent>().LocalPlayer;
+        }
 
-                // An effect near the local player is made from its template; one far away is culled to a blank object.
-                var db = ClientWorld.GetDatabaseGame();
-                var near = ClientWorld.SpawnVFX(ClientWorld.Root, db.m_globalJumpPad.m_vFX, localPosition: new Vector3(3, 0, 0));
-                var far = ClientWorld.SpawnVFX(ClientWorld.Root, db.m_globalJumpPad.m_vFX, localPosition: new Vector3(300, 0, 0));
-                Assert.Equal(db.Get(db.m_globalJumpPad.m_vFX).m_name, near.TemplatePath);
-                Assert.Null(far.TemplatePath);
-            }
-            finally
+        [Fact]
+        public async Task OnTheClientTheCameraFollowsTheLocalPlayerWhoseRenderAndEffectsAreMadeThere()
+        {
+            // The server joined the user; on the client its player is the local one, which the camera follows.
+            var player = await StartBattle();
+            Assert.Same(ClientWorld, player.World);
+            var camera = ClientWorld.MainCamera.GameObject.GetComponent<GameCameraComponent>();
+            Assert.Same(player, camera.Focus);
+            Assert.InRange((camera.GameObject.WorldPosition - player.FocalPoint).Length, 30f, 34f);
+
+            // A hit on the server flashes the player's material on the client, and the flash fades.
+            var material = player.GameObject.GetAllChildren().Select(o => o.GetComponent<MaterialComponent>()).Single(m => m != null);
+            World.Root.AllComponents.OfType<Player>().Single().ApplyDamage(10);
+            Frame();
+            Frame();
+            Assert.Equal(90f, player.Health);
+            Assert.InRange(((Color)material.Properties["OverlayColor"]).A, 0.9f, 1f);
+            for (int i = 0; i < 60; i++)
+                Frame();
+            Assert.Equal(0f, ((Color)material.Properties["OverlayColor"]).A);
+
+            // An effect near the local player is made from its template; one far away is culled to a blank object.
+            var db = ClientWorld.GetDatabaseGame();
+            var near = ClientWorld.SpawnVFX(ClientWorld.Root, db.m_globalJumpPad.m_vFX, localPosition: new Vector3(3, 0, 0));
+            var far = ClientWorld.SpawnVFX(ClientWorld.Root, db.m_globalJumpPad.m_vFX, localPosition: new Vector3(300, 0, 0));
+            Assert.Equal(db.Get(db.m_globalJumpPad.m_vFX).m_name, near.TemplatePath);
+            Assert.Null(far.TemplatePath);
+        }
+
+        /// <summary>Object management (issue 12, job 11): PlayerSynchronizationComponent, as the engine's replication runs it.</summary>
+        [Fact]
+        public async Task AnotherPlayersMovementOnTheServerReachesItsTwinOnTheClient()
+        {
+            await StartBattle();
+            var b = ArenaLevel.AddPlayer(World, "B", new Vector3(5, 0, 5));
+            Frame();
+            var there = ClientWorld.Root.GetChildByName("B").GetComponent<Player>();
+            var buffer = there.GetComponent<global::Game.Components.Online.OptionalSynchronization.MovementNetworkDataBuffer>();
+            Vector3? Received()
             {
-                GameApplication.LevelBuilders.Remove(Battle);
+                for (int i = 0; i < 10; i++)
+                    Frame();
+                return buffer.ActiveSnapshot?.Item2?.data?.Position;
             }
+
+            // The server's active movement sync (B waits in its intro) and where B is become the client's.
+            Assert.Equal(new Vector3(5, 0, 5), Received());
+            Assert.Equal(b.m_syncManager.CurrentActive.Item1, there.m_syncManager.CurrentActive.Item1);
+            b.m_movementStateMachine.SetWorldPosition(new Vector3(8, 0, 5));
+            Assert.Equal(new Vector3(8, 0, 5), Received());
         }
     }
 }

@@ -7,7 +7,8 @@
 // their client twins, once started, through their setters (so their change notifications run), components and
 // objects given as their twins; the
 // objects the server made under an object that both worlds have appear on the client, with their
-// components (none of a server's own), and go when the server's go.
+// components (none of a server's own), and go when the server's go. A character's state goes as
+// bytes (CharacterSynchronizationComponent.Serialize, then Deserialize on its twin) each server frame.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -133,11 +134,24 @@ namespace Ixtarex.Engine
                     last.Went[i] = !(there is Component || there is GameObject) || there != value;
                 }
             }
+            // Each character's state goes as bytes to its client twin; a twin's synchronization is turned on (all
+            // characters are relevant to the one client) before its first state.
+            foreach (var c in server.Root.AllComponents.OfType<CharacterSynchronizationComponent>())
+            {
+                if (!(TwinOf(c) is CharacterSynchronizationComponent twin) || !twin.Started)
+                    continue;
+                if (syncEnabled.Add(twin))
+                    twin.SetSyncEnabled(true, null);
+                twin.Deserialize(c.Serialize());
+            }
+            syncEnabled.RemoveWhere(c => c.Destroyed);
             if (server.CurrentLevelPath != null && loading.Remove(server, out var loaded))
                 loaded.SetResult(true);
         }
 
         private static readonly HashSet<GameObject> replicated = new HashSet<GameObject>();
+
+        private static readonly HashSet<CharacterSynchronizationComponent> syncEnabled = new HashSet<CharacterSynchronizationComponent>();
 
         /// <summary>What went last to a server component's twin.</summary>
         private class Sent

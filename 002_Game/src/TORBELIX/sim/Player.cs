@@ -1846,6 +1846,8 @@ namespace TORBELIX.sim
             #region SyncComponents
             // Create states synchronization managers
             m_syncManager = this.GameObject.GetComponent<MovementOptionallySynchronizedComponentManager>() ?? this.GameObject.AddComponent<MovementOptionallySynchronizedComponentManager>();
+            // What the engine's replication sends of the player: its active movement sync.
+            if (this.GameObject.GetComponent<TORBELIX.Online.PlayerSynchronizationComponent>() == null) this.GameObject.AddComponent<TORBELIX.Online.PlayerSynchronizationComponent>();
 
             m_runSync = new CharacterRunOptionalSync();
             m_fallSync = new CharacterFallOptionalSync();
