@@ -45,7 +45,16 @@ namespace Tests.Arena
             GameApplication.TemplateBuilders["Templates/DummyPlayer.tx"] = o =>
             {
                 o.AddComponent<global::Game.Components.CharacterMeshComponent>();
-                o.AddComponent<MaterialComponent>();
+                var material = o.AddComponent<MaterialComponent>();
+                material.FileName = "Shaders/TORBELIX_Character.bdae";
+                material.Technique = "Unmerged";
+            };
+            // The ability drone, with its animations.
+            GameApplication.TemplateBuilders["Templates/Drone.tx"] = o =>
+            {
+                var animator = o.AddComponent<EmbeddedAnimatorComponent>();
+                foreach (var clip in new[] { "spawn", "end", "aim_loop", "shoot_cannon" })
+                    animator.AddClip("moneybot_ability_" + clip, 500);
             };
             // The skeletons' hand bones, where weapons are held.
             foreach (var skeleton in new[] { "F1", "M1" })

@@ -63,6 +63,30 @@ namespace Tests.Arena
             Assert.Null(far.TemplatePath);
         }
 
+        [Fact]
+        public async Task TheShieldAbilityTurnsThePlayerHolographicAndFadedUntilItEnds()
+        {
+            var player = await StartBattle();
+            var material = player.GameObject.GetAllChildren().Select(o => o.GetComponent<MaterialComponent>()).Single(m => m != null);
+            // The server spawns the player (the call runs on the client's) and gives it the shield (equipment 1); the
+            // client's player uses it, as its HUD button does.
+            var onServer = World.Root.AllComponents.OfType<Player>().Single();
+            onServer.BetaHackSpawnPlayer(Vector2.Zero, false);
+            onServer.EquipmentComponent.EquippedEquipmentID = (DBGame.EquipmentItem.ID)1;
+            Frame();
+            player.EquipmentComponent.UseToolAbility();
+            for (int i = 0; i < 30; i++)
+                Frame();
+            // Half a second on: drawn holographic, faded to about the stealth opacity (0.2).
+            Assert.Equal("Unmerged_FXHolo", material.Technique);
+            Assert.InRange((float)material.Properties["OutputOpacity"], 0.2f, 0.25f);
+            for (int i = 0; i < 400 && material.Technique != "Unmerged"; i++)
+                Frame();
+            // When the ability ends, the player is drawn as before.
+            Assert.Equal("Unmerged", material.Technique);
+            Assert.Equal(1f, material.Properties["OutputOpacity"]);
+        }
+
         /// <summary>Object management (issue 12, job 11): PlayerSynchronizationComponent, as the engine's replication runs it.</summary>
         [Fact]
         public async Task AnotherPlayersMovementOnTheServerReachesItsTwinOnTheClient()
