@@ -26,7 +26,7 @@ namespace Start
             }),
             ("Levels/MainMenu/MainMenu.level", new[]
             {
-                "Player Visual: TORBELIX.MainMenu.CharacterAnimatorComponent",
+                "Player Visual: TORBELIX.MainMenu.CharacterAnimatorComponent(PlayerTemplate=Templates/DummyPlayer.tx)",
                 "Level Components: UserInterface.MainBridgeComponent, TORBELIX.MainMenu.HomeSceneControllerComponent, TORBELIX.MainMenu.CharacterCustomisationComponent(PlayerVisualObject=Player Visual),"
                     + " TORBELIX.MainMenu.ExternalLinksComponent, Game.OnlineSetupComponent, Game.GameNotificationComponent",
                 "Main Menu: Ixtarex.Engine.SWFComponent(RootType=UserInterface.MainRoot)",

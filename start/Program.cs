@@ -25,6 +25,10 @@ namespace Start
         /// <summary>Frames after which the next line is taken even while the screen still moves.</summary>
         private const int MaxFramesPerLine = 600;
 
+        /// <summary>Frames that a tap waits for its name to show, as a user waits for the button (a match's
+        /// results come about three quarters of a minute after it starts).</summary>
+        private const int MaxFramesForName = 3600;
+
         public static int Main(string[] args)
         {
             // The online platform's servers: the federation stand-in, on this machine.
@@ -68,9 +72,9 @@ namespace Start
                         MainLoop.Quit();
                         break;
                     }
-                    // A name not on screen yet is waited for, as a user waits for the button, up to MaxFramesPerLine.
+                    // A name not on screen yet is waited for, as a user waits for the button, up to MaxFramesForName.
                     if (words[0] == "tap" && words.Length > 1 && StageRenderer.Find(words[1].Trim(), out _) == null
-                        && MainLoop.FrameCount - takenFrame < MaxFramesPerLine)
+                        && MainLoop.FrameCount - takenFrame < MaxFramesForName)
                         waiting = line;
                     else if (words[0] == "tap")
                         Tap(words.Length > 1 ? words[1].Trim() : "");

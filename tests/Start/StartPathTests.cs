@@ -106,6 +106,20 @@ namespace Tests.Start
             Assert.Empty(world.Peer.Root.AllComponents.OfType<TORBELIX.sim.ClientUIManager>());
             // The server joined the user to the match: its player reached the client, which shows the player's HUD.
             RunUntil(() => Top<GameRoot, global::UserInterface.Hud.Player.PlayerHUD>() != null);
+
+            // The spawn choice's time skipped: alone, the player is the last alive, the match ends and its results show.
+            world.Peer.Root.AllComponents.OfType<global::Game.GameplaySessionComponent>().Single().SkipTime(30);
+            RunUntil(() => Top<GameRoot, global::UserInterface.Menus.Results.ResultsMenu>()?.Visible == true);
+            var row = Top<GameRoot, global::UserInterface.Menus.Results.ResultsMenu>().resultsPane.content.SelectedRank;
+            Assert.Equal(("Ana", "1"), (row.playerName.Text, row.rank.finishPosition.Text));
+            Assert.True(profile.FTUEFinishedFirstBattle);
+
+            // Continue goes home, where the first battle's gift, then the home menu, show.
+            Tap("btnContinue");
+            RunUntil(() => Top<MainRoot, global::UserInterface.Menus.Gift.GiftMenu>() != null);
+            Assert.Equal("Levels/MainMenu/MainMenu.level", world.CurrentLevelPath);
+            Tap("btnConfirm");
+            RunUntil(() => Top<MainRoot, global::UserInterface.Menus.Home.HomeMenu>() != null);
         }
     }
 }

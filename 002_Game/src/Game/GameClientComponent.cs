@@ -167,6 +167,17 @@ namespace Game
             }
         }
 
+        /// <summary>
+        /// Leaves the match for home: the home level loads, and the server paused for the match
+        /// resumes, with the profile as the match left it.
+        /// </summary>
+        public async Task ReturnToHome()
+        {
+            returningToHome = true;
+            await World.LoadLevel(LevelArguments.FromFile("Levels/MainMenu/MainMenu.level"));
+            await ResumeServer(CurrentClientLink, CancellationToken);
+        }
+
         public async Task DisconnectFromServersAsync()
         {
             if (World.GetClient().CurrentClientLink.Settings.ClientMode == ClientComponent.ClientMode.Bot)

@@ -713,13 +713,14 @@ namespace Game
 
         /// <summary>
         /// The session component is looked up lazily and cached on first successful lookup. A null
-        /// result is not cached, so the lookup is retried on each access until it succeeds.
+        /// result is not cached, so the lookup is retried on each access until it succeeds; nor is a
+        /// session gone with its level.
         /// </summary>
         private GameplaySessionComponent gameplay
         {
             get
             {
-                if (_gameplay == null)
+                if (_gameplay == null || _gameplay.Destroyed)
                 {
                     _gameplay = World.GetGlobalComponent<GameplaySessionComponent>();
                 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Ixtarex.Engine;
+using Ixtarex.Util;
 using TORBELIX.sim;
 
 namespace Game
@@ -287,19 +288,24 @@ namespace Game
             }
         }
 
-        /// <summary>Each player's profile keeps the result of the match; its rewards are given at home.</summary>
+        /// <summary>Each player's profile keeps the result of the match and the first (then the second) battle
+        /// finished, and is saved, as the server that resumes at home reloads it; its rewards are given at home.</summary>
         void ApplyMatchResults()
         {
             int count = PlayerRecords.Count;
             foreach (var record in PlayerRecords.Values.Where(x => x.Server.Profile != null).ToList())
             {
-                record.Server.Profile.ApplyMatchResult(new TORBELIXPlayerProfileComponent.MatchResult
+                var profile = record.Server.Profile;
+                profile.ApplyMatchResult(new TORBELIXPlayerProfileComponent.MatchResult
                 {
                     StartedAsSpectator = record.StartedAsSpectator,
                     Rank = record.Rank,
                     PlayerCount = count,
                     Kills = record.Kills,
                 });
+                profile.FTUEFinishedSecondBattle |= profile.FTUEFinishedFirstBattle;
+                profile.FTUEFinishedFirstBattle = true;
+                profile.SaveProfile(CancellationToken).FireAndForgetTask();
             }
         }
 

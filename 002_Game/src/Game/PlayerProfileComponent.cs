@@ -1775,8 +1775,8 @@ namespace Game
 
         public override async Task ReloadProfileAsync(CancellationToken ct)
         {
-            // The base profile loads first, then the game section. Cancellation stops before the
-            // GameObject is overwritten.
+            // The base profile loads first, then the game section, then the loaded hook, as after a
+            // reset. Cancellation stops before the GameObject is overwritten.
             await base.ReloadProfileAsync(ct);
 
             if (ct.IsCancellationRequested)
@@ -1788,6 +1788,8 @@ namespace Game
                 return;
 
             GameProfileSection.ToGameObject(GameObject);
+
+            OnProfileLoaded();
         }
 
         [Remote(RemoteAttribute.Permission.Any, RemoteAttribute.Permission.Any, true)]

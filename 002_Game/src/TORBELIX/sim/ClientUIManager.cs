@@ -1,6 +1,9 @@
 namespace TORBELIX.sim;
 
+using System.Collections.Generic;
+using System.Linq;
 using Game;
+using Ixtarex.Util;
 using DBGame;
 using Game.Components.Sim;
 using Ixtarex.Aspects;
@@ -26,6 +29,8 @@ public class ClientUIManager : Component
         // focus or phase changes.
         this.gameplay.OnClientFocusChanged += this.OnClientFocusChanged;
         this.gameplay.OnPhaseChanged       += this.OnPhaseChanged;
+        this.bridge.MatchResultsInfoRequested  += this.OnMatchResultsInfoRequested;
+        this.bridge.LeaveMatchResultsRequested += this.OnLeaveMatchResults;
     }
 
     public override void OnDeactivate()
@@ -34,6 +39,8 @@ public class ClientUIManager : Component
 
         this.gameplay.OnClientFocusChanged -= this.OnClientFocusChanged;
         this.gameplay.OnPhaseChanged       -= this.OnPhaseChanged;
+        this.bridge.MatchResultsInfoRequested  -= this.OnMatchResultsInfoRequested;
+        this.bridge.LeaveMatchResultsRequested -= this.OnLeaveMatchResults;
         // Calling with null for both sides subscribes nothing new; it only applies the no-focus
         // HUD state (action buttons and pause by current phase).
         this.OnClientFocusChanged(null, null);
@@ -459,7 +466,27 @@ public class ClientUIManager : Component
                 break;
             case GameplaySessionComponent.GameSessionPhase.Ended:
                 break;
+            case GameplaySessionComponent.GameSessionPhase.Results:
+                this.bridge.ShowMenu(MenuType.Results, null);
+                break;
         }
+    }
+
+    /// <summary>
+    /// The results screen's lines, one a player by rank, from the match's records, with the local
+    /// player's rank; the rewards are worked out and given at home.
+    /// </summary>
+    private void OnMatchResultsInfoRequested()
+    {
+        var results = this.gameplay.PlayerRecords.Values.OrderBy(x => x.Rank)
+            .Select(x => new MatchResult(x.Username, x.BodyParts?.FirstOrDefault()?.m_iconName, x.Rank, x.Kills)).ToList();
+        this.bridge.ProvideMatchResultsInfo(results, this.gameplay.LocalPlayerRecord?.Rank ?? 0, new List<MatchReward>(), new List<MatchReward>(), null, false);
+    }
+
+    /// <summary>Leaving the results takes the client home.</summary>
+    private void OnLeaveMatchResults()
+    {
+        (this.World.GetClient() as GameClientComponent).ReturnToHome().FireAndForgetTask();
     }
 
     private void UpdateActionButtonsVisible(GameplaySessionComponent.GameSessionPhase phase)
