@@ -21,16 +21,13 @@ namespace Tests.Arena
 
         public static World Load(params string[] more)
         {
-            Native.Register();
-            GameApplication.TemplateBuilders["Templates/DummyPlayer.tx"] = o => o.AddComponent<global::Game.Components.CharacterMeshComponent>();
-            // The skeletons' hand bones, where weapons are held.
-            foreach (var skeleton in new[] { "F1", "M1" })
-                GameApplication.TemplateBuilders["Assets/Models/Characters/skeletons/" + skeleton + "_Base_Skeleton.bdae"] = o =>
-                {
-                    o.AddGameObject(null, "Hand_R");
-                    o.AddGameObject(null, "Hand_L");
-                };
-            GameApplication.LevelBuilders[Path] = w => LevelFile.Create(w, Lines.Concat(more));
+            return Load(new string[0], more);
+        }
+
+        /// <summary>The level with first's lines before its own: what has started when the match starts joining.</summary>
+        public static World Load(string[] first, string[] more)
+        {
+            Register(Path, first.Concat(Lines).Concat(more));
             var world = new World(null, true, true);
             world.LoadLevel(LevelArguments.FromFile(Path));
             world.Update(0.05);
@@ -46,6 +43,26 @@ namespace Tests.Arena
             return world;
         }
 
+        /// <summary>Gives the engine the level (its lines at path) and the templates that players load.</summary>
+        public static void Register(string path, IEnumerable<string> lines)
+        {
+            Native.Register();
+            // A player's mesh, with its material.
+            GameApplication.TemplateBuilders["Templates/DummyPlayer.tx"] = o =>
+            {
+                o.AddComponent<global::Game.Components.CharacterMeshComponent>();
+                o.AddComponent<MaterialComponent>();
+            };
+            // The skeletons' hand bones, where weapons are held.
+            foreach (var skeleton in new[] { "F1", "M1" })
+                GameApplication.TemplateBuilders["Assets/Models/Characters/skeletons/" + skeleton + "_Base_Skeleton.bdae"] = o =>
+                {
+                    o.AddGameObject(null, "Hand_R");
+                    o.AddGameObject(null, "Hand_L");
+                };
+            GameApplication.LevelBuilders[path] = w => LevelFile.Create(w, lines);
+        }
+
         /// <summary>The start area: its bounds (size, around the origin) are the players' map bounds.</summary>
         public static void AddStartArea(World world, float size)
         {
@@ -57,10 +74,10 @@ namespace Tests.Arena
             area.AddComponent<TORBELIX.sim.StartArea>().All = all;
         }
 
-        /// <summary>A player named id at position, with its index and the record that the session keeps it by.</summary>
-        public static TORBELIX.sim.Player AddPlayer(World world, string id, Vector3 position)
+        /// <summary>A player named id at position (under parent, else the root), with its index and the record that the session keeps it by.</summary>
+        public static TORBELIX.sim.Player AddPlayer(World world, string id, Vector3 position, GameObject parent = null)
         {
-            var go = world.Root.AddGameObject(null, id);
+            var go = (parent ?? world.Root).AddGameObject(null, id);
             go.WorldPosition = position;
             var player = go.AddComponent<TORBELIX.sim.Player>();
             // Its index in the match, as the server gives it when the player joins.
