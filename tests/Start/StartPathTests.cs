@@ -78,7 +78,7 @@ namespace Tests.Start
         }
 
         [Fact]
-        public void ANewPlayerIsShownTheDisclaimerThenCreatesTheCharacterAndGoesToTheFirstBattle()
+        public void ANewPlayerAcceptsTheDisclaimerCreatesTheCharacterPlaysTheFirstBattleAndComesHome()
         {
             // Connected, the MainMenu level's MainRoot gets the start-up config from the new player's profile.
             RunUntil(() => Top<MainRoot, global::UserInterface.Menus.Disclaimer.DisclaimerMenu>() != null);
@@ -108,16 +108,19 @@ namespace Tests.Start
             RunUntil(() => Top<GameRoot, global::UserInterface.Hud.Player.PlayerHUD>() != null);
 
             // The spawn choice's time skipped: alone, the player is the last alive, the match ends and its results show.
-            world.Peer.Root.AllComponents.OfType<global::Game.GameplaySessionComponent>().Single().SkipTime(30);
+            var serverSession = world.Peer.Root.AllComponents.OfType<global::Game.GameplaySessionComponent>().Single();
+            serverSession.SkipTime(serverSession.SpawnSeconds);
             RunUntil(() => Top<GameRoot, global::UserInterface.Menus.Results.ResultsMenu>()?.Visible == true);
             var row = Top<GameRoot, global::UserInterface.Menus.Results.ResultsMenu>().resultsPane.content.SelectedRank;
             Assert.Equal(("Ana", "1"), (row.playerName.Text, row.rank.finishPosition.Text));
             Assert.True(profile.FTUEFinishedFirstBattle);
 
-            // Continue goes home, where the first battle's gift, then the home menu, show.
+            // Continue goes home, where the match's rewards are given (the starter chest), and the first battle's gift,
+            // then the home menu, show.
             Tap("btnContinue");
             RunUntil(() => Top<MainRoot, global::UserInterface.Menus.Gift.GiftMenu>() != null);
             Assert.Equal("Levels/MainMenu/MainMenu.level", world.CurrentLevelPath);
+            Assert.True(profile.FTUEReceivedStarterChest);
             Tap("btnConfirm");
             RunUntil(() => Top<MainRoot, global::UserInterface.Menus.Home.HomeMenu>() != null);
         }
