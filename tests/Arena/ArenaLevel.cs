@@ -21,7 +21,13 @@ namespace Tests.Arena
 
         public static World Load(params string[] more)
         {
-            Register(Path, Lines.Concat(more));
+            return Load(new string[0], more);
+        }
+
+        /// <summary>The level with first's lines before its own: what has started when the match starts joining.</summary>
+        public static World Load(string[] first, string[] more)
+        {
+            Register(Path, first.Concat(Lines).Concat(more));
             var world = new World(null, true, true);
             world.LoadLevel(LevelArguments.FromFile(Path));
             world.Update(0.05);
@@ -77,10 +83,10 @@ namespace Tests.Arena
             area.AddComponent<TORBELIX.sim.StartArea>().All = all;
         }
 
-        /// <summary>A player named id at position, with its index and the record that the session keeps it by.</summary>
-        public static TORBELIX.sim.Player AddPlayer(World world, string id, Vector3 position)
+        /// <summary>A player named id at position (under parent, else the root), with its index and the record that the session keeps it by.</summary>
+        public static TORBELIX.sim.Player AddPlayer(World world, string id, Vector3 position, GameObject parent = null)
         {
-            var go = world.Root.AddGameObject(null, id);
+            var go = (parent ?? world.Root).AddGameObject(null, id);
             go.WorldPosition = position;
             var player = go.AddComponent<TORBELIX.sim.Player>();
             // Its index in the match, as the server gives it when the player joins.
