@@ -73,6 +73,23 @@ namespace Ixtarex.Engine.UI.Flash.Text
 
         /// <summary>Whether the field sizes itself to its text (kept; nothing is measured).</summary>
         public bool autoSize { get; set; }
+
+        /// <summary>Sets autoSize: any way of sizing but NONE turns it on.</summary>
+        public AutoSize AutoSize { set { autoSize = value != AutoSize.NONE; } }
+
+        public void DisableAutoSize()
+        {
+            autoSize = false;
+        }
+
+        /// <summary>The field as the object a property animation drives.</summary>
+        public object UnityProperty { get { return this; } }
+    }
+
+    /// <summary>How a text field sizes itself to its text.</summary>
+    public enum AutoSize
+    {
+        NONE,
     }
 }
 
@@ -82,5 +99,23 @@ namespace Ixtarex.Engine.UI.Flash.Display
     {
         /// <summary>The point the object turns and scales about, in its own units (kept; nothing is drawn).</summary>
         public Geom.Point pivotPoint { get; set; }
+    }
+}
+
+namespace Ixtarex.Engine.UI.Flash.Display
+{
+    public partial class DisplayObjectContainer
+    {
+        /// <summary>The child of that name ("get object"), taken as the type the caller keeps it under.</summary>
+        public dynamic go(string name)
+        {
+            return GetChildByName(name);
+        }
+    }
+
+    public partial class MovieClip
+    {
+        /// <summary>The group of buttons the clip holds (kept).</summary>
+        public object buttons { get; set; }
     }
 }
