@@ -342,7 +342,10 @@ namespace Game
         BattingMechanics,
         BattingSpeed,
         Fielding,
-        COUNT
+        COUNT,
+        /// <summary>Team statistics the team stats panels show beside the attributes above.</summary>
+        BattingStrikeouts,
+        PitchingEarnedRunAverage
     }
 
     #endregion //Player Statistics

@@ -5,7 +5,7 @@ namespace UserInterface
 	/// <summary>
 	/// Holds one attribute's raw value alongside its star rating out of maxStars.
 	/// </summary>
-	public struct AthleteAttributeData
+	public partial struct AthleteAttributeData
 	{
 		public AthleteAttributeType type;
 		public int 					value;

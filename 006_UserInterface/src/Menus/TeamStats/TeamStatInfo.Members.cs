@@ -1,14 +1,15 @@
-using UserInterface.Menus.Career;
+using System;
+using Ixtarex.Engine.UI.Flash.Display;
 
 namespace UserInterface.Menus.TeamStats
 {
     partial class TeamStatInfo
     {
-        public void AddActionRollOut(TeamFullStatsPanel teamFullStatsPanel, object value1)
+        public void AddActionRollOut(MovieClip panel, Action<object> action)
         {
         }
 
-        public void AddActionRollOver(TeamFullStatsPanel teamFullStatsPanel, object value1)
+        public void AddActionRollOver(MovieClip panel, Action<object> action)
         {
         }
 
