@@ -97,6 +97,13 @@ namespace Ixtarex.Engine.UI.Flash.Text
             Text = id?.GetLocalizedString();
         }
 
+        /// <summary>Sets Text to the id's localized text; no id leaves the text as it is.</summary>
+        public void SetTextSafe(LocId id)
+        {
+            if (id != null)
+                SetText(id);
+        }
+
         /// <summary>The text with its markup; Text is what it shows.</summary>
         public string HtmlText
         {
