@@ -17,5 +17,20 @@ namespace UserInterface
         public int CurrentStarCount;
 
         public int currentLevel => levelData.currentLevel;
+
+        // The names the other version's screens read these values under.
+        public string Username => username;
+        public string Name => username;
+        public int Level => levelData.currentLevel;
+        public int XPCurrent => levelData.currentExperience;
+        public int XPTotal => levelData.ExpRequiredForNextLevel;
+        public string GameLocalId;
+        /// <summary>The player's club, whose logo the card shows (null: no club).</summary>
+        public PlayerInfoData PlayerInfo;
+
+        public class PlayerInfoData
+        {
+            public int ClubLogoNo;
+        }
     }
 }

@@ -7,7 +7,7 @@ using Logger = Game.DebugLogger;
 
 namespace Game
 {
-    public class DatabaseUtils
+    public partial class DatabaseUtils
     {
         public const string INVALID_PITCH = "None";
 
@@ -95,7 +95,7 @@ namespace Game
             public PlayerProgressio currentLevel;
             public PlayerProgressio nextLevel;
         }
-        public struct RankInfo
+        public partial class RankInfo
         {
             public Rank previousRank;
             public Rank currentRank;

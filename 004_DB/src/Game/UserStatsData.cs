@@ -6,7 +6,7 @@ namespace Game
     /// Lifetime result totals for the user; every counter starts at zero.
     /// </summary>
     [Serializable]
-    public class UserStatsData
+    public partial class UserStatsData
     {
         public int gamesPlayed;
         public int gamesWon;

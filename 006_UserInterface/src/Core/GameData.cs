@@ -101,12 +101,13 @@ namespace UserInterface.Core
 
             public class StatsData
             {
+                /// <summary>Wins as a whole percentage of the games (0 with no games).</summary>
                 public int GetPercentageAsInt(int wins, int gamesPlayed)
                 {
-                    return default;
+                    return gamesPlayed > 0 ? wins * 100 / gamesPlayed : 0;
                 }
 
-                public UserStatsData GetUserData()
+                public Game.UserStatsData GetUserData()
                 {
                     return default;
                 }

@@ -2,9 +2,10 @@ namespace UserInterface.Menus
 {
     public class I18N
     {
-        public static object Text(object iD_TEAM_STATS_TRAIT_BALANCED_SPEED)
+        /// <summary>The text of a resource id: its key (the baseball resource texts are in no file).</summary>
+        public static string Text(ResourceId id)
         {
-            return default;
+            return id.ToString();
         }
     }
 }

@@ -66,6 +66,14 @@ namespace Ixtarex.Casper.Text
             Text = text;
         }
 
+        /// <summary>A box around the field showing text, one line or more, as markup or plain, the text shrunk to
+        /// the box's width or the box fitted to the text.</summary>
+        public TextBox(Textfield textfield, string text, bool multiline, bool html, bool containText)
+            : this(textfield, new Format { Multiline = multiline, Html = html, WidthAdjustment = containText ? AdjustmentType.ContainText : AdjustmentType.FitToText })
+        {
+            Text = text;
+        }
+
         /// <summary>Shows the text of the id.</summary>
         public LocId LocId
         {

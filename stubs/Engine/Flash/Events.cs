@@ -44,6 +44,17 @@ namespace Ixtarex.Engine.UI.Flash.Events
             RemoveEventListener(type, handler);
         }
 
+        /// <summary>ActionScript's form: a listener under the event's name, handed the sender and the event.</summary>
+        public void addEventListener<TArgs, TDispatcher>(string type, Impl.Function<TArgs, TDispatcher> handler) where TArgs : EventArgs
+        {
+            AddListener(type, handler, (s, e) => handler(s, e as TArgs));
+        }
+
+        public void removeEventListener<TArgs, TDispatcher>(string type, Impl.Function<TArgs, TDispatcher> handler) where TArgs : EventArgs
+        {
+            RemoveListener(type, handler);
+        }
+
         /// <summary>A listener that is handed the clip that raised the event.</summary>
         public void AddEventListener(string type, Action<Display.MovieClip> handler)
         {
@@ -140,4 +151,10 @@ namespace Ixtarex.Engine.UI.Flash.Events
                 list.RemoveAt(i);
         }
     }
+}
+
+namespace Ixtarex.Engine.UI.Flash.Events.Impl
+{
+    /// <summary>An ActionScript listener: the sender and the event (TDispatcher names the kind of sender).</summary>
+    public delegate void Function<TArgs, TDispatcher>(object sender, TArgs args);
 }

@@ -37,6 +37,31 @@ namespace Ixtarex.Engine.UI.Flash.Display
         /// <summary>Fades the clip to alpha over time ms; the stand-in draws nothing in between, so it takes
         /// the end value at once.</summary>
         public void AlphaTween(float alpha, float time) { Alpha = alpha; }
+
+        /// <summary>Calls the clip's ActionScript method of that name (e.g. "gotoAndStop") with the arguments;
+        /// returns what it returns (null when the clip has no such method).</summary>
+        public object Call(string method, params object[] args)
+        {
+            foreach (System.Reflection.MethodInfo m in GetType().GetMethods())
+            {
+                System.Reflection.ParameterInfo[] ps = m.GetParameters();
+                if (m.Name != method || ps.Length != args.Length)
+                    continue;
+                bool fits = true;
+                for (int i = 0; i < ps.Length; i++)
+                    fits &= args[i] == null ? !ps[i].ParameterType.IsValueType : ps[i].ParameterType.IsInstanceOfType(args[i]);
+                if (fits)
+                    return m.Invoke(this, args);
+            }
+            return null;
+        }
+
+        /// <summary>Both scales at once: x is scaleX, y is scaleY.</summary>
+        public Geom.Point scale
+        {
+            get { return new Geom.Point(ScaleX, ScaleY); }
+            set { ScaleX = value.X; ScaleY = value.Y; }
+        }
     }
 
     public abstract partial class DisplayObject

@@ -1,6 +1,9 @@
+using System.Collections.Generic;
+
 namespace UserInterface.Menus.UserProfile
 {
-    public class ContainerOptions
+    /// <summary>The options a request carries, by name.</summary>
+    public class ContainerOptions : Dictionary<string, object>
     {
     }
 }

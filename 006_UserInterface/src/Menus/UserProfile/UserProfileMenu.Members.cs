@@ -21,8 +21,10 @@ namespace UserInterface.Menus.UserProfile
             return default;
         }
 
-        public void LoadUserAvatar(object uSER_PROFILE, int value1, Action value2)
+        /// <summary>Loads the avatar of the player in slot for the menu and hands its loader id and place on.</summary>
+        public void LoadUserAvatar(object menuType, int playerSlot, Func<int, UserContainerData, object> onLoaded)
         {
+            onLoaded(playerSlot, new UserContainerData { path = Data?.avatarPath });
         }
 
         public UserProfileCardData Data { get; set; }

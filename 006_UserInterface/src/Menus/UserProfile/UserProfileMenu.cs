@@ -1,12 +1,7 @@
-using Microsoft.VisualBasic;
 namespace UserInterface.Menus.UserProfile
 {
     using Game;
-    using global::UserInterface.Core.Game.Enums;
-    using global::UserInterface.Core.Model;
     using global::UserInterface.Core.Navigation;
-    using global::UserInterface.Core.UserData;
-    using global::UserInterface.Core.UserData.Enums;
     using static global::UserInterface.Core.Utils;
     using global::UserInterface.Menus.Main;
     using global::UserInterface.Menus.Shared;
