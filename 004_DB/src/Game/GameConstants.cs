@@ -5,6 +5,7 @@ namespace Game
 	{
 		public const	int							InvalidVersionNumber						= -1;
 		public const 	int							MaxBaseRunners								= 4;
+		public const 	int							BASES_ONLOAD_COUNT							= MaxBaseRunners;
 		public const 	int							StartingInning								= 1;
 		public const	int							BattingLineUpCount							= 9;
 		/// <summary>

@@ -10,8 +10,10 @@ namespace UserInterface.Menus
         {
         }
 
-        public static void SetActive(MovieClip yearsPlayed, bool value1)
+        /// <summary>Shows or hides the clip.</summary>
+        public static void SetActive(MovieClip clip, bool active)
         {
+            clip.visible = active;
         }
 
         public static void SetText(Textfield _txtUsername, string valueValue)

@@ -1,15 +1,13 @@
+using Ixtarex.Engine;
+
 namespace UserInterface.Menus
 {
     public class Language
     {
-        public Language Get(string text)
+        /// <summary>The text of a key (texts the game does not hold give back their key).</summary>
+        public string Get(string key)
         {
-            return default;
-        }
-
-        public object ToUpper()
-        {
-            return default;
+            return new LocId(key).GetLocalizedString().Text;
         }
     }
 }

@@ -10,6 +10,10 @@ namespace UserInterface.Menus.HomeRun
 
         public object contentID { get; set; }
 
+        /// <summary>The card's name and description texts.</summary>
+        public Ixtarex.Engine.UI.Flash.Text.Textfield txtName;
+        public Ixtarex.Engine.UI.Flash.Text.Textfield PlayerDescription;
+
         public CardAthleteAnimation.NavItemData navItem { get; set; }
 
         public CardAthleteAnimation.TxtYearsPlayedData txtYearsPlayed { get; set; }
