@@ -27,13 +27,12 @@ namespace UserInterface
         {
         }
 
-        public class AthleteTier
+        /// <summary>The card tiers the batting HUD marks with its purple background.</summary>
+        public enum AthleteTier
         {
-            public static object Elite { get; set; }
-
-            public static object InMonth { get; set; }
-
-            public static object InSeason { get; set; }
+            Elite,
+            InSeason,
+            InMonth,
         }
 
         public class BatterStatsType
@@ -64,6 +63,7 @@ namespace UserInterface
 
         public interface IPerkData
         {
+            DB.PerkTypes ID { get; }
         }
 
         public class PitcherStatsType
@@ -73,6 +73,11 @@ namespace UserInterface
 
         public class StringTables
         {
+            /// <summary>The text of a key of a HUD table, its {0}, {1}, ... replaced by the values.</summary>
+            public static string GetString(HUDIndex table, string key, params object[] values)
+            {
+                return string.Format(Ixtarex.Engine.LocId.FromString(key).GetLocalizedString().Text, values);
+            }
         }
     }
 }

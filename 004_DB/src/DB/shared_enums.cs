@@ -507,6 +507,8 @@ namespace DB
 		COUNT,
         // No perk chosen (AthleteCardData); after COUNT, so COUNT still counts the perks.
         None,
+        // Any perk (the batting HUD's athlete stats before a card is shown).
+        ANY,
     }
 
     /// <summary>

@@ -114,6 +114,9 @@ namespace Ixtarex.Engine.UI.Flash.Text
         public TextFormat getTextFormat() { return TextFormat; }
         public void setTextFormat(TextFormat format) { TextFormat = format; }
         public void appendText(string more) { Text = Text + more; }
+        /// <summary>The flash text field the control wraps: the field itself here.</summary>
+        public Textfield textField { get { return this; } }
+        public TextFormat getDefaultTextFormat() { return TextFormat; }
         public bool wordWrap { get; set; }
         public bool embedFonts { get; set; }
     }

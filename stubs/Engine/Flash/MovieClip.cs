@@ -109,6 +109,12 @@ namespace Ixtarex.Engine.UI.Flash.Display
             IsPlaying = false;
         }
 
+        /// <summary>A handler run when the clip reaches the frame label (its name is the label's).</summary>
+        public void AddEventHandler(string label, string name, EventHandler handler)
+        {
+            AddFrameScript(label, clip => handler(clip, EventArgs.Empty));
+        }
+
         /// <summary>Runs script each time the clip reaches the frame of label.</summary>
         public void AddFrameScript(string label, Action<MovieClip> script)
         {

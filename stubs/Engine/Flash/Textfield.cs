@@ -46,6 +46,10 @@ namespace Ixtarex.Engine.UI.Flash.Text
         public int Leading { get; set; }
         public int LetterSpacing { get; set; }
 
+        public string Font { get { return FontName; } set { FontName = value; } }
+        public int PixelSize { get { return FontSize; } set { FontSize = value; } }
+        public float size { get { return FontSize; } set { FontSize = (int)value; } }
+
         public TextFormat Clone()
         {
             return (TextFormat)MemberwiseClone();
@@ -89,6 +93,31 @@ namespace Ixtarex.Engine.UI.Flash.Text
         public void SetText(string text)
         {
             Text = text;
+        }
+
+        /// <summary>Sets Text to the text followed by the second string.</summary>
+        public void SetText(string text, string more)
+        {
+            Text = text + more;
+        }
+
+        /// <summary>Sets Text and applies a font (null: the field's) and a font size to all of it.</summary>
+        public void SetTextFormat(string text, string font, int fontSize)
+        {
+            Text = text;
+            if (font != null)
+            {
+                _format.FontName = font;
+            }
+            _format.FontSize = fontSize;
+        }
+
+        /// <summary>Applies a format's font and size to the characters from begin to end; the field
+        /// keeps one format, so it is the field's.</summary>
+        public void SetTextFormat(TextFormat format, int begin, int end)
+        {
+            _format.FontName = format.FontName;
+            _format.FontSize = format.FontSize;
         }
 
         /// <summary>Sets Text to the id's localized text.</summary>

@@ -79,7 +79,7 @@ namespace UserInterface.HUD.Batting
 
 		public virtual void SetData(object obj, bool currentUserPitcher, GameMode gameMode, Club.ID club = (Club.ID)(-1))
 		{
-			AthleteCardDetailsData data = obj as AthleteCardDetailsData;
+			AthleteCardDetailsData data = (AthleteCardDetailsData)obj;
 			isPerkAvailable = false;
 			IsPitcherStats = currentUserPitcher;
 			perkType = PerkTypes.ANY;

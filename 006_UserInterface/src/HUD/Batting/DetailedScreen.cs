@@ -2,9 +2,10 @@ namespace UserInterface.HUD.Batting
 {
     public class DetailedScreen
     {
-        public static object DigitNr(int value0)
+        /// <summary>The number's digits as shown on a counter.</summary>
+        public static string DigitNr(int value0)
         {
-            return default;
+            return value0.ToString(System.Globalization.CultureInfo.InvariantCulture);
         }
     }
 }
