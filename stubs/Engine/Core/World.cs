@@ -187,7 +187,10 @@ namespace Ixtarex.Engine
             foreach (var c in active)
                 if (c.Active) c.OnBeforeRender(render);
             if (Peer != null && IsServer())
+            {
                 Replication.Push(this);
+                Replication.SendCharacterStates(this);
+            }
         }
 
         private void StartPending()

@@ -134,8 +134,16 @@ namespace Ixtarex.Engine
                     last.Went[i] = !(there is Component || there is GameObject) || there != value;
                 }
             }
-            // Each character's state goes as bytes to its client twin; a twin's synchronization is turned on (all
-            // characters are relevant to the one client) before its first state.
+            if (server.CurrentLevelPath != null && loading.Remove(server, out var loaded))
+                loaded.SetResult(true);
+        }
+
+        /// <summary>At the end of the server's frame: each character's state goes as bytes to its client twin; a
+        /// twin's synchronization is turned on (all characters are relevant to the one client) before its first state.</summary>
+        public static void SendCharacterStates(World server)
+        {
+            if (server.Peer == null || server.Peer.Disposed)
+                return;
             foreach (var c in server.Root.AllComponents.OfType<CharacterSynchronizationComponent>())
             {
                 if (!(TwinOf(c) is CharacterSynchronizationComponent twin) || !twin.Started)
@@ -145,8 +153,6 @@ namespace Ixtarex.Engine
                 twin.Deserialize(c.Serialize());
             }
             syncEnabled.RemoveWhere(c => c.Destroyed);
-            if (server.CurrentLevelPath != null && loading.Remove(server, out var loaded))
-                loaded.SetResult(true);
         }
 
         private static readonly HashSet<GameObject> replicated = new HashSet<GameObject>();
