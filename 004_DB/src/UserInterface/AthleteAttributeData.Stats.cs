@@ -4,7 +4,7 @@ using Ixtarex.Engine;
 
 namespace UserInterface
 {
-    // The names the team stats info (006 Menus/TeamStats) reads an attribute under.
+    // The names the team stats info and the athlete info panel (006 Menus/TeamStats, Customization) read an attribute under.
     public partial struct AthleteAttributeData
     {
         /// <summary>The attribute's screen name (none when the attribute has no names registered).</summary>
@@ -18,5 +18,7 @@ namespace UserInterface
         }
         public int maxValue { get { return maxStars; } }
         public int attribute { get { return (int)type; } }
+        /// <summary>The attribute's value, as the athlete info panel adds them up.</summary>
+        public float Value { get { return this.value; } }
     }
 }

@@ -8,7 +8,7 @@ namespace UserInterface
 	/// <summary>
 	/// Names and labels are LocId keys. The athleteStars list is null until assigned.
 	/// </summary>
-	public struct AthleteCardDetailsData
+	public partial struct AthleteCardDetailsData
 	{
 		public LocId				athleteName;
 		public Athlete.ID			athleteId;

@@ -6,7 +6,7 @@ namespace UserInterface.Menus.Customization {
     /// <summary>
     /// A struct, so assigning or passing it copies every field.
     /// </summary>
-    public struct AthleteInfoData {
+    public partial struct AthleteInfoData {
         public LocId athleteName;
         public string tierFrame;
         public LocId tierName;

@@ -31,6 +31,19 @@ namespace UserInterface.Menus.Customization
 
             public object Id { get; set; }
 
+            /// <summary>The athlete's attributes, each with the points it has.</summary>
+            public System.Collections.Generic.List<AttributePoints> Attributes { get; set; } = new System.Collections.Generic.List<AttributePoints>();
+
+            public System.Collections.Generic.List<AttributePoints> GetAttributes()
+            {
+                return Attributes;
+            }
+
+            public class AttributePoints
+            {
+                public float Points { get; set; }
+            }
+
             public bool IsPitcher { get; set; }
         }
     }

@@ -18,9 +18,16 @@ namespace UserInterface.Menus.Customization
             return default;
         }
 
-        public object GetCharacter(object id)
+        public StoreManager.Character GetCharacter(object id)
         {
             return default;
+        }
+
+        public class Character
+        {
+            public string FirstName { get; set; }
+
+            public string LastName { get; set; }
         }
 
         public bool GetEyeBlack(object elementId)

@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using DB;
 using Ixtarex.Engine.UI.Flash.Display;
 
@@ -5,6 +7,26 @@ namespace UserInterface.Menus.Shared.Rooms
 {
     partial class AthleteListElementBase
     {
+        private readonly Dictionary<Action<object>, TouchEventHandler> tapHandlers = new Dictionary<Action<object>, TouchEventHandler>();
+
+        /// <summary>
+        /// A tap on the element, handed the element: the lists take one handler for all their elements.
+        /// </summary>
+        public new event Action<object> TouchTap
+        {
+            add
+            {
+                TouchEventHandler handler = (sender, e) => { IsTapped = true; try { value(this); } finally { IsTapped = false; } };
+                tapHandlers[value] = handler;
+                base.TouchTap += handler;
+            }
+            remove
+            {
+                if (tapHandlers.Remove(value, out TouchEventHandler handler))
+                    base.TouchTap -= handler;
+            }
+        }
+
         public void DoTouchTap(TouchEventArgs value0)
         {
         }
@@ -22,6 +44,7 @@ namespace UserInterface.Menus.Shared.Rooms
         {
         }
 
+        /// <summary>True while a tap on the element is handed on.</summary>
         public bool IsTapped { get; set; }
     }
 }

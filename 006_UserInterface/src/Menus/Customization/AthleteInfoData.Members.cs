@@ -1,0 +1,8 @@
+namespace UserInterface.Menus.Customization
+{
+    partial struct AthleteInfoData
+    {
+        /// <summary>The athlete the panel shows (the athlete manager's selected athlete).</summary>
+        public AthleteManager.GetSelectedAthleteResult athleteData;
+    }
+}
