@@ -23,6 +23,15 @@ namespace Ixtarex.Engine.UI.Flash.Display
         public Stage stage { get { return Stage; } }
     }
 
+    /// <summary>The parent under its lower-case name (the stand-in's own field has that name inside the engine).</summary>
+    public static class DisplayObjectParent
+    {
+        extension(DisplayObject o)
+        {
+            public DisplayObjectContainer parent => o.Parent;
+        }
+    }
+
     public abstract partial class InteractiveObject
     {
         public bool mouseEnabled { get { return MouseEnabled; } set { MouseEnabled = value; } }
@@ -34,6 +43,7 @@ namespace Ixtarex.Engine.UI.Flash.Display
         public int numChildren { get { return NumChildren; } }
         public bool mouseChildren { get { return MouseChildren; } set { MouseChildren = value; } }
         public DisplayObject getChildByName(string name) { return GetChildByName(name); }
+        public T getChildByName<T>(string name) where T : DisplayObject { return GetChildByName(name) as T; }
         public DisplayObject getChildAt(int index) { return GetChildAt(index); }
         public int getChildIndex(DisplayObject child) { return GetChildIndex(child); }
         public void setChildIndex(DisplayObject child, int index) { SetChildIndex(child, index); }
@@ -44,6 +54,13 @@ namespace Ixtarex.Engine.UI.Flash.Display
     public partial class Sprite
     {
         public Graphics graphics { get { return Graphics; } }
+    }
+
+    public partial class Graphics
+    {
+        public void beginFill(uint color, float alpha = 1) { BeginFill(color, alpha); }
+        public void drawRect(float x, float y, float width, float height) { DrawRect(x, y, width, height); }
+        public void endFill() { EndFill(); }
     }
 
     public partial class MovieClip
@@ -102,6 +119,20 @@ namespace Ixtarex.Engine.UI.Flash.Display
     }
 }
 
+namespace Ixtarex.Engine.UI.Flash.Events
+{
+    public partial class EventDispatcher
+    {
+        /// <summary>A listener of any delegate type; it is handed the event's arguments if it takes one.</summary>
+        public void addEventListener(string type, System.Delegate listener)
+        {
+            AddListener(type, listener, (s, e) => listener.DynamicInvoke(listener.Method.GetParameters().Length == 0 ? null : new object[] { e }));
+        }
+
+        public void removeEventListener(string type, System.Delegate listener) { RemoveListener(type, listener); }
+    }
+}
+
 namespace Ixtarex.Engine.UI.Flash.Text
 {
     public partial class Textfield
@@ -114,6 +145,9 @@ namespace Ixtarex.Engine.UI.Flash.Text
         public TextFormat getTextFormat() { return TextFormat; }
         public void setTextFormat(TextFormat format) { TextFormat = format; }
         public void appendText(string more) { Text = Text + more; }
+        /// <summary>The flash text field the control wraps: the field itself here.</summary>
+        public Textfield textField { get { return this; } }
+        public TextFormat getDefaultTextFormat() { return TextFormat; }
         public bool wordWrap { get; set; }
         public bool embedFonts { get; set; }
     }
@@ -125,5 +159,14 @@ namespace Ixtarex.Engine.UI.Flash.Geom
     {
         public float x { get { return X; } set { X = value; } }
         public float y { get { return Y; } set { Y = value; } }
+    }
+
+    public partial struct Rectangle
+    {
+        public float x { get { return X; } set { X = value; } }
+        public float y { get { return Y; } set { Y = value; } }
+        public float width { get { return Width; } set { Width = value; } }
+        public float height { get { return Height; } set { Height = value; } }
+        public bool Contains(float px, float py) { return ContainsPoint(new Vector2(px, py)); }
     }
 }
