@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Ixtarex.Engine.UI.Flash.Display;
 using UserInterface.Core.HLInterface;
 
@@ -14,14 +15,11 @@ namespace UserInterface.Menus.Options
         {
         }
 
-        public InfoTab.StatesData _states { get; set; }
+        public InfoTab.StatesData _states { get; set; } = new InfoTab.StatesData();
 
-        public class StatesData
+        /// <summary>The clip shown for each state, by state name.</summary>
+        public class StatesData : Dictionary<string, HLObject>
         {
-            public bool ContainsKey(string valueValue)
-            {
-                return default;
-            }
         }
     }
 }

@@ -2,6 +2,11 @@ namespace UserInterface.Menus.Options
 {
     partial class SettingsAutoControlButton
     {
+        /// <summary>The auto mode's button (its caption's id is in no file).</summary>
+        public SettingsAutoControlButton() : base(false, Ixtarex.Engine.LocId.NONE)
+        {
+        }
+
         public object AfterClickedControl { get; set; }
 
         public object AfterClickedPadless { get; set; }

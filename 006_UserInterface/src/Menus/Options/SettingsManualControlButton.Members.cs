@@ -2,6 +2,11 @@ namespace UserInterface.Menus.Options
 {
     partial class SettingsManualControlButton
     {
+        /// <summary>The manual mode's button (its caption's id is in no file).</summary>
+        public SettingsManualControlButton() : base(true, Ixtarex.Engine.LocId.NONE)
+        {
+        }
+
         public object AfterClickedControl { get; set; }
 
         public object AfterClickedPadless { get; set; }
