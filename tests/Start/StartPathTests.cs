@@ -78,7 +78,7 @@ namespace Tests.Start
         }
 
         [Fact]
-        public void ANewPlayerIsShownTheDisclaimerThenCreatesTheCharacterAndGoesToTheFirstBattle()
+        public void ANewPlayerAcceptsTheDisclaimerCreatesTheCharacterPlaysTheFirstBattleAndComesHome()
         {
             // Connected, the MainMenu level's MainRoot gets the start-up config from the new player's profile.
             RunUntil(() => Top<MainRoot, global::UserInterface.Menus.Disclaimer.DisclaimerMenu>() != null);
@@ -106,6 +106,23 @@ namespace Tests.Start
             Assert.Empty(world.Peer.Root.AllComponents.OfType<TORBELIX.sim.ClientUIManager>());
             // The server joined the user to the match: its player reached the client, which shows the player's HUD.
             RunUntil(() => Top<GameRoot, global::UserInterface.Hud.Player.PlayerHUD>() != null);
+
+            // The spawn choice's time skipped: alone, the player is the last alive, the match ends and its results show.
+            var serverSession = world.Peer.Root.AllComponents.OfType<global::Game.GameplaySessionComponent>().Single();
+            serverSession.SkipTime(serverSession.SpawnSeconds);
+            RunUntil(() => Top<GameRoot, global::UserInterface.Menus.Results.ResultsMenu>()?.Visible == true);
+            var row = Top<GameRoot, global::UserInterface.Menus.Results.ResultsMenu>().resultsPane.content.SelectedRank;
+            Assert.Equal(("Ana", "1"), (row.playerName.Text, row.rank.finishPosition.Text));
+            Assert.True(profile.FTUEFinishedFirstBattle);
+
+            // Continue goes home, where the match's rewards are given (the starter chest), and the first battle's gift,
+            // then the home menu, show.
+            Tap("btnContinue");
+            RunUntil(() => Top<MainRoot, global::UserInterface.Menus.Gift.GiftMenu>() != null);
+            Assert.Equal("Levels/MainMenu/MainMenu.level", world.CurrentLevelPath);
+            Assert.True(profile.FTUEReceivedStarterChest);
+            Tap("btnConfirm");
+            RunUntil(() => Top<MainRoot, global::UserInterface.Menus.Home.HomeMenu>() != null);
         }
     }
 }
