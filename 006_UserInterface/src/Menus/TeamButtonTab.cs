@@ -1,26 +1,31 @@
+using System;
+using System.Collections.Generic;
 using Ixtarex.Engine.UI.Flash.Display;
 
 namespace UserInterface.Menus
 {
     public class TeamButtonTab
     {
-        public object AddActionSetHover(object value0, object value1)
+        public object AddActionSetHover(object value0, Action<object> value1)
         {
             return default;
         }
 
-        public void AddConfirmAction(object value0)
+        public void AddConfirmAction(Action value0)
         {
         }
 
-        public object GetClubId()
+        public DB.Club.ID GetClubId()
         {
             return default;
         }
 
-        public bool GetData<T>(string value0)
+        private readonly Dictionary<string, object> data = new Dictionary<string, object>();
+
+        /// <summary>The value kept under key (the type's default when none is).</summary>
+        public T GetData<T>(string key)
         {
-            return default;
+            return data.TryGetValue(key, out object value) ? (T)value : default;
         }
 
         public object GetFlagLocDescription()
@@ -60,7 +65,12 @@ namespace UserInterface.Menus
         {
         }
 
-        public void SetData<T>(string value0, bool value1)
+        public void SetData<T>(string key, T data)
+        {
+            this.data[key] = data;
+        }
+
+        public void SetSelected(bool state)
         {
         }
 

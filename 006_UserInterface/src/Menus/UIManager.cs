@@ -30,6 +30,11 @@ namespace UserInterface.Menus
             {
             }
 
+            public void ShowMenu(System.Type menu)
+            {
+                ShowMenu(menu.Name);
+            }
+
             public void ShowPreviousMenu()
             {
             }
@@ -42,7 +47,7 @@ namespace UserInterface.Menus
 
             public class TeamModelData
             {
-                public void SetupTeam(object dreamTeam, bool value1, bool value2, object value3, int teamType)
+                public void SetupTeam(object dreamTeam, bool emptyModel, bool forceRedraw, object value3, int teamType)
                 {
                 }
             }
@@ -50,7 +55,7 @@ namespace UserInterface.Menus
 
         public class UITeamModelType
         {
-            public object Career { get; set; }
+            public int Career { get; set; }
         }
     }
 }

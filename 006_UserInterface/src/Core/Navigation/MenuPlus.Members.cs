@@ -40,6 +40,31 @@ namespace UserInterface.Core.Navigation
             set { _placed[(column, row)] = value; }
         }
 
+        /// <summary>A menu known by its name, drawn at depth, its SWF loaded ahead when preCacheByDefault,
+        /// with the menus named in siblingNames loaded beside it.</summary>
+        public MenuPlus(string menuName, int depth, bool preCacheByDefault = false, string[] siblingNames = null, int preloadCount = 0) : this((object)menuName)
+        {
+            Depth = depth;
+            PreCacheByDefault = preCacheByDefault;
+            siblings = siblingNames;
+            preloadOnInit = preloadCount;
+        }
+
+        public int Depth { get; }
+
+        public bool PreCacheByDefault { get; }
+
+        /// <summary>Where the menu's corner and centre holders sit, relative to the stage.</summary>
+        public class VarsData
+        {
+            public Ixtarex.Engine.UI.Flash.Geom.Point TopLeftRelativePos;
+            public Ixtarex.Engine.UI.Flash.Geom.Point BottomLeftRelativePos;
+            public Ixtarex.Engine.UI.Flash.Geom.Point TopRightRelativePos;
+            public Ixtarex.Engine.UI.Flash.Geom.Point BottomRightRelativePos;
+            public Ixtarex.Engine.UI.Flash.Geom.Point LeftCenterRelativePos;
+            public Ixtarex.Engine.UI.Flash.Geom.Point BackgroundCenter;
+        }
+
         /// <summary>The menu's child of that name (a clip of its SWF), as the type the menu keeps it under.</summary>
         public T GetAndSetupDisplayObject<T>(string name) where T : Ixtarex.Engine.UI.Flash.Display.DisplayObject
         {
@@ -355,7 +380,7 @@ namespace UserInterface.Core.Navigation
         {
         }
 
-        public void _setInteractive(bool value0)
+        public void _setInteractive(bool state)
         {
         }
 
@@ -399,7 +424,7 @@ namespace UserInterface.Core.Navigation
             get { return new Ixtarex.Engine.UI.Flash.Geom.Rectangle(0, 0, Ixtarex.Engine.UI.Flash.Display.Stage.StageWidth, Ixtarex.Engine.UI.Flash.Display.Stage.StageHeight); }
         }
 
-        public object _activeControl { get; set; }
+        public TeamButtonTab _activeControl { get; set; }
 
         public UserProfileCardData _activeUserProfileData { get; set; }
 
@@ -441,7 +466,7 @@ namespace UserInterface.Core.Navigation
 
         public MenuPlus.UserInfoData userInfo { get; set; }
 
-        public object vars { get; set; }
+        public MenuPlus.VarsData vars { get; set; } = new MenuPlus.VarsData();
 
         public class AccesoriesListData
         {

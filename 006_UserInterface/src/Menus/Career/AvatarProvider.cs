@@ -2,7 +2,7 @@ namespace UserInterface.Menus.Career
 {
     public class AvatarProvider
     {
-        public object GetMyCustomizedAvatarSlim()
+        public UserProfileCardData GetMyCustomizedAvatarSlim()
         {
             return default;
         }

@@ -21,7 +21,6 @@ using UserInterface.Menus.Shared.Rooms;
 using UserInterface.Menus.Shared.Tutorial;
 using UserInterface.Menus.Shared.UserProfile;
 using UserInterface.Menus.TeamStats;
-using Microsoft.VisualBasic;
 
 namespace UserInterface.Menus.Career
 {

@@ -1,3 +1,5 @@
+using Club = DB.Club;
+
 namespace UserInterface.Menus.Career
 {
     partial class CareerTeamSelectMenu
@@ -12,9 +14,10 @@ namespace UserInterface.Menus.Career
             return default;
         }
 
-        public object GetDreamTeam(object value0)
+        /// <summary>The dream team of that club (null: the club has none).</summary>
+        public DreamTeam GetDreamTeam(Club.ID clubId)
         {
-            return default;
+            return DreamTeam.IsDreamTeam(clubId) ? new DreamTeam(clubId) : null;
         }
 
         public void HideElement(TeamButtonTab _btnTeam2)
@@ -24,7 +27,5 @@ namespace UserInterface.Menus.Career
         public void SetState(string value0)
         {
         }
-
-        public object _activeControl { get; set; }
     }
 }

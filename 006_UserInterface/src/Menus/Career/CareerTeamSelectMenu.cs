@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using Ixtarex.Engine;
 using Ixtarex.Engine.UI.Flash;
 using Ixtarex.Engine.UI.Flash.Display;
+using Ixtarex.Engine.UI.Flash.Geom;
 using Ixtarex.Engine.UI.Flash.Text;
 using Ixtarex.Localization;
 using SharedComponents.UserInterface.Control;
@@ -19,8 +20,6 @@ using UserInterface.Menus.Shared;
 using UserInterface.Menus.Shared.Interactive;
 using UserInterface.Menus.Shared.Tutorial;
 using UserInterface.Menus.Shared.UserProfile;
-using Ixtarex.OnlinePlatform;
-using Microsoft.VisualBasic;
 using Club = DB.Club;
 
 namespace UserInterface.Menus.Career

@@ -1,4 +1,5 @@
 using DB;
+using Club = DB.Club;
 using Ixtarex.Engine.UI.Flash.Display;
 using System;
 
@@ -21,15 +22,15 @@ namespace UserInterface.Menus.Career
         {
         }
 
-        public void SetDreamTeamSelected(object value0, bool value1, bool value2)
+        public void SetDreamTeamSelected(object value0, bool update3DModel, bool updateMainCTAButton)
         {
         }
 
-        public void SetTeamSelected(object value0, bool value1)
+        public void SetTeamSelected(object value0, bool update3DModel)
         {
         }
 
-        public void SetTeamSelected(object value0, bool value1, bool value2)
+        public void SetTeamSelected(object value0, bool update3DModel, bool updateMainCTAButton)
         {
         }
 
@@ -120,7 +121,7 @@ namespace UserInterface.Menus.Career
 
         public class PlayerTeamDataData
         {
-            public object GetCareerClubId()
+            public Club.ID GetCareerClubId()
             {
                 return default;
             }

@@ -2,7 +2,7 @@ namespace UserInterface.Menus.Career
 {
     public class Stars
     {
-        public int getRequiredStarsForRank(int value0)
+        public int getRequiredStarsForRank(int? rank)
         {
             return default;
         }

@@ -10,7 +10,6 @@ using UnityEngine;
 using UnityEngineDebug = UnityEngine.Debug;
 using UserInterface.Menus.Customization;
 using UserInterface.Menus.Shared.Rooms;
-using Microsoft.VisualBasic;
 
 namespace UserInterface.Menus.Career
 {

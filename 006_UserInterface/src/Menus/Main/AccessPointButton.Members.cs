@@ -26,7 +26,7 @@ namespace UserInterface.Menus.Main
 
         public bool IsSelected { get; set; }
 
-        public object button { get; set; }
+        public AccessPointButton.ButtonData button { get; set; } = new AccessPointButton.ButtonData();
 
         public class ButtonData
         {

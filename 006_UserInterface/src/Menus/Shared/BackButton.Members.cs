@@ -19,7 +19,7 @@ namespace UserInterface.Menus.Shared
         {
         }
 
-        public BackButton.GetClubIdResult GetClubId()
+        public DB.Club.ID GetClubId()
         {
             return default;
         }
@@ -75,14 +75,6 @@ namespace UserInterface.Menus.Shared
         public class ContentTransformInfoData
         {
             public int _zSort { get; set; }
-        }
-
-        public class GetClubIdResult
-        {
-            public object getLocId()
-            {
-                return default;
-            }
         }
 
         public class Text_ShadowData
