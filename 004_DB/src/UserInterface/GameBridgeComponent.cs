@@ -195,6 +195,8 @@ namespace UserInterface {
 			Swing,
 			BuntBegin,
 			BuntEnd,
+			// A whole bunt at once (the bat stick's forced bunt).
+			Bunt,
 		}
 		/// <summary>
 		/// The three batter-position delegates share the same float signature, but they are

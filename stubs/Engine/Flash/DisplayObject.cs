@@ -246,6 +246,7 @@ namespace Ixtarex.Engine.UI.Flash.Display
         public event TouchEventHandler TouchMove { add { AddTouchListener(TouchEventArgs.MOVED, value); } remove { RemoveListener(TouchEventArgs.MOVED, value); } }
         public event TouchEventHandler TouchEnd { add { AddTouchListener(TouchEventArgs.ENDED, value); } remove { RemoveListener(TouchEventArgs.ENDED, value); } }
         public event TouchEventHandler TouchTap { add { AddTouchListener(TouchEventArgs.TAP, value); } remove { RemoveListener(TouchEventArgs.TAP, value); } }
+        public event TouchEventHandler TouchEndOutside { add { AddTouchListener(TouchEventArgs.ENDED_OUTSIDE, value); } remove { RemoveListener(TouchEventArgs.ENDED_OUTSIDE, value); } }
 
         /// <summary>Touches on what this object holds, before the target sees them.</summary>
         public event TouchEventHandler CaptureTouchBegin { add { AddTouchListener(Capture(TouchEventArgs.BEGAN), value); } remove { RemoveListener(Capture(TouchEventArgs.BEGAN), value); } }

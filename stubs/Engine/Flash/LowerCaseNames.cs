@@ -93,10 +93,22 @@ namespace Ixtarex.Engine.UI.Flash.Display
         public float stageY { get { return StageY; } }
         public DisplayObject target { get { return Target; } }
         public DisplayObject currentTarget { get { return CurrentTarget; } }
+        public float localX { get { return LocalPos.X; } }
+        public float localY { get { return LocalPos.Y; } }
+        public float lockedX { get { return LockedPos.X; } }
+        public float localLockedX { get { return LocalLockedPos.X; } }
     }
 
     public partial class Stage
     {
+        public enum StageOrientation
+        {
+            LEFT_TO_RIGHT,
+            RIGHT_TO_LEFT,
+        }
+
+        /// <summary>The reading direction the stage lays its controls out in.</summary>
+        public StageOrientation orientation { get; set; }
         public float stageWidth { get { return StageWidth; } }
         public float stageHeight { get { return StageHeight; } }
     }

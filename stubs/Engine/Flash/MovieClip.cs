@@ -104,6 +104,36 @@ namespace Ixtarex.Engine.UI.Flash.Display
             IsPlaying = true;
         }
 
+        /// <summary>Which way play runs: to the next labelled frame (event) or back to the previous one.</summary>
+        public enum PLAY_DIRECTION
+        {
+            nextEvent,
+            prevEvent,
+        }
+
+        /// <summary>Plays to the next (or back to the previous) labelled frame and stops there when stopAtEvent;
+        /// without a label that way, to the last (or first) frame.</summary>
+        public void play(PLAY_DIRECTION direction, bool stopAtEvent)
+        {
+            int target = direction == PLAY_DIRECTION.nextEvent
+                ? _labels.Where(l => l.frame > CurrentFrame).Select(l => l.frame).DefaultIfEmpty(TotalFrames - 1).Min()
+                : _labels.Where(l => l.frame < CurrentFrame).Select(l => l.frame).DefaultIfEmpty(0).Max();
+            GoTo(target);
+            IsPlaying = !stopAtEvent;
+        }
+
+        /// <summary>Plays the clip's button animation (its frames from where it is).</summary>
+        public void PlayButtonEvents()
+        {
+            Play();
+        }
+
+        /// <summary>The child clip at index.</summary>
+        public MovieClip ChildAt(int index)
+        {
+            return GetChildAt(index) as MovieClip;
+        }
+
         public void Stop()
         {
             IsPlaying = false;
@@ -146,5 +176,16 @@ namespace Ixtarex.Engine.UI.Flash.Display
         {
             return point;
         }
+    }
+}
+
+namespace Ixtarex.Engine.UI.Flash.Display
+{
+    /// <summary>The clip calls on a display object typed as such (a mask, a child): they reach it when it is a clip.</summary>
+    public static class DisplayObjectClipCalls
+    {
+        public static void gotoAndStop(this DisplayObject o, int frame) { (o as MovieClip)?.GotoAndStop(frame); }
+        public static void play(this DisplayObject o, MovieClip.PLAY_DIRECTION direction, bool stopAtEvent) { (o as MovieClip)?.play(direction, stopAtEvent); }
+        public static void PlayButtonEvents(this DisplayObject o) { (o as MovieClip)?.PlayButtonEvents(); }
     }
 }

@@ -12,6 +12,9 @@ namespace Ixtarex.Engine.UI.Flash.Display
         public const string ENDED = "touchEnd";
         public const string TAP = "touchTap";
         public const string HOLD = "touchHold";
+        /// <summary>The finger lifted off the object it went down on. Nothing raises it: this stand-in's
+        /// touch end already reaches the object wherever the finger lifts.</summary>
+        public const string ENDED_OUTSIDE = "touchEndOutside";
 
         public enum TouchType
         {
@@ -27,6 +30,26 @@ namespace Ixtarex.Engine.UI.Flash.Display
             Type = type;
             StagePos = stagePos;
             TouchPointID = touchPointId;
+            if (type == TouchType.TOUCH_BEGIN)
+                s_beginPositions[touchPointId] = stagePos;
+            Vector2 begin;
+            LockedPos = s_beginPositions.TryGetValue(touchPointId, out begin) ? begin : stagePos;
+        }
+
+        private static readonly System.Collections.Generic.Dictionary<int, Vector2> s_beginPositions = new System.Collections.Generic.Dictionary<int, Vector2>();
+
+        /// <summary>Where this finger went down (stage units): the position the touch is locked at.</summary>
+        public Vector2 LockedPos { get; }
+
+        /// <summary>The touch in the coordinates of the object whose listeners run now (the target's before).</summary>
+        public Vector2 LocalPos { get { return Local(StagePos); } }
+
+        public Vector2 LocalLockedPos { get { return Local(LockedPos); } }
+
+        private Vector2 Local(Vector2 stagePos)
+        {
+            var o = CurrentTarget ?? Target;
+            return o != null ? o.GlobalToLocal(stagePos) : stagePos;
         }
 
         public TouchType Type { get; }

@@ -5,13 +5,14 @@ namespace UserInterface.HUD.Batting
 {
     partial class BatStick
     {
-        public void SetControlsPosition(BatStick.InitialData initial, int orientation)
+        public void SetControlsPosition(ControlsPosition initial, int orientation)
         {
         }
 
         public void SetControlsPosition(TouchEventArgs touchEvent, bool value1, out ControlsPosition controlsPosition)
         {
-            controlsPosition = default;
+            // The batter position is where the finger is across the pad.
+            controlsPosition = new ControlsPosition { position = touchEvent.localX };
         }
 
         public void SetSwipe(Events.SwipeDirection direction, Action swing, float swipeGap)
@@ -22,21 +23,16 @@ namespace UserInterface.HUD.Batting
         {
         }
 
-        public object BuntPositionX { get; set; }
+        public float BuntPositionX { get; set; }
 
         public float PlaceHolderWidth { get; set; }
 
-        public object SwingPositionX { get; set; }
+        public float SwingPositionX { get; set; }
 
         public int dragAreaSizeDivisorHeight { get; set; }
 
         public int dragAreaSizeDivisorWidth { get; set; }
 
-        public BatStick.InitialData initial { get; set; }
-
-        public class InitialData
-        {
-            public float position { get; set; }
-        }
+        public ControlsPosition initial { get; set; }
     }
 }
