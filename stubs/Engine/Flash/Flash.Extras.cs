@@ -37,6 +37,31 @@ namespace Ixtarex.Engine.UI.Flash.Display
         /// <summary>Fades the clip to alpha over time ms; the stand-in draws nothing in between, so it takes
         /// the end value at once.</summary>
         public void AlphaTween(float alpha, float time) { Alpha = alpha; }
+
+        /// <summary>Calls the clip's ActionScript method of that name (e.g. "gotoAndStop") with the arguments;
+        /// returns what it returns (null when the clip has no such method).</summary>
+        public object Call(string method, params object[] args)
+        {
+            foreach (System.Reflection.MethodInfo m in GetType().GetMethods())
+            {
+                System.Reflection.ParameterInfo[] ps = m.GetParameters();
+                if (m.Name != method || ps.Length != args.Length)
+                    continue;
+                bool fits = true;
+                for (int i = 0; i < ps.Length; i++)
+                    fits &= args[i] == null ? !ps[i].ParameterType.IsValueType : ps[i].ParameterType.IsInstanceOfType(args[i]);
+                if (fits)
+                    return m.Invoke(this, args);
+            }
+            return null;
+        }
+
+        /// <summary>Both scales at once: x is scaleX, y is scaleY.</summary>
+        public Geom.Point scale
+        {
+            get { return new Geom.Point(ScaleX, ScaleY); }
+            set { ScaleX = value.X; ScaleY = value.Y; }
+        }
     }
 
     public abstract partial class DisplayObject
@@ -73,6 +98,23 @@ namespace Ixtarex.Engine.UI.Flash.Text
 
         /// <summary>Whether the field sizes itself to its text (kept; nothing is measured).</summary>
         public bool autoSize { get; set; }
+
+        /// <summary>Sets autoSize: any way of sizing but NONE turns it on.</summary>
+        public AutoSize AutoSize { set { autoSize = value != AutoSize.NONE; } }
+
+        public void DisableAutoSize()
+        {
+            autoSize = false;
+        }
+
+        /// <summary>The field as the object a property animation drives.</summary>
+        public object UnityProperty { get { return this; } }
+    }
+
+    /// <summary>How a text field sizes itself to its text.</summary>
+    public enum AutoSize
+    {
+        NONE,
     }
 }
 
@@ -82,5 +124,23 @@ namespace Ixtarex.Engine.UI.Flash.Display
     {
         /// <summary>The point the object turns and scales about, in its own units (kept; nothing is drawn).</summary>
         public Geom.Point pivotPoint { get; set; }
+    }
+}
+
+namespace Ixtarex.Engine.UI.Flash.Display
+{
+    public partial class DisplayObjectContainer
+    {
+        /// <summary>The child of that name ("get object"), taken as the type the caller keeps it under.</summary>
+        public dynamic go(string name)
+        {
+            return GetChildByName(name);
+        }
+    }
+
+    public partial class MovieClip
+    {
+        /// <summary>The group of buttons the clip holds (kept).</summary>
+        public object buttons { get; set; }
     }
 }
