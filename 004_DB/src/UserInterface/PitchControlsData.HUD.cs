@@ -19,5 +19,13 @@ namespace UserInterface
         /// <summary>The speed shown for the pitch: the middle of its range, in mph.</summary>
         public int SpeedSummary { get { return (pitchMinSpeed + pitchMaxSpeed) / 2; } }
         public int SpeedMax { get { return pitchMaxSpeed; } }
+
+        // The names the athlete lists' pitch icons (006 Menus/Shared/Rooms/PitchTypeElement) read.
+        /// <summary>The frame of the pitch's speed: its category (Fast, Slow, Breakers...).</summary>
+        public string SpeedFrame { get { return category.ToString(); } }
+        public string TypeFrame { get { return iconFrame; } }
+        public int MinSpeed { get { return pitchMinSpeed; } }
+        public int MaxSpeed { get { return pitchMaxSpeed; } }
+        public uint Color { get { return pitchColor; } }
     }
 }

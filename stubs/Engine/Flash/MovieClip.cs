@@ -146,5 +146,22 @@ namespace Ixtarex.Engine.UI.Flash.Display
         {
             return point;
         }
+
+        /// <summary>Sets the text of the clip's text fields (its direct children).</summary>
+        public void SetText(string text)
+        {
+            foreach (DisplayObject child in Children)
+                (child as global::Ixtarex.Engine.UI.Flash.Text.Textfield)?.SetText(text);
+        }
+
+        /// <summary>Sets the text colour (0xRRGGBB) of the clip's text fields (its direct children).</summary>
+        public void SetColor(uint color)
+        {
+            foreach (DisplayObject child in Children)
+            {
+                if (child is global::Ixtarex.Engine.UI.Flash.Text.Textfield field)
+                    field.TextColor = color;
+            }
+        }
     }
 }
