@@ -33,7 +33,7 @@ namespace UserInterface.Menus.Shared.Rooms
 
         public bool IsEnabled()
         {
-            return default;
+            return Enabled;
         }
 
         public void SetData(AthleteListElementData data)
