@@ -25,6 +25,27 @@ namespace UserInterface.Menus.Career
             tierClubsStars[(tier.m_id, clubSlot)] = star;
         }
 
+        /// <summary>The career rule of that id (null: none); index is its place in the rule table.</summary>
+        public static CareerRule GetCareerRule(this Database database, Constants.CareerRuleID id, out int index)
+        {
+            index = careerRules.FindIndex(r => r.id == id);
+            return index < 0 ? null : careerRules[index];
+        }
+
+        /// <summary>The career's rules (the data has no table of them).</summary>
+        public static readonly List<CareerRule> careerRules = new List<CareerRule>();
+
+        /// <summary>The tier of that id among all tiers (its tier null when there is none).</summary>
+        public static TierInfo getTierFromAll(this Database database, Tier.ID id)
+        {
+            return new TierInfo { tier = database?.m_tiers.Find(t => t.m_id == id) };
+        }
+
+        public class TierInfo
+        {
+            public Tier tier;
+        }
+
         /// <summary>The id of the club's screen name (NONE when the data has no such club).</summary>
         public static LocId getLocId(this Club.ID clubId)
         {

@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using Ixtarex.Engine;
 using Ixtarex.Engine.UI.Flash;
 using Ixtarex.Engine.UI.Flash.Display;
+using Ixtarex.Engine.UI.Flash.Geom;
 using Ixtarex.Engine.UI.Flash.Text;
 using Ixtarex.Localization;
 using SharedComponents.UserInterface.Control;

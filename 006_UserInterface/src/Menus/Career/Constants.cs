@@ -15,5 +15,13 @@ namespace UserInterface.Menus.Career
         public const Club.ID CLUB_OKLAHOMA_CITY_SURGE = (Club.ID)(-15);
         public const Club.ID CLUB_BOSTON_WOLVES = (Club.ID)(-16);
         public const Club.ID CLUB_DALLAS_DINOSAURS = (Club.ID)(-17);
+
+        public enum GameMode { NONE, CAREER }
+
+        public enum MenuID { NONE, CAREER_RULES, CAREER_MAP }
+
+        public enum CareerRuleID { NONE, RULES_FINAL }
+
+        public enum ConditionType { NONE, TIER_COMPLETION_REQUIREMENT }
     }
 }

@@ -29,7 +29,7 @@ namespace UserInterface.Menus.Career
 
                 public class GetSoundResult
                 {
-                    public void PlayMusicAsync(object value0, int value1, bool value2)
+                    public void PlayMusicAsync(object value0, int value1, bool loop)
                     {
                     }
 

@@ -70,9 +70,10 @@ namespace UserInterface.Menus.Career
             {
             }
 
-            public object getClubNameFromId(object currentClubId)
+            /// <summary>The id of the club's screen name.</summary>
+            public Ixtarex.Engine.LocId getClubNameFromId(Club.ID clubId)
             {
-                return default;
+                return clubId.getLocId();
             }
 
             public Stars getStarsRequiredForTier(object value0)
@@ -80,17 +81,18 @@ namespace UserInterface.Menus.Career
                 return default;
             }
 
-            public object ActiveRulesID { get; set; }
+            public Constants.CareerRuleID ActiveRulesID { get; set; }
 
-            public object CurrentClubId { get; set; }
+            public Club.ID CurrentClubId { get; set; }
 
             public object CurrentProgress { get; set; }
 
             public int NumStatGroupsCompleted { get; set; }
 
-            public object OverallCompletionities { get; set; }
+            /// <summary>Per stat group, whether its overall completion was shown.</summary>
+            public bool[] OverallCompletionities { get; set; } = new bool[0];
 
-            public object UnlocksSpecialConditions { get; set; }
+            public System.Collections.Generic.List<string> UnlocksSpecialConditions { get; set; } = new System.Collections.Generic.List<string>();
 
             public bool itemsUnlocked { get; set; }
 

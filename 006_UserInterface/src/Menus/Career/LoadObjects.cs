@@ -2,9 +2,11 @@ namespace UserInterface.Menus.Career
 {
     public class LoadObjects
     {
-        public static object CreateMovieClipFromLibrary(string value0, string value1)
+        /// <summary>The object holding a clip of the library's symbol; null when no library holds it (the SWF
+        /// libraries are missing art here).</summary>
+        public static Ixtarex.Engine.GameObject CreateMovieClipFromLibrary(string library, string symbol)
         {
-            return default;
+            return null;
         }
     }
 }

@@ -1,12 +1,23 @@
 namespace UserInterface.Menus.Career
 {
-    partial class UnlockedItems
+    /// <summary>The career's unlocked items panel: the values it shows, by key.</summary>
+    public partial class UnlockedItems : Ixtarex.Engine.UI.Flash.Display.MovieClip
     {
-        public void HideTooltipInstant()
+        private readonly System.Collections.Generic.Dictionary<string, object> values = new System.Collections.Generic.Dictionary<string, object>();
+
+        public void SetData<T>(string key, T value)
         {
+            values[key] = value;
         }
 
-        public void SetData<T1, T2>(string value0, object numStatGroupsCompleted)
+        /// <summary>The game mode and menu the items lead to.</summary>
+        public void SetData<T1, T2>(T1 gameMode, T2 menuId)
+        {
+            values["gameMode"] = gameMode;
+            values["menuID"] = menuId;
+        }
+
+        public void HideTooltipInstant()
         {
         }
 
@@ -16,14 +27,6 @@ namespace UserInterface.Menus.Career
 
         public bool IsTooltipOpen { get; set; }
 
-        public UnlockedItems.TeamAwardsData _teamAwards { get; set; }
-
-        public class TeamAwardsData
-        {
-            public T SetData<T>(string value0)
-            {
-                return default;
-            }
-        }
+        public Ixtarex.Engine.UI.Flash.Display.MovieClip _teamAwards { get; set; } = new Ixtarex.Engine.UI.Flash.Display.MovieClip();
     }
 }
