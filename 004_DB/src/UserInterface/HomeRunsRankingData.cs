@@ -7,7 +7,7 @@ namespace UserInterface
 	/// <summary>
 	/// Ranks are held as long values, as an initial and a new value per side.
 	/// </summary>
-	public struct HomeRunsRankingData
+	public partial struct HomeRunsRankingData
 	{
 		public long playerInitialRank;
 		public long playerNewRank;

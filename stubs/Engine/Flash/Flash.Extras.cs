@@ -15,6 +15,7 @@ namespace Ixtarex.Engine.UI.Flash.Display
         }
 
         public FrameLabel[] currentLabels { get { return CurrentLabels; } }
+        public FrameLabelCollection frameLabels { get { return FrameLabels; } }
         public int getTotalFrames() { return TotalFrames; }
 
         /// <summary>Goes to label and plays from there (stops there when play is false); onEnd runs when the

@@ -5,7 +5,5 @@ namespace UserInterface.Menus.HRGameOver
         public void Back()
         {
         }
-
-        public object frameLabels { get; set; }
     }
 }

@@ -2,5 +2,7 @@ namespace UserInterface.Menus.HRGameOver
 {
     public interface IAvatarController
     {
+        /// <summary>Shows the avatar image at path in the holder clip.</summary>
+        void SetAvatarInHolder(Ixtarex.Engine.UI.Flash.Display.MovieClip holder, string path);
     }
 }

@@ -1,7 +1,0 @@
-namespace UserInterface.Menus.HRGameOver
-{
-    partial class RankingItem
-    {
-        public object frameLabels { get; set; }
-    }
-}
