@@ -26,6 +26,8 @@ namespace Tests.Arena
                 "Camera: Ixtarex.Engine.CameraComponent(Main=true)",
                 "Ground: Ixtarex.Engine.PhysX.BoxColliderComponent(Size={X=200; Y=1; Z=200}; Center={Y=-0.5})",
             });
+            var build = GameApplication.LevelBuilders[Battle];
+            GameApplication.LevelBuilders[Battle] = w => { build(w); ArenaLevel.AddStartArea(w, 120); };
             await StartHost();
             await ConnectedProfile();
             ClientWorld.LoadLevel(LevelArguments.FromFile(Battle));
@@ -85,6 +87,26 @@ namespace Tests.Arena
             // When the ability ends, the player is drawn as before.
             Assert.Equal("Unmerged", material.Technique);
             Assert.Equal(1f, material.Properties["OutputOpacity"]);
+        }
+
+        /// <summary>The client's LineOfSightManagerComponent shows or hides players through their CharacterRender visibility.</summary>
+        [Fact]
+        public async Task ARemotePlayerInSightIsDrawnAndOneOutOfSightRangeIsNot()
+        {
+            await StartBattle();
+            var b = ArenaLevel.AddPlayer(World, "B", Vector3.Zero);
+            Frame();
+            var mesh = ClientWorld.Root.GetChildByName("B").GetComponent<TORBELIX.PlayerVisualMesh>();
+            // The server spawns B (the call runs on the client's B) 5.7 from the local player: in sight, it is drawn.
+            b.BetaHackSpawnPlayer(new Vector2(4, 4), false);
+            for (int i = 0; i < 10; i++)
+                Frame();
+            Assert.True(mesh.IsVisible);
+            // Spawned again 70 away, beyond the sight range (40): the line of sight hides it.
+            b.BetaHackSpawnPlayer(new Vector2(-50, -50), false);
+            for (int i = 0; i < 10; i++)
+                Frame();
+            Assert.False(mesh.IsVisible);
         }
 
         /// <summary>Object management (issue 12, job 11): PlayerSynchronizationComponent, as the engine's replication runs it.</summary>
