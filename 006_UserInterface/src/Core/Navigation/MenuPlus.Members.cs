@@ -13,10 +13,57 @@ namespace UserInterface.Core.Navigation
         /// <summary>A menu of the baseball navigation, with the id it is known by there.</summary>
         public MenuPlus(object menuId) : this()
         {
-            MenuId = menuId;
+            MenuId = menuId is MenuId id ? id : default(MenuId);
         }
 
-        public object MenuId { get; }
+        /// <summary>A menu of the baseball navigation, with the assets it is built from and its id.</summary>
+        public MenuPlus(object assets, MenuId menuId) : this(menuId)
+        {
+            Assets = assets;
+        }
+
+        public MenuId MenuId { get; }
+
+        /// <summary>The assets the menu is built from.</summary>
+        public object Assets { get; }
+
+        /// <summary>The assets of the run (start, help) menus.</summary>
+        protected static object runAssets { get; set; }
+
+        private readonly System.Collections.Generic.Dictionary<(float, float), Ixtarex.Engine.UI.Flash.Display.DisplayObject> _placed =
+            new System.Collections.Generic.Dictionary<(float, float), Ixtarex.Engine.UI.Flash.Display.DisplayObject>();
+
+        /// <summary>The element the menu keeps at a layout place (two coordinates): kept, nothing moves it.</summary>
+        public Ixtarex.Engine.UI.Flash.Display.DisplayObject this[float column, float row]
+        {
+            get { return _placed.TryGetValue((column, row), out var element) ? element : null; }
+            set { _placed[(column, row)] = value; }
+        }
+
+        /// <summary>A menu known by its name, drawn at depth, its SWF loaded ahead when preCacheByDefault,
+        /// with the menus named in siblingNames loaded beside it.</summary>
+        public MenuPlus(string menuName, int depth, bool preCacheByDefault = false, string[] siblingNames = null, int preloadCount = 0) : this((object)menuName)
+        {
+            Depth = depth;
+            PreCacheByDefault = preCacheByDefault;
+            siblings = siblingNames;
+            preloadOnInit = preloadCount;
+        }
+
+        public int Depth { get; }
+
+        public bool PreCacheByDefault { get; }
+
+        /// <summary>Where the menu's corner and centre holders sit, relative to the stage.</summary>
+        public class VarsData
+        {
+            public Ixtarex.Engine.UI.Flash.Geom.Point TopLeftRelativePos;
+            public Ixtarex.Engine.UI.Flash.Geom.Point BottomLeftRelativePos;
+            public Ixtarex.Engine.UI.Flash.Geom.Point TopRightRelativePos;
+            public Ixtarex.Engine.UI.Flash.Geom.Point BottomRightRelativePos;
+            public Ixtarex.Engine.UI.Flash.Geom.Point LeftCenterRelativePos;
+            public Ixtarex.Engine.UI.Flash.Geom.Point BackgroundCenter;
+        }
 
         /// <summary>The menu's child of that name (a clip of its SWF), as the type the menu keeps it under.</summary>
         public T GetAndSetupDisplayObject<T>(string name) where T : Ixtarex.Engine.UI.Flash.Display.DisplayObject
@@ -268,9 +315,19 @@ namespace UserInterface.Core.Navigation
         {
         }
 
-        public object GetAsINavMenu()
+        private NavMenu _navMenu;
+
+        /// <summary>The menu as the navigation keeps it: its time left and the menu it came from.</summary>
+        public NavMenu GetAsINavMenu()
         {
-            return default;
+            return _navMenu ?? (_navMenu = new NavMenu());
+        }
+
+        public class NavMenu
+        {
+            public object TimeLeft { get; set; }
+
+            public object PreviousMenu { get; set; }
         }
 
         public T GetMenu<T>()
@@ -323,7 +380,7 @@ namespace UserInterface.Core.Navigation
         {
         }
 
-        public void _setInteractive(bool value0)
+        public void _setInteractive(bool state)
         {
         }
 
@@ -361,9 +418,13 @@ namespace UserInterface.Core.Navigation
 
         public object SwfClip { get; set; }
 
-        public object Viewport { get; set; }
+        /// <summary>The area the menu shows in: the stage.</summary>
+        public Ixtarex.Engine.UI.Flash.Geom.Rectangle Viewport
+        {
+            get { return new Ixtarex.Engine.UI.Flash.Geom.Rectangle(0, 0, Ixtarex.Engine.UI.Flash.Display.Stage.StageWidth, Ixtarex.Engine.UI.Flash.Display.Stage.StageHeight); }
+        }
 
-        public object _activeControl { get; set; }
+        public TeamButtonTab _activeControl { get; set; }
 
         public UserProfileCardData _activeUserProfileData { get; set; }
 
@@ -405,7 +466,7 @@ namespace UserInterface.Core.Navigation
 
         public MenuPlus.UserInfoData userInfo { get; set; }
 
-        public object vars { get; set; }
+        public MenuPlus.VarsData vars { get; set; } = new MenuPlus.VarsData();
 
         public class AccesoriesListData
         {
