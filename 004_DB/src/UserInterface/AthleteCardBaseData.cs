@@ -7,7 +7,7 @@ namespace UserInterface
 	/// <summary>
 	/// Text fields here are plain strings, unlike the LocId keys in AthleteCardDetailsData.
 	/// </summary>
-	public struct AthleteCardBaseData
+	public partial struct AthleteCardBaseData
 	{
 		public Athlete.ID			athleteId;
 		public bool 				isPlayableAthlete;

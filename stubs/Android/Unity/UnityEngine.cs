@@ -1,7 +1,8 @@
 // Stand-in: the members of the Unity engine (UnityEngine) that other-version files call: the debug
 // log (written to standard error), random numbers, the JSON utility (Newtonsoft.Json does the
 // work) and the profiler's samples (counted, nothing is measured) and the scene manager (no scene is
-// loaded). Unity itself is not here.
+// loaded), and the transform of a Flash clip that the other version's clips were scene objects with (its local
+// position is the clip's x/y, its parent the clip's parent). Unity itself is not here.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -78,6 +79,76 @@ namespace UnityEngine
 
     public class MonoBehaviour : Behaviour
     {
+    }
+
+    public struct Vector3
+    {
+        public float x;
+        public float y;
+        public float z;
+
+        public Vector3(float x, float y, float z)
+        {
+            this.x = x;
+            this.y = y;
+            this.z = z;
+        }
+    }
+
+    /// <summary>The transform of a display object: its position in its parent and the parent it hangs from.</summary>
+    public class Transform
+    {
+        private readonly Ixtarex.Engine.UI.Flash.Display.DisplayObject target;
+
+        public Transform(Ixtarex.Engine.UI.Flash.Display.DisplayObject target)
+        {
+            this.target = target;
+        }
+
+        public Vector3 localPosition
+        {
+            get { return new Vector3(target.X, target.Y, 0); }
+            set { target.X = value.x; target.Y = value.y; }
+        }
+
+        /// <summary>Hangs the object from the parent's object; a parent that is the object or inside it is refused, as Unity does.</summary>
+        public void SetParent(Transform parent)
+        {
+            var container = parent.target as Ixtarex.Engine.UI.Flash.Display.DisplayObjectContainer;
+            for (var up = parent.target; up != null; up = up.Parent)
+            {
+                if (up == target)
+                {
+                    Debug.LogError("Cannot set the parent of " + target.Name + " to itself or one of its children.");
+                    return;
+                }
+            }
+            container?.AddChild(target);
+        }
+    }
+
+    public static class DisplayObjectTransforms
+    {
+        extension(Ixtarex.Engine.UI.Flash.Display.DisplayObject obj)
+        {
+            public Transform transform => new Transform(obj);
+        }
+
+        /// <summary>The object itself when it is a T, else its first child that is.</summary>
+        public static T GetComponent<T>(this Ixtarex.Engine.UI.Flash.Display.DisplayObject obj) where T : class
+        {
+            if (obj is T self)
+                return self;
+            if (obj is Ixtarex.Engine.UI.Flash.Display.DisplayObjectContainer container)
+            {
+                foreach (var child in container.Children)
+                {
+                    if (child is T found)
+                        return found;
+                }
+            }
+            return null;
+        }
     }
 }
 
