@@ -33,12 +33,14 @@ namespace Start
             }),
             ("Levels/World/World.level", new[]
             {
-                "Level Components: Game.GameplaySessionComponent, Game.PlayerManagerComponent, TORBELIX.sim.ClientUIManager,"
+                "Level Components: Game.GameplaySessionComponent, Game.PlayerManagerComponent, TORBELIX.sim.ClientUIManager, TORBELIX.sim.ClientCameraManager, TORBELIX.sim.VFXManagerComponent,"
                     + " Game.Components.Online.NetworkConnectionTracker, TORBELIX.sim.LineOfSightManagerComponent, Ixtarex.Engine.PhysX.CharacterControllerManagerComponent,"
                     + " Game.Components.Sim.HudIndicators.HUDIndicatorManager, Ixtarex.Components.Utils.AudioControlComponent",
-                "Global Components: Ixtarex.Engine.PhysX.PhysicsComponent",
+                "Global Components: TORBELIX.sim.TemplateManagerComponent, Ixtarex.Engine.PhysX.PhysicsComponent, TORBELIX.sim.PhysicsLayerComponent",
                 "Scene Components: SynchronizationNotificationComponent",
-                "Start Area: TORBELIX.sim.StartArea",
+                "Camera: Ixtarex.Engine.CameraComponent(Main=true)",
+                "Start Area/All: Ixtarex.Engine.PhysX.BoxColliderComponent(Size={X=200; Y=20; Z=200}; IsTrigger=true)",
+                "Start Area: TORBELIX.sim.StartArea(All=All)",
                 "Start Area/Map:",
                 "Ground: Ixtarex.Engine.PhysX.BoxColliderComponent(Size={X=200; Y=1; Z=200}; Center={Y=-0.5})",
                 "Ground/Static: Ixtarex.Engine.PhysX.BoxColliderComponent(Size={X=200; Y=1; Z=200}; Center={Y=-0.5}; CollisionLayer=Static)",
