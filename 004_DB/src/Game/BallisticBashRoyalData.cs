@@ -31,7 +31,7 @@ namespace Game
     /// Identity of one entrant; the fields are private and only have setters here.
     /// </summary>
     [Serializable]
-    public class PlayerRoyalInfo
+    public partial class PlayerRoyalInfo
     {
         string playerId;
         string playerName;
