@@ -36,7 +36,7 @@ namespace Ixtarex.Engine.UI.Flash.Display
             LockedPos = s_beginPositions.TryGetValue(touchPointId, out begin) ? begin : stagePos;
         }
 
-        private static readonly System.Collections.Generic.Dictionary<int, Vector2> s_beginPositions = new System.Collections.Generic.Dictionary<int, Vector2>();
+        private static readonly System.Collections.Concurrent.ConcurrentDictionary<int, Vector2> s_beginPositions = new System.Collections.Concurrent.ConcurrentDictionary<int, Vector2>();
 
         /// <summary>Where this finger went down (stage units): the position the touch is locked at.</summary>
         public Vector2 LockedPos { get; }
