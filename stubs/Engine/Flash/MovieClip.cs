@@ -165,6 +165,7 @@ namespace Ixtarex.Engine.UI.Flash.Display
             CurrentFrame = System.Math.Min(frame, TotalFrames - 1);
             if (_frameScripts.TryGetValue(CurrentFrame, out var script))
                 script(this);
+            RunFrameActions();
         }
 
         /// <summary>The path and name of a picture the engine shows in the clip from outside the SWF (kept; not loaded).</summary>
@@ -175,6 +176,23 @@ namespace Ixtarex.Engine.UI.Flash.Display
         public static Geom.Point Reinterpret(Geom.Point point)
         {
             return point;
+        }
+
+        /// <summary>Sets the text of the clip's text fields (its direct children).</summary>
+        public void SetText(string text)
+        {
+            foreach (DisplayObject child in Children)
+                (child as global::Ixtarex.Engine.UI.Flash.Text.Textfield)?.SetText(text);
+        }
+
+        /// <summary>Sets the text colour (0xRRGGBB) of the clip's text fields (its direct children).</summary>
+        public void SetColor(uint color)
+        {
+            foreach (DisplayObject child in Children)
+            {
+                if (child is global::Ixtarex.Engine.UI.Flash.Text.Textfield field)
+                    field.TextColor = color;
+            }
         }
     }
 }

@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using Ixtarex.Engine;
 using Ixtarex.Engine.UI.Flash;
 using Ixtarex.Engine.UI.Flash.Display;
+using Ixtarex.Engine.UI.Flash.Geom;
 using Ixtarex.Engine.UI.Flash.Text;
 using Ixtarex.Localization;
 using SharedComponents.UserInterface.Control;
@@ -21,7 +22,6 @@ using UserInterface.Menus.Shared.Rooms;
 using UserInterface.Menus.Shared.Tutorial;
 using UserInterface.Menus.Shared.UserProfile;
 using UserInterface.Menus.TeamStats;
-using Microsoft.VisualBasic;
 
 namespace UserInterface.Menus.Career
 {

@@ -1,4 +1,5 @@
 using DB;
+using Club = DB.Club;
 using Ixtarex.Engine.UI.Flash.Display;
 using System;
 
@@ -21,15 +22,15 @@ namespace UserInterface.Menus.Career
         {
         }
 
-        public void SetDreamTeamSelected(object value0, bool value1, bool value2)
+        public void SetDreamTeamSelected(object value0, bool update3DModel, bool updateMainCTAButton)
         {
         }
 
-        public void SetTeamSelected(object value0, bool value1)
+        public void SetTeamSelected(object value0, bool update3DModel)
         {
         }
 
-        public void SetTeamSelected(object value0, bool value1, bool value2)
+        public void SetTeamSelected(object value0, bool update3DModel, bool updateMainCTAButton)
         {
         }
 
@@ -69,9 +70,10 @@ namespace UserInterface.Menus.Career
             {
             }
 
-            public object getClubNameFromId(object currentClubId)
+            /// <summary>The id of the club's screen name.</summary>
+            public Ixtarex.Engine.LocId getClubNameFromId(Club.ID clubId)
             {
-                return default;
+                return clubId.getLocId();
             }
 
             public Stars getStarsRequiredForTier(object value0)
@@ -79,17 +81,18 @@ namespace UserInterface.Menus.Career
                 return default;
             }
 
-            public object ActiveRulesID { get; set; }
+            public Constants.CareerRuleID ActiveRulesID { get; set; }
 
-            public object CurrentClubId { get; set; }
+            public Club.ID CurrentClubId { get; set; }
 
             public object CurrentProgress { get; set; }
 
             public int NumStatGroupsCompleted { get; set; }
 
-            public object OverallCompletionities { get; set; }
+            /// <summary>Per stat group, whether its overall completion was shown.</summary>
+            public bool[] OverallCompletionities { get; set; } = new bool[0];
 
-            public object UnlocksSpecialConditions { get; set; }
+            public System.Collections.Generic.List<string> UnlocksSpecialConditions { get; set; } = new System.Collections.Generic.List<string>();
 
             public bool itemsUnlocked { get; set; }
 
@@ -120,7 +123,7 @@ namespace UserInterface.Menus.Career
 
         public class PlayerTeamDataData
         {
-            public object GetCareerClubId()
+            public Club.ID GetCareerClubId()
             {
                 return default;
             }
