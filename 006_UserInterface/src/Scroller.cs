@@ -11,7 +11,7 @@ namespace UserInterface
             /// <summary>
             /// 滚动条
             /// </summary>
-            public class Scroller : MovieClip
+            public partial class Scroller : MovieClip
             {
                 /// <summary>
                 /// Arrows of the tips scroller. TipsHelp dims them by alpha and compares touch

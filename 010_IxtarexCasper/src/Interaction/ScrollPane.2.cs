@@ -24,7 +24,7 @@ namespace Ixtarex.Casper.Interaction
     ///            |___content(contains dynamic contents)<br/>
     ///
     /// </summary>
-    public class ScrollPane : MovieClip
+    public partial class ScrollPane : MovieClip
     {
 
         /// <summary>
@@ -86,7 +86,7 @@ namespace Ixtarex.Casper.Interaction
         private HorizontalPosition _horizontalAlign;
         private float _scrollX;
         private float _scrollY;
-        private DisplayObject _content;
+        protected DisplayObject _content;
         private bool _needsUpdate;
         private Vector2[] _snapPoints = new Vector2[0];
         private float _widthDifference;
@@ -151,7 +151,7 @@ namespace Ixtarex.Casper.Interaction
         /// <summary>
         /// Event triggered when the ScrollPane's content has moved on stage.
         /// </summary>
-        public event ScrollPaneEventHandler Updated;
+        public ScrollPaneEventHandler Updated { get; set; }
         /// <summary>
         /// Event triggered when the ScrollPane's content animation has finished and the content has stopped moving onstage.
         /// </summary>

@@ -37,6 +37,35 @@ namespace Ixtarex.Engine.UI.Flash.Display
             }
             return new Rectangle(left, top, right - left, bottom - top);
         }
+
+        /// <summary>This object's bounds in its parent's units (its own when it has no parent).</summary>
+        public Rectangle Bounds
+        {
+            get { return GetBounds(parent ?? (DisplayObject)this); }
+        }
+
+        /// <summary>This object's units, to move points into another object's units.</summary>
+        public CoordinateSpace CoordinateSpace
+        {
+            get { return new CoordinateSpace(this); }
+        }
+    }
+
+    /// <summary>The units of one display object.</summary>
+    public sealed class CoordinateSpace
+    {
+        private readonly DisplayObject _owner;
+
+        public CoordinateSpace(DisplayObject owner)
+        {
+            _owner = owner;
+        }
+
+        /// <summary>Where this space's origin lies in the other space: the offset that moves a point from this space into it.</summary>
+        public Vector2 TransformBy(CoordinateSpace other)
+        {
+            return other._owner.GlobalToLocal(_owner.LocalToGlobal(new Vector2(0, 0)));
+        }
     }
 
     public partial class Stage

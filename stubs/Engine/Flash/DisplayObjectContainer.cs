@@ -75,6 +75,12 @@ namespace Ixtarex.Engine.UI.Flash.Display
                 RemoveChild(_children[_children.Count - 1]);
         }
 
+        /// <summary>The children that are of type T, bottom first.</summary>
+        public IEnumerable<T> GetChildren<T>() where T : DisplayObject
+        {
+            return _children.OfType<T>().ToList();
+        }
+
         public DisplayObject GetChildAt(int index)
         {
             return _children[index];
