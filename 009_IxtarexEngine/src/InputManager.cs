@@ -250,6 +250,12 @@ namespace Ixtarex.Engine {
 			SiriRemote,
 			XboxOne,
 			DualShock4,
+			// Names the baseball controller tutorials use for the same pads.
+			XBOX = XboxOne,
+			PLAYSTATION = DualShock4,
+			INPUT_CONTROLLER_TYPE_UNKNOWN = Unknown,
+			INPUT_CONTROLLER_TYPE_XBOX = XboxOne,
+			INPUT_CONTROLLER_TYPE_PS4 = DualShock4,
 		}
 
 		/// <summary>

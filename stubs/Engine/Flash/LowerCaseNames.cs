@@ -65,7 +65,7 @@ namespace Ixtarex.Engine.UI.Flash.Display
 
     public partial class MovieClip
     {
-        public int currentFrame { get { return CurrentFrame; } }
+        public int currentFrame { get { return CurrentFrame; } set { gotoAndStop(value); } }
         public int totalFrames { get { return TotalFrames; } }
         public bool isPlaying { get { return IsPlaying; } }
 

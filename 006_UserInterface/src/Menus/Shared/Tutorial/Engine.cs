@@ -2,23 +2,24 @@ using Ixtarex.Engine;
 
 namespace UserInterface.Menus.Shared.Tutorial
 {
+    /// <summary>The tutorials' view of the engine: the menus' gamepad and the platform.</summary>
     public class Engine
     {
         public Gamepad GetGamepad()
         {
-            return default;
+            return GamepadManager.GetGamepad(MenusInput.GamepadIndex);
         }
 
         public Gamepad GetGamepad(PlatformIndex pLAYER_1)
         {
-            return default;
+            return GamepadManager.GetGamepad((int)pLAYER_1);
         }
 
-        public object GetPlatformType()
+        public PlatformInfo.PlatformType GetPlatformType()
         {
-            return default;
+            return PlatformInfo.CurrentPlatform;
         }
 
-        public static UserInterface.Menus.Shared.Tutorial.Engine Instance { get; set; }
+        public static UserInterface.Menus.Shared.Tutorial.Engine Instance { get; set; } = new Engine();
     }
 }

@@ -1,10 +1,14 @@
+using System.Collections.Generic;
+using Ixtarex.Engine;
+
 namespace UserInterface.Menus.Shared.Tutorial
 {
     public class IOSPlatformInfos
     {
-        public static object GetRemapableAppleMobileOS()
+        /// <summary>The Apple mobile systems on which a pad's buttons can be remapped.</summary>
+        public static List<PlatformInfo.PlatformType> GetRemapableAppleMobileOS()
         {
-            return default;
+            return new List<PlatformInfo.PlatformType> { PlatformInfo.PlatformType.IOS };
         }
     }
 }

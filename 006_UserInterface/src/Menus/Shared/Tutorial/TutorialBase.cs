@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 using Ixtarex.Engine;
 using Ixtarex.Engine.UI.Flash.Display;
 using UserInterface.Menus.Shared;
-using Ixtarex.Engine.PlatformInfo;
+using static Ixtarex.Engine.PlatformInfo;
 using Ixtarex.Aspects;
 
 namespace UserInterface.Menus.Shared.Tutorial
