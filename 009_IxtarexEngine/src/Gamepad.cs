@@ -60,7 +60,12 @@ namespace Ixtarex.Engine
 			Digital,
 			Left,
 			Right,
-			Count
+			Count,
+			// The baseball base-running directions the controller tutorials show.
+			TO_HOME,
+			TO_BASE1,
+			TO_BASE2,
+			TO_BASE3
 		}
 
 		public enum UsedButtonForRemapping
@@ -76,7 +81,14 @@ namespace Ixtarex.Engine
 			R2,
 			L3,
 			R3,
-			Count
+			Count,
+			// The baseball base-running actions the controller tutorials show.
+			RUN,
+			JUMP,
+			SELECT_HOME,
+			SELECT_BASE1,
+			SELECT_BASE2,
+			SELECT_BASE3
 		}
 		public class Binding : Input.IInputSourceBinding
 		{

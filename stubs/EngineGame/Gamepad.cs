@@ -1,5 +1,5 @@
 // Stand-in: what the baseball controller tutorials ask of the engine's gamepad (009's Gamepad): the kind of pad
-// that is connected and which remappable button sits at each place of the pad.
+// that is connected and the selector frame of each place on the pad.
 namespace Ixtarex.Engine
 {
 	public partial class Gamepad
@@ -11,18 +11,28 @@ namespace Ixtarex.Engine
 
 		public bool isControllerPlayStation => ControllerType == InputManager.IOSControllerType.DualShock4;
 
-		/// <summary>The face buttons by place (Action1 bottom, Action2 right, Action3 left, Action4 top).</summary>
-		public static UsedButtonForRemapping GetSouth => UsedButtonForRemapping.Action1;
+		/// <summary>The selector frame of each place on the pad: the face buttons (A bottom, B right, X left, Y top),
+		/// the shoulder buttons (L1, R1), the triggers behind them (L2, R2) and the d-pad in the centre.</summary>
+		public static int GetSouth => (int)InputSource.Action1;
 
-		public static UsedButtonForRemapping GetWest => UsedButtonForRemapping.Action3;
+		public static int GetEast => (int)InputSource.Action2;
 
-		/// <summary>The shoulder buttons (L1, R1) and the triggers behind them (L2, R2).</summary>
-		public static UsedButtonForRemapping GetLeft => UsedButtonForRemapping.L1;
+		public static int GetWest => (int)InputSource.Action3;
 
-		public static UsedButtonForRemapping GetRight => UsedButtonForRemapping.R1;
+		public static int GetNorth => (int)InputSource.Action4;
 
-		public static UsedButtonForRemapping GetLeftHit => UsedButtonForRemapping.L2;
+		public static int GetA => GetSouth;
 
-		public static UsedButtonForRemapping GetRightHit => UsedButtonForRemapping.R2;
+		public static int GetB => GetEast;
+
+		public static int GetLeft => (int)InputSource.LeftBumper;
+
+		public static int GetRight => (int)InputSource.RightBumper;
+
+		public static int GetLeftHit => (int)InputSource.LeftTrigger;
+
+		public static int GetRightHit => (int)InputSource.RightTrigger;
+
+		public static int GetCenterStick => (int)Stick.Digital;
 	}
 }

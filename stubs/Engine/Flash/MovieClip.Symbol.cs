@@ -29,6 +29,12 @@ namespace Ixtarex.Engine.UI.Flash.Display
 
         private static readonly Dictionary<string, Type> Types = new Dictionary<string, Type>();
 
+        /// <summary>A new instance of the symbol class T, with its placeholder children.</summary>
+        public static T InstantiateFromStage<T>() where T : MovieClip, new()
+        {
+            return new T();
+        }
+
         /// <summary>Looks key up for a woven class on behalf of its subclass; level is the number of
         /// woven classes between them. Gives 0 for a key that no woven class holds.</summary>
         protected static int __ne3d4c169e652bd281002979e(FastTokenKey key, int level)

@@ -3,7 +3,7 @@ using System.Runtime.CompilerServices;
 using Ixtarex.Aspects;
 using Ixtarex.Engine;
 using static Ixtarex.Engine.InputManager;
-using Ixtarex.Engine.PlatformInfo;
+using static Ixtarex.Engine.PlatformInfo;
 using Ixtarex.Engine.UI.Flash.Display;
 using UserInterface.HUD.Bases.Controls;
 using UserInterface.Utilities;
@@ -39,7 +39,7 @@ namespace UserInterface.Menus.Shared.Tutorial
         public ButtonsXbox remapXbToBase3;
         private Gamepad gamepadCached;
         protected bool isGamepadXbox;
-        private List<MovieClip> selectors;
+        private List<MovieClip> selectors = new List<MovieClip>();
         public MissingControlSmallSelection missingControlRunAll;
         public MissingControlSmallSelection missingControlRunAllBack;
         public MissingControlBigSelection missingControlHome;

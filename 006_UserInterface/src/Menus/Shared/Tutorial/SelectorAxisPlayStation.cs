@@ -6,7 +6,7 @@ namespace UserInterface.Menus.Shared.Tutorial
 	/// <summary>
 	/// Shown for PS4 and unknown pads and hidden for Xbox, by both button layouts.
 	/// </summary>
-	public class SelectorAxisPlayStation
+	public partial class SelectorAxisPlayStation
 	#region Display Objects
 	:
 Ixtarex.Engine.UI.Flash.Display.MovieClip, IFastAccess

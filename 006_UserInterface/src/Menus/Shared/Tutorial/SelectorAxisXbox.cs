@@ -6,7 +6,7 @@ namespace UserInterface.Menus.Shared.Tutorial
 	/// <summary>
 	/// Shown for Xbox pads and hidden for PS4 and unknown pads, by both button layouts.
 	/// </summary>
-	public class SelectorAxisXbox
+	public partial class SelectorAxisXbox
 	#region Display Objects
 	:
 Ixtarex.Engine.UI.Flash.Display.MovieClip, IFastAccess
