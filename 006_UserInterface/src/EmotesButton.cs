@@ -25,9 +25,9 @@ namespace UserInterface
                 /// Ignores state writes, so nothing can switch this button's visual state through
                 /// State.
                 /// </summary>
-                protected override string State
+                public override string State
                 {
-                    set
+                    protected set
                     {
                         
                     }
