@@ -2,6 +2,11 @@ namespace UserInterface.Menus.Shared.Tutorial
 {
     partial class ButtonsSelectorXbox
     {
-        public object Frame { get; set; }
+        /// <summary>The frame that shows the selected button.</summary>
+        public int Frame
+        {
+            get { return currentFrame; }
+            set { gotoAndStop(value); }
+        }
     }
 }

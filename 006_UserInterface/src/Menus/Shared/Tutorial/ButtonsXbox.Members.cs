@@ -1,27 +1,32 @@
+using Ixtarex.Engine.UI.Flash.Display;
+
 namespace UserInterface.Menus.Shared.Tutorial
 {
     partial class ButtonsXbox
     {
-        public ButtonsXbox.SwingButtonXBoxData swingButtonXBox { get; set; }
+        /// <summary>The button clips of the Xbox graphic, and the hint shown where a running pitch breaks.</summary>
+        public SwingButtonXBoxData swingButtonXBox;
 
-        public ButtonsXbox.XButtonData xButton { get; set; }
+        public XButtonData xButton;
 
-        public ButtonsXbox.XPositionWhenBreakingRunningPitchData xPositionWhenBreakingRunningPitch { get; set; }
+        public XPositionWhenBreakingRunningPitchData xPositionWhenBreakingRunningPitch;
 
-        public class SwingButtonXBoxData
+        public class SwingButtonXBoxData : MovieClip
         {
-            public bool Visible { get; set; }
         }
 
-        public class XButtonData
+        public class XButtonData : MovieClip
         {
-            public bool Visible { get; set; }
         }
 
-        public class XPositionWhenBreakingRunningPitchData
+        public class XPositionWhenBreakingRunningPitchData : MovieClip
         {
+            /// <summary>The button name the hint shows.</summary>
+            public string HintString { get; private set; }
+
             public void SetNewHintString(string value0)
             {
+                HintString = value0;
             }
         }
     }
