@@ -65,7 +65,7 @@ namespace UserInterface
                                     {
                                         int index = temp.parent.getChildIndex(temp);
                                         int top = temp.parent.numChildren - 1;
-                                        temp = temp.parent;
+                                        temp = temp.parent as MovieClip;
                                         if (temp == null)
                                             break;
 

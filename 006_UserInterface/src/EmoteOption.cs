@@ -1,5 +1,6 @@
 using DB;
 using Ixtarex.Engine.UI.Flash.Display;
+using static UserInterface.GameBridgeComponent;
 
 namespace UserInterface
 {

@@ -47,6 +47,15 @@ namespace Ixtarex.Engine.UI.Flash.Display
         public DisplayObject getChildAt(int index) { return GetChildAt(index); }
         public int getChildIndex(DisplayObject child) { return GetChildIndex(child); }
         public void setChildIndex(DisplayObject child, int index) { SetChildIndex(child, index); }
+        public void swapChildrenAt(int index1, int index2)
+        {
+            if (index1 == index2)
+                return;
+            var first = GetChildAt(index1);
+            var second = GetChildAt(index2);
+            SetChildIndex(first, index2);
+            SetChildIndex(second, index1);
+        }
         public T addChild<T>(T child) where T : DisplayObject { return AddChild(child); }
         public T removeChild<T>(T child) where T : DisplayObject { return RemoveChild(child); }
     }
