@@ -448,5 +448,10 @@ namespace Ixtarex.Casper.Interaction
         }
 
 		public Range AllowedRange { get; set; }
+
+		/// <summary>ActionScript's names: the bar's value, and whether it takes no input.</summary>
+		public float value { get { return Value; } set { Value = value; } }
+
+		public bool disabled { get { return !Enabled; } set { Enabled = !value; } }
 	}
 }

@@ -1,9 +1,33 @@
 using Ixtarex.Casper.Interaction;
+using Ixtarex.Engine.UI.Flash.Display;
+using Ixtarex.Engine.UI.Flash.Text;
 
 namespace UserInterface.Menus.Shared.Settings
 {
     partial class AudioSliderBar
     {
+        /// <summary>The slider's title frame.</summary>
+        public class SliderFrame : MovieClip
+        {
+            public Textfield txtTitleText;
+        }
+
+        /// <summary>The holder of the slider bar (mirrored for right-to-left languages).</summary>
+        public class SliderContainer : MovieClip
+        {
+            public SliderBar container;
+        }
+
+        /// <summary>The horizontal bar the volume is set on, with its value text.</summary>
+        public class SliderBar : ScrollBar
+        {
+            public Textfield txtValue;
+
+            public SliderBar() : base(Direction.Horizontal, (Config)null)
+            {
+            }
+        }
+
         public void AddListeners()
         {
         }

@@ -13,8 +13,8 @@ namespace UserInterface.Menus.Shared.Settings
 {
     public partial class AudioSliderBar : MovieClip
     {
-        public MovieClip frame;
-        public MovieClip container;
+        public SliderFrame frame;
+        public SliderContainer container;
         public SliderLeftArrow leftArrow;
         public SliderRightArrow rightArrow;
 
