@@ -7,6 +7,11 @@ namespace UserInterface.Menus.Shared.Settings
 	/// </summary>
 	public class ScrollBarHolder : ScrollBar, IFastAccess
 	{
+		/// <summary>The settings' sliders run left to right.</summary>
+		public ScrollBarHolder() : base(Direction.Horizontal, (Config)null)
+		{
+		}
+
 		/// <summary>
 		/// Explicit implementation, callable only through an IFastAccess reference.
 		/// </summary>
