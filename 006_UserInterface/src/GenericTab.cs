@@ -6,7 +6,7 @@ using UserInterface.Menus.Shared.Interactive;
 /// <summary>
 /// A button with a public active flag; subclasses read the two state names declared below.
 /// </summary>
-public class GenericTab : GenericButton
+public partial class GenericTab : GenericButton
 {
 	#region Members
 	public bool isActive;

@@ -78,5 +78,9 @@ namespace DB
     Play_Crowd_General_HomeHomerun = 62,
     Play_SFX_HRDerby_YellowCircle = 63,
     Play_SFX_HRDerby_FoulPole = 64,
+    // The customization menus' cues; None is a button that plays no cue.
+    None = -1,
+    CustomizationBuzzerSelect = 65,
+    Generic_Home_Back_v2 = 66,
   }
 }

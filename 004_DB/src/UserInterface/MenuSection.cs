@@ -24,6 +24,8 @@ namespace UserInterface
 		Career,
 		None,
 		// The career customization sections (MenuPlus), after None.
-		UVCHANGEBATTINGTENDENCY, UVEDITFACE, UVEDITHAIR, UVEDITHEADWEAR, UVEDITTEAMCOLOR
+		UVCHANGEBATTINGTENDENCY, UVEDITFACE, UVEDITHAIR, UVEDITHEADWEAR, UVEDITTEAMCOLOR,
+		// The customization menu's tabs and uniform states (CustomizationMenu).
+		CUSTOM_ATHLETE, CUSTOM_PITCHER, UNIFORM, UNIFORM_CLUB_SHOP
 	}
 }

@@ -1,0 +1,54 @@
+using System;
+using Ixtarex.Engine.UI.Flash.Text;
+using UserInterface;
+using UserInterface.Menus.Customization;
+
+/// <summary>What the customization menu calls on its tabs: the three label layers, selection and focus.</summary>
+public partial class GenericTab
+{
+	/// <summary>Tapping the tab calls the handler with the MenuSection its Name names (else the tab).</summary>
+	public void Init(Action<object> onSelect)
+	{
+		MenuSection section;
+		SetInteraction(onSelect, Enum.TryParse(Name, out section) ? (object)section : this);
+	}
+
+	public TabText text { get { return new TabText(FindChildInMovieClip<Textfield>("text")); } }
+	public TabText text_shadow { get { return new TabText(FindChildInMovieClip<Textfield>("text_shadow")); } }
+	public TabText text_blur { get { return new TabText(FindChildInMovieClip<Textfield>("text_blur")); } }
+
+	/// <summary>The selected tab shows the selected state and is the active one.</summary>
+	public bool IsSelected
+	{
+		get { return Selected; }
+		set { Selected = value; isActive = value; }
+	}
+
+	/// <summary>The tab the joystick and keys act on: it is hovered.</summary>
+	public void focus()
+	{
+		Hover();
+	}
+
+	/// <summary>A label layer of the tab; its alignment is set through the field's format.</summary>
+	public class TabText
+	{
+		private readonly Textfield label;
+
+		public TabText(Textfield label)
+		{
+			this.label = label;
+		}
+
+		public TextTOption align
+		{
+			set
+			{
+				if (label == null) return;
+				var format = label.TextFormat;
+				format.Align = TextFormatAlign.Left;
+				label.TextFormat = format;
+			}
+		}
+	}
+}
