@@ -96,5 +96,11 @@ namespace Ixtarex.Engine.UI.Flash.Display
         {
             return __ne3d4c169e652bd281002979e(key, level);
         }
+
+        /// <summary>The clip's bounds in its own units, measured as it shows now.</summary>
+        public Rectangle Measure()
+        {
+            return GetBounds(this);
+        }
     }
 }

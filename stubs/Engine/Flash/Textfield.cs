@@ -45,6 +45,7 @@ namespace Ixtarex.Engine.UI.Flash.Text
         public TextFormatAlign Align { get; set; }
         public int Leading { get; set; }
         public int LetterSpacing { get; set; }
+        public bool Bold { get; set; }
 
         public string Font { get { return FontName; } set { FontName = value; } }
         public int PixelSize { get { return FontSize; } set { FontSize = value; } }

@@ -30,9 +30,14 @@ namespace UserInterface.Menus.Customization
 
         public MenuId PreviousMenuId { get; set; }
 
-        public object SHOW { get; set; }
+        /// <summary>The frame of a tab's bottom image that shows it.</summary>
+        public const string SHOW = "show";
 
-        public object UniformsList_SelectionChanged { get; set; }
+        /// <summary>A new uniform row shows its uniforms on the model: AWAY in the club shop, HOME otherwise.</summary>
+        private void UniformsList_SelectionChanged(int index)
+        {
+            ShowUniform3DModels(currentState == MenuSection.UNIFORM_CLUB_SHOP);
+        }
 
         public CustomizationMenu.AthletesBackgroundData athletesBackground { get; set; }
 
@@ -63,7 +68,7 @@ namespace UserInterface.Menus.Customization
             {
             }
 
-            public object RowAt(object selectedAthleteIndex)
+            public UserInterface.Menus.Shared.Interactive.GenericButton RowAt(int selectedAthleteIndex)
             {
                 return default;
             }
@@ -72,17 +77,17 @@ namespace UserInterface.Menus.Customization
             {
             }
 
-            public void SetUpdateControllerListCallback(Action<object> athletesList_UpdateControllerList)
+            public void SetUpdateControllerListCallback(Action<SharedComponents.UserInterface.Control.IInteractiveControl> athletesList_UpdateControllerList)
             {
             }
 
-            public object SelectedIndex { get; set; }
+            public int SelectedIndex { get; set; }
 
             public CustomizationMenu.AthletesListData.SelectedItemData SelectedItem { get; set; }
 
             public class SelectedItemData
             {
-                public object Id { get; set; }
+                public DB.Athlete.ID Id { get; set; }
             }
         }
 
@@ -103,7 +108,7 @@ namespace UserInterface.Menus.Customization
             {
             }
 
-            public void Init(uint value0, object clubUniforms, Action value2)
+            public void Init(uint value0, object clubUniforms, Action<UserInterface.Menus.Shared.Interactive.GenericButton> value2)
             {
             }
 
@@ -128,7 +133,7 @@ namespace UserInterface.Menus.Customization
 
             public CustomizationMenu.UniformListData.SelectedItemData SelectedItem { get; set; }
 
-            public object SelectionChanged { get; set; }
+            public event Action<int> SelectionChanged;
 
             public class MovieClipData
             {

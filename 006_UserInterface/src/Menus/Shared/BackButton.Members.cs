@@ -5,6 +5,9 @@ namespace UserInterface.Menus.Shared
 {
     partial class BackButton
     {
+        /// <summary>The button's label field.</summary>
+        public Ixtarex.Engine.UI.Flash.Text.Textfield Text { get { return tf; } }
+
         public event Action Touched;
 
         public void CallOnRelease(Action<object> goBack)

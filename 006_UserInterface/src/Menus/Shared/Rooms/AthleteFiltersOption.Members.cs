@@ -4,6 +4,9 @@ namespace UserInterface.Menus.Shared.Rooms
 {
     partial class AthleteFiltersOption
     {
+        /// <summary>The button's label field.</summary>
+        public Ixtarex.Engine.UI.Flash.Text.Textfield Text { get { return tf; } }
+
         public void SetSelected(bool battersSelected)
         {
         }
