@@ -1,10 +1,11 @@
 namespace UserInterface.Menus
 {
+    /// <summary>The text of a LocId (hidden ids give back their key).</summary>
     public class LabelsManager
     {
-        public static object GetText(object uI_CUSTOM_CUSTOM)
+        public static string GetText(Ixtarex.Engine.LocId uI_CUSTOM_CUSTOM)
         {
-            return default;
+            return uI_CUSTOM_CUSTOM.GetLocalizedString().Text;
         }
     }
 }

@@ -2,13 +2,11 @@ namespace UserInterface.Menus.Customization
 {
     public class ClubEquipment
     {
-        public static ClubEquipment.UniformTypeType UniformType { get; set; }
-
-        public class UniformTypeType
+        /// <summary>The two uniforms of a club.</summary>
+        public enum UniformType
         {
-            public object AWAY { get; set; }
-
-            public object HOME { get; set; }
+            HOME,
+            AWAY,
         }
     }
 }

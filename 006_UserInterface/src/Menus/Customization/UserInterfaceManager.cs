@@ -2,9 +2,9 @@ namespace UserInterface.Menus.Customization
 {
     public class UserInterfaceManager
     {
-        public object GetMenu(MenuId aTHLETE_CUSTOMIZATION_ITEMS)
+        public UserInterface.Core.Navigation.MenuPlus GetMenu(MenuId aTHLETE_CUSTOMIZATION_ITEMS)
         {
-            return default;
+            return Menus[aTHLETE_CUSTOMIZATION_ITEMS];
         }
 
         public void ShowMenu(MenuId tRAINING)
@@ -15,11 +15,23 @@ namespace UserInterface.Menus.Customization
 
         public static UserInterfaceManager Instance { get; set; }
 
-        public object Menus { get; set; }
+        public UserInterfaceManager.MenusData Menus { get; } = new UserInterfaceManager.MenusData();
 
         public object SceneManager { get; set; }
 
         public UserInterfaceManager.GameSoundsControllerData gameSoundsController { get; set; }
+
+        /// <summary>The menus by id; one not made yet is null.</summary>
+        public class MenusData
+        {
+            private readonly System.Collections.Generic.Dictionary<MenuId, UserInterface.Core.Navigation.MenuPlus> menus = new System.Collections.Generic.Dictionary<MenuId, UserInterface.Core.Navigation.MenuPlus>();
+
+            public UserInterface.Core.Navigation.MenuPlus this[MenuId id]
+            {
+                get { UserInterface.Core.Navigation.MenuPlus menu; return menus.TryGetValue(id, out menu) ? menu : null; }
+                set { menus[id] = value; }
+            }
+        }
 
         public class AudioManagerData
         {
