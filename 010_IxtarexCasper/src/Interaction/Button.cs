@@ -47,6 +47,13 @@ namespace Ixtarex.Casper.Interaction
         /// </summary>
         public const string StateDisabled = "disabled";
 
+        /// <summary>The moments of a touch that a button's action can be set for.</summary>
+        public enum PointerEvents
+        {
+            POINTER_START,
+            POINTER_END,
+        }
+
         /// <summary>
         /// Only the touch that pressed the button can release it.
         /// </summary>

@@ -2,7 +2,7 @@ namespace UserInterface.Menus.Customization
 {
     public class UserInterfaceManager
     {
-        public UserInterface.Core.Navigation.MenuPlus GetMenu(MenuId aTHLETE_CUSTOMIZATION_ITEMS)
+        public object GetMenu(MenuId aTHLETE_CUSTOMIZATION_ITEMS)
         {
             return Menus[aTHLETE_CUSTOMIZATION_ITEMS];
         }
