@@ -1,7 +1,8 @@
 namespace UserInterface.Menus.Options
 {
-    public enum TextButtonEvent
+    /// <summary>Event name a text button raises when it is tapped.</summary>
+    public static class TextButtonEvent
     {
-        CLICK,
+        public const string CLICK = "click";
     }
 }

@@ -34,6 +34,13 @@ namespace UserInterface.Menus.Shared.Interactive
 
         public bool CanBePressed { get; set; }
 
+        /// <summary>Selects or clears the tab: the flag and the activated/deactivated state go together.</summary>
+        public new bool Active
+        {
+            get { return isActive; }
+            set { isActive = value; State = value ? ACTIVATED : DEACTIVATED; }
+        }
+
         public object Label { get; set; }
 
         public Action OnMouseClick { get; set; }
