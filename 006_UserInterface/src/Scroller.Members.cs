@@ -25,6 +25,15 @@ namespace UserInterface.Menus.Options
 
         public float Ratio { get; private set; }
 
+        /// <summary>The bar whose position the scroller shows.</summary>
+        public ScrollBar Bar;
+
+        /// <summary>Whether the scroller moves the content itself (kept; a pane that scrolls itself clears it).</summary>
+        public bool Scrollable = true;
+
+        /// <summary>Raised after an arrow tap, so the holder can follow the bar.</summary>
+        public Action<object> AfterClicked;
+
         public AutoMode Mode { get; private set; }
 
         public void Init()
@@ -52,13 +61,19 @@ namespace UserInterface.Menus.Options
         private void OnArrowUp(object sender, TouchEventArgs e)
         {
             if (!isDisabled)
+            {
                 Scroll?.Invoke(ArrowStep);
+                AfterClicked?.Invoke(this);
+            }
         }
 
         private void OnArrowDown(object sender, TouchEventArgs e)
         {
             if (!isDisabled)
+            {
                 Scroll?.Invoke(-ArrowStep);
+                AfterClicked?.Invoke(this);
+            }
         }
 
         public override void Dispose()

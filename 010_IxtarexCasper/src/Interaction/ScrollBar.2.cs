@@ -7,7 +7,7 @@ using Ixtarex.Casper.Display;
 
 namespace Ixtarex.Casper.Interaction
 {
-	public class ScrollBar : ProgressBar
+	public partial class ScrollBar : ProgressBar
 	{
 		public delegate void ScrollBarEventHandler(ScrollBar scrollBar);
 

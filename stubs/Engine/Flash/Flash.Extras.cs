@@ -143,5 +143,25 @@ namespace Ixtarex.Engine.UI.Flash.Display
     {
         /// <summary>The group of buttons the clip holds (kept).</summary>
         public object buttons { get; set; }
+
+        /// <summary>The woven constructor's factory: a new clip for the owner's field of that name.</summary>
+        public static MovieClip FastCreate(Ixtarex.Aspects.IFastAccess owner, string ownerType, string field, int level)
+        {
+            return new MovieClip { Name = field };
+        }
+
+        /// <summary>The clip takes no touches, so they reach what lies under it.</summary>
+        public void HitTestDisable() { MouseEnabled = false; }
+
+        /// <summary>Goes to the label's frame and stops there.</summary>
+        public void JumpToLabelAndStop(string label) { GotoAndStop(label); }
+
+        /// <summary>The child at that index.</summary>
+        public DisplayObject Get(int index) { return GetChildAt(index); }
+
+        /// <summary>Tint channels 0..255 (255 leaves the channel as drawn): multipliers of the colour transform.</summary>
+        public float r { get { return ColorTransform.red.X * 255f; } set { ColorTransform.red = new Vector2(value / 255f, ColorTransform.red.Y); } }
+        public float g { get { return ColorTransform.green.X * 255f; } set { ColorTransform.green = new Vector2(value / 255f, ColorTransform.green.Y); } }
+        public float b { get { return ColorTransform.blue.X * 255f; } set { ColorTransform.blue = new Vector2(value / 255f, ColorTransform.blue.Y); } }
     }
 }

@@ -38,5 +38,14 @@ namespace Ixtarex.Engine.UI.Flash.Text
             get { return Color32.FromARGB(_format.Color); }
             set { _format.Color = value.ToARGB(); }
         }
+
+        /// <summary>The name of the colour matrix preset the renderer applies to the field (kept).</summary>
+        public string Applycolormatrix { get; set; }
+
+        /// <summary>The woven constructor's factory: a new text field for the owner's field of that name.</summary>
+        public static Textfield FastCreate(Ixtarex.Aspects.IFastAccess owner, string ownerType, string field, int level)
+        {
+            return new Textfield { Name = field };
+        }
     }
 }

@@ -2,6 +2,7 @@ namespace UserInterface.Menus.Options
 {
     partial class HelpTab
     {
-        public object state { get; set; }
+        /// <summary>The tab's current state label.</summary>
+        public string state { get { return State; } }
     }
 }

@@ -32,9 +32,10 @@ namespace UserInterface.Menus.Shared.Settings
         {
         }
 
-        public object GetPercent(float percent)
+        /// <summary>A level as the fraction of the bar's range it fills.</summary>
+        public float GetPercent(float percent)
         {
-            return default;
+            return Bar.Maximum == Bar.Minimum ? 0f : (percent - Bar.Minimum) / (Bar.Maximum - Bar.Minimum);
         }
 
         public void Increase()
