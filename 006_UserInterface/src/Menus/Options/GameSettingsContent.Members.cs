@@ -4,9 +4,10 @@ namespace UserInterface.Menus.Options
 {
     partial class GameSettingsContent
     {
-        public object ScrollToVPercent { get; set; }
+        public float ScrollToVPercent { get { return VScrollPercent; } set { VScrollPercent = value; } }
 
-        public object VScrollPercent { get; set; }
+        /// <summary>How far down the content is scrolled, 0 (top) to 1 (bottom).</summary>
+        public float VScrollPercent { get; set; }
 
         public SettingsAutoControlButton btnSettingsControlAuto { get; set; }
 

@@ -1,4 +1,4 @@
 namespace UserInterface.Menus.Options
 {
-    public delegate void GetVoiceAuthenticationDelegate();
+    public delegate void GetVoiceAuthenticationDelegate(int voice);
 }

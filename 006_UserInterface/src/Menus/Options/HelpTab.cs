@@ -531,7 +531,7 @@ namespace UserInterface.Menus.Options {
 			this.dividerRight.Visible = __Game__.GLOBE.Instance.ProfileManager.IsActiveProfileThin();
 			this.dividerDataCollection.Visible = __Game__.GLOBE.Instance.ProfileManager.IsActiveProfileThin();
 			this.dividerLeft.Visible = __Game__.GLOBE.Instance.ProfileManager.IsActiveProfileThin();
-			this.alertBridge.OnAuthenticationUpdated += new AuthenticationUpdatedDelegate(this.AlertBridge_OnAuthenticationUpdated);
+			this.alertBridge.OnAuthenticationUpdated += new AlertBridgeComponent.AuthenticationUpdatedDelegate(this.AlertBridge_OnAuthenticationUpdated);
 		}
 		
 		public void UnSet(MainBridgeComponent mainBridge) {
@@ -539,7 +539,7 @@ namespace UserInterface.Menus.Options {
 			this.mainBridge = null;
 			// A new delegate over the same target and method compares equal, so this removes the
 			// handler that SetUp added.
-			this.alertBridge.OnAuthenticationUpdated -= new AuthenticationUpdatedDelegate(this.AlertBridge_OnAuthenticationUpdated);
+			this.alertBridge.OnAuthenticationUpdated -= new AlertBridgeComponent.AuthenticationUpdatedDelegate(this.AlertBridge_OnAuthenticationUpdated);
 		}
 		
 		public void RemoveListeners() {

@@ -7,8 +7,8 @@ namespace UserInterface.Menus.Options
         {
         }
 
-        public object AfterClickedControl { get; set; }
+        public System.Action AfterClickedControl { get; set; }
 
-        public object AfterClickedPadless { get; set; }
+        public System.Action AfterClickedPadless { get; set; }
     }
 }

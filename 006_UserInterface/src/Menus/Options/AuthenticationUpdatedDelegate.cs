@@ -1,4 +1,0 @@
-namespace UserInterface.Menus.Options
-{
-    public delegate void AuthenticationUpdatedDelegate();
-}
