@@ -65,10 +65,13 @@ namespace Ixtarex.Engine
             if (remoteEnds.Contains(((object)component, name)))
                 return false;
             // A server calling what only servers receive is at the receiving end: the body runs here, with no sender.
-            var remote = component.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
-                .FirstOrDefault(m => m.Name == name)?.GetCustomAttribute<RemoteAttribute>();
-            if (remote != null && component.World?.IsServer() == true && (remote.Receivers & ~(RemoteAttribute.Permission.Server | RemoteAttribute.Permission.BaseServer)) == 0)
-                return false;
+            if (component.World?.IsServer() == true)
+            {
+                var remote = component.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+                    .FirstOrDefault(m => m.Name == name)?.GetCustomAttribute<RemoteAttribute>();
+                if (remote != null && (remote.Receivers & ~(RemoteAttribute.Permission.Server | RemoteAttribute.Permission.BaseServer)) == 0)
+                    return false;
+            }
             var target = OtherEnd(component, ref args);
             var key = ((object)target, name);
             // Sent from within its own run at the remote end (one process: both ends share the log,
