@@ -27,7 +27,7 @@ namespace UserInterface
                 /// </summary>
                 public override string State
                 {
-                    protected set
+                    set
                     {
                         
                     }

@@ -55,7 +55,7 @@ namespace UserInterface
 
                 public override string State
                 {
-                    protected set
+                    set
                     {
                         // An "out" state is ignored once the image has reached its "default"
                         // frame, so leaving the cell keeps the loaded image.

@@ -16,7 +16,7 @@ namespace UserInterface.HUD
 
 		public override string State
 		{
-			protected set => base.State = value;
+			set => base.State = value;
 		}
 
 		/// <summary>

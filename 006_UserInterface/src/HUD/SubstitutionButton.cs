@@ -34,7 +34,7 @@ namespace UserInterface.HUD
 
 		public override string State
 		{
-			protected set => base.State = value;
+			set => base.State = value;
 		}
 
 		void IFastAccess.SetFastValue(int token, int level, object value) {

@@ -122,7 +122,7 @@ namespace Ixtarex.Casper.Interaction
         public virtual string State
         {
             get => _state;
-            protected set
+            set
             {
                 // Does nothing if the flag is unchanged. Changing it also drops any press in
                 // progress.

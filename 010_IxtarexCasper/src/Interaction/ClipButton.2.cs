@@ -51,7 +51,7 @@ namespace Ixtarex.Casper.Interaction
         /// </summary>
         public override string State 
         {
-            protected set
+            set
             {
                 // The transition label is built from the old and new state names, so State must be
                 // read before base.State is set.

@@ -44,7 +44,7 @@ namespace Ixtarex.Casper.Interaction
 
 		public override string State
 		{
-			protected set
+			set
 			{
 				_state = value;
 			}

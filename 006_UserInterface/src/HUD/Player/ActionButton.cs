@@ -48,7 +48,7 @@ namespace UserInterface.Hud.Player
 
         public override string State
         {
-            protected set
+            set
             {
                 base.State = value;
                 // Re-enabled on every state change so the button keeps getting pointer events

@@ -10,7 +10,7 @@ namespace UserInterface.Hud.Player
     {
         public override string State
         {
-            protected set
+            set
             {
                 switch (value)
                 {

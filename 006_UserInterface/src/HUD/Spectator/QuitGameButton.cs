@@ -16,7 +16,7 @@ namespace UserInterface.Hud.Spectator
 	{
 		public override string State
 		{
-			protected set
+			set
 			{
 				base.State = value;
 				

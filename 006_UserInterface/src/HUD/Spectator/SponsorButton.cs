@@ -21,7 +21,7 @@ namespace UserInterface.Hud.Spectator
 
         public override string State
         {
-            protected set
+            set
             {
                 switch (value)
                 {

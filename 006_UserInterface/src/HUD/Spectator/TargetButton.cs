@@ -58,7 +58,7 @@ namespace UserInterface.Hud.Spectator
 		
 		public override string State
 		{
-			protected set
+			set
 			{
 				base.State = value;
 				

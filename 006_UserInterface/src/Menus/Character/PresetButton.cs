@@ -23,7 +23,7 @@ namespace UserInterface.Menus.Character
         [PropertyOverride] [FastAccess]
         public override string State
         {
-            protected set
+            set
             {
                 base.State = value;
                 // A pressed button shows the selected look, so it looks the same while held.

@@ -52,7 +52,7 @@ namespace UserInterface.Menus.Character
 
         public override string State
         {
-            protected set
+            set
             {
                 base.State = value;
 

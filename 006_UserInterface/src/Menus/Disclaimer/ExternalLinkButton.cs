@@ -31,7 +31,7 @@ namespace UserInterface.Menus.Disclaimer
     /// </summary>
     public override string State
     {
-      protected set
+      set
       {
         base.State = value;
         switch (value)

@@ -11,7 +11,7 @@ namespace UserInterface.Menus.Home
     {
         public override string State
         {
-            protected set
+            set
             {
                 base.State = value;
 

@@ -28,7 +28,7 @@ namespace UserInterface.Menus.Home
 
         public override string State
         {
-            protected set
+            set
             {
                 base.State = value;
 

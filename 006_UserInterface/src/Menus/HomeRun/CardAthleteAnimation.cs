@@ -54,7 +54,7 @@ namespace UserInterface.Menus.HomeRun
 		/// Only the setter is overridden here. Reads still go through the base getter, if the base
 		/// declares one.
 		/// </summary>
-		public override string State { [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] protected set { } }
+		public override string State { [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { } }
 
 		/// <summary>
 		/// Explicit implementation, so it can be called only through an IFastAccess reference.

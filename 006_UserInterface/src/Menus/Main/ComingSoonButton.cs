@@ -34,7 +34,7 @@ namespace UserInterface.Menus.Main
         /// </summary>
         public override string State
         {
-            protected set
+            set
             {
             }
         }

@@ -59,7 +59,7 @@ namespace UserInterface.Menus.Main
         /// </summary>
         public override string State
         {
-            protected set
+            set
             {
                 PlayAnimation(value);
             }

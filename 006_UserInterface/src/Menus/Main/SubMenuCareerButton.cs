@@ -45,7 +45,7 @@ namespace UserInterface.Menus.Main
 
 		public override string State
 		{
-			protected set
+			set
 			{
 				base.State = value;
 			}

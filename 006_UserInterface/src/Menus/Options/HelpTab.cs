@@ -28,7 +28,7 @@ namespace UserInterface.Menus.Options {
 		}
 		
 		public override string State {
-			protected set {
+			set {
 				// The base setter runs first so that this.state holds the new value before the
 				// clip jumps to that label.
 				base.State = value;

@@ -37,7 +37,7 @@ namespace UserInterface.Menus.Options
 		[ReplaceMethod]
 		public override string State 
 		{ 			
-			protected set
+			set
 			{
 				base.State = value;
 

@@ -32,7 +32,7 @@ namespace UserInterface.Menus.Options
         public override string State
         {
             [Ixtarex.Aspects.Translate]
-            protected set
+            set
             {
             }
         }

@@ -410,7 +410,7 @@ namespace UserInterface.Menus.Perks
 		public override string State
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			protected set { }
+			set { }
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -472,7 +472,7 @@ namespace UserInterface.Menus.Perks
 		public override string State
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			protected set { }
+			set { }
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -75,7 +75,7 @@ namespace UserInterface.Menus.Settings
 
         public override string State
         {
-            protected set
+            set
             {
                 base.State = value;
                 // The background clip's frame names must match the state strings, since the state

@@ -9,7 +9,7 @@ namespace UserInterface.Menus.Shared
     {
         public override string State
         {
-            protected set
+            set
             {
                 // Rollover and selected share the selected frame. Every other state, including
                 // disabled, falls back to the normal frame.

@@ -30,7 +30,7 @@ namespace UserInterface.Menus.Shared
         
         public override string State
         {
-            protected set
+            set
             {
                 // Rollover, selected and disabled states show the highlight, but the Disabled flag
                 // always overrides them and hides it.

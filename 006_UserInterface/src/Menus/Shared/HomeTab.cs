@@ -29,7 +29,7 @@ namespace UserInterface.Menus.Shared
         }
 
         public override string State {
-            protected set {
+            set {
                 switch (value)
                 {
                     // Disabled shares the "on" frame with rollover and selected.

@@ -48,7 +48,7 @@ namespace UserInterface.Menus.Shared
         }
         
         public override string State {
-            protected set {
+            set {
                 // Disabled shares the "on" frame with rollover and selected, so a disabled tab
                 // still looks active.
                 switch (value)

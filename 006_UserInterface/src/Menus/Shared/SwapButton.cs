@@ -32,7 +32,7 @@ namespace UserInterface.Menus.Shared
         
         public override string State
         {
-            protected set
+            set
             {
                 // The highlight shows for rollover, selected or disabled states, but never while
                 // the button is Disabled.

@@ -102,7 +102,7 @@ namespace UserInterface.Menus.Substitute
         public override string State
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            protected set
+            set
             {
                 base.State = value;
                 // Only "over" lights the selection clip. Every other state resets it to frame "0".

@@ -36,7 +36,7 @@ namespace UserInterface.Menus.TeamStats
         public override string State
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            protected set
+            set
             {
                 base.State = value;
                 //just update the state of the sprite since it has children with it's own states

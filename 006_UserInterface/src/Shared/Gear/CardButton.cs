@@ -186,7 +186,7 @@ namespace UserInterface.Shared.Gear
 
         public override string State
         {
-            protected set
+            set
             {
                 // Locked cards get a -1 multiply channel on every state, which darkens them.
                 float multiplyChannel = Unlocked ? 0.0f : -1.0f;

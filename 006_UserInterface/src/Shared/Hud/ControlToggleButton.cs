@@ -15,7 +15,7 @@ namespace UserInterface.Shared.Hud
 		/// </summary>
 		public override string State
 		{
-			protected set
+			set
 			{
 				switch (value)
 				{

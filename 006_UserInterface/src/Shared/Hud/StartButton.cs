@@ -22,7 +22,7 @@ namespace UserInterface.Shared.Hud
 		[Accessible(Level.First)]
 		public override string State
 		{
-			protected set
+			set
 			{
 				// Base state is applied first, then the brightness is set on top of it.
 				base.State = value;

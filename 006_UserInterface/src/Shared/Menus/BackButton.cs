@@ -7,7 +7,7 @@ namespace UserInterface.Shared.Menus
     {
         public override string State
         {
-            protected set
+            set
             {
                 base.State = value;
                 // Only the pressed state brightens the button; other states not listed here keep

@@ -20,7 +20,7 @@ namespace UserInterface.Shared.Menus
 
         public override string State
         {
-            protected set
+            set
             {
                 // The base state is set first, then brightness is applied on top. Any state not
                 // listed keeps the brightness it had before.

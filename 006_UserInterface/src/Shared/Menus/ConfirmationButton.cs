@@ -28,7 +28,7 @@ namespace UserInterface.Shared.Menus
 
         public override string State
         {
-            protected set
+            set
             {
                 // The base state is set first, then brightness is applied. Pressed gives 0.3, and
                 // normal or disabled clear it back to 0.

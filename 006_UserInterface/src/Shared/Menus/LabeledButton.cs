@@ -30,7 +30,7 @@ namespace UserInterface.Shared.Menus
 
         public override string State
         {
-            protected set
+            set
             {
                 base.State = value;
                 // Disabled buttons are drawn at half opacity for both the background and the text;

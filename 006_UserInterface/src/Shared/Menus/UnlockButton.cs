@@ -40,7 +40,7 @@ namespace UserInterface.Shared.Menus
 
         public override string State
         {
-            protected set
+            set
             {
                 base.State = value;
                 // Only "pressed" brightens; "normal" and "disabled" reset brightness to 0, and any

@@ -69,7 +69,7 @@ namespace Ixtarex.Casper.Reflection.Controls
         /// </summary>
         public override string State
         {
-            protected set
+            set
             {
                 base.State = value;
 

@@ -64,7 +64,7 @@ namespace Ixtarex.Casper.Reflection.Controls
         public override string State
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            protected set => _label.Text = string.Equals(value, "On", StringComparison.OrdinalIgnoreCase) ? "ON" : "OFF";
+            set => _label.Text = string.Equals(value, "On", StringComparison.OrdinalIgnoreCase) ? "ON" : "OFF";
         }
 
         public object Value

@@ -79,7 +79,7 @@ namespace Ixtarex.Casper.Reflection.Controls
 
         public override string State
         {
-            protected set
+            set
             {
                 base.State = value;
 

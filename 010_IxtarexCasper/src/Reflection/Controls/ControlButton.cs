@@ -96,7 +96,7 @@ namespace Ixtarex.Casper.Reflection.Controls
         public override string State
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            protected set
+            set
             {
                 // Without confirmation the "Selected" frame is never shown; it plays "Default"
                 // instead.

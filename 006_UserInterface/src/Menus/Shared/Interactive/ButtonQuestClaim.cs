@@ -76,7 +76,7 @@ namespace UserInterface.Menus.Shared.Interactive {
 		/// Sets the overlay before the base state, and the base still receives every value.
 		/// </summary>
 		public override string State {
-			protected set {
+			set {
 				if(selected != null) {
 					selected.Visible = value == ConfigButtonStates.ID_SELECTED;
 				}

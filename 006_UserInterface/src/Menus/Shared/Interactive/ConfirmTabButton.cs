@@ -22,7 +22,7 @@ namespace UserInterface.Menus.Shared.Interactive {
 		/// Empty setter: state changes never reach the base. SetText below is ignored the same way.
 		/// </summary>
 		public override string State {
-			protected set {}
+			set {}
 		}
 		
 		public override void SetText(string text, bool adjust = false){}

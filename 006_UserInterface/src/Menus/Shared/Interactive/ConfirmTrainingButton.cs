@@ -20,7 +20,7 @@ namespace UserInterface.Menus.Shared.Interactive {
 		/// value afterwards.
 		/// </summary>
 		public override string State {
-			protected set {
+			set {
 				if(selected != null) {
 					selected.Visible = value == ConfigButtonStates.ID_SELECTED;
 				}

@@ -44,7 +44,7 @@ namespace UserInterface.Menus.Shared.Interactive
         { 
             // The text field is looked up again before every state change, so tf follows the
             // current clip tree.
-            protected set {
+            set {
                 validateTextfield();
                 base.State = value;
             }

@@ -26,7 +26,7 @@ namespace UserInterface.Menus.Shared.Interactive {
 		/// state.
 		/// </summary>
 		public override string State {
-			protected set {
+			set {
 				if(selected != null) {
 					selected.Visible = (value == ConfigButtonStates.ID_SELECTED);
 				}

@@ -10,7 +10,7 @@ namespace UserInterface.Menus.Shared.Interactive
     {
         public override string State
         { 
-            protected set 
+            set 
             {
                 base.State = value;
                 

@@ -14,7 +14,7 @@ namespace UserInterface.Menus.Shared.Interactive
 
         public override string State
         { 
-            protected set 
+            set 
             {
                 // Other state values leave the selected frame as it is, and the base setter still
                 // runs after.

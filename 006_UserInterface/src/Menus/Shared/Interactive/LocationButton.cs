@@ -19,7 +19,7 @@ namespace UserInterface.Menus.Shared.Interactive
 
         public override string State
         { 
-            protected set 
+            set 
             {
                 // States other than deactivated or activated leave the marker frame unchanged.
                 if (value == DEACTIVATED)

@@ -13,7 +13,7 @@ namespace UserInterface.Menus.Shared.Interactive
 
         public override string State
         { 
-            protected set 
+            set 
             {
                 // Any other state value keeps the current frame, and then the base state is
                 // applied.

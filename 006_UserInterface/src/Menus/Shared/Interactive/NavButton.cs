@@ -14,7 +14,7 @@ namespace UserInterface.Menus.Shared.Interactive
 
         public override string State
         { 
-            protected set {
+            set {
                 base.State = value;
             }
          }

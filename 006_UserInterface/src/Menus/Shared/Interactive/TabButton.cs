@@ -24,7 +24,7 @@ namespace UserInterface.Menus.Shared.Interactive
 
         public override string State
         {
-            protected set
+            set
             {
                 // Deactivated shows selected frame 0 and activated shows frame 1. Other states
                 // leave the frame unchanged.

@@ -15,7 +15,7 @@ namespace UserInterface.Menus.Shared.Interactive {
 	public class TrainingButtonBase : TabAudioButton {
 		
 		public override string State {
-			protected set {
+			set {
 				//Short circuit to avoid using the binding property on disabled buttons
 				if(value != "disabled" && State == "disabled") {
 					Enabled = true;

@@ -16,7 +16,7 @@ namespace UserInterface.Menus.Shared.Rooms
         
         public override string State
         {
-            protected set
+            set
             {
                 switch (value)
                 {

@@ -12,7 +12,7 @@ namespace UserInterface.Menus.Shared.Rooms
         
         public override string State
         {
-            protected set
+            set
             {
                 // A request for the enabled availability state is dropped. Every other state
                 // passes to GenericTab.

@@ -83,7 +83,7 @@ namespace UserInterface.Menus.Shared.Rooms
 		/// not called.
 		/// </summary>
 		public override string State {
-			protected set {
+			set {
 				if(selected != null)
 					selected.Visible = value.Equals("selected");
 				if(border != null)

@@ -32,7 +32,7 @@ namespace UserInterface.Menus.Shared.Rooms {
         /// </summary>
         public override string State {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            protected set {
+            set {
             }
         }
         

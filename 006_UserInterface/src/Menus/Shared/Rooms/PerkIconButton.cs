@@ -19,7 +19,7 @@ namespace UserInterface.Menus.Shared.Rooms
         /// </summary>
         public override string State
         {
-            protected set
+            set
             {
                 base.State = value;
                 highlight.IsVisible = m_CurChildState == kChildState_Highlighted || m_CurChildState == kChildState_Pressed;

@@ -27,7 +27,7 @@ namespace UserInterface.Menus.Shared.Rooms
         /// </summary>
         public override string State
         {
-            protected set 
+            set 
             {
                 base.State = value;
                 UpdateSelectionFrameGraphics();

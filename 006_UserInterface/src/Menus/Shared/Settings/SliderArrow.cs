@@ -14,7 +14,7 @@ namespace UserInterface.Menus.Shared.Settings
         /// </summary>
         public override string State
         {
-            protected set
+            set
             {
                 displayArea.gotoAndStop(value);
                 base.State = value;

@@ -37,7 +37,7 @@ namespace UserInterface.Menus.Shared.Settings
         /// </summary>
         public override string State
         {
-            protected set
+            set
             {
                 frame.gotoAndStop(value);
                 if(!_flipped) 

@@ -13,7 +13,7 @@ namespace UserInterface.Menus.Shared.UserProfile
 
         public override string State
         {
-            protected set
+            set
             {
                 // Only rollover shows the highlight. Selected and disabled both hide it, unlike on
                 // the swap buttons.

@@ -10,7 +10,7 @@ namespace UserInterface.Menus.Shared.UserProfile
         
 
         public override string State {
-            protected set {
+            set {
                 // Matches the literal "rollover". Every other state, including selected, hides the
                 // highlight.
                 switch (value) {

@@ -45,7 +45,7 @@ namespace SharedComponents.UserInterface.Control
 		/// </summary>
 		public override String State
 		{
-			protected set
+			set
 			{
 				
 			}
