@@ -49,7 +49,7 @@ namespace UserInterface.Menus.Shared.Interactive
 
         public Action clickHandler { get; set; }
 
-        public object dataIndex { get; set; }
+        public int dataIndex { get; set; }
 
         public TabButton.TxtData txt { get; set; }
 
