@@ -8,7 +8,6 @@ namespace Ixtarex.Aspects.Components { public static class ComponentsNamespace {
 namespace Ixtarex.Aspects.Components.AutoCompletion { public static class AutoCompletionNamespace { } }
 namespace Ixtarex.Aspects.Events { public static class EventsNamespace { } }
 namespace Ixtarex.Aspects.FastToken { public static class FastTokenNamespace { } }
-namespace Ixtarex.Aspects.GetTokensAspect { public static class GetTokensAspectNamespace { } }
 namespace Ixtarex.Aspects.Handlers { public static class HandlersNamespace { } }
 namespace Ixtarex.Aspects.Injection { public static class InjectionNamespace { } }
 namespace Ixtarex.Base { public static class BaseNamespace { } }

@@ -112,7 +112,7 @@ namespace DB {
     }
 
 	public partial class Club {	
-	    public enum ID { None, DREAM_TEAM_1 = -1, DREAM_TEAM_2 = -2, DREAM_TEAM_3 = -3, DREAM_TEAM_4 = -4 }
+	    public enum ID { None, DREAM_TEAM_1 = -1, DREAM_TEAM_2 = -2, DREAM_TEAM_3 = -3, DREAM_TEAM_4 = -4, INVALID = int.MinValue }
 	    public ID m_id;
 	    public string           m_name;
         public string           m_shortName;

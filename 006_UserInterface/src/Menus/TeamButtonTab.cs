@@ -61,7 +61,7 @@ namespace UserInterface.Menus
         {
         }
 
-        public void Select(bool value0)
+        public void Select(bool value0 = true)
         {
         }
 

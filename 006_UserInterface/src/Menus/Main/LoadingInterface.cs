@@ -2,7 +2,7 @@ namespace UserInterface.Menus.Main
 {
     public class LoadingInterface
     {
-        public event System.Action CustomizeMenuLoaded;
+        public event System.Action<DB.Club.ID> CustomizeMenuLoaded;
 
         public void StartLoadingInterface(string value0)
         {

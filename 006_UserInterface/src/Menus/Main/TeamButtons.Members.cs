@@ -6,14 +6,14 @@ namespace UserInterface.Menus.Main
         {
         }
 
-        public void GetTokenValue(TeamButtons value0, object value1, out object fieldValue)
-        {
-            fieldValue = default;
-        }
-
         public void SetupFastReferences()
         {
         }
+
+        /// <summary>Raised with no club for the player's selected team (INVALID), which SubMenu fills in.</summary>
+        public delegate void CustomizeMenuLoadedDelegate(DB.Club.ID id = DB.Club.ID.INVALID);
+
+        public delegate void TeamUpdatedDelegate(DB.Club.ID club = DB.Club.ID.INVALID, bool update3dModel = false);
 
         public object DisplayMenuType { get; set; }
 

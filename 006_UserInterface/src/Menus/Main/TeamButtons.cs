@@ -14,6 +14,7 @@ using UserInterface.Menus.Customization;
 using UserInterface.Menus.Shared.Interactive;
 using Ixtarex.OnlinePlatform;
 using static Ixtarex.Aspects.GetTokensAspect;
+using Database = DB.Database;
 
 namespace UserInterface.Menus.Main
 {
