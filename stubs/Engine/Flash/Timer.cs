@@ -21,6 +21,10 @@ namespace Ixtarex.Engine.UI.Flash.Display
         {
         }
 
+        public Timer(long interval, uint repeatCount) : this(interval, (int)repeatCount)
+        {
+        }
+
         public long Interval { get; set; }
 
         public int RepeatCount { get; set; }

@@ -7,7 +7,7 @@ namespace UserInterface.Menus.Main
     /// <summary>
     /// A default instance has enabled false and null actions, icon and data.
     /// </summary>
-    public struct DescriptionButtonData
+    public partial struct DescriptionButtonData
     {
         public bool enabled;
         public string icon;

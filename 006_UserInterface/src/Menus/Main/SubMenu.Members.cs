@@ -10,6 +10,13 @@ namespace UserInterface.Menus.Main
         {
         }
 
+        /// <summary>Plays the animation at the label, then hands the clip to onEnd.</summary>
+        public void PlayAnimation(string label, System.Action<Ixtarex.Engine.UI.Flash.Display.MovieClip> onEnd)
+        {
+            GotoAndPlay(label);
+            onEnd?.Invoke(this);
+        }
+
         public void PlayEnter()
         {
         }
@@ -34,7 +41,7 @@ namespace UserInterface.Menus.Main
 
         public object CurrentNavigationType { get; set; }
 
-        public object IN_ANIMATION { get; set; }
+        public string IN_ANIMATION { get; set; } = "in";
 
         public SubMenu.MetersData _meters { get; set; }
 

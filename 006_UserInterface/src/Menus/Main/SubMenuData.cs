@@ -4,7 +4,7 @@ using Ixtarex.Engine;
 using System.Runtime.CompilerServices;
 
 namespace UserInterface.Menus.Main {
-    public struct SubMenuData {
+    public partial class SubMenuData {
         public MenuMainButton button;
         public LocId submenuTitle;
         public LocId menuTitle;
