@@ -1,4 +1,5 @@
 using System;
+using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Engine.UI.Flash.Text;
 using UserInterface;
 using UserInterface.Menus.Customization;
@@ -28,6 +29,20 @@ public partial class GenericTab
 	public void focus()
 	{
 		Hover();
+	}
+
+	/// <summary>The image under the tab's label.</summary>
+	public MovieClip Text_BottomImage { get { return FindChildInMovieClip<MovieClip>("Text_BottomImage"); } }
+
+	/// <summary>The focused tab shows the image under its label; the others hide it.</summary>
+	public void focus_BottomImage()
+	{
+		if (Text_BottomImage != null) Text_BottomImage.visible = true;
+	}
+
+	public void unFocus_BottomImage()
+	{
+		if (Text_BottomImage != null) Text_BottomImage.visible = false;
 	}
 
 	/// <summary>A label layer of the tab; its alignment is set through the field's format.</summary>

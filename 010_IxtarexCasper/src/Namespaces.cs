@@ -28,8 +28,6 @@ namespace Ixtarex.Casper.Extensions { public static class ExtensionsNamespace { 
 namespace Ixtarex.Casper.Framework { public static class FrameworkNamespace { } }
 namespace Ixtarex.Casper.Framework.Asset { public static class AssetNamespace { } }
 namespace Ixtarex.Casper.Framework.Asset.Sound { public static class SoundNamespace { } }
-namespace Ixtarex.Casper.Game { public static class GameNamespace { } }
-namespace Ixtarex.Casper.Game.Gestures { public static class GesturesNamespace { } }
 namespace Ixtarex.Casper.Geometry { public static class GeometryNamespace { } }
 namespace Ixtarex.Casper.Gestures { public static class GesturesNamespace { } }
 namespace Ixtarex.Casper.GraphicsAdapter { public static class GraphicsAdapterNamespace { } }

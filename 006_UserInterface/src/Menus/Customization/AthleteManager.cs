@@ -7,9 +7,13 @@ namespace UserInterface.Menus.Customization
     {
         public static event Action AthleteCustomized;
 
-        public object GetAllAthletesFiltered()
+        /// <summary>The athletes the manager holds, in list order.</summary>
+        public System.Collections.Generic.List<GetSelectedAthleteResult> Athletes { get; } = new System.Collections.Generic.List<GetSelectedAthleteResult>();
+
+        /// <summary>The athletes the customization list shows (a copy, in list order).</summary>
+        public System.Collections.Generic.List<GetSelectedAthleteResult> GetAllAthletesFiltered()
         {
-            return default;
+            return new System.Collections.Generic.List<GetSelectedAthleteResult>(Athletes);
         }
 
         public AthleteManager.GetSelectedAthleteResult GetSelectedAthlete()
@@ -29,7 +33,7 @@ namespace UserInterface.Menus.Customization
             {
             }
 
-            public object Id { get; set; }
+            public Athlete.ID Id { get; set; }
 
             /// <summary>The athlete's attributes, each with the points it has.</summary>
             public System.Collections.Generic.List<AttributePoints> Attributes { get; set; } = new System.Collections.Generic.List<AttributePoints>();

@@ -7,7 +7,7 @@ using SharedComponents.UserInterface.Control;
 
 namespace UserInterface.Menus.Shared
 {
-    public partial class ClubManagementButton : GenericAudioButton
+    public partial class ClubManagementButton : GenericTab
     {
         public MovieClip icon;
         public MovieClip selected;
