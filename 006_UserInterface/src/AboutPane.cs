@@ -6,8 +6,8 @@ using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Engine.UI.Flash.Text;
 using System.Collections.Generic;
 using UserInterface.Menus.Shared;
-using UserInterface.UserInterface.Casper;
-using UserInterface.Utils;
+using Ixtarex.Casper;
+using static UserInterface.Utils;
 
 namespace UserInterface
 {

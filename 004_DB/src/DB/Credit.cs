@@ -1,6 +1,6 @@
 namespace DB
 {
-	public class Credit
+	public partial class Credit
 	{
 		public enum ID { }
 		public ID m_id;

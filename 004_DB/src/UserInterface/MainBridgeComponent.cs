@@ -1358,7 +1358,7 @@ namespace UserInterface
 
         public void EnableVoiceChat(bool enable)
         {
-
+            voiceChatEnabled = enable;
         }
 
         public void EnableEmotes(bool enable)

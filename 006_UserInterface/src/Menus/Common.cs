@@ -2,9 +2,10 @@ namespace UserInterface.Menus
 {
     public class Common
     {
-        public static object GetLocalizedText(object value0)
+        /// <summary>The text of a text id.</summary>
+        public static string GetLocalizedText(Ixtarex.Engine.LocId id)
         {
-            return default;
+            return id.GetLocalizedString().Text;
         }
 
         public class InteractiveManager

@@ -9,5 +9,16 @@ namespace UserInterface.Menus
         {
             return new LocId(key).GetLocalizedString().Text;
         }
+
+        /// <summary>The text of a numeric text id (undecoded: the id's text as the localization gives it).</summary>
+        public static string GetString(int id)
+        {
+            return new LocId(id).GetLocalizedString().Text;
+        }
+
+        public static string GetString(LocId id)
+        {
+            return id.GetLocalizedString().Text;
+        }
     }
 }

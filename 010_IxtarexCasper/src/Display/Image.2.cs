@@ -9,7 +9,7 @@ namespace Ixtarex.Casper.Display
     /// Sprite that draws a bitmap file, or a cropped part of it, into an inner sprite aligned
     /// around this object's origin.
     /// </summary>
-    public class Image : Sprite
+    public partial class Image : Sprite
     {
         private Rectangle _cropArea;
         

@@ -86,6 +86,13 @@ namespace Ixtarex.Engine.UI.Flash.Display
             return _children[index];
         }
 
+        /// <summary>A new instance of the library symbol of that name, added on top. The art's library is not
+        /// here: the instance is a blank clip under the symbol's name.</summary>
+        public DisplayObject AddChild(string symbolName)
+        {
+            return AddChild(new MovieClip { Name = symbolName });
+        }
+
         /// <summary>The first child with that name; children's children are not searched.</summary>
         public DisplayObject GetChildByName(string name)
         {
@@ -249,6 +256,54 @@ namespace Ixtarex.Engine.UI.Flash.Display
         public void EndFill()
         {
             _current = default(Fill);
+        }
+    }
+
+    // A shape made in one line (masks): made with the engine's two creation flags, placed, given a filled rectangle.
+    public partial class Shape
+    {
+        public Shape()
+        {
+        }
+
+        /// <summary>The engine's two creation flags; no caller shows what they stand for, so they are kept.</summary>
+        public Shape(bool flag1, bool flag2)
+        {
+            Flags = (flag1, flag2);
+        }
+
+        public (bool, bool) Flags { get; }
+
+        public Shape XYPosition(float x, float y)
+        {
+            X = x;
+            Y = y;
+            return this;
+        }
+
+        /// <summary>A width x height rectangle at the shape's origin, filled with fillColor (0xRRGGBB); a line
+        /// colour below 0 draws no line.</summary>
+        public Shape DrawRectangle(float width, float height, int lineColor, uint fillColor)
+        {
+            if (lineColor >= 0)
+                Graphics.LineStyle((uint)lineColor, 1f);
+            Graphics.BeginFill(fillColor);
+            Graphics.DrawRect(0f, 0f, width, height);
+            Graphics.EndFill();
+            return this;
+        }
+    }
+
+    public partial class Sprite
+    {
+        public Sprite()
+        {
+        }
+
+        /// <summary>A sprite with a name.</summary>
+        public Sprite(string name)
+        {
+            Name = name;
         }
     }
 }

@@ -28,7 +28,7 @@ namespace Ixtarex.Engine.UI.Flash.Display
     {
         extension(DisplayObject o)
         {
-            public DisplayObjectContainer parent => o.Parent;
+            public DisplayObjectContainer parent { get { return o.Parent; } set { o.Parent = value; } }
         }
     }
 

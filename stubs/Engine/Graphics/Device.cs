@@ -108,4 +108,42 @@ namespace Ixtarex.Engine
         /// <summary>The graphics device the component draws with.</summary>
         public Device Device { get { return Device.Default; } }
     }
+
+    // The device's input side the help pages read: the platform kinds, the default gamepad and the "spelling"
+    // (model code) of a gamepad, which the platform reports (0 until it does).
+    public partial class Device
+    {
+        public enum Platform
+        {
+            cUnknown,
+            cWindows64,
+            cMac,
+            cTouch,
+            cWin,
+            cTvOS
+        }
+
+        /// <summary>A gamepad the device knows, by its id.</summary>
+        public class Gamepad
+        {
+            public int ID { get; set; }
+        }
+
+        private readonly Dictionary<int, int> inputSpellings = new Dictionary<int, int>();
+
+        public Gamepad DefaultGamepad { get; set; } = new Gamepad();
+
+        /// <summary>The model code the platform gave for the gamepad (0: none given).</summary>
+        public int GetInputSpelling(int gamepadId)
+        {
+            int spelling;
+            return inputSpellings.TryGetValue(gamepadId, out spelling) ? spelling : 0;
+        }
+
+        /// <summary>What the platform reports for a gamepad.</summary>
+        public void SetInputSpelling(int gamepadId, int spelling)
+        {
+            inputSpellings[gamepadId] = spelling;
+        }
+    }
 }

@@ -1,170 +1,203 @@
+using System;
+using System.Collections.Generic;
+
 namespace UserInterface.Menus.Options
 {
     partial class BaseSection
     {
         public object GetChildHolder()
         {
-            return default;
+            return this;
         }
 
         public void HideSection()
         {
+            Visible = false;
         }
 
         public void ShowSection()
         {
+            Visible = true;
         }
 
         public object ID { get; set; }
 
-        public BaseSection.Game__Data __Game__ { get; set; }
-
-        public BaseSection.ContainerData container { get; set; }
+        public BaseSection.ContainerData container { get; } = new BaseSection.ContainerData();
 
         public class ContainerData
         {
+            public bool Active { get; private set; }
+
             public void SetActive(bool value0)
             {
+                Active = value0;
             }
         }
+    }
 
-        public class Game__Data
+    /// <summary>
+    /// The game-wide state the options sections read and change (HelpTab.cs names it __Game__.GLOBE): the
+    /// player's settings (volumes, switches, language), the login streak and unlocked coaches, the profile kind
+    /// and the control mode. Each Change*Vol keeps the level it is given and gives it back; each Toggle* keeps
+    /// the switch and tells whether it changed.
+    /// </summary>
+    public static class __Game__
+    {
+        public sealed class GLOBE
         {
-            public BaseSection.Game__Data.GLOBEData GLOBE { get; set; }
+            public static GLOBE Instance { get; } = new GLOBE();
 
-            public class GLOBEData
+            public static class SoundId
             {
-                public object ChangeFxVol(int value0)
+                public const string SOUND_INTERFACE_YES = "SOUND_INTERFACE_YES";
+            }
+
+            /// <summary>The names the player's preferences are saved under.</summary>
+            public static class PlayerPrefs
+            {
+                public const string Language = "Language";
+            }
+
+            public SettingsData Settings { get; } = new SettingsData();
+
+            public PlayerProfileData PlayerProfile { get; } = new PlayerProfileData();
+
+            public ProfileManagerData ProfileManager { get; } = new ProfileManagerData();
+
+            public UIGameLogicData UIGameLogic { get; } = new UIGameLogicData();
+
+            /// <summary>Raised with the id of each sound asked for.</summary>
+            public event Action<string> SoundPlayed;
+
+            /// <summary>Raised when the settings are to be saved.</summary>
+            public event Action<SettingsData> SettingsSaved;
+
+            /// <summary>Raised after the language setting changed.</summary>
+            public event Action<int> LanguageSet;
+
+            public int ChangeFxVol(int value0)
+            {
+                return Settings.FxInitialVolume = value0;
+            }
+
+            public int ChangeMusicVol(int value0)
+            {
+                return Settings.MusicInitialVolume = value0;
+            }
+
+            public int ChangeVoiceVol(int value0)
+            {
+                return Settings.VoiceInitialVolume = value0;
+            }
+
+            public int ChangeVoiceChatVol(int value0)
+            {
+                return Settings.VoiceChatVolume = value0;
+            }
+
+            public void LangSet()
+            {
+                LanguageSet?.Invoke(Settings.Language);
+            }
+
+            public void PlaySound(string soundId)
+            {
+                SoundPlayed?.Invoke(soundId);
+            }
+
+            public void SaveSettings()
+            {
+                SettingsSaved?.Invoke(Settings);
+            }
+
+            public void ToggleHaptic(bool val)
+            {
+                Settings.Haptic = val;
+            }
+
+            public bool ToggleSubtitles(bool val)
+            {
+                bool changed = Settings.Subtitles != val;
+                Settings.Subtitles = val;
+                return changed;
+            }
+
+            public bool ToggleEmotes(bool val)
+            {
+                bool changed = Settings.ShowEmotes != val;
+                Settings.ShowEmotes = val;
+                return changed;
+            }
+
+            public void ToggleVoiceChat(bool val)
+            {
+                Settings.VoiceChat = val;
+            }
+
+            public void ToggleDataCollection(bool val)
+            {
+                Settings.DataCollection = val;
+            }
+
+            public class SettingsData
+            {
+                public int FxInitialVolume { get; set; }
+
+                public int MusicInitialVolume { get; set; }
+
+                public int VoiceInitialVolume { get; set; }
+
+                public int VoiceChatVolume { get; set; }
+
+                public bool Haptic { get; set; }
+
+                public bool Subtitles { get; set; }
+
+                public bool ShowEmotes { get; set; }
+
+                public bool VoiceChat { get; set; }
+
+                public bool DataCollection { get; set; }
+
+                public int Language { get; set; }
+            }
+
+            public class PlayerProfileData
+            {
+                public LoginInfoData LoginInfo { get; } = new LoginInfoData();
+
+                public PlayerInventoryData PlayerInventory { get; } = new PlayerInventoryData();
+
+                public class LoginInfoData
                 {
-                    return default;
+                    /// <summary>Days in a row the player logged in.</summary>
+                    public int BBR_Streak { get; set; }
                 }
 
-                public object ChangeMusicVol(int value0)
+                public class PlayerInventoryData
                 {
-                    return default;
+                    public List<int> UnlockedCoaches { get; } = new List<int>();
                 }
+            }
 
-                public object ChangeVoiceChatVol(int value0)
+            public class ProfileManagerData
+            {
+                /// <summary>True while the active profile is a thin one (a profile with no full save).</summary>
+                public bool ActiveProfileThin { get; set; }
+
+                public bool IsActiveProfileThin()
                 {
-                    return default;
+                    return ActiveProfileThin;
                 }
+            }
 
-                public object ChangeVoiceVol(int value0)
+            public class UIGameLogicData
+            {
+                public ControlMode ControlMode { get; private set; }
+
+                public void SetControlMode(ControlMode mode)
                 {
-                    return default;
-                }
-
-                public void LangSet()
-                {
-                }
-
-                public void PlaySound(object sOUND_INTERFACE_YES)
-                {
-                }
-
-                public void SaveSettings()
-                {
-                }
-
-                public void ToggleDataCollection(bool val)
-                {
-                }
-
-                public bool ToggleEmotes(bool val)
-                {
-                    return default;
-                }
-
-                public void ToggleHaptic(bool val)
-                {
-                }
-
-                public bool ToggleSubtitles(bool val)
-                {
-                    return default;
-                }
-
-                public void ToggleVoiceChat(bool val)
-                {
-                }
-
-                public BaseSection.Game__Data.GLOBEData Instance { get; set; }
-
-                public BaseSection.Game__Data.GLOBEData.PlayerPrefsData PlayerPrefs { get; set; }
-
-                public BaseSection.Game__Data.GLOBEData.PlayerProfileData PlayerProfile { get; set; }
-
-                public BaseSection.Game__Data.GLOBEData.ProfileManagerData ProfileManager { get; set; }
-
-                public BaseSection.Game__Data.GLOBEData.SettingsData Settings { get; set; }
-
-                public BaseSection.Game__Data.GLOBEData.SoundIdData SoundId { get; set; }
-
-                public BaseSection.Game__Data.GLOBEData.UIGameLogicData UIGameLogic { get; set; }
-
-                public class PlayerPrefsData
-                {
-                    public object Language { get; set; }
-                }
-
-                public class PlayerProfileData
-                {
-                    public BaseSection.Game__Data.GLOBEData.PlayerProfileData.LoginInfoData LoginInfo { get; set; }
-
-                    public BaseSection.Game__Data.GLOBEData.PlayerProfileData.PlayerInventoryData PlayerInventory { get; set; }
-
-                    public class LoginInfoData
-                    {
-                        public int BBR_Streak { get; set; }
-                    }
-
-                    public class PlayerInventoryData
-                    {
-                        public object UnlockedCoaches { get; set; }
-                    }
-                }
-
-                public class ProfileManagerData
-                {
-                    public bool IsActiveProfileThin()
-                    {
-                        return default;
-                    }
-                }
-
-                public class SettingsData
-                {
-                    public object DataCollection { get; set; }
-
-                    public string FxInitialVolume { get; set; }
-
-                    public object Haptic { get; set; }
-
-                    public int Language { get; set; }
-
-                    public string MusicInitialVolume { get; set; }
-
-                    public object ShowEmotes { get; set; }
-
-                    public object Subtitles { get; set; }
-
-                    public object VoiceChat { get; set; }
-
-                    public string VoiceChatVolume { get; set; }
-
-                    public string VoiceInitialVolume { get; set; }
-                }
-
-                public class SoundIdData
-                {
-                    public object SOUND_INTERFACE_YES { get; set; }
-                }
-
-                public class UIGameLogicData
-                {
-                    public void SetControlMode(object aUTO)
-                    {
-                    }
+                    ControlMode = mode;
                 }
             }
         }

@@ -14,5 +14,18 @@ namespace UserInterface.Menus.Options
         public SettingsManualControlButton btnSettingsControlManual { get; set; }
 
         public AudioSliderBar btnVoiceChatVolumen { get; set; }
+
+        /// <summary>The body listens to nothing itself: its sliders and toggles are set up by GameSettings.</summary>
+        public bool Listening { get; private set; }
+
+        public void AddListeners()
+        {
+            Listening = true;
+        }
+
+        public void RemoveListeners()
+        {
+            Listening = false;
+        }
     }
 }

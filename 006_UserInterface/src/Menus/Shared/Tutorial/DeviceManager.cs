@@ -1,17 +1,25 @@
+using System.Collections.Generic;
+using Ixtarex.Engine;
+
 namespace UserInterface.Menus.Shared.Tutorial
 {
+    /// <summary>The devices the game runs on, by index (0: this one), each with the platform it reports.</summary>
     public class DeviceManager
     {
-        public DeviceManager.GetDeviceManagerResult GetDeviceManager(int value0)
+        private readonly List<GetDeviceManagerResult> devices = new List<GetDeviceManagerResult>();
+
+        public GetDeviceManagerResult GetDeviceManager(int index)
         {
-            return default;
+            while (devices.Count <= index)
+                devices.Add(new GetDeviceManagerResult());
+            return devices[index];
         }
 
-        public static DeviceManager Instance { get; set; }
+        public static DeviceManager Instance { get; } = new DeviceManager();
 
         public class GetDeviceManagerResult
         {
-            public object DevicePlatform { get; set; }
+            public Device.Platform DevicePlatform { get; set; }
         }
     }
 }

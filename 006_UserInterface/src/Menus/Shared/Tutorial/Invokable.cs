@@ -1,10 +1,18 @@
+using System;
+using Ixtarex.Engine.UI.Flash.Display;
+
 namespace UserInterface.Menus.Shared.Tutorial
 {
-    public class Invokable
+    public static class Invokable
     {
-        public static object Combine(Destroy value0)
+        /// <summary>One callback that runs the steps in order.</summary>
+        public static Action<T> Combine<T>(params Destroy<T>[] steps) where T : DisplayObject
         {
-            return default;
+            return value =>
+            {
+                foreach (Destroy<T> step in steps)
+                    step.Run(value);
+            };
         }
     }
 }

@@ -31,7 +31,7 @@ namespace UserInterface.Menus.Shared.Tutorial
         public void SetPitchSpeed(int min, int max)
         {
             if (min == 0 && max == 0)
-                pitchSpeed.text = UserInterface.Menus.Common.GetLocalizedText(DB.GetId(DB.Group.cCommonGroup, DB.Item.cCommonItem, DB.Id.MP_PITCH_SPEED_JSONNIL));
+                pitchSpeed.text = UserInterface.Menus.Common.GetLocalizedText(DB.TextIds.GetId(DB.Group.cCommonGroup, DB.Item.cCommonItem, DB.Id.MP_PITCH_SPEED_JSONNIL));
             else if (min == max)
                 pitchSpeed.text = min.ToString();
             else

@@ -1,16 +1,24 @@
+using Ixtarex.Engine;
+
 namespace UserInterface.Menus.Shared.Tutorial
 {
     partial class PitchingControllerButtonsHintLayout
     {
-        public object SetInfo(object value0)
+        /// <summary>The hint's two texts: the navigation line and the page's hint.</summary>
+        public void SetInfo(LocId navigation, LocId hint)
         {
-            return default;
+            Navigation = navigation;
+            Hint = hint;
         }
+
+        public LocId Navigation { get; private set; }
+
+        public LocId Hint { get; private set; }
 
         public void SetLanguage()
         {
         }
 
-        public bool IsVisible { get; set; }
+        public bool IsVisible { get { return Visible; } set { Visible = value; } }
     }
 }

@@ -8,7 +8,7 @@ namespace UserInterface.Menus.Shared.Tutorial
         {
         }
 
-        public bool IsVisible { get; set; }
+        public bool IsVisible { get { return Visible; } set { Visible = value; } }
 
         public PitchingControllerButtonsLayout.BgData bg { get; set; }
 

@@ -2,6 +2,6 @@ namespace UserInterface.Menus.Shared.Tutorial
 {
     partial class PitchingControllerLayout
     {
-        public bool IsVisible { get; set; }
+        public bool IsVisible { get { return Visible; } set { Visible = value; } }
     }
 }

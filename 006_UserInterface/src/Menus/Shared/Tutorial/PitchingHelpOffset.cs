@@ -1,13 +1,14 @@
 namespace UserInterface.Menus.Shared.Tutorial
 {
+    /// <summary>Where the pitching help page puts its controls (x positions) for one kind of background.</summary>
     public class PitchingHelpOffset
     {
-        public object NextButton { get; set; }
+        public float NextButton { get; set; }
 
-        public object PageCounter { get; set; }
+        public float PageCounter { get; set; }
 
-        public object PrevButton { get; set; }
+        public float PrevButton { get; set; }
 
-        public object Title { get; set; }
+        public float Title { get; set; }
     }
 }

@@ -1,24 +1,31 @@
+using Ixtarex.Engine;
+using Ixtarex.Engine.UI.Flash.Display;
+
 namespace UserInterface.Menus.Shared.Tutorial
 {
     partial class PitchingManualControlsLayout
     {
-        public object SetInfo(object value0)
+        /// <summary>The page's hint text and whether it is the controller page.</summary>
+        public void SetInfo(LocId hint, bool controller)
         {
-            return default;
+            Hint = hint;
+            Controller = controller;
         }
 
-        public bool IsVisible { get; set; }
+        public LocId Hint { get; private set; }
 
-        public PitchingManualControlsLayout.IconData icon { get; set; }
+        public bool Controller { get; private set; }
 
-        public class IconData
+        public bool IsVisible { get { return Visible; } set { Visible = value; } }
+
+        public PitchingManualControlsLayout.IconData icon { get; } = new PitchingManualControlsLayout.IconData();
+
+        /// <summary>The page's animated icon: the frame it shows and plays from.</summary>
+        public class IconData : MovieClip
         {
-            public void Play()
+            public void SetFrame(string label)
             {
-            }
-
-            public void SetFrame(string value0)
-            {
+                GotoAndStop(label);
             }
         }
     }

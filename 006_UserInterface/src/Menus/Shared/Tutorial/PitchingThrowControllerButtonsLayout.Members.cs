@@ -6,7 +6,7 @@ namespace UserInterface.Menus.Shared.Tutorial
         {
         }
 
-        public bool IsVisible { get; set; }
+        public bool IsVisible { get { return Visible; } set { Visible = value; } }
 
         public PitchingThrowControllerButtonsLayout.BgData bg { get; set; }
 

@@ -233,7 +233,7 @@ namespace UserInterface.Menus.Shared.Tutorial
                     CurrentPageTitle = PitchingController.PitchingTutorialTitles.fielderController;
                     HideAllElements();
                     pitchingManualControlsLayout.IsVisible = true;
-                    pitchingManualControlsLayout.SetInfo(DB.GetId(DB.Group.cNavGHGroup, DB.Item.cNavGHItem, DB.Id.MP_NAV_GH_HD_CONST_PF_TUTO_CONTROLS_FIELDING_JSONNIL), false);
+                    pitchingManualControlsLayout.SetInfo(DB.TextIds.GetId(DB.Group.cNavGHGroup, DB.Item.cNavGHItem, DB.Id.MP_NAV_GH_HD_CONST_PF_TUTO_CONTROLS_FIELDING_JSONNIL), false);
                     pitchingManualControlsLayout.icon.SetFrame("Fielder");
                     pitchingManualControlsLayout.icon.Play();
                     break;
@@ -348,7 +348,7 @@ namespace UserInterface.Menus.Shared.Tutorial
         /// </summary>
         private void SetupPitchingControllerButtonsLayout(ControllerInput controllerInput)
         {            
-            pitchingControllerButtonsHintLayout.SetInfo(DB.GetId(DB.Group.cNavGHGroup, DB.Item.cNavGHItem, DB.Id.MP_NAV_GH_HD_CONST_BAT_NAV_FRONT_JSONNIL), DB.GetId(DB.Group.cNavGHGroup, DB.Item.cNavGHItem, DB.Id.MP_NAV_GH_HD_CONST_TUTO_PCH_ARROUND_ARROUND_JSONNIL));
+            pitchingControllerButtonsHintLayout.SetInfo(DB.TextIds.GetId(DB.Group.cNavGHGroup, DB.Item.cNavGHItem, DB.Id.MP_NAV_GH_HD_CONST_BAT_NAV_FRONT_JSONNIL), DB.TextIds.GetId(DB.Group.cNavGHGroup, DB.Item.cNavGHItem, DB.Id.MP_NAV_GH_HD_CONST_TUTO_PCH_ARROUND_ARROUND_JSONNIL));
 
 
             if (controllerInput == null)
@@ -400,7 +400,7 @@ namespace UserInterface.Menus.Shared.Tutorial
                             // layouts keep their previous art.
                             LocaleManager.Instance.Validate();
                             string locale;
-                            if (LocaleManager.Instance.WillUserInterfaceAttendTo(DB.LocaleToLanguage(LocaleManager.Instance.GetLocale()), out locale))
+                            if (LocaleManager.Instance.WillUserInterfaceAttendTo(DB.TextIds.LocaleToLanguage(LocaleManager.Instance.GetLocale()), out locale))
                             {
                                 if (locale == LocaleManager.cLanguageFR ||
                                    locale == LocaleManager.cLanguageFRBE)
@@ -424,7 +424,7 @@ namespace UserInterface.Menus.Shared.Tutorial
         {            
             // Same selection rules as the pitch-location setup, but with the throw layout's hint
             // text and image set.
-            pitchingThrowControllerButtonsHintLayout.SetInfo(DB.GetId(DB.Group.cNavGHGroup, DB.Item.cNavGHItem, DB.Id.MP_NAV_GH_HD_CONST_BAT_NAV_FRONT_JSONNIL), DB.GetId(DB.Group.cNavGHGroup, DB.Item.cNavGHItem, DB.Id.MP_NAV_GH_HD_CONST_TUTO_PCH_THROWING_JSONNIL));
+            pitchingThrowControllerButtonsHintLayout.SetInfo(DB.TextIds.GetId(DB.Group.cNavGHGroup, DB.Item.cNavGHItem, DB.Id.MP_NAV_GH_HD_CONST_BAT_NAV_FRONT_JSONNIL), DB.TextIds.GetId(DB.Group.cNavGHGroup, DB.Item.cNavGHItem, DB.Id.MP_NAV_GH_HD_CONST_TUTO_PCH_THROWING_JSONNIL));
 
             if (controllerInput == null)
             {
@@ -473,7 +473,7 @@ namespace UserInterface.Menus.Shared.Tutorial
                             // were.
                             LocaleManager.Instance.Validate();
                             string locale;
-                            if (LocaleManager.Instance.WillUserInterfaceAttendTo(DB.LocaleToLanguage(LocaleManager.Instance.GetLocale()), out locale))
+                            if (LocaleManager.Instance.WillUserInterfaceAttendTo(DB.TextIds.LocaleToLanguage(LocaleManager.Instance.GetLocale()), out locale))
                             {
                                 if (locale == LocaleManager.cLanguageFR ||
                                     locale == LocaleManager.cLanguageFRBE)

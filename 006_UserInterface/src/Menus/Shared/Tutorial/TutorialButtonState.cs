@@ -1,9 +1,9 @@
 namespace UserInterface.Menus.Shared.Tutorial
 {
-    public class TutorialButtonState
+    /// <summary>The state of a help page's buttons: Normal while paging, Done once paging ran off an end.</summary>
+    public enum TutorialButtonState
     {
-        public static object Done { get; set; }
-
-        public static object Normal { get; set; }
+        Normal,
+        Done
     }
 }
