@@ -44,7 +44,7 @@ namespace UserInterface
             return ProfileLoaded;
         }
 
-        public static void LoadMenu<T>(ParameterContainer parameters) where T : Menu
+        public static void LoadMenu<T>(ParameterContainer parameters) where T : Ixtarex.Engine.UI.Flash.Display.DisplayObject
         {
             LoadMenu(typeof(T), parameters);
         }

@@ -67,6 +67,13 @@ namespace Android.Graphics
 
         public Rect() { }
         public Rect(int left, int top, int right, int bottom) { Set(left, top, right, bottom); }
+        public Rect(float left, float top, float right, float bottom) : this((int)left, (int)top, (int)right, (int)bottom) { }
+
+        /// <summary>The rectangle as the engine's (position and size).</summary>
+        public static implicit operator Ixtarex.Engine.Rect(Rect rect)
+        {
+            return new Ixtarex.Engine.Rect(rect.Left, rect.Top, rect.Width(), rect.Height());
+        }
 
         public void Set(int left, int top, int right, int bottom)
         {

@@ -61,7 +61,10 @@ namespace Game
 		Home,
 		Away,
 
-		COUNT
+		COUNT,
+
+		HA_HOME = Home,
+		HA_AWAY = Away
 	}
 
     #endregion

@@ -2,24 +2,31 @@ namespace UserInterface.Menus
 {
     public class LibraryBridgeUtils
     {
-        public static object GetCityAbbreviation(object data)
+        /// <summary>The match locations the library bridge knows, by id.</summary>
+        public static readonly System.Collections.Generic.Dictionary<int, UserInterface.Core.Animation.Transitions.LocationData> Locations =
+            new System.Collections.Generic.Dictionary<int, UserInterface.Core.Animation.Transitions.LocationData>();
+
+        public static string GetCityAbbreviation(UserInterface.Core.Animation.Transitions.LocationData data)
         {
-            return default;
+            return data?.CityAbbreviation;
         }
 
-        public static object GetLocationById(int value0)
+        /// <summary>The location of that id (one the bridge does not know has only its id).</summary>
+        public static UserInterface.Core.Animation.Transitions.LocationData GetLocationById(int id)
         {
-            return default;
+            UserInterface.Core.Animation.Transitions.LocationData data;
+            return Locations.TryGetValue(id, out data) ? data : new UserInterface.Core.Animation.Transitions.LocationData { Id = id };
         }
 
+        /// <summary>The size of the device's screen (the stage fills it).</summary>
         public static LibraryBridgeUtils.GetScreenSizeResult GetScreenSize()
         {
-            return default;
+            return new GetScreenSizeResult { width = Ixtarex.Engine.UI.Flash.Display.Stage.StageWidth };
         }
 
         public class GetScreenSizeResult
         {
-            public object width { get; set; }
+            public float width { get; set; }
         }
     }
 }

@@ -2,7 +2,7 @@ namespace UserInterface.Menus
 {
     public class Parameters
     {
-        public static Parameters.CareerDataType CareerData { get; set; }
+        public static Parameters.CareerDataType CareerData { get; set; } = new CareerDataType();
 
         public static int Drying_FTUE { get; set; }
 
@@ -12,7 +12,7 @@ namespace UserInterface.Menus
 
         public class CareerDataType
         {
-            public Parameters.CareerDataType.CareerFaneData CareerFane { get; set; }
+            public Parameters.CareerDataType.CareerFaneData CareerFane { get; set; } = new CareerFaneData();
 
             public bool PerformNoContinue { get; set; }
 
@@ -20,7 +20,7 @@ namespace UserInterface.Menus
 
             public class CareerFaneData
             {
-                public object HomeOrAway { get; set; }
+                public Game.HomeOrAway HomeOrAway { get; set; }
             }
         }
     }

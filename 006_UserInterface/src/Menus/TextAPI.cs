@@ -1,11 +1,19 @@
-using UserInterface.Menus.Shared;
+using Ixtarex.Engine.UI.Flash.Display;
+using Ixtarex.Engine;
+using Ixtarex.Engine.UI.Flash.Text;
 
 namespace UserInterface.Menus
 {
     public class TextAPI
     {
-        public static void SetTextForComponent(MenuTitle _menuTitle, string value1)
+        /// <summary>Shows the key's localized text in the component: a text field, or the text fields of a clip (a title, a button).</summary>
+        public static void SetTextForComponent(DisplayObject component, string key)
         {
+            string text = LocId.FromString(key).GetLocalizedString().Text;
+            if (component is Textfield field)
+                field.SetText(text);
+            else
+                (component as MovieClip)?.SetText(text);
         }
     }
 }

@@ -15,7 +15,7 @@ namespace Ixtarex.Casper.Animation
     /// updated from the ticker's Tick event. Removals are queued and applied at the start of the
     /// next tick, so Update and Kill never change the list while it is being walked.
     /// </summary>
-    public class Tween
+    public partial class Tween
     {
         #region Static Fields
         /// <summary>

@@ -137,6 +137,9 @@ namespace Ixtarex.Engine.UI.Flash.Display
         public StageOrientation orientation { get; set; }
         public float stageWidth { get { return StageWidth; } }
         public float stageHeight { get { return StageHeight; } }
+
+        /// <summary>The canvas the stage is drawn on (the stage itself: its scale is the canvas scale).</summary>
+        public DisplayObject attachedCanvas { get { return this; } }
     }
 }
 

@@ -194,6 +194,9 @@ namespace Ixtarex.Engine.UI.Flash.Display
                     field.TextColor = color;
             }
         }
+
+        /// <summary>The clip's nine-slice grid: the middle part that stretches when the clip is resized (kept).</summary>
+        public global::Ixtarex.Engine.Rect Scale9Grid { get; set; }
     }
 }
 

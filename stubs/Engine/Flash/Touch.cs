@@ -103,5 +103,18 @@ namespace Ixtarex.Engine.UI.Flash.Display
         public const string TouchUp = TouchEventArgs.ENDED;
         public const string TouchCancelled = "touchCancel";
         public const string TOUCH_TAP = TouchEventArgs.TAP;
+
+        /// <summary>A touch handler written as a touch event (new TouchEvent(handler)), to attach where a handler is taken.</summary>
+        public TouchEvent(TouchEventHandler handler)
+        {
+            Handler = handler;
+        }
+
+        public TouchEventHandler Handler { get; }
+
+        public static implicit operator TouchEventHandler(TouchEvent touchEvent)
+        {
+            return touchEvent?.Handler;
+        }
     }
 }

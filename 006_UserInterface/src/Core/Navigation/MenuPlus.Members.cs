@@ -356,8 +356,25 @@ namespace UserInterface.Core.Navigation
         {
         }
 
-        public void SetSection(string value0)
+        private readonly System.Collections.Generic.Dictionary<string, Ixtarex.Engine.UI.Flash.Display.DisplayObject> _sections =
+            new System.Collections.Generic.Dictionary<string, Ixtarex.Engine.UI.Flash.Display.DisplayObject>();
+
+        /// <summary>A section of the menu (a tab's page), shown when SetSection is given its key.</summary>
+        public void AddSection(Ixtarex.Engine.UI.Flash.Display.DisplayObject section, string key)
         {
+            _sections[key] = section;
+            if (section != null)
+                section.Visible = false;
+        }
+
+        /// <summary>Shows the section of that key and hides the others.</summary>
+        public void SetSection(string key)
+        {
+            foreach (var pair in _sections)
+            {
+                if (pair.Value != null)
+                    pair.Value.Visible = pair.Key == key;
+            }
         }
 
         public void SetState(string value0)

@@ -2,9 +2,17 @@ namespace UserInterface.Menus.Options
 {
     partial class BaseSection
     {
-        public object GetChildHolder()
+        private Ixtarex.Engine.UI.Flash.Display.MovieClip _childHolder;
+
+        /// <summary>The clip the section puts its images in while it builds them (a new one once the last was taken off).</summary>
+        public Ixtarex.Engine.UI.Flash.Display.MovieClip GetChildHolder()
         {
-            return default;
+            if (_childHolder == null || _childHolder.Parent != this)
+            {
+                _childHolder = new Ixtarex.Engine.UI.Flash.Display.MovieClip();
+                AddChild(_childHolder);
+            }
+            return _childHolder;
         }
 
         public void HideSection()

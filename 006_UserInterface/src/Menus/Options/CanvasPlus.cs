@@ -4,6 +4,11 @@ namespace UserInterface.Menus.Options
 {
     public class CanvasPlus
     {
-        public static TouchEvent TouchTap { get; set; }
+        /// <summary>A tap anywhere on the canvas (the stage the program shows).</summary>
+        public static event TouchEventHandler TouchTap
+        {
+            add { Stage.Instance.TouchTap += value; }
+            remove { Stage.Instance.TouchTap -= value; }
+        }
     }
 }

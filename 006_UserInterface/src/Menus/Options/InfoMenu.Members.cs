@@ -4,13 +4,10 @@ namespace UserInterface.Menus.Options
 {
     partial class InfoMenu
     {
-        public void AddSection(GameInfo _gameInfo, string value1)
+        /// <summary>The menu's child of that name, as the type the menu keeps it under.</summary>
+        public T FindChild<T>(string name) where T : DisplayObject
         {
-        }
-
-        public MovieClip FindChild<T>(string value0)
-        {
-            return default;
+            return GetChildByName(name) as T;
         }
 
         public void HandleNavigation(bool value0)

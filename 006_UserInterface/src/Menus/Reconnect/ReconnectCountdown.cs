@@ -5,7 +5,7 @@ using Ixtarex.Casper.Animation;
 
 namespace UserInterface.Menus.Reconnect
 {
-    public class ReconnectCountdown : MovieClip
+    public partial class ReconnectCountdown : MovieClip
     {
         public ReconnectNumberAnim numberAnim;
         public ReconnectTimesUp timesUp;

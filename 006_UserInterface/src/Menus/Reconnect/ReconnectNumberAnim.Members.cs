@@ -2,18 +2,10 @@ namespace UserInterface.Menus.Reconnect
 {
     partial class ReconnectNumberAnim
     {
-        public ReconnectNumberAnim.MovieClipData MovieClip { get; set; }
-
-        public class MovieClipData
+        /// <summary>The number clip seen through its timeline.</summary>
+        public ClipTimeline MovieClip
         {
-            public ReconnectNumberAnim.MovieClipData.TimelineData timeline { get; set; }
-
-            public class TimelineData
-            {
-                public void stop()
-                {
-                }
-            }
+            get { return new ClipTimeline(this); }
         }
     }
 }

@@ -2,24 +2,12 @@ namespace UserInterface.Menus.Reconnect
 {
     partial class ReconnectTimesUp
     {
-        public ReconnectTimesUp.MovieClipData MovieClip { get; set; }
+        /// <summary>The times-up clip seen through its timeline.</summary>
+        public ClipTimeline MovieClip
+        {
+            get { return new ClipTimeline(this); }
+        }
 
         public static object RESET { get; set; }
-
-        public class MovieClipData
-        {
-            public void gotoAndStop(object rESET)
-            {
-            }
-
-            public ReconnectTimesUp.MovieClipData.TimelineData timeline { get; set; }
-
-            public class TimelineData
-            {
-                public void stop()
-                {
-                }
-            }
-        }
     }
 }

@@ -69,7 +69,14 @@ namespace UserInterface.Menus.Shared
 
         public bool HasParameters { get; set; }
 
-        public Command ReleaseCommand { get; set; }
+        private Command releaseCommand;
+
+        /// <summary>What releasing the button does (a tap executes it).</summary>
+        public Command ReleaseCommand
+        {
+            get { return releaseCommand; }
+            set { releaseCommand = value; SetInteraction(value.Execute, null); }
+        }
 
         public BackButton.Text_ShadowData Text_Shadow { get; set; }
 

@@ -5,7 +5,7 @@ namespace UserInterface.Core.Animation.Transitions
 {
     public class AnimationUtils
     {
-        public static MenuPlus.BackgroundImageTweenData Scale9GridTween(MovieClip _buttonsBackground, MovieClip _background, float value2, int value3, object linear)
+        public static MenuPlus.BackgroundImageTweenData Scale9GridTween(MovieClip _buttonsBackground, MovieClip _background, float value2, int value3, TweenType linear)
         {
             return default;
         }

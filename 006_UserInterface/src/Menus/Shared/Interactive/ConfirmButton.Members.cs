@@ -18,8 +18,10 @@ namespace UserInterface.Menus.Shared.Interactive
         {
         }
 
-        public void SetUpClick(Action value0)
+        /// <summary>A tap on the button calls the handler with the button.</summary>
+        public void SetUpClick(Action<ConfirmButton> click)
         {
+            SetInteraction(data => click(this), this);
         }
 
         public void StopAnimation()

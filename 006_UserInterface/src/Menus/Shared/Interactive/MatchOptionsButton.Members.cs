@@ -5,13 +5,13 @@ namespace UserInterface.Menus.Shared.Interactive
 {
     partial class MatchOptionsButton
     {
-        public void SetUpClick(Action value0)
+        /// <summary>A tap on the button calls the handler with the button.</summary>
+        public void SetUpClick(Action<MatchOptionsButton> click)
         {
+            SetInteraction(data => click(this), this);
         }
 
         public MovieClip ButtonImage { get; set; }
-
-        public bool IsActive { get; set; }
 
         public object Label { get; set; }
 

@@ -2,9 +2,9 @@ namespace SharedComponents.UserInterface.Control
 {
     partial class TabAudioButton
     {
-        public string ACTIVATED { get; set; }
+        public string ACTIVATED { get; set; } = Active;
 
-        public string DEACTIVATED { get; set; }
+        public string DEACTIVATED { get; set; } = Inactive;
 
         public bool isClickable { get; set; }
     }
