@@ -1,6 +1,6 @@
 namespace DB
 {
-	public class BatHitSectionsResult
+	public partial class BatHitSectionsResult
 	{
 		public enum ID { }
 		public ID m_id;

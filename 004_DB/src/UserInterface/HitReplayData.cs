@@ -9,7 +9,7 @@ namespace UserInterface
 	/// <summary>
 	/// Each actual bat or ball coordinate and angle has an optimal counterpart.
 	/// </summary>
-	public struct HitReplayData
+	public partial struct HitReplayData
 	{
 		public Coord             batHitCoords;
 		public float             batHitAngle;

@@ -2,6 +2,9 @@ namespace UserInterface.HUD
 {
     partial class BBRstartBattlers
     {
+        /// <summary>Raised (with this message) when the battlers' lists have played through.</summary>
+        public event Handler OnHideComplete;
+
         public void playKickAnimation(object value0)
         {
         }
@@ -10,6 +13,6 @@ namespace UserInterface.HUD
         {
         }
 
-        public object state { get; set; }
+        public MessageState state { get; set; }
     }
 }

@@ -1,9 +1,10 @@
 namespace UserInterface.HUD
 {
-    public class MessageState
+    /// <summary>Where a HUD message stands: not set up yet, on screen, or hidden.</summary>
+    public enum MessageState
     {
-        public static object Hidden { get; set; }
-
-        public static object Uninitialized { get; set; }
+        Uninitialized,
+        Visible,
+        Hidden,
     }
 }

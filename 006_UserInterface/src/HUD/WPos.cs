@@ -1,13 +1,14 @@
 namespace UserInterface.HUD
 {
+    /// <summary>A widget's placement inputs (BBRstartBattlers): its width, the layout scale, its anchoring, and whether it runs leftwards.</summary>
     public class WPos
     {
-        public static object HorizontalStrategy { get; set; }
+        public object HorizontalStrategy { get; set; }
 
-        public static bool Invert { get; set; }
+        public bool Invert { get; set; }
 
-        public static object UIScale { get; set; }
+        public object UIScale { get; set; }
 
-        public static object XPosition { get; set; }
+        public object XPosition { get; set; }
     }
 }

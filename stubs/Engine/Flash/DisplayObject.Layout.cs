@@ -102,5 +102,8 @@ namespace Ixtarex.Engine.UI.Flash.Display
         {
             return GetBounds(this);
         }
+
+        /// <summary>How the clip is anchored horizontally when the layout changes (the SWF's layout setting; none here).</summary>
+        public object horizontalStrategy { get; set; }
     }
 }

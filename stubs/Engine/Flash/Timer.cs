@@ -21,6 +21,32 @@ namespace Ixtarex.Engine.UI.Flash.Display
         {
         }
 
+        /// <summary>A one-shot timer: Start(seconds) calls callback once (with the timer) when the time is up.</summary>
+        public Timer(Action<object> callback) : this(1000, 1)
+        {
+            _callback = callback;
+            Tick += (sender, e) => _callback?.Invoke(this);
+        }
+
+        private readonly Action<object> _callback;
+
+        /// <summary>Starts a one-shot run that ends after the given seconds.</summary>
+        public void Start(float seconds)
+        {
+            Interval = (long)(seconds * 1000);
+            RepeatCount = 1;
+            Restart();
+        }
+
+        /// <summary>Stops the timer and, if it was running, calls its callback now.</summary>
+        public void FireTimerAndStop()
+        {
+            if (!_enabled)
+                return;
+            Stop();
+            Tick?.Invoke(this, EventArgs.Empty);
+        }
+
         public long Interval { get; set; }
 
         public int RepeatCount { get; set; }

@@ -1,7 +1,11 @@
 namespace UserInterface.HUD.Batting
 {
-    public enum GameConfig
+    /// <summary>
+    /// The batting HUD's world-to-display scale (HitReplayElement divides the sim's coordinates by it). No file gives
+    /// its value: 1 keeps one world unit a display unit.
+    /// </summary>
+    public static class GameConfig
     {
-        WORLD_SCALE,
+        public const float WORLD_SCALE = 1f;
     }
 }

@@ -5,6 +5,7 @@ using Ixtarex.Aspects;
 using Ixtarex.Aspects.Handlers;
 using Ixtarex.Engine.UI.Flash.Display;
 using Game;
+using MessageData = UserInterface.BridgeTypes.MessageData;
 
 namespace UserInterface.HUD.Messages
 {

@@ -13,7 +13,6 @@ namespace UserInterface.HUD.Stats
 	using UserInterface.Menus.Shared.Rooms;
 	using UserInterface.Menus.Shared.Interactive;
 	using GoTo = global::Ixtarex.Aspects.GoToAttribute;
-	using BlobAsset = Blobs.Blob;	
 	using MiniJSON;
 	using System.Runtime.CompilerServices;
 
@@ -224,7 +223,7 @@ namespace UserInterface.HUD.Stats
 			// The list is built on AddedToStage rather than in the constructor, so pitchTypes
 			// stays null until the clip first reaches the stage. Each re-add replaces it with a
 			// new list. Index 0 is pitch1 and index 3 is pitch4.
-			AddedToStage = () =>
+			AddedToStage += (sender, e) =>
 			{
 				this.pitchTypes = new List<PitchTypeStat>();
 				this.pitchTypes.Add(this.pitch1);
