@@ -109,9 +109,11 @@ namespace Game
 
         public object MatchData { get; set; }
 
-        public static object MatchEnded { get; set; }
+        /// <summary>The match's end, as the baseball HUD hears it (event, sender, args).</summary>
+        public static event Action<GameEvent, SharedObjectId, GameEventArgs> MatchEnded;
 
-        public static object ServerEventHappened { get; set; }
+        /// <summary>A server-side match event the baseball HUD hears (event, sender, args).</summary>
+        public static event Action<GameEvent, SharedObjectId, GameEventArgs> ServerEventHappened;
 
         public bool betweenBattlesShown { get; set; }
 

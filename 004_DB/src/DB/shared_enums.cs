@@ -390,6 +390,11 @@ namespace DB
         Regular,
         Bunt,
         COUNT,
+        // The home-run HUD's swing styles (HUD/HUDHRMenu picks the hit message by them)
+        PLAYING_STYLE,
+        SMASHING_STYLE,
+        ZORDAN_STYLE,
+        POWER_STYLE,
     }
 
     #endregion

@@ -426,8 +426,8 @@ namespace Game
 	}
 
     /// <summary>
-    /// Values are explicit and run 0 to 13. A new state needs a number not already taken, such as
-    /// 14.
+    /// Values are explicit and run 0 to 17. A new state needs a number not already taken, such as
+    /// 18.
     /// </summary>
     public enum GameUIStateType
     {
@@ -453,7 +453,13 @@ namespace Game
         ActionCompleted = 12,
 
         // Special
-        InningEnd = 13
+        InningEnd = 13,
+
+        // The home-run HUD's states (HUD/HUDHRMenu): the pitch, the batter waiting, the pitcher's and the batter's UI
+        Pitch = 14,
+        BatterIdle = 15,
+        PitcherUI = 16,
+        BatterUI = 17
 
     };
 

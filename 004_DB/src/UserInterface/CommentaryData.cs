@@ -8,7 +8,7 @@ namespace UserInterface
 	/// <summary>
 	/// Pairs a commentator pose and audio label with a localized line.
 	/// </summary>
-	public struct CommentaryData
+	public partial struct CommentaryData
 	{
 		public CommentatorPosesID commentatorPoseId;
 		public string			audioActionLabel;

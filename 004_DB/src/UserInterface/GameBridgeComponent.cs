@@ -216,6 +216,13 @@ namespace UserInterface {
 		public enum BattingControlsType {
 			Drag,
 			Tap,
+			// The home-run HUD's control changes (HUD/HUDHRMenu): unlock, lock, and unlock after hiding the UI
+			ENABLE,
+			WATCH,
+			DISABLE,
+			BLOCK,
+			ENABLE_CONTROLS_HIDE_UI,
+			WATCH_CONTROLS_HIDE_UI,
 		}
 		public delegate void BuntingActionConfirmedDelegate(bool buntEnabled);
 		public delegate void ChangeFieldingDelegate(DB.FieldingStrategy fieldingStrategy);

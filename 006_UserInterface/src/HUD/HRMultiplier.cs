@@ -43,5 +43,10 @@ namespace UserInterface.HUD
         public bool mouseEnabled { get; set; }
 
         public bool visible { get; set; }
+
+        /// <summary>Lays the part out again for the stage's size.</summary>
+        public void Resize()
+        {
+        }
     }
 }

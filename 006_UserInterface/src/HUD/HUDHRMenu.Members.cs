@@ -32,20 +32,33 @@ namespace UserInterface.HUD
         {
         }
 
+        public void Wait(TimerWaiter timerWaiter)
+        {
+        }
+
         public bool isMidOut()
         {
             return default;
         }
 
-        public object HideHUDElements { get; set; }
+        /// <summary>Hides the HUD's distance, jumbotron and chase (the pause button calls it).</summary>
+        public void HideHUDElements()
+        {
+            HideUIElements();
+        }
 
-        public object OnEventTriggered { get; set; }
+        /// <summary>The clip of the HUD's controls.</summary>
+        public MovieClip Controls { get; set; }
+
+        private void OnEventTriggered(Game.GameEvent gameEvent, Game.SharedObjectId sender, Game.GameEventArgs args)
+        {
+        }
 
         public EventHandler OnKeyboardDown { get; set; }
 
-        public object OnMatchEnded { get; set; }
-
-        public MovieClip SwfClip { get; set; }
+        private void OnMatchEnded(Game.GameEvent gameEvent, Game.SharedObjectId sender, Game.GameEventArgs args)
+        {
+        }
 
         public string awayAvatar { get; set; }
 
@@ -55,7 +68,7 @@ namespace UserInterface.HUD
 
         public string battingTransAvatar { get; set; }
 
-        public HUDHRMenu.ControllerData controller { get; set; }
+        public HUDHRMenu.ControllerData controller { get; set; } = new HUDHRMenu.ControllerData();
 
         public string homeAvatar { get; set; }
 
@@ -81,9 +94,9 @@ namespace UserInterface.HUD
 
         public object playerWeight { get; set; }
 
-        public object portraitStartY { get; set; }
+        public float portraitStartY { get; set; }
 
-        public HUDHRMenu.SoundManagerData soundManager { get; set; }
+        public HUDHRMenu.SoundManagerData soundManager { get; set; } = new HUDHRMenu.SoundManagerData();
 
         public class ControllerData
         {
@@ -94,9 +107,9 @@ namespace UserInterface.HUD
 
             public bool IsPaused { get; set; }
 
-            public HUDHRMenu.ControllerData.M_BatterData m_Batter { get; set; }
+            public HUDHRMenu.ControllerData.M_BatterData m_Batter { get; set; } = new HUDHRMenu.ControllerData.M_BatterData();
 
-            public HUDHRMenu.ControllerData.M_HeadData m_Head { get; set; }
+            public HUDHRMenu.ControllerData.M_HeadData m_Head { get; set; } = new HUDHRMenu.ControllerData.M_HeadData();
 
             public class M_BatterData
             {
@@ -105,9 +118,9 @@ namespace UserInterface.HUD
 
             public class M_HeadData
             {
-                public HUDHRMenu.ControllerData.M_HeadData.BattingData batting { get; set; }
+                public HUDHRMenu.ControllerData.M_HeadData.BattingData batting { get; set; } = new HUDHRMenu.ControllerData.M_HeadData.BattingData();
 
-                public HUDHRMenu.ControllerData.M_HeadData.DetailData detail { get; set; }
+                public HUDHRMenu.ControllerData.M_HeadData.DetailData detail { get; set; } = new HUDHRMenu.ControllerData.M_HeadData.DetailData();
 
                 public class BattingData
                 {

@@ -7,6 +7,7 @@ using static Game.MatchDataState;
 using Ixtarex.Engine;
 using static Ixtarex.Engine.Gamepad;
 using Ixtarex.Engine.UI.Flash.Display;
+using MessageData = UserInterface.BridgeTypes.MessageData;
 using UserInterface.Core.Navigation;
 using static UserInterface.GameBridgeComponent;
 using UserInterface.HUD.Batting;
@@ -313,7 +314,7 @@ namespace UserInterface.HUD
 			base.MenuClip.AddEventListenerWithPassThrough(TouchEvent.TOUCH_TAP, HUDMenu_TouchTap);
 			Game.GameBridge.ServerEventHappened += OnEventTriggered;
 			Game.GameBridge.MatchEnded += OnMatchEnded;
-			Game.GameBridge.MatchSetUpCompleted += GameBridge_MatchSetUpCompleted;
+			Game.GameBridge.Instance.MatchSetUpCompleted += GameBridge_MatchSetUpCompleted;
 			Game.GameBridge.BatConfirmed += OnBatConfirmed;
 			Game.GameBridge.MatchConceded += OnMatchConceded;
 			// Leaving the match is treated the same as conceding it.
@@ -353,7 +354,7 @@ namespace UserInterface.HUD
 			BatControls.StealStateChangedEvent -= BatControls_StealStateChanged;
 			base.MenuClip.RemoveEventListener(TouchEvent.TOUCH_TAP, HUDMenu_TouchTap);
 			Game.GameBridge.ServerEventHappened -= OnEventTriggered;
-			Game.GameBridge.MatchSetUpCompleted -= GameBridge_MatchSetUpCompleted;
+			Game.GameBridge.Instance.MatchSetUpCompleted -= GameBridge_MatchSetUpCompleted;
 			Game.GameBridge.BatConfirmed -= OnBatConfirmed;
 			Game.GameBridge.MatchConceded -= OnMatchConceded;
 			Game.GameBridge.PitcherReady -= OnPitcherReady;

@@ -82,6 +82,12 @@ namespace Ixtarex.Engine.UI.Flash.Events
             RemoveListener(type, handler);
         }
 
+        /// <summary>A touch listener that lets the touch go on to the objects below; the stand-in stops no touch, so it is a plain listener.</summary>
+        public void AddEventListenerWithPassThrough(string type, Display.TouchEventHandler handler)
+        {
+            AddEventListener(type, handler);
+        }
+
         public void RemoveEventListener<T>(string type, EventHandler<T> handler) where T : EventArgs
         {
             RemoveListener(type, handler);

@@ -77,6 +77,8 @@ namespace Ixtarex.Engine.UI.Flash.Display
         public int currentFrame { get { return CurrentFrame; } set { gotoAndStop(value); } }
         public int totalFrames { get { return TotalFrames; } }
         public bool isPlaying { get { return IsPlaying; } }
+        /// <summary>Whether the clip plays; setting it plays or stops it.</summary>
+        public bool playing { get { return IsPlaying; } set { if (value) Play(); else Stop(); } }
 
         /// <summary>The label of the frame shown, or null when it has none.</summary>
         public string currentFrameLabel

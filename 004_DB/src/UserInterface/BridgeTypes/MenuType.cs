@@ -10,5 +10,10 @@ namespace UserInterface.BridgeTypes
         Victory       = 4,
         Player        = PlayerHUD,
         Spectator     = SpectatorHUD,
+        // The baseball HUD's names (HUD/HUDHRMenu): the pause menu, the FTUE's menus
+        PAUSE_MENU    = Pause,
+        FTUE_MENU     = 5,
+        EMBEDDED_FTUE_MENU = 6,
+        FTUE_END_MENU = 7,
     }
 }

@@ -14,7 +14,11 @@ namespace UserInterface.Core.Navigation
         public MenuPlus(object menuId) : this()
         {
             MenuId = menuId is MenuId id ? id : default(MenuId);
+            Params = new[] { menuId };
         }
+
+        /// <summary>What the menu was made with (the HUD menus: their SWF's path first).</summary>
+        public object[] Params { get; }
 
         /// <summary>A menu of the baseball navigation, with the assets it is built from and its id.</summary>
         public MenuPlus(object assets, MenuId menuId) : this(menuId)
@@ -410,13 +414,17 @@ namespace UserInterface.Core.Navigation
 
         public bool LoadingCompleteOnce { get; set; }
 
-        public object MenuClip { get; set; }
+        private Ixtarex.Engine.UI.Flash.Display.MovieClip _menuClip;
+
+        /// <summary>The clip the menu listens on: the menu itself unless another is set.</summary>
+        public Ixtarex.Engine.UI.Flash.Display.MovieClip MenuClip { get { return _menuClip ?? this; } set { _menuClip = value; } }
 
         public AthletesButton NextFocusable { get; set; }
 
         public object NextFocusableSibling { get; set; }
 
-        public object SwfClip { get; set; }
+        /// <summary>The clip loaded from the menu's SWF (the HUD menus).</summary>
+        public Ixtarex.Engine.UI.Flash.Display.MovieClip SwfClip { get; set; }
 
         /// <summary>The area the menu shows in: the stage.</summary>
         public Ixtarex.Engine.UI.Flash.Geom.Rectangle Viewport

@@ -15,7 +15,7 @@ namespace UserInterface.HUD.Batting
 
         public event Action<GameBridgeComponent.BatType> SpecialButtonClicked;
 
-        public static event Action<MatchDataState.StealBaseState> StealStateChangedEvent;
+        public static event Action<StealBaseState> StealStateChangedEvent;
 
         public event Action<GameBridgeComponent.BatType> SwingButtonClicked;
 
@@ -84,5 +84,24 @@ namespace UserInterface.HUD.Batting
         }
 
         public BatMode currentMode { get; set; }
+
+        /// <summary>The controls over the HUD SWF's clip of them (the clip is shown inside).</summary>
+        public BatControls(Ixtarex.Engine.UI.Flash.Display.MovieClip clip) : this()
+        {
+            if (clip != null)
+                AddChild(clip);
+        }
+
+        /// <summary>Shows the batter's bat and swing.</summary>
+        public void SetData(GameBridgeComponent.BatType batType, DB.SwingStyles swingType)
+        {
+            SetData((object)batType);
+        }
+
+        /// <summary>Colours the steal buttons' runners by the batter's hand and team colour.</summary>
+        public void SetStealButtonRunnerColors(object handedness, object rgba)
+        {
+            SetStealButtonRunnerColors(rgba);
+        }
     }
 }

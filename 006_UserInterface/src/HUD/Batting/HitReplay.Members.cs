@@ -17,5 +17,24 @@ namespace UserInterface.HUD.Batting
         public void SubstituteStealButton()
         {
         }
+
+        public HitReplay()
+        {
+        }
+
+        /// <summary>The part over the HUD SWF's clip of it (the clip is shown inside).</summary>
+        public HitReplay(Ixtarex.Engine.UI.Flash.Display.MovieClip message, Ixtarex.Engine.UI.Flash.Display.MovieClip replay, Ixtarex.Engine.UI.Flash.Display.MovieClip stealingIndicator) : this()
+        {
+            foreach (var clip in new[] { message, replay, stealingIndicator })
+            {
+                if (clip != null)
+                    AddChild(clip);
+            }
+        }
+
+        /// <summary>Lays the part out again for the stage's size.</summary>
+        public void Resize()
+        {
+        }
     }
 }

@@ -15,7 +15,7 @@ namespace UserInterface.HUD.Commentaries
             return default;
         }
 
-        public void LoadImageGlobalAsset(string avatarPath, object value1, object value2)
+        public void LoadImageGlobalAsset(string avatarPath, Action<Ixtarex.Engine.UI.Flash.Display.MovieClip> onLoaded, Action onFailed)
         {
         }
 

@@ -2,6 +2,7 @@ namespace UserInterface.HUD.Commentaries
 {
     public class FTUECondition
     {
-        public static object required_objects { get; set; }
+        /// <summary>How many objects the FTUE waits for (counted up as they are made).</summary>
+        public static int required_objects;
     }
 }

@@ -14,7 +14,7 @@ namespace UserInterface.HUD.Commentaries
         {
         }
 
-        public void Pause(bool value0)
+        public void Pause(bool isPaused)
         {
         }
 
@@ -25,5 +25,10 @@ namespace UserInterface.HUD.Commentaries
         public int availableTime { get; set; }
 
         public bool isPaused { get; set; }
+
+        /// <summary>Lays the part out again for the stage's size.</summary>
+        public void Resize()
+        {
+        }
     }
 }

@@ -1,9 +1,5 @@
 namespace UserInterface.HUD.Commentaries
 {
-    public class HideHUDElement
-    {
-        public HideHUDElement(object hideHUDElements)
-        {
-        }
-    }
+    /// <summary>Hides the HUD's elements (the pause button calls it when the game pauses).</summary>
+    public delegate void HideHUDElement();
 }

@@ -24,5 +24,10 @@ namespace UserInterface.HUD.Commentaries
         public static object LoseLeadMessageWasCreated { get; set; }
 
         public double displayTime { get; set; }
+
+        /// <summary>Lays the part out again for the stage's size.</summary>
+        public void Resize()
+        {
+        }
     }
 }

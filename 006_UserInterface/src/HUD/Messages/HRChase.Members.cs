@@ -25,5 +25,12 @@ namespace UserInterface.HUD.HomeRun
         public int interactiveTime { get; set; }
 
         public int totalTime { get; set; }
+
+        /// <summary>The part over the HUD SWF's clip of it (the clip is shown inside).</summary>
+        public HRChase(Ixtarex.Engine.UI.Flash.Display.MovieClip clip) : this()
+        {
+            if (clip != null)
+                AddChild(clip);
+        }
     }
 }

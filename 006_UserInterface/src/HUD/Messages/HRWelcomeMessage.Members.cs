@@ -17,5 +17,12 @@ namespace UserInterface.HUD.Messages
         public void UnblockShowing()
         {
         }
+
+        /// <summary>The part over the HUD SWF's clip of it (the clip is shown inside).</summary>
+        public HRWelcomeMessage(Ixtarex.Engine.UI.Flash.Display.MovieClip clip) : this()
+        {
+            if (clip != null)
+                AddChild(clip);
+        }
     }
 }

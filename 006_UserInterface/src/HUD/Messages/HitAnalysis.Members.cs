@@ -9,5 +9,12 @@ namespace UserInterface.HUD.Messages
         public void UpdateRecord(int distance)
         {
         }
+
+        /// <summary>The part over the HUD SWF's clip of it (the clip is shown inside).</summary>
+        public HitAnalysis(Ixtarex.Engine.UI.Flash.Display.MovieClip clip) : this()
+        {
+            if (clip != null)
+                AddChild(clip);
+        }
     }
 }

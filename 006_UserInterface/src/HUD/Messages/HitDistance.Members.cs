@@ -9,5 +9,12 @@ namespace UserInterface.HUD.Messages
         public void SetTargetScore(int targetScore)
         {
         }
+
+        /// <summary>The part over the HUD SWF's clip of it (the clip is shown inside).</summary>
+        public HitDistance(Ixtarex.Engine.UI.Flash.Display.MovieClip clip) : this()
+        {
+            if (clip != null)
+                AddChild(clip);
+        }
     }
 }

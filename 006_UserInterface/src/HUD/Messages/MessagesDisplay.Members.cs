@@ -49,5 +49,12 @@ namespace UserInterface.HUD.Messages
                 }
             }
         }
+
+        /// <summary>The part over the HUD SWF's clip of it (the clip is shown inside).</summary>
+        public MessagesDisplay(Ixtarex.Engine.UI.Flash.Display.MovieClip clip, object value1) : this()
+        {
+            if (clip != null)
+                AddChild(clip);
+        }
     }
 }

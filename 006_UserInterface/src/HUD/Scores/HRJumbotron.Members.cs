@@ -19,5 +19,16 @@ namespace UserInterface.HUD.Scores
         }
 
         public object highScore { get; set; }
+
+        public HRJumbotron()
+        {
+        }
+
+        /// <summary>The part over the HUD SWF's clip of it (the clip is shown inside).</summary>
+        public HRJumbotron(Ixtarex.Engine.UI.Flash.Display.MovieClip clip) : this()
+        {
+            if (clip != null)
+                AddChild(clip);
+        }
     }
 }
