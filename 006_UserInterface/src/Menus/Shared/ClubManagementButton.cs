@@ -7,7 +7,7 @@ using SharedComponents.UserInterface.Control;
 
 namespace UserInterface.Menus.Shared
 {
-    public partial class ClubManagementButton : GenericAudioButton
+    public partial class ClubManagementButton : GenericTab
     {
         public MovieClip icon;
         public MovieClip selected;
@@ -30,7 +30,7 @@ namespace UserInterface.Menus.Shared
         
         public override string State
         {
-            protected set
+            set
             {
                 // Rollover, selected and disabled states show the highlight, but the Disabled flag
                 // always overrides them and hides it.
