@@ -1,3 +1,4 @@
+using System.Reflection;
 using DB;
 using Ixtarex.Engine.UI.Flash.Display;
 
@@ -7,6 +8,31 @@ namespace UserInterface.HUD.Emotes
     {
         /// <summary>The database handed in with the emote by SetData.</summary>
         protected Database db;
+
+        /// <summary>The name of this clip's own method (sender, touch event) that a tap on the clip calls, as its
+        /// holder sets it; null calls none.</summary>
+        public string touchTapFunctionName;
+
+        /// <summary>Hangs the tap on the clip's method named by touchTapFunctionName (looked up at the tap).</summary>
+        public void AddListeners()
+        {
+            TouchTap += CallTouchTapFunction;
+        }
+
+        public void RemoveListeners()
+        {
+            TouchTap -= CallTouchTapFunction;
+        }
+
+        private void CallTouchTapFunction(object sender, TouchEventArgs touchEvent)
+        {
+            if (string.IsNullOrEmpty(touchTapFunctionName))
+                return;
+            MethodInfo method = GetType().GetMethod(touchTapFunctionName,
+                BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null,
+                new[] { typeof(object), typeof(TouchEventArgs) }, null);
+            method?.Invoke(this, new[] { sender, touchEvent });
+        }
     }
 
     /// <summary>The empty label of an emote option: a tap on it chooses the option.</summary>

@@ -42,7 +42,7 @@ namespace UserInterface
                 {
                     SetData(db, emote);
                     
-                    var t = new ProgressTimer(5, null, (timer, param) => TimedStop());
+                    var t = new ProgressTimer(5, (timer, param) => TimedStop());
                     
 
                     var playerLabel = animation.label as PlayerName;
@@ -86,7 +86,7 @@ namespace UserInterface
                     animation?.gotoAndStop(1);
                     animation.NextFrame(() => animation.Play());
 
-                    var t = new ProgressTimer(45, null, MoveOut);
+                    var t = new ProgressTimer(45, MoveOut);
 
                     GameClip.instance.AddTimer(t);
                     isShown = true;

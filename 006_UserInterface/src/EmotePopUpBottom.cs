@@ -11,7 +11,7 @@ namespace UserInterface
                 /// </summary>
                 public EmotePopUpBottom()
                 {
-                    SetVisible(false);
+                    this.SetVisible(false);
                 }
             }
         }

@@ -11,7 +11,7 @@ namespace UserInterface
                 /// </summary>
                 public EmotePopUpTop()
                 {
-                    SetVisible(false);
+                    this.SetVisible(false);
                 }
             }
         }

@@ -19,7 +19,7 @@ namespace UserInterface
                 public EmotesPopUp()
                 {
                     
-                    SetVisible( false);
+                    this.SetVisible( false);
                 }
 
                 /// <summary>

@@ -101,6 +101,18 @@ namespace Ixtarex.Engine.UI.Flash.Display
                 Advance(ref dt);
         }
 
+        /// <summary>Runs action once, at the next UI tick (the clip's next frame).</summary>
+        public void NextFrame(Action action)
+        {
+            Ticker.TickEventHandler once = null;
+            once = (sender, e) =>
+            {
+                Ticker.Instance.Tick -= once;
+                action();
+            };
+            Ticker.Instance.Tick += once;
+        }
+
         /// <summary>Whether type (a clip class) has an advance of its own.</summary>
         private static bool AdvancesItself(Type type)
         {
