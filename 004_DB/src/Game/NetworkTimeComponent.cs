@@ -4,7 +4,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Runtime.CompilerServices;
 using System.Threading;
-using Game.UserInterface;
+using UserInterface;
 using Ixtarex.Aspects;
 using Ixtarex.Engine;
 using Ixtarex.Util;

@@ -8,7 +8,7 @@ using Ixtarex.Util;
 
 namespace Game
 {
-	public class NetworkTimeManager
+	public partial class NetworkTimeManager
 	{
 		private const string m_ntpServer = "time01.timehost.example";
 

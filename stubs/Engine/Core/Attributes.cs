@@ -51,8 +51,8 @@ namespace Ixtarex.Util
     {
     }
 
-    /// <summary>The systems or types that the marked one needs first.</summary>
-    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
+    /// <summary>The systems or types that the marked one (a class, or a component's field) needs first.</summary>
+    [AttributeUsage(AttributeTargets.Class | AttributeTargets.Field, AllowMultiple = true)]
     public class DependsOnAttribute : Attribute
     {
         public Type[] Types { get; }

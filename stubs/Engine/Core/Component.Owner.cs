@@ -7,5 +7,10 @@ namespace Ixtarex.Engine
         {
             return GameObject;
         }
+
+        protected GameObject m_owner
+        {
+            get { return GameObject; }
+        }
     }
 }

@@ -2,12 +2,16 @@ namespace UserInterface.Menus.BallisticBashRoyal
 {
     partial class RoundResult
     {
+        /// <summary>Takes the panel off the round result screen (which hides it when the screen goes).</summary>
         public void Hide()
         {
+            Visible = false;
         }
 
-        public void Show(bool value0)
+        /// <summary>Puts the panel back on screen (shown) or off it.</summary>
+        public void Show(bool shown)
         {
+            Visible = shown;
         }
     }
 }

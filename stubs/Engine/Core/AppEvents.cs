@@ -1,0 +1,54 @@
+// Stand-in: the engine's application events in the form older engine code listens to them (one static Listener
+// per event: focus gained/lost, resumed, minimized) and its statistics data-collection consent switch
+// (Statistician). The host raises the events; the consent is what the player last chose (off until set).
+using System;
+
+namespace Ixtarex.Engine
+{
+    public static class FocusGainedEvent
+    {
+        public static event Action Listener;
+
+        public static void Raise() { Listener?.Invoke(); }
+    }
+
+    public static class FocusLostEvent
+    {
+        public static event Action Listener;
+
+        public static void Raise() { Listener?.Invoke(); }
+    }
+
+    public static class AppResumedEvent
+    {
+        public static event Action Listener;
+
+        public static void Raise() { Listener?.Invoke(); }
+    }
+
+    public static class AppMinimizedEvent
+    {
+        public static event Action Listener;
+
+        public static void Raise() { Listener?.Invoke(); }
+    }
+
+    public static class Statistician
+    {
+        /// <summary>Raised with the new consent each time it is set.</summary>
+        public static class EnableDataCollectionEvent
+        {
+            public static event Action<bool> Listener;
+
+            internal static void Raise(bool enabled) { Listener?.Invoke(enabled); }
+        }
+
+        public static bool DataCollectionEnabled { get; private set; }
+
+        public static void EnableDataCollection(bool enabled)
+        {
+            DataCollectionEnabled = enabled;
+            EnableDataCollectionEvent.Raise(enabled);
+        }
+    }
+}
