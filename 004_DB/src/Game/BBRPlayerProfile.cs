@@ -566,7 +566,7 @@ namespace Game
 	}
 
 	[Serializable]
-	public class RewardDetails
+	public partial class RewardDetails
 	{
 		public DateTime dailyLoginSaveTime;
 		public List<LoginReward> dailyLoginRewards;
@@ -588,7 +588,7 @@ namespace Game
 		/// The constructor takes id before the optional custom_n, unlike the field order, and
 		/// custom_n defaults to 0.
 		/// </summary>
-		public class LoginReward
+		public partial class LoginReward
 		{
 			public bool is_locked;
 			public bool is_claimed;

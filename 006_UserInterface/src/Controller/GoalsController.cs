@@ -8,29 +8,38 @@ namespace UserInterface.Controller
 
         public class GoalSetModelData
         {
-            public object GetCurrentRewardIcon()
+            /// <summary>The frame of the icon of the reward being claimed.</summary>
+            public int GetCurrentRewardIcon()
             {
-                return default;
+                return currentRewardIcon;
             }
 
             public string GetCurrentRewardValue()
             {
-                return default;
+                return currentRewardValue.ToString();
             }
 
-            public object GetPlayerProgressCurrentSetting()
+            public int GetPlayerProgressCurrentSetting()
             {
-                return default;
+                return progress;
             }
 
-            public object GetPlayerProgressMaxSetting()
+            public int GetPlayerProgressMaxSetting()
             {
-                return default;
+                return maxProgress;
             }
 
+            /// <summary>Claims the current reward: the player's progress counts it.</summary>
             public void RewardClaim()
             {
+                if (progress < maxProgress)
+                    progress++;
             }
+
+            public int currentRewardIcon;
+            public int currentRewardValue;
+            public int progress;
+            public int maxProgress;
         }
     }
 }

@@ -6,9 +6,9 @@ namespace UserInterface.Core
 {
     public class GameData
     {
-        public object AddEventCurrency { get; set; }
+        public int AddEventCurrency { get; set; }
 
-        public object AddSoftCurrency { get; set; }
+        public int AddSoftCurrency { get; set; }
 
         public static GameData.AllTimeStatsType AllTimeStats { get; set; }
 
@@ -32,11 +32,14 @@ namespace UserInterface.Core
 
         public static GameData.Team2Type Team2 { get; set; }
 
-        public object addCoins { get; set; }
+        public int addCoins { get; set; }
 
-        public object addHardCurrency { get; set; }
+        public int addHardCurrency { get; set; }
 
-        public object currentEventType { get; set; }
+        public CalendarEvents.EventGoalTypes currentEventType { get; set; }
+
+        /// <summary>What the goals container shows (event, promotion...).</summary>
+        public UserInterface.Menus.Shared.Goals.EventContainerMode containerType { get; set; }
 
         public GoalCatalogIndex currentGoalToShow { get; set; }
 

@@ -4,8 +4,35 @@ namespace UserInterface.Menus
 {
     public class Language
     {
-        /// <summary>The text of a key (texts the game does not hold give back their key).</summary>
-        public string Get(string key)
+        /// <summary>The text table that Get(table) names (null: keys stand alone).</summary>
+        private readonly string _table;
+
+        public Language()
+        {
+        }
+
+        private Language(string table)
+        {
+            _table = table;
+        }
+
+        /// <summary>The texts of a table: Language.Get(table)[key] is the table's text of key.</summary>
+        public static Language Get(string table)
+        {
+            return new Language(table);
+        }
+
+        /// <summary>The text of a key of this table (texts the game does not hold give back "table.key").</summary>
+        public string this[string key]
+        {
+            get { return new LocId(_table, key).GetLocalizedString().Text; }
+        }
+    }
+
+    public static class LanguageExtensions
+    {
+        /// <summary>The text of a key (texts the game does not hold give back their key); language.Get(key).</summary>
+        public static string Get(this Language language, string key)
         {
             return new LocId(key).GetLocalizedString().Text;
         }

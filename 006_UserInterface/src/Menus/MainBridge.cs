@@ -64,9 +64,9 @@ namespace UserInterface.Menus
 
             public class GoalManagerData
             {
-                public List<object> ClubGoals { get; set; }
+                public List<GoalData> ClubGoals { get; set; } = new List<GoalData>();
 
-                public List<object> DailyGoals { get; set; }
+                public List<GoalData> DailyGoals { get; set; } = new List<GoalData>();
             }
         }
 
@@ -116,7 +116,7 @@ namespace UserInterface.Menus
 
                 public class RepeatableProgressiveRewardData
                 {
-                    public object PROGRESS { get; set; }
+                    public int PROGRESS { get; set; }
                 }
 
                 public class SeasonsData
@@ -127,7 +127,7 @@ namespace UserInterface.Menus
 
             public class CurrentSeasonData
             {
-                public object REWARD { get; set; }
+                public int REWARD { get; set; }
             }
         }
     }

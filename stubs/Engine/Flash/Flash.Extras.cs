@@ -32,6 +32,23 @@ namespace Ixtarex.Engine.UI.Flash.Display
 
         public void gotoAndPlay(string label, System.Action<MovieClip> onEnd) { gotoAndPlay(label, true, onEnd); }
 
+        /// <summary>The engine clip this clip wraps (the stand-in's clips are their own).</summary>
+        public MovieClip wrappedMovieClip { get { return this; } }
+
+        /// <summary>Tints the clip red (green and blue off), or back to as drawn.</summary>
+        public void SetRedTint(bool on)
+        {
+            g = on ? 0 : 255;
+            b = on ? 0 : 255;
+        }
+
+        /// <summary>What runs when the clip reaches its last frame (gotoAndPlay's onEnd); null clears it.</summary>
+        public System.Action<MovieClip> onAnimationEnd
+        {
+            get { return _frameScripts.TryGetValue(TotalFrames - 1, out System.Action<MovieClip> onEnd) ? onEnd : null; }
+            set { if (value == null) _frameScripts.Remove(TotalFrames - 1); else _frameScripts[TotalFrames - 1] = value; }
+        }
+
         /// <summary>Goes to frame and stops (the clips have one scene).</summary>
         public void gotoAndStop(int frame, int scene) { GotoAndStop(frame); }
 
@@ -97,8 +114,11 @@ namespace Ixtarex.Engine.UI.Flash.Text
         /// <summary>The text alone, without markup.</summary>
         public string soloText { get { return Text; } set { Text = value; } }
 
-        /// <summary>Whether the field sizes itself to its text (kept; nothing is measured).</summary>
-        public bool autoSize { get; set; }
+        /// <summary>The field's format (the field keeps one for all its text).</summary>
+        public TextFormat textFormat { get { return _format; } }
+
+        /// <summary>Whether (and how) the field sizes itself to its text (kept; nothing is measured).</summary>
+        public TextAutoSize autoSize { get; set; }
 
         /// <summary>Sets autoSize: any way of sizing but NONE turns it on.</summary>
         public AutoSize AutoSize { set { autoSize = value != AutoSize.NONE; } }
@@ -110,6 +130,25 @@ namespace Ixtarex.Engine.UI.Flash.Text
 
         /// <summary>The field as the object a property animation drives.</summary>
         public object UnityProperty { get { return this; } }
+    }
+
+    /// <summary>A text field's autoSize: on or off, or Flash's way of sizing by name ("none", "left", "center",
+    /// "right"; any name but "none" is on).</summary>
+    public struct TextAutoSize
+    {
+        public TextAutoSize(string mode)
+        {
+            Mode = mode;
+        }
+
+        /// <summary>The way of sizing (null: "none").</summary>
+        public string Mode { get; }
+
+        public static implicit operator TextAutoSize(bool on) { return new TextAutoSize(on ? "left" : "none"); }
+
+        public static implicit operator TextAutoSize(string mode) { return new TextAutoSize(mode); }
+
+        public static implicit operator bool(TextAutoSize autoSize) { return autoSize.Mode != null && autoSize.Mode != "none"; }
     }
 
     /// <summary>How a text field sizes itself to its text.</summary>

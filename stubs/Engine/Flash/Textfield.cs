@@ -50,6 +50,7 @@ namespace Ixtarex.Engine.UI.Flash.Text
         public string Font { get { return FontName; } set { FontName = value; } }
         public int PixelSize { get { return FontSize; } set { FontSize = value; } }
         public float size { get { return FontSize; } set { FontSize = (int)value; } }
+        public uint color { get { return Color; } set { Color = value; } }
 
         public TextFormat Clone()
         {

@@ -2,11 +2,11 @@ namespace UserInterface.Menus.Quest
 {
     public class CalendarEvents
     {
-        public static CalendarEvents.EventGoalTypesType EventGoalTypes { get; set; }
-
-        public class EventGoalTypesType
+        /// <summary>The kind of the running event's goals.</summary>
+        public enum EventGoalTypes
         {
-            public object SPECIAL { get; set; }
+            NORMAL,
+            SPECIAL,
         }
     }
 }

@@ -1,11 +1,12 @@
 namespace UserInterface.Menus.Quest
 {
+    /// <summary>The daily login rewards of the week: the quantity and the icon of each day.</summary>
     public class CurrentDailyQuests
     {
         public static UserInterface.Menus.Quest.CurrentDailyQuests Instance { get; set; }
 
-        public object rewards { get; set; }
+        public int[] rewards { get; set; } = new int[7];
 
-        public object rewardsIconPaths { get; set; }
+        public string[] rewardsIconPaths { get; set; } = new string[7];
     }
 }

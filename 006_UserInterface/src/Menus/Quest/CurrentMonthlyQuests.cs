@@ -6,11 +6,11 @@ namespace UserInterface.Menus.Quest
 
         public bool arAvailable { get; set; }
 
-        public object areRewardsReadyToClaimAR { get; set; }
+        public bool[] areRewardsReadyToClaimAR { get; set; } = new bool[3];
 
         public int maxProgress { get; set; }
 
-        public object pointsForCards { get; set; }
+        public int[] pointsForCards { get; set; } = new int[3];
 
         public int progress { get; set; }
 

@@ -4,6 +4,12 @@ namespace UserInterface.Menus.Quest
 {
     partial class DailyLogin
     {
+        /// <summary>A tap on the claim button: handled for the goal the button claims.</summary>
+        private void BtnClaim_TouchTap(object button)
+        {
+            BtnClaim_TouchTap(((UserInterface.Menus.Shared.Interactive.ButtonQuestClaim)button).GoalID);
+        }
+
         public void Init(Type value0)
         {
         }

@@ -1,52 +1,73 @@
+using UserInterface.Menus.Shared.Goals;
+
 namespace UserInterface.Menus.Quest
 {
     partial class GoalsPoolItem
     {
+        private int _hardCurrency;
+        private int _softCoins;
+        private int _eventTokens;
+        private int _seasonSP;
+        private string _multipleSeasonSP = string.Empty;
+        private string _claimRewardButtonText = string.Empty;
+        private string _claimedText = string.Empty;
+
+        /// <summary>Takes the list's listeners off the item.</summary>
         public void Destroy()
         {
+            btnClaim.TouchTap -= this.Claim;
         }
 
-        public object DisplayEventTokens(object value0)
+        /// <summary>Shows a goal in the item (null clears and hides it); container is the goals container's mode.</summary>
+        public void Init(GoalData? data, string container)
         {
-            return default;
+            Visible = data.HasValue;
+            if (data.HasValue)
+                SetItem(data.Value);
+            SetItemRewards(data ?? default(GoalData), container == EventContainerMode.EVENT.ToString() && data.HasValue && data.Value.IsSpecial);
         }
 
-        public object DisplaySoftCoins(object value0)
+        public void DisplayEventTokens(int quantity)
         {
-            return default;
+            _eventTokens = quantity;
         }
 
-        public void Init(GoalData value0, string empty)
+        public void DisplaySoftCoins(int quantity)
         {
+            _softCoins = quantity;
         }
 
-        public void SetClaimRewardButtonText(object value0)
+        public void SetClaimRewardButtonText(string text)
         {
+            _claimRewardButtonText = text;
         }
 
-        public void SetClaimedText(object value0)
+        public void SetClaimedText(string text)
         {
+            _claimedText = text;
         }
 
-        public object SetHardCurrencyQuantity(object value0)
+        public void SetHardCurrencyQuantity(int quantity)
         {
-            return default;
+            _hardCurrency = quantity;
         }
 
-        public object SetMultipleSeasonSPQuantity(string value0)
+        public void SetMultipleSeasonSPQuantity(string progress)
         {
-            return default;
+            _multipleSeasonSP = progress;
         }
 
-        public object SetSeasonSPQuantity(int value0)
+        public void SetSeasonSPQuantity(int quantity)
         {
-            return default;
+            _seasonSP = quantity;
         }
 
-        public void SetSoftCoinsQuantity(object addCoins)
+        public void SetSoftCoinsQuantity(int addCoins)
         {
+            _softCoins = addCoins;
         }
 
+        /// <summary>The list that shows the item.</summary>
         public QuestOrderList UIReference { get; set; }
 
         public SeasonGoalType goalIntId { get; set; }

@@ -1,6 +1,9 @@
+using Ixtarex.Engine.UI.Flash.Display;
+
 namespace UserInterface.Menus.Quest
 {
-    public class MovieClipX
+    /// <summary>A library symbol's clip as Game.GetAsset gives it.</summary>
+    public class MovieClipX : MovieClip
     {
     }
 }

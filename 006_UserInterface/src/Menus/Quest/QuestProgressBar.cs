@@ -9,7 +9,7 @@ namespace UserInterface.Menus.Quest
     /// <summary>
     /// Progress text and a masked fill whose width follows the current/max ratio.
     /// </summary>
-    public class QuestProgressBar : MovieClip
+    public partial class QuestProgressBar : MovieClip
     {
         protected const string START_COMPLETE_ICON_ANIMATION = "animationStart";
 

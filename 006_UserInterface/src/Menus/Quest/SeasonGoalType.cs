@@ -1,10 +1,11 @@
 namespace UserInterface.Menus.Quest
 {
+    /// <summary>A goal's season kind: the season goals (SPECIAL, TROPHY) lie strictly between NORMAL and SKIP.</summary>
     public enum SeasonGoalType
     {
         NORMAL,
-        SKIP,
         SPECIAL,
         TROPHY,
+        SKIP,
     }
 }

@@ -1,6 +1,9 @@
+using Ixtarex.Engine.UI.Flash.Display;
+
 namespace UserInterface.Menus.Shared.Buttons
 {
-    public class AppstoreWarningMessage
+    /// <summary>The clip of the notice that the app needs an update.</summary>
+    public class AppstoreWarningMessage : MovieClip
     {
     }
 }

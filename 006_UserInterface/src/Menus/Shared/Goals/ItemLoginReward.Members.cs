@@ -1,21 +1,26 @@
+using Ixtarex.Engine;
+
 namespace UserInterface.Menus.Shared.Goals
 {
     partial class ItemLoginReward
     {
-        public void setDayText(string value0)
+        /// <summary>Titles the slot with the text of the day's key (e.g. "DAY_0").</summary>
+        public void setDayText(string key)
         {
+            setTitle(new LocId(key).GetLocalizedString().Text);
         }
 
-        public object setRewardIcon(object value0)
+        public void setRewardIcon(string path)
         {
-            return default;
+            dailyLoginReward.setRewardIcon(path);
         }
 
-        public object setRewardValue(object value0)
+        public void setRewardValue(int value)
         {
-            return default;
+            dailyLoginReward.setRewardValue(value);
         }
 
+        /// <summary>The day of the slot, from 0.</summary>
         public int id { get; set; }
     }
 }

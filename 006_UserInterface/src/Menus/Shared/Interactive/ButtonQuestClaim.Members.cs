@@ -1,24 +1,53 @@
+using System;
+using System.Collections.Generic;
+using Ixtarex.Engine.UI.Flash.Display;
+
 namespace UserInterface.Menus.Shared.Interactive
 {
     partial class ButtonQuestClaim
     {
+        private readonly Dictionary<Action<object>, TouchEventHandler> tapHandlers = new Dictionary<Action<object>, TouchEventHandler>();
+
+        /// <summary>The goal can be claimed: the button takes taps.</summary>
         public void ItemClaim()
         {
+            Enabled = true;
         }
 
+        /// <summary>Nothing to claim: the button takes no taps.</summary>
         public void ItemNoClaim()
         {
+            Enabled = false;
         }
 
-        public void ShowSlash(object isClaimed)
+        /// <summary>Shows the claimed slash over the button, or hides it.</summary>
+        public void ShowSlash(bool isClaimed)
         {
+            buttonClaimed.visible = isClaimed;
         }
 
-        public object GoalID { get; set; }
+        /// <summary>The goal the button claims.</summary>
+        public int GoalID { get; set; }
 
-        public ButtonQuestClaim.ButtonClaimedData buttonClaimed { get; set; }
+        public ButtonQuestClaim.ButtonClaimedData buttonClaimed { get; set; } = new ButtonQuestClaim.ButtonClaimedData();
 
-        public ButtonQuestClaim.LayoutData layout { get; set; }
+        public ButtonQuestClaim.LayoutData layout { get; set; } = new ButtonQuestClaim.LayoutData();
+
+        /// <summary>A tap on the button, handed the button (its GoalID is the goal it claims).</summary>
+        public new event Action<object> TouchTap
+        {
+            add
+            {
+                TouchEventHandler handler = (sender, e) => value(this);
+                tapHandlers[value] = handler;
+                base.TouchTap += handler;
+            }
+            remove
+            {
+                if (tapHandlers.Remove(value, out TouchEventHandler handler))
+                    base.TouchTap -= handler;
+            }
+        }
 
         public class ButtonClaimedData
         {
@@ -27,6 +56,7 @@ namespace UserInterface.Menus.Shared.Interactive
 
         public class LayoutData
         {
+            /// <summary>Lays the button out again (the stand-in draws nothing, so nothing moves).</summary>
             public void forceRefreshLayout()
             {
             }
