@@ -1,6 +1,6 @@
 namespace DB
 {
-	public class Goal
+	public partial class Goal
 	{
 		public enum ID { }
 		public ID m_id;

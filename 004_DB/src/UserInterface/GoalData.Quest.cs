@@ -28,9 +28,9 @@ namespace UserInterface
         public DailyRewardData EventReward { get { return AsReward(eventReward); } }
 
         /// <summary>Claimed; else FINISHED once the target is reached, else ACTIVE.</summary>
-        public Game.Goal.State goalState
+        public DB.Goal.State goalState
         {
-            get { return isClaimed ? Game.Goal.State.CLAIMED : IsComplete ? Game.Goal.State.FINISHED : Game.Goal.State.ACTIVE; }
+            get { return isClaimed ? DB.Goal.State.CLAIMED : IsComplete ? DB.Goal.State.FINISHED : DB.Goal.State.ACTIVE; }
         }
 
         /// <summary>The star points the goal gives (regular and event rewards).</summary>

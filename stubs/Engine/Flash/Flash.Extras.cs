@@ -32,6 +32,18 @@ namespace Ixtarex.Engine.UI.Flash.Display
 
         public void gotoAndPlay(string label, System.Action<MovieClip> onEnd) { gotoAndPlay(label, true, onEnd); }
 
+        /// <summary>A clip showing content (a library symbol's clip), named as the content.</summary>
+        public MovieClip(MovieClip content) : this()
+        {
+            if (content == null)
+                return;
+            Name = content.Name;
+            AddChild(content);
+        }
+
+        /// <summary>How the engine places the clip among its siblings (its depth, _zSort).</summary>
+        public ContentTransformInfo _contentTransformInfo { get; } = new ContentTransformInfo();
+
         /// <summary>The engine clip this clip wraps (the stand-in's clips are their own).</summary>
         public MovieClip wrappedMovieClip { get { return this; } }
 
@@ -104,6 +116,12 @@ namespace Ixtarex.Engine.UI.Flash.Display
         {
             get { return new TouchInfo(TouchPointID); }
         }
+    }
+
+    /// <summary>A clip's depth among its siblings (kept; the stand-in draws children in the order they were added).</summary>
+    public class ContentTransformInfo
+    {
+        public int _zSort;
     }
 }
 

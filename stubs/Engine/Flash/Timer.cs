@@ -57,6 +57,31 @@ namespace Ixtarex.Engine.UI.Flash.Display
             Ticker.Instance.Tick -= Advance;
         }
 
+        public void stop()
+        {
+            Stop();
+        }
+
+        /// <summary>Flash's listeners: "timer" (TimerEvent.TIMER) is Tick.</summary>
+        public void addEventListener(string type, EventHandler listener)
+        {
+            if (type == "timer")
+                Tick += listener;
+        }
+
+        public void removeEventListener(string type, EventHandler listener)
+        {
+            if (type == "timer")
+                Tick -= listener;
+        }
+
+        /// <summary>Stops the timer and drops its listeners.</summary>
+        public void Destroy()
+        {
+            Stop();
+            Tick = null;
+        }
+
         /// <summary>Starts again with a full interval and count.</summary>
         public void Restart()
         {

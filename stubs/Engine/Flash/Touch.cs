@@ -25,6 +25,11 @@ namespace Ixtarex.Engine.UI.Flash.Display
             TOUCH_HOLD,
         }
 
+        /// <summary>A tap of touch 0 at the stage's origin.</summary>
+        public TouchEventArgs() : this(TouchType.TOUCH_TAP, default(Vector2), 0)
+        {
+        }
+
         public TouchEventArgs(TouchType type, Vector2 stagePos, int touchPointId)
         {
             Type = type;

@@ -2,6 +2,7 @@ namespace UserInterface.Menus.Quest
 {
     public class CupPicker
     {
-        public static string ActivePlayersCaspar { get; set; }
+        /// <summary>The players taking part (their names).</summary>
+        public static System.Collections.Generic.List<string> ActivePlayersCaspar { get; set; } = new System.Collections.Generic.List<string>();
     }
 }

@@ -1,9 +1,10 @@
 namespace UserInterface.Menus.Quest
 {
+    /// <summary>The daily goals badge's frame labels: the first and the second goal.</summary>
     public class DailyGoals
     {
-        public object firstGoal { get; set; }
+        public string firstGoal { get; set; }
 
-        public object secondGoal { get; set; }
+        public string secondGoal { get; set; }
     }
 }

@@ -10,7 +10,7 @@ namespace UserInterface.Menus.Quest
         {
         }
 
-        public object DailyGoals { get; set; }
+        public DailyGoals DailyGoals { get; set; } = new DailyGoals();
 
         public object QuestProgresBarDailyGoals { get; set; }
     }

@@ -49,7 +49,19 @@ namespace UserInterface.Menus.Quest
 
             public void GoBack()
             {
+                Visible = false;
             }
+
+            /// <summary>Lays the pop-up out for the stage's new size.</summary>
+            public void Resize(float width, float height)
+            {
+                Width = width;
+                Height = height;
+            }
+
+            public float Width { get; private set; }
+
+            public float Height { get; private set; }
 
             public bool Visible { get; set; }
         }

@@ -1,7 +1,8 @@
 namespace UserInterface.Menus.Quest
 {
+    /// <summary>An unclaimed goal as the goal service lists it.</summary>
     public class MultipleUnclaimedGoalsData
     {
-        public object state { get; set; }
+        public DB.Goal.State state { get; set; }
     }
 }

@@ -6,9 +6,12 @@ namespace UserInterface.Menus.Quest
         {
         }
 
-        public object SetControllerHandler(object value0)
+        private System.Action<Ixtarex.Engine.Gamepad.InputSource, Ixtarex.Engine.InputManager.InputEventType, object> controllerHandler;
+
+        /// <summary>The handler of the gamepad's input while the screen shows (exclusive: the only one).</summary>
+        public void SetControllerHandler(System.Action<Ixtarex.Engine.Gamepad.InputSource, Ixtarex.Engine.InputManager.InputEventType, object> handler, bool exclusive)
         {
-            return default;
+            controllerHandler = handler;
         }
     }
 }

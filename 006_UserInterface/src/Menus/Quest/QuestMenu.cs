@@ -1,6 +1,7 @@
 using DB;
 using System;
 using System.Collections.Generic;
+using Ixtarex.Engine;
 using Ixtarex.Engine.Math;
 using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Engine.UI.Flash.Text;
@@ -178,7 +179,7 @@ namespace UserInterface.Menus.Quest
 		private void AdaptToDynamicIsland()
 		{
 			bool hasDynamicIsland = (MyGame.screenSafeArea._y > 160);
-			float marginOfTimeBar = (hasDynamicIsland || (float)800 / 356 > ((float)Ixtarex.Engine.UI.Flash.Stage.stageWidth) / Ixtarex.Engine.UI.Flash.Stage.stageHeight) ? -19.0f : (!MyGame.deviceIsSquare ? -37.0f : -70.0f);
+			float marginOfTimeBar = (hasDynamicIsland || (float)800 / 356 > ((float)Ixtarex.Engine.UI.Flash.Display.Stage.StageWidth) / Ixtarex.Engine.UI.Flash.Display.Stage.StageHeight) ? -19.0f : (!MyGame.deviceIsSquare ? -37.0f : -70.0f);
 			ResizeHandler.Register(_goalsTimerContainer, new Vector2(0.5f, 0), MenuType.FOOTER, topMargin: marginOfTimeBar, topOffset:0);
 		}
 		#endregion UI

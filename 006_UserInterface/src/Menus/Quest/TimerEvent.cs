@@ -1,7 +1,8 @@
 namespace UserInterface.Menus.Quest
 {
-    public enum TimerEvent
+    /// <summary>The name of a timer's tick event (Flash's TimerEvent.TIMER).</summary>
+    public static class TimerEvent
     {
-        TIMER,
+        public const string TIMER = "timer";
     }
 }

@@ -14,9 +14,14 @@ namespace UserInterface.Menus.Shared
         {
         }
 
-        public void ConfigureBackButton(object value0)
+        /// <summary>What a tap on the button does: goes back.</summary>
+        public void ConfigureBackButton(Action goBack)
         {
+            TouchTap += (sender, e) => goBack();
         }
+
+        /// <summary>The last gamepad input the screen handed to the button.</summary>
+        public Ixtarex.Engine.InputManager.InputEventType inputEvent { get; set; }
 
         public void Destroy()
         {
@@ -72,13 +77,6 @@ namespace UserInterface.Menus.Shared
         public Command ReleaseCommand { get; set; }
 
         public BackButton.Text_ShadowData Text_Shadow { get; set; }
-
-        public BackButton.ContentTransformInfoData _contentTransformInfo { get; set; }
-
-        public class ContentTransformInfoData
-        {
-            public int _zSort { get; set; }
-        }
 
         public class Text_ShadowData
         {

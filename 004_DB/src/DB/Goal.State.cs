@@ -1,4 +1,4 @@
-namespace Game
+namespace DB
 {
     public partial class Goal
     {
