@@ -1,6 +1,6 @@
 namespace DB
 {
-	public class Athlete
+	public partial class Athlete
 	{
 		/// <summary>Row ids start at 1; AthleteNone (0) names no athlete.</summary>
 		// NZV1: the player's own athlete, whom the batting HUD names "PLAYER NAME"; no row of this database has it.

@@ -1,6 +1,6 @@
 namespace DB
 {
-	public class AthleteCustomizationElement
+	public partial class AthleteCustomizationElement
 	{
 		public enum ID { }
 		public ID m_id;

@@ -20,7 +20,7 @@ namespace UserInterface
 	/// Holds both a customization element and a uniform with their IDs. The struct itself does not
 	/// fix which pair is filled.
 	/// </summary>
-	public struct CustomizationCardData
+	public partial struct CustomizationCardData
 	{
 		public CustomizationType          customizationType;
 		public AthleteCustomizationElement.ID   customizationElementId;

@@ -20,7 +20,7 @@ namespace UserInterface.Menus
         {
         }
 
-        public void ShowAthleteStatsChart(bool value0, bool isPitcher)
+        public void ShowAthleteStatsChart(bool show, bool isPitcher)
         {
         }
 

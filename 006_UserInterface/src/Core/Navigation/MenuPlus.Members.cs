@@ -412,7 +412,7 @@ namespace UserInterface.Core.Navigation
 
         public object MenuClip { get; set; }
 
-        public AthletesButton NextFocusable { get; set; }
+        public IFocusable NextFocusable { get; set; }
 
         public object NextFocusableSibling { get; set; }
 
@@ -432,7 +432,7 @@ namespace UserInterface.Core.Navigation
 
         public object _preNavigationAction { get; set; }
 
-        public MenuPlus.AccesoriesListData accesoriesList { get; set; }
+        public MenuPlus.AccesoriesListData accesoriesList { get; set; } = new MenuPlus.AccesoriesListData();
 
         public SharedComponents.UserInterface.Control.ControllerInput controllerInput { get; set; }
 
@@ -468,8 +468,14 @@ namespace UserInterface.Core.Navigation
 
         public MenuPlus.VarsData vars { get; set; } = new MenuPlus.VarsData();
 
-        public class AccesoriesListData
+        public class AccesoriesListData : IFocusable
         {
+            /// <summary>Moves the selection to the row (no SelectionChanged: the row is chosen by the menu).</summary>
+            public void MoveSelectionToItem(int index)
+            {
+                SelectedIndex = index;
+            }
+
             public event Action<int> SelectionChanged;
 
             public void ChooseDataSource(IDataListSource uniformsListDataSource)
@@ -490,6 +496,7 @@ namespace UserInterface.Core.Navigation
 
             public void InitSelectedIndex(int value0)
             {
+                SelectedIndex = value0;
             }
 
             public void focus()
@@ -506,11 +513,11 @@ namespace UserInterface.Core.Navigation
 
             public bool EnableScroll { get; set; }
 
-            public MenuPlus.AccesoriesListData.MovieClipData MovieClip { get; set; }
+            public MenuPlus.AccesoriesListData.MovieClipData MovieClip { get; set; } = new MenuPlus.AccesoriesListData.MovieClipData();
 
             public int SelectedIndex { get; set; }
 
-            public object controllerListCallback { get; set; }
+            public Action<SharedComponents.UserInterface.Control.IInteractiveControl> controllerListCallback { get; set; }
 
             public class MovieClipData
             {
@@ -616,5 +623,11 @@ namespace UserInterface.Core.Navigation
 
             public object UserName { get; set; }
         }
+    }
+
+    /// <summary>What a menu can hand the focus to next (a list or a list's button).</summary>
+    public interface IFocusable
+    {
+        void focus();
     }
 }

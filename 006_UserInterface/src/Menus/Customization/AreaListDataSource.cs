@@ -1,6 +1,7 @@
 namespace UserInterface.Menus.Customization
 {
-    public class AreaListDataSource
+    /// <summary>The accessories list's source: the cards of the open category.</summary>
+    public class AreaListDataSource : IDataListSource
     {
     }
 }

@@ -1,8 +1,15 @@
+using DB;
+
 namespace UserInterface.Menus.Customization
 {
     partial struct AthleteInfoData
     {
         /// <summary>The athlete the panel shows (the athlete manager's selected athlete).</summary>
-        public AthleteManager.GetSelectedAthleteResult athleteData;
+        public Athlete athleteData;
+
+        public AthleteInfoData(Athlete athleteData) : this()
+        {
+            this.athleteData = athleteData;
+        }
     }
 }

@@ -1,54 +1,55 @@
 using DB;
 using System;
+using System.Collections.Generic;
 
 namespace UserInterface.Menus.Customization
 {
+    /// <summary>The athletes the customization menus list, the one selected, and his saved equipment.</summary>
     public class AthleteManager
     {
+        /// <summary>Raised when an athlete's equipment is saved.</summary>
         public static event Action AthleteCustomized;
 
         /// <summary>The athletes the manager holds, in list order.</summary>
-        public System.Collections.Generic.List<GetSelectedAthleteResult> Athletes { get; } = new System.Collections.Generic.List<GetSelectedAthleteResult>();
+        public List<Athlete> Athletes { get; } = new List<Athlete>();
+
+        private Athlete.ID selectedId;
 
         /// <summary>The athletes the customization list shows (a copy, in list order).</summary>
-        public System.Collections.Generic.List<GetSelectedAthleteResult> GetAllAthletesFiltered()
+        public List<Athlete> GetAllAthletesFiltered()
         {
-            return new System.Collections.Generic.List<GetSelectedAthleteResult>(Athletes);
+            return new List<Athlete>(Athletes);
         }
 
-        public AthleteManager.GetSelectedAthleteResult GetSelectedAthlete()
+        /// <summary>The selected athlete (null if the manager holds no athlete with his id).</summary>
+        public Athlete GetSelectedAthlete()
         {
-            return default;
+            return Athletes.Find(athlete => athlete.Id == selectedId);
         }
 
-        public void SetAthlete(object athleteId)
+        public void SetAthlete(Athlete.ID athleteId)
         {
+            selectedId = athleteId;
+        }
+
+        /// <summary>Saves a pitcher's equipment.</summary>
+        public void SetPitcher(Athlete athlete, AthleteCustomizationSet set)
+        {
+            Save(athlete, set);
+        }
+
+        /// <summary>Saves a batter's equipment.</summary>
+        public void SetBatter(Athlete athlete, AthleteCustomizationSet set)
+        {
+            Save(athlete, set);
+        }
+
+        private static void Save(Athlete athlete, AthleteCustomizationSet set)
+        {
+            athlete.CustomizationData = set;
+            AthleteCustomized?.Invoke();
         }
 
         public bool IsRebalance { get; set; }
-
-        public class GetSelectedAthleteResult
-        {
-            public void MarkCategoryAsSeen(AthleteCustomizationTypes item1)
-            {
-            }
-
-            public Athlete.ID Id { get; set; }
-
-            /// <summary>The athlete's attributes, each with the points it has.</summary>
-            public System.Collections.Generic.List<AttributePoints> Attributes { get; set; } = new System.Collections.Generic.List<AttributePoints>();
-
-            public System.Collections.Generic.List<AttributePoints> GetAttributes()
-            {
-                return Attributes;
-            }
-
-            public class AttributePoints
-            {
-                public float Points { get; set; }
-            }
-
-            public bool IsPitcher { get; set; }
-        }
     }
 }

@@ -1,6 +1,8 @@
+using UserInterface.Core.Navigation;
+
 namespace UserInterface.Menus.Customization
 {
-    public class AthletesButton
+    public class AthletesButton : IFocusable
     {
         public void focus()
         {

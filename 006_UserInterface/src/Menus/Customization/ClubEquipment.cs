@@ -8,5 +8,8 @@ namespace UserInterface.Menus.Customization
             HOME,
             AWAY,
         }
+
+        /// <summary>What the equipment is (the uniform card names it).</summary>
+        public string Description { get; set; }
     }
 }

@@ -12,20 +12,16 @@ namespace UserInterface.Menus.Customization
         {
         }
 
-        public bool IsSelected()
+        public new bool IsSelected()
         {
-            return default;
+            return base.IsSelected;
         }
 
-        public void addCallBack(Action<CustomizationSectionButton> selectElement)
+        public void addCallBack(Action<CustomizationSectionButton> onPress)
         {
         }
 
         public void clearCallBack()
-        {
-        }
-
-        public void focus()
         {
         }
 
@@ -34,6 +30,9 @@ namespace UserInterface.Menus.Customization
         }
 
         public object Tag { get; set; }
+
+        /// <summary>The button's label field.</summary>
+        public Ixtarex.Engine.UI.Flash.Text.Textfield Text { get { return tf; } }
 
         public CustomizationSectionButton.Text_ShadowData Text_Shadow { get; set; }
 

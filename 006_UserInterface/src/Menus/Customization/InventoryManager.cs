@@ -1,10 +1,17 @@
+using System.Collections.Generic;
+using DB;
+
 namespace UserInterface.Menus.Customization
 {
+    /// <summary>How many of each equipment element the player has.</summary>
     public class InventoryManager
     {
-        public object GetItemCountForValidator(object id)
+        public Dictionary<AthleteCustomizationElement.ID, int> Counts { get; } = new Dictionary<AthleteCustomizationElement.ID, int>();
+
+        public int GetItemCountForValidator(AthleteCustomizationElement.ID id)
         {
-            return default;
+            int count;
+            return Counts.TryGetValue(id, out count) ? count : 0;
         }
     }
 }

@@ -1,26 +1,31 @@
+using DB;
+using System.Collections.Generic;
+
 namespace UserInterface.Menus.Customization
 {
+    /// <summary>The equipment elements the store has, by category, and the athletes' characters.</summary>
     public class StoreManager
     {
-        public bool GetBat(object elementId)
+        public List<AthleteCustomizationElement> Elements { get; } = new List<AthleteCustomizationElement>();
+
+        private List<AthleteCustomizationElement> List(AthleteCustomizationTypes type)
         {
-            return default;
+            return Elements.FindAll(element => element.m_customizationType == type);
         }
 
-        public bool GetBat(object id, out object value1)
+        private AthleteCustomizationElement Get(AthleteCustomizationTypes type, AthleteCustomizationElement.ID id)
         {
-            value1 = default;
-            return default;
+            return Elements.Find(element => element.m_customizationType == type && element.m_id == id);
         }
 
-        public object GetBatsList()
-        {
-            return default;
-        }
+        /// <summary>The characters (names) of the athletes, by athlete.</summary>
+        public Dictionary<Athlete.ID, Character> Characters { get; } = new Dictionary<Athlete.ID, Character>();
 
-        public StoreManager.Character GetCharacter(object id)
+        /// <summary>The athlete's character; one not held has empty names.</summary>
+        public StoreManager.Character GetCharacter(Athlete.ID id)
         {
-            return default;
+            Character character;
+            return Characters.TryGetValue(id, out character) ? character : new Character { FirstName = "", LastName = "" };
         }
 
         public class Character
@@ -30,116 +35,132 @@ namespace UserInterface.Menus.Customization
             public string LastName { get; set; }
         }
 
-        public bool GetEyeBlack(object elementId)
+        public AthleteCustomizationElement GetBat(AthleteCustomizationElement.ID elementId)
         {
-            return default;
+            return Get(AthleteCustomizationTypes.Bats, elementId);
         }
 
-        public bool GetEyeBlack(object id, out object value1)
+        public bool GetBat(AthleteCustomizationElement.ID id, out AthleteCustomizationElement element)
         {
-            value1 = default;
-            return default;
+            element = Get(AthleteCustomizationTypes.Bats, id);
+            return element != null;
         }
 
-        public object GetEyeBlackList()
+        public List<AthleteCustomizationElement> GetBatsList()
         {
-            return default;
+            return List(AthleteCustomizationTypes.Bats);
         }
 
-        public bool GetGlove(object elementId)
+        public AthleteCustomizationElement GetEyeBlack(AthleteCustomizationElement.ID elementId)
         {
-            return default;
+            return Get(AthleteCustomizationTypes.EyeBlack, elementId);
         }
 
-        public bool GetGlove(object id, out object value1)
+        public bool GetEyeBlack(AthleteCustomizationElement.ID id, out AthleteCustomizationElement element)
         {
-            value1 = default;
-            return default;
+            element = Get(AthleteCustomizationTypes.EyeBlack, id);
+            return element != null;
         }
 
-        public object GetGloveList()
+        public List<AthleteCustomizationElement> GetEyeBlackList()
         {
-            return default;
+            return List(AthleteCustomizationTypes.EyeBlack);
         }
 
-        public bool GetHelmet(object elementId)
+        public AthleteCustomizationElement GetGlove(AthleteCustomizationElement.ID elementId)
         {
-            return default;
+            return Get(AthleteCustomizationTypes.Gloves, elementId);
         }
 
-        public bool GetHelmet(object id, out object value1)
+        public bool GetGlove(AthleteCustomizationElement.ID id, out AthleteCustomizationElement element)
         {
-            value1 = default;
-            return default;
+            element = Get(AthleteCustomizationTypes.Gloves, id);
+            return element != null;
         }
 
-        public object GetHelmetsList()
+        public List<AthleteCustomizationElement> GetGloveList()
         {
-            return default;
+            return List(AthleteCustomizationTypes.Gloves);
         }
 
-        public bool GetMitt(object elementId)
+        public AthleteCustomizationElement GetHelmet(AthleteCustomizationElement.ID elementId)
         {
-            return default;
+            return Get(AthleteCustomizationTypes.Helmets, elementId);
         }
 
-        public bool GetMitt(object id, out object value1)
+        public bool GetHelmet(AthleteCustomizationElement.ID id, out AthleteCustomizationElement element)
         {
-            value1 = default;
-            return default;
+            element = Get(AthleteCustomizationTypes.Helmets, id);
+            return element != null;
         }
 
-        public object GetMittsList()
+        public List<AthleteCustomizationElement> GetHelmetsList()
         {
-            return default;
+            return List(AthleteCustomizationTypes.Helmets);
         }
 
-        public bool GetPants(object elementId)
+        public AthleteCustomizationElement GetMitt(AthleteCustomizationElement.ID elementId)
         {
-            return default;
+            return Get(AthleteCustomizationTypes.Mitts, elementId);
         }
 
-        public bool GetPants(object id, out object value1)
+        public bool GetMitt(AthleteCustomizationElement.ID id, out AthleteCustomizationElement element)
         {
-            value1 = default;
-            return default;
+            element = Get(AthleteCustomizationTypes.Mitts, id);
+            return element != null;
         }
 
-        public object GetPantsList()
+        public List<AthleteCustomizationElement> GetMittsList()
         {
-            return default;
+            return List(AthleteCustomizationTypes.Mitts);
         }
 
-        public bool GetShoe(object elementId)
+        public AthleteCustomizationElement GetPants(AthleteCustomizationElement.ID elementId)
         {
-            return default;
+            return Get(AthleteCustomizationTypes.Pants, elementId);
         }
 
-        public bool GetShoe(object id, out object value1)
+        public bool GetPants(AthleteCustomizationElement.ID id, out AthleteCustomizationElement element)
         {
-            value1 = default;
-            return default;
+            element = Get(AthleteCustomizationTypes.Pants, id);
+            return element != null;
         }
 
-        public object GetShoesList()
+        public List<AthleteCustomizationElement> GetPantsList()
         {
-            return default;
+            return List(AthleteCustomizationTypes.Pants);
         }
 
-        public bool GetSleeve(object elementId)
+        public AthleteCustomizationElement GetShoe(AthleteCustomizationElement.ID elementId)
         {
-            return default;
+            return Get(AthleteCustomizationTypes.Shoes, elementId);
         }
 
-        public bool GetSleeve(object id, out object value1)
+        public bool GetShoe(AthleteCustomizationElement.ID id, out AthleteCustomizationElement element)
         {
-            value1 = default;
-            return default;
+            element = Get(AthleteCustomizationTypes.Shoes, id);
+            return element != null;
         }
 
-        public object GetSleevesList()
+        public List<AthleteCustomizationElement> GetShoesList()
         {
-            return default;
+            return List(AthleteCustomizationTypes.Shoes);
+        }
+
+        public AthleteCustomizationElement GetSleeve(AthleteCustomizationElement.ID elementId)
+        {
+            return Get(AthleteCustomizationTypes.Sleeves, elementId);
+        }
+
+        public bool GetSleeve(AthleteCustomizationElement.ID id, out AthleteCustomizationElement element)
+        {
+            element = Get(AthleteCustomizationTypes.Sleeves, id);
+            return element != null;
+        }
+
+        public List<AthleteCustomizationElement> GetSleevesList()
+        {
+            return List(AthleteCustomizationTypes.Sleeves);
         }
     }
 }

@@ -17,7 +17,7 @@ namespace UserInterface.Menus.Customization
 
         public UserInterfaceManager.MenusData Menus { get; } = new UserInterfaceManager.MenusData();
 
-        public object SceneManager { get; set; }
+        public AthleteSceneManager SceneManager { get; } = new AthleteSceneManager();
 
         public UserInterfaceManager.GameSoundsControllerData gameSoundsController { get; set; }
 

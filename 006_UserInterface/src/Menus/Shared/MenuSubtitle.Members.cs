@@ -2,6 +2,9 @@ namespace UserInterface.Menus.Shared
 {
     partial class MenuSubtitle
     {
+        /// <summary>The label's text field.</summary>
+        public Ixtarex.Engine.UI.Flash.Text.Textfield Text { get { return tf; } }
+
         public void Hide()
         {
         }
