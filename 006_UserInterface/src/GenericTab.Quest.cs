@@ -1,11 +1,6 @@
 /// <summary>What the quest hall calls on its tabs: the active one, found by name.</summary>
 public partial class GenericTab
 {
-	public bool IsActive
-	{
-		get { return isActive; }
-	}
-
 	/// <summary>The tab's name as the screen compares it (the section it opens).</summary>
 	public string tabName { get; set; }
 
