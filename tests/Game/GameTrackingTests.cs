@@ -9,6 +9,7 @@ using Xunit;
 
 namespace Tests.Game
 {
+    [Collection("Tracking")] // one DDNA recorder: tests that track events run one at a time
     public class GameTrackingTests : OnlineTest
     {
         [Fact]

@@ -8,6 +8,7 @@ using Xunit;
 
 namespace Tests.Start
 {
+    [Collection("Tracking")] // one DDNA recorder: tests that track events run one at a time
     public class LauncherTests : IDisposable
     {
         private readonly XamarinMainActivity activity = new XamarinMainActivity();
