@@ -2,7 +2,7 @@ using DB;
 
 namespace Game
 {
-    public class SavesDetails
+    public partial class SavesDetails
     {
         public Club.ID clubID;
         public string teamName;

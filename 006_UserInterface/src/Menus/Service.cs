@@ -4,7 +4,7 @@ using System.Collections.Generic;
 namespace UserInterface.Menus
 {
     /// <summary>The menus' services, one of each type: the one registered, else one made on first use.</summary>
-    public static class Service
+    public static partial class Service
     {
         private static readonly Dictionary<Type, object> services = new Dictionary<Type, object>();
 

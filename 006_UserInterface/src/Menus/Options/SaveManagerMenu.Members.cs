@@ -6,6 +6,10 @@ namespace UserInterface.Menus.Options
         {
         }
 
-        public object OnTouched { get; set; }
+        /// <summary>The back button's touch: leaves the menu as GoBack decides.</summary>
+        private void OnTouched()
+        {
+            GoBack(null);
+        }
     }
 }

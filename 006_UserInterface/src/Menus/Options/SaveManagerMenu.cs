@@ -17,6 +17,7 @@ using Ixtarex.Aspects;
 using Ixtarex.Engine.NativeServices;
 using Ixtarex.Extensions;
 using Service = Game.Service;
+using Timer = System.Timers.Timer;
 using Event = Ixtarex.EventDispatching.Event;
 using LocId = Ixtarex.Engine.LocId;
 

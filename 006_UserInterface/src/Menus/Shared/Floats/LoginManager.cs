@@ -4,6 +4,6 @@ namespace UserInterface.Menus.Shared.Floats
     {
         public static UserInterface.Menus.Shared.Floats.LoginManager Instance { get; set; }
 
-        public object UserStatus { get; set; }
+        public UserInterface.Menus.Options.UserStatus UserStatus { get; set; }
     }
 }
