@@ -1,6 +1,6 @@
 namespace UserInterface.Menus.Main
 {
-    public class CoreEngine
+    public partial class CoreEngine
     {
         public static void DisableAdsFunctionality(bool value0)
         {

@@ -2,36 +2,36 @@ namespace UserInterface.Menus.Main
 {
     public class InstanceNames
     {
-        public static object AccessPoint { get; set; }
+        public static string AccessPoint { get; set; } = "accessPoint";
 
-        public static object AccessPointPanel { get; set; }
+        public static string AccessPointPanel { get; set; } = "accessPointPanel";
 
-        public static object AthleteInfoButton { get; set; }
+        public static string AthleteInfoButton { get; set; } = "athleteInfoButton";
 
-        public static object AthleteName { get; set; }
+        public static string AthleteName { get; set; } = "athleteName";
 
-        public static object HomeTabButton { get; set; }
+        public static string HomeTabButton { get; set; } = "homeTabButton";
 
-        public static object LeaderboardsTabButton { get; set; }
+        public static string LeaderboardsTabButton { get; set; } = "leaderboardsTabButton";
 
-        public static object Loader { get; set; }
+        public static string Loader { get; set; } = "loader";
 
-        public static object MenuBackButton { get; set; }
+        public static string MenuBackButton { get; set; } = "menuBackButton";
 
-        public static object MyTeamTabButton { get; set; }
+        public static string MyTeamTabButton { get; set; } = "myTeamTabButton";
 
-        public static object OptionsTabButton { get; set; }
+        public static string OptionsTabButton { get; set; } = "optionsTabButton";
 
-        public static object PlayTabButton { get; set; }
+        public static string PlayTabButton { get; set; } = "playTabButton";
 
-        public static object QuitTabButton { get; set; }
+        public static string QuitTabButton { get; set; } = "quitTabButton";
 
-        public static object Slants { get; set; }
+        public static string Slants { get; set; } = "slants";
 
-        public static object SubMenu { get; set; }
+        public static string SubMenu { get; set; } = "subMenu";
 
-        public static object ToggleDifficulty { get; set; }
+        public static string ToggleDifficulty { get; set; } = "toggleDifficulty";
 
-        public static object UserProfileTabButton { get; set; }
+        public static string UserProfileTabButton { get; set; } = "userProfileTabButton";
     }
 }

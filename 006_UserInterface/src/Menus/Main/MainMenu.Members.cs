@@ -57,7 +57,13 @@ namespace UserInterface.Menus.Main
 
         public int leaderboardRefreshThreshold { get; set; }
 
-        public MainMenu.MovieClipData movieClip { get; set; }
+        private MainMenu.MovieClipData _movieClip;
+
+        /// <summary>The menu's own clip, as the constructor looks its children up.</summary>
+        public MainMenu.MovieClipData movieClip
+        {
+            get { return _movieClip ?? (_movieClip = new MovieClipData(this)); }
+        }
 
         public Action onDataDownloaded { get; set; }
 
@@ -91,6 +97,13 @@ namespace UserInterface.Menus.Main
 
         public class MovieClipData
         {
+            private readonly MovieClip clip;
+
+            public MovieClipData(MovieClip clip)
+            {
+                this.clip = clip;
+            }
+
             public void Delay(Action showSubmenu, MenuConstants aPPEAR_TIME)
             {
             }
@@ -103,9 +116,9 @@ namespace UserInterface.Menus.Main
             {
             }
 
-            public MovieClip getChildByName<T>(string playTabButton)
+            public T getChildByName<T>(string name) where T : DisplayObject
             {
-                return default;
+                return clip.GetChildByName(name) as T;
             }
 
             public bool _visible { get; set; }

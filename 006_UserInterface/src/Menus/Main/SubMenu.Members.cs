@@ -53,7 +53,7 @@ namespace UserInterface.Menus.Main
 
         public SubMenu.BtnPlayer4Data btnPlayer4 { get; set; }
 
-        public SubMenu.BtnsData btns { get; set; }
+        public SubMenu.BtnsData btns { get; set; } = new SubMenu.BtnsData();
 
         public class BtnPlayer1Data
         {
@@ -85,9 +85,47 @@ namespace UserInterface.Menus.Main
 
         public class BtnsData
         {
+            private readonly System.Collections.Generic.List<Btn> items = new System.Collections.Generic.List<Btn> { new Btn(), new Btn(), new Btn(), new Btn() };
+
             public object ToList()
             {
-                return default;
+                return items;
+            }
+
+            /// <summary>The sub-menu's i-th button (four).</summary>
+            public Btn this[int i]
+            {
+                get { return items[i]; }
+            }
+        }
+
+        /// <summary>A sub-menu button as the main menu fills it: its text and label, what a press does, enabled or
+        /// not, and its new marker.</summary>
+        public class Btn
+        {
+            public string Text { get; set; }
+
+            public string Label { get; set; }
+
+            public object onClickCallback { get; set; }
+
+            public bool Enabled { get; private set; } = true;
+
+            public bool HasMarker { get; private set; }
+
+            public void Enable()
+            {
+                Enabled = true;
+            }
+
+            public void Disable()
+            {
+                Enabled = false;
+            }
+
+            public void RemoveMarker()
+            {
+                HasMarker = false;
             }
         }
 
