@@ -7,7 +7,7 @@ namespace UserInterface.Menus.Main
     /// from.</summary>
     public partial class CoreEngine
     {
-        public MovieClip ActiveMenu { get; set; }
+        public object ActiveMenu { get; set; }
 
         public Type PreviousMenu { get; set; }
 
@@ -17,12 +17,12 @@ namespace UserInterface.Menus.Main
             LoadedMenu = ActiveMenu;
         }
 
-        public MovieClip LoadedMenu { get; private set; }
+        public object LoadedMenu { get; private set; }
 
         /// <summary>Changes to menu (and its companion, if any), loading it at once.</summary>
         public void ChangeMenu(object menu, object companion, bool value2 = false, bool value3 = false)
         {
-            ActiveMenu = menu as MovieClip;
+            ActiveMenu = menu;
             LoadMenu();
         }
 
