@@ -11,8 +11,8 @@ using Ixtarex.Engine.UI.Flash.Utils;
 using UserInterface.Core.Navigation;
 using UserInterface.Menus.Shared;
 using UserInterface.Menus.Shared.Interactive;
-using UserInterface.UserInterface.Casper;
-using UserInterface.Utils;
+using Ixtarex.Casper.Interaction;
+using static UserInterface.Utils;
 
 namespace UserInterface
 {
@@ -23,7 +23,7 @@ namespace UserInterface
             /// <summary>
             /// 小贴士菜单
             /// </summary>
-            public class Tutorial : BaseSection
+            public partial class Tutorial : BaseSection
             {
                 /// <summary>
                 /// Tutorial section with three long navigation buttons.

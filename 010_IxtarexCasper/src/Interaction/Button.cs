@@ -20,7 +20,7 @@ namespace Ixtarex.Casper.Interaction
     /// valid state will stay. State "normal" must be present in any case.
     /// </para>
     /// </summary>
-    public class Button : MovieClip
+    public partial class Button : MovieClip
     {
         /// <summary>
         /// State name of the normal button state.

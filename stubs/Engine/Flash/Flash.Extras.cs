@@ -12,6 +12,10 @@ namespace Ixtarex.Engine.UI.Flash.Display
             public const string UP = TouchEventArgs.ENDED;
             public const string ADDED_TO_STAGE = Event.AddedToStage;
             public const string REMOVED_FROM_STAGE = Event.RemovedFromStage;
+            /// <summary>A button was pressed and released on it.</summary>
+            public const string CLICK = "click";
+            /// <summary>The clip's scroll position changed.</summary>
+            public const string POS_CHANGE = "posChange";
         }
 
         public FrameLabel[] currentLabels { get { return CurrentLabels; } }

@@ -90,6 +90,12 @@ namespace Ixtarex.Engine.UI.Flash.Text
             }
         }
 
+        /// <summary>Puts value in the text's {name} places.</summary>
+        public void SetTextValue(string name, object value)
+        {
+            Text = Text.Replace("{" + name + "}", System.Convert.ToString(value, System.Globalization.CultureInfo.CurrentCulture));
+        }
+
         /// <summary>Sets Text.</summary>
         public void SetText(string text)
         {

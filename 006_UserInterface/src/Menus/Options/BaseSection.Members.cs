@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Ixtarex.Engine.UI.Flash.Display;
 
 namespace UserInterface.Menus.Options
 {
@@ -21,6 +22,26 @@ namespace UserInterface.Menus.Options
         }
 
         public object ID { get; set; }
+
+        /// <summary>The input that drives the section (null: none).</summary>
+        public SharedComponents.UserInterface.Control.ControllerInput Controller { get; set; }
+
+        /// <summary>The clip the section's content is laid in: the section itself.</summary>
+        public MovieClip Holder
+        {
+            get { return this; }
+        }
+
+        /// <summary>The section's height as laid out.</summary>
+        public float GetActualHeight()
+        {
+            return Height;
+        }
+
+        protected Ixtarex.Casper.AssetFinder assets
+        {
+            get { return Ixtarex.Casper.AssetFinder.Instance; }
+        }
 
         public BaseSection.ContainerData container { get; } = new BaseSection.ContainerData();
 
