@@ -38,7 +38,7 @@ namespace UserInterface
                 public new void SetItems(List<DB.Tip> list)
                 {
                     tipsPane.SetItems(list);
-                    tipsPane.SelectTip(list.Count > 0 ? list[0].ID : -1);
+                    tipsPane.SelectTip(list.Count > 0 ? (int)list[0].m_id : -1);
                     tipsPane.AddEventListener(TouchScrollPane.CHANGE_TOUCH, TipSelected);
 
                     // The tab becomes selectable only when there is at least one tip.

@@ -2,7 +2,7 @@ using Ixtarex.Casper.Interaction;
 using System;
 using System.Collections.Generic;
 using Ixtarex.Casper.Display;
-using UserInterface.UserInterface.Casper;
+using Ixtarex.Casper.Interaction;
 using Ixtarex.Engine;
 using UserInterface.Menus.Shared;
 using ContentStore = UserInterface.DataCache.ContentStore;
@@ -77,7 +77,7 @@ namespace UserInterface
                         var panel = (TipsPanel)item.item;
 
                         // The TipButton is used only to produce the title text.
-                        var tipButton = new TipButton(ContentStore.GetTipById(System.Convert.ToInt32(tip.ID)));
+                        var tipButton = new TipButton(ContentStore.GetTipById(System.Convert.ToInt32(tip.m_id)));
                         tipButton.SetSize();
                         panel.buttonTitle.HtmlText = tipButton.TitleText;
                     }

@@ -8,7 +8,7 @@ using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Engine.UI.Flash.Text;
 using Ixtarex.Engine.UI.Flash.Utils;
 using UserInterface.Menus.Shared;
-using UserInterface.UserInterface.Casper;
+using Ixtarex.Casper.Interaction;
 using SharedComponents.UserInterface.Control;
 
 namespace UserInterface

@@ -1,6 +1,6 @@
 namespace DB
 {
-	public class Tip
+	public partial class Tip
 	{
 		public enum ID { }
 		public ID m_id;

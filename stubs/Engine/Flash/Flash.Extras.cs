@@ -169,3 +169,19 @@ namespace Ixtarex.Engine.UI.Flash.Display
         public float b { get { return ColorTransform.blue.X * 255f; } set { ColorTransform.blue = new Vector2(value / 255f, ColorTransform.blue.Y); } }
     }
 }
+
+namespace Ixtarex.Engine.UI.Flash.Utils
+{
+    /// <summary>The ActionScript "as" cast.</summary>
+    public static class AsFunctions
+    {
+        /// <summary>value as a T; null when it is none (quiet), else a value of another type throws.</summary>
+        public static T As<T>(object value, bool quiet) where T : class
+        {
+            var result = value as T;
+            if (result == null && value != null && !quiet)
+                throw new System.InvalidCastException(value.GetType() + " is no " + typeof(T));
+            return result;
+        }
+    }
+}

@@ -52,7 +52,7 @@ namespace Ixtarex.Engine.UI.Flash.Display
         }
 
         /// <summary>The frame shown, from 0.</summary>
-        public int CurrentFrame { get; private set; }
+        public int CurrentFrame { get; set; }
 
         public int TotalFrames
         {
