@@ -77,6 +77,8 @@ namespace Ixtarex.Engine.UI.Flash.Display
         public int currentFrame { get { return CurrentFrame; } set { gotoAndStop(value); } }
         public int totalFrames { get { return TotalFrames; } }
         public bool isPlaying { get { return IsPlaying; } }
+        /// <summary>Whether the clip plays; setting it plays or stops it.</summary>
+        public bool playing { get { return IsPlaying; } set { if (value) Play(); else Stop(); } }
 
         /// <summary>The label of the frame shown, or null when it has none.</summary>
         public string currentFrameLabel
@@ -137,6 +139,9 @@ namespace Ixtarex.Engine.UI.Flash.Display
         public StageOrientation orientation { get; set; }
         public float stageWidth { get { return StageWidth; } }
         public float stageHeight { get { return StageHeight; } }
+
+        /// <summary>The canvas the stage is drawn on (the stage itself: its scale is the canvas scale).</summary>
+        public DisplayObject attachedCanvas { get { return this; } }
     }
 }
 

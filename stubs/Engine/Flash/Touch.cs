@@ -25,6 +25,11 @@ namespace Ixtarex.Engine.UI.Flash.Display
             TOUCH_HOLD,
         }
 
+        /// <summary>A tap of touch 0 at the stage's origin.</summary>
+        public TouchEventArgs() : this(TouchType.TOUCH_TAP, default(Vector2), 0)
+        {
+        }
+
         public TouchEventArgs(TouchType type, Vector2 stagePos, int touchPointId)
         {
             Type = type;
@@ -103,5 +108,18 @@ namespace Ixtarex.Engine.UI.Flash.Display
         public const string TouchUp = TouchEventArgs.ENDED;
         public const string TouchCancelled = "touchCancel";
         public const string TOUCH_TAP = TouchEventArgs.TAP;
+
+        /// <summary>A touch handler written as a touch event (new TouchEvent(handler)), to attach where a handler is taken.</summary>
+        public TouchEvent(TouchEventHandler handler)
+        {
+            Handler = handler;
+        }
+
+        public TouchEventHandler Handler { get; }
+
+        public static implicit operator TouchEventHandler(TouchEvent touchEvent)
+        {
+            return touchEvent?.Handler;
+        }
     }
 }

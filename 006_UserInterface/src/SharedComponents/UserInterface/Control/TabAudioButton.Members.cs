@@ -26,9 +26,9 @@ namespace SharedComponents.UserInterface.Control
             get { return this; }
         }
 
-        public string ACTIVATED { get; set; }
+        public string ACTIVATED { get; set; } = Active;
 
-        public string DEACTIVATED { get; set; }
+        public string DEACTIVATED { get; set; } = Inactive;
 
         public bool isClickable { get; set; }
     }
