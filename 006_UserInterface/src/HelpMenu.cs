@@ -25,7 +25,7 @@ namespace UserInterface
             /// <summary>
             /// 帮助菜单
             /// </summary>
-            public class HelpMenu : MenuPlus
+            public partial class HelpMenu : MenuPlus
             {
                 /// <summary>
                 /// 菜单状态
@@ -176,7 +176,7 @@ namespace UserInterface
                     base.OnAddedToStage(sender, e);
                 }
 
-                protected override void Show(System.Type previousMenu = null)
+                protected internal override void Show(System.Type previousMenu = null)
                 {
 
                     AdaptToDynamicIsland();
@@ -261,7 +261,7 @@ namespace UserInterface
                     }
                 }
 
-                protected override void Hide(System.Type nextMenu = null)
+                protected internal override void Hide(System.Type nextMenu = null)
                 {
                     // tabButtons is kept when going to TutorialMenu, so the help screen is intact
                     // on return.

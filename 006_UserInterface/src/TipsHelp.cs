@@ -13,7 +13,7 @@ using System.Collections.Generic;
 using UserInterface.Core.Navigation;
 using UserInterface.DataCache;
 using UserInterface.Menus.Shared;
-using UserInterface.Utils;
+using static UserInterface.Utils;
 using static UserInterface.Utils.Constants;
 
 namespace UserInterface

@@ -18,7 +18,7 @@ namespace UserInterface
             /// <summary>
             /// 小贴士滚动面板
             /// </summary>
-            public class TipsPane : ScrollPane
+            public partial class TipsPane : ScrollPane
             {
                 /// <summary>
                 /// 设置多个小贴士项

@@ -5,6 +5,11 @@ namespace UserInterface
 {
     public class Utils
     {
+        /// <summary>The shared constants the baseball screens import (none of them named yet).</summary>
+        public static class Constants
+        {
+        }
+
         public static Utils.GetGameManagerResult GetGameManager()
         {
             return default;

@@ -3,7 +3,7 @@ using UserInterface.Menus.Options;
 
 namespace UserInterface.Menus
 {
-    public class MenuManager
+    public partial class MenuManager
     {
         /// <summary>The baseball screens' name for GameState's navigation: back to the menu this one was reached from.</summary>
         public static void BackMenu()

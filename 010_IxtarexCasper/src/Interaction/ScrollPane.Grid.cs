@@ -99,3 +99,74 @@ namespace Ixtarex.Casper.Interaction
         }
     }
 }
+
+namespace Ixtarex.Casper.Interaction
+{
+    using System;
+    using System.Collections.Generic;
+    using Ixtarex.Engine.UI.Flash.Display;
+
+    /// <summary>The grid pane's own scrolling: at the top or bottom, scrolled there over some seconds, stopped; and
+    /// listeners handed the scroll bar of an event (the pane raises them itself: null).</summary>
+    public partial class ScrollPane
+    {
+        private readonly Dictionary<(string, Action<ScrollBar>), Action<MovieClip>> barListeners = new Dictionary<(string, Action<ScrollBar>), Action<MovieClip>>();
+
+        public bool AtTop()
+        {
+            return ReachedTop;
+        }
+
+        public bool AtBottom()
+        {
+            return ReachedBottom;
+        }
+
+        public void ScrollToTop(float seconds)
+        {
+            SetScroll(ScrollX, 0f, seconds > 0f);
+        }
+
+        public void ScrollToBottom(float seconds)
+        {
+            SetScroll(ScrollX, 1f, seconds > 0f);
+        }
+
+        /// <summary>Ends a drag or a scroll under way.</summary>
+        public void Stop()
+        {
+            StopDrag();
+        }
+
+        public void AddEventListener(string type, Action<ScrollBar> handler)
+        {
+            Action<MovieClip> listener = clip => handler(clip as ScrollBar);
+            barListeners[(type, handler)] = listener;
+            AddEventListener(type, listener);
+        }
+
+        public void RemoveEventListener(string type, Action<ScrollBar> handler)
+        {
+            Action<MovieClip> listener;
+            if (barListeners.Remove((type, handler), out listener))
+                RemoveEventListener(type, listener);
+        }
+    }
+
+    /// <summary>The names of a touch-scrolled pane's events.</summary>
+    public static class TouchScrollPane
+    {
+        /// <summary>The touched (selected) item changed.</summary>
+        public const string CHANGE_TOUCH = "changeTouch";
+    }
+}
+
+namespace Ixtarex.Casper.Core.Input
+{
+    /// <summary>The names of touch events of the Casper input.</summary>
+    public static class TouchEvent
+    {
+        /// <summary>A touch moved what it drags.</summary>
+        public const string DISPATCH_CHANGE = "dispatchChange";
+    }
+}

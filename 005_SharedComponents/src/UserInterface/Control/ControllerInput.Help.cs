@@ -18,6 +18,11 @@ namespace SharedComponents.UserInterface.Control
             Target = target;
         }
     }
+
+    /// <summary>The input of a menu whose tabs are side by side (the help menu): left and right move between them.</summary>
+    public class TabMenuController : ControllerInput
+    {
+    }
 }
 
 namespace SharedComponents.UserInterface

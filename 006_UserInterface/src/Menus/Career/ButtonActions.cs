@@ -1,6 +1,6 @@
 namespace UserInterface.Menus.Career
 {
-    public class ButtonActions
+    public partial class ButtonActions
     {
         public static object GoBack { get; set; }
     }

@@ -31,6 +31,9 @@ namespace UserInterface.Menus.Options
 
         public object ID { get; set; }
 
+        /// <summary>How the section's tab may be selected (the tips help: only once it has tips).</summary>
+        public TabSelectState SelectState { get; set; }
+
         /// <summary>The input that drives the section (null: none).</summary>
         public SharedComponents.UserInterface.Control.ControllerInput Controller { get; set; }
 
@@ -62,6 +65,12 @@ namespace UserInterface.Menus.Options
                 Active = value0;
             }
         }
+    }
+
+    public enum TabSelectState
+    {
+        NOT_SELECTABLE,
+        DOWN_SELECTABLE
     }
 
     /// <summary>

@@ -9,6 +9,9 @@ namespace UserInterface.Menus.Options
     /// fills and fits the button to.</summary>
     public class TipButton : MovieClip
     {
+        /// <summary>The help section (HelpMenu tab index) each tip id opens on; the tips' data fills it.</summary>
+        public static readonly System.Collections.Generic.Dictionary<int, int> tipMapping = new System.Collections.Generic.Dictionary<int, int>();
+
         public Textfield title;
 
         public TipButton(Tip tip)

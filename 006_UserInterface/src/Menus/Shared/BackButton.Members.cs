@@ -10,6 +10,14 @@ namespace UserInterface.Menus.Shared
 
         public event Action Touched;
 
+        /// <summary>The input that drives the button (null: none).</summary>
+        public SharedComponents.UserInterface.Control.ControllerInput Controller { get; private set; }
+
+        public void SetController(SharedComponents.UserInterface.Control.ControllerInput controller)
+        {
+            Controller = controller;
+        }
+
         public void CallOnRelease(Action<object> goBack)
         {
         }

@@ -5,5 +5,8 @@ namespace UserInterface.Menus.Options.PlayerData
     {
         /// <summary>The index of the game played last; -1 while there is none.</summary>
         public static int IndexOfPreviousGame = -1;
+
+        /// <summary>True while the player's team is fielding (the help menu then opens on pitching).</summary>
+        public static bool IsDefending;
     }
 }
