@@ -1,9 +1,7 @@
 namespace UserInterface.Menus.Career
 {
-    /// <summary>The career's unlocked items panel: the values it shows, by key. (Its first-commit part in
-    /// TeamReportMenu.cs, out of the build with HelpTab's BaseSection, makes it a BaseSection, itself a clip: this
-    /// part names MovieClip as the base until that part is built.)</summary>
-    public partial class UnlockedItems : Ixtarex.Engine.UI.Flash.Display.MovieClip
+    /// <summary>The career's unlocked items panel: the values it shows, by key.</summary>
+    public partial class UnlockedItems
     {
         private readonly System.Collections.Generic.Dictionary<string, object> values = new System.Collections.Generic.Dictionary<string, object>();
 
