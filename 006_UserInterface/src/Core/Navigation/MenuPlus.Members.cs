@@ -14,7 +14,11 @@ namespace UserInterface.Core.Navigation
         public MenuPlus(object menuId) : this()
         {
             MenuId = menuId is MenuId id ? id : default(MenuId);
+            Params = new[] { menuId };
         }
+
+        /// <summary>What the menu was made with (the HUD menus: their SWF's path first).</summary>
+        public object[] Params { get; }
 
         /// <summary>A menu of the baseball navigation, with the assets it is built from and its id.</summary>
         public MenuPlus(object assets, MenuId menuId) : this(menuId)
@@ -427,13 +431,17 @@ namespace UserInterface.Core.Navigation
 
         public bool LoadingCompleteOnce { get; set; }
 
-        public object MenuClip { get; set; }
+        private Ixtarex.Engine.UI.Flash.Display.MovieClip _menuClip;
 
-        public AthletesButton NextFocusable { get; set; }
+        /// <summary>The clip the menu listens on: the menu itself unless another is set.</summary>
+        public Ixtarex.Engine.UI.Flash.Display.MovieClip MenuClip { get { return _menuClip ?? this; } set { _menuClip = value; } }
+
+        public IFocusable NextFocusable { get; set; }
 
         public object NextFocusableSibling { get; set; }
 
-        public object SwfClip { get; set; }
+        /// <summary>The clip loaded from the menu's SWF (the HUD menus).</summary>
+        public Ixtarex.Engine.UI.Flash.Display.MovieClip SwfClip { get; set; }
 
         /// <summary>The area the menu shows in: the stage.</summary>
         public Ixtarex.Engine.UI.Flash.Geom.Rectangle Viewport
@@ -449,7 +457,7 @@ namespace UserInterface.Core.Navigation
 
         public object _preNavigationAction { get; set; }
 
-        public MenuPlus.AccesoriesListData accesoriesList { get; set; }
+        public MenuPlus.AccesoriesListData accesoriesList { get; set; } = new MenuPlus.AccesoriesListData();
 
         public SharedComponents.UserInterface.Control.ControllerInput controllerInput { get; set; }
 
@@ -485,8 +493,14 @@ namespace UserInterface.Core.Navigation
 
         public MenuPlus.VarsData vars { get; set; } = new MenuPlus.VarsData();
 
-        public class AccesoriesListData
+        public class AccesoriesListData : IFocusable
         {
+            /// <summary>Moves the selection to the row (no SelectionChanged: the row is chosen by the menu).</summary>
+            public void MoveSelectionToItem(int index)
+            {
+                SelectedIndex = index;
+            }
+
             public event Action<int> SelectionChanged;
 
             public void ChooseDataSource(IDataListSource uniformsListDataSource)
@@ -507,6 +521,7 @@ namespace UserInterface.Core.Navigation
 
             public void InitSelectedIndex(int value0)
             {
+                SelectedIndex = value0;
             }
 
             public void focus()
@@ -523,11 +538,11 @@ namespace UserInterface.Core.Navigation
 
             public bool EnableScroll { get; set; }
 
-            public MenuPlus.AccesoriesListData.MovieClipData MovieClip { get; set; }
+            public MenuPlus.AccesoriesListData.MovieClipData MovieClip { get; set; } = new MenuPlus.AccesoriesListData.MovieClipData();
 
             public int SelectedIndex { get; set; }
 
-            public object controllerListCallback { get; set; }
+            public Action<SharedComponents.UserInterface.Control.IInteractiveControl> controllerListCallback { get; set; }
 
             public class MovieClipData
             {
@@ -633,5 +648,11 @@ namespace UserInterface.Core.Navigation
 
             public object UserName { get; set; }
         }
+    }
+
+    /// <summary>What a menu can hand the focus to next (a list or a list's button).</summary>
+    public interface IFocusable
+    {
+        void focus();
     }
 }
