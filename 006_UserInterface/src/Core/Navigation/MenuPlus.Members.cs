@@ -14,11 +14,11 @@ namespace UserInterface.Core.Navigation
         public MenuPlus(object menuId) : this()
         {
             MenuId = menuId is MenuId id ? id : default(MenuId);
-            Params = new[] { menuId };
+            Params = new UserInterface.Menus.Options.Params(menuId);
         }
 
         /// <summary>What the menu was made with (the HUD menus: their SWF's path first).</summary>
-        public object[] Params { get; }
+        public UserInterface.Menus.Options.Params Params { get; }
 
         /// <summary>A menu of the baseball navigation, with the assets it is built from and its id.</summary>
         public MenuPlus(object assets, MenuId menuId) : this(menuId)
