@@ -12,6 +12,10 @@ namespace Ixtarex.Engine.UI.Flash.Display
             public const string UP = TouchEventArgs.ENDED;
             public const string ADDED_TO_STAGE = Event.AddedToStage;
             public const string REMOVED_FROM_STAGE = Event.RemovedFromStage;
+            /// <summary>A button was pressed and released on it.</summary>
+            public const string CLICK = "click";
+            /// <summary>The clip's scroll position changed.</summary>
+            public const string POS_CHANGE = "posChange";
         }
 
         public FrameLabel[] currentLabels { get { return CurrentLabels; } }
@@ -220,5 +224,21 @@ namespace Ixtarex.Engine.UI.Flash.Display
         public float r { get { return ColorTransform.red.X * 255f; } set { ColorTransform.red = new Vector2(value / 255f, ColorTransform.red.Y); } }
         public float g { get { return ColorTransform.green.X * 255f; } set { ColorTransform.green = new Vector2(value / 255f, ColorTransform.green.Y); } }
         public float b { get { return ColorTransform.blue.X * 255f; } set { ColorTransform.blue = new Vector2(value / 255f, ColorTransform.blue.Y); } }
+    }
+}
+
+namespace Ixtarex.Engine.UI.Flash.Utils
+{
+    /// <summary>The ActionScript "as" cast.</summary>
+    public static class AsFunctions
+    {
+        /// <summary>value as a T; null when it is none (quiet), else a value of another type throws.</summary>
+        public static T As<T>(object value, bool quiet) where T : class
+        {
+            var result = value as T;
+            if (result == null && value != null && !quiet)
+                throw new System.InvalidCastException(value.GetType() + " is no " + typeof(T));
+            return result;
+        }
     }
 }
