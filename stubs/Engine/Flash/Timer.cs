@@ -21,6 +21,10 @@ namespace Ixtarex.Engine.UI.Flash.Display
         {
         }
 
+        public Timer(long interval, uint repeatCount) : this(interval, (int)repeatCount)
+        {
+        }
+
         /// <summary>A one-shot timer: Start(seconds) calls callback once (with the timer) when the time is up.</summary>
         public Timer(Action<object> callback) : this(1000, 1)
         {
