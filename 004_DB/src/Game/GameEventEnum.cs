@@ -20,5 +20,7 @@ namespace Game
         PerkChange,
         PFTUE_SEQUENCE_BIG_HIT,
         OnAthletePositionAdjustmentFinished,
+        // The substitute menu (006) listens for it: a pitcher was swapped.
+        AthletesSubstituted,
     }
 }

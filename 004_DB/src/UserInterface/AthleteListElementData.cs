@@ -9,7 +9,7 @@ namespace UserInterface
 	/// <summary>
 	/// pitchType1 to pitchType3 pair by number with staminaCost1 to staminaCost3.
 	/// </summary>
-	public struct AthleteListElementData
+	public partial struct AthleteListElementData
 	{
 		public FieldPositions			fieldPosition;
 		public LocId					position;

@@ -111,6 +111,16 @@ namespace Ixtarex.Engine.UI.Flash.Events
             _listeners = null;
         }
 
+        /// <summary>The handlers listening to an event, in the order they were added.</summary>
+        public List<Delegate> GetEventListeners(string type)
+        {
+            var handlers = new List<Delegate>();
+            if (_listeners != null && _listeners.TryGetValue(type, out var list))
+                foreach (var listener in list)
+                    handlers.Add(listener.Handler);
+            return handlers;
+        }
+
         public bool HasEventListener(string type)
         {
             return _listeners != null && _listeners.TryGetValue(type, out var list) && list.Count > 0;

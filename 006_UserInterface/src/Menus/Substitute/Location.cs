@@ -1,7 +1,8 @@
 namespace UserInterface.Menus.Substitute
 {
-    public class Location
+    /// <summary>The screens a stadium frame is picked for.</summary>
+    public enum Location
     {
-        public static object SubstituteMenu { get; set; }
+        SubstituteMenu,
     }
 }

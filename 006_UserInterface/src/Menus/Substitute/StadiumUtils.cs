@@ -1,10 +1,13 @@
+using Game;
+
 namespace UserInterface.Menus.Substitute
 {
     public class StadiumUtils
     {
-        public static object GetHandednessFrame(object handedness, object substituteMenu)
+        /// <summary>The frame of an athlete's handedness icon ("Left", "Right", "None"), the same in each location.</summary>
+        public static string GetHandednessFrame(Handedness handedness, Location location)
         {
-            return default;
+            return handedness.ToString();
         }
     }
 }

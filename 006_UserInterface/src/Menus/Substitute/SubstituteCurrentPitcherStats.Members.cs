@@ -6,9 +6,13 @@ namespace UserInterface.Menus.Substitute
 {
     partial class SubstituteCurrentPitcherStats
     {
-        public bool SetPitch(PitchControlsData data, PitchTypeSubCurrent pitchType1, int value2, bool nextIndex)
+        /// <summary>Shows the pitcher's pitch of that slot (1 to 4) on the icon, or hides the icon when he has
+        /// no such pitch; true when shown.</summary>
+        public bool SetPitch(PitchControlsData data, PitchTypeSubCurrent pitchType, int slot, bool nextIndex)
         {
-            return default;
+            bool shown = data.pitches != null && slot >= 1 && slot <= data.pitches.Count;
+            pitchType.SetData(shown ? PitchData.From(data.pitches[slot - 1]) : null);
+            return shown;
         }
 
         public bool SetStat(List<AthleteAttributeData> stats, SubsStat stat1, bool nextIndex)

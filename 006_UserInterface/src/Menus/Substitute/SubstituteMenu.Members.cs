@@ -9,9 +9,16 @@ namespace UserInterface.Menus.Substitute
         {
         }
 
-        public List<object> GetEventHandlers(TouchEventArgs touchEvent, string value1)
+        /// <summary>The menu's own handlers of a touch event (named as the event: "TouchTap"), each ready to be
+        /// added to another clip's event.</summary>
+        public List<object> GetEventHandlers(TouchEventArgs touchEvent, string eventName)
         {
-            return default;
+            var type = eventName == "TouchTap" ? TouchEventArgs.TAP : eventName;
+            var handlers = new List<object>();
+            foreach (var handler in GetEventListeners(type))
+                if (handler is TouchEventHandler touchHandler)
+                    handlers.Add(new EventArgsDelegate(touchHandler));
+            return handlers;
         }
 
         public void SelectOption(int index)

@@ -9,9 +9,13 @@ namespace UserInterface.Menus.Substitute
             return default;
         }
 
-        public bool SetPitch(PitchControlsData data, PitchTypeStatSub pitchType1, int value2, bool nextIndex)
+        /// <summary>Shows the pitcher's pitch of that slot (1 to 4) on the icon, or hides the icon when he has
+        /// no such pitch; true when shown.</summary>
+        public bool SetPitch(PitchControlsData data, PitchTypeStatSub pitchType, int slot, bool nextIndex)
         {
-            return default;
+            bool shown = data.pitches != null && slot >= 1 && slot <= data.pitches.Count;
+            pitchType.SetData(shown ? PitchData.From(data.pitches[slot - 1]) : null);
+            return shown;
         }
 
         public object state { get; set; }

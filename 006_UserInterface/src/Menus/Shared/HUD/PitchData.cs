@@ -12,5 +12,17 @@ namespace UserInterface.Menus.Shared.HUD
         public string pitchName;
         public int staminaCost;
         public bool trainingAvailable;
+
+        /// <summary>The icon data of a pitch of the pitcher's controls (an id that is no number: the neutral icon).</summary>
+        public static PitchData From(UserInterface.PitchData pitch)
+        {
+            int id;
+            return new PitchData
+            {
+                pitchId = int.TryParse(pitch.pitchId, out id) ? id : -1,
+                pitchName = pitch.pitchScreenName,
+                staminaCost = pitch.staminaCost,
+            };
+        }
     }
 }
