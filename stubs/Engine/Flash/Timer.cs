@@ -21,6 +21,32 @@ namespace Ixtarex.Engine.UI.Flash.Display
         {
         }
 
+        /// <summary>A one-shot timer: Start(seconds) calls callback once (with the timer) when the time is up.</summary>
+        public Timer(Action<object> callback) : this(1000, 1)
+        {
+            _callback = callback;
+            Tick += (sender, e) => _callback?.Invoke(this);
+        }
+
+        private readonly Action<object> _callback;
+
+        /// <summary>Starts a one-shot run that ends after the given seconds.</summary>
+        public void Start(float seconds)
+        {
+            Interval = (long)(seconds * 1000);
+            RepeatCount = 1;
+            Restart();
+        }
+
+        /// <summary>Stops the timer and, if it was running, calls its callback now.</summary>
+        public void FireTimerAndStop()
+        {
+            if (!_enabled)
+                return;
+            Stop();
+            Tick?.Invoke(this, EventArgs.Empty);
+        }
+
         public long Interval { get; set; }
 
         public int RepeatCount { get; set; }
@@ -55,6 +81,31 @@ namespace Ixtarex.Engine.UI.Flash.Display
                 return;
             _enabled = false;
             Ticker.Instance.Tick -= Advance;
+        }
+
+        public void stop()
+        {
+            Stop();
+        }
+
+        /// <summary>Flash's listeners: "timer" (TimerEvent.TIMER) is Tick.</summary>
+        public void addEventListener(string type, EventHandler listener)
+        {
+            if (type == "timer")
+                Tick += listener;
+        }
+
+        public void removeEventListener(string type, EventHandler listener)
+        {
+            if (type == "timer")
+                Tick -= listener;
+        }
+
+        /// <summary>Stops the timer and drops its listeners.</summary>
+        public void Destroy()
+        {
+            Stop();
+            Tick = null;
         }
 
         /// <summary>Starts again with a full interval and count.</summary>
