@@ -21,5 +21,24 @@ namespace UserInterface
 			this.nameType = nameType;
 			this.followUp = followUp;
 		}
+
+		/// <summary>
+		/// The callers (the HUDs, the commentary box) test a line against null for "no commentary": a line with no
+		/// text, no audio and no pose (the default value) stands for it.
+		/// </summary>
+		public static bool operator ==(CommentaryData data, object other)
+		{
+			return other == null ? data.IsNone : other is CommentaryData line && data.Equals(line);
+		}
+
+		public static bool operator !=(CommentaryData data, object other)
+		{
+			return !(data == other);
+		}
+
+		private bool IsNone
+		{
+			get { return locId == null && audioActionLabel == null && commentatorPoseId == default(DB.CommentatorPosesID) && displayTime == 0; }
+		}
 	}
 }
