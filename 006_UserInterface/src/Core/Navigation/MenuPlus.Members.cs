@@ -360,8 +360,25 @@ namespace UserInterface.Core.Navigation
         {
         }
 
-        public void SetSection(string value0)
+        private readonly System.Collections.Generic.Dictionary<string, Ixtarex.Engine.UI.Flash.Display.DisplayObject> _sections =
+            new System.Collections.Generic.Dictionary<string, Ixtarex.Engine.UI.Flash.Display.DisplayObject>();
+
+        /// <summary>A section of the menu (a tab's page), shown when SetSection is given its key.</summary>
+        public void AddSection(Ixtarex.Engine.UI.Flash.Display.DisplayObject section, string key)
         {
+            _sections[key] = section;
+            if (section != null)
+                section.Visible = false;
+        }
+
+        /// <summary>Shows the section of that key and hides the others.</summary>
+        public void SetSection(string key)
+        {
+            foreach (var pair in _sections)
+            {
+                if (pair.Value != null)
+                    pair.Value.Visible = pair.Key == key;
+            }
         }
 
         public void SetState(string value0)
@@ -419,7 +436,7 @@ namespace UserInterface.Core.Navigation
         /// <summary>The clip the menu listens on: the menu itself unless another is set.</summary>
         public Ixtarex.Engine.UI.Flash.Display.MovieClip MenuClip { get { return _menuClip ?? this; } set { _menuClip = value; } }
 
-        public AthletesButton NextFocusable { get; set; }
+        public IFocusable NextFocusable { get; set; }
 
         public object NextFocusableSibling { get; set; }
 
@@ -440,7 +457,7 @@ namespace UserInterface.Core.Navigation
 
         public object _preNavigationAction { get; set; }
 
-        public MenuPlus.AccesoriesListData accesoriesList { get; set; }
+        public MenuPlus.AccesoriesListData accesoriesList { get; set; } = new MenuPlus.AccesoriesListData();
 
         public SharedComponents.UserInterface.Control.ControllerInput controllerInput { get; set; }
 
@@ -476,8 +493,14 @@ namespace UserInterface.Core.Navigation
 
         public MenuPlus.VarsData vars { get; set; } = new MenuPlus.VarsData();
 
-        public class AccesoriesListData
+        public class AccesoriesListData : IFocusable
         {
+            /// <summary>Moves the selection to the row (no SelectionChanged: the row is chosen by the menu).</summary>
+            public void MoveSelectionToItem(int index)
+            {
+                SelectedIndex = index;
+            }
+
             public event Action<int> SelectionChanged;
 
             public void ChooseDataSource(IDataListSource uniformsListDataSource)
@@ -498,6 +521,7 @@ namespace UserInterface.Core.Navigation
 
             public void InitSelectedIndex(int value0)
             {
+                SelectedIndex = value0;
             }
 
             public void focus()
@@ -514,11 +538,11 @@ namespace UserInterface.Core.Navigation
 
             public bool EnableScroll { get; set; }
 
-            public MenuPlus.AccesoriesListData.MovieClipData MovieClip { get; set; }
+            public MenuPlus.AccesoriesListData.MovieClipData MovieClip { get; set; } = new MenuPlus.AccesoriesListData.MovieClipData();
 
             public int SelectedIndex { get; set; }
 
-            public object controllerListCallback { get; set; }
+            public Action<SharedComponents.UserInterface.Control.IInteractiveControl> controllerListCallback { get; set; }
 
             public class MovieClipData
             {
@@ -624,5 +648,11 @@ namespace UserInterface.Core.Navigation
 
             public object UserName { get; set; }
         }
+    }
+
+    /// <summary>What a menu can hand the focus to next (a list or a list's button).</summary>
+    public interface IFocusable
+    {
+        void focus();
     }
 }
