@@ -2,7 +2,7 @@
 // log (written to standard error), random numbers, the JSON utility (Newtonsoft.Json does the
 // work) and the profiler's samples (counted, nothing is measured) and the scene manager (no scene is
 // loaded), and the transform of a Flash clip that the other version's clips were scene objects with (its local
-// position is the clip's x/y, its parent the clip's parent). Unity itself is not here.
+// position is the clip's x/y, its parent the clip's parent; its game object shows or hides it). Unity itself is not here.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -127,11 +127,28 @@ namespace UnityEngine
         }
     }
 
+    /// <summary>A display object as a scene object: SetActive shows or hides it.</summary>
+    public class DisplayGameObject
+    {
+        private readonly Ixtarex.Engine.UI.Flash.Display.DisplayObject target;
+
+        public DisplayGameObject(Ixtarex.Engine.UI.Flash.Display.DisplayObject target)
+        {
+            this.target = target;
+        }
+
+        public void SetActive(bool active)
+        {
+            target.Visible = active;
+        }
+    }
+
     public static class DisplayObjectTransforms
     {
         extension(Ixtarex.Engine.UI.Flash.Display.DisplayObject obj)
         {
             public Transform transform => new Transform(obj);
+            public DisplayGameObject gameObject => new DisplayGameObject(obj);
         }
 
         /// <summary>The object itself when it is a T, else its first child that is.</summary>

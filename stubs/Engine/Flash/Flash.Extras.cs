@@ -112,6 +112,9 @@ namespace Ixtarex.Engine.UI.Flash.Display
         /// <summary>A tap of that finger made by code (no place on the stage).</summary>
         public TouchEventArgs(int touchPointId) : this(TouchType.TOUCH_TAP, Vector2.Zero, touchPointId) { }
 
+        /// <summary>A tap of that finger (none: finger 0) made by code.</summary>
+        public TouchEventArgs(TouchInfo touch) : this(touch == null ? 0 : touch.Id) { }
+
         public TouchInfo touchInfo
         {
             get { return new TouchInfo(TouchPointID); }

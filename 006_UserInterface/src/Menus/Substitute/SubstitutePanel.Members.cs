@@ -14,7 +14,7 @@ namespace UserInterface.Menus.Substitute
         public bool SetPitch(PitchControlsData data, PitchTypeStatSub pitchType, int slot, bool nextIndex)
         {
             bool shown = data.pitches != null && slot >= 1 && slot <= data.pitches.Count;
-            pitchType.SetData(shown ? PitchData.From(data.pitches[slot - 1]) : null);
+            pitchType.SetData(shown ? UserInterface.Menus.Shared.HUD.PitchData.From(data.pitches[slot - 1]) : null);
             return shown;
         }
 

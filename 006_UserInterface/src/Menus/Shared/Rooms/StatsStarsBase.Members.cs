@@ -21,6 +21,12 @@ namespace UserInterface.Menus.Shared.Rooms
             SetData(stars * 2, 10);
         }
 
+        /// <summary>Shows current of max stars (half stars), animated or not.</summary>
+        public void SetData(int currentStars, int maxStars, bool animate)
+        {
+            SetDataAndAnimate(currentStars, maxStars, animate);
+        }
+
         public void SetState(string value0)
         {
         }
