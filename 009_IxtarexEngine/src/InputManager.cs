@@ -212,7 +212,11 @@ namespace Ixtarex.Engine {
 			Gesture_Tap_Right = 224,
 			Gesture_Tap_Up = 225,
 			Gesture_Tap_Down = 226,
-			Gesture_Tap_Menu = 227
+			Gesture_Tap_Menu = 227,
+
+			//	The pad's shoulder buttons (the royal HUD's runner swaps)
+			Bumper_Down = 228,
+			Bumper_Up = 229
 		}
 
 		/// <summary>

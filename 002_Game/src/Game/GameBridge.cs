@@ -105,9 +105,10 @@ namespace Game
         {
         }
 
-        public static GameBridge Instance { get; set; }
+        public static GameBridge Instance { get; set; } = new GameBridge();
 
-        public object MatchData { get; set; }
+        /// <summary>The royal match's data (its HUD reads it).</summary>
+        public MatchData MatchData { get; set; } = new MatchData();
 
         /// <summary>The match's end, as the baseball HUD hears it (event, sender, args).</summary>
         public static event Action<GameEvent, SharedObjectId, GameEventArgs> MatchEnded;

@@ -7,7 +7,7 @@ namespace Game
 {
 /////////////////////////////////////////////// // moved from SimObject.cs: the match state the batting HUD and the game bridge name
 [Serializable]
-public class MatchDataState
+public partial class MatchDataState
 {
     public struct StealBaseState
     {

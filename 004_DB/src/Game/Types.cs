@@ -429,8 +429,8 @@ namespace Game
 	}
 
     /// <summary>
-    /// Values are explicit and run 0 to 17. A new state needs a number not already taken, such as
-    /// 18.
+    /// Values are explicit and run 0 to 18. A new state needs a number not already taken, such as
+    /// 19.
     /// </summary>
     public enum GameUIStateType
     {
@@ -462,7 +462,10 @@ namespace Game
         Pitch = 14,
         BatterIdle = 15,
         PitcherUI = 16,
-        BatterUI = 17
+        BatterUI = 17,
+
+        // The royal HUD's swing state (HUD/HUDBBRoyalMenu)
+        Swing = 18
 
     };
 

@@ -8,14 +8,16 @@ namespace UserInterface.HUD
 
         public static UserInterface.HUD.BBRoyal Instance { get; set; }
 
-        public static object MATCH_TIME_LABEL { get; set; }
+        // The names of the round panel's children: the round's number, the match timer, its time-left clip and that
+        // clip's front and back texts.
+        public const string MATCH_TIME_LABEL = "matchTime";
 
-        public static object ROUND_LABEL { get; set; }
+        public const string ROUND_LABEL = "round";
 
-        public static object TIME_TO_LEFT_BACK { get; set; }
+        public const string TIME_TO_LEFT_BACK = "timeToLeftBack";
 
-        public static object TIME_TO_LEFT_FOR { get; set; }
+        public const string TIME_TO_LEFT_FOR = "timeToLeftFor";
 
-        public static object TIME_TO_LEFT_LABEL { get; set; }
+        public const string TIME_TO_LEFT_LABEL = "timeToLeft";
     }
 }

@@ -2,7 +2,8 @@ namespace UserInterface.HUD
 {
     public class Defines
     {
-        public static object SCOREBOARD_POS { get; set; }
+        /// <summary>The name of the scene object that marks the scoreboard's place.</summary>
+        public const string SCOREBOARD_POS = "scoreboardPos";
 
         public static Defines.StageOffsetType StageOffset { get; set; }
 

@@ -8,6 +8,10 @@ namespace UserInterface.HUD
         {
         }
 
-        public static object Dimension { get; set; }
+        /// <summary>The screen's size.</summary>
+        public static Ixtarex.Engine.Vector2 Dimension
+        {
+            get { return new Ixtarex.Engine.Vector2(Ixtarex.Engine.UI.Flash.Display.Stage.StageWidth, Ixtarex.Engine.UI.Flash.Display.Stage.StageHeight); }
+        }
     }
 }

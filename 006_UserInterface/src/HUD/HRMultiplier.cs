@@ -2,6 +2,10 @@ namespace UserInterface.HUD
 {
     public class HRMultiplier
     {
+        public HRMultiplier()
+        {
+        }
+
         public HRMultiplier(object value0)
         {
         }

@@ -2,6 +2,10 @@ namespace UserInterface.HUD
 {
     public class HRScoreboard
     {
+        public HRScoreboard()
+        {
+        }
+
         public HRScoreboard(object value0)
         {
         }
@@ -22,9 +26,9 @@ namespace UserInterface.HUD
 
         public HRScoreboard.PlayerLabelData playerLabel { get; set; }
 
-        public object scoreboardPosition { get; set; }
+        public Position scoreboardPosition { get; set; }
 
-        public object stadiumCard { get; set; }
+        public Ixtarex.Engine.UI.Flash.Display.MovieClip stadiumCard { get; set; }
 
         public HRScoreboard.TeamLabelData teamLabel { get; set; }
 

@@ -2,6 +2,10 @@ namespace UserInterface.HUD
 {
     public class HRStreak
     {
+        public HRStreak()
+        {
+        }
+
         public HRStreak(object value0)
         {
         }

@@ -19,6 +19,24 @@ namespace UserInterface.HUD
         {
         }
 
+        /// <summary>The client world's scene: the royal HUD finds its scene markers in it by name.</summary>
+        private Ixtarex.Engine.GameObject GameObject
+        {
+            get { return Ixtarex.Engine.GameApplication.Instance?.World?.Root; }
+        }
+
+        /// <summary>Closes the HUD; without a transition it goes at once.</summary>
+        public void Hide(bool takeTransition)
+        {
+            Hide((Type)null);
+        }
+
+        /// <summary>The round's results for the time given, with no player dropped and no final score pending.</summary>
+        private void ShowRoundResults(int screenTime)
+        {
+            ShowRoundResults(new List<string>(), screenTime, 0);
+        }
+
         public void ResumeTimer(Timer roundScoreTimer, Action<object, EventArgs> roundScoreTimer_Tick)
         {
         }
@@ -29,15 +47,15 @@ namespace UserInterface.HUD
 
         public object UIEventsHandler { get; set; }
 
-        public object kMyPlayerId { get; set; }
+        public KMyPlayerIdData kMyPlayerId { get; set; } = new KMyPlayerIdData();
 
-        public object kRoyaleScoreboard { get; set; }
+        public KRoyaleScoreboardData kRoyaleScoreboard { get; set; } = new KRoyaleScoreboardData();
 
-        public object kUtilitySFX { get; set; }
+        public KUtilitySFXData kUtilitySFX { get; set; } = new KUtilitySFXData();
 
-        public object kUxlConfiguration { get; set; }
+        public KUxlConfigurationData kUxlConfiguration { get; set; } = new KUxlConfigurationData();
 
-        public object opponentsId { get; set; }
+        public List<string> opponentsId { get; set; } = new List<string>();
 
         public class KMyPlayerIdData
         {
@@ -45,7 +63,7 @@ namespace UserInterface.HUD
 
             public string playerId { get; set; }
 
-            public object score { get; set; }
+            public int score { get; set; }
         }
 
         public class KRoyaleScoreboardData

@@ -29,6 +29,8 @@ using Ixtarex.Engine.UI.Flash.Engine.InputEvent;
 using UserInterface.Ballistic;
 using UnityEngine;
 using Math = System.Math;
+using Mathf = UnityEngine.Mathf;
+using MessageData = UserInterface.BridgeTypes.MessageData;
 
 namespace UserInterface.HUD
 {
@@ -338,7 +340,7 @@ namespace UserInterface.HUD
             // The screen y comes from the world z of the marker. The panel sits left for a
             // negative world x and right for zero or positive.
             scoreboardPanel.y = scoreboardPos.transform.position.z;
-            scoreboardPanel.scoreboardPosition = scoreboardPos.transform.position.x < 0 ? Position.Left : Position.Right;
+            scoreboardPanel.scoreboardPosition = scoreboardPos.transform.position.x < 0 ? HUD.Position.Left : HUD.Position.Right;
 
 			DimensionWatcher.RegisterOnDimensionChangeHandler(Resize);
             GlobalEventProducer.AddListener(EventType.UIEvents, UIEventsHandler);
@@ -1037,7 +1039,7 @@ namespace UserInterface.HUD
 			chase.totalTime = countdownTime;
 			chase.interactiveTime = totalTime;
             
-			chase.Visible(true);
+			chase.Visible = true;
         }
         #region Messages
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -1122,16 +1124,16 @@ namespace UserInterface.HUD
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void BatControls_StealStateChanged(Game.MatchDataState.StealBaseState stealBaseState)
+        private void BatControls_StealStateChanged(StealBaseState stealBaseState)
         {
             // SwapRight maps to 1 and SwapLeft to 2; other states are ignored.
             switch (stealBaseState)
             {
-                case Game.MatchDataState.StealBaseState.SwapRight:
+                case StealBaseState.SwapRight:
                     batControls.SwitchRunners(1);
                     break;
 
-                case Game.MatchDataState.StealBaseState.SwapLeft:
+                case StealBaseState.SwapLeft:
                     batControls.SwitchRunners(2);
                     break;
             }

@@ -5,7 +5,7 @@ namespace UserInterface.HUD
 {
     public class InputController
     {
-        public event Action<object, object, bool> ControllerInputPerformed;
+        public event Action<Gamepad.InputSource, InputManager.InputEventType, bool> ControllerInputPerformed;
 
         public event Action<InputEvent> InputPerformed;
 

@@ -1,7 +1,8 @@
 namespace UserInterface.HUD
 {
-    public enum MouseEvent
+    /// <summary>The mouse's event names (a click is a tap).</summary>
+    public static class MouseEvent
     {
-        CLICK,
+        public const string CLICK = Ixtarex.Engine.UI.Flash.Display.TouchEvent.TOUCH_TAP;
     }
 }

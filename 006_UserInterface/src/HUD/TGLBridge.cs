@@ -9,7 +9,7 @@ namespace UserInterface.HUD
             return default;
         }
 
-        public void setPitchSpeedListener(Action value0)
+        public void setPitchSpeedListener(Action<UserInterface.BridgeTypes.PitchSpeed> value0)
         {
         }
     }

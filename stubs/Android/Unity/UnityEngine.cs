@@ -46,6 +46,8 @@ namespace UnityEngine
         public const float PI = (float)Math.PI;
         public static float Clamp(float value, float min, float max) { return value < min ? min : value > max ? max : value; }
         public static float Clamp01(float value) { return Clamp(value, 0, 1); }
+        /// <summary>Whether a and b are equal within a float's precision at their size.</summary>
+        public static bool Approximately(float a, float b) { return Math.Abs(b - a) < Math.Max(1E-06f * Math.Max(Math.Abs(a), Math.Abs(b)), float.Epsilon * 8); }
         public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
         public static float Abs(float value) { return Math.Abs(value); }
         public static float Min(float a, float b) { return Math.Min(a, b); }
@@ -124,6 +126,30 @@ namespace UnityEngine
                 }
             }
             container?.AddChild(target);
+        }
+    }
+
+    /// <summary>A scene object's place, as Unity's transform gives it.</summary>
+    public class GameObjectTransform
+    {
+        private readonly Ixtarex.Engine.GameObject target;
+
+        public GameObjectTransform(Ixtarex.Engine.GameObject target)
+        {
+            this.target = target;
+        }
+
+        public Vector3 position
+        {
+            get { var p = target.WorldPosition; return new Vector3(p.X, p.Y, p.Z); }
+        }
+    }
+
+    public static class GameObjectTransforms
+    {
+        extension(Ixtarex.Engine.GameObject obj)
+        {
+            public GameObjectTransform transform => new GameObjectTransform(obj);
         }
     }
 

@@ -10,6 +10,9 @@ namespace Ixtarex.Engine
         public static void Warning(string format, params object[] args) { Write("warning", format, args); }
         public static void Error(string format, params object[] args) { Write("error", format, args); }
         public static void Fatal(string format, params object[] args) { Write("fatal", format, args); }
+        public static void Trace(string message) { Write("trace", message, null); }
+        /// <summary>A line of the royal (ballistic) match's log.</summary>
+        public static void LogBallistic(string message) { Write("ballistic", message, null); }
 
         /// <summary>Logs the message as an error when the condition does not hold.</summary>
         public static void Assert(bool condition, string message)

@@ -12,6 +12,8 @@ namespace Ixtarex.Engine.UI.Flash.Display
             public const string UP = TouchEventArgs.ENDED;
             public const string ADDED_TO_STAGE = Event.AddedToStage;
             public const string REMOVED_FROM_STAGE = Event.RemovedFromStage;
+            /// <summary>The UI's own events (the royal HUD listens for them).</summary>
+            public const string UIEvents = "uiEvents";
         }
 
         public FrameLabel[] currentLabels { get { return CurrentLabels; } }
@@ -148,6 +150,12 @@ namespace Ixtarex.Engine.UI.Flash.Text
 
         /// <summary>The field as the object a property animation drives.</summary>
         public object UnityProperty { get { return this; } }
+    }
+
+    /// <summary>Flash's names of the ways a text field sizes itself.</summary>
+    public static class TextFieldAutoSize
+    {
+        public const string LEFT = "left";
     }
 
     /// <summary>A text field's autoSize: on or off, or Flash's way of sizing by name ("none", "left", "center",

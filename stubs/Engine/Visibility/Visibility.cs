@@ -132,6 +132,9 @@ namespace Ixtarex.Engine
     /// <summary>Whether the program is playing, as opposed to being edited.</summary>
     public static partial class Application
     {
+        /// <summary>Raised when the application's focus changes (the stand-in's application never loses it).</summary>
+        public static event System.Action focusChanged;
+
         public static bool IsPlaying(GameObject gameObject)
         {
             return !MainLoop.IsEditor;

@@ -15,5 +15,9 @@ namespace UserInterface.BridgeTypes
         FTUE_MENU     = 5,
         EMBEDDED_FTUE_MENU = 6,
         FTUE_END_MENU = 7,
+        // The royal HUD's level bands (HUD/HUDBBRoyalMenu)
+        BR_LEVEL_28_TO_37 = 8,
+        BR_LEVEL_38_TO_47 = 9,
+        BR_LEVEL_48_PLUS = 10,
     }
 }

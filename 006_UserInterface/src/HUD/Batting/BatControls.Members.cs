@@ -75,9 +75,8 @@ namespace UserInterface.HUD.Batting
         {
         }
 
-        public void SwitchRunners(int value0)
-        {
-        }
+        /// <summary>Swaps the runners towards a side (1 right, 2 left): the handlers the HUD hangs on it.</summary>
+        public System.Action<int> SwitchRunners;
 
         public void SwitchUI()
         {

@@ -191,7 +191,7 @@ namespace UserInterface.HUD.Batting
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void RemoveListeners()
+        public void RemoveListeners()
         {
         }
 
@@ -226,6 +226,6 @@ namespace UserInterface.HUD.Batting
 
         public delegate void BattingActionUpdatedDelegate(float position);
 
-        public delegate void StealStateChangedDelegate(Game.MatchDataState.StealBaseState stealBaseState);
+        public delegate void StealStateChangedDelegate(StealBaseState stealBaseState);
     }
 }

@@ -8,11 +8,12 @@ namespace UserInterface.HUD.Messages
         {
         }
 
-        public static object BATTLER_0 { get; set; }
+        /// <summary>The names of the three battler rows in the clip.</summary>
+        public const string BATTLER_0 = "battler0";
 
-        public static object BATTLER_1 { get; set; }
+        public const string BATTLER_1 = "battler1";
 
-        public static object BATTLER_2 { get; set; }
+        public const string BATTLER_2 = "battler2";
 
         public float scale { get; set; }
 

@@ -2,6 +2,12 @@ namespace UserInterface.HUD.Messages
 {
     partial class HitAnalysis
     {
+        /// <summary>Plays the analysis of a hit (its section and the swing's style).</summary>
+        public void Play(int hitSection, int swingStyle)
+        {
+            Show(false);
+        }
+
         public void ShowDistance(int distance)
         {
         }

@@ -11,7 +11,7 @@ namespace UserInterface.HUD.Messages
         float txtHitNameX;
         #region ClipView
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected HitAnalysis()
+        public HitAnalysis()
         {
         }
         #endregion

@@ -6,6 +6,13 @@ namespace UserInterface.HUD.Messages
         {
         }
 
+        /// <summary>Shows the hit's distance.</summary>
+        public void Show(int distance)
+        {
+            Distance = distance;
+            Show(false);
+        }
+
         public void SetTargetScore(int targetScore)
         {
         }

@@ -18,6 +18,12 @@ namespace UserInterface.HUD.Messages
         {
         }
 
+        /// <summary>Queues a message of that kind (its clip is picked when it shows).</summary>
+        public void ShowMessage<T>()
+        {
+            ShowMessage(new MessageData());
+        }
+
         public void ShowLock(BBRoyalMenuStep sTEP_2, int value1)
         {
         }

@@ -18,7 +18,7 @@ namespace UserInterface.HUD.Scores
         {
         }
 
-        public object highScore { get; set; }
+        public int highScore { get; set; }
 
         public HRJumbotron()
         {
