@@ -1,7 +1,7 @@
 using System;
 using DB;
 using Ixtarex.Casper.Asset;
-using Ixtarex.Casper.Game.Gestures;
+using static Ixtarex.Casper.Game.Gestures;
 using Ixtarex.Casper.Utility;
 using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Engine.UI.Flash.Text;
@@ -12,7 +12,7 @@ namespace UserInterface
     {
         namespace Commentaries
         {
-            public class CommentaryBox : MovieClip
+            public partial class CommentaryBox : MovieClip
             {
                 public Dialog dialog;
                 /// <summary>
@@ -35,7 +35,7 @@ namespace UserInterface
 
                 public CommentaryBox()
                 {
-                    SetVisible( false);
+                    this.SetVisible( false);
 
                 }
 
@@ -49,7 +49,7 @@ namespace UserInterface
 
                 public void Show(MainBridgeComponent mainBridge, CommentaryData data, bool areSubtitlesEnabled, bool isAudioEnabled, bool forceShow)
                 {
-                    if (data == null)
+                    if (data.Equals(default(CommentaryData)))
                         return;
 
                     // With forceShow, result-category lines are dropped.
@@ -69,13 +69,13 @@ namespace UserInterface
                         dialog.SetText(data.text);
                         PlayFrame(SHOW_START_FRAME);
                     }
-                    SetVisible( true);
+                    this.SetVisible( true);
                     isCommentaryShown = true;
 
                     // 20/30 of a second, 666 ms after truncation, which is twenty frames at 30
                     // fps.
                     var timer = new ProgressTimer((uint)((20 / 30f) * 1000));
-                    timer.onTimerEndHandler += (sender, o) =>
+                    timer.OnTimerEnd += (sender, o) =>
                     {
                         if (!Game.BBRGame.instance.Tutorial && !data.textId.IsEmpty() &&
                             !Ixtarex.Casper.Game.Settings.GameSettings.language.Equals(Language.ENGLISH.GetName()))
@@ -129,7 +129,7 @@ namespace UserInterface
                         {
                             if (param.Equals(HIDE_END_FRAME))
                             {
-                                this.NextFrame(() => SetVisible(false));
+                                this.NextFrame(() => this.SetVisible(false));
                             }
 
                             // In play mode the in-play timeout is replaced, not stacked. Its delay
@@ -154,7 +154,7 @@ namespace UserInterface
                             {
                                 if (o as string == HIDE_END_FRAME)
                                 {
-                                    this.NextFrame(() => SetVisible(false));
+                                    this.NextFrame(() => this.SetVisible(false));
                                 }
                             };
                         }
@@ -185,7 +185,7 @@ namespace UserInterface
                 {
                     if (!string.Equals(param as string, HIDE_START_FRAME))
                     {
-                        this.NextFrame(() => SetVisible(false));
+                        this.NextFrame(() => this.SetVisible(false));
                     }
                 }
 

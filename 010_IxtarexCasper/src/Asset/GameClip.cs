@@ -7,8 +7,8 @@ using Ixtarex.Engine.UI.Animation;
 namespace Ixtarex.Casper.Asset
 {
     /// <summary>
-    /// The game's clip as the UI parts reach it: it keeps the timers they hand it (removing one kills
-    /// it), runs their coroutines one step a ticker tick, and logs their messages.
+    /// The game's clip as the UI parts reach it: it keeps the timers they hand it (starting one that waits,
+    /// removing one kills it), runs their coroutines one step a ticker tick, and logs their messages.
     /// </summary>
     public class GameClip
     {
@@ -31,6 +31,8 @@ namespace Ixtarex.Casper.Asset
         {
             if (timer != null && !_timers.Contains(timer))
                 _timers.Add(timer);
+            if (timer != null && timer.IsWaiting)
+                timer.Start();
         }
 
         public void RemoveTimer(ProgressTimer timer)

@@ -8,7 +8,7 @@ namespace Ixtarex.Casper.Utility
     /// Timers driven by the shared Ticker; Tick stays subscribed only while the static list holds
     /// timers.
     /// </summary>
-    public class ProgressTimer
+    public partial class ProgressTimer
     {
         private readonly long _startTime;
         private object _param;

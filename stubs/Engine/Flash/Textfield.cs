@@ -96,6 +96,13 @@ namespace Ixtarex.Engine.UI.Flash.Text
             Text = text;
         }
 
+        /// <summary>Shows a localized text in the field; name is the text's slot in the field's template (the
+        /// field shows the text itself).</summary>
+        public void SetLoc(string name, string text)
+        {
+            Text = text;
+        }
+
         /// <summary>Sets Text to the text followed by the second string.</summary>
         public void SetText(string text, string more)
         {
