@@ -14,9 +14,14 @@ namespace UserInterface.Menus.Shared
         {
         }
 
-        public void ConfigureBackButton(object value0)
+        /// <summary>What a tap on the button does: goes back.</summary>
+        public void ConfigureBackButton(Action goBack)
         {
+            TouchTap += (sender, e) => goBack();
         }
+
+        /// <summary>The last gamepad input the screen handed to the button.</summary>
+        public Ixtarex.Engine.InputManager.InputEventType inputEvent { get; set; }
 
         public void Destroy()
         {
@@ -69,16 +74,16 @@ namespace UserInterface.Menus.Shared
 
         public bool HasParameters { get; set; }
 
-        public Command ReleaseCommand { get; set; }
+        private Command releaseCommand;
+
+        /// <summary>What releasing the button does (a tap executes it).</summary>
+        public Command ReleaseCommand
+        {
+            get { return releaseCommand; }
+            set { releaseCommand = value; SetInteraction(value.Execute, null); }
+        }
 
         public BackButton.Text_ShadowData Text_Shadow { get; set; }
-
-        public BackButton.ContentTransformInfoData _contentTransformInfo { get; set; }
-
-        public class ContentTransformInfoData
-        {
-            public int _zSort { get; set; }
-        }
 
         public class Text_ShadowData
         {
