@@ -16,6 +16,8 @@ namespace Ixtarex.Engine.UI.Flash.Display
             public const string CLICK = "click";
             /// <summary>The clip's scroll position changed.</summary>
             public const string POS_CHANGE = "posChange";
+            /// <summary>The UI's own events (the royal HUD listens for them).</summary>
+            public const string UIEvents = "uiEvents";
         }
 
         public FrameLabel[] currentLabels { get { return CurrentLabels; } }
@@ -155,6 +157,12 @@ namespace Ixtarex.Engine.UI.Flash.Text
 
         /// <summary>The field as the object a property animation drives.</summary>
         public object UnityProperty { get { return this; } }
+    }
+
+    /// <summary>Flash's names of the ways a text field sizes itself.</summary>
+    public static class TextFieldAutoSize
+    {
+        public const string LEFT = "left";
     }
 
     /// <summary>A text field's autoSize: on or off, or Flash's way of sizing by name ("none", "left", "center",
