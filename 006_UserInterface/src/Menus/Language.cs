@@ -27,15 +27,6 @@ namespace UserInterface.Menus
         {
             get { return new LocId(_table, key).GetLocalizedString().Text; }
         }
-    }
-
-    public static class LanguageExtensions
-    {
-        /// <summary>The text of a key (texts the game does not hold give back their key); language.Get(key).</summary>
-        public static string Get(this Language language, string key)
-        {
-            return new LocId(key).GetLocalizedString().Text;
-        }
 
         /// <summary>The text of a numeric text id (undecoded: the id's text as the localization gives it).</summary>
         public static string GetString(int id)
@@ -46,6 +37,15 @@ namespace UserInterface.Menus
         public static string GetString(LocId id)
         {
             return id.GetLocalizedString().Text;
+        }
+    }
+
+    public static class LanguageExtensions
+    {
+        /// <summary>The text of a key (texts the game does not hold give back their key); language.Get(key).</summary>
+        public static string Get(this Language language, string key)
+        {
+            return new LocId(key).GetLocalizedString().Text;
         }
     }
 }

@@ -4,7 +4,8 @@ namespace UserInterface.Menus.Quest
     {
         public static bool deviceIsSquare { get; set; }
 
-        public static MyGame.ScreenSafeAreaType screenSafeArea { get; set; }
+        /// <summary>The screen's safe area (its top inset _y; 0: no notch).</summary>
+        public static MyGame.ScreenSafeAreaType screenSafeArea { get; set; } = new MyGame.ScreenSafeAreaType();
 
         public class ScreenSafeAreaType
         {
