@@ -55,9 +55,9 @@ namespace UserInterface.Menus
         {
         }
 
-        public MenuManager.ControllerManagerData ControllerManager { get; set; }
+        public MenuManager.ControllerManagerData ControllerManager { get; set; } = new MenuManager.ControllerManagerData();
 
-        public static MenuManager Instance { get; set; }
+        public static MenuManager Instance { get; set; } = new MenuManager();
 
         public static object MenuFadeType { get; set; }
 

@@ -6,14 +6,16 @@ namespace UserInterface.Menus.Shared.Interactive
     {
         public event Action<object> Click;
 
+        /// <summary>The woven constructor's factory: a new tab button for the owner's field of that name.</summary>
         public static object FastCreate(Ixtarex.Aspects.IFastAccess value0, string value1, string value2, int value3)
         {
-            return default;
+            return new TabButton { Name = value2 };
         }
 
+        /// <summary>The tab button an event came from (null: none).</summary>
         public static TabButton GetValue(object obj)
         {
-            return default;
+            return obj as TabButton;
         }
 
         public void Hide()
@@ -51,7 +53,7 @@ namespace UserInterface.Menus.Shared.Interactive
 
         public int dataIndex { get; set; }
 
-        public TabButton.TxtData txt { get; set; }
+        public TabButton.TxtData txt { get; set; } = new TabButton.TxtData();
 
         public object value { get; set; }
 

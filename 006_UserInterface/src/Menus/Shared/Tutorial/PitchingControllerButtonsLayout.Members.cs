@@ -10,15 +10,15 @@ namespace UserInterface.Menus.Shared.Tutorial
 
         public bool IsVisible { get { return Visible; } set { Visible = value; } }
 
-        public PitchingControllerButtonsLayout.BgData bg { get; set; }
+        public PitchingControllerButtonsLayout.BgData bg { get; set; } = new PitchingControllerButtonsLayout.BgData();
 
-        public PitchingControllerButtonsLayout.GamePadData gamePad { get; set; }
+        public PitchingControllerButtonsLayout.GamePadData gamePad { get; set; } = new PitchingControllerButtonsLayout.GamePadData();
 
-        public PitchingControllerButtonsLayout.TouchFasterLogoLayoutData touchFasterLogoLayout { get; set; }
+        public PitchingControllerButtonsLayout.TouchFasterLogoLayoutData touchFasterLogoLayout { get; set; } = new PitchingControllerButtonsLayout.TouchFasterLogoLayoutData();
 
         public class BgData
         {
-            public PitchingControllerButtonsLayout.BgData.ImageData image { get; set; }
+            public PitchingControllerButtonsLayout.BgData.ImageData image { get; set; } = new PitchingControllerButtonsLayout.BgData.ImageData();
 
             public class ImageData
             {
@@ -28,7 +28,7 @@ namespace UserInterface.Menus.Shared.Tutorial
 
         public class GamePadData
         {
-            public PitchingControllerButtonsLayout.GamePadData.ImageData image { get; set; }
+            public PitchingControllerButtonsLayout.GamePadData.ImageData image { get; set; } = new PitchingControllerButtonsLayout.GamePadData.ImageData();
 
             public class ImageData
             {

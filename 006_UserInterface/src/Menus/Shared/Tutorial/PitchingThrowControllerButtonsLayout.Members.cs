@@ -8,13 +8,13 @@ namespace UserInterface.Menus.Shared.Tutorial
 
         public bool IsVisible { get { return Visible; } set { Visible = value; } }
 
-        public PitchingThrowControllerButtonsLayout.BgData bg { get; set; }
+        public PitchingThrowControllerButtonsLayout.BgData bg { get; set; } = new PitchingThrowControllerButtonsLayout.BgData();
 
-        public PitchingThrowControllerButtonsLayout.GamePadData gamePad { get; set; }
+        public PitchingThrowControllerButtonsLayout.GamePadData gamePad { get; set; } = new PitchingThrowControllerButtonsLayout.GamePadData();
 
         public class BgData
         {
-            public PitchingThrowControllerButtonsLayout.BgData.ImageData image { get; set; }
+            public PitchingThrowControllerButtonsLayout.BgData.ImageData image { get; set; } = new PitchingThrowControllerButtonsLayout.BgData.ImageData();
 
             public class ImageData
             {
@@ -24,7 +24,7 @@ namespace UserInterface.Menus.Shared.Tutorial
 
         public class GamePadData
         {
-            public PitchingThrowControllerButtonsLayout.GamePadData.ImageData image { get; set; }
+            public PitchingThrowControllerButtonsLayout.GamePadData.ImageData image { get; set; } = new PitchingThrowControllerButtonsLayout.GamePadData.ImageData();
 
             public class ImageData
             {

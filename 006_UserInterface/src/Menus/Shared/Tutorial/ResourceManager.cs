@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using DB;
 
@@ -15,16 +16,15 @@ namespace UserInterface.Menus.Shared.Tutorial
         {
             object resource;
             if (!resources.TryGetValue((atlas, typeof(T)), out resource))
-                resources.Add((atlas, typeof(T)), resource = Activator.CreateInstance(typeof(T), CreateFlags, null, MissingArgs(typeof(T)), null));
+                resources.Add((atlas, typeof(T)), resource = Blank(typeof(T)));
             return (T)resource;
         }
 
-        private const BindingFlags CreateFlags = BindingFlags.CreateInstance | BindingFlags.Public | BindingFlags.Instance | BindingFlags.OptionalParamBinding;
-
-        /// <summary>No arguments, or Missing for each optional one of the type's one-argument constructor.</summary>
-        private static object[] MissingArgs(Type type)
+        /// <summary>A new one made by the type's constructor whose arguments are all optional, with their defaults.</summary>
+        private static object Blank(Type type)
         {
-            return type.GetConstructor(Type.EmptyTypes) != null ? null : new object[] { Type.Missing };
+            ConstructorInfo ctor = type.GetConstructors().OrderBy(c => c.GetParameters().Length).First(c => c.GetParameters().All(p => p.IsOptional));
+            return ctor.Invoke(ctor.GetParameters().Select(p => p.DefaultValue).ToArray());
         }
 
         public static UserInterface.Menus.Shared.Tutorial.ResourceManager Instance { get; } = new ResourceManager();
