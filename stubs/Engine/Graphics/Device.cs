@@ -127,23 +127,17 @@ namespace Ixtarex.Engine
         public class Gamepad
         {
             public int ID { get; set; }
-        }
 
-        private readonly Dictionary<int, int> inputSpellings = new Dictionary<int, int>();
+            /// <summary>The model code the platform gives (0: none).</summary>
+            public int Spelling { get; set; }
+        }
 
         public Gamepad DefaultGamepad { get; set; } = new Gamepad();
 
         /// <summary>The model code the platform gave for the gamepad (0: none given).</summary>
         public int GetInputSpelling(int gamepadId)
         {
-            int spelling;
-            return inputSpellings.TryGetValue(gamepadId, out spelling) ? spelling : 0;
-        }
-
-        /// <summary>What the platform reports for a gamepad.</summary>
-        public void SetInputSpelling(int gamepadId, int spelling)
-        {
-            inputSpellings[gamepadId] = spelling;
+            return DefaultGamepad != null && DefaultGamepad.ID == gamepadId ? DefaultGamepad.Spelling : 0;
         }
     }
 }

@@ -12,15 +12,5 @@ namespace UserInterface.Menus.Career
         {
             actions[button] = action;
         }
-
-        /// <summary>Runs the action of the button (false: it has none).</summary>
-        public bool Run(string button, object param)
-        {
-            Action<object> action;
-            if (!actions.TryGetValue(button, out action))
-                return false;
-            action(param);
-            return true;
-        }
     }
 }

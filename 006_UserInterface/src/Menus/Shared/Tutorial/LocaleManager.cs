@@ -23,11 +23,6 @@ namespace UserInterface.Menus.Shared.Tutorial
             return locale;
         }
 
-        public void SetLocale(string value)
-        {
-            locale = value;
-        }
-
         /// <summary>Takes the device's locale when none is set yet.</summary>
         public void Validate()
         {
