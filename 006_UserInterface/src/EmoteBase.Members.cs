@@ -13,6 +13,23 @@ namespace UserInterface.HUD.Emotes
         /// holder sets it; null calls none.</summary>
         public string touchTapFunctionName;
 
+        /// <summary>The option's slot in the emote options (1 to 8), as its holder numbers it.</summary>
+        public int m_Id;
+
+        /// <summary>Whether the clip is on screen.</summary>
+        public bool isShowing
+        {
+            get { return Visible; }
+        }
+
+        /// <summary>Takes the clip off screen where it stands (it has no out animation of its own; instant or
+        /// not, it stops and hides).</summary>
+        public void Close(bool instant)
+        {
+            Stop();
+            this.SetVisible(false);
+        }
+
         /// <summary>Hangs the tap on the clip's method named by touchTapFunctionName (looked up at the tap).</summary>
         public void AddListeners()
         {

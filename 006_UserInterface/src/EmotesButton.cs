@@ -6,7 +6,7 @@ namespace UserInterface
     {
         namespace Emotes
         {
-            public class EmotesButton : GenericAudioButton
+            public partial class EmotesButton : GenericAudioButton
             {
                 /// <summary>
                 /// Disabled carries the real state. The State string written here is swallowed by

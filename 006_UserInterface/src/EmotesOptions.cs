@@ -5,6 +5,7 @@ using DB;
 using Ixtarex.Casper.Asset;
 using Ixtarex.Casper.Utility;
 using Ixtarex.Engine.UI.Flash.Display;
+using static UserInterface.GameBridgeComponent;
 
 namespace UserInterface
 {
@@ -59,7 +60,7 @@ namespace UserInterface
                     {
                         Stop();
                     }
-                    SetVisible( false);
+                    this.SetVisible( false);
 
                     // Ids run 1..8 in slot order. Every slot reports through the same
                     // list_EmoteSelected handler and tap function name, so slots differ only by
@@ -117,7 +118,7 @@ namespace UserInterface
                         gotoAndStop(1);
                         isOpen = true;
                         isClosing = false;
-                        SetVisible( true);
+                        this.SetVisible( true);
                     }
                 }
 

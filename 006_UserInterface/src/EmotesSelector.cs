@@ -5,6 +5,8 @@ using SharedComponents.Scenes;
 using System;
 using System.Linq;
 using UserInterface.HUD;
+using Ixtarex.Casper.Utility;
+using static UserInterface.GameBridgeComponent;
 
 namespace UserInterface
 {

@@ -1,6 +1,6 @@
 namespace DB
 {
-	public class Pitche
+	public partial class Pitche
 	{
 		public enum ID { }
 		public ID m_id;

@@ -1,0 +1,3 @@
+// Namespaces of the shared components that the code imports with `using` and of which it calls nothing; each
+// holds one empty marker so that the namespace exists.
+namespace SharedComponents.Scenes { public static class ScenesNamespace { } }
