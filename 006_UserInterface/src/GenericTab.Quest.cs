@@ -4,9 +4,9 @@ public partial class GenericTab
 	/// <summary>The tab's name as the screen compares it (the section it opens).</summary>
 	public string tabName { get; set; }
 
-	/// <summary>Makes the tab the active (selected) one, or not.</summary>
+	/// <summary>Makes the tab the active one, or not (IsActive).</summary>
 	public void SetActive(bool active)
 	{
-		IsSelected = active;
+		IsActive = active;
 	}
 }
