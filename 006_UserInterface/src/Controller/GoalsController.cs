@@ -2,9 +2,9 @@ namespace UserInterface.Controller
 {
     public class GoalsController
     {
-        public static GoalsController Instance { get; set; }
+        public static GoalsController Instance { get; set; } = new GoalsController();
 
-        public GoalsController.GoalSetModelData _goalSetModel { get; set; }
+        public GoalsController.GoalSetModelData _goalSetModel { get; set; } = new GoalsController.GoalSetModelData();
 
         public class GoalSetModelData
         {

@@ -2,7 +2,7 @@ namespace UserInterface.Menus.Quest
 {
     public class CurrentMonthlyQuests
     {
-        public static UserInterface.Menus.Quest.CurrentMonthlyQuests Instance { get; set; }
+        public static UserInterface.Menus.Quest.CurrentMonthlyQuests Instance { get; set; } = new CurrentMonthlyQuests();
 
         public bool arAvailable { get; set; }
 
