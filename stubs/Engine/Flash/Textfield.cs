@@ -91,8 +91,21 @@ namespace Ixtarex.Engine.UI.Flash.Text
             }
         }
 
+        /// <summary>Puts value in the text's {name} places.</summary>
+        public void SetTextValue(string name, object value)
+        {
+            Text = Text.Replace("{" + name + "}", System.Convert.ToString(value, System.Globalization.CultureInfo.CurrentCulture));
+        }
+
         /// <summary>Sets Text.</summary>
         public void SetText(string text)
+        {
+            Text = text;
+        }
+
+        /// <summary>Shows a localized text in the field; name is the text's slot in the field's template (the
+        /// field shows the text itself).</summary>
+        public void SetLoc(string name, string text)
         {
             Text = text;
         }
