@@ -51,7 +51,7 @@ namespace UserInterface.Menus
 
         public class ComposerData
         {
-            public object SessionStatus { get; set; }
+            public UserInterface.Menus.Quest.ComposerBridge.Status SessionStatus { get; set; }
         }
 
         public class ComposerGoalData

@@ -2,11 +2,11 @@ namespace UserInterface.Menus.Quest
 {
     public class ComposerBridge
     {
-        public static ComposerBridge.StatusType Status { get; set; }
-
-        public class StatusType
+        /// <summary>Where the game session stands: just started (nothing fetched yet), or running.</summary>
+        public enum Status
         {
-            public object JUST_STARTED { get; set; }
+            JUST_STARTED,
+            RUNNING,
         }
     }
 }

@@ -1,11 +1,10 @@
 namespace UserInterface.Menus.Quest
 {
-    public class DepthOrders
+    /// <summary>The quest hall's depth layers, back to front (a clip's _zSort is its layer, give or take a few).</summary>
+    public enum DepthOrders
     {
-        public static object BackgroundZOrder { get; set; }
-
-        public static object ButtonsBackZOrder { get; set; }
-
-        public static object ContentParentZOrder { get; set; }
+        BackgroundZOrder,
+        ButtonsBackZOrder,
+        ContentParentZOrder,
     }
 }

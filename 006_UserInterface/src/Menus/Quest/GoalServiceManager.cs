@@ -2,13 +2,14 @@ namespace UserInterface.Menus.Quest
 {
     public class GoalServiceManager
     {
-        public GoalServiceManager.CatalogData Catalog { get; set; }
+        public GoalServiceManager.CatalogData Catalog { get; set; } = new GoalServiceManager.CatalogData();
 
-        public static GoalServiceManager Instance { get; set; }
+        public static GoalServiceManager Instance { get; set; } = new GoalServiceManager();
 
         public class CatalogData
         {
-            public void Update(object value0)
+            /// <summary>Refreshes the goal catalog (no goal server: the goals the bridge holds stand).</summary>
+            public void Update(object parameters)
             {
             }
         }

@@ -4,9 +4,16 @@ namespace UserInterface.Menus.Quest
 {
     public class GoalsUtils
     {
-        public static string GetTimeLeftFormated(TimeSpan timeSpan, bool value1, string value2)
+        /// <summary>A countdown as hours, minutes and seconds (two digits each, hours counting whole days too) or, without
+        /// hours, minutes and seconds, joined by separator; e.g. 1 day 2:03:04 with hours and ":" gives "26:03:04".</summary>
+        public static string GetTimeLeftFormated(TimeSpan timeSpan, bool withHours, string separator)
         {
-            return default;
+            if (timeSpan < TimeSpan.Zero)
+                timeSpan = TimeSpan.Zero;
+            string minutesAndSeconds = timeSpan.Minutes.ToString("00") + separator + timeSpan.Seconds.ToString("00");
+            if (!withHours)
+                return ((int)timeSpan.TotalMinutes).ToString("00") + separator + timeSpan.Seconds.ToString("00");
+            return ((int)timeSpan.TotalHours).ToString("00") + separator + minutesAndSeconds;
         }
     }
 }

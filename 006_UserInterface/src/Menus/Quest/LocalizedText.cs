@@ -1,10 +1,13 @@
+using Ixtarex.Engine;
+
 namespace UserInterface.Menus.Quest
 {
     public class LocalizedText
     {
-        public static object Get(string valueValue)
+        /// <summary>The localized text of a key (a text the game does not hold, such as "3/10", gives itself back).</summary>
+        public static string Get(string key)
         {
-            return default;
+            return new LocId(key).GetLocalizedString().Text;
         }
     }
 }
