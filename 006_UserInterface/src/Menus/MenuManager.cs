@@ -3,7 +3,7 @@ using UserInterface.Menus.Options;
 
 namespace UserInterface.Menus
 {
-    public class MenuManager
+    public partial class MenuManager
     {
         /// <summary>The baseball screens' name for GameState's navigation: back to the menu this one was reached from.</summary>
         public static void BackMenu()
@@ -55,9 +55,9 @@ namespace UserInterface.Menus
         {
         }
 
-        public MenuManager.ControllerManagerData ControllerManager { get; set; }
+        public MenuManager.ControllerManagerData ControllerManager { get; set; } = new MenuManager.ControllerManagerData();
 
-        public static MenuManager Instance { get; set; }
+        public static MenuManager Instance { get; set; } = new MenuManager();
 
         public static object MenuFadeType { get; set; }
 

@@ -2,7 +2,7 @@
 // log (written to standard error), random numbers, the JSON utility (Newtonsoft.Json does the
 // work) and the profiler's samples (counted, nothing is measured) and the scene manager (no scene is
 // loaded), and the transform of a Flash clip that the other version's clips were scene objects with (its local
-// position is the clip's x/y, its parent the clip's parent). Unity itself is not here.
+// position is the clip's x/y, its parent the clip's parent; its game object shows or hides it). Unity itself is not here.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -46,6 +46,8 @@ namespace UnityEngine
         public const float PI = (float)Math.PI;
         public static float Clamp(float value, float min, float max) { return value < min ? min : value > max ? max : value; }
         public static float Clamp01(float value) { return Clamp(value, 0, 1); }
+        /// <summary>Whether a and b are equal within a float's precision at their size.</summary>
+        public static bool Approximately(float a, float b) { return Math.Abs(b - a) < Math.Max(1E-06f * Math.Max(Math.Abs(a), Math.Abs(b)), float.Epsilon * 8); }
         public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
         public static float Abs(float value) { return Math.Abs(value); }
         public static float Min(float a, float b) { return Math.Min(a, b); }
@@ -127,11 +129,52 @@ namespace UnityEngine
         }
     }
 
+    /// <summary>A display object as a scene object: SetActive shows or hides it.</summary>
+    public class DisplayGameObject
+    {
+        private readonly Ixtarex.Engine.UI.Flash.Display.DisplayObject target;
+
+        public DisplayGameObject(Ixtarex.Engine.UI.Flash.Display.DisplayObject target)
+        {
+            this.target = target;
+        }
+
+        public void SetActive(bool active)
+        {
+            target.Visible = active;
+        }
+    }
+
+    /// <summary>A scene object's place, as Unity's transform gives it.</summary>
+    public class GameObjectTransform
+    {
+        private readonly Ixtarex.Engine.GameObject target;
+
+        public GameObjectTransform(Ixtarex.Engine.GameObject target)
+        {
+            this.target = target;
+        }
+
+        public Vector3 position
+        {
+            get { var p = target.WorldPosition; return new Vector3(p.X, p.Y, p.Z); }
+        }
+    }
+
+    public static class GameObjectTransforms
+    {
+        extension(Ixtarex.Engine.GameObject obj)
+        {
+            public GameObjectTransform transform => new GameObjectTransform(obj);
+        }
+    }
+
     public static class DisplayObjectTransforms
     {
         extension(Ixtarex.Engine.UI.Flash.Display.DisplayObject obj)
         {
             public Transform transform => new Transform(obj);
+            public DisplayGameObject gameObject => new DisplayGameObject(obj);
         }
 
         /// <summary>The object itself when it is a T, else its first child that is.</summary>

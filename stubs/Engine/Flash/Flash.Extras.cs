@@ -12,6 +12,12 @@ namespace Ixtarex.Engine.UI.Flash.Display
             public const string UP = TouchEventArgs.ENDED;
             public const string ADDED_TO_STAGE = Event.AddedToStage;
             public const string REMOVED_FROM_STAGE = Event.RemovedFromStage;
+            /// <summary>A button was pressed and released on it.</summary>
+            public const string CLICK = "click";
+            /// <summary>The clip's scroll position changed.</summary>
+            public const string POS_CHANGE = "posChange";
+            /// <summary>The UI's own events (the royal HUD listens for them).</summary>
+            public const string UIEvents = "uiEvents";
         }
 
         public FrameLabel[] currentLabels { get { return CurrentLabels; } }
@@ -112,6 +118,9 @@ namespace Ixtarex.Engine.UI.Flash.Display
         /// <summary>A tap of that finger made by code (no place on the stage).</summary>
         public TouchEventArgs(int touchPointId) : this(TouchType.TOUCH_TAP, Vector2.Zero, touchPointId) { }
 
+        /// <summary>A tap of that finger (none: finger 0) made by code.</summary>
+        public TouchEventArgs(TouchInfo touch) : this(touch == null ? 0 : touch.Id) { }
+
         public TouchInfo touchInfo
         {
             get { return new TouchInfo(TouchPointID); }
@@ -148,6 +157,12 @@ namespace Ixtarex.Engine.UI.Flash.Text
 
         /// <summary>The field as the object a property animation drives.</summary>
         public object UnityProperty { get { return this; } }
+    }
+
+    /// <summary>Flash's names of the ways a text field sizes itself.</summary>
+    public static class TextFieldAutoSize
+    {
+        public const string LEFT = "left";
     }
 
     /// <summary>A text field's autoSize: on or off, or Flash's way of sizing by name ("none", "left", "center",
@@ -220,5 +235,21 @@ namespace Ixtarex.Engine.UI.Flash.Display
         public float r { get { return ColorTransform.red.X * 255f; } set { ColorTransform.red = new Vector2(value / 255f, ColorTransform.red.Y); } }
         public float g { get { return ColorTransform.green.X * 255f; } set { ColorTransform.green = new Vector2(value / 255f, ColorTransform.green.Y); } }
         public float b { get { return ColorTransform.blue.X * 255f; } set { ColorTransform.blue = new Vector2(value / 255f, ColorTransform.blue.Y); } }
+    }
+}
+
+namespace Ixtarex.Engine.UI.Flash.Utils
+{
+    /// <summary>The ActionScript "as" cast.</summary>
+    public static class AsFunctions
+    {
+        /// <summary>value as a T; null when it is none (quiet), else a value of another type throws.</summary>
+        public static T As<T>(object value, bool quiet) where T : class
+        {
+            var result = value as T;
+            if (result == null && value != null && !quiet)
+                throw new System.InvalidCastException(value.GetType() + " is no " + typeof(T));
+            return result;
+        }
     }
 }

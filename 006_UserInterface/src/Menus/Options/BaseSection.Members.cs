@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Ixtarex.Engine.UI.Flash.Display;
 
 namespace UserInterface.Menus.Options
 {
@@ -30,6 +31,29 @@ namespace UserInterface.Menus.Options
 
         public object ID { get; set; }
 
+        /// <summary>How the section's tab may be selected (the tips help: only once it has tips).</summary>
+        public TabSelectState SelectState { get; set; }
+
+        /// <summary>The input that drives the section (null: none).</summary>
+        public SharedComponents.UserInterface.Control.ControllerInput Controller { get; set; }
+
+        /// <summary>The clip the section's content is laid in: the section itself.</summary>
+        public MovieClip Holder
+        {
+            get { return this; }
+        }
+
+        /// <summary>The section's height as laid out.</summary>
+        public float GetActualHeight()
+        {
+            return Height;
+        }
+
+        protected Ixtarex.Casper.AssetFinder assets
+        {
+            get { return Ixtarex.Casper.AssetFinder.Instance; }
+        }
+
         public BaseSection.ContainerData container { get; } = new BaseSection.ContainerData();
 
         public class ContainerData
@@ -41,6 +65,12 @@ namespace UserInterface.Menus.Options
                 Active = value0;
             }
         }
+    }
+
+    public enum TabSelectState
+    {
+        NOT_SELECTABLE,
+        DOWN_SELECTABLE
     }
 
     /// <summary>
