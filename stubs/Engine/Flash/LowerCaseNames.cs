@@ -18,6 +18,8 @@ namespace Ixtarex.Engine.UI.Flash.Display
         public float rotation { get { return RotationZ; } set { RotationZ = value; } }
         public float alpha { get { return Alpha; } set { Alpha = value; } }
         public bool visible { get { return Visible; } set { Visible = value; } }
+        /// <summary>The same under its older Flash name.</summary>
+        public bool _visible { get { return Visible; } set { Visible = value; } }
         public string name { get { return Name; } set { Name = value; } }
         public DisplayObject mask { get { return Mask; } set { Mask = value; } }
         public Stage stage { get { return Stage; } }

@@ -20,7 +20,7 @@ namespace UserInterface.Menus.Main
 
         public GoalsContainer.ButtonData _button { get; set; }
 
-        public object currentY { get; set; }
+        public float currentY { get; set; }
 
         public class ButtonData
         {

@@ -7,7 +7,8 @@ namespace UserInterface.Menus.Main
     {
         public event Action AvatarChanged;
 
-        public event Action onMessageResponse;
+        /// <summary>Raised with whether the server took the coin message.</summary>
+        public event Action<bool> onMessageResponse;
 
         public void CoinValueChanged_OnTopLeagueDominance(bool value0)
         {

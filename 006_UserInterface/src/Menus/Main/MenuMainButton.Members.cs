@@ -6,7 +6,7 @@ namespace UserInterface.Menus.Main
     {
         public event Action OnTabSelected;
 
-        public event Action OnTabSelectionChanged;
+        public event Action<SharedComponents.UserInterface.Control.IInteractiveControl> OnTabSelectionChanged;
 
         public MenuMainButton.FrameResult Frame()
         {
