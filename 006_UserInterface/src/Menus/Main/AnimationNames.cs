@@ -2,16 +2,16 @@ namespace UserInterface.Menus.Main
 {
     public class AnimationNames
     {
-        public static object MainButtonsEnter { get; set; }
+        public const string MainButtonsEnter = "MainButtonsEnter";
 
-        public static object MainButtonsEnterCareer { get; set; }
+        public const string MainButtonsEnterCareer = "MainButtonsEnterCareer";
 
-        public static object MainMenuExit { get; set; }
+        public const string MainMenuExit = "MainMenuExit";
 
-        public static object MainMenuSubexit { get; set; }
+        public const string MainMenuSubexit = "MainMenuSubexit";
 
-        public static object RoyalCompleteEnter { get; set; }
+        public const string RoyalCompleteEnter = "RoyalCompleteEnter";
 
-        public static object RoyalCompleteExit { get; set; }
+        public const string RoyalCompleteExit = "RoyalCompleteExit";
     }
 }

@@ -14,8 +14,21 @@ namespace UserInterface.Menus.Main
         {
         }
 
-        public void Delay(Action value0, float value1)
+        /// <summary>Runs action after the given seconds.</summary>
+        public void Delay(Action action, float seconds)
         {
+            StartDelay(seconds, () => action());
+        }
+
+        /// <summary>Runs action (handed null) after the given seconds.</summary>
+        public void Delay(Action<object> action, float seconds)
+        {
+            StartDelay(seconds, () => action(null));
+        }
+
+        private static void StartDelay(float seconds, Action run)
+        {
+            Ixtarex.Casper.Utility.ProgressTimer.Start((uint)(seconds * 1000), (timer, param) => run());
         }
 
         public void KillScreen()
@@ -46,11 +59,22 @@ namespace UserInterface.Menus.Main
 
         public object OnTabSelected { get; set; }
 
-        public object _animations { get; set; }
+        /// <summary>The menu's animations by name (its own, the events' and the sub-menu's).</summary>
+        public System.Collections.Generic.Dictionary<string, MenuAnimation> _animations { get; } = new System.Collections.Generic.Dictionary<string, MenuAnimation>();
 
         public MainMenu.BackgroundData _background { get; set; }
 
-        public object animations { get; set; }
+        public System.Collections.Generic.Dictionary<string, MenuAnimation> animations { get { return _animations; } }
+
+        /// <summary>An animation of the menu: how long it runs (seconds) and what it calls at its end.</summary>
+        public class MenuAnimation
+        {
+            public float Duration { get; set; }
+
+            public float HalfDuration { get { return Duration / 2f; } }
+
+            public Action<bool> callback { get; set; }
+        }
 
         public MainMenu.AnimatorData animator { get; set; }
 
@@ -76,7 +100,7 @@ namespace UserInterface.Menus.Main
             {
             }
 
-            public object _animations { get; set; }
+            public System.Collections.Generic.Dictionary<string, MenuAnimation> _animations { get; } = new System.Collections.Generic.Dictionary<string, MenuAnimation>();
 
             public object currentAnimation { get; set; }
         }
@@ -109,12 +133,20 @@ namespace UserInterface.Menus.Main
             {
             }
 
-            public void Delay(Action<Type> showContent, object duration, Type previousMenu)
+            /// <summary>Runs action with param after the given seconds.</summary>
+            public void Delay(Action<object> action, float seconds, object param = null)
             {
+                StartDelay(seconds, () => action(param));
             }
 
-            public void Delay(Action<Type, object> loadNextMenu, object duration, Type type, object param)
+            public void Delay(Action<Type> action, float seconds, Type type)
             {
+                StartDelay(seconds, () => action(type));
+            }
+
+            public void Delay(Action<Type, object> action, float seconds, Type type, object param)
+            {
+                StartDelay(seconds, () => action(type, param));
             }
 
             public T getChildByName<T>(string name) where T : DisplayObject
