@@ -6,7 +6,7 @@ namespace UserInterface.Menus.Main
 
         public class CachedRoyalSystemType
         {
-            public object RoyalModeActive { get; set; }
+            public bool RoyalModeActive { get; set; }
 
             public bool RoyalModeAlertSetting { get; set; }
         }

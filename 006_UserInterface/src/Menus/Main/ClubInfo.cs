@@ -4,9 +4,12 @@ namespace UserInterface.Menus.Main
 {
     public class ClubInfo
     {
+        private static readonly ClubInfo instance = new ClubInfo();
+
+        /// <summary>The player's club information (one for the app).</summary>
         public static ClubInfo GetInstance()
         {
-            return default;
+            return instance;
         }
 
         public static bool IsInitialized()
@@ -14,15 +17,27 @@ namespace UserInterface.Menus.Main
             return default;
         }
 
-        public object CurrentSelectedTeam { get; set; }
+        public ClubInfo.Team CurrentSelectedTeam { get; set; }
 
         public ClubInfo.LastLoggedInDateData LastLoggedInDate { get; set; }
 
-        public object MyTeam { get; set; }
+        /// <summary>The player's teams; the first is the one the menus open on.</summary>
+        public System.Collections.Generic.List<ClubInfo.Team> MyTeam { get; } = new System.Collections.Generic.List<ClubInfo.Team>();
+
+        /// <summary>Settles the coin transaction made on this device once the server answered (no local coin
+        /// ledger here: nothing to settle).</summary>
+        public void FinalizeLocalCoinTransaction(bool success)
+        {
+        }
+
+        public class Team
+        {
+            public DB.Club.ID Id;
+        }
 
         public bool isNewUser { get; set; }
 
-        public object tempTrainingPointsCount { get; set; }
+        public int tempTrainingPointsCount { get; set; }
 
         public class LastLoggedInDateData
         {

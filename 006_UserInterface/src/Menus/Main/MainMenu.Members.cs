@@ -55,7 +55,10 @@ namespace UserInterface.Menus.Main
         {
         }
 
-        public object DownloadAvatar { get; set; }
+        /// <summary>Fetches the player's avatar picture (no avatar service here: nothing to fetch).</summary>
+        public void DownloadAvatar()
+        {
+        }
 
         public object OnTabSelected { get; set; }
 

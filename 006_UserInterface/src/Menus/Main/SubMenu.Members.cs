@@ -39,7 +39,7 @@ namespace UserInterface.Menus.Main
 
         public SubMenu.CurrentClickedButtonData CurrentClickedButton { get; set; }
 
-        public object CurrentNavigationType { get; set; }
+        public System.Type CurrentNavigationType { get; set; }
 
         public string IN_ANIMATION { get; set; } = "in";
 
