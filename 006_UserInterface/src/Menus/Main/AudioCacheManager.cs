@@ -2,7 +2,7 @@ namespace UserInterface.Menus.Main
 {
     public class AudioCacheManager
     {
-        public static object LoadAudio(string value0)
+        public static AudioClip LoadAudio(string value0)
         {
             return default;
         }

@@ -2,7 +2,7 @@ namespace UserInterface.Menus.Main
 {
     public class CasperSettings
     {
-        public static object GetDataCollectionPopUpVersion()
+        public static string GetDataCollectionPopUpVersion()
         {
             return default;
         }

@@ -1,8 +1,13 @@
 namespace UserInterface.Menus.Main
 {
-    public class GetDataCollectionState
+    public class GetDataCollectionState : IClientMessage
     {
         public GetDataCollectionState(object value0, object value1)
+        {
+        }
+
+        /// <summary>Asks the server for the data-collection state (no Casper server here: nothing is sent).</summary>
+        public void SendMessage()
         {
         }
     }

@@ -87,9 +87,9 @@ namespace UserInterface.Menus.Main
         {
             private readonly System.Collections.Generic.List<Btn> items = new System.Collections.Generic.List<Btn> { new Btn(), new Btn(), new Btn(), new Btn() };
 
-            public object ToList()
+            public System.Collections.Generic.List<Btn> ToList()
             {
-                return items;
+                return new System.Collections.Generic.List<Btn>(items);
             }
 
             /// <summary>The sub-menu's i-th button (four).</summary>
@@ -107,7 +107,7 @@ namespace UserInterface.Menus.Main
 
             public string Label { get; set; }
 
-            public object onClickCallback { get; set; }
+            public System.Action<object> onClickCallback { get; set; }
 
             public bool Enabled { get; private set; } = true;
 
@@ -126,6 +126,11 @@ namespace UserInterface.Menus.Main
             public void RemoveMarker()
             {
                 HasMarker = false;
+            }
+
+            public void ShowMarker()
+            {
+                HasMarker = true;
             }
         }
 

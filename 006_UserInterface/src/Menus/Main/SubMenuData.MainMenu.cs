@@ -14,7 +14,7 @@ namespace UserInterface.Menus.Main
             public string label;
 
             /// <summary>What a press does; null leaves the button disabled.</summary>
-            public object callback;
+            public System.Action<object> callback;
         }
     }
 }
