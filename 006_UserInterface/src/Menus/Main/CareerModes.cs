@@ -1,9 +1,9 @@
 namespace UserInterface.Menus.Main
 {
-    public class CareerModes
+    /// <summary>The career's modes the main menu switches to.</summary>
+    public enum CareerModes
     {
-        public static object ChallengeRoyal { get; set; }
-
-        public static object TrainingReport { get; set; }
+        ChallengeRoyal,
+        TrainingReport
     }
 }
