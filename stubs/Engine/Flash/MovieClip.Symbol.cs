@@ -2,8 +2,8 @@
 // class gets, before its constructor body runs, a blank placeholder for each public display-object
 // field that the SWF would bind: a new instance of the field's type, named after the field and added
 // as a child. A class woven for fast access (see *.Fast.cs) is bound through its
-// IFastAccess.SetFastValue with the tokens of its static __FastAccessMap; others (and a map keyed by
-// numbers alone, which names no field) get the field set.
+// IFastAccess.SetFastValue with the tokens of its static __FastAccessMap; others (and a map that names
+// no field: empty, or keyed by numbers alone) get the field set.
 // The woven classes call the protected members below for what lies in their base classes. A
 // placeholder that the class's constructor replaced with an object of its own leaves the clip before
 // the clip first goes on a stage.
@@ -169,7 +169,7 @@ namespace Ixtarex.Engine.UI.Flash.Display
             foreach (var t in classes)
             {
                 var map = FastAccessMap(t);
-                var setter = map != null && map.Keys.All(k => k.Name != null) ? OwnFastAccessMethod(t, "SetFastValue") : null;
+                var setter = map != null && map.Count > 0 && map.Keys.All(k => k.Name != null) ? OwnFastAccessMethod(t, "SetFastValue") : null;
                 var fields = setter != null
                     ? map.OrderBy(p => p.Value).Select(p => new Binding { Field = t.GetField(p.Key.Name, Declared | BindingFlags.Instance), Setter = setter, Token = p.Value & 0xFFFFFF })
                     : t.GetFields(Declared | BindingFlags.Instance).Select(f => new Binding { Field = f });

@@ -9,11 +9,12 @@ namespace UserInterface.Menus.Options
         /// <summary>How far down the content is scrolled, 0 (top) to 1 (bottom).</summary>
         public float VScrollPercent { get; set; }
 
-        public SettingsAutoControlButton btnSettingsControlAuto { get; set; }
+        /// <summary>The settings section's names for the content's control buttons and voice-chat slider.</summary>
+        public SettingsAutoControlButton btnSettingsControlAuto { get { return buttonControlAuto; } }
 
-        public SettingsManualControlButton btnSettingsControlManual { get; set; }
+        public SettingsManualControlButton btnSettingsControlManual { get { return buttonControlManual; } }
 
-        public AudioSliderBar btnVoiceChatVolumen { get; set; }
+        public AudioSliderBar btnVoiceChatVolumen { get { return voiceChatSlider; } }
 
         /// <summary>The body listens to nothing itself: its sliders and toggles are set up by GameSettings.</summary>
         public bool Listening { get; private set; }

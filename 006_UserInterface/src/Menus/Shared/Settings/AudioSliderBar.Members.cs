@@ -50,11 +50,12 @@ namespace UserInterface.Menus.Shared.Settings
         {
         }
 
-        public ScrollBar Bar { get; set; }
+        /// <summary>The bar the volume is set on (the container's slider bar).</summary>
+        public ScrollBar Bar { get { return container?.container; } }
 
-        public AudioSliderBar.SoundControllerData SoundController { get; set; }
+        public AudioSliderBar.SoundControllerData SoundController { get; set; } = new AudioSliderBar.SoundControllerData();
 
-        public AudioSliderBar.VolumenControllerData VolumenController { get; set; }
+        public AudioSliderBar.VolumenControllerData VolumenController { get; set; } = new AudioSliderBar.VolumenControllerData();
 
         public class SoundControllerData
         {

@@ -16,15 +16,9 @@ namespace UserInterface.Menus.Shared.Settings
         {
         }
 
-        public AudioToggleButton.BtnOnClickData BtnOnClick { get; set; }
+        /// <summary>The clip that plays when the toggle is tapped; it raises STOP_PLAY when its animation stops.</summary>
+        public Ixtarex.Engine.UI.Flash.Display.MovieClip BtnOnClick;
 
         public bool Value { get; set; }
-
-        public class BtnOnClickData
-        {
-            public void addEventListener(object sTOP_PLAY, Action<object> toogleHaptic)
-            {
-            }
-        }
     }
 }
