@@ -14,10 +14,12 @@ using UserInterface.Menus.Shared.Interactive;
 using UserInterface.Menus.Shared.Rooms;
 using UnityEngine;
 using UserInterface.Menus.Main;
-using HUD = UserInterface.Menus.Shared.HUD;
 
 namespace UserInterface.Menus.Training
 {
+    using HUD = UserInterface.Menus.Shared.HUD;
+    using Object = System.Object;
+
     public partial class TrainingMenu : MenuPlus
     {
         #region References
