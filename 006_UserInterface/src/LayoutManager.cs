@@ -7,6 +7,7 @@ namespace UserInterface
             return default;
         }
 
-        public static object LayoutChangedEvent { get; set; }
+        /// <summary>The name of the event raised when the stage's layout changes.</summary>
+        public const string LayoutChangedEvent = "LayoutChanged";
     }
 }

@@ -67,7 +67,8 @@ namespace UserInterface.Menus
 
         public MenuManager.RoomPFData RoomPF { get; set; }
 
-        public static object ShowMenuEvent { get; set; }
+        /// <summary>The name of the event that asks for a menu (its type) to be shown.</summary>
+        public const string ShowMenuEvent = "ShowMenu";
 
         public MenuManager.SoundManagerData SoundManager { get; set; }
 

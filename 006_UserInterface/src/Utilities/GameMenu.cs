@@ -2,7 +2,7 @@ using UserInterface.Menus.Options;
 
 namespace UserInterface.Utilities
 {
-    public class GameMenu
+    public partial class GameMenu
     {
         public static void ExtractWrapper(LoadingMenu loadingMenu)
         {

@@ -34,6 +34,12 @@ namespace Ixtarex.Engine.UI.Flash.Display
 
         private readonly Action<object> _callback;
 
+        /// <summary>A one-shot timer: Start(seconds) calls callback once with state when the time is up.</summary>
+        public Timer(Action<object> callback, object state) : this(1000, 1)
+        {
+            Tick += (sender, e) => callback?.Invoke(state);
+        }
+
         /// <summary>Starts a one-shot run that ends after the given seconds.</summary>
         public void Start(float seconds)
         {

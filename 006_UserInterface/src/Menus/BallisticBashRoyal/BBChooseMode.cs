@@ -392,7 +392,7 @@ namespace UserInterface.Menus.BallisticBashRoyal
 	/// Value type: assigning or passing it copies all thirteen fields. Its default is place 0,
 	/// every score 0, avatarPath null and every flag false.
 	/// </summary>
-	public struct RoundResultData
+	public partial struct RoundResultData
 	{
 		/// <summary>
 		/// The default struct also holds 0 here, so a zero place alone cannot tell a real result

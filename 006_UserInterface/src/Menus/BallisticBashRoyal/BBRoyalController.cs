@@ -2,6 +2,7 @@ namespace UserInterface.Menus.BallisticBashRoyal
 {
     public class BBRoyalController
     {
-        public static object GoToBush { get; set; }
+        /// <summary>The name of the event that sends the player back to the bush (the royal mode's lobby).</summary>
+        public const string GoToBush = "GoToBush";
     }
 }

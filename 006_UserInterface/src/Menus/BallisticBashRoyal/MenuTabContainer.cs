@@ -1,6 +1,10 @@
+using Ixtarex.Engine.UI.Flash.Display;
+
 namespace UserInterface.Menus.BallisticBashRoyal
 {
-    public class MenuTabContainer
+    /// <summary>A clip that holds menus as tabs, one shown.</summary>
+    public class MenuTabContainer : MovieClip
     {
+        public int SelectedTab { get; set; }
     }
 }

@@ -2,10 +2,15 @@ namespace UserInterface.Menus.BallisticBashRoyal
 {
     public class MenuTabNavigator
     {
-        public static void SetTab(object value0, int value1)
-        {
-        }
+        /// <summary>The name of the event raised when a container shows another tab (the container is the sender).</summary>
+        public const string TabChangedEvent = "TabChanged";
 
-        public static object TabChangedEvent { get; set; }
+        public static void SetTab(MenuTabContainer container, int tab)
+        {
+            if (container == null)
+                return;
+            container.SelectedTab = tab;
+            EventDispatcher.DispatchEvent(TabChangedEvent, container);
+        }
     }
 }

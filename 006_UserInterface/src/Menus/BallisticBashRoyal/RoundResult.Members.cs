@@ -1,3 +1,5 @@
+using Ixtarex.Aspects;
+
 namespace UserInterface.Menus.BallisticBashRoyal
 {
     partial class RoundResult
@@ -12,6 +14,12 @@ namespace UserInterface.Menus.BallisticBashRoyal
         public void Show(bool shown)
         {
             Visible = shown;
+        }
+
+        /// <summary>The panel's member under the fast-access token (one its map does not hold throws).</summary>
+        public object GetFastValue(int token)
+        {
+            return ((IFastAccess)this).GetFastValue(token, 0);
         }
     }
 }
