@@ -125,6 +125,11 @@ namespace Ixtarex.Engine.UI.Flash.Display
         {
             get { return new TouchInfo(TouchPointID); }
         }
+
+        /// <summary>Releases the event once handled (the stand-in's events hold nothing to release).</summary>
+        public void Dispose()
+        {
+        }
     }
 
     /// <summary>A clip's depth among its siblings (kept; the stand-in draws children in the order they were added).</summary>
