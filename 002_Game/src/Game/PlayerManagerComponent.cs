@@ -51,7 +51,7 @@ namespace Game
         /// A ghost created on this client. The manager keeps its players through their records, and a ghost reaches
         /// it the same way (its record's controllable, OnRecordControllableSynced): nothing more is kept here.
         /// </summary>
-        public void OnGhostClientGhostCreated(Game.Components.Sim.GhostComponent ghost)
+        public void OnGhostClientGhostCreated(global::Game.Components.Sim.GhostComponent ghost)
         {
         }
 
@@ -83,7 +83,7 @@ namespace Game
         /// </summary>
         public void AddBots()
         {
-            var config = World.GetGlobalComponent<Game.Components.Sim.LevelConfigComponent>();
+            var config = World.GetGlobalComponent<global::Game.Components.Sim.LevelConfigComponent>();
             if (config == null)
                 return;
             config.InitBehaviourData();

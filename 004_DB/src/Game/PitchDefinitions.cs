@@ -348,12 +348,12 @@ public partial class PitchDefinitions : Component, IFastAccess
         {
             case PitchDefinitions.FastToken.m_pitches:
                 {
-                    this.m_pitches = (System.Collections.Generic.List<Game.PitchInfo>)value;
+                    this.m_pitches = (System.Collections.Generic.List<global::Game.PitchInfo>)value;
                 }
                 return;
             case PitchDefinitions.FastToken.PitchStyleReleasePoints:
                 {
-                    this.PitchStyleReleasePoints = (System.Collections.Generic.List<Game.PitchStyleReleaseInfo>)value;
+                    this.PitchStyleReleasePoints = (System.Collections.Generic.List<global::Game.PitchStyleReleaseInfo>)value;
                 }
                 return;
             case PitchDefinitions.FastToken.NumOfDistributedPoints:

@@ -177,7 +177,7 @@ public partial class RoleConfig : Component, IFastAccess
                 {
                     // This replaces the list reference, so any caller holding the old list keeps
                     // the old contents.
-                    this.RoleDefinitions = (System.Collections.Generic.List<Game.RoleConfig.RoleInfo>)value;
+                    this.RoleDefinitions = (System.Collections.Generic.List<global::Game.RoleConfig.RoleInfo>)value;
                 }
                 return;
         }

@@ -39,7 +39,7 @@ namespace UserInterface
         public KeyValuePair<GoalRewardTypes, int> eventReward;
         public LocId desc;
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public GoalData(Game.Goal g)
+        public GoalData(global::Game.Goal g)
         {
             // Starts from all defaults, including zero target and progress.
             this = new GoalData();

@@ -110,7 +110,7 @@ namespace UserInterface.Core
                     return gamesPlayed > 0 ? wins * 100 / gamesPlayed : 0;
                 }
 
-                public Game.UserStatsData GetUserData()
+                public global::Game.UserStatsData GetUserData()
                 {
                     return default;
                 }

@@ -1,6 +1,6 @@
 namespace UserInterface.Menus
 {
-    public class Common
+    public static partial class Common
     {
         /// <summary>The text of a text id.</summary>
         public static string GetLocalizedText(Ixtarex.Engine.LocId id)

@@ -1,5 +1,5 @@
 using System;
-using UserInterface.Menus.TeamStats;
+using UserInterface.Core.UserData.Enums;
 using UserInterface.Menus.UserProfile;
 
 namespace UserInterface.Menus

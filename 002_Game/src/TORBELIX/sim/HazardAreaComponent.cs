@@ -492,7 +492,7 @@ namespace TORBELIX.sim
                 this.positionPredictor = new PredictorLerpSpeed<Ixtarex.Engine.Vector3, ValueWrapperVector3>();
             }
 
-            var bounds = this.World.GetGlobalComponent<Game.Components.Sim.LevelMetadata>().MapBounds;
+            var bounds = this.World.GetGlobalComponent<global::Game.Components.Sim.LevelMetadata>().MapBounds;
             // The centre's move starts from the map bounds centre, not from the object's current
             // position.
             var hazardEndPos = bounds.Center;
@@ -534,7 +534,7 @@ namespace TORBELIX.sim
         private void OnClientGameStarted()
         {
             this.hasGameStarted = true;
-            var vectorColour = Game.Utils.DatabaseUtils.ToVector(this.db.Get(this.config.m_colour));
+            var vectorColour = global::Game.Utils.DatabaseUtils.ToVector(this.db.Get(this.config.m_colour));
             // An existing RingVisual is reused rather than adding a second one.
             this.ringVisual = this.GameObject.GetComponent<RingVisual>() ?? this.GameObject.AddComponent<RingVisual>();
             this.ringVisual.EndRadius = this.currentRadius;

@@ -144,7 +144,7 @@ namespace UserInterface.Core.Navigation
         /// <summary>Whether popups play their tone, from the player's settings.</summary>
         protected bool currentPopUpTone;
 
-        protected Game.BBRPlayerProfileData playerProfile;
+        protected global::Game.BBRPlayerProfileData playerProfile;
 
         // What the bridges, the database and the controller input report; a menu overrides those it shows.
         protected virtual void ErrorLoadingAd(object sender, EventArgs e)

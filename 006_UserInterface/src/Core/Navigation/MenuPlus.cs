@@ -1110,7 +1110,7 @@ namespace UserInterface.Core.Navigation {
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void SetPlayerProfile(Game.BBRPlayerProfileData playerProfile) {
+		private void SetPlayerProfile(global::Game.BBRPlayerProfileData playerProfile) {
 
 			// A null profile leaves every display as it was.
 			if (playerProfile == null)
@@ -1252,8 +1252,8 @@ namespace UserInterface.Core.Navigation {
 				case 111090229:
 					if (this.playerProfile != value)
 					{
-						this.playerProfile = ((Game.BBRPlayerProfileData)(value));
-						this.SetPlayerProfile(((Game.BBRPlayerProfileData)(value)));
+						this.playerProfile = ((global::Game.BBRPlayerProfileData)(value));
+						this.SetPlayerProfile(((global::Game.BBRPlayerProfileData)(value)));
 					}
 					break;
 			}

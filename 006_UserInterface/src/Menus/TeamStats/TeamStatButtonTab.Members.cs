@@ -2,7 +2,7 @@ namespace UserInterface.Menus.TeamStats
 {
     partial class TeamStatButtonTab
     {
-        public object ButtonID { get; set; }
+        public int ButtonID { get; set; }
 
         public object icon { get; set; }
 

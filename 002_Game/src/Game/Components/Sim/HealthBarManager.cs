@@ -124,7 +124,7 @@ namespace Game.Components.Sim
                 {
                     // update
                     DBGame.Database databaseGame = World.GetDatabaseGame();
-                    Vector3 offset = Game.Utils.DatabaseUtils.ToVector(databaseGame.Get(databaseGame.m_globalPlayerOffsets.m_healthBarOffset));
+                    Vector3 offset = global::Game.Utils.DatabaseUtils.ToVector(databaseGame.Get(databaseGame.m_globalPlayerOffsets.m_healthBarOffset));
                     // The bar is placed from the interpolated object position, raised by the
                     // database health-bar offset, then projected to screen pixels.
                     Vector2 position = mainCamera.WorldToScreen(link.Value.m_targetPlayer.m_position_interpolation.GameObject.WorldPosition + offset, screenSize);

@@ -831,7 +831,7 @@ namespace Game.Components.Utils
 
                     // The walkable-ground line is only shown while the current movement state is a
                     // CharacterMovementState.
-                    if (player.m_movementStateMachine.CurrentState is Game.Components.Sim.Character.MovementStateMachiene.CharacterMovementState currentState)
+                    if (player.m_movementStateMachine.CurrentState is global::Game.Components.Sim.Character.MovementStateMachiene.CharacterMovementState currentState)
                     {
                         Stats.Instance.Log("Is walkable ground: " + currentState.IsOnGround(player.m_movementStateMachine.m_stateSharedData.m_MaxGroundAngle), StatsOnGround, category: StatsGameCategory);
                     }

@@ -20,8 +20,8 @@ namespace UserInterface.Core.Animation.Transitions
         {
             public int status;
             public int locationCode;
-            public Game.HomeOrAway homeOrAway;
-            public Game.HomeOrAway opponentHomeOrAway;
+            public global::Game.HomeOrAway homeOrAway;
+            public global::Game.HomeOrAway opponentHomeOrAway;
             public PlayType playType;
             public CareerType careerType;
 
@@ -53,8 +53,8 @@ namespace UserInterface.Core.Animation.Transitions
             }
 
             /// <summary>Saves the setup of the next match: its pitch, location, the player's side and the other side, how it is played.</summary>
-            public void SaveSetupData(DB.PitchType pitch, int value1, int value2, int locationCode, Game.HomeOrAway homeOrAway,
-                Game.HomeOrAway opponentHomeOrAway, bool value6, bool value7, PlayType playType, CareerType careerType, bool value10)
+            public void SaveSetupData(DB.PitchType pitch, int value1, int value2, int locationCode, global::Game.HomeOrAway homeOrAway,
+                global::Game.HomeOrAway opponentHomeOrAway, bool value6, bool value7, PlayType playType, CareerType careerType, bool value10)
             {
                 SetupData setup = careerData.SetupData;
                 setup.status = (int)pitch;

@@ -134,13 +134,13 @@ namespace UserInterface.Menus.Shared.Rooms {
 
         private AthleteTrainingPanel.BackPressedDelegate backPressed;
         
-        public delegate void AthleteStatIncreasedDelegate(Game.AthleteAttributeType athleteStatType);
+        public delegate void AthleteStatIncreasedDelegate(global::Game.AthleteAttributeType athleteStatType);
         
         public delegate void AthletePerkDelegate(int current, int assigned, int maxStars);
         
         public delegate void AthletePerkUpgradedDelegate();
         
-        public delegate void AthleteStatDecreasedDelegate(Game.AthleteAttributeType athleteStatType);
+        public delegate void AthleteStatDecreasedDelegate(global::Game.AthleteAttributeType athleteStatType);
         
         /// <summary>
         /// Takes object so it matches the object-argument handlers such as PressBack.
@@ -156,7 +156,7 @@ namespace UserInterface.Menus.Shared.Rooms {
         /// and price.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void IncreaseAthleteStat(Game.AthleteAttributeType athleteStatType, global::UserInterface.Menus.Shared.Rooms.AthleteTrainingCardStat stat, int price) {
+        public void IncreaseAthleteStat(global::Game.AthleteAttributeType athleteStatType, global::UserInterface.Menus.Shared.Rooms.AthleteTrainingCardStat stat, int price) {
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -168,7 +168,7 @@ namespace UserInterface.Menus.Shared.Rooms {
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void DecreaseAthleteStat(Game.AthleteAttributeType athleteStatType, int price) {
+        public void DecreaseAthleteStat(global::Game.AthleteAttributeType athleteStatType, int price) {
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]

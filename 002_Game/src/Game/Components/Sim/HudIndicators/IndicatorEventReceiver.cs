@@ -31,7 +31,7 @@ namespace Game.Components.Sim.HudIndicators
         private HUDIndicatorManager m_IndicatorManager;
 
         // the connection tracker that is used to determine synchronized server time
-        private Game.Components.Online.NetworkConnectionTracker m_NetworkConnectionTracker;
+        private global::Game.Components.Online.NetworkConnectionTracker m_NetworkConnectionTracker;
 
         // a reference to the TORBELIX Spatial structure 
         private SpatialPartitionBaseComponent m_spatialStructure;
@@ -166,7 +166,7 @@ namespace Game.Components.Sim.HudIndicators
             m_IndicatorManager.Register(this);
 
             // get the connection tracker that is used to determine server synchronized times
-            m_NetworkConnectionTracker = World.GetGlobalComponent<Game.Components.Online.NetworkConnectionTracker>();
+            m_NetworkConnectionTracker = World.GetGlobalComponent<global::Game.Components.Online.NetworkConnectionTracker>();
 
 
 

@@ -221,7 +221,7 @@ namespace Game.Components.Sim.HudIndicators
             m_IndicatorManager.Register(this);
 
             // get the time connection tracker from
-            m_connectionTracker = World.GetGlobalComponent<Game.Components.Online.NetworkConnectionTracker>();
+            m_connectionTracker = World.GetGlobalComponent<global::Game.Components.Online.NetworkConnectionTracker>();
 
             // create the new indicator list for all sources
             m_indicators = new Dictionary<DBGame.HudIndicatorTypes, IndicatorEvent>();

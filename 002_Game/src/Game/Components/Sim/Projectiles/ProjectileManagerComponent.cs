@@ -370,7 +370,7 @@ namespace Game.Components.Sim.Projectiles
             // Tokens not declared here are looked up one level up in the base class; a local token
             // carries its level in the bits from 24 upward, so level 1 with token 5 gives
             // 0x01000005.
-            if (!__FastAccessMap.TryGetValue(fastTokenKey, out token)) { token = SpatialObjectManager<Game.Components.Sim.Projectiles.Projectile>.GetFastToken(fastTokenKey, level+1); } else { token |= level << 24; }
+            if (!__FastAccessMap.TryGetValue(fastTokenKey, out token)) { token = SpatialObjectManager<global::Game.Components.Sim.Projectiles.Projectile>.GetFastToken(fastTokenKey, level+1); } else { token |= level << 24; }
             return token;
         }
 

@@ -1,4 +1,4 @@
-namespace UserInterface.Menus.TeamStats
+namespace UserInterface.Core.UserData.Enums
 {
     public enum SFXType
     {
