@@ -29,6 +29,13 @@ namespace UserInterface.Core
             SetParameter(KEY_CALLBACK, callback);
         }
 
+        /// <summary>The parameters of a popup whose answer calls back with no arguments.</summary>
+        public ParameterContainer(string message, Action callback)
+        {
+            SetParameter(KEY_MESSAGE, message);
+            SetParameter(KEY_CALLBACK, callback);
+        }
+
         public void SetParameter<T>(string key, T value)
         {
             _values[key] = value;
