@@ -11,7 +11,7 @@ namespace Game
 	/// achievement progress and a tier counter. JsonSerialize and JsonDeSerialize must agree on key
 	/// names.
 	/// </summary>
-	public class AthleteCardData
+	public partial class AthleteCardData
 	{
 		public const int SILVER_TIER_ID = 1;
 		public const int GOLD_TIER_ID = 2;

@@ -3,7 +3,7 @@ namespace Game
     /// <summary>
     /// Pairs a threshold with a reached flag. The default constructor leaves 0 and false.
     /// </summary>
-    public class MilestoneData
+    public partial class MilestoneData
     {
         public int value;
         public bool isReached;

@@ -10,7 +10,7 @@ namespace Game
     /// Display data for a super athlete event. SetName and SetNickname only assign. timeLeft is
     /// stored as given and is not recomputed here.
     /// </summary>
-    public class SuperAthleteEventDescription
+    public partial class SuperAthleteEventDescription
     {
         public bool isOnGolingEvent = false;
 

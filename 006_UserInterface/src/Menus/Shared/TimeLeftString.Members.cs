@@ -11,6 +11,13 @@ namespace UserInterface.Menus.Shared
             Clip = clip;
         }
 
+        /// <summary>The countdown to an end date (an event's end), shown in a clip.</summary>
+        public TimeLeftString(DateTime endDate, MovieClip clip)
+        {
+            Clip = clip;
+            timeLeft = endDate - DateTime.UtcNow;
+        }
+
         public MovieClip Clip { get; }
 
         public void SetMode(object cENTURY, object timeLeft)

@@ -7,7 +7,6 @@ using UserInterface.Controller;
 using System;
 using System.Collections.Generic;
 using UI = UserInterface;
-using meta = SharedComponents.Meta;
 using UserInterface.Menus.Shared.Interactive;
 using UserInterface.Menus.Shared.Cards;
 using Game;
@@ -126,7 +125,7 @@ namespace UserInterface.Menus.Shared.Goals
 					
 				} else
 				{
-					Debug.LogWarning("AthleteCardSet.CompatibleSetHasCompatibleConfig false for event " + ongoingEvent.guid);
+					Ixtarex.Engine.Debug.LogWarning("AthleteCardSet.CompatibleSetHasCompatibleConfig false for event " + ongoingEvent.guid);
 					goalsPromotionContainer.promoAthleteCard.portrait.visible = false;
 					goalsPromotionContainer.promoAthleteCard.head.visible = false;
 				}

@@ -15,7 +15,7 @@ namespace UserInterface.Menus.Shared.Goals
 
         public GoalsPromotionContainer.SelectLabelTfData selectLabelTf { get; set; }
 
-        public object timer { get; set; }
+        public Ixtarex.Engine.UI.Flash.Display.MovieClip timer { get; set; }
 
         public class PromotionRewardContainerData
         {
