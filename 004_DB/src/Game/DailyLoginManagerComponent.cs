@@ -690,11 +690,11 @@ namespace Game
             {
 
 
-                m_alertBridge.OnOnlineStsatusUpdated += AlertBridge_OnOnlineStsatusUpdated;
+                m_alertBridge.OnOnlineStatusUpdated += AlertBridge_OnOnlineStsatusUpdated;
             }
             else
             {
-                m_alertBridge.OnOnlineStsatusUpdated -= AlertBridge_OnOnlineStsatusUpdated;
+                m_alertBridge.OnOnlineStatusUpdated -= AlertBridge_OnOnlineStsatusUpdated;
             }
         }
 
@@ -724,7 +724,7 @@ namespace Game
         private void RemoveListeners()
         {
             this.MainBridge.DataCollectionEnabled -= MainBridge_DataCollectionEnabled;
-            this.AlertBridge.OnOnlineStsatusUpdated -= AlertBridge_OnOnlineStsatusUpdated;
+            this.AlertBridge.OnOnlineStatusUpdated -= AlertBridge_OnOnlineStsatusUpdated;
             this.MainBridge.RewardClaimed -= MainBridge_RewardClaimed;
         }
 

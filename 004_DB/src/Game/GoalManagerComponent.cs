@@ -306,7 +306,7 @@ namespace Game
             m_profileManager.OnProfileLoaded += ProfileLoadedEventHandler;
             m_profileManager.OnThresholdXpReached += ProfileManager_OnGoalPoinsEarned;
             m_onlineManager.Database.DatabaseReloaded += OnDatabaseReload;
-            m_alertBridge.OnOnlineStsatusUpdated += AlertBridge_OnOnlineStsatusUpdated;
+            m_alertBridge.OnOnlineStatusUpdated += AlertBridge_OnOnlineStsatusUpdated;
             m_mainBridgeComponent.OnQuestProgressTriggered = OnQuestProgressTriggered;
         }
 
@@ -527,7 +527,7 @@ namespace Game
             m_profileManager.OnThresholdXpReached -= ProfileManager_OnGoalPoinsEarned;
             m_profileManager.SaveManager.AddOverrideLoader(ProfileData.PLAYER_PROFILE_ID, CheckReload);
             m_onlineManager.Database.DatabaseReloaded -= OnDatabaseReload;
-            m_alertBridge.OnOnlineStsatusUpdated -= AlertBridge_OnOnlineStsatusUpdated;
+            m_alertBridge.OnOnlineStatusUpdated -= AlertBridge_OnOnlineStsatusUpdated;
             m_mainBridgeComponent.OnQuestProgressTriggered = delegate { };
         }
 
