@@ -62,6 +62,7 @@ namespace UnityEngine
         public static string ToJson(object value) { return Newtonsoft.Json.JsonConvert.SerializeObject(value); }
         public static string ToJson(object value, bool prettyPrint) { return Newtonsoft.Json.JsonConvert.SerializeObject(value, prettyPrint ? Newtonsoft.Json.Formatting.Indented : Newtonsoft.Json.Formatting.None); }
         public static T FromJson<T>(string json) { return Newtonsoft.Json.JsonConvert.DeserializeObject<T>(json); }
+        public static void FromJsonOverwrite(string json, object objectToOverwrite) { Newtonsoft.Json.JsonConvert.PopulateObject(json, objectToOverwrite); }
     }
 
     /// <summary>Unity's object base.</summary>
