@@ -1,7 +1,8 @@
 namespace UserInterface.Menus.Main
 {
-    public enum CasperTime
+    public static class CasperTime
     {
-        FRAME_TIME,
+        /// <summary>Seconds of one frame at the Casper clips' frame rate (60, ClipButton's default); no file gives it.</summary>
+        public const float FRAME_TIME = 1f / 60;
     }
 }

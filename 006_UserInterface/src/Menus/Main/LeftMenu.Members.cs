@@ -36,7 +36,7 @@ namespace UserInterface.Menus.Main
 
                 public object AudioId { get; set; }
 
-                public Action<object> Callback { get; set; }
+                public Delegate Callback { get; set; }
             }
         }
     }

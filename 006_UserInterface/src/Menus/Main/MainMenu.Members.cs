@@ -60,7 +60,7 @@ namespace UserInterface.Menus.Main
         {
         }
 
-        public object OnTabSelected { get; set; }
+        public Action OnTabSelected { get; set; }
 
         /// <summary>The menu's animations by name (its own, the events' and the sub-menu's).</summary>
         public System.Collections.Generic.Dictionary<string, MenuAnimation> _animations { get; } = new System.Collections.Generic.Dictionary<string, MenuAnimation>();
@@ -132,11 +132,14 @@ namespace UserInterface.Menus.Main
                 this.clip = clip;
             }
 
-            public void Delay(Action showSubmenu, MenuConstants aPPEAR_TIME)
+            /// <summary>Runs action (handed true: show) after the given seconds.</summary>
+            public void Delay(Action<bool> action, float seconds)
             {
+                StartDelay(seconds, () => action(true));
             }
 
             /// <summary>Runs action with param after the given seconds.</summary>
+            [System.Runtime.CompilerServices.OverloadResolutionPriority(1)]
             public void Delay(Action<object> action, float seconds, object param = null)
             {
                 StartDelay(seconds, () => action(param));
@@ -145,6 +148,11 @@ namespace UserInterface.Menus.Main
             public void Delay(Action<Type> action, float seconds, Type type)
             {
                 StartDelay(seconds, () => action(type));
+            }
+
+            public void Delay(Action<Type, object> action, float seconds, object type)
+            {
+                StartDelay(seconds, () => action(type as Type, null));
             }
 
             public void Delay(Action<Type, object> action, float seconds, Type type, object param)

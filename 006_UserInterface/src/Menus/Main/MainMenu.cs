@@ -22,6 +22,7 @@ using UserInterface.Menus.Shared.Interactive;
 using UserInterface.Menus.Shared.UserProfile;
 using Game.GameEvents;
 using UserInterface.Menus.UserProfile;
+using UserInterface.Menus.Main.Audio;
 using Store = UserInterface.Menus.Main.Login.Store;
 
 namespace UserInterface.Menus.Main

@@ -11,11 +11,6 @@ namespace UserInterface.Menus.Main
         {
         }
 
-        public MainMenuData.EventMenuGoalsData eventMenuGoals { get; set; }
-
-        public class EventMenuGoalsData
-        {
-            public object Count { get; set; }
-        }
+        public System.Collections.Generic.List<GoalData> eventMenuGoals { get; set; } = new System.Collections.Generic.List<GoalData>();
     }
 }

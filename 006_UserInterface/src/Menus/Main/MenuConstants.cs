@@ -1,7 +1,9 @@
 namespace UserInterface.Menus.Main
 {
-    public enum MenuConstants
+    public static class MenuConstants
     {
-        APPEAR_TIME,
+        /// <summary>Seconds a menu's appear / hide animation runs (no file gives it: a quarter second, the plain wait
+        /// the callers imply between a menu hiding and the next one showing).</summary>
+        public const float APPEAR_TIME = 0.25f;
     }
 }

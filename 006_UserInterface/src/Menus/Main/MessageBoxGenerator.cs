@@ -7,7 +7,7 @@ namespace UserInterface.Menus.Main
             return default;
         }
 
-        public object buildPopup(object value0, bool value1)
+        public object buildPopup((UserInterface.BridgeTypes.PopupType type, System.Action onAccept, object onCancel, object url) value0, bool value1)
         {
             return default;
         }
