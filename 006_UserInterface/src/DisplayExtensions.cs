@@ -72,6 +72,12 @@ namespace UserInterface
             clip.Visible = true;
         }
 
+        /// <summary>Shows the clip once the given seconds have passed (a one-shot Flash timer).</summary>
+        public static void ShowDelayed(this MovieClip clip, float seconds)
+        {
+            new Timer(_ => clip.Visible = true).Start(seconds);
+        }
+
         public static void Hide(this MovieClip clip)
         {
             clip.Visible = false;

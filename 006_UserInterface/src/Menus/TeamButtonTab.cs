@@ -4,7 +4,7 @@ using Ixtarex.Engine.UI.Flash.Display;
 
 namespace UserInterface.Menus
 {
-    public class TeamButtonTab
+    public class TeamButtonTab : MovieClip
     {
         public object AddActionSetHover(object value0, Action<object> value1)
         {
@@ -124,10 +124,6 @@ namespace UserInterface.Menus
 
         public bool HasParameters { get; set; }
 
-        public object Parent { get; set; }
-
-        public TeamButtonTab.PositionData Position { get; set; }
-
         public TeamButtonTab.LockedVersionData _lockedVersion { get; set; }
 
         public bool active { get; set; }
@@ -136,17 +132,14 @@ namespace UserInterface.Menus
 
         public int index { get; set; }
 
-        public object name { get; set; }
-
         public MovieClip parent { get; set; }
 
-        public object width { get; set; }
-
-        public object x { get; set; }
+        /// <summary>The tab's x, as its menu lays the tabs out in doubles.</summary>
+        public new double x { get { return base.x; } set { base.x = (float)value; } }
 
         public class FiltersData
         {
-            public object Clone()
+            public FiltersData Clone()
             {
                 return default;
             }
@@ -157,13 +150,6 @@ namespace UserInterface.Menus
             public void gotoAndStop(int value0)
             {
             }
-        }
-
-        public class PositionData
-        {
-            public object x { get; set; }
-
-            public object y { get; set; }
         }
     }
 }

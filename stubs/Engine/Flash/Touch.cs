@@ -99,6 +99,19 @@ namespace Ixtarex.Engine.UI.Flash.Display
         {
             return new TouchEventArgs(type, StagePos, TouchPointID);
         }
+
+        /// <summary>The touch point's state: TouchUp once the finger has lifted (a touch end).</summary>
+        public TouchPointState TouchPoint { get { return new TouchPointState(Type == TouchType.TOUCH_END); } }
+
+        public class TouchPointState
+        {
+            public TouchPointState(bool touchUp)
+            {
+                TouchUp = touchUp;
+            }
+
+            public bool TouchUp { get; }
+        }
     }
 
     /// <summary>The touch event names, as the display objects' listeners take them.</summary>

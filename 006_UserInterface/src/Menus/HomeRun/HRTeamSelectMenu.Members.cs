@@ -23,6 +23,12 @@ namespace UserInterface.Menus.HomeRun
 
 
 
+        /// <summary>The menu's child clip of that name, set up as the typed form does.</summary>
+        public MovieClip GetAndSetupDisplayObject(string name)
+        {
+            return GetAndSetupDisplayObject<MovieClip>(name);
+        }
+
         public T GetMenu<T>()
         {
             return default;

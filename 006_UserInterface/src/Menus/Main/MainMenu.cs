@@ -1405,7 +1405,7 @@ namespace UserInterface.Menus.Main
         /// Sets the avatar.
         /// </summary>
         /// <param name="obj">The object.</param>
-        private void SetAvatar(object obj)
+        public void SetAvatar(object obj)
         {
             DownloadAvatar();
 

@@ -29,6 +29,12 @@ namespace UserInterface.Menus.Shared
         {
         }
 
+        /// <summary>Sets the title to the text followed by the second string (none: the text alone).</summary>
+        public void SetText(string text, string more)
+        {
+            SetText(text + more);
+        }
+
         public void SubscribeToLanguageChange()
         {
         }
