@@ -13,7 +13,7 @@ namespace Game
             }
 
             /// <summary>The reward type reward_id names (None for an id that names no type).</summary>
-            [Newtonsoft.Json.JsonIgnore] // a view of the saved fields, not saved itself
+            [Newtonsoft.Json.JsonIgnore, Ixtarex.Templates.TemplateIgnore] // a view of the saved fields, not saved itself
             public DB.GoalRewardTypes type
             {
                 get { return Enum.TryParse(reward_id, out DB.GoalRewardTypes t) ? t : DB.GoalRewardTypes.None; }
@@ -21,13 +21,13 @@ namespace Game
             }
 
             /// <summary>Not claimed yet: the reward can be claimed again.</summary>
-            [Newtonsoft.Json.JsonIgnore] // a view of the saved fields, not saved itself
+            [Newtonsoft.Json.JsonIgnore, Ixtarex.Templates.TemplateIgnore] // a view of the saved fields, not saved itself
             public bool claimAgain { get { return !is_claimed; } set { is_claimed = !value; } }
 
-            [Newtonsoft.Json.JsonIgnore] // a view of the saved fields, not saved itself
+            [Newtonsoft.Json.JsonIgnore, Ixtarex.Templates.TemplateIgnore] // a view of the saved fields, not saved itself
             public bool locked { get { return is_locked; } set { is_locked = value; } }
 
-            [Newtonsoft.Json.JsonIgnore] // a view of the saved fields, not saved itself
+            [Newtonsoft.Json.JsonIgnore, Ixtarex.Templates.TemplateIgnore] // a view of the saved fields, not saved itself
             public DB.AthleteCustomizationElement.ID customName
             {
                 get { return (DB.AthleteCustomizationElement.ID)custom_name; }
