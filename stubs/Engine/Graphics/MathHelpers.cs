@@ -44,6 +44,9 @@ namespace Ixtarex.Engine
 
         public static bool LowRenderTargetQuality;
 
+        /// <summary>How many list rows the UI has created (a plain counter).</summary>
+        public static int createdCount;
+
         /// <summary>The depth-buffer parameters of the 3D camera; null while there is none.</summary>
         public static ZBufferSwitch ZBufferSwitch2D3D;
     }

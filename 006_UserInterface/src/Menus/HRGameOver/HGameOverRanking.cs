@@ -5,11 +5,11 @@ namespace UserInterface.Menus.HRGameOver
 {
     public class HGameOverRanking
     {
-        public HGameOverRanking(LeaderBoardEntry value0, object setLanguage)
+        public HGameOverRanking(LeaderBoardEntry value0, Action setLangCallFunc)
         {
         }
 
-        public event Action resized;
+        public event EventHandler resized;
 
         public bool selected { get; set; }
     }
