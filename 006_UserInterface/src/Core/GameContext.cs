@@ -18,7 +18,8 @@ namespace UserInterface.Core
 
         public object Team2 { get; set; }
 
-        public object playerShot_JointTag { get; set; }
+        /// <summary>The scene objects of the player shots, by joint tag (none until a match places them).</summary>
+        public System.Collections.Generic.Dictionary<string, UserInterface.Menus.Common.SharedSceneObject> playerShot_JointTag { get; set; }
 
         public class GameplayContextType
         {

@@ -2,8 +2,9 @@ namespace UserInterface.Core
 {
     public class PlayerShotBehaviour
     {
-        public static object PlayerShot1 { get; set; }
+        /// <summary>The joint tags of the two player shots (keys of GameContext.playerShot_JointTag).</summary>
+        public static string PlayerShot1 { get; set; } = "PlayerShot1";
 
-        public static object PlayerShot2 { get; set; }
+        public static string PlayerShot2 { get; set; } = "PlayerShot2";
     }
 }

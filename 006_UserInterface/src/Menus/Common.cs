@@ -45,7 +45,7 @@ namespace UserInterface.Menus
 
             public class MainCameraData
             {
-                public object ScreenBounds { get; set; }
+                public HRGameOver.Bounds ScreenBounds { get; set; }
 
                 public bool isWideScreen { get; set; }
             }

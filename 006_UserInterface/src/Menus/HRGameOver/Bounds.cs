@@ -2,7 +2,7 @@ namespace UserInterface.Menus.HRGameOver
 {
     public class Bounds
     {
-        public object size { get; set; }
+        public SizeData size { get; set; } = new SizeData();
 
         public class SizeData
         {

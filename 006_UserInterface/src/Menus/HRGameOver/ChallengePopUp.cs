@@ -21,6 +21,9 @@ using UnityEngine;
 using UserInterface.Core;
 using UserInterface.Core.Config;
 
+using Level = UserInterface.Menus.Common.Level;
+using Mathf = UnityEngine.Mathf;
+
 namespace UserInterface.Menus.HRGameOver
 {
     /// <summary>
