@@ -1283,7 +1283,7 @@ namespace UserInterface
 
         public void NotifyGoalsChanged()
         {
-
+            GoalsChanged?.Invoke();
         }
 
         public void NotifyDailyRewardsChanged()

@@ -6,18 +6,17 @@ namespace UserInterface.Menus
 {
     public class MainBridge
     {
-        public event Action DailyRewardWasUnlocked;
-
         public static event Action EventStatusChanged;
 
-        public event Action GoalsChanged;
-
-        public event Action<EventMilestoneType> RisingStarAthleteEvolved;
+        public static event Action GoalsChanged;
 
         public static event Action RoyalEventStatusChanged;
 
+        /// <summary>Raises the static GoalsChanged (the main menu's) and the bridge component's (the quest menu's).</summary>
         public static void DispatchGoalsChanged()
         {
+            GoalsChanged?.Invoke();
+            Instance?.NotifyGoalsChanged();
         }
 
         public static void LaunchPopup(object cPopupInitParams)
@@ -28,21 +27,13 @@ namespace UserInterface.Menus
         {
         }
 
-        public MainBridge.AlertBridgeObjectData AlertBridgeObject { get; set; }
-
         public static object CurrentEventStatus { get; set; }
 
-        public static MainBridge Instance { get; set; }
+        public static MainBridgeComponent Instance { get; set; }
 
         public static MainBridge.PromoStatusType PromoStatus { get; set; }
 
         public static MainBridge.RoyalEventType RoyalEvent { get; set; }
-
-        public MainBridge.ComposerData composer { get; set; }
-
-        public MainBridge.ComposerGoalData composerGoal { get; set; }
-
-        public MainBridge.WorkerSeasonTicketData workerSeasonTicket { get; set; }
 
         public class AlertBridgeObjectData
         {

@@ -55,9 +55,18 @@ namespace UserInterface.Menus.Shared.Goals
             public bool visible { get; set; }
         }
 
-        public class GoalsListData
+        /// <summary>The goal entries of the events container, in order; Count is how many it holds.</summary>
+        public class GoalsListData : System.Collections.Generic.List<GoalsListData.GoalEntryData>
         {
-            public object Count { get; set; }
+            public class GoalEntryData
+            {
+                public GoalData data { get; private set; }
+
+                public void SetData(GoalData value)
+                {
+                    data = value;
+                }
+            }
         }
 
         public class RoyalAlertData
