@@ -103,15 +103,12 @@ namespace Ixtarex.Casper.Interaction
 namespace Ixtarex.Casper.Interaction
 {
     using System;
-    using System.Collections.Generic;
     using Ixtarex.Engine.UI.Flash.Display;
 
     /// <summary>The grid pane's own scrolling: at the top or bottom, scrolled there over some seconds, stopped; and
     /// listeners handed the scroll bar of an event (the pane raises them itself: null).</summary>
     public partial class ScrollPane
     {
-        private readonly Dictionary<(string, Action<ScrollBar>), Action<MovieClip>> barListeners = new Dictionary<(string, Action<ScrollBar>), Action<MovieClip>>();
-
         public bool AtTop()
         {
             return ReachedTop;
@@ -140,16 +137,12 @@ namespace Ixtarex.Casper.Interaction
 
         public void AddEventListener(string type, Action<ScrollBar> handler)
         {
-            Action<MovieClip> listener = clip => handler(clip as ScrollBar);
-            barListeners[(type, handler)] = listener;
-            AddEventListener(type, listener);
+            AddListener(type, handler, (sender, e) => handler(sender as ScrollBar));
         }
 
         public void RemoveEventListener(string type, Action<ScrollBar> handler)
         {
-            Action<MovieClip> listener;
-            if (barListeners.Remove((type, handler), out listener))
-                RemoveEventListener(type, listener);
+            RemoveListener(type, handler);
         }
     }
 

@@ -28,11 +28,8 @@ namespace Ixtarex.Engine.UI.Flash.Display
         /// <summary>A one-shot timer: Start(seconds) calls callback once (with the timer) when the time is up.</summary>
         public Timer(Action<object> callback) : this(1000, 1)
         {
-            _callback = callback;
-            Tick += (sender, e) => _callback?.Invoke(this);
+            Tick += (sender, e) => callback?.Invoke(this);
         }
-
-        private readonly Action<object> _callback;
 
         /// <summary>A one-shot timer: Start(seconds) calls callback once with state when the time is up.</summary>
         public Timer(Action<object> callback, object state) : this(1000, 1)

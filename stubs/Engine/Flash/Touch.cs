@@ -70,10 +70,10 @@ namespace Ixtarex.Engine.UI.Flash.Display
 
         public int TouchID { get { return TouchPointID; } }
 
-        /// <summary>The object touched.</summary>
         /// <summary>Set by a handler that has dealt with the touch (kept; the stand-in stage does not read it).</summary>
         public bool Handled { get; set; }
 
+        /// <summary>The object touched.</summary>
         public DisplayObject Target { get; internal set; }
 
         /// <summary>The object whose listeners run now.</summary>

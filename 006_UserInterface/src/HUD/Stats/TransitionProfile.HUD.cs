@@ -2,6 +2,18 @@ using Ixtarex.Engine.UI.Flash.Display;
 
 namespace UserInterface.HUD.Stats
 {
+    public static class TransitionProfileAvatar
+    {
+        /// <summary>Shows the clip as the profile's avatar, in place of the one there.</summary>
+        public static void SwapAvatar(this TransitionProfile profile, MovieClip clip)
+        {
+            if (profile.avatar == null)
+                return;
+            profile.avatar.RemoveAllChildren();
+            profile.avatar.AddChild(clip);
+        }
+    }
+
     partial class PitcherTransitionProfile
     {
         /// <summary>The part over the HUD SWF's clip of it (the clip is shown inside).</summary>
@@ -9,16 +21,6 @@ namespace UserInterface.HUD.Stats
         {
             if (clip != null)
                 AddChild(clip);
-        }
-
-        /// <summary>Shows the clip as the profile's avatar, in place of the one there.</summary>
-        public void SwapAvatar(MovieClip clip)
-        {
-            if (avatar == null)
-                return;
-            while (avatar.numChildren > 0)
-                avatar.RemoveChildAt(0);
-            avatar.AddChild(clip);
         }
     }
 
@@ -29,16 +31,6 @@ namespace UserInterface.HUD.Stats
         {
             if (clip != null)
                 AddChild(clip);
-        }
-
-        /// <summary>Shows the clip as the profile's avatar, in place of the one there.</summary>
-        public void SwapAvatar(MovieClip clip)
-        {
-            if (avatar == null)
-                return;
-            while (avatar.numChildren > 0)
-                avatar.RemoveChildAt(0);
-            avatar.AddChild(clip);
         }
     }
 

@@ -9,13 +9,7 @@ namespace UserInterface.Menus.Options
         /// <summary>Runs action once, after that many seconds of the UI ticker.</summary>
         public static void CallWithDelay(float seconds, Action<object> action)
         {
-            var timer = new Timer((double)(seconds * 1000), 1);
-            timer.Tick += (sender, e) =>
-            {
-                timer.Stop();
-                action(null);
-            };
-            timer.Start();
+            new Timer(_ => action(null)).Start(seconds);
         }
 
         /// <summary>Writes a message for the player to the log.</summary>

@@ -7,7 +7,7 @@ namespace Ixtarex.Engine.Math
         /// <summary>value held within min..max.</summary>
         public static float Clamp(float value, float min, float max)
         {
-            return value < min ? min : (value > max ? max : value);
+            return GameMath.Clamp(value, min, max);
         }
     }
 }
