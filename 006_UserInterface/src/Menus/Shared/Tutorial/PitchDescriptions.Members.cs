@@ -7,7 +7,6 @@ namespace UserInterface.Menus.Shared.Tutorial
             return default;
         }
 
-        public bool IsVisible { get { return Visible; } set { Visible = value; } }
 
         public PitchDescriptions.CLocTextData cLocText { get; set; }
 

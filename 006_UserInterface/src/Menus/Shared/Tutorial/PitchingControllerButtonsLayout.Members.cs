@@ -8,7 +8,6 @@ namespace UserInterface.Menus.Shared.Tutorial
         {
         }
 
-        public bool IsVisible { get { return Visible; } set { Visible = value; } }
 
         public PitchingControllerButtonsLayout.BgData bg { get; set; } = new PitchingControllerButtonsLayout.BgData();
 

@@ -16,7 +16,6 @@ namespace UserInterface.Menus.Shared.Tutorial
 
         public bool Controller { get; private set; }
 
-        public bool IsVisible { get { return Visible; } set { Visible = value; } }
 
         public PitchingManualControlsLayout.IconData icon { get; } = new PitchingManualControlsLayout.IconData();
 

@@ -19,6 +19,5 @@ namespace UserInterface.Menus.Shared.Tutorial
         {
         }
 
-        public bool IsVisible { get { return Visible; } set { Visible = value; } }
     }
 }

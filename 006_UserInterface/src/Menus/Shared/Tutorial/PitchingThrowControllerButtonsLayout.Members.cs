@@ -6,7 +6,6 @@ namespace UserInterface.Menus.Shared.Tutorial
         {
         }
 
-        public bool IsVisible { get { return Visible; } set { Visible = value; } }
 
         public PitchingThrowControllerButtonsLayout.BgData bg { get; set; } = new PitchingThrowControllerButtonsLayout.BgData();
 
