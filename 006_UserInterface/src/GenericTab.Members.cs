@@ -66,4 +66,16 @@ public partial class GenericTab
 			}
 		}
 	}
+
+	/// <summary>A tap listener in the one-argument form the baseball lists and tabs subscribe with, run by run; it is
+	/// kept under handler, so removing the same handler unsubscribes it.</summary>
+	protected void AddTapListener(Action<object> handler, TouchEventHandler run)
+	{
+		AddListener(TouchEventArgs.TAP, handler, (sender, e) => run(sender, (TouchEventArgs)e));
+	}
+
+	protected void RemoveTapListener(Action<object> handler)
+	{
+		RemoveListener(TouchEventArgs.TAP, handler);
+	}
 }

@@ -1,13 +1,10 @@
 using System;
-using System.Collections.Generic;
 using Ixtarex.Engine.UI.Flash.Display;
 
 namespace UserInterface.Menus.Shared.Interactive
 {
     partial class ButtonQuestClaim
     {
-        private readonly Dictionary<Action<object>, TouchEventHandler> tapHandlers = new Dictionary<Action<object>, TouchEventHandler>();
-
         /// <summary>The goal can be claimed: the button takes taps.</summary>
         public void ItemClaim()
         {
@@ -36,17 +33,8 @@ namespace UserInterface.Menus.Shared.Interactive
         /// <summary>A tap on the button, handed the button (its GoalID is the goal it claims).</summary>
         public new event Action<object> TouchTap
         {
-            add
-            {
-                TouchEventHandler handler = (sender, e) => value(this);
-                tapHandlers[value] = handler;
-                base.TouchTap += handler;
-            }
-            remove
-            {
-                if (tapHandlers.Remove(value, out TouchEventHandler handler))
-                    base.TouchTap -= handler;
-            }
+            add { AddTapListener(value, (sender, e) => value(this)); }
+            remove { RemoveTapListener(value); }
         }
 
         public class ButtonClaimedData

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using DB;
 using Ixtarex.Engine.UI.Flash.Display;
 
@@ -7,24 +6,13 @@ namespace UserInterface.Menus.Shared.Rooms
 {
     partial class AthleteListElementBase
     {
-        private readonly Dictionary<Action<object>, TouchEventHandler> tapHandlers = new Dictionary<Action<object>, TouchEventHandler>();
-
         /// <summary>
         /// A tap on the element, handed the element: the lists take one handler for all their elements.
         /// </summary>
         public new event Action<object> TouchTap
         {
-            add
-            {
-                TouchEventHandler handler = (sender, e) => { IsTapped = true; try { value(this); } finally { IsTapped = false; } };
-                tapHandlers[value] = handler;
-                base.TouchTap += handler;
-            }
-            remove
-            {
-                if (tapHandlers.Remove(value, out TouchEventHandler handler))
-                    base.TouchTap -= handler;
-            }
+            add { AddTapListener(value, (sender, e) => { IsTapped = true; try { value(this); } finally { IsTapped = false; } }); }
+            remove { RemoveTapListener(value); }
         }
 
         public void DoTouchTap(TouchEventArgs value0)
