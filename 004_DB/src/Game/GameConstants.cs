@@ -1,7 +1,7 @@
 
 namespace Game
 {
-	public class GameConstants
+	public partial class GameConstants
 	{
 		public const	int							InvalidVersionNumber						= -1;
 		public const 	int							MaxBaseRunners								= 4;
