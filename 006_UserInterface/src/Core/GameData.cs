@@ -45,12 +45,13 @@ namespace UserInterface.Core
 
         public class AllTimeStatsType
         {
-            public string HomeRunPlayer1 { get; set; }
+            public int HomeRunPlayer1 { get; set; }
         }
 
         public class CurrentGameCheckAchievementsType
         {
-            public object TrophyIDs { get; set; }
+            /// <summary>The trophies the game just played earned (ids).</summary>
+            public System.Collections.Generic.List<string> TrophyIDs { get; set; } = new System.Collections.Generic.List<string>();
         }
 
         public class CurrentServerAnalyticDatasType
@@ -85,7 +86,7 @@ namespace UserInterface.Core
 
         public class GameTypeType
         {
-            public object ModeType { get; set; }
+            public GameModeType ModeType { get; set; }
         }
 
         public class HomeRunTipsType

@@ -5,5 +5,7 @@ namespace UserInterface.Core
 {
     public interface ITouchCompHR
     {
+        /// <summary>A tap on the home-run screens.</summary>
+        event EventHandler<TouchEventArgs> OnTap;
     }
 }

@@ -1,6 +1,7 @@
-using System;
-
 namespace UserInterface.Menus
 {
-    public delegate void Callback();
+    /// <summary>The menus' callback names and hooks, grouped by screen (partial parts beside the screens).</summary>
+    public static partial class Callback
+    {
+    }
 }

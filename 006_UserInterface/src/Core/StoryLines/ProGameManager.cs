@@ -1,6 +1,6 @@
 namespace UserInterface.Core.StoryLines
 {
-    public class ProGameManager
+    public class ProGameManager : GameManager
     {
     }
 }

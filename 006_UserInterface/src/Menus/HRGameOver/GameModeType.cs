@@ -1,9 +1,9 @@
 namespace UserInterface.Menus.HRGameOver
 {
-    public class GameModeType
+    /// <summary>The home-run game's modes.</summary>
+    public enum GameModeType
     {
-        public static object ProMode { get; set; }
-
-        public static object StoryMode { get; set; }
+        StoryMode,
+        ProMode,
     }
 }

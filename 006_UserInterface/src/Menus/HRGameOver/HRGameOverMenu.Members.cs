@@ -1,3 +1,5 @@
+using System;
+
 namespace UserInterface.Menus.HRGameOver
 {
     partial class HRGameOverMenu
@@ -6,8 +8,10 @@ namespace UserInterface.Menus.HRGameOver
         {
         }
 
-        public object OnLeagueUpComplete { get; set; }
+        /// <summary>Run once the league-up popup closes (none: nothing more to do).</summary>
+        public Action OnLeagueUpComplete { get; set; }
 
-        public object OnReturnToAchievements { get; set; }
+        /// <summary>Run when the player comes back from the earned achievements.</summary>
+        public Action<object> OnReturnToAchievements { get; set; }
     }
 }

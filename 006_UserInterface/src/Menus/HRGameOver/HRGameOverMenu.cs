@@ -15,6 +15,7 @@ using UserInterface.Permanent.Common;
 using UserInterface.Services.BonusCard.OutGameReward;
 using Ixtarex.OnlinePlatform;
 using UserInterface.Core;
+using Database = DB.Database;
 
 namespace UserInterface.Menus.HRGameOver
 {
@@ -393,7 +394,7 @@ namespace UserInterface.Menus.HRGameOver
             }
             // Returning to the main menu unloads this menu and the pro roster, and clears the game
             // manager.
-            if(x == typeof(UserInterface.Menus.MainMenu))
+            if(x == typeof(UserInterface.Menus.Main.MainMenu))
             {
                 Service.Get<GameStateManager>().UnloadPrefab(Core.PrefabNames.HR_GAME_OVER_MENU);
                 Core.StoryLines.GameManager.Instance.GameQuit();

@@ -2,7 +2,7 @@ using System;
 
 namespace UserInterface.Menus.HRGameOver
 {
-    public class UIController
+    public partial class UIController
     {
         public void Clear3dAnimationes()
         {

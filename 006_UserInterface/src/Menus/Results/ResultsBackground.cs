@@ -4,7 +4,7 @@ namespace UserInterface.Menus.Results
 {
     /// <summary>The background clip of the result-style baseball screens (home-run preload, star select, game over),
     /// stretched by them to the stage's width.</summary>
-    public class ResultsBackground : MovieClip
+    public partial class ResultsBackground : MovieClip
     {
     }
 }

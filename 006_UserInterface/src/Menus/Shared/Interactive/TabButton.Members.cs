@@ -49,7 +49,21 @@ namespace UserInterface.Menus.Shared.Interactive
 
         public TabButton.ButtonTitleData buttonTitle { get; set; }
 
-        public Action clickHandler { get; set; }
+        private Action<object> _clickHandler;
+
+        /// <summary>Run on the button's tap (handed the button); setting another replaces it.</summary>
+        public Action<object> clickHandler
+        {
+            get { return _clickHandler; }
+            set
+            {
+                if (_clickHandler != null)
+                    TouchTap -= _clickHandler;
+                _clickHandler = value;
+                if (value != null)
+                    TouchTap += value;
+            }
+        }
 
         public int dataIndex { get; set; }
 
