@@ -5,7 +5,7 @@ namespace Game
     /// path such as "Season.IN.Off_Season". It holds the current state path; no baseball flow runs in this build, so
     /// nothing reacts to the new state.
     /// </summary>
-    public class Game
+    public partial class Game
     {
         /// <summary>The state path the flow is in (null before the first transition).</summary>
         public static string CurrentState { get; private set; }

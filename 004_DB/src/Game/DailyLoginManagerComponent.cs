@@ -21,7 +21,7 @@ namespace Game
     /// </summary>
     [KeepInHeadlessMode(false)]
     [Component("DailyLoginManagerComponent", false)]
-    public class DailyLoginManagerComponent : Component, IFastAccess
+    public partial class DailyLoginManagerComponent : Component, IFastAccess
     {
         public class ParsedRewards
         {
@@ -348,7 +348,7 @@ namespace Game
                     m_dateChanged = false;
                 }
             }
-            this.MainBridge.InvokeDailyRewardUpdate();
+            this.MainBridge.NotifyDailyRewardsChanged();
         }
 
 
@@ -500,7 +500,7 @@ namespace Game
                 CheckOnUnlockedRewards();
             }
             UnityEngine.Debug.Log("DailyLoginManagerComponent.StartNewDay");
-            this.MainBridge.InvokeDailyRewardUpdate();
+            this.MainBridge.NotifyDailyRewardsChanged();
         }
 
         /// <summary>
@@ -538,7 +538,7 @@ namespace Game
 
             m_save_required = true;
 
-            this.MainBridge.InvokeDailyRewardUpdate();
+            this.MainBridge.NotifyDailyRewardsChanged();
         }
 
         /// <summary>
@@ -677,7 +677,7 @@ namespace Game
         {
             UnityEngine.Debug.Log("DailyLoginManager - Add listeners");
             this.MainBridge.DataCollectionEnabled += MainBridge_DataCollectionEnabled;
-            this.MainBridge.RewardClaimed += MainBridge_RewardClaimed;
+            this.MainBridge.OnDailyRewardClaimed += MainBridge_RewardClaimed;
         }
 
         /// <summary>
@@ -725,7 +725,7 @@ namespace Game
         {
             this.MainBridge.DataCollectionEnabled -= MainBridge_DataCollectionEnabled;
             this.AlertBridge.OnOnlineStatusUpdated -= AlertBridge_OnOnlineStsatusUpdated;
-            this.MainBridge.RewardClaimed -= MainBridge_RewardClaimed;
+            this.MainBridge.OnDailyRewardClaimed -= MainBridge_RewardClaimed;
         }
 
         /// <summary>

@@ -8,7 +8,12 @@ namespace UserInterface
     /// </summary>
     public partial class MainBridgeComponent
     {
-        public event Action DailyRewardWasUnlocked;
+        /// <summary>The quest menu's name for RewardsUnlocked.</summary>
+        public event Action DailyRewardWasUnlocked
+        {
+            add { RewardsUnlocked += new DailyRewardsChanged(value); }
+            remove { RewardsUnlocked -= new DailyRewardsChanged(value); }
+        }
 
         public MainBridge.AlertBridgeObjectData AlertBridgeObject { get; set; }
 

@@ -1288,7 +1288,7 @@ namespace UserInterface
 
         public void NotifyDailyRewardsChanged()
         {
-
+            RewardsUnlocked?.Invoke();
         }
 
         public void EnableQuariniaAllmightyGodAmongGodsCheat()
