@@ -15,7 +15,7 @@ namespace Game {
 	/*****************************************************************************/
 	/** The ProfileManagerComponent, loads and keeps the player profiles */
 	[Component("Game Specific/MetaGame/Profile Manager", false)]
-	public class ProfileManagerComponent : ProfileManagerComponentBase, IFastAccess {
+	public partial class ProfileManagerComponent : ProfileManagerComponentBase, IFastAccess {
 		/***************************************************************************/
 		/***************************************************************************/
 		#region Const & StaticMethods

@@ -5,7 +5,7 @@ namespace Game
     /// <summary>
     /// Debug offset, in days and months, for shifting the current date.
     /// </summary>
-    public class CheatTime
+    public partial class CheatTime
     {
         public int daysToAdd;
         public int monthsToAdd;

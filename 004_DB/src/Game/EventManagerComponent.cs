@@ -10,7 +10,7 @@ namespace Game
 {
     [KeepInHeadlessMode]
 	[Component("EventComponent")]
-	public class EventManagerComponent : Component, IFastAccess
+	public partial class EventManagerComponent : Component, IFastAccess
 	{
         public event EventHandler OnEventComponentInitialized;
 		public event EventHandler OnNewEventStarted;
@@ -78,23 +78,22 @@ namespace Game
         }
 
         /// <summary>
-        /// Finds the connection manager through SceneController on first use and caches it. A null
-        /// result is not cached, so the lookup runs again on the next access. A component of
-        /// another type under that name makes the cast throw.
+        /// Finds the connection manager among the world's components on first use and caches it. A null
+        /// result is not cached, so the lookup runs again on the next access.
         /// </summary>
         private OnlineConnectionManager OnlineManager {
             get
             {
                 if(m_onlineManager == null)
                 {
-                    m_onlineManager = (OnlineConnectionManager) SceneController.Instance.GetComponent("OnlineConnectionManager");
+                    m_onlineManager = World.GetGlobalComponent<OnlineConnectionManager>();
                 }
                 return m_onlineManager;
             }
         }
 
         /// <summary>
-        /// Same lazy lookup as OnlineManager, by the name "ProfileManager". A null result is looked
+        /// Same lazy lookup as OnlineManager, for the profile manager. A null result is looked
         /// up again on the next access.
         /// </summary>
         private ProfileManagerComponent ProfileManager
@@ -103,7 +102,7 @@ namespace Game
             {
                 if (m_profileManager == null)
                 {
-                    m_profileManager = (ProfileManagerComponent)SceneController.Instance.GetComponent("ProfileManager");
+                    m_profileManager = World.GetGlobalComponent<ProfileManagerComponent>();
                 }
                 return m_profileManager;
             }
@@ -111,7 +110,7 @@ namespace Game
 
         /// <summary>
         /// Same lazy lookup for the alert bridge. Callers get null for as long as the scene has no
-        /// component of that name.
+        /// such component.
         /// </summary>
         private AlertBridgeComponent AlertBridge
         {
@@ -119,7 +118,7 @@ namespace Game
             {
                 if(m_alertBridge == null)
                 {
-                    m_alertBridge = (AlertBridgeComponent)SceneController.Instance.GetComponent("AlertBridgeComponent");
+                    m_alertBridge = World.GetGlobalComponent<AlertBridgeComponent>();
                 }
                 return m_alertBridge;
             }

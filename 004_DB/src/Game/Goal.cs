@@ -8,7 +8,7 @@ namespace Game
     /// One goal, made of a target, a threshold value, the current progress and three possible
     /// rewards.
     /// </summary>
-    public class Goal
+    public partial class Goal
     {
         #region Variables
         public int id;

@@ -8,12 +8,14 @@ using System.Linq;
 using DB;
 using UserInterface;
 using System.Timers;
+using EAthleteElemenType = DB.AthleteCustomizationTypes;
+using GameDatabase = DB.Database;
 
 namespace Game
 {
     [KeepInHeadlessMode(false)]
     [Component("GoalManagerComponent", false)]
-    public class GoalManagerComponent : Component, IFastAccess
+    public partial class GoalManagerComponent : Component, IFastAccess
     {
         private ProfileManagerComponent m_profileManager;
         private OnlineConnectionManager m_onlineManager;
@@ -104,8 +106,8 @@ namespace Game
             m_profileManager = ProfileManagerComponent.Instance;
             m_onlineManager = OnlineConnectionManager.Instance;
             m_eventManager = EventManagerComponent.Instance;
-            m_mainBridgeComponent = Engine.Instance.GetComponent<MainBridgeComponent>();
-            m_alertBridge = Engine.Instance.GetComponent<AlertBridgeComponent>();
+            m_mainBridgeComponent = World.GetGlobalComponent<MainBridgeComponent>();
+            m_alertBridge = World.GetGlobalComponent<AlertBridgeComponent>();
 
             m_newMonthlyRewards.Clear();
             m_newMonthlyRewardsSetupLoaded = false;
@@ -189,7 +191,7 @@ namespace Game
 
             SetGenerateAllEventGoalsStatus();
 
-            Debugging.DbgLog("GAME_DEBUG_SRD", "Goals generated!");
+            DebugLogger.Debug("Goals generated!", "GAME_DEBUG_SRD");
         }
 
         private void SetGenerateAllEventGoalsStatus()
@@ -278,9 +280,9 @@ namespace Game
         private void ValidateGoals()
         {
 #if ENABLE_DEBUG
-            Debugging.DbgLog("GAME_DEBUG_SRD", "GOAL MANAGER:Goal validation scheduled!");
+            DebugLogger.Debug("GOAL MANAGER:Goal validation scheduled!", "GAME_DEBUG_SRD");
             foreach (var item in m_goalsLists)
-                Debugging.DbgLog("GAME_DEBUG_SRD", $"{item.Key}:Contains goal IDs{string.Join(", ", item.Value.Items.Select(goal => goal.ID))}");
+                DebugLogger.Debug($"{item.Key}:Contains goal IDs{string.Join(", ", item.Value.Items.Select(goal => goal.ID))}", "GAME_DEBUG_SRD");
 #endif
             if (!ProfileManager.GetSpecialGoalCookieSet())
                 ProfileManager.IncrementBBRPlayerProfileSaveDataCounter();
@@ -299,9 +301,9 @@ namespace Game
         {
             m_eventManager.OnEventComponentInitialized += EventManager_OnEventComponentInitialized;
             m_eventManager.OnNewEventStarted += EventManager_OnNewEventStarted;
-            m_mainBridgeComponent.OnCustomizationItemGoalClaimed += MainBridge_OnCusomizationItemGoalClaimed;
+            m_mainBridgeComponent.OnCusomizationItemGoalClaimed += MainBridge_OnCusomizationItemGoalClaimed;
             m_mainBridgeComponent.OnCusomizationItemSetClaimed += MainBridge_OnCusomizationItemSetClaimed;
-            m_mainBridgeComponent.OnDataCollectionEnabled += MainBridge_DataCollectionEnabled;
+            m_mainBridgeComponent.DataCollectionEnabled += MainBridge_DataCollectionEnabled;
             m_mainBridgeComponent.OnDebugForceGenerateGoal += RegenerateGoal;
             m_profileManager.OnProfileLoaded += ProfileLoadedEventHandler;
             m_profileManager.OnThresholdXpReached += ProfileManager_OnGoalPoinsEarned;
@@ -343,7 +345,7 @@ namespace Game
             }
         }
 
-        private void ProfileLoadedEventHandler(GameEvent gameEvent, SharedObjectId sender, GameEventArgs args)
+        private void ProfileLoadedEventHandler(object gameEvent, SharedObjectId sender, GameEventArgs args)
         {
             OnProfileLoaded(sender, (gameEvent as BBRPersistentGameEvent).Response as BBRPlayerProfileData);
         }
@@ -519,9 +521,9 @@ namespace Game
         {
             m_eventManager.OnEventComponentInitialized -= EventManager_OnEventComponentInitialized;
             m_eventManager.OnNewEventStarted -= EventManager_OnNewEventStarted;
-            m_mainBridgeComponent.OnCustomizationItemGoalClaimed -= MainBridge_OnCusomizationItemGoalClaimed;
+            m_mainBridgeComponent.OnCusomizationItemGoalClaimed -= MainBridge_OnCusomizationItemGoalClaimed;
             m_mainBridgeComponent.OnCusomizationItemSetClaimed -= MainBridge_OnCusomizationItemSetClaimed;
-            m_mainBridgeComponent.OnDataCollectionEnabled -= MainBridge_DataCollectionEnabled;
+            m_mainBridgeComponent.DataCollectionEnabled -= MainBridge_DataCollectionEnabled;
             m_mainBridgeComponent.OnDebugForceGenerateGoal -= RegenerateGoal;
             m_profileManager.OnProfileLoaded -= ProfileLoadedEventHandler;
             m_profileManager.OnThresholdXpReached -= ProfileManager_OnGoalPoinsEarned;
@@ -603,7 +605,7 @@ namespace Game
                     m_goalsLists[PoolType.MONTHLY].Items.Add(new Goal(m_goalsLists[PoolType.MONTHLY].Items.Max(a => a.ID) + 1, (DB.GoalTypes)i, TimeSpan.FromDays(42), PoolType.MONTHLY, false));
                 }
             }
-            Debugging.DbgLog("GAME_DEBUG_SRD", "Goals list loaded from save!");
+            DebugLogger.Debug("Goals list loaded from save!", "GAME_DEBUG_SRD");
             m_saveRequired = true;
             m_validationRequired = true;
         }
@@ -632,7 +634,7 @@ namespace Game
             }
         }
 
-        private void OnQuestProgressTriggered(GameEvent gameEvent, SharedObjectId sender, GameEventArgs args)
+        private void OnQuestProgressTriggered(object gameEvent, SharedObjectId sender, GameEventArgs args)
         {
             var questProgressEvent = gameEvent as MiniGameQuestProgressPersistentGameEvent;
 
@@ -654,7 +656,7 @@ namespace Game
                     id = DB.GoalTargets.Home_Runs;
                     break;
                 default:
-                    Debugging.DbgLog("GAME_DEBUG_SRD", "Goals progress isn't being updated!");
+                    DebugLogger.Debug("Goals progress isn't being updated!", "GAME_DEBUG_SRD");
                     break;
             }
 
@@ -848,20 +850,20 @@ namespace Game
 
             m_status.generate_weekly_event = false;
 
-            Debugging.DbgLog("GAME_DEBUG_SRD", "Weekly event goals started to get generated!");
+            DebugLogger.Debug("Weekly event goals started to get generated!", "GAME_DEBUG_SRD");
 
             ResetGoalTimers();
 
             for (int i = 0; i < WEEKLY_EVENT_GOALS && i < EventManager.GoalDescriptions.Count; ++i)
             {
-                Debugging.DbgLog("GAME_DEBUG_SRD", $"Weekly event goals looped for {i} times!");
+                DebugLogger.Debug($"Weekly event goals looped for {i} times!", "GAME_DEBUG_SRD");
 
                 int goal_descriptions_index = EventManager.GoalDescriptions[i].EventName
                                                           .Contains(EventFlags.WEEKLY.ToString()) ? i : -1;
 
                 if (goal_descriptions_index != -1)
                 {
-                    Debugging.DbgLog("GAME_DEBUG_SRD", $"Generating weekly event goal for {EventManager.GoalDescriptions[goal_descriptions_index].EventName.ToUpper()}");
+                    DebugLogger.Debug($"Generating weekly event goal for {EventManager.GoalDescriptions[goal_descriptions_index].EventName.ToUpper()}", "GAME_DEBUG_SRD");
 
                     var goalTotalDuration = ((TimeSpan)EventManager.GoalDescriptions[goal_descriptions_index].RefreshTime) - (m_cheatTime?.TimeSpan ?? TimeSpan.Zero);
                     var currentTotalDuration = (m_networkTime.NetworkDateTime + goalTotalDuration) - (m_cheatTime?.DateTime ?? now);

@@ -9,13 +9,22 @@ namespace Game
 
         public int Amount
         {
+            get
+            {
+                return amount;
+            }
             set
             {
+                amount = value;
             }
         }
 
+        /// <summary>The goal target the amount counts toward.</summary>
+        public global::DB.GoalTargets GoalTarget { get; set; }
+
         public GoalsEventArgs(int v)
         {
+            amount = v;
         }
     }
 }

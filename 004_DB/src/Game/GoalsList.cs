@@ -1,7 +1,5 @@
 using DB;
 using Ixtarex.Engine;
-using Game.DB;
-using Game.LT;
 using System;
 using System.Collections.Generic;
 
@@ -11,7 +9,7 @@ namespace Game
     /// Base for every goal pool. It holds the current goals, the database pool and the window from
     /// startTime to resetTime. Subclasses override UpdatePool and the cheat and normal time hooks.
     /// </summary>
-    public class GoalsList
+    public partial class GoalsList
     {
         
         public PoolType type;

@@ -19,7 +19,7 @@ namespace Game
     /// <summary>
     /// Reward setup for one month, built from a JSON token, with rewards keyed by string.
     /// </summary>
-    public class MonthlyRewardsSetup
+    public partial class MonthlyRewardsSetup
     {
         public Dictionary<string, MonthlyReward> rewards;
         public int month;

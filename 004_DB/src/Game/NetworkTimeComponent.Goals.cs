@@ -5,6 +5,11 @@ namespace Game
     /// <summary>The network time the goal and daily-login managers read, and the pin their cheat time sets.</summary>
     public partial class NetworkTimeComponent
     {
+        public static NetworkTimeComponent Instance
+        {
+            get { return Ixtarex.Engine.GameApplication.Instance?.World?.GetGlobalComponent<NetworkTimeComponent>(); }
+        }
+
         /// <summary>Offset from the device clock while a last known time is pinned (SetLastKnownTime).</summary>
         private TimeSpan? m_lastKnownOffset;
 

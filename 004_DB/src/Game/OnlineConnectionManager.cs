@@ -9,7 +9,7 @@ namespace Game
     /// leaderboards and achievements. The platform's managers (Game Center, peer to peer) override what they do; this
     /// base does nothing, which is what a player without a connection gets.
     /// </summary>
-    public abstract class OnlineConnectionManager : Component
+    public abstract partial class OnlineConnectionManager : Component
     {
         /// <summary>Answer of an online request, as the service's JSON.</summary>
         public delegate void OnlineEventCallback(string resultJson);

@@ -519,7 +519,9 @@ namespace Game
 	{
 		Regular,
 		Event,
-		Special
+		Special,
+		// The goal manager's name for Event.
+		EVENT = Event
 	}
 
 	#endregion

@@ -1,0 +1,85 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Ixtarex.Engine;
+
+namespace Game
+{
+    /// <summary>
+    /// The baseball player profile the goal manager keeps its goals in (the arena's profiles don't hold it), the goal
+    /// points it earns, and the profile's save loaders.
+    /// </summary>
+    public partial class ProfileManagerComponent
+    {
+        private readonly BBRPlayerProfileData m_bbrPlayerProfile = new BBRPlayerProfileData();
+        private global::DB.Database m_bbrDatabase;
+
+        public static ProfileManagerComponent Instance
+        {
+            get { return GameApplication.Instance?.World?.GetGlobalComponent<ProfileManagerComponent>(); }
+        }
+
+        /// <summary>Raised when the baseball profile has loaded: the event, its sender and its arguments.</summary>
+        public event Action<object, SharedObjectId, GameEventArgs> OnProfileLoaded;
+
+        /// <summary>Raised as goal points are earned: the goal target EarnGoalPoints and the points.</summary>
+        public event EventHandler<GoalsEventArgs> OnThresholdXpReached;
+
+        /// <summary>What loads each saved profile; loaders of a profile id replace its default load.</summary>
+        public ProfileSaveManager SaveManager { get; } = new ProfileSaveManager();
+
+        /// <summary>True while the profile has no goals saved yet.</summary>
+        public bool FirstTimeUse
+        {
+            get { return m_bbrPlayerProfile.GoalsData.Lists.Count == 0; }
+        }
+
+        /// <summary>How many changes the baseball profile has had; the save compares it to the last saved count.</summary>
+        public int BBRPlayerProfileSaveDataCounter { get; private set; }
+
+        public BBRPlayerProfileData GetBBRPlayerProfileData()
+        {
+            return m_bbrPlayerProfile;
+        }
+
+        public void IncrementBBRPlayerProfileSaveDataCounter()
+        {
+            BBRPlayerProfileSaveDataCounter++;
+        }
+
+        /// <summary>Whether the weekly special goal's cookie is set in the saved goals.</summary>
+        public bool GetSpecialGoalCookieSet()
+        {
+            return m_bbrPlayerProfile.GoalsData.SpecialGoalCookieSet;
+        }
+
+        public void SetDatabase(global::DB.Database database)
+        {
+            m_bbrDatabase = database;
+        }
+
+        /// <summary>Adds goal points to the profile and tells the goal listeners how many were earned.</summary>
+        public void AddGoalXP(int xp)
+        {
+            m_bbrPlayerProfile.GoalsData.GoalXP += xp;
+            OnThresholdXpReached?.Invoke(this, new GoalsEventArgs(xp) { GoalTarget = global::DB.GoalTargets.EarnGoalPoints });
+        }
+
+        /// <summary>The customization element of this type and name the player owns from goals; null if none.</summary>
+        public global::DB.AthleteCustomizationElement GetCustomizationItem(global::DB.AthleteCustomizationTypes type, string name)
+        {
+            return m_bbrPlayerProfile.OwnedGoalsCustomizationItems?.FirstOrDefault(e => e.Type == type && e.Name == name);
+        }
+
+        /// <summary>The profile's save loaders, by profile id.</summary>
+        public class ProfileSaveManager
+        {
+            public readonly Dictionary<string, Action<BBRPlayerProfileData>> OverrideLoaders = new Dictionary<string, Action<BBRPlayerProfileData>>();
+
+            public void AddOverrideLoader(string profileId, Action<BBRPlayerProfileData> loader)
+            {
+                OverrideLoaders[profileId] = loader;
+            }
+        }
+    }
+}
