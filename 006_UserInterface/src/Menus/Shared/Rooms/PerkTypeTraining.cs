@@ -14,7 +14,7 @@ namespace UserInterface.Menus.Shared.Rooms
         /// Static, so the text is fetched once at type initialisation and SetData compares against
         /// that copy.
         /// </summary>
-        static String PITCHER_VELOCITY_AND_CONTROL_BOOSTER = DB.GetText(DB.Group.cTrainingGroup, DB.Item.cTrainingItem, DB.Id.MP_ROOM_RS_PITCHING_BOOSTER_TITLE_JSONNIL);
+        static String PITCHER_VELOCITY_AND_CONTROL_BOOSTER = DB.TextIds.GetText(DB.Group.cTrainingGroup, DB.Item.cTrainingItem, DB.Id.MP_ROOM_RS_PITCHING_BOOSTER_TITLE_JSONNIL);
         static Dictionary<FastTokenKey, int> __FastAccessMap;
         public Textfield perkName;
 
