@@ -27,6 +27,23 @@ namespace Tests.Casper
         }
 
         [Fact]
+        public void KillingAWaitingTimerStopsItsDelayedStart()
+        {
+            var ended = new List<object>();
+            var killed = new ProgressTimer(20);
+            var runs = new ProgressTimer(20);
+            killed.OnTimerEnd += (t, p) => ended.Add(t);
+            runs.OnTimerEnd += (t, p) => ended.Add(t);
+            killed.Start(30);
+            runs.Start(30);
+            Frames(1);
+            killed.Kill();
+            Frames(10);
+
+            Assert.Equal(new object[] { runs }, ended);
+        }
+
+        [Fact]
         public void ColourFiltersSetTheTransformOrTheColourMatrix()
         {
             var sprite = new Sprite();

@@ -71,7 +71,11 @@ namespace Ixtarex.Casper.Utility
         /// <summary>
         /// Only queues the timer; it leaves the list at the start of the next tick.
         /// </summary>
-        public void Kill() => Remove(this);
+        public void Kill()
+        {
+            Remove(this);
+            _delayed?.Kill();
+        }
 
         internal void Update()
         {

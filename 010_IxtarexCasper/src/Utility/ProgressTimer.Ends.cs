@@ -13,6 +13,7 @@ namespace Ixtarex.Casper.Utility
     {
         private TimerEndHandlers _endHandlers;
         private bool _waiting;
+        private ProgressTimer _delayed;
 
         /// <summary>A timer of duration ms that runs nothing until Start.</summary>
         public ProgressTimer(uint duration)
@@ -49,13 +50,13 @@ namespace Ixtarex.Casper.Utility
         }
 
         /// <summary>Starts a waiting timer after delay ms: it ends delay + duration ms from now. A timer that
-        /// runs already is left as it is.</summary>
+        /// runs already is left as it is; Kill stops the started one too.</summary>
         public void Start(uint delay)
         {
             if (!_waiting)
                 return;
             _waiting = false;
-            new ProgressTimer(delay + Duration, (timer, param) => RaiseTimerEnd());
+            _delayed = new ProgressTimer(delay + Duration, (timer, param) => RaiseTimerEnd());
         }
 
         private void RaiseTimerEnd()
