@@ -21,26 +21,20 @@ namespace Ixtarex.Casper.Interaction
 namespace Ixtarex.Casper.Interaction
 {
     using System;
-    using System.Collections.Generic;
     using Ixtarex.Engine.UI.Flash.Display;
 
-    /// <summary>Touch-begin listeners handed only the touch's event.</summary>
+    /// <summary>Touch-begin listeners handed only the touch's event; the target keeps each under the handler, so
+    /// removing the same handler unsubscribes it.</summary>
     public partial class Button
     {
-        private static readonly Dictionary<(DisplayObject, Action<object>), TouchEventHandler> touchBeginListeners = new Dictionary<(DisplayObject, Action<object>), TouchEventHandler>();
-
         public static void AddTouchBeginEvent(DisplayObject target, Action<object> handler)
         {
-            TouchEventHandler listener = (sender, e) => handler(e);
-            touchBeginListeners[(target, handler)] = listener;
-            AddTouchBeginEvent(target, listener);
+            target.AddListener(TouchEventArgs.BEGAN, handler, (sender, e) => handler(e));
         }
 
         public static void RemoveTouchBeginEvent(DisplayObject target, Action<object> handler)
         {
-            TouchEventHandler listener;
-            if (touchBeginListeners.Remove((target, handler), out listener))
-                RemoveTouchBeginEvent(target, listener);
+            target.RemoveListener(TouchEventArgs.BEGAN, handler);
         }
     }
 }

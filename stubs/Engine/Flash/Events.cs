@@ -147,7 +147,7 @@ namespace Ixtarex.Engine.UI.Flash.Events
             }
         }
 
-        protected internal void AddListener(string type, Delegate handler, Action<object, EventArgs> invoke)
+        public void AddListener(string type, Delegate handler, Action<object, EventArgs> invoke)
         {
             if (handler == null)
                 return;
@@ -158,7 +158,7 @@ namespace Ixtarex.Engine.UI.Flash.Events
         }
 
         /// <summary>Removes the last listener added with handler.</summary>
-        protected internal void RemoveListener(string type, Delegate handler)
+        public void RemoveListener(string type, Delegate handler)
         {
             if (handler == null || _listeners == null || !_listeners.TryGetValue(type, out var list))
                 return;
