@@ -83,6 +83,13 @@ namespace UserInterface
             clip.Visible = false;
         }
 
+        /// <summary>Takes the clip back to its first frame, stopped and hidden, until it is shown again.</summary>
+        public static void Back(this MovieClip clip)
+        {
+            clip.GotoAndStop(0);
+            clip.Visible = false;
+        }
+
         public static void HideNoAnimation(this MovieClip clip)
         {
             clip.Visible = false;

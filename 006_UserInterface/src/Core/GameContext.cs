@@ -12,11 +12,12 @@ namespace UserInterface.Core
 
         public bool IsProTeam2 { get; set; }
 
-        public object PlayerAssignedTeam { get; set; }
+        public int PlayerAssignedTeam { get; set; }
 
-        public object SeasonStats { get; set; }
+        /// <summary>The season stats of each participant (GameData.EParticipants).</summary>
+        public DB.Stats[] SeasonStats { get; set; }
 
-        public object Team2 { get; set; }
+        public Participant Team2 { get; set; }
 
         /// <summary>The scene objects of the player shots, by joint tag (none until a match places them).</summary>
         public System.Collections.Generic.Dictionary<string, UserInterface.Menus.Common.SharedSceneObject> playerShot_JointTag { get; set; }

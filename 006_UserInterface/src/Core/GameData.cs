@@ -20,8 +20,6 @@ namespace UserInterface.Core
 
         public static GameData.CurrentUserType CurrentUser { get; set; }
 
-        public static GameData.EParticipantsType EParticipants { get; set; }
-
         public static GameData.GameTypeType GameType { get; set; }
 
         public static GameData.HomeRunTipsType HomeRunTips { get; set; }
@@ -45,7 +43,7 @@ namespace UserInterface.Core
 
         public class AllTimeStatsType
         {
-            public string HomeRunPlayer1 { get; set; }
+            public int HomeRunPlayer1 { get; set; }
         }
 
         public class CurrentGameCheckAchievementsType
@@ -66,7 +64,8 @@ namespace UserInterface.Core
 
         public class CurrentSessionType
         {
-            public object AchievedHomeRunsByOppositeTeam { get; set; }
+            /// <summary>The home runs hit this session against each opposite team (by its club index).</summary>
+            public System.Collections.Generic.Dictionary<int, int> AchievedHomeRunsByOppositeTeam { get; set; } = new System.Collections.Generic.Dictionary<int, int>();
 
             public int HomeRunPlayer1 { get; set; }
 
@@ -78,9 +77,10 @@ namespace UserInterface.Core
             public string Name { get; set; }
         }
 
-        public class EParticipantsType
+        /// <summary>The sides of a match, as indexes of the per-participant stats.</summary>
+        public enum EParticipants
         {
-            public object PLAYER1 { get; set; }
+            PLAYER1,
         }
 
         public class GameTypeType
@@ -88,11 +88,15 @@ namespace UserInterface.Core
             public object ModeType { get; set; }
         }
 
-        public class HomeRunTipsType
+        /// <summary>The text keys of the home-run tips (no file names any).</summary>
+        public class HomeRunTipsType : System.Collections.Generic.List<string>
         {
+            private static readonly System.Random random = new System.Random();
+
+            /// <summary>One of the tips at random; null while there are none.</summary>
             public string RandomElement()
             {
-                return default;
+                return Count == 0 ? null : this[random.Next(Count)];
             }
         }
 
@@ -124,11 +128,11 @@ namespace UserInterface.Core
 
         public class Team2Type
         {
-            public object HomerunAvatarPath { get; set; }
+            public string HomerunAvatarPath { get; set; }
 
-            public object Picture { get; set; }
+            public string Picture { get; set; }
 
-            public object TeamID { get; set; }
+            public DB.Club.ID TeamID { get; set; }
 
             public string TeamName { get; set; }
         }

@@ -18,10 +18,13 @@ namespace UserInterface.Menus
 
         public static void SetText(Textfield _txtUsername, string valueValue)
         {
+            _txtUsername.Text = valueValue;
         }
 
-        public static void SetTextWithAdjustment(Textfield txtRankTitle, object value1)
+        /// <summary>Sets the text, shrunk to the field (nothing is drawn: set whole).</summary>
+        public static void SetTextWithAdjustment(Textfield txtRankTitle, string value1)
         {
+            txtRankTitle.SetTextWithShrinking(value1);
         }
 
         public static void ShowNav(TabButton _btnNextOnly)

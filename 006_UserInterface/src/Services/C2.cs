@@ -1,10 +1,11 @@
 namespace UserInterface.Services
 {
+    /// <summary>The menus' services under another name (UserInterface.Menus.Service).</summary>
     public class C2
     {
         public static T Get<T>()
         {
-            return default;
+            return UserInterface.Menus.Service.Get<T>();
         }
     }
 }

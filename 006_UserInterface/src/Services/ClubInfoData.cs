@@ -4,6 +4,6 @@ namespace UserInterface.Services
     {
         public string Logo { get; set; }
 
-        public object TeamName { get; set; }
+        public string TeamName { get; set; }
     }
 }

@@ -99,6 +99,12 @@ namespace Ixtarex.Engine.UI.Flash.Display
             return _children.FirstOrDefault(c => c.Name == name);
         }
 
+        /// <summary>The first child with that name, as a T (null when it is none).</summary>
+        public T GetChildByName<T>(string name) where T : DisplayObject
+        {
+            return GetChildByName(name) as T;
+        }
+
         public int GetChildIndex(DisplayObject child)
         {
             return _children.IndexOf(child);

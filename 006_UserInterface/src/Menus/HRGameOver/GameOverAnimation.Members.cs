@@ -1,15 +1,30 @@
 using System;
+using Ixtarex.Engine.UI.Flash.Display;
 
 namespace UserInterface.Menus.HRGameOver
 {
     partial class GameOverAnimation
     {
-        public void addMovieEventListener(string sHOW_RANKINGS_ANIM_END, Action<object> checkToShowRankings)
+        /// <summary>Runs the handler each time the animation reaches the frame of the label.</summary>
+        public void addMovieEventListener(string label, Action<object> handler)
         {
+            AddFrameScript(label, clip => handler(clip));
         }
 
-        public void removeMovieEventListener(string sHOW_RANKINGS_ANIM_END, Action<object> checkToShowRankings)
+        public void addMovieEventListener(string label, Action<MovieClip> handler)
         {
+            AddFrameScript(label, handler);
+        }
+
+        /// <summary>The label's frame runs no handler any more.</summary>
+        public void removeMovieEventListener(string label, Action<object> handler)
+        {
+            RemoveFrameScript(GetFrameIndex(label));
+        }
+
+        public void removeMovieEventListener(string label, Action<MovieClip> handler)
+        {
+            RemoveFrameScript(GetFrameIndex(label));
         }
     }
 }

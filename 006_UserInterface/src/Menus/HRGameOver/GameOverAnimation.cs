@@ -34,7 +34,7 @@ namespace UserInterface.Menus.HRGameOver
 
         private static string SHOW_RANKING_ANIM = "app:/show_rankings_anim";
 
-        private Game.Result result;
+        private Core.Result result;
         
         public GameOverAnimation() : base()
         { }

@@ -4,5 +4,8 @@ namespace UserInterface.Menus.HRGameOver
     {
         /// <summary>Shows the avatar image at path in the holder clip.</summary>
         void SetAvatarInHolder(Ixtarex.Engine.UI.Flash.Display.MovieClip holder, string path);
+
+        /// <summary>Makes the avatar ready to show and hands its path to done.</summary>
+        void ProcessAvatar(PeopleAvatar avatar, System.Action<string> done);
     }
 }

@@ -1,9 +1,0 @@
-namespace UserInterface.Menus.HRGameOver
-{
-    partial class OpponentScore
-    {
-        public void Hide()
-        {
-        }
-    }
-}

@@ -1,9 +1,0 @@
-namespace UserInterface.Menus.HRGameOver
-{
-    partial class PlayerScore
-    {
-        public void Hide()
-        {
-        }
-    }
-}

@@ -1,9 +1,0 @@
-namespace UserInterface.Menus.HRGameOver
-{
-    partial class Ranking
-    {
-        public void Back()
-        {
-        }
-    }
-}
