@@ -24,9 +24,10 @@ namespace UserInterface.Core
 
         public class GameplayContextType
         {
+            /// <summary>The running storyline's last step is played (none running: no).</summary>
             public bool IsThisLastMatch()
             {
-                return default;
+                return StoryLines.GameManager.Instance != null && StoryLines.GameManager.Instance.IsComplete();
             }
 
             public Result Result { get; set; }
