@@ -36,15 +36,16 @@ namespace UserInterface.Menus.HRGameOver
         {
         }
 
-        public UIController.GameContextData GameContext { get; set; }
+        public UIController.GameContextData GameContext { get; set; } = new UIController.GameContextData();
 
-        public UIController.GameIntroMovieData GameIntroMovie { get; set; }
+        public UIController.GameIntroMovieData GameIntroMovie { get; set; } = new UIController.GameIntroMovieData();
 
-        public static UIController Instance { get; set; }
+        public static UIController Instance { get; set; } = new UIController();
 
         public bool Is3d { get; set; }
 
-        public static UIController instance { get; set; }
+        /// <summary>The same controller as Instance (the menus name it both ways).</summary>
+        public static UIController instance => Instance;
 
         public class GameContextData
         {

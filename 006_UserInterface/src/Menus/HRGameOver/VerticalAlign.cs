@@ -1,9 +1,8 @@
 namespace UserInterface.Menus.HRGameOver
 {
-    public class VerticalAlign
+    public enum VerticalAlign
     {
-        public static object bottom { get; set; }
-
-        public static object top { get; set; }
+        top,
+        bottom,
     }
 }

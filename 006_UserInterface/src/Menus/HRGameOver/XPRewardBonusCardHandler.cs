@@ -9,6 +9,6 @@ namespace UserInterface.Menus.HRGameOver
         {
         }
 
-        public static UserInterface.Menus.HRGameOver.XPRewardBonusCardHandler Instance { get; set; }
+        public static UserInterface.Menus.HRGameOver.XPRewardBonusCardHandler Instance { get; set; } = new XPRewardBonusCardHandler();
     }
 }

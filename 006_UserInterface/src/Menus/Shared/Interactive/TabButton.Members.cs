@@ -20,6 +20,7 @@ namespace UserInterface.Menus.Shared.Interactive
 
         public void Hide()
         {
+            Visible = false;
         }
 
         public void SetController(object controllerInput)
@@ -28,6 +29,7 @@ namespace UserInterface.Menus.Shared.Interactive
 
         public void Show()
         {
+            Visible = true;
         }
 
         public float BlurX { get; set; }
