@@ -895,7 +895,7 @@ namespace Game
 
             for (PoolType i = PoolType.DAILY; i <= PoolType.MONTHLY; ++i)
             {
-                var list = m_goalsLists[i];
+                var list = m_goalsLists.GetValueOrDefault(i);
 
                 if (list == null || list.Items == null)
                     continue;
