@@ -2,7 +2,8 @@ namespace DB
 {
 	public class Tier
 	{
-		public enum ID { }
+		/// <summary>Normal: a card that has not evolved; Team: the tier whose cap the team's progress sets.</summary>
+		public enum ID { Normal = 1, Team }
 		public ID m_id;
 		public Tiers m_name;
 		public string m_tierFrame;

@@ -348,7 +348,10 @@ namespace Game
         COUNT,
         /// <summary>Team statistics the team stats panels show beside the attributes above.</summary>
         BattingStrikeouts,
-        PitchingEarnedRunAverage
+        PitchingEarnedRunAverage,
+        /// <summary>The first batting and the first pitching attribute (the training menu counts its stat rows from them).</summary>
+        Bat_Power_RPS = BattingPower,
+        Pitch_StuffRange = PitchingControl
     }
 
     #endregion //Player Statistics

@@ -1,6 +1,6 @@
 namespace UserInterface.Menus.Training
 {
-    public class BackState
+    public class BackState : BackStateInfo
     {
         public BackState(TrainingMenu value0, bool value1)
         {

@@ -4,10 +4,14 @@ namespace UserInterface.Menus.Training
 {
     partial class CareerProgress
     {
+        /// <summary>The bar's clip: its frames show the progress.</summary>
+        public MovieClip trend;
+
+        /// <summary>Stops the bar's clips where they are.</summary>
         public void StopAnimation()
         {
+            trend?.stop();
+            addAnimation?.stop();
         }
-
-        public DisplayObject trend { get; set; }
     }
 }

@@ -1,6 +1,9 @@
+using Ixtarex.Engine.UI.Flash.Display;
+
 namespace UserInterface.Menus.Training
 {
-    public class PerkStatTraining
+    /// <summary>A stat row of the perk panel (a tap on it keeps the perk data open).</summary>
+    public class PerkStatTraining : MovieClip
     {
     }
 }

@@ -1,7 +1,8 @@
 namespace UserInterface.Menus.Training
 {
-    public class TouchEventType
+    /// <summary>The touches a menu's addTouch listens to.</summary>
+    public enum TouchEventType
     {
-        public static object Tap { get; set; }
+        Tap
     }
 }

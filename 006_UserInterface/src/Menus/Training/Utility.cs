@@ -1,15 +1,21 @@
 namespace UserInterface.Menus.Training
 {
-    public class Utility
+    /// <summary>The training menu's number helpers.</summary>
+    public static class Utility
     {
-        public static object GetRange(int progress, int min, int max, int value3, int value4)
+        /// <summary>value's place between min and max carried to the range from..to (clamped to it).</summary>
+        public static float GetRange(float value, float min, float max, float from, float to)
         {
-            return default;
+            float result = LinearTween(value, min, max, from, to);
+            return from <= to ? System.Math.Clamp(result, from, to) : System.Math.Clamp(result, to, from);
         }
 
-        public static object LinearTween(int progress, int min, int max, int mIN, object value4)
+        /// <summary>value's place between min and max carried to the range from..to (not clamped).</summary>
+        public static float LinearTween(float value, float min, float max, float from, float to)
         {
-            return default;
+            if (max == min)
+                return to;
+            return from + (value - min) / (max - min) * (to - from);
         }
     }
 }
