@@ -4,7 +4,7 @@ namespace DB
 	{
 		/// <summary>Row ids start at 1; AthleteNone (0) names no athlete.</summary>
 		// NZV1: the player's own athlete, whom the batting HUD names "PLAYER NAME"; no row of this database has it.
-		public enum ID { AthleteNone, NZV1 = -2, NULL = AthleteNone }
+		public enum ID { AthleteNone, NZV1 = -2 }
 		public ID m_id;
 		public string m_name;
 		/// <summary>

@@ -348,10 +348,7 @@ namespace Game
         COUNT,
         /// <summary>Team statistics the team stats panels show beside the attributes above.</summary>
         BattingStrikeouts,
-        PitchingEarnedRunAverage,
-        /// <summary>The first batting and the first pitching attribute (the training menu counts its stat rows from them).</summary>
-        Bat_Power_RPS = BattingPower,
-        Pitch_StuffRange = PitchingControl
+        PitchingEarnedRunAverage
     }
 
     #endregion //Player Statistics

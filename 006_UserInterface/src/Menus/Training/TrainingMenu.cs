@@ -225,7 +225,7 @@ namespace UserInterface.Menus.Training
         }
 
         /// <summary>
-        /// An empty or unset list gets a single NULL athlete entry, so selection 0 is valid before
+        /// An empty or unset list gets a single AthleteNone entry, so selection 0 is valid before
         /// the list is rebuilt below.
         /// </summary>
         protected internal override void Show(Type previousMenu = null)
@@ -235,7 +235,7 @@ namespace UserInterface.Menus.Training
                 _trainingPanel.TrainingList.ResetListAndRemoveAllItems();
                 _trainingPanel.Athletes = new List<DB.Athlete.ID>
                 {
-                    DB.Athlete.ID.NULL
+                    DB.Athlete.ID.AthleteNone
                 };
 
                 _trainingPanel.TrainingList.AddItem(new AthleteTrainingButton(_trainingPanel.TrainingList), 0);
@@ -704,11 +704,11 @@ namespace UserInterface.Menus.Training
 
         private void TrainingCard_AthleteStatIncreased(Game.AthleteAttributeType athleteStatType)
         {
-            // Batters index from Bat_Power_RPS. For pitchers, Bat_Power_RPS itself maps to 5, and
-            // other types index from Pitch_StuffRange.
+            // Batters index from BattingPower. For pitchers, BattingPower itself maps to 5, and
+            // other types index from PitchingControl.
             int index = _trainingPanel.Batter
-                ? athleteStatType - Game.AthleteAttributeType.Bat_Power_RPS
-                : athleteStatType - Game.AthleteAttributeType.Bat_Power_RPS == 0 ? 5 : athleteStatType - Game.AthleteAttributeType.Pitch_StuffRange;
+                ? athleteStatType - Game.AthleteAttributeType.BattingPower
+                : athleteStatType - Game.AthleteAttributeType.BattingPower == 0 ? 5 : athleteStatType - Game.AthleteAttributeType.PitchingControl;
             perkStat.focusOnRanking(index);
             _trainingPanel.SetTrainingCardData(false);
             perkStat.SetPerkStatAssins(_trainingPanel.PerkStatsAssigns);
@@ -717,8 +717,8 @@ namespace UserInterface.Menus.Training
         private void TrainingCard_AthleteStatDecreased(Game.AthleteAttributeType athleteStatType)
         {
             int index = _trainingPanel.Batter
-                ? athleteStatType - Game.AthleteAttributeType.Bat_Power_RPS
-                : athleteStatType - Game.AthleteAttributeType.Bat_Power_RPS == 0 ? 5 : athleteStatType - Game.AthleteAttributeType.Pitch_StuffRange;
+                ? athleteStatType - Game.AthleteAttributeType.BattingPower
+                : athleteStatType - Game.AthleteAttributeType.BattingPower == 0 ? 5 : athleteStatType - Game.AthleteAttributeType.PitchingControl;
             perkStat.focusOnRanking(index);
             _trainingPanel.SetTrainingCardData(false);
             perkStat.SetPerkStatAssins(_trainingPanel.PerkStatsAssigns);
@@ -733,13 +733,13 @@ namespace UserInterface.Menus.Training
         {
             pitcherStats.visible = false;
 
-            if (_trainingPanel.CurrentItemId == DB.Athlete.ID.NULL)
+            if (_trainingPanel.CurrentItemId == DB.Athlete.ID.AthleteNone)
             {
                 _trainingPanel.SetNonSelection();
             }
             else
             {
-                if (_trainingPanel.CurrentItemId != DB.Athlete.ID.NULL)
+                if (_trainingPanel.CurrentItemId != DB.Athlete.ID.AthleteNone)
                 {
                     _evolveButton.LocKey = 61;
                     // Athletes that fit the current progress keep key 61 and switch to 58 only at
@@ -993,7 +993,7 @@ namespace UserInterface.Menus.Training
         {
             // The previously selected athlete's rising-star perk slot is refreshed before the
             // panel is hidden and the list is replaced.
-            if (_trainingPanel.CurrentItemId != DB.Athlete.ID.NULL)
+            if (_trainingPanel.CurrentItemId != DB.Athlete.ID.AthleteNone)
             {
                 _trainingPanel.AssignedPerkPoints = Apps.Safe.Database.GetAthleteStatPointsSpent(_trainingPanel.CurrentItemId);
                 ShowRisingStarPerk(_trainingPanel.CurrentItemId, _trainingPanel.CurrentAthleteNextTierId());
