@@ -187,10 +187,7 @@ namespace Ixtarex.Engine
             foreach (var c in active)
                 if (c.Active) c.OnBeforeRender(render);
             if (Peer != null && IsServer())
-            {
-                Replication.Push(this);
-                Replication.SendCharacterStates(this);
-            }
+                Replication.Push(this, characterStates: true);
         }
 
         private void StartPending()

@@ -81,8 +81,9 @@ namespace Ixtarex.Engine
             return value;
         }
 
-        /// <summary>Sends server's new objects and synced values to its client world.</summary>
-        public static void Push(World server)
+        /// <summary>Sends server's new objects and synced values to its client world; at the end of the server's own
+        /// frame (characterStates), its characters' states after them.</summary>
+        public static void Push(World server, bool characterStates = false)
         {
             var client = server.Peer;
             if (client == null || client.Disposed || server.Disposed)
@@ -105,8 +106,11 @@ namespace Ixtarex.Engine
             replicated.RemoveWhere(o => o.Destroyed);
             foreach (var obj in replicated.Where(o => o.World == client && TwinOf(o) == null).ToList())
                 obj.Destroy();
+            var characters = new List<CharacterSynchronizationComponent>();
             foreach (var c in server.Root.AllComponents)
             {
+                if (characterStates && c is CharacterSynchronizationComponent character)
+                    characters.Add(character);
                 var members = Synced(c.GetType());
                 if (members.Length == 0)
                     continue;
@@ -136,15 +140,14 @@ namespace Ixtarex.Engine
             }
             if (server.CurrentLevelPath != null && loading.Remove(server, out var loaded))
                 loaded.SetResult(true);
+            SendCharacterStates(characters);
         }
 
-        /// <summary>At the end of the server's frame: each character's state goes as bytes to its client twin; a
-        /// twin's synchronization is turned on (all characters are relevant to the one client) before its first state.</summary>
-        public static void SendCharacterStates(World server)
+        /// <summary>Each character's state goes as bytes to its client twin; a twin's synchronization is turned on (all
+        /// characters are relevant to the one client) before its first state.</summary>
+        private static void SendCharacterStates(List<CharacterSynchronizationComponent> characters)
         {
-            if (server.Peer == null || server.Peer.Disposed)
-                return;
-            foreach (var c in server.Root.AllComponents.OfType<CharacterSynchronizationComponent>())
+            foreach (var c in characters)
             {
                 if (!(TwinOf(c) is CharacterSynchronizationComponent twin) || !twin.Started)
                     continue;
