@@ -29,7 +29,7 @@ namespace Ixtarex.Engine.UI.Flash.Display
         public void gotoAndPlay(string label, bool play, System.Action<MovieClip> onEnd)
         {
             if (onEnd != null)
-                _frameScripts[TotalFrames - 1] = onEnd;
+                frames[TotalFrames - 1].Script = onEnd;
             if (play)
                 GotoAndPlay(label);
             else
@@ -63,8 +63,8 @@ namespace Ixtarex.Engine.UI.Flash.Display
         /// <summary>What runs when the clip reaches its last frame (gotoAndPlay's onEnd); null clears it.</summary>
         public System.Action<MovieClip> onAnimationEnd
         {
-            get { return _frameScripts.TryGetValue(TotalFrames - 1, out System.Action<MovieClip> onEnd) ? onEnd : null; }
-            set { if (value == null) _frameScripts.Remove(TotalFrames - 1); else _frameScripts[TotalFrames - 1] = value; }
+            get { return _frames != null && _frames.Frames.TryGetValue(TotalFrames - 1, out Frame end) ? end.Script : null; }
+            set { frames[TotalFrames - 1].Script = value; }
         }
 
         /// <summary>Goes to frame and stops (the clips have one scene).</summary>

@@ -1,5 +1,5 @@
 // Stand-in: the frames of a clip's timeline as ActionScript lists them (frames[i], 0-based), each with
-// the actions that run when the clip reaches it.
+// the actions that run when the clip reaches it (after its one frame script: AddFrameScript, gotoAndPlay's onEnd).
 using System.Collections.Generic;
 
 namespace Ixtarex.Engine.UI.Flash.Display
@@ -11,6 +11,7 @@ namespace Ixtarex.Engine.UI.Flash.Display
         public sealed class Frame
         {
             public List<FrameScript> actions { get; } = new List<FrameScript>();
+            internal System.Action<MovieClip> Script;
         }
 
         public sealed class FrameList

@@ -44,7 +44,6 @@ namespace Ixtarex.Engine.UI.Flash.Display
     public partial class MovieClip : Sprite
     {
         private readonly List<FrameLabel> _labels = new List<FrameLabel>();
-        private readonly Dictionary<int, Action<MovieClip>> _frameScripts = new Dictionary<int, Action<MovieClip>>();
 
         public MovieClip()
         {
@@ -150,12 +149,13 @@ namespace Ixtarex.Engine.UI.Flash.Display
         {
             int frame = GetFrameIndex(label);
             if (frame >= 0)
-                _frameScripts[frame] = script;
+                frames[frame].Script = script;
         }
 
         public void RemoveFrameScript(int frame)
         {
-            _frameScripts.Remove(frame);
+            if (_frames != null && _frames.Frames.TryGetValue(frame, out var at))
+                at.Script = null;
         }
 
         private void GoTo(int frame)
@@ -163,8 +163,7 @@ namespace Ixtarex.Engine.UI.Flash.Display
             if (frame < 0)
                 return;
             CurrentFrame = System.Math.Min(frame, TotalFrames - 1);
-            if (_frameScripts.TryGetValue(CurrentFrame, out var script))
-                script(this);
+            _frames?.Frames.GetValueOrDefault(CurrentFrame)?.Script?.Invoke(this);
             RunFrameActions();
         }
 
