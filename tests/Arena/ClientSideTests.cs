@@ -8,9 +8,14 @@ using Xunit;
 namespace Tests.Arena
 {
     /// <summary>The rendering side of a match on the client world, in the game's Host mode (issue 12, job 10).</summary>
-    public class ClientSideTests : Tests.Game.HostTest
+    public class ClientSideTests : Tests.Game.HostTest, System.IDisposable
     {
         private const string Battle = "Levels/Test/ArenaClient.level";
+
+        public void Dispose()
+        {
+            GameApplication.LevelBuilders.Remove(Battle);
+        }
 
         /// <summary>Connects in Host mode and loads the battle level; its player, local to the client, is there.</summary>
         private async Task<Player> StartBattle()
