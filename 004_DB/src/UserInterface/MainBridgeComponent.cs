@@ -537,7 +537,7 @@ namespace UserInterface
 
         public override void OnStart()
         {
-
+            Menus.MainBridge.Instance = this;
         }
 
         public void PlayAudio(AudioID audioID)
