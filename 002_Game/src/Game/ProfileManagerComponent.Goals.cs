@@ -6,7 +6,7 @@ using Ixtarex.Engine;
 namespace Game
 {
     /// <summary>
-    /// The baseball player profile the goal manager keeps its goals in (the arena's profiles don't hold it), the goal
+    /// The baseball player profile the goal manager keeps its goals in (the loaded CurrentProfile's data), the goal
     /// points it earns, and the profile's save loaders.
     /// </summary>
     public partial class ProfileManagerComponent
@@ -31,15 +31,16 @@ namespace Game
         /// <summary>True while the profile has no goals saved yet.</summary>
         public bool FirstTimeUse
         {
-            get { return m_bbrPlayerProfile.GoalsData.Lists.Count == 0; }
+            get { return GetBBRPlayerProfileData().GoalsData.Lists.Count == 0; }
         }
 
         /// <summary>How many changes the baseball profile has had; the save compares it to the last saved count.</summary>
         public int BBRPlayerProfileSaveDataCounter { get; private set; }
 
+        /// <summary>The loaded profile's baseball data (CurrentProfile); before a load, the profile the goals start in.</summary>
         public BBRPlayerProfileData GetBBRPlayerProfileData()
         {
-            return m_bbrPlayerProfile;
+            return CurrentProfile?.m_profileData as BBRPlayerProfileData ?? m_bbrPlayerProfile;
         }
 
         public void IncrementBBRPlayerProfileSaveDataCounter()
@@ -50,7 +51,7 @@ namespace Game
         /// <summary>Whether the weekly special goal's cookie is set in the saved goals.</summary>
         public bool GetSpecialGoalCookieSet()
         {
-            return m_bbrPlayerProfile.GoalsData.SpecialGoalCookieSet;
+            return GetBBRPlayerProfileData().GoalsData.SpecialGoalCookieSet;
         }
 
         public void SetDatabase(global::DB.Database database)
@@ -61,14 +62,14 @@ namespace Game
         /// <summary>Adds goal points to the profile and tells the goal listeners how many were earned.</summary>
         public void AddGoalXP(int xp)
         {
-            m_bbrPlayerProfile.GoalsData.GoalXP += xp;
+            GetBBRPlayerProfileData().GoalsData.GoalXP += xp;
             OnThresholdXpReached?.Invoke(this, new GoalsEventArgs(xp) { GoalTarget = global::DB.GoalTargets.EarnGoalPoints });
         }
 
         /// <summary>The customization element of this type and name the player owns from goals; null if none.</summary>
         public global::DB.AthleteCustomizationElement GetCustomizationItem(global::DB.AthleteCustomizationTypes type, string name)
         {
-            return m_bbrPlayerProfile.OwnedGoalsCustomizationItems?.FirstOrDefault(e => e.Type == type && e.Name == name);
+            return GetBBRPlayerProfileData().OwnedGoalsCustomizationItems?.FirstOrDefault(e => e.Type == type && e.Name == name);
         }
 
         /// <summary>The profile's save loaders, by profile id.</summary>
