@@ -6,8 +6,10 @@ namespace UserInterface.Menus
 {
     public class AnimationHelper
     {
+        /// <summary>Takes the button out of the navigation: it takes no taps.</summary>
         public static void HideNav(TabButton _btnNext)
         {
+            _btnNext.TouchEnabled = false;
         }
 
         /// <summary>Shows or hides the clip.</summary>
@@ -27,8 +29,10 @@ namespace UserInterface.Menus
             txtRankTitle.SetTextWithShrinking(value1);
         }
 
+        /// <summary>Puts the button back in the navigation: it takes taps.</summary>
         public static void ShowNav(TabButton _btnNextOnly)
         {
+            _btnNextOnly.TouchEnabled = true;
         }
 
         public static void ShowPopupNav(object value0)
