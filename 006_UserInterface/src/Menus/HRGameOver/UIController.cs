@@ -32,8 +32,10 @@ namespace UserInterface.Menus.HRGameOver
         {
         }
 
+        /// <summary>A white flash, then what follows (no file draws the flash: it follows at once).</summary>
         public void WhiteFlash(Action value0)
         {
+            value0?.Invoke();
         }
 
         public UIController.GameContextData GameContext { get; set; } = new UIController.GameContextData();
@@ -58,8 +60,10 @@ namespace UserInterface.Menus.HRGameOver
             {
             }
 
+            /// <summary>Plays the intro movie, then what follows its end (no file gives the movie: it ends at once).</summary>
             public void Play(Action value0)
             {
+                value0?.Invoke();
             }
         }
     }
