@@ -1,4 +1,5 @@
 using Ixtarex.Engine.UI.Flash.Display;
+using UserInterface.Menus.Shared.PlayerInfo;
 
 namespace UserInterface.Menus.HomeRun
 {
@@ -38,6 +39,13 @@ namespace UserInterface.Menus.HomeRun
         public TeamButtonTab GetTeamButton(int index)
         {
             return default;
+        }
+
+        /// <summary>Places the avatar of the team tab at index where the tab is on the screen (the bridge's model of
+        /// that index).</summary>
+        private void SetAvatar(int index, float x, float y)
+        {
+            MainBridge.Instance?.PositionGhost3DModel(index, new Ixtarex.Engine.Vector2(x, y));
         }
 
         public void HideMenu()
@@ -80,12 +88,7 @@ namespace UserInterface.Menus.HomeRun
 
             public class CareerProfilesData
             {
-                public HRTeamSelectMenu.SaveData.CareerProfilesData.SelectedProfileData SelectedProfile { get; set; }
-
-                public class SelectedProfileData
-                {
-                    public UserProfileCardData userData { get; set; }
-                }
+                public CareerProfile SelectedProfile { get; set; }
             }
         }
     }

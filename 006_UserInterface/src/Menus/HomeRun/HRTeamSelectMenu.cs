@@ -250,7 +250,7 @@ namespace UserInterface.Menus.HomeRun
             {
                 return;
             }
-            if (MenuManager.PreviousMenu.Identification is GameMenu.HRTeamSelectMenu)
+            if (MenuManager.PreviousMenu.Identification == GameMenu.HRTeamSelectMenu)
             {
                 return;
             }
