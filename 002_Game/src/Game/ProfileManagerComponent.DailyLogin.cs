@@ -1,6 +1,6 @@
 namespace Game
 {
-    /// <summary>The profile loaded last, as the daily-login manager reads it.</summary>
+    /// <summary>The baseball profile loaded last, as the daily-login and goal managers read it.</summary>
     public partial class ProfileManagerComponent
     {
         /// <summary>A loaded profile: its data and the key it is saved under.</summary>
@@ -10,10 +10,11 @@ namespace Game
             public string m_databaseKey;
         }
 
-        private LoadedProfile currentProfile;
+        private LoadedProfile currentProfile = new LoadedProfile { m_profileData = new BBRPlayerProfileData() };
         private bool lastLoadDirty;
 
-        /// <summary>The local player's profile; setting it is a load, which CheckLastLoadDirty reports once.</summary>
+        /// <summary>The local player's profile (an empty one until a load); setting it is a load, which
+        /// CheckLastLoadDirty reports once.</summary>
         public LoadedProfile CurrentProfile
         {
             get { return currentProfile; }
