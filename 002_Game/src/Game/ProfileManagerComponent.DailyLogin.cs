@@ -10,14 +10,14 @@ namespace Game
             public string m_databaseKey;
         }
 
-        private LoadedProfile currentProfile = new LoadedProfile { m_profileData = new BBRPlayerProfileData() };
+        private LoadedProfile currentProfile;
         private bool lastLoadDirty;
 
-        /// <summary>The local player's profile (an empty one until a load); setting it is a load, which
+        /// <summary>The local player's profile (until a load, the one the goals start in); setting it is a load, which
         /// CheckLastLoadDirty reports once.</summary>
         public LoadedProfile CurrentProfile
         {
-            get { return currentProfile; }
+            get { return currentProfile ??= new LoadedProfile { m_profileData = m_bbrPlayerProfile }; }
             set
             {
                 currentProfile = value;

@@ -11,7 +11,7 @@ namespace Game
     /// </summary>
     public partial class ProfileManagerComponent
     {
-        private BBRPlayerProfileData m_bbrPlayerProfile => (BBRPlayerProfileData)CurrentProfile.m_profileData;
+        private readonly BBRPlayerProfileData m_bbrPlayerProfile = new BBRPlayerProfileData();
         private global::DB.Database m_bbrDatabase;
 
         public static ProfileManagerComponent Instance

@@ -18,7 +18,7 @@ namespace UserInterface.Utilities
 
         public static object HRPreload { get; set; } = typeof(Menus.HomeRun.HRPreloadMenu);
 
-        public static object HRTeamSelectMenu { get; set; }
+        public static object HRTeamSelectMenu { get; set; } = typeof(Menus.HomeRun.HRTeamSelectMenu);
 
         public static object HRTipsMenu { get; set; }
 
