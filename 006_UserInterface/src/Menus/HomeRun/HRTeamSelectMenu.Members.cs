@@ -30,11 +30,6 @@ namespace UserInterface.Menus.HomeRun
             return GetAndSetupDisplayObject<MovieClip>(name);
         }
 
-        public T GetMenu<T>()
-        {
-            return default;
-        }
-
 
         public TeamButtonTab GetTeamButton(int index)
         {
