@@ -8,7 +8,7 @@ namespace UserInterface
     /// The helpers the menus call on their movie clips and text fields: children by name, position,
     /// visibility and frames, each on the clip's own display-list members.
     /// </summary>
-    public static class DisplayExtensions
+    public static partial class DisplayExtensions
     {
         extension(MovieClip clip)
         {

@@ -6,7 +6,6 @@ using Ixtarex.Casper.Utility;
 using Ixtarex.Engine.UI.Flash;
 using Ixtarex.Engine.UI.Flash.Display;
 using BridgeTypes;
-using Game.Player.Player;
 
 namespace UserInterface.Menus.Results
 {

@@ -7,7 +7,6 @@ namespace UserInterface.Menus.Results
 	using UnityEngine;
 	using SharedComponents.Tween;
 	using SharedComponents.UserInterface.Loader;
-	using SharedComponents.UserInterface.Service;
 	using TextLoader = SharedComponents.UserInterface.Loader.StringTextureLoader;
 
     public class ProgressLevel : Progress

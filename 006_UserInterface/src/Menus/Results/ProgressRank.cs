@@ -11,7 +11,6 @@ namespace UserInterface.Menus.Results
 	using UnityEngine;
 	using SharedComponents;
 	using SharedComponents.UserInterface.Loader;
-	using SharedComponents.UserInterface.Service;
 	using TextLoader = SharedComponents.UserInterface.Loader.StringTextureLoader;
 
     public class ProgressRank : Progress

@@ -1,12 +1,10 @@
 using System;
-using Game.Casper;
 using Ixtarex.Aspects;
 using Ixtarex.Casper.Runtime;
 using Ixtarex.Casper.Utility;
 using Ixtarex.Engine.UI.Flash;
 using Ixtarex.Engine.UI.Flash.Display;
 using BridgeTypes;
-using Game.Player.Game;
 
 namespace UserInterface.Menus.Results
 {

@@ -1,5 +1,4 @@
 using Ixtarex.Aspects;
-using Casper.Network.Events;
 using Game;
 using Ixtarex.CalaLib;
 using Ixtarex.Casper;
@@ -15,7 +14,6 @@ namespace UserInterface.Menus.Results
 	using UnityEngine;
 	using SharedComponents;
 	using SharedComponents.UserInterface.Loader;
-	using SharedComponents.UserInterface.Service;
 
 	/// <summary>
 	/// The training points that have been available and increased.

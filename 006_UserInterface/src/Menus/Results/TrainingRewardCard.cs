@@ -1,5 +1,4 @@
 using Ixtarex.Aspects;
-using Casper.Network.Events;
 using Game;
 using Ixtarex.CalaLib;
 using Ixtarex.Casper;
@@ -14,7 +13,6 @@ namespace UserInterface.Menus.Results
 	using UnityEngine;
 	using SharedComponents;
 	using SharedComponents.UserInterface.Loader;
-	using SharedComponents.UserInterface.Service;
 	using TextLoader = SharedComponents.UserInterface.Loader.StringTextureLoader;
 
 	/// <summary>

@@ -5,7 +5,6 @@ using Ixtarex.Casper.Utility;
 using Ixtarex.Engine.UI.Flash.Display;
 using System.Collections.Generic;
 using UserInterface.Menus.Shared;
-using Utils;
 namespace UserInterface.Menus.Results
 {
 	/// <summary>
@@ -13,6 +12,10 @@ namespace UserInterface.Menus.Results
 	/// </summary>
 	public class TrainingRewardPanel : DisplayList<TrainingRewardCard>, IFastAccess
 	{
+		public TrainingRewardPanel()
+			: base(Direction.Vertical)
+		{
+		}
 		/// <summary>
 		/// The stats dictionary keys on AthleteCardIconType, so each icon type appears at most
 		/// once.

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Game.Casper;
 using Ixtarex.Aspects;
 using Ixtarex.Engine.UI.Flash;
 using Ixtarex.Engine.UI.Flash.Display;

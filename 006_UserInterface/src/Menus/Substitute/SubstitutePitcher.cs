@@ -14,7 +14,7 @@ using Ixtarex.Engine.UI.Flash.Text;
 
 namespace UserInterface.Menus.Substitute
 {
-	using static UnityEngine;
+	using UnityEngine;
 	using TextLoader = SharedComponents.UserInterface.Loader.StringTextureLoader;
 
     public partial class SubstitutePitcher : MovieClip
