@@ -15,7 +15,7 @@ namespace UserInterface.Menus.Results
     /// Results progress bar. Its three events each pass this instance as the sender, so one handler
     /// can serve several bars.
     /// </summary>
-    public class Progress : MovieClip, IFastAccess
+    public partial class Progress : MovieClip, IFastAccess
     {
         public delegate void ProgressionEvent(Progress sender);
 

@@ -5,7 +5,7 @@ namespace UserInterface.Menus.Results
 	using System;
 	using System.Runtime.CompilerServices;
 	using UnityEngine;
-	using SharedComponents.Tween;
+	using SharedComponents.Utilities.Animation;
 	using SharedComponents.UserInterface.Loader;
 	using TextLoader = SharedComponents.UserInterface.Loader.StringTextureLoader;
 

@@ -5,7 +5,7 @@ using Ixtarex.Engine.UI.Flash.Display;
 
 namespace UserInterface.Menus.Results
 {
-   public class  ResultMessages : MovieClip, IFastAccess
+   public partial class  ResultMessages : MovieClip, IFastAccess
    {
 
     /// <summary>
