@@ -10,8 +10,8 @@ namespace UserInterface.HUD
     public partial class SignalIndicator : MovieClip, IFastAccess
     {
         /// <summary>
-        /// Good and any unlisted status show frame 1; only Bad shows frame 2. Flash frame numbers
-        /// count from 1.
+        /// Stable (a good signal) and any unlisted status show frame 1; Unstable and Critical (a bad
+        /// signal) show frame 2. Flash frame numbers count from 1.
         /// </summary>
         public void SetStatus(Game.MatchConnection.MatchConnectionStatus status)
         {
@@ -21,10 +21,11 @@ namespace UserInterface.HUD
 
             switch (status)
             {
-            case Game.MatchConnection.MatchConnectionStatus.Good:
+            case Game.MatchConnection.MatchConnectionStatus.Stable:
                 frame = 1;
                 break;
-             case Game.MatchConnection.MatchConnectionStatus.Bad:
+             case Game.MatchConnection.MatchConnectionStatus.Unstable:
+             case Game.MatchConnection.MatchConnectionStatus.Critical:
                 frame = 2;
                 break;
             default:

@@ -31,7 +31,7 @@ namespace UserInterface.Menus.Shared.Rooms
 			perkButton.mainBridge = mainBridge; // pass a reference of the mainBridge in order to remove listener since it's only created onTouchTap
 			// Disabling first resets the button before it is re-enabled with the new perk.
 			HidePerkData ();
-			ShowPersonalPerkIcon (data.Data.ID);
+			ShowPersonalPerkIcon (data.athleteId);
 			
 		}
 		
