@@ -1,6 +1,6 @@
 namespace DB
 {
-	public class TeamStage
+	public partial class TeamStage
 	{
 		public enum ID { }
 		public ID m_id;

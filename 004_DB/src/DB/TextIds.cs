@@ -1,3 +1,4 @@
+using System.Linq;
 using Ixtarex.Engine;
 
 namespace DB
@@ -10,12 +11,52 @@ namespace DB
         cTrainingGroup
     }
 
-    /// <summary>The items of a text-id group.</summary>
-    public enum Item
+    /// <summary>
+    /// An item of the database by its name: the items of a text-id group, and the items a progress target names
+    /// (a team stage: its title).
+    /// </summary>
+    public sealed class Item
     {
-        cCommonItem,
-        cNavGHItem,
-        cTrainingItem
+        public static readonly Item cCommonItem = new Item(nameof(cCommonItem), null);
+        public static readonly Item cNavGHItem = new Item(nameof(cNavGHItem), null);
+        public static readonly Item cTrainingItem = new Item(nameof(cTrainingItem), null);
+
+        private Item(string name, System.Enum id)
+        {
+            Name = name;
+            ID = id;
+        }
+
+        public string Name { get; }
+
+        /// <summary>The row the item is (null: a text item).</summary>
+        public System.Enum ID { get; }
+
+        public override string ToString()
+        {
+            return Name;
+        }
+
+        /// <summary>The item of a team stage: its title.</summary>
+        public static Item Get(TeamStage.ID stage)
+        {
+            return new Item(Database.Instance?.Get<TeamStage>(stage)?.m_titleText ?? stage.ToString(), stage);
+        }
+
+        /// <summary>The first stage of the stage's league.</summary>
+        public static Item GetRoot(TeamStage.ID stage)
+        {
+            TeamStage row = Database.Instance?.Get<TeamStage>(stage);
+            TeamStage first = row == null ? null : Database.Instance.m_teamStages
+                .Where(s => s.m_teamStageName == row.m_teamStageName).OrderBy(s => s.m_id).FirstOrDefault();
+            return Get(first?.m_id ?? stage);
+        }
+
+        /// <summary>The stars the points give.</summary>
+        public static int GetCurrentAverageStars(int points)
+        {
+            return Athlete.GetCurrentAverageStars(points);
+        }
     }
 
     /// <summary>The text ids the baseball screens name (hidden ids: only their names, as the code gives them).</summary>

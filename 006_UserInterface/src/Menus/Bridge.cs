@@ -25,9 +25,45 @@ namespace UserInterface.Menus
             return default;
         }
 
-        public bool IsProcessingMessage(Type value0)
+        private readonly List<Type> _processing = new List<Type>();
+
+        /// <summary>Whether a message of that type is being handled.</summary>
+        public bool IsProcessingMessage(Type messageType)
         {
-            return default;
+            return _processing.Contains(messageType);
+        }
+
+        /// <summary>
+        /// Hands the message to the game (it applies it to the database) and tells the reply: AckOk when it was
+        /// applied, AckFail when not (no database, or nothing to change). The message counts as handled before the
+        /// reply is told.
+        /// </summary>
+        public void SendBridgeMessage(Training.BridgeMessage message, Action<Message, object> reply)
+        {
+            _processing.Add(message.GetType());
+            bool applied;
+            try
+            {
+                applied = DB.Database.Instance != null && message.Apply(DB.Database.Instance);
+            }
+            finally
+            {
+                _processing.Remove(message.GetType());
+            }
+            reply(applied ? Message.AckOk : Message.AckFail, message);
+        }
+
+        /// <summary>The game's replies to a message.</summary>
+        public enum Message
+        {
+            AckOk,
+            AckFail
+        }
+
+        /// <summary>Who asks for the lineup to be updated.</summary>
+        public enum LineupSource
+        {
+            TrainingMenu
         }
 
         public void LaunchFTUE()
@@ -55,9 +91,7 @@ namespace UserInterface.Menus
             return default;
         }
 
-        public static Bridge.LineupSourceType LineupSource { get; set; }
-
-        public static Bridge Safe { get; set; }
+        public static Bridge Safe { get; set; } = new Bridge();
 
         public class GetExternalInfosResult
         {
@@ -65,11 +99,6 @@ namespace UserInterface.Menus
             {
                 return default;
             }
-        }
-
-        public class LineupSourceType
-        {
-            public object TrainingMenu { get; set; }
         }
     }
 }

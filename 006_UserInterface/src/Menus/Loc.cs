@@ -1,31 +1,41 @@
+using System.Globalization;
+using Ixtarex.Engine;
+
 namespace UserInterface.Menus
 {
-    public class Loc
+    /// <summary>The baseball screens' texts: a key's localized text, filled with arguments.</summary>
+    public static class Loc
     {
-        public static object GetFancyStatName(object stat)
+        /// <summary>A stat's name as the cards show it: each word capitalised.</summary>
+        public static string GetFancyStatName(string stat)
         {
-            return default;
+            return string.IsNullOrEmpty(stat) ? stat : CultureInfo.InvariantCulture.TextInfo.ToTitleCase(stat.ToLowerInvariant());
+        }
+
+        public static string GetFancyStatName(LocId stat)
+        {
+            return GetFancyStatName(GetText(stat));
         }
 
         /// <summary>The text id of a hidden (numeric) id; the id stays undecoded.</summary>
-        public static Ixtarex.Engine.LocId GetText(uint id)
+        public static LocId GetText(uint id)
         {
-            return new Ixtarex.Engine.LocId(unchecked((int)id));
+            return new LocId(unchecked((int)id));
         }
 
-        public static object GetText(object tO_LVL_ON_GAMERS_PROFILE, string perkTipLocString)
+        /// <summary>The key's text with the arguments in its places.</summary>
+        public static string GetText(LocId key, params object[] args)
         {
-            return default;
+            return key.GetLocalizedString(args).Text;
         }
 
-        public static object GetText(object xTOLVLX, string top, string bottom)
+        /// <summary>The key's text (the default's when the key has none), with the button's text in its {0} place.</summary>
+        public static string GetTextDefault(LocId defaultKey, LocId key, LocId button)
         {
-            return default;
-        }
-
-        public static string GetTextDefault(object nOT_ENOUGH_CRYSTALS_DEFAULT, object nOT_ENOUGH_CRYSTALS, object gETMORE_CRYSTALS_BUTTON)
-        {
-            return default;
+            string text = GetText(key);
+            if (string.IsNullOrEmpty(text))
+                text = GetText(defaultKey);
+            return string.Format(CultureInfo.InvariantCulture, text, GetText(button));
         }
     }
 }

@@ -1,141 +1,171 @@
+using Ixtarex.Engine;
+
 namespace UserInterface.Menus
 {
-    public class LocKey
+    /// <summary>The baseball screens' text keys, by name (their texts are the localization's).</summary>
+    public static class LocKey
     {
-        public static object ASK_TO_UPGRADE_ATHLETE { get; set; }
+        private static LocId Key(string name)
+        {
+            return new LocId(nameof(LocKey), name);
+        }
 
-        public static object CUSTOMIZE_ATHLETE { get; set; }
+        public static readonly LocId ASK_TO_UPGRADE_ATHLETE = Key(nameof(ASK_TO_UPGRADE_ATHLETE));
 
-        public static object GETMORE_CRYSTALS_BUTTON { get; set; }
+        public static readonly LocId CUSTOMIZE_ATHLETE = Key(nameof(CUSTOMIZE_ATHLETE));
 
-        public static object GamerProfile { get; set; }
+        public static readonly LocId GETMORE_CRYSTALS_BUTTON = Key(nameof(GETMORE_CRYSTALS_BUTTON));
 
-        public static object HOMERUN_TIP1 { get; set; }
+        public static readonly LocId GamerProfile = Key(nameof(GamerProfile));
 
-        public static object HOMERUN_TIP10 { get; set; }
+        public static readonly LocId HOMERUN_TIP1 = Key(nameof(HOMERUN_TIP1));
 
-        public static object HOMERUN_TIP11 { get; set; }
+        public static readonly LocId HOMERUN_TIP10 = Key(nameof(HOMERUN_TIP10));
 
-        public static object HOMERUN_TIP12 { get; set; }
+        public static readonly LocId HOMERUN_TIP11 = Key(nameof(HOMERUN_TIP11));
 
-        public static object HOMERUN_TIP13 { get; set; }
+        public static readonly LocId HOMERUN_TIP12 = Key(nameof(HOMERUN_TIP12));
 
-        public static object HOMERUN_TIP14 { get; set; }
+        public static readonly LocId HOMERUN_TIP13 = Key(nameof(HOMERUN_TIP13));
 
-        public static object HOMERUN_TIP15 { get; set; }
+        public static readonly LocId HOMERUN_TIP14 = Key(nameof(HOMERUN_TIP14));
 
-        public static object HOMERUN_TIP16 { get; set; }
+        public static readonly LocId HOMERUN_TIP15 = Key(nameof(HOMERUN_TIP15));
 
-        public static object HOMERUN_TIP17 { get; set; }
+        public static readonly LocId HOMERUN_TIP16 = Key(nameof(HOMERUN_TIP16));
 
-        public static object HOMERUN_TIP18 { get; set; }
+        public static readonly LocId HOMERUN_TIP17 = Key(nameof(HOMERUN_TIP17));
 
-        public static object HOMERUN_TIP19 { get; set; }
+        public static readonly LocId HOMERUN_TIP18 = Key(nameof(HOMERUN_TIP18));
 
-        public static object HOMERUN_TIP2 { get; set; }
+        public static readonly LocId HOMERUN_TIP19 = Key(nameof(HOMERUN_TIP19));
 
-        public static object HOMERUN_TIP20 { get; set; }
+        public static readonly LocId HOMERUN_TIP2 = Key(nameof(HOMERUN_TIP2));
 
-        public static object HOMERUN_TIP21 { get; set; }
+        public static readonly LocId HOMERUN_TIP20 = Key(nameof(HOMERUN_TIP20));
 
-        public static object HOMERUN_TIP22 { get; set; }
+        public static readonly LocId HOMERUN_TIP21 = Key(nameof(HOMERUN_TIP21));
 
-        public static object HOMERUN_TIP23 { get; set; }
+        public static readonly LocId HOMERUN_TIP22 = Key(nameof(HOMERUN_TIP22));
 
-        public static object HOMERUN_TIP24 { get; set; }
+        public static readonly LocId HOMERUN_TIP23 = Key(nameof(HOMERUN_TIP23));
 
-        public static object HOMERUN_TIP25 { get; set; }
+        public static readonly LocId HOMERUN_TIP24 = Key(nameof(HOMERUN_TIP24));
 
-        public static object HOMERUN_TIP26 { get; set; }
+        public static readonly LocId HOMERUN_TIP25 = Key(nameof(HOMERUN_TIP25));
 
-        public static object HOMERUN_TIP27 { get; set; }
+        public static readonly LocId HOMERUN_TIP26 = Key(nameof(HOMERUN_TIP26));
 
-        public static object HOMERUN_TIP28 { get; set; }
+        public static readonly LocId HOMERUN_TIP27 = Key(nameof(HOMERUN_TIP27));
 
-        public static object HOMERUN_TIP29 { get; set; }
+        public static readonly LocId HOMERUN_TIP28 = Key(nameof(HOMERUN_TIP28));
 
-        public static object HOMERUN_TIP3 { get; set; }
+        public static readonly LocId HOMERUN_TIP29 = Key(nameof(HOMERUN_TIP29));
 
-        public static object HOMERUN_TIP30 { get; set; }
+        public static readonly LocId HOMERUN_TIP3 = Key(nameof(HOMERUN_TIP3));
 
-        public static object HOMERUN_TIP31 { get; set; }
+        public static readonly LocId HOMERUN_TIP30 = Key(nameof(HOMERUN_TIP30));
 
-        public static object HOMERUN_TIP4 { get; set; }
+        public static readonly LocId HOMERUN_TIP31 = Key(nameof(HOMERUN_TIP31));
 
-        public static object HOMERUN_TIP5 { get; set; }
+        public static readonly LocId HOMERUN_TIP4 = Key(nameof(HOMERUN_TIP4));
 
-        public static object HOMERUN_TIP6 { get; set; }
+        public static readonly LocId HOMERUN_TIP5 = Key(nameof(HOMERUN_TIP5));
 
-        public static object HOMERUN_TIP7 { get; set; }
+        public static readonly LocId HOMERUN_TIP6 = Key(nameof(HOMERUN_TIP6));
 
-        public static object HOMERUN_TIP8 { get; set; }
+        public static readonly LocId HOMERUN_TIP7 = Key(nameof(HOMERUN_TIP7));
 
-        public static object HOMERUN_TIP9 { get; set; }
+        public static readonly LocId HOMERUN_TIP8 = Key(nameof(HOMERUN_TIP8));
 
-        public static object MAX_LEVEL { get; set; }
+        public static readonly LocId HOMERUN_TIP9 = Key(nameof(HOMERUN_TIP9));
 
-        public static object NOT_ENOUGH_CRYSTALS { get; set; }
+        public static readonly LocId MAX_LEVEL = Key(nameof(MAX_LEVEL));
 
-        public static object NOT_ENOUGH_CRYSTALS_DEFAULT { get; set; }
+        public static readonly LocId NOT_ENOUGH_CRYSTALS = Key(nameof(NOT_ENOUGH_CRYSTALS));
 
-        public static object PERK_TIP1A { get; set; }
+        public static readonly LocId NOT_ENOUGH_CRYSTALS_DEFAULT = Key(nameof(NOT_ENOUGH_CRYSTALS_DEFAULT));
 
-        public static object PERK_TIP2A { get; set; }
+        public static readonly LocId PERK_TIP1A = Key(nameof(PERK_TIP1A));
 
-        public static object PERK_TIP2B { get; set; }
+        public static readonly LocId PERK_TIP2A = Key(nameof(PERK_TIP2A));
 
-        public static object PERK_TIP3A { get; set; }
+        public static readonly LocId PERK_TIP2B = Key(nameof(PERK_TIP2B));
 
-        public static object PERK_TIP4A { get; set; }
+        public static readonly LocId PERK_TIP3A = Key(nameof(PERK_TIP3A));
 
-        public static object PERK_TIP4B { get; set; }
+        public static readonly LocId PERK_TIP4A = Key(nameof(PERK_TIP4A));
 
-        public static object PERK_TIP4C { get; set; }
+        public static readonly LocId PERK_TIP4B = Key(nameof(PERK_TIP4B));
 
-        public static object PERK_TIP4D { get; set; }
+        public static readonly LocId PERK_TIP4C = Key(nameof(PERK_TIP4C));
 
-        public static object PERK_TIP4E { get; set; }
+        public static readonly LocId PERK_TIP4D = Key(nameof(PERK_TIP4D));
 
-        public static object PERK_TIP5A { get; set; }
+        public static readonly LocId PERK_TIP4E = Key(nameof(PERK_TIP4E));
 
-        public static object PERK_TIP5B { get; set; }
+        public static readonly LocId PERK_TIP5A = Key(nameof(PERK_TIP5A));
 
-        public static object PERK_TIP5C { get; set; }
+        public static readonly LocId PERK_TIP5B = Key(nameof(PERK_TIP5B));
 
-        public static object PERK_TIP5D { get; set; }
+        public static readonly LocId PERK_TIP5C = Key(nameof(PERK_TIP5C));
 
-        public static object PERK_TIP5E { get; set; }
+        public static readonly LocId PERK_TIP5D = Key(nameof(PERK_TIP5D));
 
-        public static object PITCH { get; set; }
+        public static readonly LocId PERK_TIP5E = Key(nameof(PERK_TIP5E));
 
-        public static object PITCHES { get; set; }
+        public static readonly LocId PITCH = Key(nameof(PITCH));
 
-        public static object RISING_STAR { get; set; }
+        public static readonly LocId PITCHES = Key(nameof(PITCHES));
 
-        public static object RISING_STAR_ATHLETE_TIP_0 { get; set; }
+        public static readonly LocId RISING_STAR = Key(nameof(RISING_STAR));
 
-        public static object RISING_STAR_ATHLETE_TIP_1 { get; set; }
+        public static readonly LocId RISING_STAR_ATHLETE_TIP_0 = Key(nameof(RISING_STAR_ATHLETE_TIP_0));
 
-        public static object RISING_STAR_ATHLETE_TIP_2 { get; set; }
+        public static readonly LocId RISING_STAR_ATHLETE_TIP_1 = Key(nameof(RISING_STAR_ATHLETE_TIP_1));
 
-        public static object RISING_STAR_ATHLETE_TIP_3 { get; set; }
+        public static readonly LocId RISING_STAR_ATHLETE_TIP_2 = Key(nameof(RISING_STAR_ATHLETE_TIP_2));
 
-        public static object RISING_STAR_ATHLETE_TIP_4 { get; set; }
+        public static readonly LocId RISING_STAR_ATHLETE_TIP_3 = Key(nameof(RISING_STAR_ATHLETE_TIP_3));
 
-        public static object RISING_STAR_ATHLETE_TIP_5 { get; set; }
+        public static readonly LocId RISING_STAR_ATHLETE_TIP_4 = Key(nameof(RISING_STAR_ATHLETE_TIP_4));
 
-        public static object RISING_STAR_PERK_EVOLVE_UNLOCKED { get; set; }
+        public static readonly LocId RISING_STAR_ATHLETE_TIP_5 = Key(nameof(RISING_STAR_ATHLETE_TIP_5));
 
-        public static object RISING_STAR_PERK_GIVES_ALL_5_STARS_SHORT { get; set; }
+        public static readonly LocId RISING_STAR_PERK_EVOLVE_UNLOCKED = Key(nameof(RISING_STAR_PERK_EVOLVE_UNLOCKED));
 
-        public static object SUPERSTAR { get; set; }
+        public static readonly LocId RISING_STAR_PERK_GIVES_ALL_5_STARS_SHORT = Key(nameof(RISING_STAR_PERK_GIVES_ALL_5_STARS_SHORT));
 
-        public static object TO_LVL_ON_GAMERS_PROFILE { get; set; }
+        public static readonly LocId SUPERSTAR = Key(nameof(SUPERSTAR));
 
-        public static object TRAINING_POINTS_BONUS_INFO { get; set; }
+        public static readonly LocId TO_LVL_ON_GAMERS_PROFILE = Key(nameof(TO_LVL_ON_GAMERS_PROFILE));
 
-        public static object TRICKY_HOMERUNS { get; set; }
+        public static readonly LocId TRAINING_POINTS_BONUS_INFO = Key(nameof(TRAINING_POINTS_BONUS_INFO));
 
-        public static object XTOLVLX { get; set; }
+        public static readonly LocId TRICKY_HOMERUNS = Key(nameof(TRICKY_HOMERUNS));
+
+        public static readonly LocId XTOLVLX = Key(nameof(XTOLVLX));
+
+        public static readonly LocId SPEED = Key(nameof(SPEED));
+
+        public static readonly LocId RUN = Key(nameof(RUN));
+
+        public static readonly LocId ARM = Key(nameof(ARM));
+
+        public static readonly LocId HUSTLE = Key(nameof(HUSTLE));
+
+        public static readonly LocId DURABILITY = Key(nameof(DURABILITY));
+
+        public static readonly LocId POWER = Key(nameof(POWER));
+
+        public static readonly LocId MECHANICS = Key(nameof(MECHANICS));
+
+        public static readonly LocId FIELDING = Key(nameof(FIELDING));
+
+        public static readonly LocId CONTROL = Key(nameof(CONTROL));
+
+        public static readonly LocId STAMINA = Key(nameof(STAMINA));
+
+        public static readonly LocId VELOCITY = Key(nameof(VELOCITY));
     }
 }

@@ -52,6 +52,8 @@ namespace UnityEngine
         public static float Abs(float value) { return Math.Abs(value); }
         public static float Min(float a, float b) { return Math.Min(a, b); }
         public static float Max(float a, float b) { return Math.Max(a, b); }
+        public static int Min(int a, int b) { return Math.Min(a, b); }
+        public static int Max(int a, int b) { return Math.Max(a, b); }
         public static int RoundToInt(float value) { return (int)Math.Round(value, MidpointRounding.ToEven); }
         public static int FloorToInt(float value) { return (int)Math.Floor(value); }
         public static int CeilToInt(float value) { return (int)Math.Ceiling(value); }

@@ -44,6 +44,7 @@ namespace Ixtarex.Engine.UI.Flash.Display
     {
         public int numChildren { get { return NumChildren; } }
         public bool mouseChildren { get { return MouseChildren; } set { MouseChildren = value; } }
+        public bool touchChildren { get { return MouseChildren; } set { MouseChildren = value; } }
         public DisplayObject getChildByName(string name) { return GetChildByName(name); }
         public T getChildByName<T>(string name) where T : DisplayObject { return GetChildByName(name) as T; }
         public DisplayObject getChildAt(int index) { return GetChildAt(index); }
@@ -79,6 +80,8 @@ namespace Ixtarex.Engine.UI.Flash.Display
         public int currentFrame { get { return CurrentFrame; } set { gotoAndStop(value); } }
         public int totalFrames { get { return TotalFrames; } }
         public bool isPlaying { get { return IsPlaying; } }
+        /// <summary>The clip and what it holds take no more touches.</summary>
+        public void disableTouches() { TouchEnabled = false; MouseChildren = false; }
         /// <summary>Whether the clip plays; setting it plays or stops it.</summary>
         public bool playing { get { return IsPlaying; } set { if (value) Play(); else Stop(); } }
 
@@ -176,6 +179,11 @@ namespace Ixtarex.Engine.UI.Flash.Text
         /// <summary>The flash text field the control wraps: the field itself here.</summary>
         public Textfield textField { get { return this; } }
         public TextFormat getDefaultTextFormat() { return TextFormat; }
+        public int getLineCount() { return Lines().Count; }
+        /// <summary>The field the control shows its text in: the field itself here.</summary>
+        public Textfield getField() { return this; }
+        /// <summary>The height the field may take: its height.</summary>
+        public float getMaxHeight() { return Height; }
         public bool wordWrap { get; set; }
         public bool embedFonts { get; set; }
     }

@@ -51,6 +51,8 @@ namespace Ixtarex.Engine.UI.Flash.Text
         public int PixelSize { get { return FontSize; } set { FontSize = value; } }
         public float size { get { return FontSize; } set { FontSize = (int)value; } }
         public uint color { get { return Color; } set { Color = value; } }
+        public string font { get { return FontName; } set { FontName = value; } }
+        public int getSize() { return FontSize; }
 
         public TextFormat Clone()
         {

@@ -2,6 +2,7 @@ namespace UserInterface.Menus.Training
 {
     public class AthleteTrainingCard
     {
-        public static int PitcherFrameNum { get; set; }
+        /// <summary>The stat rows of a pitcher's card (control, stamina, velocity).</summary>
+        public const int PitcherFrameNum = 3;
     }
 }

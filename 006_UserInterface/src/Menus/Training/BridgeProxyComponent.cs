@@ -1,18 +1,10 @@
-using System;
-
 namespace UserInterface.Menus.Training
 {
+    /// <summary>The training menu's way to the game's bridge.</summary>
     public class BridgeProxyComponent
     {
-        public BridgeProxyComponent.BridgeData Bridge { get; set; }
+        public static BridgeProxyComponent Safe { get; } = new BridgeProxyComponent();
 
-        public static BridgeProxyComponent Safe { get; set; }
-
-        public class BridgeData
-        {
-            public void SendBridgeMessage(MessageChangeAssignedPerkPoints messageChangeAssignedPerkPoints, Action value1)
-            {
-            }
-        }
+        public Bridge Bridge => Bridge.Safe;
     }
 }

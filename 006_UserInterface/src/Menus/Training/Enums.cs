@@ -1,42 +1,34 @@
-using System;
+using System.Collections.Generic;
+using Ixtarex.Engine;
+using Game;
 
 namespace UserInterface.Menus.Training
 {
-    public class Enums
+    public static class Enums
     {
-        public static Enums.StatsType Stats { get; set; }
-
-        public class StatsType
+        /// <summary>The stats' names (text keys) and the stats the cards list for batters and pitchers.</summary>
+        public static class Stats
         {
-            public object arm { get; set; }
+            public static readonly LocId speed = LocKey.SPEED;
+            public static readonly LocId run = LocKey.RUN;
+            public static readonly LocId arm = LocKey.ARM;
+            public static readonly LocId hustle = LocKey.HUSTLE;
+            public static readonly LocId durability = LocKey.DURABILITY;
 
-            public Enums.StatsType.BatterStatNamesData batterStatNames { get; set; }
-
-            public object durability { get; set; }
-
-            public object hustle { get; set; }
-
-            public Enums.StatsType.PitcherStatNamesData pitcherStatNames { get; set; }
-
-            public object run { get; set; }
-
-            public object speed { get; set; }
-
-            public class BatterStatNamesData
+            public static readonly Dictionary<LocId, AthleteAttributeType> batterStatNames = new Dictionary<LocId, AthleteAttributeType>
             {
-                public object Select(Action value0)
-                {
-                    return default;
-                }
-            }
+                { LocKey.POWER, AthleteAttributeType.BattingPower },
+                { LocKey.MECHANICS, AthleteAttributeType.BattingMechanics },
+                { speed, AthleteAttributeType.BattingSpeed },
+                { LocKey.FIELDING, AthleteAttributeType.Fielding },
+            };
 
-            public class PitcherStatNamesData
+            public static readonly Dictionary<LocId, AthleteAttributeType> pitcherStatNames = new Dictionary<LocId, AthleteAttributeType>
             {
-                public object Select(Action value0)
-                {
-                    return default;
-                }
-            }
+                { LocKey.CONTROL, AthleteAttributeType.PitchingControl },
+                { LocKey.STAMINA, AthleteAttributeType.PitchingStamina },
+                { LocKey.VELOCITY, AthleteAttributeType.PitchingVelocity },
+            };
         }
     }
 }

@@ -19,6 +19,11 @@ namespace UserInterface.Menus.Training
 {
     using HUD = UserInterface.Menus.Shared.HUD;
     using Object = System.Object;
+    using Athlete = DB.Athlete;
+    using Database = DB.Database;
+    using Application = Apps;
+    using Ixtarex.Engine.UI.Flash.Geom;
+    using static Game.MiscExtensions;
 
     public partial class TrainingMenu : MenuPlus
     {
@@ -366,10 +371,10 @@ namespace UserInterface.Menus.Training
 
         private void SetCareerProgressData(DB.Database database, Game.BBRPlayerProfileData playerProfile, MainBridgeComponent.TeamStageProgress currentProgress, bool animate)
         {
-            DB.Stage.ID currentStageId = DB.Progress.GetCurrentStageForCurrentTarget(database, playerProfile.ProgressItems);
-            int progressedPoints = DB.Stage.GetProgressPoints(database, currentStageId, currentProgress);
+            DB.TeamStage.ID currentStageId = DB.Progress.GetCurrentStageForCurrentTarget(database, playerProfile.ProgressItems);
+            int progressedPoints = DB.TeamStage.GetProgressPoints(database, currentStageId, currentProgress);
 
-            int maxPoints = DB.Stage.GetMaxProgressPoints(database, currentStageId);
+            int maxPoints = DB.TeamStage.GetMaxProgressPoints(database, currentStageId);
 
             // The career bar always runs from 0 up to the current stage's maximum points.
             _careerProgress.SetProgress(progressedPoints,
@@ -975,7 +980,7 @@ namespace UserInterface.Menus.Training
             do
             {
                 _perkTipText.setTextFormat(new TextFormat { size = fontSize-- });
-                height = _perkTipText.height;
+                height = (int)_perkTipText.height;
             } while (height > _perkTipText.getField().getMaxHeight());
             _perkTipText.visible = true;
         }

@@ -4,7 +4,7 @@ namespace UserInterface.Menus.Shared.Rooms
 	/// <summary>
 	/// RoomList subtype for training.
 	/// </summary>
-	public class TrainingList : RoomList, IFastAccess
+	public partial class TrainingList : RoomList, IFastAccess
 	{
 		/// <summary>
 		/// Explicit implementation, callable only through an IFastAccess reference.

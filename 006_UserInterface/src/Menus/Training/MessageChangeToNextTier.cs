@@ -1,9 +1,0 @@
-namespace UserInterface.Menus.Training
-{
-    public class MessageChangeToNextTier
-    {
-        public MessageChangeToNextTier(object currentItemId)
-        {
-        }
-    }
-}

@@ -1,9 +1,0 @@
-namespace UserInterface.Menus.Training
-{
-    public class MessageUpdateLineup
-    {
-        public MessageUpdateLineup(object trainingMenu)
-        {
-        }
-    }
-}
