@@ -67,6 +67,17 @@ namespace UserInterface
             obj.X = x;
         }
 
+        /// <summary>Puts the object at a whole x.</summary>
+        public static void setClipX(this DisplayObject obj, int x)
+        {
+            obj.X = x;
+        }
+
+        public static void setAlpha(this DisplayObject obj, float alpha)
+        {
+            obj.Alpha = alpha;
+        }
+
         public static void Show(this MovieClip clip)
         {
             clip.Visible = true;

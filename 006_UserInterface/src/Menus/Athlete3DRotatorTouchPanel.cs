@@ -30,11 +30,7 @@ namespace UserInterface.Menus
 
         public object AthleteType { get; set; }
 
-        public Athlete3DRotatorTouchPanel.HitAreaData hitArea { get; set; }
-
-        public class HitAreaData
-        {
-            public bool visible { get; set; }
-        }
+        /// <summary>The clip whose touches turn the model.</summary>
+        public MovieClip hitArea { get; set; }
     }
 }

@@ -2,12 +2,14 @@ namespace UserInterface.Menus
 {
     public class GlobalData
     {
+        private static readonly GlobalData s_instance = new GlobalData();
+
         public static GlobalData Instance()
         {
-            return default;
+            return s_instance;
         }
 
-        public GlobalData.AthleteGlobalDataData AthleteGlobalData { get; set; }
+        public GlobalData.AthleteGlobalDataData AthleteGlobalData { get; } = new GlobalData.AthleteGlobalDataData();
 
         public static GlobalData.EditorPreferencesType editorPreferences { get; set; }
 
@@ -15,7 +17,8 @@ namespace UserInterface.Menus
 
         public class AthleteGlobalDataData
         {
-            public object BaseStarAssignStats { get; set; }
+            /// <summary>The stat points a star assigns beyond the stars' own (a setting; none by default).</summary>
+            public int BaseStarAssignStats { get; set; }
         }
 
         public class EditorPreferencesType

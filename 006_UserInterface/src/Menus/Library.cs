@@ -9,6 +9,12 @@ namespace UserInterface.Menus
             return default;
         }
 
+        /// <summary>The library's sound of that id.</summary>
+        public static T Get<T>(DB.ID id) where T : DB.Audio, new()
+        {
+            return new T { Id = id };
+        }
+
         public object Image { get; set; }
     }
 }

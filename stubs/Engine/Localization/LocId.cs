@@ -44,6 +44,7 @@ namespace Ixtarex.Engine
 
         /// <summary>The key it was built from ("Table.Key" for a table and a key).</summary>
         public string Key { get; }
+        public string key { get { return Key; } }
 
         public string Table { get; }
 

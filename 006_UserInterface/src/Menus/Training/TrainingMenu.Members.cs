@@ -151,9 +151,9 @@ namespace UserInterface.Menus.Training
             public TrainingMenu training_menu { get; }
 
             /// <summary>The popup shown over the menu (null: none).</summary>
-            public object currentPopup { get; private set; }
+            public UserInterface.Popups.Popup currentPopup { get; private set; }
 
-            public void displaypopup(object popup)
+            public void displaypopup(UserInterface.Popups.Popup popup)
             {
                 currentPopup = popup;
             }

@@ -24,6 +24,7 @@ namespace UserInterface.Menus.Training
     using Application = Apps;
     using Ixtarex.Engine.UI.Flash.Geom;
     using static Game.MiscExtensions;
+    using Popup = UserInterface.Popups.Popup;
 
     public partial class TrainingMenu : MenuPlus
     {

@@ -5,7 +5,7 @@ using Ixtarex.Engine.UI.Flash.Text;
 
 namespace UserInterface.Menus.Shared.HUD
 {
-    public class PitchTypeTraining : PitchTypeStat
+    public partial class PitchTypeTraining : PitchTypeStat
     {
         public MovieClip background;
         public Textfield staminaCost;

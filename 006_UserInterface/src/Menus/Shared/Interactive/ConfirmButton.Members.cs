@@ -6,8 +6,10 @@ namespace UserInterface.Menus.Shared.Interactive
     {
         public event Action<object> ConfirmPressed;
 
+        /// <summary>Plays the button's animation.</summary>
         public void Animate()
         {
+            play();
         }
 
         public void CallOnRelease(Action<object> confirmTraining)
@@ -26,6 +28,7 @@ namespace UserInterface.Menus.Shared.Interactive
 
         public void StopAnimation()
         {
+            stop();
         }
     }
 }

@@ -12,8 +12,15 @@ namespace UserInterface.Menus.Shared.Interactive
         {
         }
 
+        /// <summary>Plays the button's animation.</summary>
+        public void Animate()
+        {
+            play();
+        }
+
         public void StopAnimation()
         {
+            stop();
         }
 
         public void UpdatePriceText()
