@@ -537,7 +537,7 @@ namespace UserInterface
 
         public override void OnStart()
         {
-
+            Menus.MainBridge.Instance = this;
         }
 
         public void PlayAudio(AudioID audioID)
@@ -1288,7 +1288,7 @@ namespace UserInterface
 
         public void NotifyDailyRewardsChanged()
         {
-
+            RewardsUnlocked?.Invoke();
         }
 
         public void EnableQuariniaAllmightyGodAmongGodsCheat()
