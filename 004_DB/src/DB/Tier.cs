@@ -2,8 +2,8 @@ namespace DB
 {
 	public class Tier
 	{
-		/// <summary>Normal: a card that has not evolved; Team: the tier whose cap the team's progress sets.</summary>
-		public enum ID { Normal = 1, Team }
+		/// <summary>Normal: the first tier (a card that has not evolved); Team: a tier whose cap the team's progress sets (no row of the shipped table is one).</summary>
+		public enum ID { Normal = 1, Team = -1 }
 		public ID m_id;
 		public Tiers m_name;
 		public string m_tierFrame;

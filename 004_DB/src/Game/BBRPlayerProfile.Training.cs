@@ -4,8 +4,10 @@ namespace Game
 {
     public partial class BBRPlayerProfileData
     {
-        /// <summary>The player's profile the menus read.</summary>
-        public static BBRPlayerProfileData Safe { get; set; } = new BBRPlayerProfileData();
+        private static readonly BBRPlayerProfileData s_noWorldProfile = new BBRPlayerProfileData();
+
+        /// <summary>The player's baseball profile the menus read (the profile manager's; with no world running, one of its own).</summary>
+        public static BBRPlayerProfileData Safe => ProfileManagerComponent.Instance?.GetBBRPlayerProfileData() ?? s_noWorldProfile;
 
         /// <summary>The career's team stages the player has finished.</summary>
         public List<DB.TeamStage.ID> ProgressItems = new List<DB.TeamStage.ID>();
