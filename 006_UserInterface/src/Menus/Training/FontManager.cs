@@ -1,20 +1,26 @@
+using System.Globalization;
+
 namespace UserInterface.Menus.Training
 {
+    /// <summary>The fonts of the menus' texts: a font's face name, and whether the language shown needs the Chinese font.</summary>
     public class FontManager
     {
-        public string GetFont(object fv_rounded_reg)
+        private static readonly FontManager s_instance = new FontManager();
+
+        public static FontManager Instance()
         {
-            return default;
+            return s_instance;
         }
 
-        public static UserInterface.Menus.Training.FontManager Instance()
+        public string GetFont(FontName font)
         {
-            return default;
+            return font.ToString();
         }
 
+        /// <summary>Whether the texts are shown in Chinese (the UI's language).</summary>
         public bool LocalizationUsesChineseFont()
         {
-            return default;
+            return CultureInfo.CurrentUICulture.TwoLetterISOLanguageName == "zh";
         }
     }
 }

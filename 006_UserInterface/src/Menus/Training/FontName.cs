@@ -1,9 +1,9 @@
 namespace UserInterface.Menus.Training
 {
-    public class FontName
+    /// <summary>The fonts the training menu's tip names.</summary>
+    public enum FontName
     {
-        public static object FOT_RodinBokutoh_DB { get; set; }
-
-        public static object fv_rounded_reg { get; set; }
+        fv_rounded_reg,
+        FOT_RodinBokutoh_DB
     }
 }

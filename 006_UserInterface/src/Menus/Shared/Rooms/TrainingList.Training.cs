@@ -92,11 +92,6 @@ namespace UserInterface.Menus.Shared.Rooms
         {
             /// <summary>Asked for each touch on the list: true leaves the touch to what lies over it.</summary>
             public event Func<TouchEventArgs, bool> shouldBlockTouch;
-
-            public bool ShouldBlock(TouchEventArgs touch)
-            {
-                return shouldBlockTouch != null && shouldBlockTouch(touch);
-            }
         }
     }
 }
