@@ -99,9 +99,10 @@ namespace UserInterface.Menus.Training
             Root.Safe.displaypopup(popup);
         }
 
+        /// <summary>The help button tells its text.</summary>
         private void helpButton_TouchTap(object sender, TouchEventArgs e)
         {
-            ShowConfirmPopup(Loc.GetText((uint)_helpButton.InfoId).ToString(), _ => { });
+            ShowConfirmPopup(Loc.GetText((uint)_helpButton.InfoId).GetLocalizedString().Text, _ => { });
         }
 
         private void PerkStatTouched(object sender, TouchEventArgs e)
