@@ -1,6 +1,6 @@
 namespace Game
 {
-    /// <summary>The profile loaded last, as the daily-login manager reads it.</summary>
+    /// <summary>The baseball profile loaded last, as the daily-login and goal managers read it.</summary>
     public partial class ProfileManagerComponent
     {
         /// <summary>A loaded profile: its data and the key it is saved under.</summary>
@@ -13,10 +13,11 @@ namespace Game
         private LoadedProfile currentProfile;
         private bool lastLoadDirty;
 
-        /// <summary>The local player's profile; setting it is a load, which CheckLastLoadDirty reports once.</summary>
+        /// <summary>The local player's profile (until a load, the one the goals start in); setting it is a load, which
+        /// CheckLastLoadDirty reports once.</summary>
         public LoadedProfile CurrentProfile
         {
-            get { return currentProfile; }
+            get { return currentProfile ??= new LoadedProfile { m_profileData = m_bbrPlayerProfile }; }
             set
             {
                 currentProfile = value;

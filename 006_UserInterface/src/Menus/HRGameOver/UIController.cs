@@ -2,7 +2,7 @@ using System;
 
 namespace UserInterface.Menus.HRGameOver
 {
-    public class UIController
+    public partial class UIController
     {
         public void Clear3dAnimationes()
         {
@@ -32,19 +32,22 @@ namespace UserInterface.Menus.HRGameOver
         {
         }
 
+        /// <summary>A white flash, then what follows (no file draws the flash: it follows at once).</summary>
         public void WhiteFlash(Action value0)
         {
+            value0?.Invoke();
         }
 
-        public UIController.GameContextData GameContext { get; set; }
+        public UIController.GameContextData GameContext { get; set; } = new UIController.GameContextData();
 
-        public UIController.GameIntroMovieData GameIntroMovie { get; set; }
+        public UIController.GameIntroMovieData GameIntroMovie { get; set; } = new UIController.GameIntroMovieData();
 
-        public static UIController Instance { get; set; }
+        public static UIController Instance { get; set; } = new UIController();
 
         public bool Is3d { get; set; }
 
-        public static UIController instance { get; set; }
+        /// <summary>The same controller as Instance (the menus name it both ways).</summary>
+        public static UIController instance => Instance;
 
         public class GameContextData
         {
@@ -57,8 +60,10 @@ namespace UserInterface.Menus.HRGameOver
             {
             }
 
+            /// <summary>Plays the intro movie, then what follows its end (no file gives the movie: it ends at once).</summary>
             public void Play(Action value0)
             {
+                value0?.Invoke();
             }
         }
     }
