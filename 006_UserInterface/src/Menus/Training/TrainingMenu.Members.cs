@@ -99,9 +99,10 @@ namespace UserInterface.Menus.Training
             Root.Safe.displaypopup(popup);
         }
 
+        /// <summary>The help button tells its text.</summary>
         private void helpButton_TouchTap(object sender, TouchEventArgs e)
         {
-            ShowConfirmPopup(Loc.GetText((uint)_helpButton.InfoId).ToString(), _ => { });
+            ShowConfirmPopup(Loc.GetText((uint)_helpButton.InfoId).GetLocalizedString().Text, _ => { });
         }
 
         private void PerkStatTouched(object sender, TouchEventArgs e)
@@ -151,9 +152,9 @@ namespace UserInterface.Menus.Training
             public TrainingMenu training_menu { get; }
 
             /// <summary>The popup shown over the menu (null: none).</summary>
-            public object currentPopup { get; private set; }
+            public UserInterface.Popups.Popup currentPopup { get; private set; }
 
-            public void displaypopup(object popup)
+            public void displaypopup(UserInterface.Popups.Popup popup)
             {
                 currentPopup = popup;
             }
