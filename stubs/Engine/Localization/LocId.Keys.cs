@@ -5,6 +5,7 @@ namespace Ixtarex.Engine
     public sealed partial class LocId
     {
         public static readonly LocId BATTING = new LocId("BATTING");
+        public static readonly LocId BBS_REDIRECT_SCREEN_INTRO_LABEL_ROOKIE = new LocId("BBS_REDIRECT_SCREEN_INTRO_LABEL_ROOKIE");
         public static readonly LocId BATTING_PAGE_NUM = new LocId("BATTING_PAGE_NUM");
         public static readonly LocId CAREER_RESET_DESC = new LocId("CAREER_RESET_DESC");
         public static readonly LocId CAREER_RESET_TITLE = new LocId("CAREER_RESET_TITLE");

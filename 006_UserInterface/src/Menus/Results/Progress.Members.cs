@@ -2,6 +2,12 @@ namespace UserInterface.Menus.Results
 {
     partial class Progress
     {
+        /// <summary>The rank bar's label of the rank (the art's; none here).</summary>
+        protected Ixtarex.Engine.UI.Flash.Text.Textfield _rankLabel;
+
+        /// <summary>Whether the bar has its rank label.</summary>
+        protected bool hasTxt => _rankLabel != null;
+
         /// <summary>
         /// Sets the bar's texts in the player's language again. Progress keeps no text id of its own (its
         /// title is the art's), so there is nothing here to set; ProgressRank sets its rank label first.

@@ -38,7 +38,7 @@ namespace UserInterface.Menus.Results
 
             // The message listens for language changes only while visible. It is shown, then
             // hidden and unsubscribed when the 0.14 tween completes.
-            var tween = new SharedComponents.Tween.TweenForTimeScale(this, 0.14f);
+            var tween = new SharedComponents.Utilities.Animation.TweenForTimeScale(this, 0.14f);
 
             // ReSharper disable once Unity.PerformanceCriticalCodeInvocation
             tween.SetOnCompleteWithNoParams(() =>
@@ -60,7 +60,7 @@ namespace UserInterface.Menus.Results
             _rankDownMessage.SubscribeToLanguageChange();
             _rankDownMessage.gameObject.SetActive(true);
 
-            var tween = new SharedComponents.Tween.TweenForTimeScale(this, 0.14f);
+            var tween = new SharedComponents.Utilities.Animation.TweenForTimeScale(this, 0.14f);
             tween.SetOnCompleteWithNoParams(() =>
             {
                 _rankDownMessage.gameObject.SetActive(false);
