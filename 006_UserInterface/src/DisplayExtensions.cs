@@ -22,12 +22,6 @@ namespace UserInterface
                 get => clip.Visible;
                 set => clip.Visible = value;
             }
-
-            public bool touchChildren
-            {
-                get => clip.MouseChildren;
-                set => clip.MouseChildren = value;
-            }
         }
 
         public static MovieClip GetClipByName(this MovieClip clip, string name)
