@@ -7,7 +7,7 @@ namespace Ixtarex.Casper.Animation
     /// </summary>
     public partial class Tween
     {
-        public static readonly EaseDelegate LEASE_LINEAR = k => k;
+        public static readonly EaseDelegate LEASE_LINEAR = Easing.Linear.EaseNone;
 
         private float _valueBegin;
         private float _valueEnd;
