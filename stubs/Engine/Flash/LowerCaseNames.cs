@@ -46,7 +46,7 @@ namespace Ixtarex.Engine.UI.Flash.Display
         public bool mouseChildren { get { return MouseChildren; } set { MouseChildren = value; } }
         public bool touchChildren { get { return MouseChildren; } set { MouseChildren = value; } }
         public DisplayObject getChildByName(string name) { return GetChildByName(name); }
-        public T getChildByName<T>(string name) where T : DisplayObject { return GetChildByName(name) as T; }
+        public T getChildByName<T>(string name) where T : DisplayObject { return GetChildByName<T>(name); }
         public DisplayObject getChildAt(int index) { return GetChildAt(index); }
         public int getChildIndex(DisplayObject child) { return GetChildIndex(child); }
         public void setChildIndex(DisplayObject child, int index) { SetChildIndex(child, index); }
