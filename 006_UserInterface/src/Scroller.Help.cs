@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using Ixtarex.Casper.Interaction;
 
 namespace UserInterface.Menus.Options
@@ -8,21 +7,14 @@ namespace UserInterface.Menus.Options
     /// its arrows with it); the scroller raises them itself, so the pane handed is null.</summary>
     public partial class Scroller
     {
-        private readonly Dictionary<(string, Action<ScrollPane>), Action<Ixtarex.Engine.UI.Flash.Display.MovieClip>> paneListeners =
-            new Dictionary<(string, Action<ScrollPane>), Action<Ixtarex.Engine.UI.Flash.Display.MovieClip>>();
-
         public void AddEventListener(string type, Action<ScrollPane> handler)
         {
-            Action<Ixtarex.Engine.UI.Flash.Display.MovieClip> listener = clip => handler(clip as ScrollPane);
-            paneListeners[(type, handler)] = listener;
-            AddEventListener(type, listener);
+            AddListener(type, handler, (sender, e) => handler(sender as ScrollPane));
         }
 
         public void RemoveEventListener(string type, Action<ScrollPane> handler)
         {
-            Action<Ixtarex.Engine.UI.Flash.Display.MovieClip> listener;
-            if (paneListeners.Remove((type, handler), out listener))
-                RemoveEventListener(type, listener);
+            RemoveListener(type, handler);
         }
     }
 }
