@@ -92,12 +92,10 @@ namespace UserInterface.Core
         /// <summary>The text keys of the home-run tips (no file names any).</summary>
         public class HomeRunTipsType : System.Collections.Generic.List<string>
         {
-            private static readonly System.Random random = new System.Random();
-
             /// <summary>One of the tips at random; null while there are none.</summary>
             public string RandomElement()
             {
-                return Count == 0 ? null : this[random.Next(Count)];
+                return global::Ixtarex.Engine.EnumerableExtensions.RandomElement(this);
             }
         }
 
