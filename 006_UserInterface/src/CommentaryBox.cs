@@ -49,7 +49,7 @@ namespace UserInterface
 
                 public void Show(MainBridgeComponent mainBridge, CommentaryData data, bool areSubtitlesEnabled, bool isAudioEnabled, bool forceShow)
                 {
-                    if (data.Equals(default(CommentaryData)))
+                    if (data == null)
                         return;
 
                     // With forceShow, result-category lines are dropped.
