@@ -35,7 +35,7 @@ namespace UserInterface
 
                 public CommentaryBox()
                 {
-                    this.SetVisible( false);
+                    SetVisible( false);
 
                 }
 
@@ -69,7 +69,7 @@ namespace UserInterface
                         dialog.SetText(data.text);
                         PlayFrame(SHOW_START_FRAME);
                     }
-                    this.SetVisible( true);
+                    SetVisible( true);
                     isCommentaryShown = true;
 
                     // 20/30 of a second, 666 ms after truncation, which is twenty frames at 30
@@ -129,7 +129,7 @@ namespace UserInterface
                         {
                             if (param.Equals(HIDE_END_FRAME))
                             {
-                                this.NextFrame(() => this.SetVisible(false));
+                                this.NextFrame(() => SetVisible(false));
                             }
 
                             // In play mode the in-play timeout is replaced, not stacked. Its delay
@@ -154,7 +154,7 @@ namespace UserInterface
                             {
                                 if (o as string == HIDE_END_FRAME)
                                 {
-                                    this.NextFrame(() => this.SetVisible(false));
+                                    this.NextFrame(() => SetVisible(false));
                                 }
                             };
                         }
@@ -185,7 +185,7 @@ namespace UserInterface
                 {
                     if (!string.Equals(param as string, HIDE_START_FRAME))
                     {
-                        this.NextFrame(() => this.SetVisible(false));
+                        this.NextFrame(() => SetVisible(false));
                     }
                 }
 

@@ -106,11 +106,6 @@ namespace UserInterface
             clip.Visible = false;
         }
 
-        public static void SetVisible(this MovieClip clip, bool visible)
-        {
-            clip.Visible = visible;
-        }
-
         public static void SetAlpha(this MovieClip clip, float alpha)
         {
             clip.Alpha = alpha;

@@ -11,7 +11,7 @@ namespace UserInterface
                 /// </summary>
                 public EmotePopUpBottom()
                 {
-                    this.SetVisible(false);
+                    SetVisible(false);
                 }
             }
         }

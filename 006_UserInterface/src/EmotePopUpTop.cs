@@ -11,7 +11,7 @@ namespace UserInterface
                 /// </summary>
                 public EmotePopUpTop()
                 {
-                    this.SetVisible(false);
+                    SetVisible(false);
                 }
             }
         }

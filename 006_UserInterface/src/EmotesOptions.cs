@@ -60,7 +60,7 @@ namespace UserInterface
                     {
                         Stop();
                     }
-                    this.SetVisible( false);
+                    SetVisible( false);
 
                     // Ids run 1..8 in slot order. Every slot reports through the same
                     // list_EmoteSelected handler and tap function name, so slots differ only by
@@ -118,7 +118,7 @@ namespace UserInterface
                         gotoAndStop(1);
                         isOpen = true;
                         isClosing = false;
-                        this.SetVisible( true);
+                        SetVisible( true);
                     }
                 }
 

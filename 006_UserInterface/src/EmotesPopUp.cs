@@ -19,7 +19,7 @@ namespace UserInterface
                 public EmotesPopUp()
                 {
                     
-                    this.SetVisible( false);
+                    SetVisible( false);
                 }
 
                 /// <summary>

@@ -20,6 +20,9 @@ namespace Ixtarex.Engine.UI.Flash.Display
             public const string UIEvents = "uiEvents";
         }
 
+        /// <summary>Shows or hides the clip.</summary>
+        public void SetVisible(bool visible) { Visible = visible; }
+
         public FrameLabel[] currentLabels { get { return CurrentLabels; } }
         public FrameLabelCollection frameLabels { get { return FrameLabels; } }
         public int getTotalFrames() { return TotalFrames; }
