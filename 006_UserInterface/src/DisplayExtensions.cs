@@ -126,11 +126,6 @@ namespace UserInterface
             clip.GotoAndStop(frame);
         }
 
-        public static int getTotalFrames(this MovieClip clip)
-        {
-            return clip.TotalFrames;
-        }
-
         public static float getCurrentFrameNumber(this MovieClip clip)
         {
             return clip.CurrentFrame;
