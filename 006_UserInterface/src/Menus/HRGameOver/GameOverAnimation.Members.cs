@@ -5,26 +5,11 @@ namespace UserInterface.Menus.HRGameOver
 {
     partial class GameOverAnimation
     {
-        /// <summary>Runs the handler each time the animation reaches the frame of the label.</summary>
-        public void addMovieEventListener(string label, Action<object> handler)
-        {
-            AddFrameScript(label, clip => handler(clip));
-        }
-
+        /// <summary>Runs the handler each time the animation reaches the frame of the label (the clips' own
+        /// addMovieEventListener, which a bare call inside this class does not reach; removing goes to it directly).</summary>
         public void addMovieEventListener(string label, Action<MovieClip> handler)
         {
-            AddFrameScript(label, handler);
-        }
-
-        /// <summary>The label's frame runs no handler any more.</summary>
-        public void removeMovieEventListener(string label, Action<object> handler)
-        {
-            RemoveFrameScript(GetFrameIndex(label));
-        }
-
-        public void removeMovieEventListener(string label, Action<MovieClip> handler)
-        {
-            RemoveFrameScript(GetFrameIndex(label));
+            DisplayExtensions.addMovieEventListener(this, label, handler);
         }
     }
 }
