@@ -4,13 +4,7 @@ namespace UserInterface.Menus.BallisticBashRoyal
 {
     partial class RoundResult
     {
-        /// <summary>Takes the panel off the round result screen (which hides it when the screen goes).</summary>
-        public void Hide()
-        {
-            Visible = false;
-        }
-
-        /// <summary>Puts the panel back on screen (shown) or off it.</summary>
+        /// <summary>Puts the panel back on screen (shown) or off it (the clips' own Hide takes it off).</summary>
         public void Show(bool shown)
         {
             Visible = shown;
