@@ -150,14 +150,10 @@ namespace UserInterface.Menus.Main
                 StartDelay(seconds, () => action(type));
             }
 
-            public void Delay(Action<Type, object> action, float seconds, object type)
+            /// <summary>Runs action with the menu type (type, when it is one) and param after the given seconds.</summary>
+            public void Delay(Action<Type, object> action, float seconds, object type, object param = null)
             {
-                StartDelay(seconds, () => action(type as Type, null));
-            }
-
-            public void Delay(Action<Type, object> action, float seconds, Type type, object param)
-            {
-                StartDelay(seconds, () => action(type, param));
+                StartDelay(seconds, () => action(type as Type, param));
             }
 
             public T getChildByName<T>(string name) where T : DisplayObject
