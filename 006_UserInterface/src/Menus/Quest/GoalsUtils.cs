@@ -10,10 +10,10 @@ namespace UserInterface.Menus.Quest
         {
             if (timeSpan < TimeSpan.Zero)
                 timeSpan = TimeSpan.Zero;
-            string minutesAndSeconds = timeSpan.Minutes.ToString("00") + separator + timeSpan.Seconds.ToString("00");
+            string seconds = separator + timeSpan.Seconds.ToString("00");
             if (!withHours)
-                return ((int)timeSpan.TotalMinutes).ToString("00") + separator + timeSpan.Seconds.ToString("00");
-            return ((int)timeSpan.TotalHours).ToString("00") + separator + minutesAndSeconds;
+                return ((int)timeSpan.TotalMinutes).ToString("00") + seconds;
+            return ((int)timeSpan.TotalHours).ToString("00") + separator + timeSpan.Minutes.ToString("00") + seconds;
         }
     }
 }
