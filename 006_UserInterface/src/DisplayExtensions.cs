@@ -22,12 +22,6 @@ namespace UserInterface
                 get => clip.Visible;
                 set => clip.Visible = value;
             }
-
-            public bool touchChildren
-            {
-                get => clip.MouseChildren;
-                set => clip.MouseChildren = value;
-            }
         }
 
         public static MovieClip GetClipByName(this MovieClip clip, string name)
@@ -104,11 +98,6 @@ namespace UserInterface
         public static void HideNoAnimation(this MovieClip clip)
         {
             clip.Visible = false;
-        }
-
-        public static void SetVisible(this MovieClip clip, bool visible)
-        {
-            clip.Visible = visible;
         }
 
         public static void SetAlpha(this MovieClip clip, float alpha)
