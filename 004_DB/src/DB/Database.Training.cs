@@ -37,7 +37,7 @@ namespace DB
         }
 
         public IEnumerable<AthleteAttributeRow> AthleteAttributeTables =>
-            m_athletes.Select(a => new AthleteAttributeRow { ID = a.m_id, isPitcher = a.m_fieldPosition == FieldPositions.Pitcher, Star = (int)a.m_stars });
+            m_athletes.Select(a => new AthleteAttributeRow { ID = a.m_id, isPitcher = a.IsPitcher, Star = (int)a.m_stars });
 
         public static class UtilityMethods
         {
@@ -160,7 +160,7 @@ namespace DB
         /// <summary>The stats a pitcher trains (control, stamina, velocity); a batter trains four.</summary>
         public int GetNumAthleteAttributeStatsForPitcherAthlete(Athlete.ID id)
         {
-            return Get<Athlete>(id)?.m_fieldPosition == FieldPositions.Pitcher ? 3 : 4;
+            return Get<Athlete>(id)?.IsPitcher == true ? 3 : 4;
         }
 
         public bool IsAthleteRelevantToGameMode(Athlete.ID id, GameMode gameMode)
@@ -183,7 +183,7 @@ namespace DB
         private List<Athlete.ID> Trainable(bool pitchers)
         {
             return Player.Safe.Athletes
-                .Where(id => (Get<Athlete>(id)?.m_fieldPosition == FieldPositions.Pitcher) == pitchers)
+                .Where(id => (Get<Athlete>(id)?.IsPitcher == true) == pitchers)
                 .Where(id => GetAthleteRegularAverageStars(id) < GetAthleteAvgStarsAtRanking(id, GetAthleteAttributeTierID(id)))
                 .ToList();
         }
