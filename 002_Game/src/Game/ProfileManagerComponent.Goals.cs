@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Ixtarex.Engine;
 
 namespace Game
 {
@@ -16,7 +15,7 @@ namespace Game
 
         public static ProfileManagerComponent Instance
         {
-            get { return GameApplication.Instance?.World?.GetGlobalComponent<ProfileManagerComponent>(); }
+            get { return Game.Instance.GetComponent<ProfileManagerComponent>(); }
         }
 
         /// <summary>Raised when the baseball profile has loaded: the event, its sender and its arguments.</summary>

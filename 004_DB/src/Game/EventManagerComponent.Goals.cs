@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Ixtarex.Engine;
 
 namespace Game
 {
@@ -9,7 +8,7 @@ namespace Game
     {
         public static EventManagerComponent Instance
         {
-            get { return GameApplication.Instance?.World?.GetGlobalComponent<EventManagerComponent>(); }
+            get { return Game.Instance.GetComponent<EventManagerComponent>(); }
         }
 
         /// <summary>The goals of the running event.</summary>

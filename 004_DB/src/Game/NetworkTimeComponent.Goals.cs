@@ -7,7 +7,7 @@ namespace Game
     {
         public static NetworkTimeComponent Instance
         {
-            get { return Ixtarex.Engine.GameApplication.Instance?.World?.GetGlobalComponent<NetworkTimeComponent>(); }
+            get { return Game.Instance.GetComponent<NetworkTimeComponent>(); }
         }
 
         /// <summary>Offset from the device clock while a last known time is pinned (SetLastKnownTime).</summary>

@@ -1,5 +1,4 @@
 using System;
-using Ixtarex.Engine;
 
 namespace Game
 {
@@ -8,7 +7,7 @@ namespace Game
     {
         public static OnlineConnectionManager Instance
         {
-            get { return GameApplication.Instance?.World?.GetGlobalComponent<OnlineConnectionManager>(); }
+            get { return Game.Instance.GetComponent<OnlineConnectionManager>(); }
         }
 
         public OnlineDatabase Database { get; } = new OnlineDatabase();
