@@ -11,13 +11,10 @@ namespace Game
         }
     }
 
-    public static class ProfileManagerDataCollection
+    public partial class ProfileManagerComponent
     {
-        extension(ProfileManagerComponent profileManager)
-        {
-            /// <summary>Whether the player lets data be collected. The arena profile keeps no such choice of its
-            /// own: it is the engine's statistics consent.</summary>
-            public bool DataCollectionEnabled => Statistician.DataCollectionEnabled;
-        }
+        /// <summary>Whether the player lets data be collected. The arena profile keeps no such choice of its
+        /// own: it is the engine's statistics consent.</summary>
+        public bool DataCollectionEnabled => Statistician.DataCollectionEnabled;
     }
 }
