@@ -25,13 +25,4 @@ namespace UserInterface.Menus.Training
 
         public LocId currentModeLoc => new LocId(nameof(DB.GameMode), CurrentMode.ToString());
     }
-
-    /// <summary>Callbacks the menu runs after what it is doing (they join its command queue).</summary>
-    public static class Callback
-    {
-        public static void Add(Action callback)
-        {
-            CommandManager.AddCommand(callback);
-        }
-    }
 }
