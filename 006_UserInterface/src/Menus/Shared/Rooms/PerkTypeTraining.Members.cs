@@ -32,7 +32,8 @@ namespace UserInterface.Menus.Shared.Rooms
 
         public NameLabel name_txt { get; } = new NameLabel();
 
-        public ScrollData perkRight { get; } = new ScrollData();
+        /// <summary>The perk panel's scrolling list on the right.</summary>
+        public ScrollingList perkRight { get; } = new ScrollingList();
 
         /// <summary>Whether focusing is paused (the perk data is hidden).</summary>
         public bool pausedFocusedTyping { get; set; }
@@ -114,13 +115,6 @@ namespace UserInterface.Menus.Shared.Rooms
         public class NameLabel
         {
             public TextAlign align { get; set; }
-        }
-
-        public class ScrollData
-        {
-            public bool faster { get; set; }
-
-            public bool pagingEnabled { get; set; }
         }
     }
 }

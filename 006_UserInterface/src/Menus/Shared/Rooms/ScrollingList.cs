@@ -8,6 +8,12 @@ namespace UserInterface.Menus.Shared.Rooms
     /// </summary>
     public class ScrollingList : MovieClip
     {
+        /// <summary>Whether the list scrolls a page at a time.</summary>
+        public bool pagingEnabled { get; set; }
+
+        /// <summary>Whether the list scrolls at its faster speed.</summary>
+        public bool faster { get; set; }
+
         protected virtual void OnDataSourceChange(IDataListSource dataSource, IDataListSource previousDataSource)
         {
         }

@@ -7,8 +7,8 @@ using UserInterface.Menus.Training;
 namespace UserInterface.Menus.Shared.Rooms
 {
     /// <summary>
-    /// The training menu's athletes list: a button for each athlete of the panel, the selected one's index, and
-    /// the scroll settings the menu switches on once it has shown.
+    /// The training menu's athletes list: a button for each athlete of the panel and the selected one's index (the
+    /// menu switches its scrolling list's settings on once it has shown).
     /// </summary>
     partial class TrainingList
     {
@@ -25,10 +25,6 @@ namespace UserInterface.Menus.Shared.Rooms
         public int selection { get; set; }
 
         public ItemList list { get; }
-
-        public bool pagingEnabled { get; set; }
-
-        public bool faster { get; set; }
 
         /// <summary>Whether the selected button is raised over the others.</summary>
         public bool raiseUp { get; set; }
