@@ -1,4 +1,5 @@
 using Ixtarex.Engine.UI.Flash.Display;
+using Ixtarex.Engine.UI.Flash.Text;
 
 namespace UserInterface.Menus.Training
 {
@@ -9,12 +10,7 @@ namespace UserInterface.Menus.Training
 
         public class NameClip
         {
-            public Label name_txt { get; } = new Label();
-        }
-
-        public class Label
-        {
-            public string text { get; set; }
+            public Textfield name_txt { get; } = new Textfield();
         }
     }
 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Ixtarex.Engine;
 using Ixtarex.Engine.UI.Flash.Display;
+using Ixtarex.Engine.UI.Flash.Text;
 using UserInterface.Menus.Training;
 
 namespace UserInterface.Menus.Shared.Rooms
@@ -28,7 +29,7 @@ namespace UserInterface.Menus.Shared.Rooms
         /// <summary>The perk slots, one for each star of points (a slot shows its perk picture).</summary>
         public List<PerkAssign> perksAssigns { get; } = Enumerable.Range(0, 6).Select(_ => new PerkAssign()).ToList();
 
-        public LabelData maxLevel_txt { get; } = new LabelData();
+        public Textfield maxLevel_txt { get; } = new Textfield();
 
         public NameLabel name_txt { get; } = new NameLabel();
 
@@ -105,11 +106,6 @@ namespace UserInterface.Menus.Shared.Rooms
             {
                 Image = image;
             }
-        }
-
-        public class LabelData
-        {
-            public string text { get; set; }
         }
 
         public class NameLabel
