@@ -7,7 +7,7 @@ namespace UserInterface
         /// <summary>The pitches of that list: the available ones are the database's pitches, all held.</summary>
         public static PitchControlsData GetPitchControlsData(Menus.Bridge bridge, PitchDataListType type)
         {
-            var pitches = DB.Database.Instance?.m_pitches.Select(p => new PitchData
+            var pitches = DB.Pitche.Types.Select(p => new PitchData
             {
                 pitch = p,
                 pitchId = ((int)p.m_id).ToString(System.Globalization.CultureInfo.InvariantCulture),
@@ -16,7 +16,7 @@ namespace UserInterface
                 unlocked = true,
                 movementId = (int)p.m_id,
             }).ToList();
-            return new PitchControlsData { pitches = pitches ?? new System.Collections.Generic.List<PitchData>() };
+            return new PitchControlsData { pitches = pitches };
         }
     }
 }
