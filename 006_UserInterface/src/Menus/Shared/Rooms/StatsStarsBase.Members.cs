@@ -30,23 +30,5 @@ namespace UserInterface.Menus.Shared.Rooms
         public void SetState(string value0)
         {
         }
-
-        /// <summary>The clip as a scene object: SetActive shows or hides it.</summary>
-        public StatsStarsBase.GameObjectData gameObject { get { return new GameObjectData(this); } }
-
-        public class GameObjectData
-        {
-            private readonly Ixtarex.Engine.UI.Flash.Display.DisplayObject clip;
-
-            public GameObjectData(Ixtarex.Engine.UI.Flash.Display.DisplayObject clip)
-            {
-                this.clip = clip;
-            }
-
-            public void SetActive(bool value0)
-            {
-                clip.Visible = value0;
-            }
-        }
     }
 }
