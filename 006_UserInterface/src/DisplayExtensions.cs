@@ -22,12 +22,6 @@ namespace UserInterface
                 get => clip.Visible;
                 set => clip.Visible = value;
             }
-
-            public bool touchChildren
-            {
-                get => clip.MouseChildren;
-                set => clip.MouseChildren = value;
-            }
         }
 
         public static MovieClip GetClipByName(this MovieClip clip, string name)
@@ -106,11 +100,6 @@ namespace UserInterface
             clip.Visible = false;
         }
 
-        public static void SetVisible(this MovieClip clip, bool visible)
-        {
-            clip.Visible = visible;
-        }
-
         public static void SetAlpha(this MovieClip clip, float alpha)
         {
             clip.Alpha = alpha;
@@ -135,11 +124,6 @@ namespace UserInterface
         public static void StopAtFrame(this MovieClip clip, int frame)
         {
             clip.GotoAndStop(frame);
-        }
-
-        public static int getTotalFrames(this MovieClip clip)
-        {
-            return clip.TotalFrames;
         }
 
         public static float getCurrentFrameNumber(this MovieClip clip)
