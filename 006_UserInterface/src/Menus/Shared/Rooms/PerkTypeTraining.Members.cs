@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Ixtarex.Engine;
 using Ixtarex.Engine.UI.Flash.Display;
+using Ixtarex.Engine.UI.Flash.Text;
 using UserInterface.Menus.Training;
 
 namespace UserInterface.Menus.Shared.Rooms
@@ -28,11 +29,12 @@ namespace UserInterface.Menus.Shared.Rooms
         /// <summary>The perk slots, one for each star of points (a slot shows its perk picture).</summary>
         public List<PerkAssign> perksAssigns { get; } = Enumerable.Range(0, 6).Select(_ => new PerkAssign()).ToList();
 
-        public LabelData maxLevel_txt { get; } = new LabelData();
+        public Textfield maxLevel_txt { get; } = new Textfield();
 
         public NameLabel name_txt { get; } = new NameLabel();
 
-        public ScrollData perkRight { get; } = new ScrollData();
+        /// <summary>The perk panel's scrolling list on the right.</summary>
+        public ScrollingList perkRight { get; } = new ScrollingList();
 
         /// <summary>Whether focusing is paused (the perk data is hidden).</summary>
         public bool pausedFocusedTyping { get; set; }
@@ -106,21 +108,9 @@ namespace UserInterface.Menus.Shared.Rooms
             }
         }
 
-        public class LabelData
-        {
-            public string text { get; set; }
-        }
-
         public class NameLabel
         {
             public TextAlign align { get; set; }
-        }
-
-        public class ScrollData
-        {
-            public bool faster { get; set; }
-
-            public bool pagingEnabled { get; set; }
         }
     }
 }
