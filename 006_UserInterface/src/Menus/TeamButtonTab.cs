@@ -132,7 +132,8 @@ namespace UserInterface.Menus
 
         public int index { get; set; }
 
-        public MovieClip parent { get; set; }
+        /// <summary>The clip that holds the tab.</summary>
+        public MovieClip parent { get { return Parent as MovieClip; } }
 
         /// <summary>The tab's x, as its menu lays the tabs out in doubles.</summary>
         public new double x { get { return base.x; } set { base.x = (float)value; } }

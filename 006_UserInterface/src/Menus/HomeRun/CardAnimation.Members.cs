@@ -11,10 +11,12 @@ namespace UserInterface.Menus.HomeRun
 
         public void addMovieEventListener(string sHOW_CARD1, Action<MovieClip> showCard1)
         {
+            DisplayExtensions.addMovieEventListener(this, sHOW_CARD1, showCard1);
         }
 
         public void removeMovieEventListener(string sHOW_CARD1, Action<MovieClip> showCard1)
         {
+            DisplayExtensions.removeMovieEventListener(this, sHOW_CARD1, showCard1);
         }
     }
 }
