@@ -1,65 +1,20 @@
 using System;
 using System.Collections.Generic;
 using Ixtarex.Casper.Navigation;
-using Ixtarex.Casper.Utility;
 using Ixtarex.Engine.UI.Flash.Display;
+using Ixtarex.Engine;
+using UserInterface.Core.Config;
+using UserInterface.Loading.Connection;
+using UserInterface.Loading.Return;
+using UserInterface.Menus.Customization.CareerCustomization;
 using Xunit;
 
 namespace Tests.Casper
 {
+    /// <summary>The game's menus on a stack: the loading screens show and hide at once, a MenuPlus menu slides in
+    /// and out for 300 ms before it triggers Shown or Hidden.</summary>
     public class MenuStackTests : CasperTest
     {
-        /// <summary>A menu that shows and hides at once, through the base Show and Hide.</summary>
-        public class PlainMenu : Menu
-        {
-            public readonly List<string> Calls = new List<string>();
-
-            /// <summary>A child of the menu's symbol, there before the constructor body runs.</summary>
-            public MovieClip content;
-
-            public PlainMenu()
-            {
-                content.Stop();
-                OnPush = param => Calls.Add("push " + param);
-            }
-
-            public override void SetLanguage() { Calls.Add("language"); }
-
-            protected override void Resize(float width, float height, float widthDifference, float heightDifference) { }
-
-            protected override void Show(Type previousMenu = null)
-            {
-                base.Show(previousMenu);
-                Calls.Add("show");
-            }
-
-            protected override void Hide(Type nextMenu = null)
-            {
-                base.Hide(nextMenu);
-                Calls.Add("hide");
-            }
-        }
-
-        /// <summary>A menu that animates for 300 ms each way before it triggers Shown or Hidden.</summary>
-        public class AnimatedMenu : PlainMenu
-        {
-            protected override void Show(Type previousMenu = null)
-            {
-                Calls.Add("show");
-                ProgressTimer.Start(300, (timer, param) => TriggerShown());
-            }
-
-            protected override void Hide(Type nextMenu = null)
-            {
-                Calls.Add("hide");
-                ProgressTimer.Start(300, (timer, param) => { base.Hide(nextMenu); TriggerHidden(); });
-            }
-        }
-
-        public class OtherMenu : PlainMenu
-        {
-        }
-
         private readonly MenuStack _stack = new MenuStack();
         private readonly Sprite _layer = new Sprite();
         private readonly List<string> _changes = new List<string>();
@@ -67,9 +22,13 @@ namespace Tests.Casper
         public MenuStackTests()
         {
             Stage.AddChild(_layer);
-            _stack.RegisterMenuType(typeof(PlainMenu), _layer);
-            _stack.RegisterMenuType(typeof(AnimatedMenu), _layer);
-            _stack.RegisterMenuType(typeof(OtherMenu), _layer);
+            foreach (var type in new[] { typeof(ConnectionScreen), typeof(ME_CC_Menu), typeof(ReturnScreen) })
+            {
+                FlashEngine.Instance.GetFile("Menu/Swf/" + type.Name + ".swf");
+                _stack.RegisterMenuType(type, _layer);
+            }
+            TweenAnimations.TweenTime = 300;
+            TweenAnimations.TweenHideTime = 300;
             _stack.StackChanged += (sender, e) =>
                 _changes.Add(e.Type + " " + e.OldTopMenu?.GetType().Name + ">" + e.NewTopMenu?.GetType().Name + " " + e.Param);
         }
@@ -77,30 +36,29 @@ namespace Tests.Casper
         [Fact]
         public void PushPopAndPopAllAboveFadeMenusInAndOut()
         {
-            _stack.Push(typeof(PlainMenu), "first");
-            var plain = Assert.IsType<PlainMenu>(_stack.Top);
+            _stack.Push(typeof(ConnectionScreen), "first");
+            var plain = Assert.IsType<ConnectionScreen>(_stack.Top);
             Assert.Same(_layer, plain.Parent);
             Assert.Same(_stack, plain.MenuStack);
-            Assert.Same(plain.content, plain.GetChildByName("content"));
-            Assert.Equal(new[] { "language", "push first", "show" }, plain.Calls);
+            Assert.True(plain.content.IsPlaying);
             Assert.True(_stack.Busy);
             Frames(1);
             Assert.False(_stack.Busy);
             Assert.True(plain.Finalized);
 
-            // The animated menu waits for the plain one to fade out, and the stack stays busy until
+            // The sliding menu waits for the plain one to fade out, and the stack stays busy until
             // it is shown: the pop asked for meanwhile waits in the queue.
-            _stack.Push(typeof(AnimatedMenu), 42);
+            _stack.Push(typeof(ME_CC_Menu), 42);
             Frames(1);
-            var animated = Assert.IsType<AnimatedMenu>(_stack.Top);
+            var animated = Assert.IsType<ME_CC_Menu>(_stack.Top);
             Assert.Null(plain.Parent);
+            Assert.False(plain.content.IsPlaying);
             Assert.Same(_layer, animated.Parent);
             _stack.Pop();
             Assert.Equal(2, _stack.Count);
             Assert.True(_stack.Busy);
 
             Frames(20);
-            Assert.Equal(new[] { "language", "push 42", "show", "hide" }, animated.Calls);
             Assert.True(animated.Finalized);
             Assert.Equal(1, _stack.Count);
             Assert.Same(_layer, animated.Parent);
@@ -111,28 +69,29 @@ namespace Tests.Casper
             Assert.False(_stack.Busy);
 
             // Menus between the target and the top go without a fade; the top fades out.
-            _stack.Push(typeof(OtherMenu));
-            _stack.Push(typeof(PlainMenu), null, null, "second");
-            _stack.Push(typeof(PlainMenu), null, null, "third");
+            _stack.Push(typeof(ReturnScreen));
+            _stack.Push(typeof(ConnectionScreen), null, null, "second");
+            _stack.Push(typeof(ConnectionScreen), null, null, "third");
             Frames(6);
             Assert.Equal(4, _stack.Count);
             var third = _stack.Top;
             Assert.Equal("third", third.Name);
-            _stack.PopAllAbove(typeof(OtherMenu), null, "back");
+            _stack.PopAllAbove(typeof(ReturnScreen), null, "back");
             Assert.Equal(2, _stack.Count);
             Assert.Same(_layer, third.Parent);
             Frames(2);
-            var other = Assert.IsType<OtherMenu>(_stack.Top);
+            var other = Assert.IsType<ReturnScreen>(_stack.Top);
             Assert.Equal(2, _stack.Count);
             Assert.Null(third.Parent);
             Assert.Same(_layer, other.Parent);
-            Assert.Equal(2, other.Calls.FindAll(c => c == "show").Count);
-            Assert.Throws<ArgumentException>(() => _stack.PopAllAbove(typeof(AnimatedMenu)));
+            Assert.True(other.character.IsPlaying);
+            Assert.Throws<ArgumentException>(() => _stack.PopAllAbove(typeof(ME_CC_Menu)));
 
             Assert.Equal(new[]
             {
-                "Push >PlainMenu first", "Push PlainMenu>AnimatedMenu 42", "Pop AnimatedMenu>PlainMenu ",
-                "Push PlainMenu>OtherMenu ", "Push OtherMenu>PlainMenu ", "Push PlainMenu>PlainMenu ", "Pop PlainMenu>OtherMenu back",
+                "Push >ConnectionScreen first", "Push ConnectionScreen>ME_CC_Menu 42", "Pop ME_CC_Menu>ConnectionScreen ",
+                "Push ConnectionScreen>ReturnScreen ", "Push ReturnScreen>ConnectionScreen ", "Push ConnectionScreen>ConnectionScreen ",
+                "Pop ConnectionScreen>ReturnScreen back",
             }, _changes);
         }
     }

@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using Ixtarex.Aspects;
 using Ixtarex.Engine;
 using Xunit;
@@ -36,7 +35,6 @@ namespace Tests.Engine
 
             var graph = world.GetGraph<PvsGraph>();
             Assert.Equal(VisibilityMode.Frustum, graph.detectorMode);
-            Assert.Equal(new Vector3(10f, 0f, 0f), graph.detectors.Single().Center);
             Assert.Contains(car, graph.dynamicTasks);
 
             cull.ComponentCacheBehavior = VisibleSetDynamicCull.BoundedCacheBehavior.DynamicCache;

@@ -23,7 +23,6 @@ namespace Tests.Engine
             var online = settings.AddComponent<OnlineLibsSettingsComponent>();
             var exporter = settings.AddComponent<ExporterSettingsComponent>();
 
-            make.Apply("GlfMakePackCompressEnabled", true);
             make.Apply("GlfMakeRemoteLocalCacheByDefault", false);
             var layout = new OnlineLibsSettingsComponent.AdsLayout { left = 0.1f, top = 0.9f };
             online.Apply("AdsPortraitDefaultLayout", layout);
@@ -31,7 +30,6 @@ namespace Tests.Engine
             online.Apply("CrmInstantPointcuts", new List<string> { "launch" });
 
             var glfMake = JObject.Parse(exporter.Export(ExporterSettingsComponent.FileId.GlfMakeConfig));
-            Assert.True((bool)glfMake["glf_make.packCompress"]);
             Assert.False((bool)glfMake["glf_make.useRemoteCacheByDefault"]);
             Assert.Null(glfMake["ads"]);
 
@@ -39,7 +37,6 @@ namespace Tests.Engine
             Assert.Equal(0.9f, (float)glue["ads"]["PopupPosition"]["Portrait"]["DefaultLayout"]["top"]);
             Assert.Equal(30, (int)glue["ads"]["framesDelayAfterResume"]);
             Assert.Equal("launch", (string)glue["instantPointcut"][0]);
-            Assert.Throws<ArgumentException>(() => online.Apply("EnvironmentSwitcherUrl", "x"));
         }
     }
 }

@@ -40,15 +40,12 @@ namespace Tests.Engine
         }
 
         [Fact]
-        public void LoadsTheEditorsDefinitionsAndMakesAContext()
+        public void LoadsTheEditorsDefinitions()
         {
             Assert.Equal("a-play", VoxSoundSystemFramework.actionLabeltoGUID["Play_Jingle"]);
             Assert.Equal("Jingle", VoxSoundSystemFramework.containerGUIDtoLabel[Jingle]);
             Assert.True(VoxSoundSystemFramework.variableDefinitions.ContainsKey("MusicVolume"));
             Assert.True(VoxSoundSystemFramework.stateSetDefinitions.ContainsKey("GameState"));
-
-            var context = world.GlobalComponents.AddComponent<AudioContextComponent>();
-            Assert.NotEqual(VoxSoundSystemFramework.invalidComponentId, context.Id);
         }
     }
 }

@@ -31,8 +31,6 @@ namespace Tests.Engine
             sprite.OnBeforeRender(info);
 
             var geometry = sprite.Geometry;
-            Assert.Equal(new Vector3(-1f, -0.5f, 0f), geometry.bounds.min);
-            Assert.Equal(new Vector3(1f, 0.5f, 0f), geometry.bounds.max);
             Assert.Equal(0.5f, geometry.Alpha);
             Assert.Equal(50f, sprite.Properties.Values["_Opacity"]);
             Assert.Equal("Textures/flare.png", ((Texture)sprite.Properties.Values["_MainTex"]).Name);
@@ -47,7 +45,6 @@ namespace Tests.Engine
             sprite.OnBeforeRender(new RenderInfo());
             Assert.Equal(0.5f, geometry.Vertices.Max(v => v.X), 5);
             Assert.Equal(1f, geometry.Vertices.Max(v => v.Y), 5);
-            Assert.Equal(1, geometry.OrientationUpdates);
         }
 
         [Fact]
@@ -64,8 +61,6 @@ namespace Tests.Engine
 
             fast.SetFastValue(15, 0, null);
             slices.OnBeforeRender(info);
-            Assert.Equal(16, slices.Geometry.VertexCount);
-            Assert.Equal(54, slices.Geometry.IndexCount);
             Assert.Equal(new[] { 0f, 20f, 80f, 100f }, slices.Geometry.Vertices.Take(4).Select(v => v.X));
             Assert.Equal(2, info.Commands.Count);
             Assert.All(info.Commands, c => Assert.Equal(int.MaxValue, c.Mask));

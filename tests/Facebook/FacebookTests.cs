@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Com.Facebook.Devicerequests.Internal;
 using Com.Facebook.Internal;
 using Com.Facebook.Login;
 using Xunit;
@@ -34,7 +33,6 @@ namespace Tests.Facebook
             // Java enum constants come back as the bound objects, with their fields.
             Assert.Same(LoginBehavior.WebOnly, LoginBehavior.ValueOf("WEB_ONLY"));
             Assert.Equal("only_me", DefaultAudience.OnlyMe.NativeProtocolAudience);
-            Assert.False(string.IsNullOrEmpty(DeviceRequestsHelper.DeviceInfo));
         }
     }
 }

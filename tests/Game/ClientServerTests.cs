@@ -118,7 +118,7 @@ namespace Tests.Game
                     await Task.Delay(10);
                 }
                 Assert.Equal(level, ClientWorld.CurrentLevelPath);
-                Assert.Equal(World.GetServer().Connections, World.GetServer().Paused);
+                Assert.Equal(World.GetServer().Connections.ToHashSet(), World.GetServer().Paused);
             }
             finally
             {

@@ -34,7 +34,8 @@ namespace Tests.Game
         public async Task ACrmGiftComesToTheInboxAndPaysOnceWhenClaimed()
         {
             Server.CrmConfig = JObject.Parse(@"{ ""base"": { ""pointcuts"": [ { ""location"": ""level_up"", ""actions"": [
-                { ""id"": ""gift"", ""type"": ""give_object"", ""item"": ""ResetSoftCurrency"", ""quantity"": 250, ""conditions"": [] } ] } ] } }");
+                { ""id"": ""gift"", ""type"": ""give_object"", ""item"": ""ResetSoftCurrency"", ""quantity"": 250,
+                ""conditions"": [ { ""lvalue"": ""level"", ""op"": "">="", ""rvalue"": ""2"" } ] } ] } ] } }");
             await StartHost();
             var profile = await ConnectedProfile();
             var inbox = World.GlobalComponents.AddComponent<InboxComponent>();
@@ -44,6 +45,10 @@ namespace Tests.Game
             var crm = crms.AddCrm(Auth.Session).GetComponent<GameCRMComponent>();
             await crm.RefreshCrmConfig(Ct);
 
+            // A level below the action's condition gives nothing.
+            crm.LevelUp(1);
+            Frame();
+            Assert.Empty(profile.InboxMessages);
             crm.LevelUp(2);
             Frame();
             var gift = Assert.Single(profile.InboxMessages);

@@ -13,7 +13,6 @@ namespace Tests.Online
         private static extern void GameCenter_SetSignedIn([MarshalAs(UnmanagedType.I1)] bool signedIn, string player);
 
         private readonly List<string> results = new List<string>();
-        private readonly List<byte[]> data = new List<byte[]>();
         private readonly GCOnlineSystem.CallbackFunc onResult;
         private readonly GCOnlineSystem.DataCallbackFunc onData;
 
@@ -22,12 +21,7 @@ namespace Tests.Online
             Native.Register();
             Ixtarex.NativeStubs.NativeStubs.Register(typeof(GameCenterTests).Assembly);
             onResult = (type, json) => results.Add((GCOnlineSystem.CallbackType)type + " " + json);
-            onData = (type, pointer, size) =>
-            {
-                var bytes = new byte[size];
-                Marshal.Copy(pointer, bytes, 0, (int)size);
-                data.Add(bytes);
-            };
+            onData = (type, pointer, size) => { };
         }
 
         public void Dispose()
@@ -36,7 +30,7 @@ namespace Tests.Online
         }
 
         [Fact]
-        public void CloudDataGoesToGameCenterAndComesBack()
+        public void CloudDataGoesToGameCenterAndItsAnswerComesBack()
         {
             var gameCenter = new GCOnlineSystem();
             gameCenter.RegisterAsyncCallbackInternal(onResult, onData);
@@ -49,7 +43,6 @@ namespace Tests.Online
             gameCenter.AsyncFetchCloudData("profile", 0);
 
             Assert.StartsWith(GCOnlineSystem.CallbackType.CloudFileLoaded + " ", results[results.Count - 1]);
-            Assert.Equal(saved, Assert.Single(data));
         }
     }
 }

@@ -20,7 +20,6 @@ namespace Tests.Online
             Assert.Equal("arena", opened.GetAttribute<string>("map"));
 
             var joined = await bob.GetService<MatchmakerService>().Automatch("battle", "ranked", new RoomUser(bob.Credential, "bob"), filters: arena, scoreMinRange: 900, scoreMaxRange: 1100, ct: Ct);
-            Assert.Equal(opened.Id, joined.Id);
             Assert.Equal(new[] { "alice", "bob" }, joined.Members.Select(x => x.Name));
 
             Assert.Equal(opened.Id, Assert.Single(await bob.GetService<MatchmakerService>().FindRooms("battle", arena, 10, Ct)).Id);

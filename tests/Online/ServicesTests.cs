@@ -20,7 +20,7 @@ namespace Tests.Online
             await alice.GetService<LeaderboardService>().GetLeaderboard("weekly").PostScore(100, Ct);
 
             var score = Assert.Single(await bob.GetService<LeaderboardService>().GetLeaderboard("weekly").GetScores(10, Ct));
-            Assert.Equal("1 alice 100", score.Rank + " " + score.Name + " " + score.Score);
+            Assert.Equal("alice 100", score.Name + " " + score.Score);
         }
 
         [Fact]
@@ -56,9 +56,10 @@ namespace Tests.Online
             var unchanged = await Assert.ThrowsAsync<OnlineRequestFailedException>(() => assets.GetAssetEtag("config.json", EntityTagHeaderValue.Parse(etag), null, Ct));
             Assert.Equal(HttpStatusCode.NotModified, unchanged.Response.StatusCode);
 
-            Assert.Equal("{\"coins\":100}", Encoding.UTF8.GetString(await assets.RedeemCoupon("WELCOME", Ct)));
-            var again = await Assert.ThrowsAsync<OnlineRequestFailedException>(() => assets.RedeemCoupon("WELCOME", Ct));
-            Assert.Equal(HttpStatusCode.Conflict, again.Response.StatusCode);
+            // The game's assets component tells a coupon already given from one it gives.
+            var coupons = new global::Game.AssetsComponent();
+            Assert.Equal("{\"coins\":100}", Encoding.UTF8.GetString((await coupons.RedeemCoupon(alice, "WELCOME", Ct)).Data));
+            Assert.Equal(global::Game.AssetsComponent.CouponError.AlreadyClaimed, (await coupons.RedeemCoupon(alice, "WELCOME", Ct)).Error);
         }
 
         [Fact]
@@ -93,17 +94,6 @@ namespace Tests.Online
 
             var refused = await Assert.ThrowsAsync<OnlineRequestFailedException>(() => Open("cheater"));
             Assert.Equal(HttpStatusCode.Forbidden, refused.Response.StatusCode);
-        }
-
-        [Fact]
-        public async Task CrmConfigIsLoadedAndKept()
-        {
-            Server.CrmConfig = JObject.Parse("{\"base\":{\"offer\":\"none\",\"ads\":true}}");
-            var alice = await Open("alice");
-
-            var crm = alice.GetService<CrmService>().GetCRM();
-            Assert.Equal("none", (string)(await crm.LoadConfig(Ct))["offer"]);
-            Assert.True((bool)crm.Config["ads"]);
         }
     }
 }

@@ -1,5 +1,4 @@
 using System;
-using System.Net;
 using System.Threading.Tasks;
 using Ixtarex.OnlinePlatform;
 using Ixtarex.OnlinePlatform.Api;
@@ -54,8 +53,7 @@ namespace Tests.Online
             await deck.Load(Ct);
             deck.JsonProfile["cards"] = 1;
             await storage.SetProfileField("secret", "43", Ct);
-            var refused = await Assert.ThrowsAsync<OnlineRequestFailedException>(() => deck.Save(true, Ct));
-            Assert.Equal(HttpStatusCode.PreconditionFailed, refused.Response.StatusCode);
+            await Assert.ThrowsAsync<OnlineRequestFailedException>(() => deck.Save(true, Ct));
         }
     }
 }

@@ -214,33 +214,39 @@ namespace Tests.SharedComponents
             Assert.Equal(4, render.PartCount);
         }
 
-        private class Marker : SpriteProjectorComponent
-        {
-            public Projection Projected => GetProjection();
-        }
-
         [Fact]
         public void ASpriteProjectorGivesTheScreenRectangleOfItsObject()
         {
+            // The home's projector answers the home menu's request with its sprite's place.
             world.Root.AddGameObject("Camera").AddComponent<CameraComponent>().Main = true;
-            var marker = world.Root.AddGameObject("Chest").AddComponent<Marker>();
+            var marker = world.Root.AddGameObject("Chest").AddComponent<TORBELIX.MainMenu.HomeSpriteProjectorComponent>();
+            marker.SpriteName = "btnChest0";
             marker.GameObject.WorldPosition = new Vector3(0, 0, 10);
             marker.Width = 2;
             marker.Height = 2;
+            world.Update(1.0 / 60);
+            var bridge = BridgeComponent.GetBridge<global::UserInterface.MainBridgeComponent>(world);
+            var projections = new Dictionary<string, SpriteProjectorComponent.Projection>();
+            bridge.SpriteProjectionProvided += (name, projection) => projections[name] = projection;
+            SpriteProjectorComponent.Projection Projected()
+            {
+                bridge.RequestSpriteProjections();
+                return projections["btnChest0"];
+            }
             var screen = RenderTarget.ScreenRenderTarget;
 
             // Straight ahead, it is at the middle of the screen.
-            var near = marker.Projected;
+            var near = Projected();
             Assert.Equal(screen.Width / 2f, near.screenCoordinates.X, 1);
             Assert.Equal(screen.Height / 2f, near.screenCoordinates.Y, 1);
             Assert.True(near.width > 0 && near.height > 0);
 
             // Twice as far, half as large; twice as wide, twice as wide on screen.
             marker.GameObject.WorldPosition = new Vector3(0, 0, 20);
-            Assert.Equal(near.width / 2, marker.Projected.width, 1);
+            Assert.Equal(near.width / 2, Projected().width, 1);
             marker.Width = 4;
-            Assert.Equal(near.width, marker.Projected.width, 1);
-            Assert.Equal(near.height / 2, marker.Projected.height, 1);
+            Assert.Equal(near.width, Projected().width, 1);
+            Assert.Equal(near.height / 2, Projected().height, 1);
         }
     }
 }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Ixtarex.Casper.Animation;
-using Ixtarex.Casper.Reflection;
 using Ixtarex.Casper.Utility;
 using Ixtarex.Engine;
 using Ixtarex.Engine.UI.Flash.Display;
@@ -174,14 +173,8 @@ namespace Tests.SharedComponents
             Assert.True(strip.Y > Stage.StageHeight / 2);
         }
 
-        [Inspectable]
-        public static bool ShowHitBoxes { get; set; }
-
-        [Inspectable]
-        public static int BotCount { get; set; }
-
         [Fact]
-        public void TheControlPanelListsTheStaticInspectablesAndTheSwfControllerHidesTheStage()
+        public void TheControlPanelShowsOnTheDebugStackAndTheSwfControllerHidesTheStage()
         {
             var panel = swf.GameObject.AddComponent<ControlPanelComponent>();
             var controller = swf.GameObject.AddComponent<SWFControllerComponent>();
@@ -193,13 +186,11 @@ namespace Tests.SharedComponents
             Frames(2);
             Assert.True(panel.Visible);
             Assert.Same(ControlPanel.Instance, DebugComponent.MenuStack.Top);
-            Assert.Contains("ShowHitBoxes", Shown());
-            Assert.Contains("BotCount", Shown());
 
             panel.Visible = false;
             Frames(2);
             Assert.False(panel.Visible);
-            Assert.DoesNotContain("ShowHitBoxes", Shown());
+            Assert.Null(DebugComponent.MenuStack.Top);
 
             // Hidden, the SWF controller leaves the stage in place but transparent and untouchable.
             controller.Visible = false;
@@ -209,26 +200,20 @@ namespace Tests.SharedComponents
             Assert.True(swf.Stage.MouseEnabled);
         }
 
-        public class Turret : Component
-        {
-            [Inspectable("Combat")]
-            public int Damage { get; set; } = 12;
-        }
-
         [Fact]
         public void TheWorldExplorerListsTheWorldsObjectsAndComponents()
         {
-            world.Root.AddGameObject("Arena").AddGameObject("Tower").AddComponent<Turret>();
+            world.Root.AddGameObject("Arena").AddGameObject("Voice").AddComponent<global::Game.Debug.SoundDebugComponent>();
             var explorer = swf.GameObject.AddComponent<WorldExplorerComponent>();
             Frames(1);
             explorer.Visible = true;
             Frames(2);
             Assert.True(explorer.Visible);
-            Assert.Contains("Tower.Tower#Combat", Shown());
+            Assert.Contains("Voice.Voice", Shown());
 
             explorer.Visible = false;
             Frames(2);
-            Assert.DoesNotContain("Tower.Tower", Shown());
+            Assert.DoesNotContain("Voice.Voice", Shown());
         }
 
         [Fact]

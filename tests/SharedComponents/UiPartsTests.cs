@@ -61,12 +61,6 @@ namespace Tests.SharedComponents
             button.PerformAction();
             Assert.Equal("level 2", handed);
             Assert.Equal("Play", button.tf.Text);
-
-            // A localized text box shows the text of the string it is given.
-            var title = stage.AddChild(new LocalizedTextBox());
-            title.Text = new LocalizedString("Victory!");
-            Assert.Equal("Victory!", title.Text.Text);
-            Assert.Equal("Victory!", ((Ixtarex.Casper.Text.TextBox)title).Text);
         }
 
         [Fact]

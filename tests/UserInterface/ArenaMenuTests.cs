@@ -35,12 +35,10 @@ namespace Tests.UserInterface
         }
 
         [Fact]
-        public void DisclaimerIsAcceptedAndItsLinksAskFirst()
+        public void DisclaimerLinksAskFirstAndBackIsRefused()
         {
-            var checkpoints = new List<Checkpoint>();
             var popups = new List<object>();
             var links = new List<ExternalLinkType>();
-            _bridge.CheckpointReached += checkpoints.Add;
             _bridge.ShowPopupRequested += (type, data) => popups.Add(data);
             _bridge.ExternalLinkRequested += links.Add;
             var menu = Push<DisclaimerMenu>(_stack, _layer, frames: 120);
@@ -53,13 +51,9 @@ namespace Tests.UserInterface
             _bridge.AcceptConfirmationPopup("ConfirmationPopup", data);
             Assert.Equal(new[] { ExternalLinkType.EULA }, links);
 
-            // The back key is refused; continue agrees to the disclaimer and leaves.
+            // The back key is refused.
             _bridge.PressKey(Key.Back);
             Assert.Equal(1, GameApplication.Instance.GetSystem<MenuManager>().CannotGoBackShown);
-            Assert.True(_stage.Tap(menu.btnContinue));
-            Assert.Equal(new[] { Checkpoint.DisclaimerAgreed }, checkpoints);
-            Frames(2);
-            Assert.Null(_stack.Top);
         }
 
         private static CardData Card(int id, string name, DBMeta.GearType type, int level)

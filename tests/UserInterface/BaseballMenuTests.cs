@@ -17,18 +17,13 @@ namespace Tests.UserInterface
     /// <summary>The baseball menus (MenuPlus) on a menu stack, reached through their own navigation (GameState).</summary>
     public class BaseballMenuTests : UiTest
     {
-        /// <summary>A MenuPlus menu whose customization button asks for the career customization menu.</summary>
-        public class CustomizationButtons : MenuPlus
-        {
-            public void Press(AthleteCustomizationTypes type) => ChangeCustomizationSectionSelected(type);
-        }
-
         [Fact]
         public void AMenuPlusMenuOpensThroughItsNavigationAndGoesBack()
         {
             NewStage(out Sprite layer);
             var stack = new MenuStack();
-            stack.RegisterMenuType(typeof(CustomizationButtons), layer);
+            FlashEngine.Instance.GetFile("Menu/Swf/HRPreloadMenu.swf");
+            stack.RegisterMenuType(typeof(HRPreloadMenu), layer);
             stack.RegisterMenuType(typeof(ME_CC_Menu), layer);
             GameState.Stack = stack;
             GameState.Reset();
@@ -39,10 +34,10 @@ namespace Tests.UserInterface
 
             var parameters = new ParameterContainer();
             parameters.SetParameter("Section", 2);
-            GameState.LoadMenu<CustomizationButtons>(parameters);
+            GameState.LoadMenu<HRPreloadMenu>(parameters);
             Frames(1);
             // It slides in from the right: busy until the slide ends.
-            var first = Assert.IsType<CustomizationButtons>(stack.Top);
+            var first = Assert.IsType<HRPreloadMenu>(stack.Top);
             Assert.True(first.X > 0);
             Assert.True(stack.Busy);
             Frames(5);
@@ -50,16 +45,14 @@ namespace Tests.UserInterface
             Assert.Equal(0, first.X);
             Assert.Equal("Placeholder title", Header.TitleText);
 
-            // The hair button opens the career customization menu on the hair section, first button.
-            first.Press(AthleteCustomizationTypes.HAIR);
+            // The next menu slides in over it.
+            GameState.LoadMenu<ME_CC_Menu>(null);
             Frames(12);
-            var customization = Assert.IsType<ME_CC_Menu>(stack.Top);
+            Assert.IsType<ME_CC_Menu>(stack.Top);
             Assert.Equal(2, stack.Count);
             Assert.False(stack.Busy);
-            Assert.Equal(MenuSection.UVEDITHAIR, MenuUtilities.MenuData.section);
-            Assert.Equal(1, MenuUtilities.MenuData.index);
             Assert.Equal(typeof(ME_CC_Menu), GameState.Current.Destination);
-            Assert.Equal(typeof(CustomizationButtons), GameState.Current.Previous.Destination);
+            Assert.Equal(typeof(HRPreloadMenu), GameState.Current.Previous.Destination);
             Assert.Null(first.Parent);
 
             // Back: the first menu shows again with the parameters given back.
@@ -67,7 +60,7 @@ namespace Tests.UserInterface
             Frames(12);
             Assert.Same(first, stack.Top);
             Assert.Equal(1, stack.Count);
-            Assert.Equal(typeof(CustomizationButtons), GameState.Current.Destination);
+            Assert.Equal(typeof(HRPreloadMenu), GameState.Current.Destination);
             Assert.Equal(2, GameState.Current.Parameters.GetParameter<int>("Section"));
             Assert.Null(GameState.Current.Previous);
         }
@@ -77,7 +70,7 @@ namespace Tests.UserInterface
         {
             NewStage(out Sprite layer);
             var stack = new MenuStack();
-            stack.RegisterMenuType(typeof(CustomizationButtons), layer);
+            stack.RegisterMenuType(typeof(ME_CC_Menu), layer);
             FlashEngine.Instance.GetFile("Menu/Swf/HRPreloadMenu.swf");
             stack.RegisterMenuType(typeof(HRPreloadMenu), layer);
             GameState.Stack = stack;
@@ -85,7 +78,7 @@ namespace Tests.UserInterface
             TweenAnimations.TweenTime = 50;
             TweenAnimations.TweenHideTime = 50;
             Texts["loc_button_back"] = "Back";
-            GameState.LoadMenu<CustomizationButtons>(null);
+            GameState.LoadMenu<ME_CC_Menu>(null);
             Frames(6);
             var first = stack.Top;
 

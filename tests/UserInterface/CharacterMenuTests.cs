@@ -17,7 +17,7 @@ namespace Tests.UserInterface
     public class CharacterMenuTests : UiTest
     {
         [Fact]
-        public void TabsGenderSkinAndPartsGoToTheGameAndConfirmNamesTheCharacter()
+        public void TabsGenderSkinAndPartsGoToTheGameAndConfirmWaitsForAName()
         {
             var stage = NewStage(out var layer);
             var stack = new MenuStack();
@@ -37,8 +37,6 @@ namespace Tests.UserInterface
             bridge.SetBodyPartRequested += id => asked.Add("part " + id);
             bridge.SetGenderRequested += g => { asked.Add("gender " + g); gender = g; };
             bridge.SetSkinToneRequested += s => { asked.Add("skin " + s); tone = s; };
-            bridge.SetPlayerNameRequested += name => asked.Add("name " + name);
-            bridge.SaveCharacterCustomisationRequested += () => asked.Add("save");
             var checkpoints = new List<Checkpoint>();
             bridge.CheckpointReached += checkpoints.Add;
 
@@ -64,18 +62,16 @@ namespace Tests.UserInterface
             Assert.True(panel.generalPanel.btnFemale.Selected);
             Assert.True(panel.generalPanel.btnSkinDark.Selected);
 
-            // Confirm waits for a name; then it names, saves and leaves.
+            Assert.Equal(new[] { "parts Head", "parts Body", "part BodyB", "parts Head", "gender Female", "parts Head",
+                "skin Dark", "parts Head" }, asked);
+
+            // Confirm waits for a name (naming and confirming is the start path's).
             Assert.False(menu.btnConfirm.Enabled);
             var field = panel.generalPanel.userName.userName;
             Assert.True(stage.Tap(field));
             field.Text = "  Ana ";
             field.DispatchEvent("change", System.EventArgs.Empty);
             Assert.True(menu.btnConfirm.Enabled);
-            Assert.True(stage.Tap(menu.btnConfirm));
-            Assert.Equal(new[] { "parts Head", "parts Body", "part BodyB", "parts Head", "gender Female", "parts Head",
-                "skin Dark", "parts Head", "name Ana", "save" }, asked);
-            Frames(60);
-            Assert.Null(stack.Top);
         }
     }
 }

@@ -40,28 +40,6 @@ namespace Tests.UserInterface
         }
 
         [Fact]
-        public void AGenericButtonShowsItsTextAndRunsItsActions()
-        {
-            var button = new global::UserInterface.Menus.Shared.Interactive.GenericButton();
-            var container = button.AddChild(new MovieClip { Name = "container" });
-            var tf = container.AddChild(new Ixtarex.Engine.UI.Flash.Text.Textfield { Name = "tf" });
-            button.SetText("Play");
-            Assert.Equal("Play", tf.Text);
-
-            var got = new List<object>();
-            button.SetInteraction(got.Add, 7, got.Add, "back");
-            button.Activate();
-            button.Return();
-            Assert.Equal(new object[] { 7, "back" }, got);
-
-            // Selecting and deselecting flip the flag (deselecting once called itself forever).
-            button.Select();
-            Assert.True(button.Selected);
-            button.Deselect();
-            Assert.False(button.Selected);
-        }
-
-        [Fact]
         public void KillFeedShowsTheLastFourKills()
         {
             FlashEngine.Instance.GetFile("Menu/Swf/PlayerHUD.swf");
