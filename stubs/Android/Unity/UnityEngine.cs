@@ -55,8 +55,6 @@ namespace UnityEngine
         public static int Min(int a, int b) { return Math.Min(a, b); }
         public static int Max(int a, int b) { return Math.Max(a, b); }
         public static int RoundToInt(float value) { return (int)Math.Round(value, MidpointRounding.ToEven); }
-        public static int FloorToInt(float value) { return (int)Math.Floor(value); }
-        public static int CeilToInt(float value) { return (int)Math.Ceiling(value); }
     }
 
     public static class JsonUtility
@@ -203,12 +201,6 @@ namespace UnityEngine.Profiling
     public static class Profiler
     {
         private static readonly Stack<string> samples = new Stack<string>();
-
-        /// <summary>The samples begun and not yet ended.</summary>
-        public static int OpenSamples
-        {
-            get { return samples.Count; }
-        }
 
         public static void BeginSample(string name) { samples.Push(name); }
         public static void EndSample() { if (samples.Count > 0) samples.Pop(); }

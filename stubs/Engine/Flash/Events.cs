@@ -127,11 +127,6 @@ namespace Ixtarex.Engine.UI.Flash.Events
             return handlers;
         }
 
-        public bool HasEventListener(string type)
-        {
-            return _listeners != null && _listeners.TryGetValue(type, out var list) && list.Count > 0;
-        }
-
         /// <summary>Calls the listeners of type with args, those added while it runs excluded.</summary>
         public void DispatchEvent(string type, EventArgs args)
         {

@@ -29,14 +29,6 @@ namespace Ixtarex.Engine.UI.Flash.Display
             get { return _labels.FirstOrDefault(l => l.frame == CurrentFrame)?.name; }
         }
 
-        /// <summary>What the clip carries while a finger drags it.</summary>
-        public object DragData { get; private set; }
-
-        public bool IsDragged
-        {
-            get { return _dragTouch >= 0; }
-        }
-
         protected virtual void UpdateNeedsAdvance()
         {
         }
@@ -49,7 +41,6 @@ namespace Ixtarex.Engine.UI.Flash.Display
         public void BeginDragDrop(TouchEventArgs touchEvent, object data)
         {
             EndDragDrop();
-            DragData = data;
             _dragTouch = touchEvent.TouchPointID;
             var grab = Parent != null ? Parent.GlobalToLocal(touchEvent.StagePos) : touchEvent.StagePos;
             _dragOffset = new Vector2(X - grab.X, Y - grab.Y);
@@ -62,7 +53,6 @@ namespace Ixtarex.Engine.UI.Flash.Display
             if (Stage != null)
                 Stage.CaptureTouchMove -= OnDragMove;
             _dragTouch = -1;
-            DragData = null;
         }
 
         private void OnDragMove(object sender, TouchEventArgs e)

@@ -83,12 +83,6 @@ namespace Ixtarex.Engine
             Parameters.Remove(name);
         }
 
-        /// <summary>Tells the users of this material that its data changed.</summary>
-        public void NotifyDataChanged()
-        {
-            DataChanged?.Invoke();
-        }
-
         public void Dispose() { Disposed = true; }
 
         private T Get<T>(string name) where T : class

@@ -7,17 +7,10 @@ namespace Ixtarex.Engine
 {
     public partial class GameObject
     {
-        private string templateLayer;
-
-        /// <summary>The editor layer that the level puts this object in (null: none).</summary>
+        /// <summary>The editor layer that the level puts this object in (null: none; the levels here set none).</summary>
         public string GetTemplateLayer()
         {
-            return templateLayer;
-        }
-
-        public void SetTemplateLayer(string layer)
-        {
-            templateLayer = layer;
+            return null;
         }
 
         /// <summary>This object, then the objects below each object that descend accepts, depth first.</summary>

@@ -1,7 +1,7 @@
 // Stand-in: a link of the engine's client component to one kind of server (the level data names them:
 // "ts" the transaction server, "quickMatch" the game server, ...): its settings, its connection while
-// connected and the room it plays in (a platform room, kept here as an object; see
-// stubs/EngineGame/Network/ClientLinkRoom.cs).
+// connected and the room it plays in (a platform room, kept here as an object; stubs/EngineGame/Network/
+// Authentication.cs gives it as a Room).
 using System;
 using Ixtarex.Util;
 

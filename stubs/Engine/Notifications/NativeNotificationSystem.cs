@@ -21,7 +21,7 @@ namespace Ixtarex.Engine
         }
 
         /// <summary>The token the device got when the app registered for remote notifications; null before.</summary>
-        public string RemoteToken { get; private set; }
+        string remoteToken;
 
         public void ScheduleLocalNotification(ScheduledNotification notification)
         {
@@ -40,7 +40,7 @@ namespace Ixtarex.Engine
 
         public string RegisterForRemoteNotifications()
         {
-            return RemoteToken ??= Guid.NewGuid().ToString("N");
+            return remoteToken ??= Guid.NewGuid().ToString("N");
         }
 
         /// <summary>Delivers the notification to the app as the device would.</summary>

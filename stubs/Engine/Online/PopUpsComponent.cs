@@ -1,15 +1,11 @@
-// Stand-in: the engine's native popups (system dialogs over the game). None is drawn here; the
-// popup shown is kept until hidden.
+// Stand-in: the engine's native popups (system dialogs over the game). None is shown here, so
+// hiding one has nothing to do.
 namespace Ixtarex.Engine
 {
     public class PopUpsComponent : Component
     {
-        /// <summary>The popup shown, null when none is.</summary>
-        public string ShownPopup { get; protected set; }
-
         public void HidePopup()
         {
-            ShownPopup = null;
         }
     }
 }

@@ -832,14 +832,6 @@ EXPORT void *PhysicsRigidActorComponent_Construct(void)
     return a;
 }
 
-/* A character controller's actor: kinematic, in no scene (its moves are the managed controller's). */
-EXPORT void *CharacterControllerComponent_Construct(void)
-{
-    Actor *a = PhysicsRigidActorComponent_Construct();
-    a->gravity = false;
-    return a;
-}
-
 static float volume(const Actor *a)
 {
     const float pi = 3.14159265f;

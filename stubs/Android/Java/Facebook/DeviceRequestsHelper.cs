@@ -20,12 +20,6 @@ namespace Java.Facebook
 
         static readonly HashSet<string> advertised = new HashSet<string>();
 
-        /// <summary>The services now advertised, by name.</summary>
-        public static IReadOnlyCollection<string> AdvertisedServices
-        {
-            get { lock (advertised) return new List<string>(advertised); }
-        }
-
         public DeviceRequestsHelper() { }
 
         /// <summary>This device as a JSON object: its name and its system.</summary>

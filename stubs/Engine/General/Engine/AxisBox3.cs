@@ -34,12 +34,6 @@ namespace Ixtarex.Engine
             return p.X >= MinEdge.X && p.Y >= MinEdge.Y && p.Z >= MinEdge.Z && p.X <= MaxEdge.X && p.Y <= MaxEdge.Y && p.Z <= MaxEdge.Z;
         }
 
-        public bool Intersects(AxisBox3 o)
-        {
-            return MinEdge.X <= o.MaxEdge.X && MaxEdge.X >= o.MinEdge.X && MinEdge.Y <= o.MaxEdge.Y && MaxEdge.Y >= o.MinEdge.Y
-                && MinEdge.Z <= o.MaxEdge.Z && MaxEdge.Z >= o.MinEdge.Z;
-        }
-
         public AxisBox3 Add(Vector3 p) { return new AxisBox3(Vector3.Min(MinEdge, p), Vector3.Max(MaxEdge, p)); }
         public AxisBox3 Add(AxisBox3 b) { return b.IsEmpty ? this : Add(b.MinEdge).Add(b.MaxEdge); }
 

@@ -35,8 +35,6 @@ namespace Ixtarex.Engine
 
         public Color Clone() { return this; }
 
-        public Vector4 ToVector4() { return new Vector4(R, G, B, A); }
-
         public static Color operator *(Color c, float f) { return new Color(c.R * f, c.G * f, c.B * f, c.A * f); }
         public static Color operator *(float f, Color c) { return c * f; }
         public static Color operator *(Color a, Color b) { return new Color(a.R * b.R, a.G * b.G, a.B * b.B, a.A * b.A); }

@@ -35,11 +35,6 @@ namespace Ixtarex.Engine
                 overriddenProperties.Remove(property);
         }
 
-        public bool IsPropertyOverriden(string property)
-        {
-            return overriddenProperties.Contains(property);
-        }
-
         public bool IsActive
         {
             get { return Enabled; }

@@ -17,10 +17,5 @@ namespace Ixtarex.Templates
             else
                 names.Remove(propertyName);
         }
-
-        public static bool IsPropertyOverriden(this object target, string propertyName)
-        {
-            return overridden.TryGetValue(target, out var names) && names.Contains(propertyName);
-        }
     }
 }
