@@ -1,3 +1,5 @@
+// Stand-in: the app store's side of a player's in-app store (a 002 user component, so built with the parts):
+// nothing is paid, so no purchase completes.
 using System;
 using System.Collections.Generic;
 using Ixtarex.Engine;

@@ -1,3 +1,5 @@
+// Stand-in: the ad network's side of a player's ads (a 002 user component, so built with the parts): no ad is
+// shown, so none becomes available and no reward comes unless a caller reports a watched ad (AdWatched).
 using System;
 using System.Collections.Generic;
 using System.Threading;
