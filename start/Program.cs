@@ -3,7 +3,8 @@
 // OnCreate, later destroys it), gives the engine its levels (Levels.cs), prints the screen as the
 // stand-in renderer sees it, and runs the engine's frames until a line "quit" or the end of
 // standard input. A line "tap NAME" taps the visible display object of that instance name, as a
-// finger would; "type TEXT" types into the text field that has the focus, as the keyboard would.
+// finger would; "type TEXT" types into the text field that has the focus, as the keyboard would;
+// "key NAME" presses and releases the device's key of that InputManager.Key name (e.g. Back).
 using System;
 using System.IO;
 using System.Collections.Concurrent;
@@ -80,6 +81,8 @@ namespace Start
                         Tap(words.Length > 1 ? words[1].Trim() : "");
                     else if (words[0] == "type")
                         Type(words.Length > 1 ? words[1] : "");
+                    else if (words[0] == "key")
+                        Key(words.Length > 1 ? words[1].Trim() : "");
                     else
                         Console.WriteLine("[host] unknown command: " + line);
                 }
@@ -132,6 +135,20 @@ namespace Start
                 Console.WriteLine("[host] typed \"" + text + "\"");
             else
                 Console.WriteLine("[host] nothing typed: no text field has the focus");
+        }
+
+        /// <summary>The device's key of that name going down and up, through the engine's input.</summary>
+        private static void Key(string name)
+        {
+            if (!Enum.TryParse(name, out InputManager.Key key) || !Enum.IsDefined(key))
+            {
+                Console.WriteLine("[host] no key " + name);
+                return;
+            }
+            var input = GameApplication.Instance.GetSystem<InputManager>();
+            input.KeyboardEvent(true, (int)key);
+            input.KeyboardEvent(false, (int)key);
+            Console.WriteLine("[host] pressed key " + name);
         }
 
         /// <summary>The module types whose typeof the launcher's OnCreate takes, and whether each has OnInitialize.</summary>

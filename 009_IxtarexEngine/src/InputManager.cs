@@ -695,8 +695,23 @@ namespace Ixtarex.Engine {
 		public void ShowKeyboard([MarshalAs(UnmanagedType.U1)] bool visible) {
 		}
 
+		/// <summary>
+		/// A key of the device going down or up, handed to the hooks as a keyboard event.
+		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void KeyboardEvent([MarshalAs(UnmanagedType.U1)] bool pressed, int key) {
+			TriggerInputEvent(new Ixtarex.Engine.KeyboardEvent(pressed ? InputEventType.Key_Pressed : InputEventType.Key_Released, (Key)key));
+		}
+
+		/// <summary>
+		/// Hands the event to the hooks, highest priority first, until one has processed it.
+		/// </summary>
+		public bool TriggerInputEvent(InputEvent inputEvent) {
+			iterInputHooks = new List<InputHook>(inputHooks ?? new List<InputHook>());
+			foreach (var inputHook in iterInputHooks)
+				if (inputHook.hook(inputEvent))
+					return true;
+			return false;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -813,18 +828,36 @@ namespace Ixtarex.Engine {
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public InputHook(OnInputEvent inputHook, uint inputPriority, World componentWorld) {
+				hook = inputHook;
+				priority = inputPriority;
+				world = componentWorld;
+				HookInput();
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public void Dispose() {
+				UnHookInput();
 			}
 
+			/// <summary>
+			/// Joins the application's input manager, after the hooks of higher or equal priority.
+			/// </summary>
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			private void HookInput() {
+				inputManager = GameApplication.Instance?.GetSystem<InputManager>();
+				if (inputManager == null || isAttached)
+					return;
+				var hooks = inputManager.inputHooks ??= new List<InputHook>();
+				int index = hooks.FindIndex(other => other.priority < priority);
+				hooks.Insert(index < 0 ? hooks.Count : index, this);
+				isAttached = true;
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			private void UnHookInput() {
+				if (isAttached)
+					inputManager.inputHooks.Remove(this);
+				isAttached = false;
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]

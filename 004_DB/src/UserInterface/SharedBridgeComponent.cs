@@ -63,5 +63,26 @@ namespace UserInterface
         {
             KeyPressed?.Invoke(key);
         }
+
+        /// <summary>The device's keys reach the menus while the level's bridge is active.</summary>
+        private InputManager.InputHook _inputHook;
+
+        public override void OnActivate()
+        {
+            _inputHook = new InputManager.InputHook(OnInputEvent, 50, World);
+        }
+
+        public override void OnDeactivate()
+        {
+            _inputHook?.Dispose();
+        }
+
+        /// <summary>A key going down is pressed on the menus; the event still reaches the rest of the game.</summary>
+        private bool OnInputEvent(InputEvent inputEvent)
+        {
+            if (inputEvent is KeyboardEvent keyEvent && keyEvent.eventType == InputManager.InputEventType.Key_Pressed)
+                PressKey(keyEvent.key);
+            return false;
+        }
     }
 }
