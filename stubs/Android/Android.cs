@@ -183,6 +183,16 @@ namespace Android.App
 
         protected virtual void OnDestroy() { }
 
+        /// <summary>Called by the system when the user leaves the app, and when the user comes back to it.</summary>
+        protected virtual void OnPause() { }
+
+        protected virtual void OnResume() { }
+
+        /// <summary>The system pausing the activity (the user leaves the app) and resuming it (the user comes back).</summary>
+        public void Pause() { OnPause(); }
+
+        public void Resume() { OnResume(); }
+
         /// <summary>Closes the activity; the system then destroys it.</summary>
         public void Finish()
         {
@@ -207,6 +217,19 @@ namespace Com.Ixtarex.Android
         protected override void OnDestroy()
         {
             Console.WriteLine("[android] MainActivity.OnDestroy");
+        }
+
+        /// <summary>The engine's application leaves the foreground, and comes back to it.</summary>
+        protected override void OnPause()
+        {
+            Console.WriteLine("[android] MainActivity.OnPause");
+            global::Ixtarex.Engine.MainLoop.OnPause();
+        }
+
+        protected override void OnResume()
+        {
+            Console.WriteLine("[android] MainActivity.OnResume");
+            global::Ixtarex.Engine.MainLoop.OnResume();
         }
     }
 }

@@ -1,8 +1,8 @@
 // Stand-in: the engine's renderer of the Flash UI (built with the parts: it names Casper's Menu). It
 // draws nothing; when the screen changes it prints what would be seen: each stage's root, each visible
 // menu by its class name, and the visible text fields with their text (by their instance names from
-// the menu or root down). It also finds what the host's touches name: the visible display object of
-// an instance name, the one drawn on top.
+// the menu or root down), and the soft keyboard over it as the engine's input manager learns of it. It also
+// finds what the host's touches name: the visible display object of an instance name, the one drawn on top.
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -103,6 +103,9 @@ namespace Ixtarex.Engine
 
         void ISystem.OnCreate()
         {
+            var input = GameApplication.Instance.GetSystem<InputManager>();
+            input.KeyboardWillShow += (sender, e) => Output?.WriteLine("[screen] soft keyboard " + e.KeyboardWidth + "x" + e.KeyboardHeight + " at " + e.KeyboardX + "," + e.KeyboardY);
+            input.KeyboardWillHide += (sender, e) => Output?.WriteLine("[screen] soft keyboard hidden");
         }
 
         void ISystem.OnDestroy()

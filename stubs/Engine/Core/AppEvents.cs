@@ -1,7 +1,9 @@
 // Stand-in: the engine's application events in the form older engine code listens to them (one static Listener
 // per event: focus gained/lost, resumed, minimized) and its statistics data-collection consent switch
-// (Statistician). The host raises the events; the consent is what the player last chose (off until set).
+// (Statistician). The host's activity raises the events through MainLoop.OnPause and OnResume, which also
+// raise the worlds' own (World.RaiseAppResumed); the consent is what the player last chose (off until set).
 using System;
+using System.Linq;
 
 namespace Ixtarex.Engine
 {
@@ -31,6 +33,25 @@ namespace Ixtarex.Engine
         public static event Action Listener;
 
         public static void Raise() { Listener?.Invoke(); }
+    }
+
+    public static partial class MainLoop
+    {
+        /// <summary>The activity paused: the application loses the focus and goes to the background.</summary>
+        public static void OnPause()
+        {
+            FocusLostEvent.Raise();
+            AppMinimizedEvent.Raise();
+        }
+
+        /// <summary>The activity resumed: the application is back in the foreground, with the focus, in each world shown.</summary>
+        public static void OnResume()
+        {
+            AppResumedEvent.Raise();
+            FocusGainedEvent.Raise();
+            foreach (var world in GameApplication.Instance?.Worlds.Where(w => !w.Headless).ToList() ?? new System.Collections.Generic.List<World>())
+                world.RaiseAppResumed();
+        }
     }
 
     public static class Statistician

@@ -124,6 +124,12 @@ namespace Ixtarex.Engine.UI.Flash.Display
             return true;
         }
 
+        /// <summary>Whether an input field of this stage has the focus (the keyboard types into it).</summary>
+        public bool Typing
+        {
+            get { return FocusedField(this) != null; }
+        }
+
         private static Text.Textfield FocusedField(DisplayObject o)
         {
             if (o is Text.Textfield field && field.Focused && field.TextfieldType == Text.TextfieldType.INPUT)
