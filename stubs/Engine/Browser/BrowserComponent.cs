@@ -1,5 +1,6 @@
 // Stand-in: the engine's browser component, which opens web pages in the device's browser or in the
-// app. There is no browser here: each page asked for is kept, in order, in OpenedUrls. The platform's
+// app. There is no browser here: each page asked for is kept, in order, in OpenedUrls, and written (a
+// "[browser]" line), as the device's browser would show it. The platform's
 // pages (forum, EULA, privacy policy, terms of use, Facebook page, game review, game update) are addresses set on
 // the component.
 using System.Collections.Generic;
@@ -20,8 +21,10 @@ namespace Ixtarex.Engine
 
         public void OpenUrl(string url, bool inApp)
         {
-            if (!string.IsNullOrEmpty(url))
-                OpenedUrls.Add(url);
+            if (string.IsNullOrEmpty(url))
+                return;
+            OpenedUrls.Add(url);
+            EngineLog.Info("browser", url + (inApp ? " (in the app)" : ""));
         }
 
         public void ShowForum() { OpenUrl(ForumPageUrl, true); }
