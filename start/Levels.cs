@@ -20,7 +20,9 @@ namespace Start
                     + " Game.GameLocalizationComponent, Game.DatabaseGameComponent, Game.OptionProviderComponent, Game.GameTrackingComponent,"
                     + " Game.Components.Tracking.GameDDNAComponent, Game.FederationTimeComponent,"
                     + " Game.GameClientComponent(Links=ts|gs|quickMatch), Game.LinkSettingsInitializerComponent(Settings={LinkId=ts; Default=Host}),"
-                    + " Game.GameServerComponent(ServerType=ts), Game.ProfileManagerComponent, TORBELIX.ErrorNotificationComponent",
+                    + " Game.GameServerComponent(ServerType=ts), Game.ProfileManagerComponent, TORBELIX.ErrorNotificationComponent,"
+                    + " Ixtarex.VSS.AudioContextComponent,"
+                    + " Game.GameBrowserComponent(EulaUrl=https://game.example/eula; PrivacyPolicyUrl=https://game.example/privacy; TermsOfUseUrl=https://game.example/terms; ForumPageUrl=https://forum.game.example)",
                 "Scene Components/MetaGame:",
                 "Loading Menu: Ixtarex.Engine.SWFComponent(RootType=UserInterface.LoadingScreen)",
             }),
@@ -28,7 +30,7 @@ namespace Start
             {
                 "Player Visual: TORBELIX.MainMenu.CharacterAnimatorComponent(PlayerTemplate=Templates/DummyPlayer.tx)",
                 "Level Components: UserInterface.MainBridgeComponent, TORBELIX.MainMenu.HomeSceneControllerComponent, TORBELIX.MainMenu.CharacterCustomisationComponent(PlayerVisualObject=Player Visual),"
-                    + " TORBELIX.MainMenu.ExternalLinksComponent, Game.OnlineSetupComponent, Game.GameNotificationComponent",
+                    + " TORBELIX.MainMenu.ExternalLinksComponent, Game.OnlineSetupComponent, Game.GameNotificationComponent, Ixtarex.Components.Utils.AudioControlComponent",
                 "Main Menu: Ixtarex.Engine.SWFComponent(RootType=UserInterface.MainRoot)",
             }),
             ("Levels/World/World.level", new[]

@@ -4,7 +4,9 @@
 // stand-in renderer sees it, and runs the engine's frames until a line "quit" or the end of
 // standard input. A line "tap NAME" taps the visible display object of that instance name, as a
 // finger would; "type TEXT" types into the text field that has the focus, as the keyboard would;
-// "key NAME" presses and releases the device's key of that InputManager.Key name (e.g. Back).
+// "key NAME" presses and releases the device's key of that InputManager.Key name (e.g. Back);
+// "pause" and "resume" pause and resume the activity, as the user leaving the app and coming back does.
+// While a text field has the focus the soft keyboard shows, as Android shows it.
 using System;
 using System.IO;
 using System.Collections.Concurrent;
@@ -30,6 +32,9 @@ namespace Start
         /// results come about three quarters of a minute after it starts).</summary>
         private const int MaxFramesForName = 3600;
 
+        /// <summary>Pixels of the screen's height that the soft keyboard covers.</summary>
+        private const int SoftKeyboardHeight = 380;
+
         public static int Main(string[] args)
         {
             // The online platform's servers: the federation stand-in, on this machine.
@@ -53,6 +58,7 @@ namespace Start
             var clock = Stopwatch.StartNew();
             long lineFrame = 0, takenFrame = 0;
             string waiting = null;
+            bool keyboard = false;
             while (MainLoop.Running)
             {
                 bool settled = MainLoop.FrameCount - StageRenderer.ChangedAtFrame >= FramesPerLine
@@ -83,10 +89,17 @@ namespace Start
                         Type(words.Length > 1 ? words[1] : "");
                     else if (words[0] == "key")
                         Key(words.Length > 1 ? words[1].Trim() : "");
+                    else if (words[0] == "pause")
+                        activity.Pause();
+                    else if (words[0] == "resume")
+                        activity.Resume();
                     else
                         Console.WriteLine("[host] unknown command: " + line);
                 }
                 MainLoop.Frame();
+                // Android shows the soft keyboard while a text field has the focus, and hides it when the focus leaves.
+                if (StageRenderer.Stages.ToList().Any(stage => stage.Typing) != keyboard)
+                    activity.Window.SetSoftKeyboardHeight((keyboard = !keyboard) ? SoftKeyboardHeight : 0);
                 var wait = TimeSpan.FromSeconds(MainLoop.FrameCount * MainLoop.FrameTime) - clock.Elapsed;
                 if (wait > TimeSpan.Zero)
                     Thread.Sleep(wait);
@@ -111,6 +124,7 @@ namespace Start
             if (args.Length > 0)
                 activity.Intent.PutExtra("phantomArgs", string.Join(":", args));
             activity.OnCreate(null);
+            activity.Window.SetSoftKeyboardHeight(0); // the window's first layout
             GameApplication.Instance.ClientId = Levels.ClientId;
             return activity;
         }

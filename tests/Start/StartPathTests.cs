@@ -123,6 +123,52 @@ namespace Tests.Start
             Assert.True(profile.FTUEReceivedStarterChest);
             Tap("btnConfirm");
             RunUntil(() => Top<MainRoot, global::UserInterface.Menus.Home.HomeMenu>() != null);
+            // The home's sound reached the sound system, which the engine started with the game's setup.
+            Assert.True(VssStandIn_IsPlaying("MainmenuHomeLoop"));
+        }
+
+        [System.Runtime.InteropServices.DllImport("__Internal")]
+        [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+        private static extern bool VssStandIn_IsPlaying(string container);
+
+        /// <summary>The device's key going down and up, as the start's `key` delivers it.</summary>
+        private static void PressKey(InputManager.Key key)
+        {
+            GameApplication.Instance.GetSystem<InputManager>().KeyboardEvent(true, (int)key);
+            GameApplication.Instance.GetSystem<InputManager>().KeyboardEvent(false, (int)key);
+        }
+
+        [Fact]
+        public void TheBackKeyAnswersTheDisclaimersLinkPopupAndTheLinkConfirmedOpensItsPage()
+        {
+            RunUntil(() => Top<MainRoot, global::UserInterface.Menus.Disclaimer.DisclaimerMenu>() != null);
+            var browser = GameApplication.Instance.World.GetGlobalComponent<global::Game.GameBrowserComponent>();
+
+            // The device's back key reaches the popup through the level's bridge: it cancels, and opens nothing.
+            Tap("btnEULA");
+            RunUntil(() => StageRenderer.Find("btnYes", out _) != null);
+            PressKey(InputManager.Key.Back);
+            RunUntil(() => StageRenderer.Find("btnYes", out _) == null);
+            Assert.Empty(browser.OpenedUrls);
+
+            Tap("btnEULA");
+            Tap("btnYes");
+            Assert.Equal(new[] { browser.EulaUrl }, browser.OpenedUrls);
+        }
+
+        [Fact]
+        public void ResumingTheAppRunsTheDayOneCheck()
+        {
+            RunUntil(() => Top<MainRoot, global::UserInterface.Menus.Disclaimer.DisclaimerMenu>() != null);
+            var world = GameApplication.Instance.World;
+            var profile = world.Peer.Root.AllComponents.OfType<TORBELIX.MainMenu.CharacterCustomisationComponent>().Single().Profile;
+            Assert.False(profile.D1ContentUnlocked);
+
+            // The player first came two days ago; leaving the app and coming back unlocks the day-one content.
+            profile.FirstLaunchTime = DateTime.UtcNow.AddDays(-2);
+            activity.Pause();
+            activity.Resume();
+            RunUntil(() => profile.D1ContentUnlocked);
         }
     }
 }

@@ -29,6 +29,9 @@ namespace Ixtarex.Engine
 
         public static GameApplication Instance { get; private set; }
 
+        /// <summary>Raised as an application starts, before its first level loads: the engine starts its own systems.</summary>
+        public static event Action<GameApplication> Starting;
+
         /// <summary>Level files by index, as the engine's build settings would list them.</summary>
         public static readonly List<string> LevelPaths = new List<string>();
 
@@ -58,6 +61,7 @@ namespace Ixtarex.Engine
             Instance = app;
             // The UI ticker ticks each frame of the running application, also for handlers added under an earlier one.
             FlashEngine.Hook();
+            Starting?.Invoke(app);
             var world = new World(app, isServer: false, headless: false);
             app.Worlds.Add(world);
             if (LevelPaths.Count > 0)

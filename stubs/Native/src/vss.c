@@ -3,7 +3,7 @@
  * through the file callbacks that the managed side registers, one action a line:
  * "<action GUID> play <container GUID>" or "<action GUID> stop <container GUID>" ('#' starts a
  * comment). Starting an action plays its container on the actor, or stops that container in the
- * actor's context. Nothing is heard. */
+ * actor's context. Nothing is heard: each action started is written ("[sound]" line). */
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
@@ -157,6 +157,8 @@ EXPORT uint64_t VoxSoundSystemFramework_StartAction(const char *guid, uint64_t a
         logMsg(LOG_WARNING, actor ? "no loaded bank holds the action" : "no such actor");
         return INVALID_ID;
     }
+    printf("[sound] %s: %s %s\n", guid, action->stop ? "stop" : "play", action->container);
+    fflush(stdout);
     if (action->stop) {
         for (int i = nplaying - 1; i >= 0; i--)
             if (playing[i].context == actor->context && strcmp(playing[i].container, action->container) == 0)
@@ -178,6 +180,13 @@ EXPORT uint64_t VoxSoundSystemFramework_StartAction0(const char *guid, float x, 
     if (!actor) return INVALID_ID;
     actor->pos[0] = x; actor->pos[1] = y; actor->pos[2] = z;
     return VoxSoundSystemFramework_StartAction(guid, id);
+}
+
+/* The stand-in's own: whether the container plays in some context, as a listener would hear it. */
+EXPORT bool VssStandIn_IsPlaying(const char *container)
+{
+    for (int i = 0; i < nplaying; i++) if (strcmp(playing[i].container, container) == 0) return true;
+    return false;
 }
 
 EXPORT void VoxSoundSystemFramework_StopAllContainers(uint64_t id)
