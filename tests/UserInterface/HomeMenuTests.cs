@@ -76,6 +76,12 @@ namespace Tests.UserInterface
             _stack.Pop();
             Settle();
 
+            // Out of the tutorials the back key asks whether to leave the game.
+            var asked = new List<object>();
+            _bridge.ShowPopupRequested += (type, param) => asked.Add(((ConfirmationPopupData)param).owner);
+            _bridge.PressKey(InputManager.Key.Back);
+            Assert.Equal(new object[] { home }, asked);
+
             // Battle starts the game once the character's animation has played; home takes no second tap.
             Assert.True(_stage.Tap(home.btnBattle));
             Assert.False(_stage.Tap(home.btnBattle));
