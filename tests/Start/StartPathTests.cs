@@ -124,5 +124,51 @@ namespace Tests.Start
             Tap("btnConfirm");
             RunUntil(() => Top<MainRoot, global::UserInterface.Menus.Home.HomeMenu>() != null);
         }
+
+        /// <summary>The server's match reaches the spawn choice, whose time is skipped: alone, the player wins at once.</summary>
+        private static void SkipSpawnChoice(World world)
+        {
+            var session = world.Peer.Root.AllComponents.OfType<global::Game.GameplaySessionComponent>();
+            RunUntil(() => session.SingleOrDefault()?.GamePhase == global::Game.GameplaySessionComponent.GameSessionPhase.ChoosingSpawn);
+            session.Single().SkipTime(session.Single().SpawnSeconds);
+        }
+
+        [Fact]
+        public void BattleFromHomeAutomatchesPlaysTheMatchAndGivesThePlacementsRewardsAtHome()
+        {
+            // The README session: the first battle, its gift, then the home menu.
+            RunUntil(() => Top<MainRoot, global::UserInterface.Menus.Disclaimer.DisclaimerMenu>() != null);
+            var world = GameApplication.Instance.World;
+            var profile = world.Peer.Root.AllComponents.OfType<TORBELIX.MainMenu.CharacterCustomisationComponent>().Single().Profile;
+            foreach (var name in new[] { "btnContinue", "btnSkin", "userName" })
+                Tap(name);
+            Assert.Contains(StageRenderer.Stages.ToList(), stage => stage.Type("Ana"));
+            Tap("btnConfirm");
+            RunUntil(() => world.CurrentLevelPath == "Levels/World/World.level");
+            SkipSpawnChoice(world);
+            Tap("btnContinue");
+            Tap("btnConfirm");
+            RunUntil(() => Top<MainRoot, global::UserInterface.Menus.Home.HomeMenu>() != null);
+            int coins = profile.GetCurrency("coin");
+
+            // Battle: the menu turns busy (a second tap takes nothing); the quickMatch link gets a room from the
+            // platform's matchmaker and the match runs on the World level, alone won at once.
+            Tap("btnBattle");
+            var battle = StageRenderer.Find("btnBattle", out var stage);
+            Assert.False(battle != null && stage.Tap(battle));
+            RunUntil(() => world.CurrentLevelPath == "Levels/World/World.level");
+            var link = world.GetClient().CurrentClientLink;
+            Assert.Equal(("quickMatch", Ixtarex.Engine.ClientComponent.ClientMode.Automatch), (link.Id, link.Settings.ClientMode));
+            Assert.NotNull(link.Room);
+            SkipSpawnChoice(world);
+            RunUntil(() => Top<GameRoot, global::UserInterface.Menus.Results.ResultsMenu>()?.Visible == true);
+            Assert.True(profile.FTUEFinishedSecondBattle);
+
+            // Home: the first place's rewards are given: the winner's chest and coins, which the currency bar shows.
+            Tap("btnContinue");
+            RunUntil(() => Top<MainRoot, global::UserInterface.Menus.Home.HomeMenu>()?.currencyBar.softCurrency.amount.Text == profile.GetCurrency("coin").ToString());
+            Assert.True(profile.GetCurrency("coin") > coins);
+            Assert.Contains(profile.BattleRewardChests, chest => profile.GetChestByType(chest.ChestType)?.m_type == DBMeta.BattlePlacementType.Win);
+        }
     }
 }

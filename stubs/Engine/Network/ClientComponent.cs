@@ -3,7 +3,8 @@
 // process (the one whose ServerType the link's id names: "ts" the transaction server, the game
 // server otherwise; when none runs, a headless server world is made that loads this world's levels,
 // see Network/Replication.cs), sends the handshake, hands the server's answer on as its version
-// authentication, and automatches when the link's mode says so. As the engine does, it connects its
+// authentication, and automatches when the link's mode says so (with no game server, on the server world
+// that already serves this client). As the engine does, it connects its
 // first link when it first starts, and once connected on the first level it loads the next one.
 using System;
 using System.Collections.Generic;
@@ -70,10 +71,22 @@ namespace Ixtarex.Engine
         /// <summary>Connects link to its server, handshakes, and automatches when its mode says so.</summary>
         public async Task Connect(ClientLink link, CancellationToken ct)
         {
+            var previous = CurrentClientLink;
             CurrentClientLink = link;
             try
             {
                 var server = FindServer(link);
+                // A room that automatch finds plays, in this process, on the server world that serves this client (Host
+                // mode): the link keeps the connection of the link connected before (a user has one a server), gets its
+                // room through it, and the client loads the game level (the build's last), which that world follows.
+                if (server == null && link.Settings.ClientMode == ClientMode.Automatch && previous?.Connection != null)
+                {
+                    link.Connection = previous.Connection;
+                    await Automatch(link, ct);
+                    await World.LoadLevel(LevelArguments.FromFile(GameApplication.LevelPaths.Last()));
+                    Connected?.Invoke(this, EventArgs.Empty);
+                    return;
+                }
                 if (server == null && link.Target == null && World.Peer == null && World.CurrentLevelPath != null)
                 {
                     await Replication.CreateServerFor(World);
