@@ -164,9 +164,9 @@ namespace Tests.Start
             RunUntil(() => Top<GameRoot, global::UserInterface.Menus.Results.ResultsMenu>()?.Visible == true);
             Assert.True(profile.FTUEFinishedSecondBattle);
 
-            // Home: the first place's rewards are given: the winner's chest and coins, which the currency bar shows.
+            // Home: the first place's rewards are given: coins and the winner's chest, in the home's second chest slot.
             Tap("btnContinue");
-            RunUntil(() => Top<MainRoot, global::UserInterface.Menus.Home.HomeMenu>()?.currencyBar.softCurrency.amount.Text == profile.GetCurrency("coin").ToString());
+            RunUntil(() => Top<MainRoot, global::UserInterface.Menus.Home.HomeMenu>() != null && StageRenderer.Find("btnChest1", out _) != null);
             Assert.True(profile.GetCurrency("coin") > coins);
             Assert.Contains(profile.BattleRewardChests, chest => profile.GetChestByType(chest.ChestType)?.m_type == DBMeta.BattlePlacementType.Win);
         }
