@@ -2,8 +2,9 @@
 // activity (creates it, passes the command-line arguments as the "phantomArgs" extra, calls
 // OnCreate, later destroys it), gives the engine its levels (Levels.cs), prints the screen as the
 // stand-in renderer sees it, and runs the engine's frames until a line "quit" or the end of
-// standard input. A line "tap NAME" taps the visible display object of that instance name, as a
-// finger would; "type TEXT" types into the text field that has the focus, as the keyboard would.
+// standard input. A line "tap NAME" taps the place of the visible display object of that instance
+// name (or path: NAME.child or NAME.2, a child's place in it), as a finger would; "type TEXT" types
+// into the text field that has the focus, as the keyboard would.
 using System;
 using System.IO;
 using System.Collections.Concurrent;
@@ -112,15 +113,19 @@ namespace Start
             return activity;
         }
 
-        /// <summary>A finger tapping the visible display object of instance name, the one on top.</summary>
+        /// <summary>A finger tapping the place of the visible display object of a name or path, the one on top:
+        /// the touch reaches what the stage's hit test finds there.</summary>
         private static void Tap(string name)
         {
             Stage stage = null;
+            DisplayObject reached = null;
             var target = name.Length > 0 ? StageRenderer.Find(name, out stage) : null;
-            if (target != null && stage.Tap(target))
+            if (target != null && stage.Tap(target, out reached))
                 Console.WriteLine("[host] tapped " + name + " (" + target.GetType().Name + ")");
-            else if (target != null)
+            else if (target != null && (reached == null || (reached as DisplayObjectContainer)?.Contains(target) == true))
                 Console.WriteLine("[host] nothing tapped: " + name + " takes no touches");
+            else if (target != null)
+                Console.WriteLine("[host] the touch at " + name + " went to " + reached.GetType().Name + " " + reached.Name + ", drawn above it");
             else
                 Console.WriteLine("[host] nothing tapped" + (name.Length > 0 ? ": no " + name + " on screen" : ": tap needs a name"));
         }

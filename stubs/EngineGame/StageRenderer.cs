@@ -1,8 +1,8 @@
 // Stand-in: the engine's renderer of the Flash UI (built with the parts: it names Casper's Menu). It
 // draws nothing; when the screen changes it prints what would be seen: each stage's root, each visible
 // menu by its class name, and the visible text fields with their text (by their instance names from
-// the menu or root down). It also finds what the host's touches name: the visible display object of
-// an instance name, the one drawn on top.
+// the menu or root down; a button with no name, in a named one, by its place there). It also finds
+// what the host's touches name: the visible display object of a path of names and places, the one drawn on top.
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -52,12 +52,16 @@ namespace Ixtarex.Engine
 
         private static void Write(StringBuilder text, DisplayObject o, string indent, string path)
         {
-            foreach (var child in (o as DisplayObjectContainer)?.Children.ToList() ?? new List<DisplayObject>())
+            var children = Children(o);
+            for (int i = 0; i < children.Count; i++)
             {
+                var child = children[i];
                 // Hidden, or faded out all the way: not drawn.
                 if (!child.Visible || child.Alpha <= 0)
                     continue;
-                var name = string.IsNullOrEmpty(child.Name) ? path : (path.Length > 0 ? path + "." : "") + child.Name;
+                // A button with no name (made in code, as cards are) goes by its place in the named one that holds it.
+                var name = !string.IsNullOrEmpty(child.Name) ? (path.Length > 0 ? path + "." : "") + child.Name
+                    : child is Ixtarex.Casper.Interaction.Button && path.Length > 0 ? path + "." + i : path;
                 if (child is Ixtarex.Casper.Navigation.Menu menu)
                 {
                     _moving |= menu.MenuStack?.Busy == true;
@@ -74,14 +78,15 @@ namespace Ixtarex.Engine
             }
         }
 
-        /// <summary>The visible object of instance name that is drawn on top, with its stage, or null.</summary>
-        public static DisplayObject Find(string name, out Stage stage)
+        /// <summary>The visible object of a path that is drawn on top, with its stage, or null. A path is an
+        /// instance name, then, dot by dot, the name of one inside it or the place of a child in it (as printed).</summary>
+        public static DisplayObject Find(string path, out Stage stage)
         {
             stage = null;
             DisplayObject found = null;
             foreach (var s in Stages)
             {
-                var hit = Find(s, name);
+                var hit = Find(s, path.Split('.'), 0);
                 if (hit != null)
                 {
                     found = hit;
@@ -91,14 +96,32 @@ namespace Ixtarex.Engine
             return found;
         }
 
-        private static DisplayObject Find(DisplayObject o, string name)
+        private static DisplayObject Find(DisplayObject o, string[] path, int k)
         {
             if (!o.Visible || o.Alpha <= 0)
                 return null;
-            DisplayObject found = o.Name == name && !(o is Stage) ? o : null;
-            foreach (var child in (o as DisplayObjectContainer)?.Children.ToList() ?? new List<DisplayObject>())
-                found = Find(child, name) ?? found;
+            DisplayObject found = o.Name == path[k] && !(o is Stage) ? Rest(o, path, k + 1) : null;
+            foreach (var child in Children(o))
+                found = Find(child, path, k) ?? found;
             return found;
+        }
+
+        private static DisplayObject Rest(DisplayObject o, string[] path, int k)
+        {
+            if (k == path.Length)
+                return o;
+            var children = Children(o);
+            if (int.TryParse(path[k], out var i))
+                return i >= 0 && i < children.Count && children[i].Visible && children[i].Alpha > 0 ? Rest(children[i], path, k + 1) : null;
+            DisplayObject found = null;
+            foreach (var child in children)
+                found = Find(child, path, k) ?? found;
+            return found;
+        }
+
+        private static List<DisplayObject> Children(DisplayObject o)
+        {
+            return (o as DisplayObjectContainer)?.Children.ToList() ?? new List<DisplayObject>();
         }
 
         void ISystem.OnCreate()

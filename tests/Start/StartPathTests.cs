@@ -63,7 +63,8 @@ namespace Tests.Start
             Assert.IsType<LoadingScreen>(swf.MovieClip);
         }
 
-        /// <summary>A finger tapping the visible display object of that instance name, as the start's `tap` does.</summary>
+        /// <summary>A finger tapping the place of the visible display object of that name or path, as the start's
+        /// `tap` does: through the stage's hit test there.</summary>
         private static void Tap(string name)
         {
             // As the start's host: once the name is drawn and the screen has stood still for half a second.
@@ -123,6 +124,56 @@ namespace Tests.Start
             Assert.True(profile.FTUEReceivedStarterChest);
             Tap("btnConfirm");
             RunUntil(() => Top<MainRoot, global::UserInterface.Menus.Home.HomeMenu>() != null);
+        }
+
+        [Fact]
+        public void AtHomeACardIsUpgradedForItsCostAndEquippedAndABodyPartCardChangesTheCharacter()
+        {
+            // The README session, the first battle's time skipped, to the home menu.
+            RunUntil(() => Top<MainRoot, global::UserInterface.Menus.Disclaimer.DisclaimerMenu>() != null);
+            var world = GameApplication.Instance.World;
+            Tap("btnContinue");
+            Tap("btnSkin");
+            Tap("userName");
+            Assert.Contains(StageRenderer.Stages.ToList(), stage => stage.Type("Ana"));
+            Tap("btnConfirm");
+            RunUntil(() => world.Peer.Root.AllComponents.OfType<global::Game.GameplaySessionComponent>().SingleOrDefault()?.GamePhase
+                == global::Game.GameplaySessionComponent.GameSessionPhase.ChoosingSpawn);
+            var serverSession = world.Peer.Root.AllComponents.OfType<global::Game.GameplaySessionComponent>().Single();
+            serverSession.SkipTime(serverSession.SpawnSeconds);
+            Tap("btnContinue");
+            Tap("btnConfirm");
+            RunUntil(() => Top<MainRoot, global::UserInterface.Menus.Home.HomeMenu>() != null);
+            var profile = world.Peer.Root.AllComponents.OfType<TORBELIX.MainMenu.CharacterCustomisationComponent>().Single().Profile;
+
+            // The gear: each card tapped at its place in its row, as the screen prints it.
+            Tap("btnGear");
+            RunUntil(() => Top<MainRoot, global::UserInterface.Menus.Inventory.InventoryMenu>()?.collection.NumChildren > 0);
+            var menu = Top<MainRoot, global::UserInterface.Menus.Inventory.InventoryMenu>();
+            string PlaceOf(string row, string item) => row + "." + ((MovieClip)menu.GetChildByName(row)).Children.ToList()
+                .FindIndex(c => ((global::UserInterface.Shared.Gear.CardButton)c).Data.gearItem.m_name == item);
+
+            // The Pistol has one copy of the two its next level takes: refused. The Medkit's upgrade costs
+            // the coins and copies of its rarity and level in DBMeta.
+            Tap(PlaceOf("equipped", "Pistol"));
+            Tap("btnUpgrade");
+            var cost = profile.GetDatabaseMeta().m_gearRarityUpgradeCosts.Single(c => c.m_type == DBMeta.Rarity.Epic && c.m_level == 1);
+            int coins = profile.GetCurrency("coin"), copies = profile.Gear["Medkit"].Quantity;
+            Tap(PlaceOf("equipped", "Medkit"));
+            Tap("btnUpgrade");
+            RunUntil(() => menu.equipped.Children.OfType<global::UserInterface.Shared.Gear.CardButton>().Any(c => c.Data.gearItem.m_name == "Medkit" && c.Data.level == 2));
+            Assert.Equal((coins - cost.m_coins, copies - cost.m_duplicates, 1), (profile.GetCurrency("coin"), profile.Gear["Medkit"].Quantity, profile.Gear["Pistol"].Level));
+
+            // A collection card takes the place of the equipped card of its type.
+            Tap(PlaceOf("collection", "StealthCloak"));
+            Tap("btnEquip");
+            RunUntil(() => profile.Gear["StealthCloak"].Equipped && !profile.Gear["Shield"].Equipped);
+
+            // A body part card tapped is worn: the character's part and the profile's parts change.
+            Tap("btnBack");
+            Tap("btnCharacter");
+            Tap("content.2");
+            RunUntil(() => profile.BodyParts.Contains("HeadBeanieMale") && !profile.BodyParts.Contains("HeadCapMale"));
         }
     }
 }

@@ -1,8 +1,9 @@
 // Stand-in: the engine's Flash stage, the root of a display list, and the device's touches on it.
 // The host (start/, tests) delivers touches: SendTouch at a stage position, hit-testing what is
-// visible and touch-enabled, or Tap on an object it names. A touch goes down the containers above
-// its target (capture), then from the target up to the stage (bubble); lifting it over the object it
-// began on is also a tap. The keyboard types into the input field that has the focus.
+// visible and touch-enabled, or Tap at the middle of an object it names, hit-tested the same way
+// (the object counting as there: the SWF art that would give it its shape and place is missing). A
+// touch goes down the containers above its target (capture), then from the target up to the stage
+// (bubble); lifting it over the object it began on is also a tap. The keyboard types into the input field that has the focus.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -93,22 +94,33 @@ namespace Ixtarex.Engine.UI.Flash.Display
             }
         }
 
-        /// <summary>A finger tapping the middle of target; false if it is off this stage, hidden or
-        /// takes no touches, or a container above it lets none reach its children.</summary>
+        /// <summary>A finger tapping the middle of target: the touch goes to what the stage's hit test finds
+        /// at that place, as SendTouch's do, target counting as there (its art, missing, is blank); false if
+        /// that is not target (or the holder that takes its touches) or inside it: an overlay drawn above
+        /// covers it, or it takes no touches.</summary>
         public bool Tap(DisplayObject target, int touchId = 0)
         {
-            for (var o = target; o != this; o = o.parent)
-            {
-                if (o == null || !o.Visible || (o as InteractiveObject)?.TouchEnabled == false
-                    || (o != target && (o as DisplayObjectContainer)?.MouseChildren == false))
-                    return false;
-            }
+            return Tap(target, out _, touchId);
+        }
+
+        /// <summary>As Tap; reached is what the touch reached (null: nothing but the stage).</summary>
+        public bool Tap(DisplayObject target, out DisplayObject reached, int touchId = 0)
+        {
             var b = target.LocalBounds;
             var position = target.LocalToGlobal(new Vector2(b.X + b.Width / 2, b.Y + b.Height / 2));
-            Dispatch(target, TouchEventArgs.BEGAN, new TouchEventArgs(TouchEventArgs.TouchType.TOUCH_BEGIN, position, touchId));
-            Dispatch(target, TouchEventArgs.ENDED, new TouchEventArgs(TouchEventArgs.TouchType.TOUCH_END, position, touchId));
-            Dispatch(target, TouchEventArgs.TAP, new TouchEventArgs(TouchEventArgs.TouchType.TOUCH_TAP, position, touchId));
-            return true;
+            var screen = target;
+            while (screen.parent?.parent != null && !(screen.parent.parent is Stage))
+                screen = screen.parent;
+            reached = HitTest(this, position, target, screen);
+            Dispatch(reached ?? this, TouchEventArgs.BEGAN, new TouchEventArgs(TouchEventArgs.TouchType.TOUCH_BEGIN, position, touchId));
+            Dispatch(reached ?? this, TouchEventArgs.ENDED, new TouchEventArgs(TouchEventArgs.TouchType.TOUCH_END, position, touchId));
+            if (reached != null)
+                Dispatch(reached, TouchEventArgs.TAP, new TouchEventArgs(TouchEventArgs.TouchType.TOUCH_TAP, position, touchId));
+            // A touch on an object that is not mouse-enabled is its holder's, as in Flash.
+            var taker = target;
+            while ((taker as InteractiveObject)?.MouseEnabled == false && taker.parent != null && !(taker.parent is Stage))
+                taker = taker.parent;
+            return reached != null && (reached == taker || (taker as DisplayObjectContainer)?.Contains(reached) == true);
         }
 
         /// <summary>The keyboard typing text into the input field of this stage that has the focus (as far
@@ -137,21 +149,28 @@ namespace Ixtarex.Engine.UI.Flash.Display
             return HitTest(this, position);
         }
 
-        private static DisplayObject HitTest(DisplayObject o, Vector2 position)
+        private static DisplayObject HitTest(DisplayObject o, Vector2 position, DisplayObject place = null, DisplayObject screen = null)
         {
-            if (!o.Visible || (o as InteractiveObject)?.TouchEnabled == false)
+            bool holds = place != null && (o == place || (o as DisplayObjectContainer)?.Contains(place) == true);
+            // In place's screen (a child of a root: a menu or a layer) the parts stand where the SWF art,
+            // missing, puts them: there nothing but place and what it holds is at its place.
+            if (!o.Visible || (o as InteractiveObject)?.TouchEnabled == false || (!holds && (screen as DisplayObjectContainer)?.Contains(o) == true
+                && (place as DisplayObjectContainer)?.Contains(o) != true))
                 return null;
             if (o is DisplayObjectContainer container && container.MouseChildren)
             {
                 for (int i = container.NumChildren - 1; i >= 0; i--)
                 {
-                    var hit = HitTest(container.GetChildAt(i), position);
+                    var hit = HitTest(container.GetChildAt(i), position, place, screen);
                     if (hit != null)
                         return hit;
                 }
             }
             if ((o as InteractiveObject)?.MouseEnabled == false || o is Stage)
                 return null;
+            // At place, its art being blank, place is hit, or (as for a child that takes no touches) what holds it.
+            if (holds)
+                return o;
             return o.OwnBounds.ContainsPoint(o.GlobalToLocal(position)) && (o.OwnBounds.Width > 0 || o.OwnBounds.Height > 0) ? o : null;
         }
 
