@@ -44,7 +44,13 @@ namespace Ixtarex.Engine
 			RightBumper,
 			Start,
 			Back,
-			Home
+			Home,
+			// The sources that the controller input (005 ControllerInput) names: the gamepad, the left mouse
+			// button, and the pad kinds whose digits make a pad's own source.
+			GAMEPAD,
+			MOUSE_LEFT,
+			XBOXONE,
+			DUALSHOCK4
 		}
 
 		public enum Stick

@@ -9,7 +9,7 @@ using MonoTouch;
 namespace Ixtarex.Engine {
 
 	[DependsOn(typeof(ComponentAssemblies))]
-	public class InputManager : ISystem, IDisposable, INativeReference {
+	public partial class InputManager : ISystem, IDisposable, INativeReference {
 
 		// ENUM
 		public enum Key : int {
@@ -216,7 +216,11 @@ namespace Ixtarex.Engine {
 
 			//	The pad's shoulder buttons (the royal HUD's runner swaps)
 			Bumper_Down = 228,
-			Bumper_Up = 229
+			Bumper_Up = 229,
+
+			//	The controller input's click and hold (005 ControllerInput)
+			CLICK = 230,
+			HOLD = 231
 		}
 
 		/// <summary>
@@ -794,7 +798,7 @@ namespace Ixtarex.Engine {
 		/// <summary>
 		/// Input event hook
 		/// </summary>
-		public class InputHook : IDisposable {
+		public partial class InputHook : IDisposable {
 			/// <summary>
 			/// Called when an input is received.
 			/// </summary>

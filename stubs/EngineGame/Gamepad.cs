@@ -34,5 +34,11 @@ namespace Ixtarex.Engine
 		public static int GetRightHit => (int)InputSource.RightTrigger;
 
 		public static int GetCenterStick => (int)Stick.Digital;
+
+		/// <summary>A source's change raised by code (GamepadManager's simulated presses), queued as the pad's own.</summary>
+		internal void SimulateChange(InputSource inputSource, float value)
+		{
+			OnInputSourceChanged(inputSource, value);
+		}
 	}
 }

@@ -36,6 +36,15 @@ namespace Ixtarex.Engine
 			this.type = type;
 			this.eventType = eventType;
 		}
+
+		/// <summary>The source that raised the event (an event made by the controller input: a button's hold).</summary>
+		public Gamepad.InputSource source;
+
+		public InputEvent(Gamepad.InputSource source, InputManager.InputEventType eventType)
+			: this(source == Gamepad.InputSource.MOUSE_LEFT ? InputEvtT.MOUSE_EVT : InputEvtT.GAMEPAD_EVT, eventType)
+		{
+			this.source = source;
+		}
 	}
 
 	public class MouseEvent : InputEvent
@@ -101,5 +110,15 @@ namespace Ixtarex.Engine
 			var screen = RenderTarget.ScreenRenderTarget;
 			return new Vector2(pointX / (float)System.Math.Max(1, screen.Width), pointY / (float)System.Math.Max(1, screen.Height));
 		}
+	}
+
+	/// <summary>A gamepad button's event (the gamepad handlers' input).</summary>
+	public class GamepadButtonEvent
+	{
+	}
+
+	/// <summary>A gamepad sensor's event: a stick moved (the gamepad handlers' and the controller input's input).</summary>
+	public class GamepadSensorEvent
+	{
 	}
 }

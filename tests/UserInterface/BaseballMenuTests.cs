@@ -1,4 +1,6 @@
+using System;
 using DB;
+using Ixtarex.Aspects;
 using Ixtarex.Casper.Navigation;
 using Ixtarex.Engine;
 using Ixtarex.Engine.UI.Flash.Display;
@@ -10,6 +12,7 @@ using MenuManager = UserInterface.Menus.MenuManager;
 using UserInterface.Menus.Customization.CareerCustomization;
 using UserInterface.Menus.HomeRun;
 using UserInterface.Utilities;
+using SharedComponents.UserInterface.Control;
 using Xunit;
 
 namespace Tests.UserInterface
@@ -70,6 +73,34 @@ namespace Tests.UserInterface
             Assert.Equal(typeof(CustomizationButtons), GameState.Current.Destination);
             Assert.Equal(2, GameState.Current.Parameters.GetParameter<int>("Section"));
             Assert.Null(GameState.Current.Previous);
+        }
+
+        /// <summary>A MenuPlus menu that counts the controller changes it hears.</summary>
+        public class ControllerChanges : MenuPlus
+        {
+            public int Heard;
+
+            protected override void OnControllerChange(object sender, EventArgs e) => Heard++;
+        }
+
+        [Fact]
+        public void AMenuPlusMenuHearsItsControllerInputChange()
+        {
+            NewStage(out Sprite layer);
+            var menu = Push<ControllerChanges>(new MenuStack(), layer);
+            var input = new ControllerInput(GameApplication.Instance.World);
+
+            // The menu's controllerInput, set as the engine sets its fields (its fast-access token), listens once.
+            ((IFastAccess)menu).SetFastValue(111090231, 0, input);
+            ((IFastAccess)menu).SetFastValue(111090231, 0, input);
+            input.OnControllerChanged(input, EventArgs.Empty);
+            Assert.Equal(1, menu.Heard);
+
+            var other = new ControllerInput(GameApplication.Instance.World);
+            ((IFastAccess)menu).SetFastValue(111090231, 0, other);
+            other.OnControllerChanged(other, EventArgs.Empty);
+            Assert.Equal(2, menu.Heard);
+            Assert.Same(other, menu.Controller);
         }
 
         [Fact]

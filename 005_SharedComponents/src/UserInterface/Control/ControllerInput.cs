@@ -1,6 +1,6 @@
 using Ixtarex.Engine;
-using Ixtarex.Engine.Gamepad;
-using Ixtarex.Engine.InputManager;
+using static Ixtarex.Engine.Gamepad;
+using static Ixtarex.Engine.InputManager;
 using Ixtarex.Engine.UI.Flash.Display;
 using Ixtarex.Engine.UI.Flash.Events;
 using Ixtarex.Logs;

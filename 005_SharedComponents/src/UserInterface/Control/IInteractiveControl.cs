@@ -17,5 +17,12 @@ namespace SharedComponents.UserInterface.Control
         void Hover();
 
         void RemoveHover();
+
+        /// <summary>An input the controller input sends to the selected control: a click activates it.</summary>
+        void ProcessInput(Ixtarex.Engine.Gamepad.InputSource inputSource, Ixtarex.Engine.InputManager.InputEventType type)
+        {
+            if (type == Ixtarex.Engine.InputManager.InputEventType.CLICK)
+                Activate();
+        }
     }
 }

@@ -1,0 +1,40 @@
+// Stand-in: what the controller input (005 ControllerInput) asks of the engine's InputManager (009): the application's
+// manager, input raised by code (a mouse click, an event), and the families of input that a hook takes.
+using System.Linq;
+
+namespace Ixtarex.Engine
+{
+	public partial class InputManager
+	{
+		/// <summary>The application's input manager (its system).</summary>
+		public static InputManager Instance
+		{
+			get { return GameApplication.Instance?.GetSystem<InputManager>(); }
+		}
+
+		/// <summary>A left click raised by code: one button press goes to the hooks (no release follows).</summary>
+		public void ManualMouseClick()
+		{
+			TriggerInputEvent(new MouseEvent(InputEventType.Mouse_Button_Down, MouseButton.Left, 0, 0, 0));
+		}
+
+		/// <summary>Hands an event raised by code to the hooks, highest priority first, until one processes it.</summary>
+		public void TriggerInputEvent(InputEvent inputEvent)
+		{
+			foreach (var hook in (inputHooks ?? Enumerable.Empty<InputHook>()).OrderByDescending(h => h.priority).ToList())
+			{
+				if (hook.hook != null && hook.hook(inputEvent))
+					return;
+			}
+		}
+
+		public partial class InputHook
+		{
+			/// <summary>The families of input the hook takes (the controller input switches them on).</summary>
+			public bool KeyboardHook;
+			public bool MouseLeftClickHook;
+			public bool MouseRightClickHook;
+			public bool GamepadHook;
+		}
+	}
+}
