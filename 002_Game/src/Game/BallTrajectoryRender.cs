@@ -27,6 +27,9 @@ namespace Game
 
 		public override void OnUpdate() {} 
 
+		/// <summary>It keeps no motion point, so it has no trajectory to draw.</summary>
+		public override bool IsValid() { return false; }
+
 		public void SetHomeRunTime( float timeOfHomeRun ) {}
 
 		public void SetBadHit() {}

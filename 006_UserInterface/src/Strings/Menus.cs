@@ -7,7 +7,7 @@ namespace Strings
     /// in the table is renamed too. The compiler checks the property name, but nothing here checks
     /// the string against the table.
     /// </summary>
-    public class Menus
+    public partial class Menus
     {
         /// <summary>
         /// The getter builds a new LocId on every read instead of caching one. A caller that stores

@@ -4,7 +4,7 @@ namespace Strings
     /// These are keys in the "Tutorial" table. The table string matches the class name and each
     /// entry string matches its property name.
     /// </summary>
-    public class Tutorial
+    public partial class Tutorial
     {
         /// <summary>
         /// A new LocId is built on each read. The order of the properties here says nothing about

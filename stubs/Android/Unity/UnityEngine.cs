@@ -2,7 +2,8 @@
 // log (written to standard error), random numbers, the JSON utility (Newtonsoft.Json does the
 // work) and the profiler's samples (counted, nothing is measured) and the scene manager (no scene is
 // loaded), and the transform of a Flash clip that the other version's clips were scene objects with (its local
-// position is the clip's x/y, its parent the clip's parent; its game object shows or hides it). Unity itself is not here.
+// position is the clip's x/y, its parent the clip's parent; its game object shows or hides it), and the Unity-side
+// version number script (UVersionNumber: the application's version). Unity itself is not here.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -237,3 +238,14 @@ namespace UnityEngine.SceneManagement
 }
 namespace UnityEngine.Serialization { public static class SerializationNamespace { } }
 namespace UnityEngine.UI { public static class UINamespace { } }
+
+/// <summary>The Unity-side version number script that the other version's debug screen reads: the application's version.</summary>
+public class UVersionNumber
+{
+    public static UVersionNumber Instance { get; } = new UVersionNumber();
+
+    public string getVersionNumber()
+    {
+        return Ixtarex.Engine.GameApplication.Instance?.Version;
+    }
+}
