@@ -1,5 +1,6 @@
 // Stand-in: what the controller input (005 ControllerInput) asks of the engine's InputManager (009): the application's
-// manager, input raised by code (a mouse click, an event), and the families of input that a hook takes.
+// manager, input raised by code (a mouse click, an event), and the families of input that a hook takes; and the
+// controller type that 002's HapticComponent names.
 using System.Linq;
 
 namespace Ixtarex.Engine
@@ -26,6 +27,11 @@ namespace Ixtarex.Engine
 				if (hook.hook != null && hook.hook(inputEvent))
 					return;
 			}
+		}
+
+		/// <summary>A game controller (named by a using alias of the haptic feedback; nothing of it is called).</summary>
+		public class Controller
+		{
 		}
 
 		public partial class InputHook

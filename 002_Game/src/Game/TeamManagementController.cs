@@ -24,6 +24,7 @@ namespace Game
         /// </summary>
         private State m_currState = State.COUNT;
         private bool m_Configured = false;
+        private const int Dirty_m_currState = 0, Dirty_m_Configured = 1;
         #endregion
 
     #region Component Life-Cycle

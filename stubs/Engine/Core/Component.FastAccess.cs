@@ -1,7 +1,8 @@
 // Stand-in: the woven fast member access at the engine component's level. A woven component hands
 // what is not its own to its base class; the component base has no woven members, so a token that
 // reaches it is unknown (FastAccessException) and a key looked up from it has no token (0). A component
-// that names IFastAccess without woven members of its own maps it to this level.
+// that names IFastAccess without woven members of its own maps it to this level. FieldAccessMap sets the members of
+// a type's own map; the woven dirty check marks a synced member that changed.
 using Ixtarex.Aspects;
 
 namespace Ixtarex.Engine
@@ -59,6 +60,38 @@ namespace Ixtarex.Engine
         protected object GetFastValue(int token, int level)
         {
             return __n7e112281d370f3d69a0cd4d1(token, level);
+        }
+
+        /// <summary>The woven dirty flags of the component's synced members: bit n is set once member n changed.</summary>
+        protected ulong DirtyFlags { get; private set; }
+
+        protected void Aspect_SetDirtyAndCheckChange<T>(int dirty, T oldValue, T newValue)
+        {
+            if (!System.Collections.Generic.EqualityComparer<T>.Default.Equals(oldValue, newValue))
+                DirtyFlags |= 1UL << dirty;
+        }
+
+        /// <summary>The woven writer of the fields that the component's own type maps (its __FastAccessMap).</summary>
+        protected FieldAccessMapWriter FieldAccessMap
+        {
+            get { return new FieldAccessMapWriter(this); }
+        }
+
+        public struct FieldAccessMapWriter
+        {
+            private readonly Component target;
+
+            public FieldAccessMapWriter(Component target)
+            {
+                this.target = target;
+            }
+
+            /// <summary>Sets the member that token names in the target's type map (none where the type maps none).</summary>
+            public void SetFastValue(int token, int level, object value)
+            {
+                var map = target.GetType().GetField("__FastAccessMap", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic)?.GetValue(null) as System.Collections.Generic.Dictionary<FastTokenKey, int>;
+                FastAccessUtility.FastAccess(target, ref map, token, level, value);
+            }
         }
     }
 }
