@@ -6,8 +6,7 @@ namespace Strings
 {
     /// <summary>
     /// Holds only static members, so an instance of this class carries no state and callers reach
-    /// the identifiers through the type name. The class is not marked partial, so every member is
-    /// declared here.
+    /// the identifiers through the type name. Its other part, the table in use, is 006's Strings/Menus.cs.
     /// </summary>
     public partial class Menus
     {
