@@ -1,8 +1,6 @@
 // Stand-in: what the controller input (005 ControllerInput) asks of the engine's InputManager (009): the application's
-// manager, input raised by code (a mouse click, an event), and the families of input that a hook takes; and the
+// manager, input raised by code (a mouse click; an event goes to the hooks through 009's TriggerInputEvent), and the families of input that a hook takes; and the
 // controller type that 002's HapticComponent names.
-using System.Linq;
-
 namespace Ixtarex.Engine
 {
 	public partial class InputManager
@@ -17,16 +15,6 @@ namespace Ixtarex.Engine
 		public void ManualMouseClick()
 		{
 			TriggerInputEvent(new MouseEvent(InputEventType.Mouse_Button_Down, MouseButton.Left, 0, 0, 0));
-		}
-
-		/// <summary>Hands an event raised by code to the hooks, highest priority first, until one processes it.</summary>
-		public void TriggerInputEvent(InputEvent inputEvent)
-		{
-			foreach (var hook in (inputHooks ?? Enumerable.Empty<InputHook>()).OrderByDescending(h => h.priority).ToList())
-			{
-				if (hook.hook != null && hook.hook(inputEvent))
-					return;
-			}
 		}
 
 		/// <summary>A game controller (named by a using alias of the haptic feedback; nothing of it is called).</summary>
