@@ -33,6 +33,9 @@ namespace Start
         {
             // The online platform's servers: the federation stand-in, on this machine.
             var federation = FederationServer.StartAsync().GetAwaiter().GetResult();
+            // What the platform's operator set up, from the file that FEDERATION_SETUP names (without it, nothing).
+            if (Environment.GetEnvironmentVariable("FEDERATION_SETUP") is string setup)
+                federation.SetUp(setup);
             var activity = Launch(args, federation.EnvironmentSwitcher);
             Console.WriteLine("[host] modules looked up by the launcher: " + string.Join(", ", LookedUpModules()));
             Console.WriteLine("[host] tracking providers saved: " + string.Join(", ", ApplicationContext.Data.All.Select(kv => kv.Key + "=" + kv.Value)));

@@ -2,7 +2,8 @@
 // storage, social, chat, matchmaker, leaderboard, message, asset, configuration/CRM, game portal)
 // as one HTTP server on 127.0.0.1 with a free port, run in-process. It keeps what the calls give
 // it and computes each answer from that. What an operator would set up (assets, coupons, events,
-// the CRM configuration, moderators, portal calls) is set on this object.
+// the CRM configuration, moderators, bans, portal calls) is set on this object, or read by SetUp
+// from a plain JSON file.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -62,6 +63,7 @@ namespace FederationStandIn
         private readonly WebApplication app;
         private readonly Dictionary<string, Account> accounts = new Dictionary<string, Account>();
         private readonly Dictionary<string, Token> tokens = new Dictionary<string, Token>();
+        private readonly HashSet<string> bans = new HashSet<string>();
         private int nextId;
 
         /// <summary>The datacenter the environment switcher offers.</summary>
@@ -126,6 +128,33 @@ namespace FederationStandIn
             {
                 foreach (var token in tokens.Values)
                     token.Expires = DateTime.UtcNow;
+            }
+        }
+
+        /// <summary>Sets up what an operator would, from the plain JSON file at path: "crm" (the CRM
+        /// configuration), "assets" ({ "client_id", "name", "data" as text, "metadata" }), "coupons"
+        /// ({ "client_id", "code", "gives" }), "events" (as AddEvent takes them), "moderators" (credential:
+        /// password), "ban_reasons" and "bans" (the credentials of banned accounts).</summary>
+        public void SetUp(string path)
+        {
+            var setup = JObject.Parse(System.IO.File.ReadAllText(path));
+            if (setup["crm"] is JObject crm)
+                CrmConfig = crm;
+            foreach (var asset in setup["assets"] ?? new JArray())
+                AddAsset((string)asset["client_id"], (string)asset["name"], Encoding.UTF8.GetBytes((string)asset["data"] ?? ""), asset["metadata"] as JObject);
+            foreach (var coupon in setup["coupons"] ?? new JArray())
+                AddCoupon((string)coupon["client_id"], (string)coupon["code"], coupon["gives"]);
+            foreach (JObject socialEvent in setup["events"] ?? new JArray())
+                AddEvent(socialEvent);
+            foreach (var moderator in (setup["moderators"] as JObject ?? new JObject()).Properties())
+                Moderators[moderator.Name] = (string)moderator.Value;
+            BanReasons.AddRange(setup["ban_reasons"]?.Select(x => (string)x) ?? Enumerable.Empty<string>());
+            lock (sync)
+            {
+                foreach (string credential in setup["bans"] ?? new JArray())
+                    bans.Add(credential);
+                foreach (var account in accounts.Values.Where(x => x.Credentials.Any(bans.Contains)))
+                    account.Banned = true;
             }
         }
 
@@ -204,6 +233,7 @@ namespace FederationStandIn
                         // A credential seen for the first time makes its account.
                         account = new Account { FedId = NewId("fed_id:"), Password = Query(context, "password") };
                         account.Credentials.Add(username);
+                        account.Banned = bans.Contains(username);
                         account.Profile["created"] = DateTime.UtcNow;
                         accounts[account.FedId] = account;
                     }
