@@ -11,6 +11,10 @@ namespace Start
         /// <summary>The game's client id on the online platform.</summary>
         public const string ClientId = "1234:56789:1.0.0:android:googleplay";
 
+        /// <summary>A home chest's clips (its model's animation is missing art: each clip a placeholder second).</summary>
+        private const string ChestClips = "Clips=chest_exit_p00:1000|chest_exit_p01:1000|chest_drop_enter:1000|chest_docking_01:1000|chest_sit_01:1000|chest_sit_02:1000"
+            + "|chest_sit_03:1000|chest_opening:1000|chest_new:1000|chest_select:1000";
+
         public static readonly (string Path, string[] Objects)[] All =
         {
             ("Levels/Connection/Connection.level", new[]
@@ -21,7 +25,11 @@ namespace Start
                     + " Game.Components.Tracking.GameDDNAComponent, Game.FederationTimeComponent,"
                     + " Game.GameClientComponent(Links=ts|gs|quickMatch), Game.LinkSettingsInitializerComponent(Settings={LinkId=ts; Default=Host}),"
                     + " Game.GameServerComponent(ServerType=ts), Game.ProfileManagerComponent, TORBELIX.ErrorNotificationComponent",
-                "Scene Components/MetaGame:",
+                "Global Components/CRM: Game.CrmManager(UserComponentTypes=Game.GameCRMComponent|Game.GameTimeLimitedEventsComponent|Game.SocialComponent|Game.AdsComponent|Game.IapStoreComponent)",
+                "Global Components/Messaging: Game.MessagingManager(UserComponentTypes=Game.MessagingSessionComponent)",
+                "Global Components/Clan: Game.ClanManager(UserComponentTypes=Game.ClanComponent)",
+                "Global Components/Anti-Cheat: Ixtarex.Engine.AntiCheatManagerComponent",
+                "Scene Components/MetaGame: Game.InboxComponent, Game.GameAdsManagerComponent, Game.CurrenciesComponent, Game.MetagameComponent",
                 "Loading Menu: Ixtarex.Engine.SWFComponent(RootType=UserInterface.LoadingScreen)",
             }),
             ("Levels/MainMenu/MainMenu.level", new[]
@@ -29,6 +37,35 @@ namespace Start
                 "Player Visual: TORBELIX.MainMenu.CharacterAnimatorComponent(PlayerTemplate=Templates/DummyPlayer.tx)",
                 "Level Components: UserInterface.MainBridgeComponent, TORBELIX.MainMenu.HomeSceneControllerComponent, TORBELIX.MainMenu.CharacterCustomisationComponent(PlayerVisualObject=Player Visual),"
                     + " TORBELIX.MainMenu.ExternalLinksComponent, Game.OnlineSetupComponent, Game.GameNotificationComponent",
+                "Portal: Ixtarex.Engine.EmbeddedAnimatorComponent(Clips=portal_opening:1000|portal_closing:1000|portal_closed_state:1000), TORBELIX.MainMenu.PortalAnimatorComponent(Animator=Portal)",
+                "Money Bot: Ixtarex.Engine.EmbeddedAnimatorComponent(Clips=moneybot_idle_01:1000|moneybot_jostle_01:1000|moneybot_spin_01:1000|moneybot_spin_02:1000|moneybot_reaction_chestdrop:1000"
+                    + "|moneybot_scrutinise_chest:1000|moneybot_scrutinise_character:1000|moneybot_portal_exit_01:1000|moneybot_portal_exit_02:1000|moneybot_startle_01:1000),"
+                    + " TORBELIX.MainMenu.MoneyBotAnimatorComponent(Animator=Money Bot)",
+                "Map: Ixtarex.Engine.EmbeddedAnimatorComponent(Clips=map_opening:1000|map_closing:1000|map_closed_state:1000), TORBELIX.MainMenu.MapAnimatorComponent(Animator=Map)",
+                "Chest0/Chest0 Standard:",
+                "Chest0/Chest0 Winner:",
+                "Chest0/Chest0 Coins:",
+                "Chest0/Chest0 Winner Coins:",
+                "Chest0: Ixtarex.Engine.EmbeddedAnimatorComponent(" + ChestClips + "), TORBELIX.MainMenu.ChestAnimatorComponent(Index=0; Animator=Chest0; WinnerAnimator=Chest0;"
+                    + " CoinAnimation=Chest0 Coins; WinnerCoinAnimation=Chest0 Winner Coins; Winner=Chest0 Winner; Standard=Chest0 Standard)",
+                "Chest1/Chest1 Standard:",
+                "Chest1/Chest1 Winner:",
+                "Chest1/Chest1 Coins:",
+                "Chest1/Chest1 Winner Coins:",
+                "Chest1: Ixtarex.Engine.EmbeddedAnimatorComponent(" + ChestClips + "), TORBELIX.MainMenu.ChestAnimatorComponent(Index=1; Animator=Chest1; WinnerAnimator=Chest1;"
+                    + " CoinAnimation=Chest1 Coins; WinnerCoinAnimation=Chest1 Winner Coins; Winner=Chest1 Winner; Standard=Chest1 Standard)",
+                "Chest2/Chest2 Standard:",
+                "Chest2/Chest2 Winner:",
+                "Chest2/Chest2 Coins:",
+                "Chest2/Chest2 Winner Coins:",
+                "Chest2: Ixtarex.Engine.EmbeddedAnimatorComponent(" + ChestClips + "), TORBELIX.MainMenu.ChestAnimatorComponent(Index=2; Animator=Chest2; WinnerAnimator=Chest2;"
+                    + " CoinAnimation=Chest2 Coins; WinnerCoinAnimation=Chest2 Winner Coins; Winner=Chest2 Winner; Standard=Chest2 Standard)",
+                "Chest3/Chest3 Standard:",
+                "Chest3/Chest3 Winner:",
+                "Chest3/Chest3 Coins:",
+                "Chest3/Chest3 Winner Coins:",
+                "Chest3: Ixtarex.Engine.EmbeddedAnimatorComponent(" + ChestClips + "), TORBELIX.MainMenu.ChestAnimatorComponent(Index=3; Animator=Chest3; WinnerAnimator=Chest3;"
+                    + " CoinAnimation=Chest3 Coins; WinnerCoinAnimation=Chest3 Winner Coins; Winner=Chest3 Winner; Standard=Chest3 Standard)",
                 "Main Menu: Ixtarex.Engine.SWFComponent(RootType=UserInterface.MainRoot)",
             }),
             ("Levels/World/World.level", new[]

@@ -64,6 +64,7 @@ namespace FederationStandIn
         private readonly Dictionary<string, Account> accounts = new Dictionary<string, Account>();
         private readonly Dictionary<string, Token> tokens = new Dictionary<string, Token>();
         private readonly HashSet<string> bans = new HashSet<string>();
+        private readonly List<(string Transport, JToken Body)> toEveryPlayer = new List<(string, JToken)>();
         private int nextId;
 
         /// <summary>The datacenter the environment switcher offers.</summary>
@@ -134,7 +135,8 @@ namespace FederationStandIn
         /// <summary>Sets up what an operator would, from the plain JSON file at path: "crm" (the CRM
         /// configuration), "assets" ({ "client_id", "name", "data" as text, "metadata" }), "coupons"
         /// ({ "client_id", "code", "gives" }), "events" (as AddEvent takes them), "moderators" (credential:
-        /// password), "ban_reasons" and "bans" (the credentials of banned accounts).</summary>
+        /// password), "ban_reasons", "bans" (the credentials of banned accounts) and "messages" ({ "transport",
+        /// "body" }, each to every player).</summary>
         public void SetUp(string path)
         {
             var setup = JObject.Parse(System.IO.File.ReadAllText(path));
@@ -149,6 +151,8 @@ namespace FederationStandIn
             foreach (var moderator in (setup["moderators"] as JObject ?? new JObject()).Properties())
                 Moderators[moderator.Name] = (string)moderator.Value;
             BanReasons.AddRange(setup["ban_reasons"]?.Select(x => (string)x) ?? Enumerable.Empty<string>());
+            foreach (var message in setup["messages"] ?? new JArray())
+                MessageEveryPlayer((string)message["transport"], message["body"]);
             lock (sync)
             {
                 foreach (string credential in setup["bans"] ?? new JArray())
@@ -156,6 +160,27 @@ namespace FederationStandIn
                 foreach (var account in accounts.Values.Where(x => x.Credentials.Any(bans.Contains)))
                     account.Banned = true;
             }
+        }
+
+        /// <summary>An operator's message, on that transport, to every player: those who sign in later too.</summary>
+        public void MessageEveryPlayer(string transport, JToken body)
+        {
+            lock (sync)
+            {
+                toEveryPlayer.Add((transport, body));
+                foreach (var account in accounts.Values)
+                    Deliver(account, transport, null, body);
+            }
+        }
+
+        /// <summary>Puts a message in the inbox of the account on that transport; its id.</summary>
+        private string Deliver(Account to, string transport, string from, JToken body)
+        {
+            if (!to.Inbox.ContainsKey(transport))
+                to.Inbox[transport] = new List<JObject>();
+            var message = new JObject { ["id"] = NewId("message_"), ["from"] = from, ["date"] = DateTime.UtcNow, ["body"] = body };
+            to.Inbox[transport].Add(message);
+            return (string)message["id"];
         }
 
         private string NewId(string prefix) => prefix + (++nextId);
@@ -234,6 +259,8 @@ namespace FederationStandIn
                         account = new Account { FedId = NewId("fed_id:"), Password = Query(context, "password") };
                         account.Credentials.Add(username);
                         account.Banned = bans.Contains(username);
+                        foreach (var (transport, body) in toEveryPlayer)
+                            Deliver(account, transport, null, body);
                         account.Profile["created"] = DateTime.UtcNow;
                         accounts[account.FedId] = account;
                     }

@@ -340,12 +340,7 @@ namespace FederationStandIn
                 lock (sync)
                 {
                     var caller = Caller(context);
-                    var to = Find(credential, caller);
-                    if (!to.Inbox.ContainsKey(transport))
-                        to.Inbox[transport] = new List<JObject>();
-                    var message = new JObject { ["id"] = NewId("message_"), ["from"] = caller.FedId, ["date"] = DateTime.UtcNow, ["body"] = body };
-                    to.Inbox[transport].Add(message);
-                    return Json(new JObject { ["id"] = message["id"] });
+                    return Json(new JObject { ["id"] = Deliver(Find(credential, caller), transport, caller.FedId, body) });
                 }
             });
         }

@@ -5,7 +5,8 @@ using Ixtarex.Util;
 namespace Game
 {
     /// <summary>
-    /// Keeps a CRM object per player session (CRMComponent and the other CRM user components). When
+    /// Keeps a CRM object per player session (a CRMComponent and the other CRM user components that
+    /// the level lists in UserComponentTypes). When
     /// one is added, CRMLoaded is raised on the world and its configuration is loaded from the
     /// configuration service; CRMUnloaded is raised when it goes.
     /// </summary>
@@ -24,11 +25,6 @@ namespace Game
 
         public static readonly RoutedEvent<CRMEventArgs> CRMLoaded = new RoutedEvent<CRMEventArgs>(RoutingStrategy.Direct);
         public static readonly RoutedEvent<CRMEventArgs> CRMUnloaded = new RoutedEvent<CRMEventArgs>(RoutingStrategy.Direct);
-
-        public CrmManager()
-        {
-            UserComponentTypes.Add(typeof(CRMComponent));
-        }
 
         protected virtual CrmStandardData GetStandardData(Session session)
         {
@@ -50,6 +46,11 @@ namespace Game
         public GameObject AddCrm(Session session)
         {
             return NeedsCrmForSession(session) ? AddUser(session) : null;
+        }
+
+        protected override void AddSessionUser(Session session)
+        {
+            AddCrm(session);
         }
 
         protected override void OnUserAdded(GameObject user, Session session)

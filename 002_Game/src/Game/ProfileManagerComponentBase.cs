@@ -14,6 +14,12 @@ namespace Game
         /// <summary>The version written in the profiles this build saves.</summary>
         public int ProfileVersion { get; set; }
 
+        /// <summary>The profiles are loaded from storage, not made as the sessions come.</summary>
+        protected override bool AddsSessionUsers
+        {
+            get { return false; }
+        }
+
         /// <summary>Loads what the anti-cheat keeps of the player, on the server, before the profile is used.</summary>
         protected virtual Task LoadAntiCheat(CancellationToken ct, Credential fedId, Session session, GameObject go)
         {

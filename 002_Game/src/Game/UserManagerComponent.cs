@@ -5,13 +5,16 @@ using System.Threading;
 using System.Threading.Tasks;
 using Ixtarex.Engine;
 using Ixtarex.OnlinePlatform;
+using Ixtarex.Util;
 
 namespace Game
 {
     /// <summary>
     /// Keeps one object per user (named by the user's fed id) under its manager root, with the
     /// user's components. Credential.Me names the local player: LocalFedId when it is set, else the
-    /// only user there is.
+    /// only user there is. A user comes with the session: on a server once the user's profile is
+    /// loaded (with the profile's session), elsewhere when the world's user is signed in; a server
+    /// drops the user with its connection.
     /// </summary>
     public abstract class UserManagerComponent : Component
     {
@@ -23,6 +26,12 @@ namespace Game
 
         /// <summary>The types of the components that each new user object gets.</summary>
         public List<Type> UserComponentTypes { get; set; } = new List<Type>();
+
+        /// <summary>Whether users come with the sessions (the profile manager loads its own).</summary>
+        protected virtual bool AddsSessionUsers
+        {
+            get { return true; }
+        }
 
         protected virtual GameObject ManagerRoot
         {
@@ -116,6 +125,59 @@ namespace Game
                 return;
             OnUserRemoving(go);
             go.Destroy();
+        }
+
+        /// <summary>Adds the user of a session that came.</summary>
+        protected virtual void AddSessionUser(Session session)
+        {
+            AddUser(session);
+        }
+
+        public override void OnStart()
+        {
+            base.OnStart();
+            if (!AddsSessionUsers)
+                return;
+            if (World.IsServer())
+            {
+                World.AddHandler<ProfileComponent.ProfileEventArgs>(ProfileComponent.ProfileLoaded, OnProfileLoaded);
+                World.GetServer().ConnectionClosed += OnConnectionClosed;
+            }
+            else if (World.GetAuthentication() is AuthenticationComponent authentication)
+            {
+                authentication.OpenSessionSucceded += OnSessionOpened;
+                if (authentication.Session != null)
+                    AddSessionUser(authentication.Session);
+            }
+        }
+
+        public override void OnStop()
+        {
+            if (AddsSessionUsers && World.IsServer())
+            {
+                World.RemoveHandler<ProfileComponent.ProfileEventArgs>(ProfileComponent.ProfileLoaded, OnProfileLoaded);
+                World.GetServer().ConnectionClosed -= OnConnectionClosed;
+            }
+            else if (AddsSessionUsers && World.GetAuthentication() is AuthenticationComponent authentication)
+                authentication.OpenSessionSucceded -= OnSessionOpened;
+            base.OnStop();
+        }
+
+        void OnProfileLoaded(IRoutedEventNode sender, ProfileComponent.ProfileEventArgs e)
+        {
+            if (e.Profile.Session != null)
+                AddSessionUser(e.Profile.Session);
+        }
+
+        void OnSessionOpened(AuthenticationComponent authentication, Session session)
+        {
+            AddSessionUser(session);
+        }
+
+        void OnConnectionClosed(object sender, Connection connection)
+        {
+            if (connection.FedId.IsValid)
+                RemoveUser(connection.FedId);
         }
 
         protected virtual void OnUserAdded(GameObject user, Session session)

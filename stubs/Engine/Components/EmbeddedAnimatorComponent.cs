@@ -1,8 +1,9 @@
 // Stand-in: the engine's animator of an object's embedded (baked) clips. The clips come with the
-// object's model data, which is missing art here: the level or host gives them with AddClip (a name
-// and a length). The animator keeps its current clip and time, advances the time each frame by
+// object's model data, which is missing art here: the level gives them (Clips) or the host with AddClip
+// (a name and a length). The animator keeps its current clip and time, advances the time each frame by
 // TimeScale unless paused, and at a clip's end loops or stops. Nothing is drawn.
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 
 namespace Ixtarex.Engine
@@ -14,6 +15,9 @@ namespace Ixtarex.Engine
 
         /// <summary>The clips by name, each with its index.</summary>
         public Dictionary<string, int> CurrentClip_Values { get; } = new Dictionary<string, int>();
+
+        /// <summary>The clips as the level gives them, "name:lengthMs" each; added when the animator is created.</summary>
+        public List<string> Clips { get; } = new List<string>();
 
         /// <summary>The animation file the clips come from.</summary>
         public string Animation { get; set; }
@@ -54,6 +58,13 @@ namespace Ixtarex.Engine
         public float CurrentClipLength
         {
             get { return GetClipLength(currentClip); }
+        }
+
+        protected override void OnCreate()
+        {
+            base.OnCreate();
+            foreach (var clip in Clips)
+                AddClip(clip.Substring(0, clip.LastIndexOf(':')), float.Parse(clip.Substring(clip.LastIndexOf(':') + 1), CultureInfo.InvariantCulture));
         }
 
         /// <summary>Adds a clip of lengthMs milliseconds; returns its index.</summary>

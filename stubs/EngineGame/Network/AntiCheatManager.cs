@@ -1,5 +1,5 @@
-// Stand-in: the engine's anti-cheat manager, a global component of a world where one is placed
-// (none is, here): it keeps the profiles reported to it.
+// Stand-in: the engine's anti-cheat manager, a global component (the Connection level places it): it
+// keeps the profiles reported to it.
 using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;

@@ -2,7 +2,8 @@
 // into a node and back; the ones the code registers (TemplateActivator.AddConverter) are asked first,
 // then DefaultConverter does the plain work: members of an object (public fields and settable
 // properties, and non-public fields marked [TemplateIgnore(false)], without those marked
-// [TemplateIgnore]), entries of a dictionary, items of a list.
+// [TemplateIgnore]), entries of a dictionary, items of a list; an object's node names its type, so that
+// one held as its base type comes back as what it was.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -241,12 +242,30 @@ namespace Ixtarex.Templates
                     ? typeof(Dictionary<,>).MakeGenericType(dict)
                     : typeof(List<>).MakeGenericType(ItemType(type) ?? typeof(object)));
             }
+            // An object held as its base type was written with its own type's name.
+            if (node is TObject o && o.DeclaredType != null && o.DeclaredType != type.Name)
+                type = SubType(type, o.DeclaredType) ?? type;
             return Activator.CreateInstance(type, true);
+        }
+
+        private static readonly Dictionary<(Type, string), Type> subTypes = new Dictionary<(Type, string), Type>();
+
+        private static Type SubType(Type type, string name)
+        {
+            lock (subTypes)
+            {
+                if (!subTypes.TryGetValue((type, name), out var found))
+                    subTypes[(type, name)] = found = AppDomain.CurrentDomain.GetAssemblies()
+                        .SelectMany(a => { try { return a.GetTypes(); } catch (ReflectionTypeLoadException e) { return e.Types.Where(t => t != null).ToArray(); } })
+                        .FirstOrDefault(t => t.Name == name && type.IsAssignableFrom(t) && !t.IsAbstract);
+                return found;
+            }
         }
 
         protected virtual TNode CreateTemplateNode(object instance, TemplateContext context)
         {
-            return new TObject { IsList = instance is IEnumerable && !(instance is IDictionary) && !(instance is string) };
+            bool isList = instance is IEnumerable && !(instance is IDictionary) && !(instance is string);
+            return new TObject { IsList = isList, DeclaredType = instance is IEnumerable ? null : instance.GetType().Name };
         }
 
         protected virtual IEnumerable<TName> GetNodeNames(object instance)
