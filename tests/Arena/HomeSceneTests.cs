@@ -1,52 +1,37 @@
-using System;
 using Game;
 using Ixtarex.Engine;
 using TORBELIX.MainMenu;
 using UserInterface;
 using UserInterface.BridgeTypes;
+using Tests.Start;
 using Xunit;
 
 namespace Tests.Arena
 {
-    /// <summary>The home scene's animators follow what the main bridge asks (issue 12, job 1).</summary>
-    public class HomeSceneTests : IDisposable
+    /// <summary>The home scene's animators, as the MainMenu level places them, follow what the main bridge asks (issue 12, job 1).</summary>
+    public class HomeSceneTests : StartTest
     {
-        private readonly World world = new World(null, false, false);
-        private readonly MainBridgeComponent bridge;
+        private MainBridgeComponent bridge;
 
-        public HomeSceneTests()
+        /// <summary>The program started, until the home level's first screen shows.</summary>
+        private void StartHome()
         {
-            bridge = world.LevelComponents.AddComponent<MainBridgeComponent>();
+            LaunchToFirstScreen();
+            bridge = Client.LevelComponents.GetComponent<MainBridgeComponent>();
         }
 
-        public void Dispose()
+        private static T Placed<T>(string name) where T : Component
         {
-            world.Dispose();
-        }
-
-        private EmbeddedAnimatorComponent Animator(GameObject go, params (string name, float ms)[] clips)
-        {
-            var animator = go.AddComponent<EmbeddedAnimatorComponent>();
-            foreach (var clip in clips)
-                animator.AddClip(clip.name, clip.ms);
-            return animator;
+            return Client.Root.GetChildByName(name, true).GetComponent<T>();
         }
 
         [Fact]
         public void ChestPlaysTheClipItsSlotIsAskedForAndReportsItsLength()
         {
-            var go = world.Root.AddGameObject(null, "Chest1");
-            var chest = go.AddComponent<ChestAnimatorComponent>();
-            chest.Index = 1;
-            chest.Animator = Animator(go, ("chest_drop_enter", 1800), ("chest_docking_01", 1200), ("chest_opening", 900), ("chest_sit_01", 500));
-            chest.WinnerAnimator = chest.Animator;
-            chest.CoinAnimation = go.AddGameObject(null, "Coins");
-            chest.WinnerCoinAnimation = go.AddGameObject(null, "WinnerCoins");
-            chest.Winner = go.AddGameObject(null, "Winner");
-            chest.Standard = go.AddGameObject(null, "Standard");
-            world.Update(1.0 / 60);
+            StartHome();
+            var chest = Placed<ChestAnimatorComponent>("Chest1");
 
-            Assert.Equal(1800u, bridge.RequestChestAnim(1, ChestAnimation.DeliveryStart));
+            Assert.Equal(1000u, bridge.RequestChestAnim(1, ChestAnimation.DeliveryStart));
             Assert.Equal("chest_drop_enter", chest.Animator.CurrentClipName);
             Assert.False(chest.Animator.Loop);
 
@@ -54,9 +39,10 @@ namespace Tests.Arena
             Assert.Equal("chest_opening", chest.Animator.CurrentClipName);
             Assert.True(chest.CoinAnimation.Enabled);
 
-            // Another slot's request leaves this chest as it is, but it still answers the length.
-            Assert.Equal(1200u, bridge.RequestChestAnim(0, ChestAnimation.DockingStart));
+            // Another slot's request leaves this chest as it is.
+            bridge.RequestChestAnim(0, ChestAnimation.DockingStart);
             Assert.Equal("chest_opening", chest.Animator.CurrentClipName);
+            Assert.Equal("chest_docking_01", Placed<ChestAnimatorComponent>("Chest0").Animator.CurrentClipName);
 
             bridge.RequestChestAnim(1, ChestAnimation.SitOn1);
             Assert.Equal("chest_sit_01", chest.Animator.CurrentClipName);
@@ -75,10 +61,8 @@ namespace Tests.Arena
         [Fact]
         public void MapOpensAndClosesWhenAsked()
         {
-            var go = world.Root.AddGameObject(null, "Map");
-            var map = go.AddComponent<MapAnimatorComponent>();
-            map.Animator = Animator(go, ("map_opening", 700), ("map_closing", 700), ("map_closed_state", 100));
-            world.Update(1.0 / 60);
+            StartHome();
+            var map = Placed<MapAnimatorComponent>("Map");
             Assert.Equal("map_closed_state", map.Animator.CurrentClipName);
 
             bridge.RequestMapAnim(MapAnimation.Open);
@@ -88,19 +72,52 @@ namespace Tests.Arena
         }
 
         [Fact]
+        public void BeforeABattleThePortalOpensAndTheMoneyBotIdlesWhenAsked()
+        {
+            StartHome();
+            var portal = Placed<PortalAnimatorComponent>("Portal");
+            var moneyBot = Placed<MoneyBotAnimatorComponent>("Money Bot");
+            Assert.Equal("portal_closed_state", portal.Animator.CurrentClipName);
+
+            // As MainRoot asks before the first battle: the portal opens; the money bot's run is no clip of its own.
+            bridge.RequestPortalAnim(PortalAnimation.Active);
+            bridge.RequestMoneyBotAnim(MoneyBotAnimation.InRun);
+            Assert.Equal("portal_opening", portal.Animator.CurrentClipName);
+            Assert.Null(moneyBot.Animator.CurrentClipName);
+
+            // A close follows only an opening; the home's idle request loops the money bot's idle clip.
+            bridge.RequestPortalAnim(PortalAnimation.Hide);
+            Assert.Equal("portal_closing", portal.Animator.CurrentClipName);
+            bridge.RequestPortalAnim(PortalAnimation.Close);
+            Assert.Equal("portal_closing", portal.Animator.CurrentClipName);
+            bridge.RequestMoneyBotAnim(MoneyBotAnimation.NormalIdle1);
+            Assert.Equal("moneybot_idle_01", moneyBot.Animator.CurrentClipName);
+            Assert.True(moneyBot.Animator.Loop);
+        }
+
+        [Fact]
         public void ExternalLinksOpenTheirPagesThroughTheGameBrowser()
         {
-            var browser = world.GlobalComponents.AddComponent<GameBrowserComponent>();
-            browser.DiscordUrl = "https://discord.example/game";
-            browser.EulaUrl = "https://game.example/eula";
-            world.Root.AddGameObject(null, "Links").AddComponent<ExternalLinksComponent>();
-            world.Update(1.0 / 60);
+            var world = new World(null, false, false);
+            try
+            {
+                var links = world.LevelComponents.AddComponent<MainBridgeComponent>();
+                var browser = world.GlobalComponents.AddComponent<GameBrowserComponent>();
+                browser.DiscordUrl = "https://discord.example/game";
+                browser.EulaUrl = "https://game.example/eula";
+                world.Root.AddGameObject(null, "Links").AddComponent<ExternalLinksComponent>();
+                world.Update(1.0 / 60);
 
-            bridge.RequestExternalLink(ExternalLinkType.DISCORD);
-            bridge.RequestExternalLink(ExternalLinkType.EULA);
-            // No survey address is set: that link opens nothing.
-            bridge.RequestExternalLink(ExternalLinkType.SURVEYMONKEY);
-            Assert.Equal(new[] { "https://discord.example/game", "https://game.example/eula" }, browser.OpenedUrls);
+                links.RequestExternalLink(ExternalLinkType.DISCORD);
+                links.RequestExternalLink(ExternalLinkType.EULA);
+                // No survey address is set: that link opens nothing.
+                links.RequestExternalLink(ExternalLinkType.SURVEYMONKEY);
+                Assert.Equal(new[] { "https://discord.example/game", "https://game.example/eula" }, browser.OpenedUrls);
+            }
+            finally
+            {
+                world.Dispose();
+            }
         }
     }
 }

@@ -93,7 +93,12 @@ namespace Game
             base.OnStart();
             crm = GameObject.GetComponent<CRMComponent>();
             if (crm != null)
+            {
                 crm.CrmDataSet += Crm_CrmDataSet;
+                // A configuration loaded before is read at once, as CrmDataSet tells only later ones.
+                if (crm.CrmConfig != null)
+                    RetrieveEventsAsync(crm.CrmConfig, CancellationToken).FireAndForgetTask();
+            }
         }
 
         public override void OnStop()

@@ -13,8 +13,8 @@ namespace Game
     /// Keeps one object per user (named by the user's fed id) under its manager root, with the
     /// user's components. Credential.Me names the local player: LocalFedId when it is set, else the
     /// only user there is. A user comes with the session: on a server once the user's profile is
-    /// loaded (with the profile's session), elsewhere when the world's user is signed in; a server
-    /// drops the user with its connection.
+    /// loaded (with the session of the user's connection), elsewhere when the world's user is signed
+    /// in; a server drops the user with its connection.
     /// </summary>
     public abstract class UserManagerComponent : Component
     {
@@ -165,8 +165,9 @@ namespace Game
 
         void OnProfileLoaded(IRoutedEventNode sender, ProfileComponent.ProfileEventArgs e)
         {
-            if (e.Profile.Session != null)
-                AddSessionUser(e.Profile.Session);
+            var session = World.GetServer().Connections.FirstOrDefault(x => x.FedId == e.Profile.FedId)?.Session;
+            if (session != null)
+                AddSessionUser(session);
         }
 
         void OnSessionOpened(AuthenticationComponent authentication, Session session)
