@@ -141,7 +141,8 @@ namespace Game
             if (World.IsServer())
             {
                 World.AddHandler<ProfileComponent.ProfileEventArgs>(ProfileComponent.ProfileLoaded, OnProfileLoaded);
-                World.GetServer().ConnectionClosed += OnConnectionClosed;
+                if (World.GetServer() != null)
+                    World.GetServer().ConnectionClosed += OnConnectionClosed;
             }
             else if (World.GetAuthentication() is AuthenticationComponent authentication)
             {
@@ -156,7 +157,8 @@ namespace Game
             if (AddsSessionUsers && World.IsServer())
             {
                 World.RemoveHandler<ProfileComponent.ProfileEventArgs>(ProfileComponent.ProfileLoaded, OnProfileLoaded);
-                World.GetServer().ConnectionClosed -= OnConnectionClosed;
+                if (World.GetServer() != null)
+                    World.GetServer().ConnectionClosed -= OnConnectionClosed;
             }
             else if (AddsSessionUsers && World.GetAuthentication() is AuthenticationComponent authentication)
                 authentication.OpenSessionSucceded -= OnSessionOpened;
@@ -165,7 +167,7 @@ namespace Game
 
         void OnProfileLoaded(IRoutedEventNode sender, ProfileComponent.ProfileEventArgs e)
         {
-            var session = World.GetServer().Connections.FirstOrDefault(x => x.FedId == e.Profile.FedId)?.Session;
+            var session = World.GetServer()?.Connections.FirstOrDefault(x => x.FedId == e.Profile.FedId)?.Session;
             if (session != null)
                 AddSessionUser(session);
         }
