@@ -11,6 +11,12 @@ namespace Start
         /// <summary>The game's client id on the online platform.</summary>
         public const string ClientId = "1234:56789:1.0.0:android:googleplay";
 
+        /// <summary>The debug tools (005 Diagnostics) on each SWF root's top object, where DebugComponent looks for them.</summary>
+        private const string DebugTools = "SharedComponents.UserInterface.Diagnostics.WorldExplorer.WorldExplorerComponent, SharedComponents.UserInterface.Diagnostics.ControlPanel.ControlPanelComponent,"
+            + " SharedComponents.UserInterface.Diagnostics.Console.ConsoleLoggerComponent, SharedComponents.UserInterface.Diagnostics.Stats.StatsComponent,"
+            + " SharedComponents.UserInterface.Diagnostics.VariableStats.VariableStatsComponent, SharedComponents.UserInterface.Diagnostics.VirtualController.VirtualControllerComponent,"
+            + " SharedComponents.UserInterface.Diagnostics.Watermark.WatermarkComponent, SharedComponents.UserInterface.Diagnostics.SWFController.SWFControllerComponent";
+
         public static readonly (string Path, string[] Objects)[] All =
         {
             ("Levels/Connection/Connection.level", new[]
@@ -22,20 +28,20 @@ namespace Start
                     + " Game.GameClientComponent(Links=ts|gs|quickMatch), Game.LinkSettingsInitializerComponent(Settings={LinkId=ts; Default=Host}),"
                     + " Game.GameServerComponent(ServerType=ts), Game.ProfileManagerComponent, TORBELIX.ErrorNotificationComponent",
                 "Scene Components/MetaGame:",
-                "Loading Menu: Ixtarex.Engine.SWFComponent(RootType=UserInterface.LoadingScreen)",
+                "Loading Menu: Ixtarex.Engine.SWFComponent(RootType=UserInterface.LoadingScreen), " + DebugTools,
             }),
             ("Levels/MainMenu/MainMenu.level", new[]
             {
                 "Player Visual: TORBELIX.MainMenu.CharacterAnimatorComponent(PlayerTemplate=Templates/DummyPlayer.tx)",
                 "Level Components: UserInterface.MainBridgeComponent, TORBELIX.MainMenu.HomeSceneControllerComponent, TORBELIX.MainMenu.CharacterCustomisationComponent(PlayerVisualObject=Player Visual),"
-                    + " TORBELIX.MainMenu.ExternalLinksComponent, Game.OnlineSetupComponent, Game.GameNotificationComponent",
-                "Main Menu: Ixtarex.Engine.SWFComponent(RootType=UserInterface.MainRoot)",
+                    + " TORBELIX.MainMenu.ExternalLinksComponent, Game.OnlineSetupComponent, Game.GameNotificationComponent, Game.Components.Utils.HomeCheatComponent",
+                "Main Menu: Ixtarex.Engine.SWFComponent(RootType=UserInterface.MainRoot), " + DebugTools,
             }),
             ("Levels/World/World.level", new[]
             {
                 "Level Components: Game.GameplaySessionComponent, Game.PlayerManagerComponent, TORBELIX.sim.ClientUIManager, TORBELIX.sim.ClientCameraManager, TORBELIX.sim.VFXManagerComponent,"
                     + " Game.Components.Online.NetworkConnectionTracker, TORBELIX.sim.LineOfSightManagerComponent, Ixtarex.Engine.PhysX.CharacterControllerManagerComponent,"
-                    + " Game.Components.Sim.HudIndicators.HUDIndicatorManager, Ixtarex.Components.Utils.AudioControlComponent",
+                    + " Game.Components.Sim.HudIndicators.HUDIndicatorManager, Ixtarex.Components.Utils.AudioControlComponent, Game.Components.Utils.CheatComponent",
                 "Global Components: TORBELIX.sim.TemplateManagerComponent, Ixtarex.Engine.PhysX.PhysicsComponent, TORBELIX.sim.PhysicsLayerComponent",
                 "Scene Components: SynchronizationNotificationComponent",
                 "Camera: Ixtarex.Engine.CameraComponent(Main=true)",
@@ -44,7 +50,7 @@ namespace Start
                 "Start Area/Map:",
                 "Ground: Ixtarex.Engine.PhysX.BoxColliderComponent(Size={X=200; Y=1; Z=200}; Center={Y=-0.5})",
                 "Ground/Static: Ixtarex.Engine.PhysX.BoxColliderComponent(Size={X=200; Y=1; Z=200}; Center={Y=-0.5}; CollisionLayer=Static)",
-                "Game Menu: Ixtarex.Engine.SWFComponent(RootType=UserInterface.GameRoot)",
+                "Game Menu: Ixtarex.Engine.SWFComponent(RootType=UserInterface.GameRoot), " + DebugTools,
             }),
         };
 

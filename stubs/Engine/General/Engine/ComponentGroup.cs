@@ -1,6 +1,7 @@
 // Stand-in: the engine's component group: the active components of a world that override one of
 // Component's methods (the group's key), less those that decline it through IUngroupableComponent;
-// or the active components of a type (GetGroup<T>), with events as they come and go.
+// or the started components of a type (GetGroup<T>), enabled or not (the game enables its debug tools
+// through one), with events as they come and go.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -58,7 +59,7 @@ namespace Ixtarex.Engine
 
         public List<Component> Components
         {
-            get { return world.EnumerateActiveComponents<Component>().Where(IsMember).ToList(); }
+            get { return (type != null ? world.Root.AllComponents.Where(c => c.Started && !c.Destroyed) : world.EnumerateActiveComponents<Component>()).Where(IsMember).ToList(); }
         }
 
         private bool Overrides(Type type)

@@ -19,7 +19,7 @@ namespace Ixtarex.Engine
 
         private readonly Dictionary<(System.Type, ComponentGroupOptions), ComponentGroup> typeGroups = new Dictionary<(System.Type, ComponentGroupOptions), ComponentGroup>();
 
-        /// <summary>The group of the active components of type T.</summary>
+        /// <summary>The group of the components of type T, enabled or not.</summary>
         public ComponentGroup GetGroup<T>(ComponentGroupOptions options = ComponentGroupOptions.None) where T : Component
         {
             var k = (typeof(T), options);
