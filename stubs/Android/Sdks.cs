@@ -1,5 +1,6 @@
 // Stand-in: the tracking SDKs that the launcher's providers call (AppsFlyer, Facebook app events).
-// They keep what is handed to them; nothing leaves the machine.
+// They keep what is handed to them and write each event they receive to standard error (the device's
+// log); nothing leaves the machine.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -40,7 +41,9 @@ namespace Com.Appsflyer
         public void TrackEvent(Android.Content.Context context, string eventName, IDictionary<string, Java.Lang.Object> eventValues)
         {
             var e = new KeyValuePair<string, Dictionary<string, Java.Lang.Object>>(eventName, new Dictionary<string, Java.Lang.Object>(eventValues));
-            if (WaitingForCustomerUserId && CustomerUserId == null)
+            bool held = WaitingForCustomerUserId && CustomerUserId == null;
+            Console.Error.WriteLine("[appsflyer] event " + eventName + " {" + string.Join(", ", e.Value.Select(v => v.Key + "=" + v.Value)) + "}" + (held ? ", held until a customer user id is set" : ""));
+            if (held)
                 HeldEvents.Add(e);
             else
                 SentEvents.Add(e);
@@ -73,6 +76,7 @@ namespace Com.Facebook.Appevents
 
         public void LogEvent(string eventName, Android.OS.Bundle parameters)
         {
+            Console.Error.WriteLine("[facebook] app event " + eventName + " {" + string.Join(", ", parameters.Values.Select(v => v.Key + "=" + v.Value)) + "}");
             LoggedEvents.Add(new KeyValuePair<string, Android.OS.Bundle>(eventName, parameters));
         }
     }

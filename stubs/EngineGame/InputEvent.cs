@@ -61,13 +61,14 @@ namespace Ixtarex.Engine
 
 	public class KeyboardEvent : InputEvent
 	{
-		public const uint ID = InputEvtT.KEYBOARD_EVT;
+		/// <summary>A key going down (its type); a key going up is of type Types.KeyUp.</summary>
+		public const uint ID = Types.KeyDown;
 
 		public InputManager.Key key;
 		public ushort character;
 		public InputManager.ModifierCode modifiers;
 
-		public KeyboardEvent(InputManager.InputEventType eventType, InputManager.Key key, ushort character = 0, InputManager.ModifierCode modifiers = 0) : base(ID, eventType)
+		public KeyboardEvent(InputManager.InputEventType eventType, InputManager.Key key, ushort character = 0, InputManager.ModifierCode modifiers = 0) : base(eventType == InputManager.InputEventType.Key_Released ? Types.KeyUp : ID, eventType)
 		{
 			this.key = key;
 			this.character = character;

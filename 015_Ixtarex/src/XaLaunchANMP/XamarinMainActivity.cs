@@ -179,6 +179,10 @@ namespace XaLaunchANMP
             appsFlyerTracker = new AppsFlyerTrackingProvider(this);
             GenericTrackingProvider.RegisterTrackingProvider(appsFlyerTracker);
 
+            //initialize facebook app events
+            facebookTracker = new FacebookTrackingProvider(this);
+            GenericTrackingProvider.RegisterTrackingProvider(facebookTracker);
+
             // Started last, after the modules are initialised and analytics is registered.
             MainLoop.Start(MainLoop.ModeType.UI, args, false);
         }
@@ -189,6 +193,8 @@ namespace XaLaunchANMP
             // destroyed activity.
             GenericTrackingProvider.DeregisterTrackingProvider(appsFlyerTracker);
             appsFlyerTracker = null;
+            GenericTrackingProvider.DeregisterTrackingProvider(facebookTracker);
+            facebookTracker = null;
             base.OnDestroy();
         }
     }

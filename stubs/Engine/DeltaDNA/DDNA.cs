@@ -1,6 +1,6 @@
 // Stand-in: the DeltaDNA analytics SDK. Its component is the SDK's instance (DDNA.Instance); once
-// initialised with a configuration and a user id it keeps the events recorded (RecordedEvents);
-// nothing leaves the machine.
+// initialised with a configuration and a user id it keeps the events recorded (RecordedEvents) and
+// writes each to standard error (the device's log); nothing leaves the machine.
 using System.Collections.Generic;
 using Ixtarex.Engine;
 
@@ -55,8 +55,10 @@ namespace Ixtarex.DeltaDNA
         /// <summary>Keeps the event when the SDK is initialised.</summary>
         public void RecordEvent(GameEvent gameEvent)
         {
-            if (UserId != null)
-                RecordedEvents.Add(gameEvent);
+            if (UserId == null)
+                return;
+            System.Console.Error.WriteLine("[deltadna] event " + gameEvent.Name + " {" + string.Join(", ", System.Linq.Enumerable.Select(gameEvent.Parameters, v => v.Key + "=" + v.Value)) + "} for " + UserId);
+            RecordedEvents.Add(gameEvent);
         }
     }
 

@@ -3,8 +3,11 @@
 // process (the one whose ServerType the link's id names: "ts" the transaction server, the game
 // server otherwise; when none runs, a headless server world is made that loads this world's levels,
 // see Network/Replication.cs), sends the handshake, hands the server's answer on as its version
-// authentication, and automatches when the link's mode says so. As the engine does, it connects its
-// first link when it first starts, and once connected on the first level it loads the next one.
+// authentication, and automatches when the link's mode says so. A refused handshake does not connect:
+// a refused version raises ClientLink.UpgradeRequired, any other refusal is a connection error; a user
+// whom the platform refused (a ban, or the program's version) is not connected and the link raises
+// UserBanned or UpgradeRequired. As the engine does, it connects its first link when it first starts,
+// and once connected on the first level it loads the next one.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -18,6 +21,10 @@ namespace Ixtarex.Engine
     public interface ISessionProvider
     {
         object CurrentSession { get; }
+
+        /// <summary>How the platform refused the user's sign-in: Forbidden (banned) or UpgradeRequired (the
+        /// program's version); null when it did not.</summary>
+        System.Net.HttpStatusCode? Refused { get; }
     }
 
     /// <summary>A server end that takes connections (the server component).</summary>
@@ -71,6 +78,12 @@ namespace Ixtarex.Engine
         public async Task Connect(ClientLink link, CancellationToken ct)
         {
             CurrentClientLink = link;
+            var refused = World.Root.AllComponents.OfType<ISessionProvider>().FirstOrDefault()?.Refused;
+            if (refused != null)
+            {
+                Refuse(link, refused.Value == System.Net.HttpStatusCode.Forbidden);
+                return;
+            }
             try
             {
                 var server = FindServer(link);
@@ -94,6 +107,16 @@ namespace Ixtarex.Engine
                 if (levels.Count > 1 && World.CurrentLevelPath == levels[0])
                     await World.LoadLevelFromIndex(1, ct);
                 var reply = await client.SendControlRequest(Connection.RequestName.Handshake, new JObject(), ct);
+                if (reply["error"] != null)
+                {
+                    link.Connection = null;
+                    client.Close();
+                    if (((string)reply["exceptionType"])?.StartsWith("Ixtarex.OnlinePlatform.UpgradeRequiredException") == true)
+                        Refuse(link, false);
+                    else
+                        OnConnectionError(link, new ConnectionException((string)reply["message"], null));
+                    return;
+                }
                 ControlMessageReceived(client, reply, Connection.MessageType.OnRequest, Connection.RequestName.VersionAuthentication.ToString());
                 if (link.Settings.ClientMode == ClientMode.Automatch)
                     await Automatch(link, ct);
@@ -128,7 +151,7 @@ namespace Ixtarex.Engine
         private async Task ConnectWhenSignedIn(CancellationToken ct)
         {
             var provider = World.Root.AllComponents.OfType<ISessionProvider>().FirstOrDefault();
-            for (int i = 0; i < 3000 && provider is Component c && c.Active && provider.CurrentSession == null; i++)
+            for (int i = 0; i < 3000 && provider is Component c && c.Active && provider.CurrentSession == null && provider.Refused == null; i++)
                 await Task.Delay(10, ct);
             await Connect(ct);
         }
@@ -197,10 +220,21 @@ namespace Ixtarex.Engine
         {
         }
 
+        /// <summary>The link's user is refused: banned, or the program's version.</summary>
+        private void Refuse(ClientLink link, bool banned)
+        {
+            if (banned)
+                World.RaiseEvent(ClientLink.UserBanned, new BannedFrom(link.Id));
+            else
+                World.RaiseEvent(ClientLink.UpgradeRequired, new ClientLink.EventArgs(link));
+        }
+
         private void OnLinkClosed(ClientLink link, Connection connection)
         {
-            if (link.Connection == connection)
-                link.Connection = null;
+            // A refused handshake's connection was never the link's.
+            if (link.Connection != connection)
+                return;
+            link.Connection = null;
             OnDisconnected();
             Disconnected?.Invoke(this, EventArgs.Empty);
         }

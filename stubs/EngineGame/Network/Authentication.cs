@@ -1,6 +1,7 @@
 // Stand-in: the engine's authentication and matchmaking components (built with the parts: they name
 // the platform's Federation, Session and Room). Authentication opens the device's session on the
-// federation it is given (the user is the device's anonymous credential) and, for servers, sessions
+// federation it is given (the user is the device's anonymous credential; a refusal of the user, a ban or
+// the program's version, is kept for the client link to report) and, for servers, sessions
 // for other users with the server's own credential. Matchmaking asks the server end of a connection
 // for a room, or the platform's matchmaker directly on a server.
 using System;
@@ -37,6 +38,8 @@ namespace Ixtarex.Engine
             get { return Session; }
         }
 
+        public System.Net.HttpStatusCode? Refused { get; private set; }
+
         /// <summary>Raised when the device user's session is open.</summary>
         public event Action<AuthenticationComponent, Session> OpenSessionSucceded;
 
@@ -70,7 +73,12 @@ namespace Ixtarex.Engine
             }
             catch (Exception e) when (!(e is OperationCanceledException))
             {
-                OpenSessionFailed?.Invoke(this, e);
+                // The platform refusing the user (a ban) or the program's version: the client link reports it.
+                var status = (e as IOnlineRequestException)?.Response?.StatusCode;
+                if (status == System.Net.HttpStatusCode.Forbidden || status == System.Net.HttpStatusCode.UpgradeRequired)
+                    Refused = status;
+                else
+                    OpenSessionFailed?.Invoke(this, e);
                 return false;
             }
         }
