@@ -124,5 +124,77 @@ namespace Tests.Start
             Tap("btnConfirm");
             RunUntil(() => Top<MainRoot, global::UserInterface.Menus.Home.HomeMenu>() != null);
         }
+
+        /// <summary>The device's key going down and up, as the start's `key` line delivers it.</summary>
+        private static void Press(InputManager.Key key)
+        {
+            GameApplication.Instance.GetSystem<InputManager>().KeyboardEvent(true, (int)key);
+            GameApplication.Instance.GetSystem<InputManager>().KeyboardEvent(false, (int)key);
+        }
+
+        [Fact]
+        public void WithTheQaSetupACheatGivesCurrencyTrackedEventsReachDeltaDnaAndSettingsDebugShowsTheWorldExplorer()
+        {
+            federation.SetUp(System.IO.Path.Combine(AppContext.BaseDirectory, "Setup.QA.json"));
+            // A new process's: the cheat components start enabled until a handshake's reply says otherwise.
+            global::Game.Components.Utils.HomeCheatComponent.EnabledOnStart = true;
+            RunUntil(() => Top<MainRoot, global::UserInterface.Menus.Disclaimer.DisclaimerMenu>() != null);
+            var world = GameApplication.Instance.World;
+            var profile = world.Peer.Root.AllComponents.OfType<TORBELIX.MainMenu.CharacterCustomisationComponent>().Single().Profile;
+            // The handshake allows the cheats and enables the debug tools: the virtual controller shows (L, unless it
+            // started visible, enabled before its root came), and its key gives 1000 soft currency (Get1000SoftCurrency).
+            var pad = world.Root.AllComponents.OfType<global::SharedComponents.UserInterface.Diagnostics.VirtualController.VirtualControllerComponent>().Single();
+            RunUntil(() => profile.AllowCheats && pad.Enabled);
+            int coins = profile.GetCurrency("coin");
+            if (!pad.Visible)
+                Press(InputManager.Key.L);
+            Press(InputManager.Key.RightBracket);
+            // In Host mode both worlds' home cheat components bind their keys on the process's one virtual controller: the
+            // server world's gives the coins; the client's asks the server for them when the client holds a copy of the profile.
+            Assert.True(profile.GetCurrency("coin") >= coins + 1000);
+
+            // DeltaDNA started ("dev") for the signed-in user: the disclaimer's checkpoint reaches it.
+            Tap("btnContinue");
+            RunUntil(() => global::Ixtarex.DeltaDNA.DDNA.Instance.RecordedEvents.Any(e => e.Name == "tutorialUITracking" && (string)e.Parameters["tutorialCheckpoint"] == "DisclaimerAgreed"));
+
+            // The first battle, then home.
+            Tap("btnSkin");
+            Tap("userName");
+            Assert.Contains(StageRenderer.Stages.ToList(), stage => stage.Type("Ana"));
+            Tap("btnConfirm");
+            RunUntil(() => world.CurrentLevelPath == "Levels/World/World.level");
+            var serverSession = world.Peer.Root.AllComponents.OfType<global::Game.GameplaySessionComponent>().Single();
+            RunUntil(() => serverSession.GamePhase == global::Game.GameplaySessionComponent.GameSessionPhase.ChoosingSpawn);
+            serverSession.SkipTime(serverSession.SpawnSeconds);
+            Tap("btnContinue");
+            Tap("btnConfirm");
+            RunUntil(() => Top<MainRoot, global::UserInterface.Menus.Home.HomeMenu>() != null);
+
+            // Settings shows the debug button, which opens the world explorer on the debug menu stack.
+            Tap("btnIxtarex");
+            RunUntil(() => Top<MainRoot, global::UserInterface.Menus.Settings.SettingsMenu>()?.btnDebug.Visible == true);
+            Tap("btnDebug");
+            var debugMenus = global::SharedComponents.UserInterface.Diagnostics.DebugComponent.MenuStack;
+            RunUntil(() => debugMenus.Top is global::SharedComponents.UserInterface.Diagnostics.WorldExplorer.WorldExplorer && !debugMenus.Busy);
+            debugMenus.Pop();
+            RunUntil(() => debugMenus.Top == null && !debugMenus.Busy);
+        }
+
+        [Fact]
+        public void ABannedAccountIsNotConnectedAndSeesTheBanPopup()
+        {
+            // A new process's error queue (the queue is the process's).
+            foreach (var (name, value) in new (string, object)[] { ("_queuedMessages", null), ("_waitingForConfirmation", false), ("_requireRestart", false) })
+                typeof(TORBELIX.ErrorNotificationComponent).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, value);
+            var setup = System.IO.Path.GetTempFileName();
+            System.IO.File.WriteAllText(setup, "{ \"bans\": [ \"anonymous:" + Environment.MachineName + "\" ] }");
+            federation.SetUp(setup);
+            System.IO.File.Delete(setup);
+
+            RunUntil(() => (StageRenderer.Find("btnOk", out _)?.Parent as global::UserInterface.Popups.Notification.NotificationPopup)?.message.Text == global::Strings.Global.ErrorMessageBanned.ToString());
+            var world = GameApplication.Instance.World;
+            Assert.Equal("Levels/Connection/Connection.level", world.CurrentLevelPath);
+            Assert.Null(world.GetClient().CurrentClientLink.Connection);
+        }
     }
 }

@@ -1,7 +1,7 @@
 // Stand-in: the engine's server component (a global component of a server world; built with the parts,
 // as it names the platform's Room and matchmaker). It keeps the
-// connections paired with it (see Connection), answers their pause, resume, close and automatch
-// requests through its virtual handlers, tells when the last connection goes, and finds and updates
+// connections paired with it (see Connection), takes their handshake, answers their pause, resume,
+// close and automatch requests through its virtual handlers, tells when the last connection goes, and finds and updates
 // its room through the platform's matchmaker.
 using System;
 using System.Collections.Generic;
@@ -34,6 +34,8 @@ namespace Ixtarex.Engine
         public void AddConnection(Connection connection)
         {
             Connections.Add(connection);
+            // The engine's own handshake takes the user; a game's server component may register its own.
+            connection.RegisterControlMessageDelegate(Connection.RequestName.Handshake, (c, request, reply, ct) => Task.FromResult(true));
             connection.RegisterControlMessageDelegate(Connection.RequestName.PauseServer, DoPauseServer);
             connection.RegisterControlMessageDelegate(Connection.RequestName.ResumeServer, ResumeServer);
             connection.RegisterControlMessageDelegate(Connection.RequestName.CloseConnection, CloseConnection);
