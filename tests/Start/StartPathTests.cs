@@ -123,6 +123,98 @@ namespace Tests.Start
             Assert.True(profile.FTUEReceivedStarterChest);
             Tap("btnConfirm");
             RunUntil(() => Top<MainRoot, global::UserInterface.Menus.Home.HomeMenu>() != null);
+            // The home's sound reached the sound system, which the engine started with the game's setup.
+            Assert.True(VssStandIn_IsPlaying("MainmenuHomeLoop"));
+        }
+
+        [System.Runtime.InteropServices.DllImport("__Internal")]
+        [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+        private static extern bool VssStandIn_IsPlaying(string container);
+
+        /// <summary>The device's key going down and up, as the start's `key` delivers it.</summary>
+        private static void PressKey(InputManager.Key key)
+        {
+            GameApplication.Instance.GetSystem<InputManager>().KeyboardEvent(true, (int)key);
+            GameApplication.Instance.GetSystem<InputManager>().KeyboardEvent(false, (int)key);
+        }
+
+        [Fact]
+        public void TheBackKeyAnswersTheDisclaimersLinkPopupAndTheLinkConfirmedOpensItsPage()
+        {
+            RunUntil(() => Top<MainRoot, global::UserInterface.Menus.Disclaimer.DisclaimerMenu>() != null);
+            var browser = GameApplication.Instance.World.GetGlobalComponent<global::Game.GameBrowserComponent>();
+
+            // The device's back key reaches the popup through the level's bridge: it cancels, and opens nothing.
+            Tap("btnEULA");
+            RunUntil(() => StageRenderer.Find("btnYes", out _) != null);
+            PressKey(InputManager.Key.Back);
+            RunUntil(() => StageRenderer.Find("btnYes", out _) == null);
+            Assert.Empty(browser.OpenedUrls);
+
+            Tap("btnEULA");
+            Tap("btnYes");
+            Assert.Equal(new[] { browser.EulaUrl }, browser.OpenedUrls);
+        }
+
+        [Fact]
+        public void ResumingTheAppRunsTheDayOneCheck()
+        {
+            RunUntil(() => Top<MainRoot, global::UserInterface.Menus.Disclaimer.DisclaimerMenu>() != null);
+            var world = GameApplication.Instance.World;
+            var profile = world.Peer.Root.AllComponents.OfType<TORBELIX.MainMenu.CharacterCustomisationComponent>().Single().Profile;
+            Assert.False(profile.D1ContentUnlocked);
+
+            // The player first came two days ago; leaving the app and coming back unlocks the day-one content.
+            profile.FirstLaunchTime = DateTime.UtcNow.AddDays(-2);
+            activity.Pause();
+            activity.Resume();
+            RunUntil(() => profile.D1ContentUnlocked);
+        }
+
+        /// <summary>The server's match reaches the spawn choice, whose time is skipped: alone, the player wins at once.</summary>
+        private static void SkipSpawnChoice(World world)
+        {
+            var session = world.Peer.Root.AllComponents.OfType<global::Game.GameplaySessionComponent>();
+            RunUntil(() => session.SingleOrDefault()?.GamePhase == global::Game.GameplaySessionComponent.GameSessionPhase.ChoosingSpawn);
+            session.Single().SkipTime(session.Single().SpawnSeconds);
+        }
+
+        [Fact]
+        public void BattleFromHomeAutomatchesPlaysTheMatchAndGivesThePlacementsRewardsAtHome()
+        {
+            // The README session: the first battle, its gift, then the home menu.
+            RunUntil(() => Top<MainRoot, global::UserInterface.Menus.Disclaimer.DisclaimerMenu>() != null);
+            var world = GameApplication.Instance.World;
+            var profile = world.Peer.Root.AllComponents.OfType<TORBELIX.MainMenu.CharacterCustomisationComponent>().Single().Profile;
+            foreach (var name in new[] { "btnContinue", "btnSkin", "userName" })
+                Tap(name);
+            Assert.Contains(StageRenderer.Stages.ToList(), stage => stage.Type("Ana"));
+            Tap("btnConfirm");
+            RunUntil(() => world.CurrentLevelPath == "Levels/World/World.level");
+            SkipSpawnChoice(world);
+            Tap("btnContinue");
+            Tap("btnConfirm");
+            RunUntil(() => Top<MainRoot, global::UserInterface.Menus.Home.HomeMenu>() != null);
+            int coins = profile.GetCurrency("coin");
+
+            // Battle: the menu turns busy (a second tap takes nothing); the quickMatch link gets a room from the
+            // platform's matchmaker and the match runs on the World level, alone won at once.
+            Tap("btnBattle");
+            var battle = StageRenderer.Find("btnBattle", out var stage);
+            Assert.False(battle != null && stage.Tap(battle));
+            RunUntil(() => world.CurrentLevelPath == "Levels/World/World.level");
+            var link = world.GetClient().CurrentClientLink;
+            Assert.Equal(("quickMatch", Ixtarex.Engine.ClientComponent.ClientMode.Automatch), (link.Id, link.Settings.ClientMode));
+            Assert.NotNull(link.Room);
+            SkipSpawnChoice(world);
+            RunUntil(() => Top<GameRoot, global::UserInterface.Menus.Results.ResultsMenu>()?.Visible == true);
+            Assert.True(profile.FTUEFinishedSecondBattle);
+
+            // Home: the first place's rewards are given: coins and the winner's chest, in the home's second chest slot.
+            Tap("btnContinue");
+            RunUntil(() => Top<MainRoot, global::UserInterface.Menus.Home.HomeMenu>() != null && StageRenderer.Find("btnChest1", out _) != null);
+            Assert.True(profile.GetCurrency("coin") > coins);
+            Assert.Contains(profile.BattleRewardChests, chest => profile.GetChestByType(chest.ChestType)?.m_type == DBMeta.BattlePlacementType.Win);
         }
 
         /// <summary>The device's key going down and up, as the start's `key` line delivers it.</summary>

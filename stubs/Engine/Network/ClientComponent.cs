@@ -3,11 +3,12 @@
 // process (the one whose ServerType the link's id names: "ts" the transaction server, the game
 // server otherwise; when none runs, a headless server world is made that loads this world's levels,
 // see Network/Replication.cs), sends the handshake, hands the server's answer on as its version
-// authentication, and automatches when the link's mode says so. A refused handshake does not connect:
-// a refused version raises ClientLink.UpgradeRequired, any other refusal is a connection error; a user
-// whom the platform refused (a ban, or the program's version) is not connected and the link raises
-// UserBanned or UpgradeRequired. As the engine does, it connects its first link when it first starts,
-// and once connected on the first level it loads the next one.
+// authentication, and automatches when the link's mode says so (with no game server, on the server world
+// that already serves this client). A refused handshake does not connect: a refused version raises
+// ClientLink.UpgradeRequired, any other refusal is a connection error; a user whom the platform refused
+// (a ban, or the program's version) is not connected and the link raises UserBanned or UpgradeRequired.
+// As the engine does, it connects its first link when it first starts, and once connected on the first
+// level it loads the next one.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -77,6 +78,7 @@ namespace Ixtarex.Engine
         /// <summary>Connects link to its server, handshakes, and automatches when its mode says so.</summary>
         public async Task Connect(ClientLink link, CancellationToken ct)
         {
+            var previous = CurrentClientLink;
             CurrentClientLink = link;
             var refused = World.Root.AllComponents.OfType<ISessionProvider>().FirstOrDefault()?.Refused;
             if (refused != null)
@@ -87,6 +89,17 @@ namespace Ixtarex.Engine
             try
             {
                 var server = FindServer(link);
+                // A room that automatch finds plays, in this process, on the server world that serves this client (Host
+                // mode): the link keeps the connection of the link connected before (a user has one a server), gets its
+                // room through it, and the client loads the game level (the build's last), which that world follows.
+                if (server == null && link.Settings.ClientMode == ClientMode.Automatch && previous?.Connection != null)
+                {
+                    link.Connection = previous.Connection;
+                    await Automatch(link, ct);
+                    await World.LoadLevel(LevelArguments.FromFile(GameApplication.LevelPaths.Last()));
+                    Connected?.Invoke(this, EventArgs.Empty);
+                    return;
+                }
                 if (server == null && link.Target == null && World.Peer == null && World.CurrentLevelPath != null)
                 {
                     await Replication.CreateServerFor(World);
