@@ -14,6 +14,11 @@ namespace Start
         /// <summary>A home chest's clips (its model's animation is missing art: each clip a placeholder second).</summary>
         private const string ChestClips = "Clips=chest_exit_p00:1000|chest_exit_p01:1000|chest_drop_enter:1000|chest_docking_01:1000|chest_sit_01:1000|chest_sit_02:1000"
             + "|chest_sit_03:1000|chest_opening:1000|chest_new:1000|chest_select:1000";
+        /// <summary>The debug tools (005 Diagnostics) on each SWF root's top object, where DebugComponent looks for them.</summary>
+        private const string DebugTools = "SharedComponents.UserInterface.Diagnostics.WorldExplorer.WorldExplorerComponent, SharedComponents.UserInterface.Diagnostics.ControlPanel.ControlPanelComponent,"
+            + " SharedComponents.UserInterface.Diagnostics.Console.ConsoleLoggerComponent, SharedComponents.UserInterface.Diagnostics.Stats.StatsComponent,"
+            + " SharedComponents.UserInterface.Diagnostics.VariableStats.VariableStatsComponent, SharedComponents.UserInterface.Diagnostics.VirtualController.VirtualControllerComponent,"
+            + " SharedComponents.UserInterface.Diagnostics.Watermark.WatermarkComponent, SharedComponents.UserInterface.Diagnostics.SWFController.SWFControllerComponent";
 
         public static readonly (string Path, string[] Objects)[] All =
         {
@@ -32,13 +37,13 @@ namespace Start
                 "Global Components/Clan: Game.ClanManager(UserComponentTypes=Game.ClanComponent)",
                 "Global Components/Anti-Cheat: Ixtarex.Engine.AntiCheatManagerComponent",
                 "Scene Components/MetaGame: Game.InboxComponent, Game.GameAdsManagerComponent, Game.CurrenciesComponent, Game.MetagameComponent",
-                "Loading Menu: Ixtarex.Engine.SWFComponent(RootType=UserInterface.LoadingScreen)",
+                "Loading Menu: Ixtarex.Engine.SWFComponent(RootType=UserInterface.LoadingScreen), " + DebugTools,
             }),
             ("Levels/MainMenu/MainMenu.level", new[]
             {
                 "Player Visual: TORBELIX.MainMenu.CharacterAnimatorComponent(PlayerTemplate=Templates/DummyPlayer.tx)",
                 "Level Components: UserInterface.MainBridgeComponent, TORBELIX.MainMenu.HomeSceneControllerComponent, TORBELIX.MainMenu.CharacterCustomisationComponent(PlayerVisualObject=Player Visual),"
-                    + " TORBELIX.MainMenu.ExternalLinksComponent, Game.OnlineSetupComponent, Game.GameNotificationComponent, Ixtarex.Components.Utils.AudioControlComponent",
+                    + " TORBELIX.MainMenu.ExternalLinksComponent, Game.OnlineSetupComponent, Game.GameNotificationComponent, Ixtarex.Components.Utils.AudioControlComponent, Game.Components.Utils.HomeCheatComponent",
                 "Portal: Ixtarex.Engine.EmbeddedAnimatorComponent(Clips=portal_opening:1000|portal_closing:1000|portal_closed_state:1000), TORBELIX.MainMenu.PortalAnimatorComponent(Animator=Portal)",
                 "Money Bot: Ixtarex.Engine.EmbeddedAnimatorComponent(Clips=moneybot_idle_01:1000|moneybot_jostle_01:1000|moneybot_spin_01:1000|moneybot_spin_02:1000|moneybot_reaction_chestdrop:1000"
                     + "|moneybot_scrutinise_chest:1000|moneybot_scrutinise_character:1000|moneybot_portal_exit_01:1000|moneybot_portal_exit_02:1000|moneybot_startle_01:1000),"
@@ -68,13 +73,13 @@ namespace Start
                 "Chest3/Chest3 Winner Coins:",
                 "Chest3: Ixtarex.Engine.EmbeddedAnimatorComponent(" + ChestClips + "), TORBELIX.MainMenu.ChestAnimatorComponent(Index=3; Animator=Chest3; WinnerAnimator=Chest3;"
                     + " CoinAnimation=Chest3 Coins; WinnerCoinAnimation=Chest3 Winner Coins; Winner=Chest3 Winner; Standard=Chest3 Standard)",
-                "Main Menu: Ixtarex.Engine.SWFComponent(RootType=UserInterface.MainRoot)",
+                "Main Menu: Ixtarex.Engine.SWFComponent(RootType=UserInterface.MainRoot), " + DebugTools,
             }),
             ("Levels/World/World.level", new[]
             {
                 "Level Components: Game.GameplaySessionComponent, Game.PlayerManagerComponent, TORBELIX.sim.ClientUIManager, TORBELIX.sim.ClientCameraManager, TORBELIX.sim.VFXManagerComponent,"
                     + " Game.Components.Online.NetworkConnectionTracker, TORBELIX.sim.LineOfSightManagerComponent, Ixtarex.Engine.PhysX.CharacterControllerManagerComponent,"
-                    + " Game.Components.Sim.HudIndicators.HUDIndicatorManager, Ixtarex.Components.Utils.AudioControlComponent",
+                    + " Game.Components.Sim.HudIndicators.HUDIndicatorManager, Ixtarex.Components.Utils.AudioControlComponent, Game.Components.Utils.CheatComponent",
                 "Global Components: TORBELIX.sim.TemplateManagerComponent, Ixtarex.Engine.PhysX.PhysicsComponent, TORBELIX.sim.PhysicsLayerComponent",
                 "Scene Components: SynchronizationNotificationComponent",
                 "Camera: Ixtarex.Engine.CameraComponent(Main=true)",
@@ -83,7 +88,7 @@ namespace Start
                 "Start Area/Map:",
                 "Ground: Ixtarex.Engine.PhysX.BoxColliderComponent(Size={X=200; Y=1; Z=200}; Center={Y=-0.5})",
                 "Ground/Static: Ixtarex.Engine.PhysX.BoxColliderComponent(Size={X=200; Y=1; Z=200}; Center={Y=-0.5}; CollisionLayer=Static)",
-                "Game Menu: Ixtarex.Engine.SWFComponent(RootType=UserInterface.GameRoot)",
+                "Game Menu: Ixtarex.Engine.SWFComponent(RootType=UserInterface.GameRoot), " + DebugTools,
             }),
         };
 
