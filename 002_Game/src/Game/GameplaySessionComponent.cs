@@ -179,19 +179,15 @@ namespace Game
         {
         }
 
-        public override void OnStart()
+        public override void OnConstantUpdate()
         {
-            base.OnStart();
+            base.OnConstantUpdate();
+            // The server opens the match in its first frame, once the level's components have started.
             if (World.IsServer() && GamePhase == GameSessionPhase.Uninitialized)
             {
                 RoundId = Guid.NewGuid().ToString("N");
                 GamePhase = GameSessionPhase.Joining;
             }
-        }
-
-        public override void OnConstantUpdate()
-        {
-            base.OnConstantUpdate();
             float dt = World.ConstantDeltaTime.Seconds;
             PhaseTimer += dt;
             if (GamePhase == GameSessionPhase.Started)

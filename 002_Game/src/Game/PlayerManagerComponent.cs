@@ -71,6 +71,7 @@ namespace Game
             record.BodyParts = CharacterDatabase.GetPartsFromProfile(World.GetDatabaseGame(), record.Server.Profile);
             var player = RealPlayersContainer.AddGameObject(null, id).AddComponent<Player>(record.BodyParts, (short)PlayerLookup.Count);
             player.FedID = record.fedId;
+            player.Died += OnPlayerDied;
             record.SyncedObject = player.GameObject;
             return record;
         }
@@ -100,8 +101,16 @@ namespace Game
                 player.BotBehaviourTypeBeginner = i < config.behaviourArrayBeginner.Length ? config.behaviourArrayBeginner[i] : config.behaviourArray[i];
                 player.IsBot = true;
                 player.Autoplay = true;
+                player.Died += OnPlayerDied;
                 record.SyncedObject = player.GameObject;
             }
+        }
+
+        /// <summary>Server: a player's death is a kill of the player whose damage dealt it.</summary>
+        private void OnPlayerDied(Player player, DamageSource? source)
+        {
+            if (source?.Instigator is IControllable killer && killer != player && PlayerRecords.TryGetValue(killer.ID, out var record))
+                record.Kills++;
         }
 
         public void AddPlayerToLookup(Player player)

@@ -74,6 +74,19 @@ namespace Ixtarex.Recast
         public bool UseTiles { get; set; }
 
         /// <summary>
+        /// The level's baked mesh, as its file holds it: one tile of one flat convex polygon, its
+        /// corners in order around it (area 1); added when the component is created.
+        /// </summary>
+        public List<Vector3> BakedPolygon { get; } = new List<Vector3>();
+
+        protected override void OnCreate()
+        {
+            base.OnCreate();
+            if (BakedPolygon.Count > 2)
+                AddTile(BakedPolygon.ToArray(), new[] { System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Range(0, BakedPolygon.Count)) }, new[] { 1 });
+        }
+
+        /// <summary>
         /// Raised when the mesh is baked again, which drops the obstacles added before.
         /// </summary>
         public event EventHandler OnBakedNavMesh;

@@ -1,6 +1,7 @@
 // Stand-in: the engine's reader of level files. Scenes are not written, so a level is given as lines
 // of text (the host registers them by level path, see GameApplication.LevelBuilders), one object a
-// line: "Object Name: Type.Name(Member=Value; List=a|b; Member={Member=Value}; Member=@Type.Member), Other.Type".
+// line: "Object Name: Type.Name(Member=Value; List=a|b; Member={Member=Value}; Member=@Type.Member), Other.Type"
+// ("Ixtarex.Engine.GameObject(LocalPosition={X=1})" sets the object's own values, its place).
 // Loading the level creates each object under the world's root (or finds it: "Global Components",
 // "Scene Components" and "Level Components" are the world's own; "Parent/Child" names one below
 // another) and on it each component by its type's full name, with the values set before the
@@ -47,6 +48,12 @@ namespace Ixtarex.Engine
                     if (kept && obj.Components.Any(c => c.GetType() == type))
                         continue;
                     var values = open < 0 ? new List<string>() : SplitTop(entry.Substring(open + 1, entry.LastIndexOf(')') - open - 1), ';');
+                    if (type == typeof(GameObject))
+                    {
+                        foreach (var v in values)
+                            Set(obj, v.Substring(0, v.IndexOf('=')).Trim(), v.Substring(v.IndexOf('=') + 1).Trim());
+                        continue;
+                    }
                     obj.AddComponent(type, c =>
                     {
                         foreach (var v in values)
@@ -68,7 +75,7 @@ namespace Ixtarex.Engine
         /// <summary>Sets member of target to text: a type by its full name, an enum value, a number, an
         /// object of a type with a constructor from a string, "{Member=Value; ...}", or "@Type.Member" (that
         /// member of the world's component of that type), an object of the level by its name (or its component of the member's type); a list member
-        /// takes items separated by '|'.</summary>
+        /// takes items separated by '|', a dictionary "{Key=Value; ...}".</summary>
         private static void Set(object target, string member, string text)
         {
             const BindingFlags all = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.FlattenHierarchy;
@@ -78,6 +85,13 @@ namespace Ixtarex.Engine
             var memberType = property?.PropertyType ?? field?.FieldType
                 ?? throw new MissingMemberException(type.FullName, member);
             var current = property != null ? property.GetValue(target) : field.GetValue(target);
+            if (current is IDictionary dictionary)
+            {
+                var types = memberType.GetGenericArguments();
+                foreach (var v in SplitTop(text.Substring(1, text.Length - 2), ';'))
+                    dictionary[Convert(v.Substring(0, v.IndexOf('=')).Trim(), types[0])] = Convert(v.Substring(v.IndexOf('=') + 1).Trim(), types[1]);
+                return;
+            }
             if (current is IList list && memberType != typeof(string))
             {
                 var itemType = memberType.IsArray ? memberType.GetElementType() : memberType.GetGenericArguments().First();
@@ -113,6 +127,13 @@ namespace Ixtarex.Engine
             }
             if (type == typeof(string))
                 return text;
+            if (typeof(IList).IsAssignableFrom(type) && type.IsGenericType)
+            {
+                var items = (IList)Activator.CreateInstance(type);
+                foreach (var item in text.Split('|'))
+                    items.Add(Convert(item.Trim(), type.GetGenericArguments()[0]));
+                return items;
+            }
             if (type == typeof(GameObject))
                 return loading.Root.GetChildByName(text, true);
             if (typeof(Component).IsAssignableFrom(type))

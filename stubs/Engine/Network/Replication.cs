@@ -7,8 +7,9 @@
 // their client twins, once started, through their setters (so their change notifications run), components and
 // objects given as their twins; the
 // objects the server made under an object that both worlds have appear on the client, with their
-// components (none of a server's own), and go when the server's go. A character's state goes as
-// bytes (CharacterSynchronizationComponent.Serialize, then Deserialize on its twin) each server frame.
+// components (none of a server's own, none with neither synced values nor remote calls), and go when
+// the server's go. A character's state goes as bytes (CharacterSynchronizationComponent.Serialize,
+// then Deserialize on its twin) each server frame.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -98,8 +99,9 @@ namespace Ixtarex.Engine
                 var made = parent.AddGameObject(obj.Name);
                 replicated.Add(made);
                 // A component made with arguments is made by its owner on each side, not replicated; nor is one that
-                // a component made before has already made on the client (its twin is there).
-                foreach (var c in obj.Components.Where(c => Takes(c.GetType(), false, client.Headless) && c.GetType().GetConstructor(Type.EmptyTypes) != null).ToList())
+                // a component made before has already made on the client (its twin is there), nor one with no synced
+                // value and no remote call (the server's own work, as a bot's controller).
+                foreach (var c in obj.Components.Where(c => Takes(c.GetType(), false, client.Headless) && c.GetType().GetConstructor(Type.EmptyTypes) != null && IsNetworked(c.GetType())).ToList())
                     if (TwinOf(c) == null)
                         made.AddComponent(c.GetType());
             }
@@ -190,6 +192,12 @@ namespace Ixtarex.Engine
                 }
                 return synced[type] = list.ToArray();
             }
+        }
+
+        /// <summary>Whether the type has synced values or remote calls.</summary>
+        private static bool IsNetworked(Type type)
+        {
+            return Synced(type).Length > 0 || type.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Any(m => m.IsDefined(typeof(RemoteAttribute), true));
         }
 
         private static bool IsSynced(MemberInfo m)
