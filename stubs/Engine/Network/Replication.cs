@@ -51,15 +51,20 @@ namespace Ixtarex.Engine
             return isServer || !(typeof(IConnectionAcceptor).IsAssignableFrom(type) || type.GetCustomAttributes<ComponentAttribute>().Any(a => a.ServerOnly));
         }
 
-        /// <summary>The object at obj's path in the other world, or null.</summary>
+        /// <summary>The object made for obj at the other end (or that obj was made for), wherever the code has
+        /// moved it since, as the engine binds them by their network id; else the object at obj's path in the
+        /// other world (among children of one name, the one in its place), or null.</summary>
         public static GameObject TwinOf(GameObject obj)
         {
             var peer = obj?.World?.Peer;
             if (peer == null || obj.Destroyed)
                 return null;
+            if (bound.TryGetValue(obj, out var twin))
+                return twin.Destroyed ? null : twin;
             if (obj.Parent == null)
                 return obj == obj.World.Root ? peer.Root : null;
-            return TwinOf(obj.Parent)?.GetChildByName(obj.Name);
+            int index = obj.Parent.Children.Where(o => o.Name == obj.Name).ToList().IndexOf(obj);
+            return TwinOf(obj.Parent)?.Children.Where(o => o.Name == obj.Name).ElementAtOrDefault(index);
         }
 
         /// <summary>The component of c's type at c's path in the other world, or null.</summary>
@@ -98,6 +103,8 @@ namespace Ixtarex.Engine
                     continue;
                 var made = parent.AddGameObject(obj.Name);
                 replicated.Add(made);
+                bound[obj] = made;
+                bound[made] = obj;
                 // A component made with arguments is made by its owner on each side, not replicated; nor is one that
                 // a component made before has already made on the client (its twin is there), nor one with no synced
                 // value and no remote call (the server's own work, as a bot's controller).
@@ -106,6 +113,8 @@ namespace Ixtarex.Engine
                         made.AddComponent(c.GetType());
             }
             replicated.RemoveWhere(o => o.Destroyed);
+            foreach (var gone in bound.Where(b => b.Key.Destroyed && b.Value.Destroyed).Select(b => b.Key).ToList())
+                bound.Remove(gone);
             foreach (var obj in replicated.Where(o => o.World == client && TwinOf(o) == null).ToList())
                 obj.Destroy();
             var characters = new List<CharacterSynchronizationComponent>();
@@ -161,6 +170,9 @@ namespace Ixtarex.Engine
         }
 
         private static readonly HashSet<GameObject> replicated = new HashSet<GameObject>();
+
+        /// <summary>Each object the server made and the client's object made for it, both ways.</summary>
+        private static readonly Dictionary<GameObject, GameObject> bound = new Dictionary<GameObject, GameObject>();
 
         private static readonly HashSet<CharacterSynchronizationComponent> syncEnabled = new HashSet<CharacterSynchronizationComponent>();
 
