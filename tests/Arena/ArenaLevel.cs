@@ -1,86 +1,67 @@
 using System;
-using System.Collections.Generic;
-using System.Linq;
+using Game;
+using Game.Components.Sim;
 using Ixtarex.Engine;
 
 namespace Tests.Arena
 {
-    /// <summary>The battle level's components (what the World level's file would hold) in a server world, and
-    /// the template of a player's mesh. Players are added as the server adds them: an object with a Player.</summary>
+    /// <summary>The program's World level (start/Levels.cs, with its templates) in a server world, after the game's
+    /// localization, database and audio context that the program's first level leaves there. Players are added as the server adds them: an object
+    /// with a Player.</summary>
     public static class ArenaLevel
     {
         public const string Path = "Levels/Test/Arena.level";
 
-        public static readonly string[] Lines =
+        /// <summary>Registers the level at path: the program's World level whose match has the bots that bots gives
+        /// its level config (the test's input), none unless it gives them; in Host mode (host: worlds with the
+        /// network's components) the first level's tracking too, which listens to them.</summary>
+        public static void Register(string path, Action<LevelConfigComponent> bots = null, bool host = false)
         {
-            "Scene Components: SynchronizationNotificationComponent",
-            "Global Components: Game.DatabaseGameComponent, Game.PlayerManagerComponent, Game.GameplaySessionComponent,"
-                + " Game.Components.Online.NetworkConnectionTracker, Game.Components.Sim.HudIndicators.HUDIndicatorManager,"
-                + " TORBELIX.sim.TemplateManagerComponent, Ixtarex.Engine.PhysX.PhysicsComponent, TORBELIX.sim.PhysicsLayerComponent, Ixtarex.Engine.PhysX.CharacterControllerManagerComponent, TORBELIX.sim.LineOfSightManagerComponent",
-        };
-
-        public static World Load(params string[] more)
-        {
-            return Load(new string[0], more);
+            // The program's level builders and templates; the test's worlds load their levels themselves.
+            Native.Register();
+            global::Start.Levels.Register(null);
+            GameApplication.LevelPaths.Clear();
+            var world = GameApplication.LevelBuilders["Levels/World/World.level"];
+            GameApplication.LevelBuilders[path] = w =>
+            {
+                LevelFile.Create(w, new[] { "Global Components: Game.GameLocalizationComponent, Game.DatabaseGameComponent, Ixtarex.VSS.AudioContextComponent" + (host ? ", Game.GameTrackingComponent" : "") });
+                world(w);
+                var config = w.GetGlobalComponent<LevelConfigComponent>();
+                Array.Clear(config.numBotsOfType);
+                bots?.Invoke(config);
+            };
         }
 
-        /// <summary>The level with first's lines before its own: what has started when the match starts joining.</summary>
-        public static World Load(string[] first, string[] more)
+        /// <summary>The level loaded in a server world of the engine's server application (its sound system
+        /// started) and its first frame run: the match is joining.</summary>
+        public static World Load(Action<LevelConfigComponent> bots = null)
         {
-            Register(Path, first.Concat(Lines).Concat(more));
-            var world = new World(null, true, true);
+            Register(Path, bots);
+            MainLoop.Start(MainLoop.ModeType.Server, new string[0], false);
+            var world = new World(GameApplication.Instance, true, true);
             world.LoadLevel(LevelArguments.FromFile(Path));
             world.Update(0.05);
-            // The ground: what characters stand on (default layer) and its static proxy (what drops snap to).
-            foreach (var layer in new[] { CollisionLayer.Default, CollisionLayer.Static })
-            {
-                var ground = world.LevelComponents.AddGameObject(null, "Ground " + layer);
-                ground.WorldPosition = new Vector3(0, -0.5f, 0);
-                var box = ground.AddComponent<Ixtarex.Engine.PhysX.BoxColliderComponent>();
-                box.Size = new Vector3(400, 1, 400);
-                box.CollisionLayer = layer;
-            }
             return world;
         }
 
-        /// <summary>Gives the engine the level (its lines at path) and the templates that players load.</summary>
-        public static void Register(string path, IEnumerable<string> lines)
+        /// <summary>The world and its application end.</summary>
+        public static void Unload(World world)
         {
-            Native.Register();
-            // A player's mesh, with its material.
-            GameApplication.TemplateBuilders["Templates/DummyPlayer.tx"] = o =>
-            {
-                o.AddComponent<global::Game.Components.CharacterMeshComponent>();
-                var material = o.AddComponent<MaterialComponent>();
-                material.FileName = "Shaders/TORBELIX_Character.bdae";
-                material.Technique = "Unmerged";
-            };
-            // The ability drone, with its animations.
-            GameApplication.TemplateBuilders["Templates/Drone.tx"] = o =>
-            {
-                var animator = o.AddComponent<EmbeddedAnimatorComponent>();
-                foreach (var clip in new[] { "spawn", "end", "aim_loop", "shoot_cannon" })
-                    animator.AddClip("moneybot_ability_" + clip, 500);
-            };
-            // The skeletons' hand bones, where weapons are held.
-            foreach (var skeleton in new[] { "F1", "M1" })
-                GameApplication.TemplateBuilders["Assets/Models/Characters/skeletons/" + skeleton + "_Base_Skeleton.bdae"] = o =>
-                {
-                    o.AddGameObject(null, "Hand_R");
-                    o.AddGameObject(null, "Hand_L");
-                };
-            GameApplication.LevelBuilders[path] = w => LevelFile.Create(w, lines);
+            world.Dispose();
+            MainLoop.Quit();
         }
 
-        /// <summary>The start area: its bounds (size, around the origin) are the players' map bounds.</summary>
-        public static void AddStartArea(World world, float size)
+        /// <summary>The joining and the spawn choice skipped with the session's own skip: the match has started, each
+        /// player dropped at a point of the start area.</summary>
+        public static GameplaySessionComponent StartMatch(World world)
         {
-            var area = world.LevelComponents.AddGameObject(null, "StartArea");
-            var all = area.AddGameObject(null, "All").AddComponent<Ixtarex.Engine.PhysX.BoxColliderComponent>();
-            all.IsTrigger = true;
-            all.Size = new Vector3(size, 20, size);
-            area.AddGameObject(null, "Map");
-            area.AddComponent<TORBELIX.sim.StartArea>().All = all;
+            var session = world.GetGlobalComponent<GameplaySessionComponent>();
+            while (session.GamePhase != GameplaySessionComponent.GameSessionPhase.Started)
+            {
+                session.SkipTime(60);
+                world.Update(0.05);
+            }
+            return session;
         }
 
         /// <summary>A player named id at position (under parent, else the root), with its index and the record that the session keeps it by.</summary>
@@ -90,8 +71,8 @@ namespace Tests.Arena
             go.WorldPosition = position;
             var player = go.AddComponent<TORBELIX.sim.Player>();
             // Its index in the match, as the server gives it when the player joins.
-            player.Index = (short)world.GetGlobalComponent<global::Game.PlayerManagerComponent>().PlayerLookup.Count;
-            world.Root.AddGameObject(null, "Record " + id).AddComponent<global::Game.PlayerRecordComponent>().SyncedObject = go;
+            player.Index = (short)world.GetGlobalComponent<PlayerManagerComponent>().PlayerLookup.Count;
+            world.Root.AddGameObject(null, "Record " + id).AddComponent<PlayerRecordComponent>().SyncedObject = go;
             return player;
         }
     }

@@ -5,8 +5,10 @@ using System.Linq;
 using System.Threading;
 using DBGame;
 using Game;
+using Game.Components.Sim;
 using Ixtarex.Engine;
 using TORBELIX.sim;
+using TORBELIX.sim.Interactables;
 using Xunit;
 
 namespace Tests.Arena
@@ -16,47 +18,26 @@ namespace Tests.Arena
     {
         private World world;
 
-        /// <summary>The battle level with a nav mesh (started before the match joins), its bots' config (values), the
-        /// bot manager and a start area 40 wide; the nav mesh gets one tile over the start area.</summary>
-        private void Load(string config, string manager = "")
-        {
-            world = ArenaLevel.Load(
-                new[] { "Global Components: Ixtarex.Recast.NavMeshComponent(UseTiles=true), Ixtarex.Recast.NavQueryComponent, TORBELIX.sim.Interactables.InteractableManagerComponent" },
-                new[]
-                {
-                    "Global Components: Game.Components.Sim.LevelConfigComponent(" + config + "; LevelMapBounds={MinEdge={X=-20; Z=-20}; MaxEdge={X=20; Y=10; Z=20}}), TORBELIX.sim.BotManagerComponent(" + manager + ")",
-                    "StartArea/All: Ixtarex.Engine.PhysX.BoxColliderComponent(IsTrigger=true; Size={X=40; Y=20; Z=40})",
-                    "StartArea/Map:",
-                    "StartArea: TORBELIX.sim.StartArea(All=All)",
-                });
-            world.GetGlobalComponent<Ixtarex.Recast.NavMeshComponent>().AddTile(
-                new[] { new Vector3(-20, 0, -20), new Vector3(20, 0, -20), new Vector3(20, 0, 20), new Vector3(-20, 0, 20) }, new[] { new[] { 0, 1, 2, 3 } }, new[] { 1 });
-        }
-
         public void Dispose()
         {
             // The match's players end with the level, before the scene's components.
             foreach (var player in world.Root.AllComponents.OfType<Player>().ToList())
                 player.GameObject.Destroy();
-            world.Dispose();
+            ArenaLevel.Unload(world);
         }
 
         /// <summary>A human joined as the server joins one (among the real players), and the match started.</summary>
         private Player StartWithHuman(Vector3 at)
         {
             var human = ArenaLevel.AddPlayer(world, "A", at, world.GetGlobalComponent<PlayerManagerComponent>().RealPlayersContainer);
-            var session = world.GetGlobalComponent<GameplaySessionComponent>();
-            session.JoiningSeconds = 0.5f;
-            session.SpawnSeconds = 0.5f;
-            while (session.GamePhase != GameplaySessionComponent.GameSessionPhase.Started)
-                world.Update(0.05);
+            ArenaLevel.StartMatch(world);
             return human;
         }
 
         [Fact]
-        public void TheLevelsKillerBotJoinsTakesThePistolAndShootsTheHumanDead()
+        public void TheLevelsKillerBotJoinsTakesAWeaponOfTheLevelAndShootsTheHumanDead()
         {
-            Load("Killer=1");
+            world = ArenaLevel.Load(config => config.Killer = 1);
             var manager = world.GetGlobalComponent<PlayerManagerComponent>();
             var bot = world.Root.AllComponents.OfType<BotPlayerController>().Single();
             var botPlayer = bot.GameObject.GetComponent<Player>();
@@ -65,40 +46,41 @@ namespace Tests.Arena
             Assert.Equal(1, manager.HumanPlayersCount);
             var deaths = new List<IControllable>();
             human.Died += (p, source) => deaths.Add(source?.Instigator);
-            human.BetaHackSpawnPlayer(new Vector2(5, 0), false);
-            botPlayer.BetaHackSpawnPlayer(new Vector2(-10, 0), false);
-            var pistol = world.Root.AddGameObject(null, "Pistol");
-            pistol.WorldPosition = new Vector3(-5, 0, 0);
-            pistol.AddComponent<TORBELIX.sim.Interactables.WeaponPickupComponent>().WeaponID = (DBGame.Weapon.ID)2;
+            // The bot 4 from the level's pistol (at -8, 4), the human 14 from the bot.
+            var weapons = world.Root.AllComponents.OfType<WeaponPickupComponent>().ToList();
+            human.BetaHackSpawnPlayer(new Vector2(2, 4), false);
+            botPlayer.BetaHackSpawnPlayer(new Vector2(-12, 4), false);
 
             // The bot's planner times its choices on the wall clock: the match runs in real time. It waits for its
-            // pickup delay, goes for the pistol (range 12, 20 a shot), then after the human, 10 away, and shoots.
+            // pickup delay, goes for one of the level's weapons, then after the human and shoots.
             var clock = Stopwatch.StartNew();
-            while (human.IsAlive && clock.Elapsed.TotalSeconds < 20)
+            while (human.IsAlive && clock.Elapsed.TotalSeconds < 30)
             {
                 world.Update(0.05);
                 Thread.Sleep(50);
             }
-            Assert.True(pistol.Destroyed);
-            Assert.Equal((DBGame.Weapon.ID)2, botPlayer.EquipmentComponent.EquippedWeaponID);
+            var taken = Assert.Single(weapons, w => w.GameObject.Destroyed);
+            Assert.Equal(taken.WeaponID, botPlayer.EquipmentComponent.EquippedWeaponID);
             Assert.Equal(new IControllable[] { botPlayer }, deaths);
         }
 
         [Fact]
         public void BotsPlayTheirBeginnerBehaviourInTheGraceTimeThenTwoOfThemBecomeLevelKillers()
         {
-            // Three Noob bots, Achievers as beginners; 3 s of grace from the start, balanced each second.
-            Load("Noob=3; AchieverBeginner=3; BeginnerGracePeriodCountInSeconds=3; ApplyNumMatchesMultiplier=false", "BotBalancingDelay=1");
+            // Three Noob bots, Achievers as beginners; the level's grace time (60 s for each of the 3 first matches),
+            // balanced each second.
+            world = ArenaLevel.Load(config => { config.Noob = 3; config.AchieverBeginner = 3; });
+            world.GetGlobalComponent<BotManagerComponent>().BotBalancingDelay = 1;
             var bots = world.Root.AllComponents.OfType<BotPlayerController>().ToList();
-            var session = world.GetGlobalComponent<GameplaySessionComponent>();
-            StartWithHuman(new Vector3(15, 0, 15));
+            var session = StartWithHuman(new Vector3(15, 0, 15)).World.GetGlobalComponent<GameplaySessionComponent>();
 
-            while (session.PhaseTimer < 1.5f)
+            for (int i = 0; i < 120; i++)
                 world.Update(0.05);
             Assert.All(bots, b => Assert.Equal(AIBehaviours.Achiever, b.botBehaviourType));
 
             // Past the grace time they play as Noobs, and with a human in the match at least 2 (the level's minimum) hunt.
-            while (session.PhaseTimer < 5f)
+            session.SkipTime(180);
+            for (int i = 0; i < 30; i++)
                 world.Update(0.05);
             Assert.Equal(new[] { AIBehaviours.Noob, AIBehaviours.TORBELIX_BEHAVIOUR_LEVEL_KILLER, AIBehaviours.TORBELIX_BEHAVIOUR_LEVEL_KILLER },
                 bots.Select(b => b.botBehaviourType).OrderBy(t => t));

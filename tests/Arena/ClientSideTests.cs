@@ -17,22 +17,10 @@ namespace Tests.Arena
             GameApplication.LevelBuilders.Remove(Battle);
         }
 
-        /// <summary>Connects in Host mode and loads the battle level; its player, local to the client, is there.</summary>
+        /// <summary>Connects in Host mode and loads the program's World level; its player, local to the client, is there.</summary>
         private async Task<Player> StartBattle()
         {
-            // As the World level has them: the match's components are the level's, the camera the main one.
-            ArenaLevel.Register(Battle, new[]
-            {
-                "Global Components: Game.DatabaseGameComponent, Game.GameTrackingComponent, TORBELIX.sim.TemplateManagerComponent, Ixtarex.Engine.PhysX.PhysicsComponent, TORBELIX.sim.PhysicsLayerComponent",
-                "Scene Components: SynchronizationNotificationComponent",
-                "Level Components: UserInterface.GameBridgeComponent, Game.GameplaySessionComponent, Game.PlayerManagerComponent, TORBELIX.sim.ClientCameraManager, TORBELIX.sim.VFXManagerComponent,"
-                    + " Game.Components.Online.NetworkConnectionTracker, TORBELIX.sim.LineOfSightManagerComponent, Ixtarex.Engine.PhysX.CharacterControllerManagerComponent,"
-                    + " Game.Components.Sim.HudIndicators.HUDIndicatorManager, Ixtarex.Components.Utils.AudioControlComponent",
-                "Camera: Ixtarex.Engine.CameraComponent(Main=true)",
-                "Ground: Ixtarex.Engine.PhysX.BoxColliderComponent(Size={X=200; Y=1; Z=200}; Center={Y=-0.5})",
-            });
-            var build = GameApplication.LevelBuilders[Battle];
-            GameApplication.LevelBuilders[Battle] = w => { build(w); ArenaLevel.AddStartArea(w, 120); };
+            ArenaLevel.Register(Battle, host: true);
             await StartHost();
             await ConnectedProfile();
             ClientWorld.LoadLevel(LevelArguments.FromFile(Battle));
@@ -107,8 +95,8 @@ namespace Tests.Arena
             for (int i = 0; i < 10; i++)
                 Frame();
             Assert.True(mesh.IsVisible);
-            // Spawned again 70 away, beyond the sight range (40): the line of sight hides it.
-            b.BetaHackSpawnPlayer(new Vector2(-50, -50), false);
+            // Spawned again 49 away, beyond the sight range (40): the line of sight hides it.
+            b.BetaHackSpawnPlayer(new Vector2(-35, -35), false);
             for (int i = 0; i < 10; i++)
                 Frame();
             Assert.False(mesh.IsVisible);

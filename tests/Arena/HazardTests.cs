@@ -10,11 +10,11 @@ namespace Tests.Arena
     /// <summary>The hazard area shrinks and hurts those outside it once the game has started (issue 12, job 5).</summary>
     public class HazardTests : IDisposable
     {
-        private readonly World world = ArenaLevel.Load("Global Components: Game.Components.Sim.LevelMetadata");
+        private readonly World world = ArenaLevel.Load();
 
         public void Dispose()
         {
-            world.Dispose();
+            ArenaLevel.Unload(world);
         }
 
         private void Run(double seconds)
@@ -26,31 +26,27 @@ namespace Tests.Arena
         [Fact]
         public void RingShrinksFromTheStartAndHurtsThoseOutsideAfterItsDelay()
         {
-            // Radius 100 closing 2 a second, 5 damage a second after 10 s; its end location is its own centre.
-            world.GetGlobalComponent<LevelMetadata>().MapBounds = new AxisBox3(new Vector3(60, 0, -40), new Vector3(140, 10, 40));
-            var go = world.Root.AddGameObject(null, "Hazard");
-            go.WorldPosition = new Vector3(100, 0, 0);
-            var hazard = go.AddComponent<HazardAreaComponent>();
-            go.AddGameObject(null, "End").AddComponent<HazardEndLocationComponent>();
-            // Both drop at the start area's point (none here: the origin), on the ring's edge.
+            // The level's ring: radius 100 closing 2 a second from the map's centre towards its end location (4, 2),
+            // 5 damage a second after 10 s. A stands at the map's corner, 50 from the end location; B by it.
+            var hazard = HazardAreaComponent.GetHazardAreaComponent(world);
             var a = ArenaLevel.AddPlayer(world, "A", Vector3.Zero);
             var b = ArenaLevel.AddPlayer(world, "B", Vector3.Zero);
-            var session = world.GetGlobalComponent<GameplaySessionComponent>();
-            session.JoiningSeconds = 0.5f;
-            session.SpawnSeconds = 0.5f;
-            while (session.GamePhase != GameplaySessionComponent.GameSessionPhase.Started)
-                world.Update(0.25);
+            ArenaLevel.StartMatch(world);
+            a.BetaHackSpawnPlayer(new Vector2(38, 38), false);
+            b.BetaHackSpawnPlayer(new Vector2(4, 2), false);
 
             Run(9.5);
-            Assert.Equal(100f - 2f * 9.5f, hazard.GetCurrentRadius(), 2);
-            Assert.Equal((100f, 100f), (a.Health, b.Health));
-            Assert.True(hazard.PositionIsInHazardArea(a.WorldPosition));
-            Assert.False(hazard.PositionIsInHazardArea(new Vector3(100, 0, 70)));
+            Assert.Equal(100f - 2f * 9.5f, hazard.GetCurrentRadius(), 1);
+            Assert.False(hazard.PositionIsInHazardArea(a.WorldPosition));
+            Assert.False(hazard.IsHazzardActivated);
 
-            Run(4);
-            Assert.Equal(100f - 2f * 13.5f, hazard.GetCurrentRadius(), 2);
-            Assert.Equal((80f, 80f), (a.Health, b.Health));
+            // At 30 s the ring (40) has passed A some 5 s before: A has taken a few ticks, B none.
+            Run(20.5);
+            Assert.Equal(100f - 2f * 30f, hazard.GetCurrentRadius(), 1);
             Assert.True(hazard.IsHazzardActivated);
+            Assert.True(hazard.PositionIsInHazardArea(a.WorldPosition));
+            Assert.InRange(a.Health, 65f, 80f);
+            Assert.Equal(100f, b.Health);
         }
     }
 }

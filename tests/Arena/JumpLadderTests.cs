@@ -13,13 +13,12 @@ namespace Tests.Arena
 
         public void Dispose()
         {
-            world.Dispose();
+            ArenaLevel.Unload(world);
         }
 
         [Fact]
         public void AJumpLadderThrowsThePlayerOnAnArcToItsEndPoint()
         {
-            ArenaLevel.AddStartArea(world, 40);
             var ladder = world.LevelComponents.AddGameObject(null, "Ladder");
             ladder.WorldPosition = new Vector3(5, 0, 0);
             var end = world.LevelComponents.AddGameObject(null, "Ladder End");

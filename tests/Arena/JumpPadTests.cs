@@ -13,13 +13,12 @@ namespace Tests.Arena
 
         public void Dispose()
         {
-            world.Dispose();
+            ArenaLevel.Unload(world);
         }
 
         [Fact]
         public void JumpPadThrowsUpThePlayerOnItAndItLandsThere()
         {
-            ArenaLevel.AddStartArea(world, 40);
             var pad = world.LevelComponents.AddGameObject(null, "Pad");
             pad.WorldPosition = new Vector3(5, 0, 0);
             pad.AddComponent<JumpPad>().Radius = 1f;

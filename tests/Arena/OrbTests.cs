@@ -11,18 +11,18 @@ namespace Tests.Arena
     /// <summary>Orbs: collected where a player stands, they raise its level; a dead player drops them around it (issue 12, job 4).</summary>
     public class OrbTests : IDisposable
     {
-        private readonly World world = ArenaLevel.Load("Level Components: TORBELIX.sim.OrbManagerLevelComponent");
+        private readonly World world = ArenaLevel.Load();
 
         public void Dispose()
         {
-            world.Dispose();
+            ArenaLevel.Unload(world);
         }
 
         [Fact]
         public void OrbsWhereAPlayerStandsAreCollectedRaiseItsLevelAndDropWhenItDies()
         {
             var manager = world.LevelComponents.GetComponent<OrbManagerLevelComponent>();
-            ArenaLevel.AddStartArea(world, 80);
+            int placed = manager.ObjectList.Count();
             var a = ArenaLevel.AddPlayer(world, "A", new Vector3(5, 0, 5));
             var levels = new List<object>();
             a.OnHealthOrbLevelUp += (p, level) => levels.Add(level);
@@ -30,17 +30,17 @@ namespace Tests.Arena
             // Two health orbs (10 XP each: level 1 from 20 XP) under where A drops, one damage orb far off.
             manager.RegisterOrb((DBGame.Orb.ID)0, new Vector3(5, 0, 5));
             manager.RegisterOrb((DBGame.Orb.ID)0, new Vector3(5.2f, 0, 5));
-            manager.RegisterOrb((DBGame.Orb.ID)1, new Vector3(30, 0, 30));
+            manager.RegisterOrb((DBGame.Orb.ID)1, new Vector3(25, 0, 25));
             a.BetaHackSpawnPlayer(new Vector2(5, 5), false);
             for (int i = 0; i < 20; i++)
                 world.Update(0.05);
             Assert.Equal(new object[] { (OrbHealthLevel.ID)1 }, levels);
-            Assert.Equal(new[] { true, true, false }, manager.ObjectList.Select(o => o.Collected));
+            Assert.Equal(new[] { true, true, false }, manager.ObjectList.Skip(placed).Select(o => o.Collected));
 
             // A dead player drops what it collected around where it fell.
             a.EnvironmentInstantKill();
             world.Update(0.05);
-            var dropped = manager.ObjectList.Skip(3).ToList();
+            var dropped = manager.ObjectList.Skip(placed + 3).ToList();
             Assert.NotEmpty(dropped);
             Assert.All(dropped, o => Assert.Equal(("HealthOrb", false), (o.DBOrb.m_name, o.Collected)));
             Assert.Contains(dropped, o => Math.Abs(Vector3.Distance(o.WorldPosition, new Vector3(5, 0, 5)) - 4f) < 0.01f);

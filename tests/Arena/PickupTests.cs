@@ -9,11 +9,11 @@ namespace Tests.Arena
     /// <summary>Pickups: a player standing at a weapon takes it after the pickup time; one it has already is left (issue 12, job 7).</summary>
     public class PickupTests : IDisposable
     {
-        private readonly World world = ArenaLevel.Load("Global Components: TORBELIX.sim.Interactables.InteractableManagerComponent");
+        private readonly World world = ArenaLevel.Load();
 
         public void Dispose()
         {
-            world.Dispose();
+            ArenaLevel.Unload(world);
         }
 
         private WeaponPickupComponent Pickup(int weapon, Vector3 at)
@@ -28,7 +28,6 @@ namespace Tests.Arena
         [Fact]
         public void APlayerTakesAWeaponItStandsAtAfterThePickupTime()
         {
-            ArenaLevel.AddStartArea(world, 40);
             var a = ArenaLevel.AddPlayer(world, "A", new Vector3(3, 0, 3));
             world.Update(0.05);
             a.BetaHackSpawnPlayer(new Vector2(3, 3), false);

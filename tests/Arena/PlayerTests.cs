@@ -14,7 +14,7 @@ namespace Tests.Arena
 
         public void Dispose()
         {
-            world.Dispose();
+            ArenaLevel.Unload(world);
         }
 
         private RadialDamageComponent Blast(Vector3 at, string by, float max)
@@ -30,12 +30,11 @@ namespace Tests.Arena
         [Fact]
         public void AutoFireShootsTheTargetInRangeUntilItDies()
         {
-            ArenaLevel.AddStartArea(world, 40);
             var a = ArenaLevel.AddPlayer(world, "A", Vector3.Zero);
             var b = ArenaLevel.AddPlayer(world, "B", new Vector3(1.5f, 0, 0));
             var deaths = new List<(Player, IControllable, DamageSource.SpecialDamageCauses)>();
             b.Died += (p, source) => deaths.Add((p, source?.Instigator, source.Value.SpecialDamageCause));
-            world.Update(0.05);
+            ArenaLevel.StartMatch(world);
             a.BetaHackSpawnPlayer(Vector2.Zero, false);
             b.BetaHackSpawnPlayer(new Vector2(1.5f, 0), false);
             // B is opening a chest: a player busy interacting does not fire.
@@ -44,7 +43,10 @@ namespace Tests.Arena
             // A's default weapon (range 2) fires a 10 damage shot every half second at B, its nearest target.
             world.Update(0.05);
             Assert.Same(b, a.Target);
-            for (int i = 0; i < 30; i++)
+            for (int i = 0; i < 40 && b.Health == 100f; i++)
+                world.Update(0.05);
+            Assert.Equal(90f, b.Health);
+            for (int i = 0; i < 25; i++)
                 world.Update(0.05);
             Assert.Equal(70f, b.Health);
             for (int i = 0; i < 80 && b.IsAlive; i++)
@@ -61,7 +63,11 @@ namespace Tests.Arena
             var b = ArenaLevel.AddPlayer(world, "B", new Vector3(4, 0, 0));
             var deaths = new List<(Player, IControllable)>();
             b.Died += (p, source) => deaths.Add((p, source?.Instigator));
-            world.Update(0.05);
+            ArenaLevel.StartMatch(world);
+            a.BetaHackSpawnPlayer(new Vector2(-10, 0), false);
+            b.BetaHackSpawnPlayer(new Vector2(4, 0), false);
+            for (int i = 0; i < 20; i++)
+                world.Update(0.05);
 
             // Radius 5, 20 at the centre to 10 at the edge: B stands 2.5 away and takes 15; A is out of reach.
             Blast(new Vector3(1.5f, 0, 0), "A", 20f);

@@ -10,23 +10,22 @@ namespace Tests.Arena
     /// <summary>A spectator's sponsor item, paid with energy, scores for its sponsor when it works (issue 12, job 8).</summary>
     public class SponsorTests : IDisposable
     {
-        private const string Bomb = "Templates/Sponsor/Bomb.tx";
-        private readonly World world = ArenaLevel.Load("Level Components: TORBELIX.sim.SponsorActionManagerComponent");
+        private readonly World world = ArenaLevel.Load();
 
         public void Dispose()
         {
-            world.Dispose();
-            GameApplication.TemplateBuilders.Remove(Bomb);
+            ArenaLevel.Unload(world);
         }
 
         [Fact]
         public void BombCostsEnergyAndScoresForItsSponsor()
         {
-            // The item's template: a blast.
-            GameApplication.TemplateBuilders[Bomb] = o => o.AddComponent<RadialDamageComponent>();
+            // The item's template is a blast: it reaches T, far from S.
             var sponsor = ArenaLevel.AddPlayer(world, "S", new Vector3(-50, 0, 0));
-            ArenaLevel.AddPlayer(world, "T", new Vector3(10, 0, 10));
-            world.Update(0.05);
+            var target = ArenaLevel.AddPlayer(world, "T", new Vector3(10, 0, 10));
+            ArenaLevel.StartMatch(world);
+            sponsor.BetaHackSpawnPlayer(new Vector2(-50, 0), false);
+            target.BetaHackSpawnPlayer(new Vector2(10, 10), false);
             var records = world.GetGlobalComponent<GameplaySessionComponent>().PlayerRecords;
             records["S"].Energy = 12;
             var db = world.GetDatabaseGame();

@@ -11,11 +11,11 @@ namespace Tests.Game
     /// <summary>The sim's components on the battle level, in a server world (issue 11, job 7).</summary>
     public class BattleTests : IDisposable
     {
-        private readonly World world = ArenaLevel.Load("Global Components: TORBELIX.sim.PhysicsLayerComponent, Game.Components.Sim.Projectiles.ProjectileManagerComponent");
+        private readonly World world = ArenaLevel.Load();
 
         public void Dispose()
         {
-            world.Dispose();
+            ArenaLevel.Unload(world);
         }
 
         private void Frames(int n)
@@ -30,7 +30,10 @@ namespace Tests.Game
             // Ten metres apart: out of each other's weapon range (engage 3).
             var a = ArenaLevel.AddPlayer(world, "A", new Vector3(0, 0, 0));
             var b = ArenaLevel.AddPlayer(world, "B", new Vector3(0, 0, 10));
-            Frames(1);
+            ArenaLevel.StartMatch(world);
+            a.BetaHackSpawnPlayer(new Vector2(0, 0), false);
+            b.BetaHackSpawnPlayer(new Vector2(0, 10), false);
+            Frames(20);
             var projectiles = world.GetGlobalComponent<ProjectileManagerComponent>();
             var hits = new List<ITarget>();
             projectiles.ProjectileHitTarget += (p, shooter, target) => hits.Add(target);
