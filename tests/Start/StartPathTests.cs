@@ -41,11 +41,11 @@ namespace Tests.Start
                 .SelectMany(r => r.Children).OfType<Menu>().Select(m => m.MenuStack?.Top).OfType<T>().FirstOrDefault();
         }
 
-        /// <summary>Runs frames until done() (at most 20 s of frames; the platform answers on its own threads).</summary>
-        private static void RunUntil(Func<bool> done)
+        /// <summary>Runs frames until done() (at most seconds of frames; the platform answers on its own threads).</summary>
+        private static void RunUntil(Func<bool> done, int seconds = 20)
         {
             var clock = System.Diagnostics.Stopwatch.StartNew();
-            while (clock.Elapsed < TimeSpan.FromSeconds(20) && !done())
+            while (clock.Elapsed < TimeSpan.FromSeconds(seconds) && !done())
             {
                 MainLoop.Frame();
                 Thread.Sleep(2);
@@ -107,12 +107,19 @@ namespace Tests.Start
             // The server joined the user to the match: its player reached the client, which shows the player's HUD.
             RunUntil(() => Top<GameRoot, global::UserInterface.Hud.Player.PlayerHUD>() != null);
 
-            // The spawn choice's time skipped: alone, the player is the last alive, the match ends and its results show.
+            // The spawn choice's time skipped, the match starts with the level's five bots; it ends when one player is
+            // left alive, and the results list every player by rank, the bots among them, as the server ranked them.
             var serverSession = world.Peer.Root.AllComponents.OfType<global::Game.GameplaySessionComponent>().Single();
+            Assert.Equal(5, serverSession.PlayerRecords.Values.Count(r => r.IsBot));
             serverSession.SkipTime(serverSession.SpawnSeconds);
-            RunUntil(() => Top<GameRoot, global::UserInterface.Menus.Results.ResultsMenu>()?.Visible == true);
-            var row = Top<GameRoot, global::UserInterface.Menus.Results.ResultsMenu>().resultsPane.content.SelectedRank;
-            Assert.Equal(("Ana", "1"), (row.playerName.Text, row.rank.finishPosition.Text));
+            RunUntil(() => Top<GameRoot, global::UserInterface.Menus.Results.ResultsMenu>()?.Visible == true, 90);
+            Assert.True(serverSession.GameSeconds > 1f);
+            var list = Top<GameRoot, global::UserInterface.Menus.Results.ResultsMenu>().resultsPane.content;
+            var rows = Enumerable.Range(0, list.NumItems).Select(i => (list.ItemAt(i).playerName.Text, int.Parse(list.ItemAt(i).rank.finishPosition.Text))).ToList();
+            Assert.Equal(serverSession.PlayerRecords.Values.Select(r => (r.Username, r.Rank)).OrderBy(r => r), rows.OrderBy(r => r));
+            Assert.Equal(rows.Select(r => r.Item2).OrderBy(r => r), rows.Select(r => r.Item2));
+            // The local player's line is the one shown selected (its rank).
+            Assert.Equal(rows.First(r => r.Item1 == "Ana").Item2.ToString(), list.SelectedRank.rank.finishPosition.Text);
             Assert.True(profile.FTUEFinishedFirstBattle);
 
             // Continue goes home, where the match's rewards are given (the starter chest), and the first battle's gift,
