@@ -14,45 +14,24 @@ namespace Tests.Arena
     public class BuildingTests : IDisposable
     {
         private const string Level = "Levels/Test/Building.level";
-        private const string Brush = "Templates/Building/WallBrush.tx";
         private const string Wall = "Templates/Building/Wall.tx";
-        private readonly World world = new World(null, false, false);
+        private readonly World world;
 
+        /// <summary>The program's World level on the application's client world (its brush and wall templates the
+        /// program's).</summary>
         public BuildingTests()
         {
-            Native.Register();
-            // A piece and its brush: a 2 unit box with the component that the database names.
-            GameApplication.TemplateBuilders[Brush] = o =>
-            {
-                o.AddGameObject(null, "Box").AddComponent<BoxColliderComponent>().Size = new Vector3(2, 2, 2);
-                o.AddComponent(typeof(BuildingBrushComponent), (Action<Component>)(c => ((BuildingBrushComponent)c).Type = "Wall"));
-            };
-            GameApplication.TemplateBuilders[Wall] = o =>
-            {
-                o.AddGameObject(null, "Box").AddComponent<BoxColliderComponent>().Size = new Vector3(2, 2, 2);
-                o.AddComponent(typeof(BuildingPieceComponent), (Action<Component>)(c => ((BuildingPieceComponent)c).Type = "Wall"));
-            };
-            GameApplication.LevelBuilders[Level] = w => LevelFile.Create(w, new[]
-            {
-                "Global Components: Game.DatabaseGameComponent, Game.PlayerManagerComponent, Game.GameplaySessionComponent,"
-                    + " Ixtarex.Engine.PhysX.PhysicsComponent, TORBELIX.sim.PhysicsLayerComponent",
-                "Level Components: UserInterface.GameBridgeComponent, TORBELIX.sim.BuildingManagerComponent",
-            });
+            ArenaLevel.Register(Level);
+            MainLoop.Start(MainLoop.ModeType.UI, new string[0], false);
+            world = GameApplication.Instance.World;
             world.LoadLevel(LevelArguments.FromFile(Level));
             world.Update(0.05);
-            var ground = world.LevelComponents.AddGameObject(null, "Ground");
-            ground.WorldPosition = new Vector3(0, -0.5f, 0);
-            var box = ground.AddComponent<BoxColliderComponent>();
-            box.Size = new Vector3(100, 1, 100);
-            box.CollisionLayer = CollisionLayer.Static;
         }
 
         public void Dispose()
         {
-            world.Dispose();
+            MainLoop.Quit();
             GameApplication.LevelBuilders.Remove(Level);
-            GameApplication.TemplateBuilders.Remove(Brush);
-            GameApplication.TemplateBuilders.Remove(Wall);
         }
 
         [Fact]

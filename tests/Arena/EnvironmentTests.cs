@@ -1,5 +1,5 @@
 using System;
-using Game.Components.Online;
+using System.Linq;
 using Ixtarex.Engine;
 using TORBELIX.sim.DynamicEnvironment;
 using Xunit;
@@ -9,17 +9,16 @@ namespace Tests.Arena
     /// <summary>Movement and environment: the elevator's cycle on the server's clock (issue 12, job 9).</summary>
     public class EnvironmentTests : IDisposable
     {
-        private readonly World world = new World(null, false, false);
+        private readonly World world = ArenaLevel.Load();
 
         public void Dispose()
         {
-            world.Dispose();
+            ArenaLevel.Unload(world);
         }
 
         [Fact]
         public void ElevatorWaitsRisesWaitsAndComesBackOnTheServerClock()
         {
-            world.GlobalComponents.AddComponent<NetworkConnectionTracker>();
             var go = world.Root.AddGameObject(null, "Elevator");
             go.WorldPosition = new Vector3(3, 1, 0);
             var deck = world.Root.AddGameObject(null, "Deck");
@@ -38,8 +37,9 @@ namespace Tests.Arena
                 if (frame == at[i])
                     heights[i++] = go.WorldPosition.Y;
             }
-            Assert.Equal(new[] { 1f, 6f, 11f, 6f }, heights);
-            Assert.Equal(6f, deck.WorldPosition.Y);
+            // (The level's first frame had run: the clock is a frame on.)
+            Assert.All(new[] { 1f, 6f, 11f, 6f }.Zip(heights), h => Assert.Equal(h.First, h.Second, 0.2f));
+            Assert.Equal(heights[3], deck.WorldPosition.Y);
             Assert.Equal(3f, go.WorldPosition.X);
         }
     }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using DBGame;
 using NotificationType = DBGame.NotificationType;
-using DatabaseGameComponent = Game.DatabaseGameComponent;
 using Ixtarex.Engine;
 using TORBELIX.sim.Interactables;
 using UserInterface;
@@ -15,24 +14,18 @@ namespace Tests.Arena
     /// <summary>Pickups, chests and the notification queue (issue 12, job 7).</summary>
     public class InteractablesTests : IDisposable
     {
-        private readonly World world = new World(null, false, false);
-
-        public InteractablesTests()
-        {
-            // The game database comes from the data file, as the level's DatabaseGameComponent reads it.
-            world.GlobalComponents.AddComponent<DatabaseGameComponent>();
-        }
+        private readonly World world = ArenaLevel.Load();
 
         public void Dispose()
         {
-            world.Dispose();
+            ArenaLevel.Unload(world);
         }
 
         [Fact]
         public void NotificationQueueShowsEachNotificationForItsDurationThenGoes()
         {
             var shown = new List<MessageData>();
-            world.LevelComponents.AddComponent<GameBridgeComponent>().AddCallToActionMessageRequested += shown.Add;
+            world.LevelComponents.GetComponent<GameBridgeComponent>().AddCallToActionMessageRequested += shown.Add;
             var go = world.Root.AddGameObject(null, "Queue");
             var queue = go.AddComponent<NotificationQueueComponent>();
             queue.Notifications = new List<NotificationType> { NotificationType.HazardAreaIntroMessage1, NotificationType.ChestFtue };
