@@ -65,10 +65,10 @@ namespace Tests.Start
 
         /// <summary>A finger tapping the place of the visible display object of that name or path, as the start's
         /// `tap` does: through the stage's hit test there.</summary>
-        private static void Tap(string name)
+        private static void Tap(string name, int seconds = 20)
         {
             // As the start's host: once the name is drawn and the screen has stood still for half a second.
-            RunUntil(() => StageRenderer.Find(name, out _) != null);
+            RunUntil(() => StageRenderer.Find(name, out _) != null, seconds);
             for (int i = 0; i < 30; i++)
             {
                 MainLoop.Frame();
@@ -200,13 +200,13 @@ namespace Tests.Start
             Tap("btnConfirm");
             RunUntil(() => world.CurrentLevelPath == "Levels/World/World.level");
             SkipSpawnChoice(world);
-            Tap("btnContinue");
+            Tap("btnContinue", 90);
             Tap("btnConfirm");
             RunUntil(() => Top<MainRoot, global::UserInterface.Menus.Home.HomeMenu>() != null);
             int coins = profile.GetCurrency("coin");
 
             // Battle: the menu turns busy (a second tap takes nothing); the quickMatch link gets a room from the
-            // platform's matchmaker and the match runs on the World level, alone won at once.
+            // platform's matchmaker and the match runs on the World level, with its bots.
             Tap("btnBattle");
             var battle = StageRenderer.Find("btnBattle", out var stage);
             Assert.False(battle != null && stage.Tap(battle));
@@ -215,20 +215,24 @@ namespace Tests.Start
             Assert.Equal(("quickMatch", Ixtarex.Engine.ClientComponent.ClientMode.Automatch), (link.Id, link.Settings.ClientMode));
             Assert.NotNull(link.Room);
             SkipSpawnChoice(world);
-            RunUntil(() => Top<GameRoot, global::UserInterface.Menus.Results.ResultsMenu>()?.Visible == true);
+            RunUntil(() => Top<GameRoot, global::UserInterface.Menus.Results.ResultsMenu>()?.Visible == true, 90);
             Assert.True(profile.FTUEFinishedSecondBattle);
+            var record = world.Root.AllComponents.OfType<global::Game.GameplaySessionComponent>().Single().LocalPlayerRecord;
+            int players = world.Root.AllComponents.OfType<global::Game.GameplaySessionComponent>().Single().PlayerRecords.Count;
+            var placement = record.Rank == 1 ? DBMeta.BattlePlacementType.Win
+                : record.Rank < players / 2 ? DBMeta.BattlePlacementType.Top : DBMeta.BattlePlacementType.Bottom;
 
-            // Home: the first place's rewards are given: coins and the winner's chest, in the home's second chest slot.
+            // Home: the placement's rewards are given: coins and its chest, in the home's second chest slot.
             Tap("btnContinue");
             RunUntil(() => Top<MainRoot, global::UserInterface.Menus.Home.HomeMenu>() != null && StageRenderer.Find("btnChest1", out _) != null);
             Assert.True(profile.GetCurrency("coin") > coins);
-            Assert.Contains(profile.BattleRewardChests, chest => profile.GetChestByType(chest.ChestType)?.m_type == DBMeta.BattlePlacementType.Win);
+            Assert.Contains(profile.BattleRewardChests, chest => profile.GetChestByType(chest.ChestType)?.m_type == placement);
         }
 
         [Fact]
         public void AtHomeACardIsUpgradedForItsCostAndEquippedAndABodyPartCardChangesTheCharacter()
         {
-            // The README session, the first battle's time skipped, to the home menu.
+            // The README session, the first battle's spawn choice skipped, to the home menu.
             RunUntil(() => Top<MainRoot, global::UserInterface.Menus.Disclaimer.DisclaimerMenu>() != null);
             var world = GameApplication.Instance.World;
             Tap("btnContinue");
@@ -240,7 +244,7 @@ namespace Tests.Start
                 == global::Game.GameplaySessionComponent.GameSessionPhase.ChoosingSpawn);
             var serverSession = world.Peer.Root.AllComponents.OfType<global::Game.GameplaySessionComponent>().Single();
             serverSession.SkipTime(serverSession.SpawnSeconds);
-            Tap("btnContinue");
+            Tap("btnContinue", 90);
             Tap("btnConfirm");
             RunUntil(() => Top<MainRoot, global::UserInterface.Menus.Home.HomeMenu>() != null);
             var profile = world.Peer.Root.AllComponents.OfType<TORBELIX.MainMenu.CharacterCustomisationComponent>().Single().Profile;
