@@ -14,7 +14,7 @@ namespace Tests.Start
 {
     /// <summary>The start as the device runs it (the start's own Launch: its levels, the launcher's
     /// OnCreate), then the engine's frames, with the federation stand-in as the online platform.</summary>
-    public class StartPathTests : IDisposable
+    public partial class StartPathTests : IDisposable
     {
         private readonly FederationServer federation = FederationServer.StartAsync().GetAwaiter().GetResult();
         private readonly XamarinMainActivity activity;
@@ -30,6 +30,9 @@ namespace Tests.Start
             activity.Finish();
             GameApplication.LevelPaths.Clear();
             GameApplication.LevelBuilders.Clear();
+            // The UI's timers and tweens are static: those of this run end with it.
+            Ixtarex.Casper.Utility.ProgressTimer.KillAll();
+            Ixtarex.Casper.Animation.Tween.KillAll();
             federation.DisposeAsync().AsTask().GetAwaiter().GetResult();
             System.IO.Directory.Delete(GlfStream.SaveRoot, true);
         }

@@ -71,9 +71,12 @@ namespace Ixtarex.Engine
             return obj.Components.Where(o => o.GetType() == c.GetType()).ElementAtOrDefault(index);
         }
 
-        /// <summary>value as the other end (to) has it: a component or object as its twin there.</summary>
+        /// <summary>value as the other end (to) has it: a component or object as its twin there; a synchronizable
+        /// component is the same object at both ends (ISynchronizable), whether or not a twin was made.</summary>
         public static object ToOtherEnd(object value, World to)
         {
+            if (value is ISynchronizable)
+                return value;
             if (value is Component c && c.World != to && c.World?.Peer == to)
                 return TwinOf(c) ?? value;
             if (value is GameObject o && o.World != to && o.World?.Peer == to)

@@ -1,0 +1,92 @@
+using System.Linq;
+using Game;
+using Ixtarex.Engine;
+using Ixtarex.Engine.UI.Flash.Text;
+using UserInterface;
+using UserInterface.Menus.ChestInfo;
+using UserInterface.Menus.Gift;
+using UserInterface.Menus.Home;
+using UserInterface.Shared.Menus;
+using Xunit;
+
+namespace Tests.Start
+{
+    /// <summary>The chest flow from home, after the README's session: the starter chest of the first battle.</summary>
+    public partial class StartPathTests
+    {
+        /// <summary>The README's session up to the first battle's gift (the starter chest given at home); the server's profile.</summary>
+        private static TORBELIXPlayerProfileComponent PlayTheFirstBattle()
+        {
+            RunUntil(() => Top<MainRoot, global::UserInterface.Menus.Disclaimer.DisclaimerMenu>() != null);
+            Tap("btnContinue");
+            Tap("btnSkin");
+            Tap("userName");
+            Assert.Contains(StageRenderer.Stages.ToList(), stage => stage.Type("Ana"));
+            Tap("btnConfirm");
+            var world = GameApplication.Instance.World;
+            RunUntil(() => world.CurrentLevelPath == "Levels/World/World.level"
+                && Top<GameRoot, global::UserInterface.Hud.Player.PlayerHUD>() != null);
+            var session = world.Peer.Root.AllComponents.OfType<GameplaySessionComponent>().Single();
+            session.SkipTime(session.SpawnSeconds);
+            RunUntil(() => Top<GameRoot, global::UserInterface.Menus.Results.ResultsMenu>()?.Visible == true);
+            Tap("btnContinue");
+            RunUntil(() => Top<MainRoot, GiftMenu>() != null);
+            return world.Peer.Root.AllComponents.OfType<TORBELIX.MainMenu.CharacterCustomisationComponent>().Single().Profile;
+        }
+
+        [Fact]
+        public void TheStarterChestUnlocksOpensAndItsDropsAreCollectedHome()
+        {
+            var profile = PlayTheFirstBattle();
+            Tap("btnConfirm");
+            RunUntil(() => Top<MainRoot, HomeMenu>() != null);
+
+            // The chest info shows the chest's meta row (StarterChest: 50 to 51 coins, 3 cards).
+            Tap("btnChest0");
+            RunUntil(() => (StageRenderer.Find("cards", out _) as Textfield)?.Text == "3");
+            Assert.Equal("50 - 51", (StageRenderer.Find("coins", out _) as Textfield).Text);
+            Tap("btnStart");
+            // Unlocking, the chest holds its drops, rolled from the row.
+            var chest = profile.BattleRewardChests[0];
+            Assert.Equal(DBMeta.ChestState.Unlocking, chest.State);
+            Assert.Equal(3, chest.Items.Count);
+            int coins = profile.GetCurrency("coin"), drop = chest.Coins["coin"];
+
+            // The row's unlock time (10 s) counts down on screen; Open then shows, and the contents the server collects.
+            Tap("btnOpen");
+            RunUntil(() => profile.BattleRewardChests[0].State == DBMeta.ChestState.Empty);
+            Assert.Equal(coins + drop, profile.GetCurrency("coin"));
+
+            // A tap skips each reveal (cards, level-ups, coins) to the summary; Collect, back, home.
+            for (int i = 0; i < 12 && StageRenderer.Find("btnCollect", out _) == null; i++)
+                Tap("background");
+            Tap("btnCollect");
+            RunUntil(() => Top<MainRoot, ChestInfoMenu>()?.Visible == true);
+            Tap("btnBack");
+            RunUntil(() => Top<MainRoot, HomeMenu>()?.currencyBar.SoftCurrencyAmount == profile.GetCurrency("coin"));
+            Assert.Null(StageRenderer.Find("btnChest0", out _));
+            Assert.True(profile.FTUEOpenedStarterChest);
+        }
+
+        [Fact]
+        public void AnInstantUnlockIsRefusedWhenTheHardCurrencyIsShort()
+        {
+            var profile = PlayTheFirstBattle();
+            // The test's own inputs: a winner's chest (unlock cost 20) in the next slot, the hard currency down to 10.
+            profile.AddBattleRewardChest("WinnerChest");
+            profile.SpendCurrency("cash", profile.GetCurrency("cash") - 10, GameTrackingComponent.SpendAction.BUY, GameTrackingComponent.Screen.SHOP);
+            Tap("btnConfirm");
+            RunUntil(() => Top<MainRoot, HomeMenu>() != null);
+
+            Tap("btnChest1");
+            Tap("btnStart");
+            Assert.Equal(DBMeta.ChestState.Unlocking, profile.BattleRewardChests[1].State);
+            RunUntil(() => (StageRenderer.Find("btnUnlock", out _) as UnlockButton)?.Amount.Text == "20");
+            var unlock = StageRenderer.Find("btnUnlock", out var stage) as UnlockButton;
+            Assert.Equal("20", unlock.Amount.Text);
+            Assert.False(stage.Tap(unlock));
+            Assert.Equal(10, profile.GetCurrency("cash"));
+            Assert.Equal(DBMeta.ChestState.Unlocking, profile.BattleRewardChests[1].State);
+        }
+    }
+}
