@@ -191,7 +191,7 @@ namespace Tests.Start
         }
 
         [Fact]
-        public void BattleFromHomeAutomatchesPlaysTheMatchAndGivesThePlacementsRewardsAtHome()
+        public void BattleFromHomeAutomatchesPlaysTheMatchAndGivesThePlacementsRewardsAndTheOnboardingStepsThatFollowAtHome()
         {
             // The README session: the first battle, its gift, then the home menu.
             RunUntil(() => Top<MainRoot, global::UserInterface.Menus.Disclaimer.DisclaimerMenu>() != null);
@@ -205,6 +205,15 @@ namespace Tests.Start
             SkipSpawnChoice(world);
             Tap("btnContinue", 90);
             Tap("btnConfirm");
+            RunUntil(() => Top<MainRoot, global::UserInterface.Menus.Home.HomeMenu>() != null);
+            // The starter chest unlocked, opened and collected (the README's chest session).
+            foreach (var name in new[] { "btnChest0", "btnStart", "btnOpen" })
+                Tap(name);
+            RunUntil(() => profile.BattleRewardChests[0].State == DBMeta.ChestState.Empty);
+            for (int i = 0; i < 12 && StageRenderer.Find("btnCollect", out _) == null; i++)
+                Tap("background");
+            Tap("btnCollect");
+            Tap("btnBack");
             RunUntil(() => Top<MainRoot, global::UserInterface.Menus.Home.HomeMenu>() != null);
             int coins = profile.GetCurrency("coin");
 
@@ -225,9 +234,20 @@ namespace Tests.Start
             var placement = record.Rank == 1 ? DBMeta.BattlePlacementType.Win
                 : record.Rank < players / 2 ? DBMeta.BattlePlacementType.Top : DBMeta.BattlePlacementType.Bottom;
 
-            // Home: the placement's rewards are given: coins and its chest, in the home's second chest slot.
+            // Home: the start-up config's steps, each claimed or continued: the starter chest's gift, the weapon's gift,
+            // the daily login and the weapon event (the day-one content still locked), then home with the gear tutorial.
             Tap("btnContinue");
-            RunUntil(() => Top<MainRoot, global::UserInterface.Menus.Home.HomeMenu>() != null && StageRenderer.Find("btnChest1", out _) != null);
+            Tap("btnConfirm");
+            RunUntil(() => profile.FTUESecondRewardGiven);
+            Tap("btnConfirm");
+            RunUntil(() => profile.FTUEWeaponGiven && Top<MainRoot, global::UserInterface.Menus.DailyLogin.DailyLoginMenu>() != null);
+            Tap("btnStart");
+            RunUntil(() => Top<MainRoot, global::UserInterface.Menus.Events.EventsMenu>() != null);
+            Tap("btnStart");
+            RunUntil(() => (StageRenderer.Find("dialog.textfield", out _) as Ixtarex.Engine.UI.Flash.Text.Textfield)?.Text == global::Strings.Tutorial.TextGear.ToString());
+            // The placement's rewards are given: coins and its chest, in the home's first chest slot.
+            Assert.NotNull(Top<MainRoot, global::UserInterface.Menus.Home.HomeMenu>());
+            Assert.NotNull(StageRenderer.Find("btnChest0", out _));
             Assert.True(profile.GetCurrency("coin") > coins);
             Assert.Contains(profile.BattleRewardChests, chest => profile.GetChestByType(chest.ChestType)?.m_type == placement);
         }

@@ -702,6 +702,7 @@ namespace TORBELIX.MainMenu
 					weaponEvent = Profile.FTUEWeaponGiven && !Profile.FTUEWeaponEventStarted,
 					dayOneRewardButton = !Profile.FTUEDayOneRewardGiven,
 					weaponEventButton = !Profile.FTUEWeaponEventStarted,
+					finishTutorial = Profile.FTUESecondRewardGiven && !Profile.FTUEFinishedTutorial,
 					survey = !Profile.FTUESurveyShown && Profile.FTUEPlayedMatchD1
 				};
 
