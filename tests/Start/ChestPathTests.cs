@@ -3,7 +3,6 @@ using Game;
 using Ixtarex.Engine;
 using Ixtarex.Engine.UI.Flash.Text;
 using UserInterface;
-using UserInterface.Menus.ChestInfo;
 using UserInterface.Menus.Gift;
 using UserInterface.Menus.Home;
 using UserInterface.Shared.Menus;
@@ -52,17 +51,21 @@ namespace Tests.Start
             Assert.Equal(3, chest.Items.Count);
             int coins = profile.GetCurrency("coin"), drop = chest.Coins["coin"];
 
-            // The row's unlock time (10 s) counts down on screen; Open then shows, and the contents the server collects.
-            Tap("btnOpen");
+            // Home, a tap on the unlocking chest shows its info, where the row's unlock time (10 s) counts down to Open.
+            // Back home, the tutorial says to open the ready chest; a tap on it shows the contents, which the server collects.
+            Tap("btnBack");
+            Tap("btnChest0");
+            RunUntil(() => StageRenderer.Find("btnOpen", out _) != null);
+            Tap("btnBack");
+            RunUntil(() => (StageRenderer.Find("dialog.textfield", out _) as Textfield)?.Text == global::Strings.Tutorial.TextOpenChest.ToString());
+            Tap("btnChest0");
             RunUntil(() => profile.BattleRewardChests[0].State == DBMeta.ChestState.Empty);
             Assert.Equal(coins + drop, profile.GetCurrency("coin"));
 
-            // A tap skips each reveal (cards, level-ups, coins) to the summary; Collect, back, home.
+            // A tap skips each reveal (cards, level-ups, coins) to the summary; Collect goes home.
             for (int i = 0; i < 12 && StageRenderer.Find("btnCollect", out _) == null; i++)
                 Tap("background");
             Tap("btnCollect");
-            RunUntil(() => Top<MainRoot, ChestInfoMenu>()?.Visible == true);
-            Tap("btnBack");
             RunUntil(() => Top<MainRoot, HomeMenu>()?.currencyBar.SoftCurrencyAmount == profile.GetCurrency("coin"));
             Assert.Null(StageRenderer.Find("btnChest0", out _));
             Assert.True(profile.FTUEOpenedStarterChest);
