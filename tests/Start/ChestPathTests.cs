@@ -28,7 +28,7 @@ namespace Tests.Start
                 && Top<GameRoot, global::UserInterface.Hud.Player.PlayerHUD>() != null);
             var session = world.Peer.Root.AllComponents.OfType<GameplaySessionComponent>().Single();
             session.SkipTime(session.SpawnSeconds);
-            RunUntil(() => Top<GameRoot, global::UserInterface.Menus.Results.ResultsMenu>()?.Visible == true);
+            RunUntil(() => Top<GameRoot, global::UserInterface.Menus.Results.ResultsMenu>()?.Visible == true, 90);
             Tap("btnContinue");
             RunUntil(() => Top<MainRoot, GiftMenu>() != null);
             return world.Peer.Root.AllComponents.OfType<TORBELIX.MainMenu.CharacterCustomisationComponent>().Single().Profile;

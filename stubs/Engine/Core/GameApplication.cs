@@ -83,6 +83,7 @@ namespace Ixtarex.Engine
 
         public void Update(double dt)
         {
+            using var frame = context.Scope();
             context.RunPosted();
             foreach (var system in systems.Values.OfType<ISystem>().ToList())
                 system.OnUpdate(dt);

@@ -95,6 +95,8 @@ namespace Ixtarex.Engine
             remoteEnds.Add(key);
             try
             {
+                // The call runs at the remote end, in its world.
+                using var there = target.World?.Enter();
                 method.Invoke(target, args);
             }
             catch (TargetInvocationException e) when (e.InnerException != null)
@@ -163,6 +165,7 @@ namespace Ixtarex.Engine
             remoteEnds.Add(key);
             try
             {
+                using var there = target.World?.Enter();
                 result = method.Invoke(target, args);
             }
             catch (TargetInvocationException e) when (e.InnerException != null)

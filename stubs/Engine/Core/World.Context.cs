@@ -1,5 +1,6 @@
 // Stand-in: the world's and the application's synchronization contexts (work posted to one runs at
-// the start of its owner's next frame), the world's main camera and the application's resume event.
+// the start of its owner's next frame; the world's is the current one while its work runs, see World.Running),
+// the world's main camera and the application's resume event.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -11,6 +12,17 @@ namespace Ixtarex.Engine
     {
         private readonly FrameSynchronizationContext context = new FrameSynchronizationContext();
         private CameraComponent mainCamera;
+        internal static readonly AsyncLocal<World> running = new AsyncLocal<World>();
+
+        /// <summary>The world whose work runs: its frame, a request or remote call that reached it, and what these
+        /// went on to (their awaits, their work on the pool); null outside them.</summary>
+        public static World Running => running.Value;
+
+        /// <summary>Runs the caller's work as this world's until disposed: its context is the current one.</summary>
+        internal IDisposable Enter()
+        {
+            return context.Scope(this);
+        }
 
         /// <summary>Runs posted work on the world's frames.</summary>
         public SynchronizationContext Context
@@ -62,10 +74,11 @@ namespace Ixtarex.Engine
             d(state);
         }
 
-        /// <summary>Makes this the current context until the scope is disposed.</summary>
-        public IDisposable Scope()
+        /// <summary>Makes this the current context until the scope is disposed; given a world, its work is what runs
+        /// meanwhile (World.Running).</summary>
+        public IDisposable Scope(World world = null)
         {
-            return new ContextScope(this);
+            return new ContextScope(this, world ?? World.Running);
         }
 
         internal void RunPosted()
@@ -83,15 +96,18 @@ namespace Ixtarex.Engine
         private sealed class ContextScope : IDisposable
         {
             private readonly SynchronizationContext previous = Current;
+            private readonly World previousWorld = World.Running;
 
-            public ContextScope(SynchronizationContext context)
+            public ContextScope(SynchronizationContext context, World world)
             {
                 SetSynchronizationContext(context);
+                World.running.Value = world;
             }
 
             public void Dispose()
             {
                 SetSynchronizationContext(previous);
+                World.running.Value = previousWorld;
             }
         }
     }

@@ -129,6 +129,7 @@ namespace Ixtarex.Engine
             // The server world that serves this client world loads the client's levels with it, and starts them first.
             if (Peer != null && !IsServer())
             {
+                using var server = Peer.Enter();
                 Peer.LoadLevel(level);
                 Peer.DoLoadLevel();
                 Peer.StartPending();
@@ -159,11 +160,13 @@ namespace Ixtarex.Engine
             AnyComponentRemoved?.Invoke(new ComponentListItemArgs(component));
         }
 
-        /// <summary>Runs one frame: a pending level load, starts, then the updates of active components.</summary>
+        /// <summary>Runs one frame: a pending level load, starts, then the updates of active components. The world's
+        /// context is the current one meanwhile, so what its components await goes on in its next frame.</summary>
         public void Update(double dt)
         {
             if (Disposed)
                 return;
+            using var frame = Enter();
             if (pendingLevel != null)
                 DoLoadLevel();
             context.RunPosted();
@@ -190,12 +193,13 @@ namespace Ixtarex.Engine
                 Replication.Push(this, characterStates: true);
         }
 
+        /// <summary>Starts the components added since, but not those of an object whose creation is deferred (until its FinishCreate).</summary>
         private void StartPending()
         {
-            while (pendingStart.Count > 0)
+            List<Component> starting;
+            while ((starting = pendingStart.Where(c => c.GameObject?.CreateFinished != false).ToList()).Count > 0)
             {
-                var starting = pendingStart.ToList();
-                pendingStart.Clear();
+                pendingStart.RemoveAll(starting.Contains);
                 foreach (var c in starting)
                     c.Start();
             }
@@ -232,6 +236,8 @@ namespace Ixtarex.Engine
         {
             if (Disposed)
                 return;
+            // What the components start as they end is the world's work, which no frame runs any more.
+            using var ending = Enter();
             // The level ends first, then what stays from level to level: the scene's, then the global components.
             foreach (var child in Root.Children.ToList())
             {

@@ -131,6 +131,7 @@ namespace Ixtarex.Engine.UI.Flash.Display
             if (field == null)
                 return false;
             var typed = field.Text + text;
+            using var input = GameApplication.Instance?.Context.Scope();
             field.Text = field.MaxChars > 0 && typed.Length > field.MaxChars ? typed.Substring(0, field.MaxChars) : typed;
             field.DispatchEvent("change", EventArgs.Empty);
             return true;
@@ -184,6 +185,8 @@ namespace Ixtarex.Engine.UI.Flash.Display
         /// and up (bubble), until one stops it.</summary>
         private static void Dispatch(DisplayObject target, string type, TouchEventArgs e)
         {
+            // The device's input is handled on the frames' thread: what its handlers await goes on in a frame.
+            using var input = GameApplication.Instance?.Context.Scope();
             e.Target = target;
             var above = new List<DisplayObject>();
             for (var o = target.parent; o != null; o = o.parent)

@@ -34,6 +34,8 @@ namespace Ixtarex.Engine
 
         protected GlfStream(string fullPath, AccessModes mode)
         {
+            if (fullPath == null)
+                return;
             try
             {
                 if ((mode & AccessModes.Write) != 0)
@@ -145,10 +147,13 @@ namespace Ixtarex.Engine
         }
     }
 
-    /// <summary>The saves of this device.</summary>
+    /// <summary>The saves of this device. A server world of this process stands for a server elsewhere, which has not
+    /// the device's saves: in its work nothing opens and nothing is found.</summary>
     public class SaveStream : GlfStream
     {
-        public SaveStream(string path, AccessModes mode) : base(Path.Combine(SaveRoot, path), mode) { }
+        public SaveStream(string path, AccessModes mode) : base(Here ? Path.Combine(SaveRoot, path) : null, mode) { }
+
+        private static bool Here => World.Running?.IsServer() != true;
 
         public static SaveStream OpenWrite(string path)
         {
@@ -157,13 +162,13 @@ namespace Ixtarex.Engine
 
         public static new bool Exists(string path)
         {
-            return File.Exists(Path.Combine(SaveRoot, path));
+            return Here && File.Exists(Path.Combine(SaveRoot, path));
         }
 
         public static string ReadAllText(string path)
         {
             var full = Path.Combine(SaveRoot, path);
-            return File.Exists(full) ? File.ReadAllText(full) : null;
+            return Here && File.Exists(full) ? File.ReadAllText(full) : null;
         }
     }
 

@@ -72,6 +72,9 @@ namespace Ixtarex.Engine
         /// <summary>The other end.</summary>
         public Connection Remote { get; private set; }
 
+        /// <summary>The world of the server that took this end (null for a client's end).</summary>
+        public World World { get; set; }
+
         public Channel ControlChannel { get; }
 
         public bool IsClosed { get; private set; }
@@ -114,7 +117,7 @@ namespace Ixtarex.Engine
             bool ok = false;
             try
             {
-                ok = remote.handlers.TryGetValue(name, out var handler) && await handler(remote, request, reply, ct);
+                ok = remote.handlers.TryGetValue(name, out var handler) && await remote.Handle(() => handler(remote, request, reply, ct));
             }
             catch (Exception e) when (!(e is OperationCanceledException))
             {
@@ -131,10 +134,17 @@ namespace Ixtarex.Engine
                     ["stackTrace"] = failure?.StackTrace ?? string.Empty,
                 };
                 if (remote.postProcessors.TryGetValue(RequestName.Error, out var post))
-                    await post(remote, reply, ct);
+                    await remote.Handle(() => post(remote, reply, ct));
             }
             ControlMessageReceived?.Invoke(this, reply, ok ? MessageType.OnReply : MessageType.OnError, name.ToString());
             return reply;
+        }
+
+        /// <summary>Starts this end's handling of a request, in its world (where the request arrived).</summary>
+        private Task<bool> Handle(Func<Task<bool>> handling)
+        {
+            using var here = World?.Enter();
+            return handling();
         }
 
         /// <summary>Sends data to the other end.</summary>

@@ -26,7 +26,7 @@ namespace Ixtarex.Util
             lock (sync)
             {
                 if (task == null || (task.IsCompleted && !(keepResult && task.Status == TaskStatus.RanToCompletion)))
-                    task = Task.Run(start);
+                    task = start();
                 return task;
             }
         }

@@ -34,6 +34,7 @@ namespace Ixtarex.Engine
         public void AddConnection(Connection connection)
         {
             Connections.Add(connection);
+            connection.World = World;
             // The engine's own handshake takes the user; a game's server component may register its own.
             connection.RegisterControlMessageDelegate(Connection.RequestName.Handshake, (c, request, reply, ct) => Task.FromResult(true));
             connection.RegisterControlMessageDelegate(Connection.RequestName.PauseServer, DoPauseServer);
