@@ -70,9 +70,16 @@ namespace TORBELIX.sim.Interactables
                 }
 
                 // Entry and exit run before the timer checks, so a suspend or reset this tick wins
-                // over finishing.
-                SolveServerEntry();
-                SolveServerExit();
+                // over finishing. A client runs its own entry step instead of the server's.
+                if (World.IsServer())
+                {
+                    SolveServerEntry();
+                    SolveServerExit();
+                }
+                else
+                {
+                    SolveClientEntry();
+                }
                 if (currentState == State.Running)
                 {
                     if (countDown <= 0)
