@@ -11,13 +11,8 @@ namespace Com.Appsflyer
     {
         public static AppsFlyerLib Instance { get; } = new AppsFlyerLib();
 
-        public string DevKey { get; private set; }
-        public bool WaitingForCustomerUserId { get; private set; }
-        public string CustomerUserId { get; private set; }
-        public bool Tracking { get; private set; }
-
-        /// <summary>Events sent, as (name, values).</summary>
-        public readonly List<KeyValuePair<string, Dictionary<string, Java.Lang.Object>>> SentEvents = new List<KeyValuePair<string, Dictionary<string, Java.Lang.Object>>>();
+        bool WaitingForCustomerUserId;
+        string CustomerUserId;
 
         /// <summary>Events held back until a customer user id is set.</summary>
         public readonly List<KeyValuePair<string, Dictionary<string, Java.Lang.Object>>> HeldEvents = new List<KeyValuePair<string, Dictionary<string, Java.Lang.Object>>>();
@@ -29,12 +24,10 @@ namespace Com.Appsflyer
 
         public void Init(string devKey, object conversionListener)
         {
-            DevKey = devKey;
         }
 
         public void StartTracking(Android.App.Application application)
         {
-            Tracking = true;
             Console.WriteLine("[appsflyer] tracking started for " + application.PackageName + (WaitingForCustomerUserId ? ", held until a customer user id is set" : ""));
         }
 
@@ -45,14 +38,12 @@ namespace Com.Appsflyer
             Console.Error.WriteLine("[appsflyer] event " + eventName + " {" + string.Join(", ", e.Value.Select(v => v.Key + "=" + v.Value)) + "}" + (held ? ", held until a customer user id is set" : ""));
             if (held)
                 HeldEvents.Add(e);
-            else
-                SentEvents.Add(e);
         }
 
         public void SetCustomerIdAndTrack(string id, Android.App.Application application)
         {
             CustomerUserId = id;
-            SentEvents.AddRange(HeldEvents);
+            Console.Error.WriteLine("[appsflyer] customer user id " + id + ", " + HeldEvents.Count + " held events sent");
             HeldEvents.Clear();
         }
     }
@@ -64,9 +55,6 @@ namespace Com.Facebook.Appevents
     {
         public static string UserID { get; set; }
 
-        /// <summary>Events logged by every logger, as (name, parameters).</summary>
-        public static readonly List<KeyValuePair<string, Android.OS.Bundle>> LoggedEvents = new List<KeyValuePair<string, Android.OS.Bundle>>();
-
         public Android.Content.Context Context { get; private set; }
 
         public static AppEventsLogger NewLogger(Android.Content.Context context)
@@ -77,7 +65,6 @@ namespace Com.Facebook.Appevents
         public void LogEvent(string eventName, Android.OS.Bundle parameters)
         {
             Console.Error.WriteLine("[facebook] app event " + eventName + " {" + string.Join(", ", parameters.Values.Select(v => v.Key + "=" + v.Value)) + "}");
-            LoggedEvents.Add(new KeyValuePair<string, Android.OS.Bundle>(eventName, parameters));
         }
     }
 }

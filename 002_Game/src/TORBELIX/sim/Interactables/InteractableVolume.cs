@@ -79,6 +79,8 @@ namespace TORBELIX.sim.Interactables
                 else
                 {
                     SolveClientEntry();
+                    // The timers are the server's; their states reach the client as CurrentState.
+                    return;
                 }
                 if (currentState == State.Running)
                 {
