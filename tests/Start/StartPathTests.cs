@@ -348,6 +348,10 @@ namespace Tests.Start
             RunUntil(() => debugMenus.Top is global::SharedComponents.UserInterface.Diagnostics.WorldExplorer.WorldExplorer && !debugMenus.Busy);
             debugMenus.Pop();
             RunUntil(() => debugMenus.Top == null && !debugMenus.Busy);
+
+            // The device's back key leaves Settings.
+            PressKey(InputManager.Key.Back);
+            RunUntil(() => Top<MainRoot, global::UserInterface.Menus.Home.HomeMenu>() != null);
         }
 
         [Fact]
