@@ -145,11 +145,11 @@ namespace Ixtarex.Engine
             return world.GetGlobalComponent<MatchmakingComponent>();
         }
 
-        /// <summary>The session of the client's user; none for the disabled client of a server world, which serves
-        /// no user of its own (its world's sign-in is the server's).</summary>
+        /// <summary>The session of the client's user: in Host mode the server world's client too is the device
+        /// user's (the server checks a client's calls against it, e.g. Player.RPCHasAuthority).</summary>
         public static Session Session(this ClientComponent client)
         {
-            return client.Enabled ? client.World?.GetAuthentication()?.Session : null;
+            return client.World?.GetAuthentication()?.Session;
         }
 
         extension(Connection connection)
