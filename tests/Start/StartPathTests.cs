@@ -336,7 +336,7 @@ namespace Tests.Start
             var serverSession = world.Peer.Root.AllComponents.OfType<global::Game.GameplaySessionComponent>().Single();
             RunUntil(() => serverSession.GamePhase == global::Game.GameplaySessionComponent.GameSessionPhase.ChoosingSpawn);
             serverSession.SkipTime(serverSession.SpawnSeconds);
-            Tap("btnContinue");
+            Tap("btnContinue", 90);
             Tap("btnConfirm");
             RunUntil(() => Top<MainRoot, global::UserInterface.Menus.Home.HomeMenu>() != null);
 
