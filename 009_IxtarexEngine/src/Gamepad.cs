@@ -46,11 +46,15 @@ namespace Ixtarex.Engine
 			Back,
 			Home,
 			// The sources that the controller input (005 ControllerInput) names: the gamepad, the left mouse
-			// button, and the pad kinds whose digits make a pad's own source.
-			GAMEPAD,
-			MOUSE_LEFT,
-			XBOXONE,
-			DUALSHOCK4
+			// button, and the pad kinds whose digits make a pad's own source. Numbered after Home for its digit
+			// arithmetic: a gamepad input that it sends on is a value this enum leaves unnamed (its string is its
+			// digits), GAMEPAD's two digits then the button's (2505: button 5); the button's number then a kind's
+			// digits is that pad's own source (527 on an Xbox One pad). These meet no named source, but for
+			// button 0, whose own source is the kind's value itself. A named source (Action1) has no digits to take.
+			GAMEPAD = 25,
+			MOUSE_LEFT = 26,
+			XBOXONE = 27,
+			DUALSHOCK4 = 28
 		}
 
 		public enum Stick

@@ -70,7 +70,7 @@ namespace TORBELIX.sim.Interactables
                 }
 
                 // Entry and exit run before the timer checks, so a suspend or reset this tick wins
-                // over finishing. A client runs its own entry step instead of the server's.
+                // over finishing. A client runs its own entry step instead of the server's entry and exit.
                 if (World.IsServer())
                 {
                     SolveServerEntry();
@@ -79,7 +79,8 @@ namespace TORBELIX.sim.Interactables
                 else
                 {
                     SolveClientEntry();
-                    // The timers are the server's; their states reach the client as CurrentState.
+                    // Delay to Running and the finish below are the server's, whose states reach the client as
+                    // CurrentState; the countdown and Cooldown to Idle above run on the client too.
                     return;
                 }
                 if (currentState == State.Running)
