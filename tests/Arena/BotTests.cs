@@ -13,7 +13,7 @@ using Xunit;
 
 namespace Tests.Arena
 {
-    /// <summary>Bots: the level's bots join the match and play by their behaviours (issue 12, job 3).</summary>
+    /// <summary>Bots: the level's bots join the match and play by their behaviours.</summary>
     public class BotTests : IDisposable
     {
         private World world;

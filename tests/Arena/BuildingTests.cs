@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Tests.Arena
 {
-    /// <summary>Building: the spectator's brush, refused over a no-placement zone, and a piece that falls when destroyed (issue 12, job 6).</summary>
+    /// <summary>Building: the spectator's brush, refused over a no-placement zone, and a piece that falls when destroyed.</summary>
     public class BuildingTests : IDisposable
     {
         private const string Level = "Levels/Test/Building.level";

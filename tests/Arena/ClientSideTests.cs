@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Tests.Arena
 {
-    /// <summary>The rendering side of a match on the client world, in the game's Host mode (issue 12, job 10).</summary>
+    /// <summary>The rendering side of a match on the client world, in the game's Host mode.</summary>
     public class ClientSideTests : Tests.Game.HostTest, System.IDisposable
     {
         private const string Battle = "Levels/Test/ArenaClient.level";
@@ -102,7 +102,7 @@ namespace Tests.Arena
             Assert.False(mesh.IsVisible);
         }
 
-        /// <summary>Object management (issue 12, job 11): PlayerSynchronizationComponent, as the engine's replication runs it.</summary>
+        /// <summary>Object management: PlayerSynchronizationComponent, as the engine's replication runs it.</summary>
         [Fact]
         public async Task AnotherPlayersMovementOnTheServerReachesItsTwinOnTheClient()
         {

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Tests.Arena
 {
-    /// <summary>Movement and environment: the elevator's cycle on the server's clock (issue 12, job 9).</summary>
+    /// <summary>Movement and environment: the elevator's cycle on the server's clock.</summary>
     public class EnvironmentTests : IDisposable
     {
         private readonly World world = ArenaLevel.Load();

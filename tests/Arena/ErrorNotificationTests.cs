@@ -10,7 +10,7 @@ using Xunit;
 namespace Tests.Arena
 {
     /// <summary>Fatal errors wait for a screen that shows popups, then show one at a time, each until it is
-    /// confirmed (issue 12, job 11; the lost connection's popup and restart: ClientServerTests).</summary>
+    /// confirmed (the lost connection's popup and restart: ClientServerTests).</summary>
     public class ErrorNotificationTests : IDisposable
     {
         private readonly World world = new World(null, false, false);

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Tests.Arena
 {
-    /// <summary>The hazard area shrinks and hurts those outside it once the game has started (issue 12, job 5).</summary>
+    /// <summary>The hazard area shrinks and hurts those outside it once the game has started.</summary>
     public class HazardTests : IDisposable
     {
         private readonly World world = ArenaLevel.Load();

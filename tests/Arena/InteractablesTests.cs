@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Tests.Arena
 {
-    /// <summary>Pickups, chests and the notification queue (issue 12, job 7).</summary>
+    /// <summary>Pickups, chests and the notification queue.</summary>
     public class InteractablesTests : IDisposable
     {
         private readonly World world = ArenaLevel.Load();

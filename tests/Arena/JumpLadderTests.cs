@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Tests.Arena
 {
-    /// <summary>Movement and environment: a jump ladder throws the player that enters it to its end point (issue 12, job 9).</summary>
+    /// <summary>Movement and environment: a jump ladder throws the player that enters it to its end point.</summary>
     public class JumpLadderTests : IDisposable
     {
         private readonly World world = ArenaLevel.Load();

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Tests.Arena
 {
-    /// <summary>Movement and environment: a jump pad throws up the player that stands on it (issue 12, job 9).</summary>
+    /// <summary>Movement and environment: a jump pad throws up the player that stands on it.</summary>
     public class JumpPadTests : IDisposable
     {
         private readonly World world = ArenaLevel.Load();

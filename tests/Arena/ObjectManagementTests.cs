@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Tests.Arena
 {
-    /// <summary>Object management: the spatial partition and its pooled quad trees (issue 12, job 11).</summary>
+    /// <summary>Object management: the spatial partition and its pooled quad trees.</summary>
     public class ObjectManagementTests : IDisposable
     {
         private readonly World world = new World(null, false, false);

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Tests.Arena
 {
-    /// <summary>Orbs: collected where a player stands, they raise its level; a dead player drops them around it (issue 12, job 4).</summary>
+    /// <summary>Orbs: collected where a player stands, they raise its level; a dead player drops them around it.</summary>
     public class OrbTests : IDisposable
     {
         private readonly World world = ArenaLevel.Load();

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Tests.Arena
 {
-    /// <summary>Pickups: a player standing at a weapon takes it after the pickup time; one it has already is left (issue 12, job 7).</summary>
+    /// <summary>Pickups: a player standing at a weapon takes it after the pickup time; one it has already is left.</summary>
     public class PickupTests : IDisposable
     {
         private readonly World world = ArenaLevel.Load();

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Tests.Arena
 {
-    /// <summary>Players and combat on the server (issue 12, job 2).</summary>
+    /// <summary>Players and combat on the server.</summary>
     public class PlayerTests : IDisposable
     {
         private readonly World world = ArenaLevel.Load();

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Tests.Arena
 {
-    /// <summary>A spectator's sponsor item, paid with energy, scores for its sponsor when it works (issue 12, job 8).</summary>
+    /// <summary>A spectator's sponsor item, paid with energy, scores for its sponsor when it works.</summary>
     public class SponsorTests : IDisposable
     {
         private readonly World world = ArenaLevel.Load();

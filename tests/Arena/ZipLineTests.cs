@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Tests.Arena
 {
-    /// <summary>Movement and environment: a player at a zip line's start rides it to its end (issue 12, job 9).</summary>
+    /// <summary>Movement and environment: a player at a zip line's start rides it to its end.</summary>
     public class ZipLineTests : IDisposable
     {
         private readonly World world = ArenaLevel.Load();

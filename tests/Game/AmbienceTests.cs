@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Tests.Game
 {
-    /// <summary>Lighting and fog of the level (issue 11 job 9): each reacts to what it names, into the shaders' global parameters.</summary>
+    /// <summary>Lighting and fog of the level: each reacts to what it names, into the shaders' global parameters.</summary>
     public class AmbienceTests : IDisposable
     {
         private readonly World world = new World(null, false, false);

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Tests.Game
 {
-    /// <summary>The sim's components on the battle level, in a server world (issue 11, job 7).</summary>
+    /// <summary>The sim's components on the battle level, in a server world.</summary>
     public class BattleTests : IDisposable
     {
         private readonly World world = ArenaLevel.Load();
