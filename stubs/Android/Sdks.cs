@@ -1,6 +1,5 @@
 // Stand-in: the tracking SDKs that the launcher's providers call (AppsFlyer, Facebook app events).
-// They keep what is handed to them and write each event they receive to standard error (the device's
-// log); nothing leaves the machine.
+// They write each event they receive to standard error (the device's log); nothing leaves the machine.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -13,9 +12,6 @@ namespace Com.Appsflyer
 
         bool WaitingForCustomerUserId;
         string CustomerUserId;
-
-        /// <summary>Events held back until a customer user id is set.</summary>
-        public readonly List<KeyValuePair<string, Dictionary<string, Java.Lang.Object>>> HeldEvents = new List<KeyValuePair<string, Dictionary<string, Java.Lang.Object>>>();
 
         public void WaitForCustomerUserId(bool wait)
         {
@@ -33,18 +29,14 @@ namespace Com.Appsflyer
 
         public void TrackEvent(Android.Content.Context context, string eventName, IDictionary<string, Java.Lang.Object> eventValues)
         {
-            var e = new KeyValuePair<string, Dictionary<string, Java.Lang.Object>>(eventName, new Dictionary<string, Java.Lang.Object>(eventValues));
             bool held = WaitingForCustomerUserId && CustomerUserId == null;
-            Console.Error.WriteLine("[appsflyer] event " + eventName + " {" + string.Join(", ", e.Value.Select(v => v.Key + "=" + v.Value)) + "}" + (held ? ", held until a customer user id is set" : ""));
-            if (held)
-                HeldEvents.Add(e);
+            Console.Error.WriteLine("[appsflyer] event " + eventName + " {" + string.Join(", ", eventValues.Select(v => v.Key + "=" + v.Value)) + "}" + (held ? ", held until a customer user id is set" : ""));
         }
 
         public void SetCustomerIdAndTrack(string id, Android.App.Application application)
         {
             CustomerUserId = id;
-            Console.Error.WriteLine("[appsflyer] customer user id " + id + ", " + HeldEvents.Count + " held events sent");
-            HeldEvents.Clear();
+            Console.Error.WriteLine("[appsflyer] customer user id " + id + (WaitingForCustomerUserId ? ", the held events sent" : ""));
         }
     }
 }

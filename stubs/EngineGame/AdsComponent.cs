@@ -1,5 +1,5 @@
 // Stand-in: the ad network's side of a player's ads (a 002 user component, so built with the parts): no ad is
-// shown, so none becomes available and no reward comes unless a caller reports a watched ad (AdWatched).
+// shown, so none becomes available and no reward comes.
 using System;
 using System.Collections.Generic;
 using System.Threading;
@@ -11,8 +11,7 @@ namespace Game
 {
     /// <summary>
     /// A player's ads, on the CRM object. Stand-in for the ad network's side: no ad is ever shown
-    /// here, so no ad becomes available and no reward comes, unless a caller reports a watched ad
-    /// through AdWatched. The age gate (birth date and gender) is kept in the player's ads inventory.
+    /// here, so no ad becomes available and no reward comes.
     /// </summary>
     [Component("Online/Ads", false)]
     public class AdsComponent : UserComponentBase
@@ -56,19 +55,11 @@ namespace Game
         public event EventHandler<AdErrorEventData> AdError;
         public event EventHandler<RewardReceivedArgs> RewardReceived;
 
-        /// <summary>Stores the player's birth date and gender for the age gate; nulls clear them.</summary>
-        public async Task SetBirthdateAndGender(DateTime? birthdate, string gender, CancellationToken ct)
+        /// <summary>Tells the ad network the player's birth date and gender for its age gate (nulls clear them):
+        /// no ad network is here, so nothing is told.</summary>
+        public Task SetBirthdateAndGender(DateTime? birthdate, string gender, CancellationToken ct)
         {
-            var section = await Session.GetService<StorageService>().GetProfile().GetProfileSection<AdsInventorySection>("adsInventory", ct);
-            section.JsonProfile["birthdate"] = birthdate;
-            section.JsonProfile["gender"] = gender;
-            await section.Save(ct);
-        }
-
-        /// <summary>The ad network's report of an ad watched to its end, with what it rewards.</summary>
-        public void AdWatched(RewardSource source, Dictionary<string, int> diff)
-        {
-            RewardReceived?.Invoke(this, new RewardReceivedArgs { Source = source, Diff = diff });
+            return Task.CompletedTask;
         }
     }
 }

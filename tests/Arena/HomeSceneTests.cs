@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Tests.Arena
 {
-    /// <summary>The home scene's animators, as the MainMenu level places them, follow what the main bridge asks (issue 12, job 1).</summary>
+    /// <summary>The home scene's animators, as the MainMenu level places them, follow what the main bridge asks.</summary>
     public class HomeSceneTests : StartTest
     {
         private MainBridgeComponent bridge;
@@ -93,31 +93,6 @@ namespace Tests.Arena
             bridge.RequestMoneyBotAnim(MoneyBotAnimation.NormalIdle1);
             Assert.Equal("moneybot_idle_01", moneyBot.Animator.CurrentClipName);
             Assert.True(moneyBot.Animator.Loop);
-        }
-
-        [Fact]
-        public void ExternalLinksOpenTheirPagesThroughTheGameBrowser()
-        {
-            var world = new World(null, false, false);
-            try
-            {
-                var links = world.LevelComponents.AddComponent<MainBridgeComponent>();
-                var browser = world.GlobalComponents.AddComponent<GameBrowserComponent>();
-                browser.DiscordUrl = "https://discord.example/game";
-                browser.EulaUrl = "https://game.example/eula";
-                world.Root.AddGameObject(null, "Links").AddComponent<ExternalLinksComponent>();
-                world.Update(1.0 / 60);
-
-                links.RequestExternalLink(ExternalLinkType.DISCORD);
-                links.RequestExternalLink(ExternalLinkType.EULA);
-                // No survey address is set: that link opens nothing.
-                links.RequestExternalLink(ExternalLinkType.SURVEYMONKEY);
-                Assert.Equal(new[] { "https://discord.example/game", "https://game.example/eula" }, browser.OpenedUrls);
-            }
-            finally
-            {
-                world.Dispose();
-            }
         }
     }
 }

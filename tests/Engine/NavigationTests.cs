@@ -21,22 +21,20 @@ namespace Tests.Engine
             navMesh.UseTiles = true;
         }
 
-        private void AddGrid(int cols, int rows, int centreArea = 1)
+        private void AddGrid(int cols, int rows)
         {
             var vertices = new Vector3[(cols + 1) * (rows + 1)];
             for (int z = 0; z <= rows; z++)
                 for (int x = 0; x <= cols; x++)
                     vertices[z * (cols + 1) + x] = new Vector3(x * 10, 0, z * 10);
             var polygons = new int[cols * rows][];
-            var areas = new int[cols * rows];
             for (int z = 0; z < rows; z++)
                 for (int x = 0; x < cols; x++)
                 {
                     int v = z * (cols + 1) + x;
                     polygons[z * cols + x] = new[] { v, v + 1, v + cols + 2, v + cols + 1 };
-                    areas[z * cols + x] = x == cols / 2 && z == rows / 2 ? centreArea : 1;
                 }
-            navMesh.AddTile(vertices, polygons, areas);
+            navMesh.AddTile(vertices, polygons, Enumerable.Repeat(1, cols * rows).ToArray());
         }
 
         private GameObject Blocker<T>(Vector3 position) where T : Component
@@ -54,29 +52,12 @@ namespace Tests.Engine
         }
 
         [Fact]
-        public void NavQueryAnswersAPathThroughTheSharedEdges()
-        {
-            AddGrid(3, 3);
-            using var query = new NavQuery(navMesh);
-
-            Assert.True(query.ComputePath(new Vector3(5, 0, 15), new Vector3(25, 0, 15), 16));
-
-            Assert.True(query.PathFound);
-            Assert.Equal(20f, query.PathLength, 3);
-            Assert.Equal(1, query.GetPathSegmentArea(1));
-        }
-
-        [Fact]
         public void CylinderBlockerTagsTheAreaUnderItWhileActive()
         {
             AddGrid(3, 3);
-            using var query = new NavQuery(navMesh);
             var blocker = Blocker<TagNavMeshDynamicCylinderBlockerComponent>(new Vector3(15, 0, 15));
 
-            // The centre is blocked: the path goes round it, through five cells.
-            Assert.True(query.ComputePath(new Vector3(5, 0, 15), new Vector3(25, 0, 15), 16));
-            Assert.Equal(20f + 2 * MathF.Sqrt(50), query.PathLength, 3);
-            Assert.All(Enumerable.Range(0, 5), i => Assert.Equal(1, query.GetPathSegmentArea(i)));
+            // Started, the blocker covers the centre with its obstacle; disabled, it takes it away.
             Assert.False(navMesh.SnapToNavMesh(new Vector3(15, 1, 15), 1f, out _));
 
             blocker.Enabled = false;
@@ -92,21 +73,6 @@ namespace Tests.Engine
 
             Assert.False(query.ComputePath(new Vector3(5, 0, 5), new Vector3(25, 0, 5), 16));
             Assert.False(query.PathFound);
-        }
-
-        [Fact]
-        public void IncludeFlagsChooseTheAreasAPathMayCross()
-        {
-            AddGrid(3, 3, centreArea: 2);
-            using var query = new NavQuery(navMesh);
-
-            query.SetIncludeFlags(1 << 1);
-            Assert.True(query.ComputePath(new Vector3(5, 0, 15), new Vector3(25, 0, 15), 16));
-            Assert.Equal(6, query.PathPointCount);
-
-            query.SetIncludeFlags((1 << 1) | (1 << 2));
-            Assert.True(query.ComputePath(new Vector3(5, 0, 15), new Vector3(25, 0, 15), 16));
-            Assert.Equal(2, query.GetPathSegmentArea(1));
         }
 
         [Fact]

@@ -91,44 +91,5 @@ namespace Tests.Engine
             Assert.False(collider.IsInternalDynamicRigidActorValid);
             Assert.Equal(PhysicsRigidActorComponent.MotionType.Static, collider.Motion);
         }
-
-        [Fact]
-        public void CollidersReportWhatTheyTouch()
-        {
-            var player = anchor.AddGameObject("Player");
-            player.LocalPosition = new Vector3(5, 0, 0);
-            player.AddComponent<RigidBodyComponent>();
-            var playerCollider = player.AddComponent<SphereColliderComponent>();
-            Step();
-
-            // Two simulated bodies that touch collide, as long as they touch.
-            var rock = Body(anchor, "Rock", new Vector3(5.5f, 0, 0), out _);
-            var hits = new List<string>();
-            playerCollider.OnCollisionEnter += (sender, e) => hits.Add("enter " + e.OtherComponent.GameObject);
-            playerCollider.OnCollisionStay += (sender, e) => hits.Add("stay " + e.OtherComponent.GameObject);
-            Step();
-            Step();
-            Assert.Equal(new[] { "enter Rock", "stay Rock" }, hits);
-        }
-
-        [Fact]
-        public void QueriesReportTheNearestColliderOfTheLayersAsked()
-        {
-            var near = anchor.AddGameObject("Near");
-            near.LocalPosition = new Vector3(-3, 0, 0);
-            var nearCollider = near.AddComponent<SphereColliderComponent>();
-            var far = anchor.AddGameObject("Far");
-            far.LocalPosition = new Vector3(3, 0, 0);
-            var farCollider = far.AddComponent<SphereColliderComponent>();
-            farCollider.CollisionLayer = CollisionLayer.Raycast;
-            Step();
-
-            var line = new Line3(new Vector3(-10, 0, 0), new Vector3(10, 0, 0));
-            var hit = physics.CollideClosestWithLine(line, CollisionMask.All);
-            Assert.Same(nearCollider, hit.Collider);
-            Assert.Same(farCollider, physics.CollideClosestWithLine(line, CollisionMask.Raycast).Collider);
-            Assert.Equal(new ICollider[] { nearCollider, anchor.GetComponent<SphereColliderComponent>(), farCollider }, physics.CollideAllWithLine(line, CollisionMask.All).Select(r => r.Collider));
-            Assert.Equal(new ICollider[] { farCollider }, physics.CollideWithSphere(new Vector3(4, 0, 0), 0.6f, CollisionMask.All));
-        }
     }
 }

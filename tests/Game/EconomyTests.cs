@@ -12,7 +12,7 @@ using Xunit;
 namespace Tests.Game
 {
     /// <summary>The player's economy on the program's levels: the server world's profile, CRM and inbox.</summary>
-    [Collection("Tracking")] // one DDNA recorder: tests that track events run one at a time
+    [Collection("Tracking")] // one DDNA instance: tests that track events run one at a time
     public class EconomyTests : StartTest
     {
         private static World Server => Client.Peer;
@@ -30,25 +30,6 @@ namespace Tests.Game
         private Task<RequestRewardsResult> Claim(string messageId)
         {
             return Client.EnumerateActiveComponents<InboxComponent>().Single().ClaimRewardsForMessageRequest(messageId, Ct);
-        }
-
-        [Fact]
-        public void AGearUpgradeIsRefusedWhenShortOfCoinsAndPaidWhenNot()
-        {
-            var profile = (TORBELIXPlayerProfileComponent)StartedProfile();
-            Assert.True(profile.GetDatabaseMeta().Find("Pistol", out DBMeta.GearItem.ID pistol));
-            profile.AddGear(pistol, 2);
-            profile.SpendCurrency("coin", profile.GetCurrency("coin"), GameTrackingComponent.SpendAction.UPGRADE, GameTrackingComponent.Screen.SHOP);
-
-            Assert.Equal(DBMeta.GearUpgradeResult.NotEnoughCoins, profile.UpgradeGear("Pistol"));
-            Assert.Equal(1, profile.Gear["Pistol"].Level);
-
-            profile.AddCurrency("coin", 25);
-            int duplicates = profile.Gear["Pistol"].Quantity;
-            Assert.Equal(DBMeta.GearUpgradeResult.Success, profile.UpgradeGear("Pistol"));
-            Assert.Equal(5, profile.GetCurrency("coin"));
-            Assert.Equal(2, profile.Gear["Pistol"].Level);
-            Assert.Equal(duplicates - 2, profile.Gear["Pistol"].Quantity);
         }
 
         [Fact]

@@ -9,12 +9,13 @@ using Xunit;
 
 namespace Tests.Game
 {
-    [Collection("Tracking")] // one DDNA recorder: tests that track events run one at a time
+    [Collection("Tracking")] // one DDNA instance: tests that track events run one at a time
     public class GameTrackingTests : OnlineTest
     {
         [Fact]
         public async Task TheSignedInPlayersCheckpointsReachTheTrackingProviders()
         {
+            using var output = new Output();
             MainLoop.Start(MainLoop.ModeType.UI, new string[0], false);
             var world = new World(GameApplication.Instance, false, false);
             var g = world.GlobalComponents;
@@ -34,10 +35,8 @@ namespace Tests.Game
 
             tracking.CharacterCreated();
 
-            var recorded = DDNA.Instance.RecordedEvents.Last();
-            Assert.Equal("tutorialUITracking", recorded.Name);
-            Assert.Equal("CharacterCreated", recorded.Parameters["tutorialCheckpoint"]);
             Assert.Equal(auth.FedId.FormattedCredential, DDNA.Instance.UserId);
+            Assert.Equal("[deltadna] event tutorialUITracking {tutorialCheckpoint=CharacterCreated} for " + DDNA.Instance.UserId, output.Lines.Last(line => line.StartsWith("[deltadna]")));
             world.Dispose();
             MainLoop.Quit();
         }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using Game.Components.Tracking;
 using Ixtarex.DeltaDNA;
 using Ixtarex.Engine;
@@ -6,12 +7,13 @@ using Xunit;
 
 namespace Tests.Game
 {
-    [Collection("Tracking")] // one DDNA recorder: tests that track events run one at a time
+    [Collection("Tracking")] // one DDNA instance: tests that track events run one at a time
     public class TrackingTests
     {
         [Fact]
         public void DeltaDnaGetsTheTrackedEventsOnceStartedAndTheUserKnown()
         {
+            using var output = new Output();
             var world = new World(null, false, false);
             var ddna = world.GlobalComponents.AddComponent<GameDDNAComponent>();
             GenericTrackingProvider.TrackEvent(new GenericTrackingEvent("before", null));
@@ -20,9 +22,7 @@ namespace Tests.Game
             GenericTrackingProvider.TrackEvent(new GenericTrackingEvent("battleTracking", new Dictionary<string, object> { { "rank", 2 } }));
 
             Assert.Equal(1, DDNA.Instance.Config.environmentKey);
-            var recorded = Assert.Single(DDNA.Instance.RecordedEvents);
-            Assert.Equal("battleTracking", recorded.Name);
-            Assert.Equal(2, recorded.Parameters["rank"]);
+            Assert.Equal(new[] { "[deltadna] event battleTracking {rank=2} for fed_id:42" }, output.Lines.Where(line => line.StartsWith("[deltadna]")));
             world.Dispose();
         }
     }

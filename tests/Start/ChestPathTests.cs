@@ -87,8 +87,15 @@ namespace Tests.Start
             RunUntil(() => (StageRenderer.Find("btnUnlock", out _) as UnlockButton)?.Amount.Text == "20");
             var unlock = StageRenderer.Find("btnUnlock", out var stage) as UnlockButton;
             Assert.Equal("20", unlock.Amount.Text);
-            Assert.False(stage.Tap(unlock));
-            Assert.Equal(10, profile.GetCurrency("cash"));
+            int coins = profile.GetCurrency("coin");
+            stage.Tap(unlock);
+            for (int i = 0; i < 30; i++)
+            {
+                MainLoop.Frame();
+                System.Threading.Thread.Sleep(16);
+            }
+            // The currencies and the chest are as they were.
+            Assert.Equal((10, coins), (profile.GetCurrency("cash"), profile.GetCurrency("coin")));
             Assert.Equal(DBMeta.ChestState.Unlocking, profile.BattleRewardChests[1].State);
         }
     }

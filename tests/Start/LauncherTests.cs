@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Tests.Start
 {
-    [Collection("Tracking")] // one DDNA recorder: tests that track events run one at a time
+    [Collection("Tracking")] // one DDNA instance: tests that track events run one at a time
     public class LauncherTests : IDisposable
     {
         private readonly XamarinMainActivity activity = new XamarinMainActivity();
@@ -35,15 +35,12 @@ namespace Tests.Start
             Assert.Equal(MainLoop.ModeType.UI, GameApplication.Instance.Mode);
             Assert.Equal(new[] { Path.Combine(MainLoop.Executable, "..", ".."), "a", "b" }, GameApplication.Instance.Args.Args);
 
-            // The AppsFlyer provider registered disabled, and receives the events tracked; AppsFlyer
-            // holds them until a customer user id is set.
+            // The AppsFlyer provider registered disabled, and receives the events tracked, their values as Java
+            // objects (a long has none); it asked AppsFlyer to hold them until a customer user id is set.
             Assert.Equal("False", ApplicationContext.Data.Get("appsflyer", ""));
-            AppsFlyerLib.Instance.HeldEvents.Clear();
+            using var output = new Output();
             GenericTrackingProvider.TrackEvent(new GenericTrackingEvent("levelUp", new Dictionary<string, object> { { "level", 3 }, { "big", 5L } }));
-            var held = Assert.Single(AppsFlyerLib.Instance.HeldEvents);
-            Assert.Equal("levelUp", held.Key);
-            Assert.Equal(3, ((Java.Lang.Integer)held.Value["level"]).Value);
-            Assert.Null(held.Value["big"]);
+            Assert.Contains("[appsflyer] event levelUp {level=3, big=}, held until a customer user id is set", output.Lines);
         }
 
         [Fact]

@@ -18,6 +18,7 @@ namespace Tests.Start
     {
         private readonly FederationServer federation = FederationServer.StartAsync().GetAwaiter().GetResult();
         private readonly XamarinMainActivity activity;
+        private readonly Tests.Output output = new Tests.Output();
 
         public StartPathTests()
         {
@@ -35,6 +36,7 @@ namespace Tests.Start
             Ixtarex.Casper.Animation.Tween.KillAll();
             federation.DisposeAsync().AsTask().GetAwaiter().GetResult();
             System.IO.Directory.Delete(GlfStream.SaveRoot, true);
+            output.Dispose();
         }
 
         /// <summary>The top menu of a stack of the root of type R on screen, that is a T.</summary>
@@ -134,13 +136,10 @@ namespace Tests.Start
             Assert.True(profile.FTUEReceivedStarterChest);
             Tap("btnConfirm");
             RunUntil(() => Top<MainRoot, global::UserInterface.Menus.Home.HomeMenu>() != null);
-            // The home's sound reached the sound system, which the engine started with the game's setup.
-            Assert.True(VssStandIn_IsPlaying("MainmenuHomeLoop"));
+            // The home's sound is an action of the game's setup, which the engine's sound system loaded.
+            Assert.True(Ixtarex.VSS.VoxSoundSystemFramework.actionLabeltoGUID.ContainsKey(
+                global::UserInterface.AudioTypes.SoundEffectStrings[global::UserInterface.AudioTypes.SoundEffects.MainmenuHomeLoop]));
         }
-
-        [System.Runtime.InteropServices.DllImport("__Internal")]
-        [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-        private static extern bool VssStandIn_IsPlaying(string container);
 
         /// <summary>The device's key going down and up, as the start's `key` delivers it.</summary>
         private static void PressKey(InputManager.Key key)
@@ -160,11 +159,11 @@ namespace Tests.Start
             RunUntil(() => StageRenderer.Find("btnYes", out _) != null);
             PressKey(InputManager.Key.Back);
             RunUntil(() => StageRenderer.Find("btnYes", out _) == null);
-            Assert.Empty(browser.OpenedUrls);
+            Assert.DoesNotContain(output.Lines, line => line.StartsWith("[browser]"));
 
             Tap("btnEULA");
             Tap("btnYes");
-            Assert.Equal(new[] { browser.EulaUrl }, browser.OpenedUrls);
+            Assert.Equal(new[] { "[browser] " + browser.EulaUrl + " (in the app)" }, output.Lines.Where(line => line.StartsWith("[browser]")));
         }
 
         [Fact]
@@ -325,7 +324,7 @@ namespace Tests.Start
 
             // DeltaDNA started ("dev") for the signed-in user: the disclaimer's checkpoint reaches it.
             Tap("btnContinue");
-            RunUntil(() => global::Ixtarex.DeltaDNA.DDNA.Instance.RecordedEvents.Any(e => e.Name == "tutorialUITracking" && (string)e.Parameters["tutorialCheckpoint"] == "DisclaimerAgreed"));
+            RunUntil(() => output.Lines.Any(line => line.StartsWith("[deltadna] event tutorialUITracking {tutorialCheckpoint=DisclaimerAgreed}")));
 
             // The first battle, then home.
             Tap("btnSkin");

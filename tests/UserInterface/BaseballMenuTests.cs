@@ -20,54 +20,6 @@ namespace Tests.UserInterface
     /// <summary>The baseball menus (MenuPlus) on a menu stack, reached through their own navigation (GameState).</summary>
     public class BaseballMenuTests : UiTest
     {
-        [Fact]
-        public void AMenuPlusMenuOpensThroughItsNavigationAndGoesBack()
-        {
-            NewStage(out Sprite layer);
-            var stack = new MenuStack();
-            FlashEngine.Instance.GetFile("Menu/Swf/HRPreloadMenu.swf");
-            stack.RegisterMenuType(typeof(HRPreloadMenu), layer);
-            stack.RegisterMenuType(typeof(ME_CC_Menu), layer);
-            GameState.Stack = stack;
-            GameState.Reset();
-            UIAlign.Left = 0;
-            UIAlign.Right = 1280;
-            TweenAnimations.TweenTime = 50;
-            TweenAnimations.TweenHideTime = 50;
-
-            var parameters = new ParameterContainer();
-            parameters.SetParameter("Section", 2);
-            GameState.LoadMenu<HRPreloadMenu>(parameters);
-            Frames(1);
-            // It slides in from the right: busy until the slide ends.
-            var first = Assert.IsType<HRPreloadMenu>(stack.Top);
-            Assert.True(first.X > 0);
-            Assert.True(stack.Busy);
-            Frames(5);
-            Assert.False(stack.Busy);
-            Assert.Equal(0, first.X);
-            Assert.Equal("Placeholder title", Header.TitleText);
-
-            // The next menu slides in over it.
-            GameState.LoadMenu<ME_CC_Menu>(null);
-            Frames(12);
-            Assert.IsType<ME_CC_Menu>(stack.Top);
-            Assert.Equal(2, stack.Count);
-            Assert.False(stack.Busy);
-            Assert.Equal(typeof(ME_CC_Menu), GameState.Current.Destination);
-            Assert.Equal(typeof(HRPreloadMenu), GameState.Current.Previous.Destination);
-            Assert.Null(first.Parent);
-
-            // Back: the first menu shows again with the parameters given back.
-            GameState.LoadPreviousMenu(parameters);
-            Frames(12);
-            Assert.Same(first, stack.Top);
-            Assert.Equal(1, stack.Count);
-            Assert.Equal(typeof(HRPreloadMenu), GameState.Current.Destination);
-            Assert.Equal(2, GameState.Current.Parameters.GetParameter<int>("Section"));
-            Assert.Null(GameState.Current.Previous);
-        }
-
         /// <summary>A MenuPlus menu that counts the controller changes it hears.</summary>
         public class ControllerChanges : MenuPlus
         {

@@ -1,6 +1,6 @@
 // Stand-in: the engine's browser component, which opens web pages in the device's browser or in the
-// app. There is no browser here: each page asked for is kept, in order, in OpenedUrls, and written (a
-// "[browser]" line), as the device's browser would show it. The platform's
+// app. There is no browser here: each page asked for is written (a "[browser]" line), as the device's
+// browser would show it. The platform's
 // pages (forum, EULA, privacy policy, terms of use, Facebook page, game review, game update) are addresses set on
 // the component.
 using System.Collections.Generic;
@@ -17,13 +17,10 @@ namespace Ixtarex.Engine
         public string GameReviewUrl { get; set; }
         public string GameUpdateUrl { get; set; }
 
-        public List<string> OpenedUrls { get; } = new List<string>();
-
         public void OpenUrl(string url, bool inApp)
         {
             if (string.IsNullOrEmpty(url))
                 return;
-            OpenedUrls.Add(url);
             EngineLog.Info("browser", url + (inApp ? " (in the app)" : ""));
         }
 

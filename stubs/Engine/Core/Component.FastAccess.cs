@@ -2,7 +2,7 @@
 // what is not its own to its base class; the component base has no woven members, so a token that
 // reaches it is unknown (FastAccessException) and a key looked up from it has no token (0). A component
 // that names IFastAccess without woven members of its own maps it to this level. FieldAccessMap sets the members of
-// a type's own map; the woven dirty check marks a synced member that changed.
+// a type's own map; the woven dirty check of a synced member marks nothing (the replication compares values itself).
 using Ixtarex.Aspects;
 
 namespace Ixtarex.Engine
@@ -62,13 +62,8 @@ namespace Ixtarex.Engine
             return __n7e112281d370f3d69a0cd4d1(token, level);
         }
 
-        /// <summary>The woven dirty flags of the component's synced members: bit n is set once member n changed.</summary>
-        protected ulong DirtyFlags { get; private set; }
-
         protected void Aspect_SetDirtyAndCheckChange<T>(int dirty, T oldValue, T newValue)
         {
-            if (!System.Collections.Generic.EqualityComparer<T>.Default.Equals(oldValue, newValue))
-                DirtyFlags |= 1UL << dirty;
         }
 
         /// <summary>The woven writer of the fields that the component's own type maps (its __FastAccessMap).</summary>

@@ -1,6 +1,6 @@
 // Stand-in: the DeltaDNA analytics SDK. Its component is the SDK's instance (DDNA.Instance); once
-// initialised with a configuration and a user id it keeps the events recorded (RecordedEvents) and
-// writes each to standard error (the device's log); nothing leaves the machine.
+// initialised with a configuration and a user id it writes each event recorded to standard error (the
+// device's log); nothing leaves the machine.
 using System.Collections.Generic;
 using Ixtarex.Engine;
 
@@ -24,8 +24,6 @@ namespace Ixtarex.DeltaDNA
 
         /// <summary>The user id the SDK was initialised with; null before Init.</summary>
         public string UserId { get; private set; }
-
-        public List<GameEvent> RecordedEvents { get; } = new List<GameEvent>();
 
         protected override void OnCreate()
         {
@@ -52,13 +50,12 @@ namespace Ixtarex.DeltaDNA
             UserId = userId;
         }
 
-        /// <summary>Keeps the event when the SDK is initialised.</summary>
+        /// <summary>Writes the event when the SDK is initialised.</summary>
         public void RecordEvent(GameEvent gameEvent)
         {
             if (UserId == null)
                 return;
             System.Console.Error.WriteLine("[deltadna] event " + gameEvent.Name + " {" + string.Join(", ", System.Linq.Enumerable.Select(gameEvent.Parameters, v => v.Key + "=" + v.Value)) + "} for " + UserId);
-            RecordedEvents.Add(gameEvent);
         }
     }
 

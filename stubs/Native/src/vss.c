@@ -182,13 +182,6 @@ EXPORT uint64_t VoxSoundSystemFramework_StartAction0(const char *guid, float x, 
     return VoxSoundSystemFramework_StartAction(guid, id);
 }
 
-/* The stand-in's own: whether the container plays in some context, as a listener would hear it. */
-EXPORT bool VssStandIn_IsPlaying(const char *container)
-{
-    for (int i = 0; i < nplaying; i++) if (strcmp(playing[i].container, container) == 0) return true;
-    return false;
-}
-
 EXPORT void VoxSoundSystemFramework_StopAllContainers(uint64_t id)
 {
     for (int i = nplaying - 1; i >= 0; i--) if (playing[i].actor == id) playing[i] = playing[--nplaying];

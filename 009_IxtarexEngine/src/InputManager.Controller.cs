@@ -1,6 +1,6 @@
-// Stand-in: what the controller input (005 ControllerInput) asks of the engine's InputManager (009): the application's
-// manager, input raised by code (a mouse click; an event goes to the hooks through 009's TriggerInputEvent), and the families of input that a hook takes; and the
-// controller type that 002's HapticComponent names.
+// What the controller input (005 ControllerInput) asks of the input manager: the application's manager, input
+// raised by code (a mouse click; an event goes to the hooks through TriggerInputEvent), and the families of input
+// that a hook takes; and the controller type that 002's HapticComponent names.
 namespace Ixtarex.Engine
 {
 	public partial class InputManager
