@@ -19,6 +19,9 @@ namespace Start
             + " SharedComponents.UserInterface.Diagnostics.Console.ConsoleLoggerComponent, SharedComponents.UserInterface.Diagnostics.Stats.StatsComponent,"
             + " SharedComponents.UserInterface.Diagnostics.VariableStats.VariableStatsComponent, SharedComponents.UserInterface.Diagnostics.VirtualController.VirtualControllerComponent,"
             + " SharedComponents.UserInterface.Diagnostics.Watermark.WatermarkComponent, SharedComponents.UserInterface.Diagnostics.SWFController.SWFControllerComponent";
+        /// <summary>The error popups on each level, where ErrorNotificationComponent finds the level's bridge that the level's UI
+        /// root shows popups from (its queue is static: an error outlives its level).</summary>
+        private const string Errors = "Level Components: TORBELIX.ErrorNotificationComponent";
 
         public static readonly (string Path, string[] Objects)[] All =
         {
@@ -29,7 +32,7 @@ namespace Start
                     + " Game.GameLocalizationComponent, Game.DatabaseGameComponent, Game.OptionProviderComponent, Game.GameTrackingComponent,"
                     + " Game.Components.Tracking.GameDDNAComponent, Game.FederationTimeComponent,"
                     + " Game.GameClientComponent(Links=ts|gs|quickMatch), Game.LinkSettingsInitializerComponent(Settings={LinkId=ts; Default=Host}),"
-                    + " Game.GameServerComponent(ServerType=ts), Game.ProfileManagerComponent, TORBELIX.ErrorNotificationComponent,"
+                    + " Game.GameServerComponent(ServerType=ts), Game.ProfileManagerComponent,"
                     + " Ixtarex.VSS.AudioContextComponent,"
                     + " Game.GameBrowserComponent(EulaUrl=https://game.example/eula; PrivacyPolicyUrl=https://game.example/privacy; TermsOfUseUrl=https://game.example/terms; ForumPageUrl=https://forum.game.example)",
                 "Global Components/CRM: Game.CrmManager(UserComponentTypes=Game.GameCRMComponent|Game.GameTimeLimitedEventsComponent|Game.SocialComponent|Game.AdsComponent|Game.IapStoreComponent)",
@@ -38,6 +41,7 @@ namespace Start
                 "Global Components/Anti-Cheat: Ixtarex.Engine.AntiCheatManagerComponent",
                 "Scene Components/MetaGame: Game.InboxComponent, Game.GameAdsManagerComponent, Game.CurrenciesComponent, Game.MetagameComponent",
                 "Loading Menu: Ixtarex.Engine.SWFComponent(RootType=UserInterface.LoadingScreen), " + DebugTools,
+                Errors,
             }),
             ("Levels/MainMenu/MainMenu.level", new[]
             {
@@ -74,6 +78,7 @@ namespace Start
                 "Chest3: Ixtarex.Engine.EmbeddedAnimatorComponent(" + ChestClips + "), TORBELIX.MainMenu.ChestAnimatorComponent(Index=3; Animator=Chest3; WinnerAnimator=Chest3;"
                     + " CoinAnimation=Chest3 Coins; WinnerCoinAnimation=Chest3 Winner Coins; Winner=Chest3 Winner; Standard=Chest3 Standard)",
                 "Main Menu: Ixtarex.Engine.SWFComponent(RootType=UserInterface.MainRoot), " + DebugTools,
+                Errors,
             }),
             ("Levels/World/World.level", new[]
             {
@@ -108,6 +113,7 @@ namespace Start
                 "Ground: Ixtarex.Engine.PhysX.BoxColliderComponent(Size={X=200; Y=1; Z=200}; Center={Y=-0.5})",
                 "Ground/Static: Ixtarex.Engine.PhysX.BoxColliderComponent(Size={X=200; Y=1; Z=200}; Center={Y=-0.5}; CollisionLayer=Static)",
                 "Game Menu: Ixtarex.Engine.SWFComponent(RootType=UserInterface.GameRoot), " + DebugTools,
+                Errors,
             }),
         };
 

@@ -26,10 +26,10 @@ namespace Tests.Arena
             ArenaLevel.Unload(world);
         }
 
-        /// <summary>A human joined as the server joins one (among the real players), and the match started.</summary>
-        private Player StartWithHuman(Vector3 at)
+        /// <summary>A human joined as the server joins one, and the match started.</summary>
+        private Player StartWithHuman()
         {
-            var human = ArenaLevel.AddPlayer(world, "A", at, world.GetGlobalComponent<PlayerManagerComponent>().RealPlayersContainer);
+            var human = ArenaLevel.AddPlayer(world, "A");
             ArenaLevel.StartMatch(world);
             return human;
         }
@@ -41,7 +41,7 @@ namespace Tests.Arena
             var manager = world.GetGlobalComponent<PlayerManagerComponent>();
             var bot = world.Root.AllComponents.OfType<BotPlayerController>().Single();
             var botPlayer = bot.GameObject.GetComponent<Player>();
-            var human = StartWithHuman(new Vector3(5, 0, 0));
+            var human = StartWithHuman();
             Assert.Equal((AIBehaviours.Killer, true, true), (bot.botBehaviourType, botPlayer.Autoplay, manager.PlayerRecords[botPlayer.ID].IsBot));
             Assert.Equal(1, manager.HumanPlayersCount);
             var deaths = new List<IControllable>();
@@ -72,7 +72,7 @@ namespace Tests.Arena
             world = ArenaLevel.Load(config => { config.Noob = 3; config.AchieverBeginner = 3; });
             world.GetGlobalComponent<BotManagerComponent>().BotBalancingDelay = 1;
             var bots = world.Root.AllComponents.OfType<BotPlayerController>().ToList();
-            var session = StartWithHuman(new Vector3(15, 0, 15)).World.GetGlobalComponent<GameplaySessionComponent>();
+            var session = StartWithHuman().World.GetGlobalComponent<GameplaySessionComponent>();
 
             for (int i = 0; i < 120; i++)
                 world.Update(0.05);

@@ -8,22 +8,15 @@ using Xunit;
 namespace Tests.Arena
 {
     /// <summary>The rendering side of a match on the client world, in the game's Host mode (issue 12, job 10).</summary>
-    public class ClientSideTests : Tests.Game.HostTest, System.IDisposable
+    public class ClientSideTests : Tests.Game.HostTest
     {
-        private const string Battle = "Levels/Test/ArenaClient.level";
-
-        public void Dispose()
-        {
-            GameApplication.LevelBuilders.Remove(Battle);
-        }
-
-        /// <summary>Connects in Host mode and loads the program's World level; its player, local to the client, is there.</summary>
+        /// <summary>Connects in Host mode and loads the program's World level, with no bots; its player, local to the client, is there.</summary>
         private async Task<Player> StartBattle()
         {
-            ArenaLevel.Register(Battle, host: true);
             await StartHost();
             await ConnectedProfile();
-            ClientWorld.LoadLevel(LevelArguments.FromFile(Battle));
+            GameApplication.LevelBuilders["Levels/World/World.level"] = ArenaLevel.Bots();
+            ClientWorld.LoadLevel(LevelArguments.FromFile("Levels/World/World.level"));
             for (int i = 0; i < 200 && ClientWorld.GetGlobalComponent<PlayerManagerComponent>()?.LocalPlayer == null; i++)
                 Frame();
             return (Player)ClientWorld.GetGlobalComponent<PlayerManagerComponent>().LocalPlayer;
@@ -87,9 +80,9 @@ namespace Tests.Arena
         public async Task ARemotePlayerInSightIsDrawnAndOneOutOfSightRangeIsNot()
         {
             await StartBattle();
-            var b = ArenaLevel.AddPlayer(World, "B", Vector3.Zero);
+            var b = ArenaLevel.AddPlayer(World, "B", Federation);
             Frame();
-            var mesh = ClientWorld.Root.GetChildByName("B").GetComponent<TORBELIX.PlayerVisualMesh>();
+            var mesh = ClientWorld.Root.AllComponents.OfType<Player>().Single(p => p.ID == b.ID).GetComponent<TORBELIX.PlayerVisualMesh>();
             // The server spawns B (the call runs on the client's B) 5.7 from the local player: in sight, it is drawn.
             b.BetaHackSpawnPlayer(new Vector2(4, 4), false);
             for (int i = 0; i < 10; i++)
@@ -107,9 +100,10 @@ namespace Tests.Arena
         public async Task AnotherPlayersMovementOnTheServerReachesItsTwinOnTheClient()
         {
             await StartBattle();
-            var b = ArenaLevel.AddPlayer(World, "B", new Vector3(5, 0, 5));
+            var b = ArenaLevel.AddPlayer(World, "B", Federation);
             Frame();
-            var there = ClientWorld.Root.GetChildByName("B").GetComponent<Player>();
+            b.m_movementStateMachine.SetWorldPosition(new Vector3(5, 0, 5));
+            var there = ClientWorld.Root.AllComponents.OfType<Player>().Single(p => p.ID == b.ID);
             var buffer = there.GetComponent<global::Game.Components.Online.OptionalSynchronization.MovementNetworkDataBuffer>();
             Vector3? Received()
             {

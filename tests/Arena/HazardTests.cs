@@ -29,8 +29,8 @@ namespace Tests.Arena
             // The level's ring: radius 100 closing 2 a second from the map's centre towards its end location (4, 2),
             // 5 damage a second after 10 s. A stands at the map's corner, 50 from the end location; B by it.
             var hazard = HazardAreaComponent.GetHazardAreaComponent(world);
-            var a = ArenaLevel.AddPlayer(world, "A", Vector3.Zero);
-            var b = ArenaLevel.AddPlayer(world, "B", Vector3.Zero);
+            var a = ArenaLevel.AddPlayer(world, "A");
+            var b = ArenaLevel.AddPlayer(world, "B");
             ArenaLevel.StartMatch(world);
             a.BetaHackSpawnPlayer(new Vector2(38, 38), false);
             b.BetaHackSpawnPlayer(new Vector2(4, 2), false);

@@ -26,7 +26,7 @@ namespace Tests.Arena
             var jump = ladder.AddComponent<JumpLadder>();
             jump.EndPoint = end;
             jump.Radius = 1f;
-            var a = ArenaLevel.AddPlayer(world, "A", new Vector3(5, 0, 0));
+            var a = ArenaLevel.AddPlayer(world, "A");
             world.Update(0.05);
             a.BetaHackSpawnPlayer(new Vector2(5, 0), false);
 

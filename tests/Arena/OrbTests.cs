@@ -23,7 +23,7 @@ namespace Tests.Arena
         {
             var manager = world.LevelComponents.GetComponent<OrbManagerLevelComponent>();
             int placed = manager.ObjectList.Count();
-            var a = ArenaLevel.AddPlayer(world, "A", new Vector3(5, 0, 5));
+            var a = ArenaLevel.AddPlayer(world, "A");
             var levels = new List<object>();
             a.OnHealthOrbLevelUp += (p, level) => levels.Add(level);
             world.Update(0.05);

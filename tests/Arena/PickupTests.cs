@@ -28,7 +28,7 @@ namespace Tests.Arena
         [Fact]
         public void APlayerTakesAWeaponItStandsAtAfterThePickupTime()
         {
-            var a = ArenaLevel.AddPlayer(world, "A", new Vector3(3, 0, 3));
+            var a = ArenaLevel.AddPlayer(world, "A");
             world.Update(0.05);
             a.BetaHackSpawnPlayer(new Vector2(3, 3), false);
             // Weapon 2 (the player holds 1, its fists): the pickup time runs while the player is busy with it.

@@ -30,8 +30,8 @@ namespace Tests.Arena
         [Fact]
         public void AutoFireShootsTheTargetInRangeUntilItDies()
         {
-            var a = ArenaLevel.AddPlayer(world, "A", Vector3.Zero);
-            var b = ArenaLevel.AddPlayer(world, "B", new Vector3(1.5f, 0, 0));
+            var a = ArenaLevel.AddPlayer(world, "A");
+            var b = ArenaLevel.AddPlayer(world, "B");
             var deaths = new List<(Player, IControllable, DamageSource.SpecialDamageCauses)>();
             b.Died += (p, source) => deaths.Add((p, source?.Instigator, source.Value.SpecialDamageCause));
             ArenaLevel.StartMatch(world);
@@ -59,8 +59,8 @@ namespace Tests.Arena
         [Fact]
         public void BlastHurtsThoseInItsRadiusByDistanceAndALethalOneKillsOnceWithItsInstigator()
         {
-            var a = ArenaLevel.AddPlayer(world, "A", new Vector3(-10, 0, 0));
-            var b = ArenaLevel.AddPlayer(world, "B", new Vector3(4, 0, 0));
+            var a = ArenaLevel.AddPlayer(world, "A");
+            var b = ArenaLevel.AddPlayer(world, "B");
             var deaths = new List<(Player, IControllable)>();
             b.Died += (p, source) => deaths.Add((p, source?.Instigator));
             ArenaLevel.StartMatch(world);
@@ -70,21 +70,21 @@ namespace Tests.Arena
                 world.Update(0.05);
 
             // Radius 5, 20 at the centre to 10 at the edge: B stands 2.5 away and takes 15; A is out of reach.
-            Blast(new Vector3(1.5f, 0, 0), "A", 20f);
+            Blast(new Vector3(1.5f, 0, 0), a.ID, 20f);
             for (int i = 0; i < 4; i++)
                 world.Update(0.05);
             Assert.Equal(85f, b.Health, 3);
             Assert.Equal(100f, a.Health);
             Assert.Empty(deaths);
 
-            Blast(b.WorldPosition, "A", 500f);
+            Blast(b.WorldPosition, a.ID, 500f);
             for (int i = 0; i < 4; i++)
                 world.Update(0.05);
             Assert.False(b.IsAlive);
             Assert.Equal(new[] { (b, (IControllable)a) }, deaths);
 
             // A dead player takes no more damage and dies once.
-            Blast(b.WorldPosition, "A", 500f);
+            Blast(b.WorldPosition, a.ID, 500f);
             for (int i = 0; i < 4; i++)
                 world.Update(0.05);
             Assert.Equal(0f, b.Health);

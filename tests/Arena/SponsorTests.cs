@@ -21,13 +21,13 @@ namespace Tests.Arena
         public void BombCostsEnergyAndScoresForItsSponsor()
         {
             // The item's template is a blast: it reaches T, far from S.
-            var sponsor = ArenaLevel.AddPlayer(world, "S", new Vector3(-50, 0, 0));
-            var target = ArenaLevel.AddPlayer(world, "T", new Vector3(10, 0, 10));
+            var sponsor = ArenaLevel.AddPlayer(world, "S");
+            var target = ArenaLevel.AddPlayer(world, "T");
             ArenaLevel.StartMatch(world);
             sponsor.BetaHackSpawnPlayer(new Vector2(-50, 0), false);
             target.BetaHackSpawnPlayer(new Vector2(10, 10), false);
             var records = world.GetGlobalComponent<GameplaySessionComponent>().PlayerRecords;
-            records["S"].Energy = 12;
+            records[sponsor.ID].Energy = 12;
             var db = world.GetDatabaseGame();
             var bomb = (SponsorItem.ID)db.m_sponsorItems.FindIndex(x => x.m_name == "Bomb");
             var manager = world.LevelComponents.GetComponent<SponsorActionManagerComponent>();
@@ -35,13 +35,13 @@ namespace Tests.Arena
             manager.UseItemServer(bomb, new Vector2(10, 10), sponsor, true);
             for (int i = 0; i < 4; i++)
                 world.Update(0.05);
-            Assert.Equal(2, records["S"].Energy);
-            Assert.Equal(15, records["S"].SponsorScore);
+            Assert.Equal(2, records[sponsor.ID].Energy);
+            Assert.Equal(15, records[sponsor.ID].SponsorScore);
 
             // Too little energy left: nothing is dropped.
             manager.UseItemServer(bomb, new Vector2(10, 10), sponsor, true);
             Assert.Single(world.Root.GetChildByName("SponsorDrops").Children);
-            Assert.Equal(2, records["S"].Energy);
+            Assert.Equal(2, records[sponsor.ID].Energy);
         }
     }
 }

@@ -20,7 +20,7 @@ namespace Tests.Arena
         {
             // The level's line: its start at (5, -20), its rail from 6 high there down to 4 high at (20, -20), its
             // speed falling from 10 to the path's end speed, 0.
-            var a = ArenaLevel.AddPlayer(world, "A", Vector3.Zero);
+            var a = ArenaLevel.AddPlayer(world, "A");
             world.Update(0.05);
             a.BetaHackSpawnPlayer(new Vector2(5, -20), false);
 

@@ -28,8 +28,8 @@ namespace Tests.Game
         public void AProjectileFliesAtItsSpeedHurtsThePlayerItReachesAndEndsWithItsLifetime()
         {
             // Ten metres apart: out of each other's weapon range (engage 3).
-            var a = ArenaLevel.AddPlayer(world, "A", new Vector3(0, 0, 0));
-            var b = ArenaLevel.AddPlayer(world, "B", new Vector3(0, 0, 10));
+            var a = ArenaLevel.AddPlayer(world, "A");
+            var b = ArenaLevel.AddPlayer(world, "B");
             ArenaLevel.StartMatch(world);
             a.BetaHackSpawnPlayer(new Vector2(0, 0), false);
             b.BetaHackSpawnPlayer(new Vector2(0, 10), false);
@@ -60,10 +60,12 @@ namespace Tests.Game
         [Fact]
         public void APlayersGunfireReachesTheIndicatorsOfPlayersInItsRangeByDistanceForItsDuration()
         {
-            var a = ArenaLevel.AddPlayer(world, "A", new Vector3(0, 0, 0));
-            var b = ArenaLevel.AddPlayer(world, "B", new Vector3(0, 0, 10));
-            var c = ArenaLevel.AddPlayer(world, "C", new Vector3(0, 0, 30));
+            var a = ArenaLevel.AddPlayer(world, "A");
+            var b = ArenaLevel.AddPlayer(world, "B");
+            var c = ArenaLevel.AddPlayer(world, "C");
             Frames(1);
+            b.BetaHackSpawnPlayer(new Vector2(0, 10), false);
+            c.BetaHackSpawnPlayer(new Vector2(0, 30), false);
 
             // Gunfire is heard 20 m away, at intensity 1 at the source falling to 0 at 20 m.
             a.m_indicatorSource.CreateIndicator(DBGame.HudIndicatorTypes.FireWeaponType);

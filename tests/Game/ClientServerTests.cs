@@ -11,44 +11,30 @@ using UserInterface.BridgeTypes;
 
 namespace Tests.Game
 {
-    /// <summary>The Connection level's global components, the game's Host mode as the engine runs it: the client
-    /// world connects its transaction server link, and the headless server world made for it (loading the same level)
-    /// runs the transaction server and the profile manager; on the federation stand-in.</summary>
+    /// <summary>The program as the start launches it (Program.Launch: its levels, the launcher's OnCreate), on the
+    /// federation stand-in: the Connection level's global components run the game's Host mode as the engine runs it
+    /// (the client world connects its transaction server link, and the headless server world made for it runs the
+    /// transaction server and the profile manager).</summary>
     public abstract class HostTest : OnlineTest, IAsyncLifetime
     {
-        protected const string Level = "Levels/Test/Host.level";
+        protected const string Level = "Levels/Connection/Connection.level";
 
         /// <summary>The server world (the handshake's profiles), once the client connected.</summary>
         protected World World => ClientWorld.Peer;
         protected World ClientWorld;
-        protected AuthenticationComponent Auth;
-        protected GameClientComponent Client;
+        protected AuthenticationComponent Auth => ClientWorld.GetGlobalComponent<AuthenticationComponent>();
+        protected GameClientComponent Client => ClientWorld.GetGlobalComponent<GameClientComponent>();
         protected ProfileManagerComponent Profiles => World?.GetGlobalComponent<ProfileManagerComponent>();
+        private XaLaunchANMP.XamarinMainActivity activity;
 
         // The game's client turns the debug tools off until the server's answer allows them.
         private readonly bool debugEnabledOnStart = global::SharedComponents.UserInterface.Diagnostics.DebugComponent.EnabledOnStart;
 
         protected async Task StartHost()
         {
-            GameApplication.LevelBuilders[Level] = w => LevelFile.Create(w, new[]
-            {
-                "Global Components: Game.OnlinePlatformComponent(ClientId=" + ClientId + "; EnvironmentSwitcherUrl=" + Server.EnvironmentSwitcher + "),"
-                    + " Ixtarex.Engine.AuthenticationComponent(Federation=@Game.OnlinePlatformComponent.Federation), Ixtarex.Engine.SynchronizationComponent,"
-                    + " Game.FederationTimeComponent, Game.GameClientComponent(Links=ts), Game.LinkSettingsInitializerComponent(Settings={LinkId=ts; Default=Host}),"
-                    + " Game.GameServerComponent(ServerType=ts), Game.ProfileManagerComponent",
-                "Scene Components/MetaGame:",
-            });
-            MainLoop.Start(MainLoop.ModeType.UI, new string[0], false);
+            activity = global::Start.Program.Launch(new[] { "a", "b" }, Server.EnvironmentSwitcher);
             ClientWorld = GameApplication.Instance.World;
-            ClientWorld.LoadLevel(LevelArguments.FromFile(Level));
-            Frame();
-            Auth = ClientWorld.GetGlobalComponent<AuthenticationComponent>();
-            Client = ClientWorld.GetGlobalComponent<GameClientComponent>();
-            for (int i = 0; i < 500 && Auth.Session == null; i++)
-            {
-                Frame();
-                await Task.Delay(10);
-            }
+            await RunUntil(() => Auth?.Session != null);
         }
 
         /// <summary>A frame of both worlds.</summary>
@@ -57,16 +43,24 @@ namespace Tests.Game
             MainLoop.Frame();
         }
 
+        /// <summary>Runs frames until done() (at most 20 s of frames; the platform answers on its own threads).</summary>
+        protected static async Task RunUntil(System.Func<bool> done)
+        {
+            var clock = System.Diagnostics.Stopwatch.StartNew();
+            while (clock.Elapsed < System.TimeSpan.FromSeconds(20) && !done())
+            {
+                Frame();
+                await Task.Delay(2);
+            }
+            Assert.True(done());
+        }
+
         /// <summary>The player's profile once the client's handshake with the server loaded it.</summary>
         protected async Task<PlayerProfileComponent> ConnectedProfile()
         {
             bool connected = false;
             Client.Connected += (s, e) => connected = true;
-            for (int i = 0; i < 500 && !connected; i++)
-            {
-                Frame();
-                await Task.Delay(10);
-            }
+            await RunUntil(() => connected);
             Frame();
             return Profiles.GetPlayerProfile(Auth.FedId);
         }
@@ -74,8 +68,15 @@ namespace Tests.Game
         async Task IAsyncLifetime.DisposeAsync()
         {
             MainLoop.Quit();
-            GameApplication.LevelBuilders.Remove(Level);
+            activity?.Finish();
+            GameApplication.LevelPaths.Clear();
+            GameApplication.LevelBuilders.Clear();
+            // The UI's timers and tweens are static: those of this run end with it.
+            Ixtarex.Casper.Utility.ProgressTimer.KillAll();
+            Ixtarex.Casper.Animation.Tween.KillAll();
             global::SharedComponents.UserInterface.Diagnostics.DebugComponent.EnabledOnStart = debugEnabledOnStart;
+            if (activity != null)
+                System.IO.Directory.Delete(GlfStream.SaveRoot, true);
             await base.DisposeAsync();
         }
     }
@@ -87,7 +88,7 @@ namespace Tests.Game
         {
             HomeMenu.ShowForumButton = false;
             await StartHost();
-            var link = Client.Links.Single();
+            var link = Client.Links.Single(l => l.Id == "ts");
             Assert.Equal(ClientComponent.ClientMode.Host, link.Settings.ClientMode);
 
             // The client connects its first link when it starts; the handshake loads the profile.
@@ -102,76 +103,43 @@ namespace Tests.Game
         [Fact]
         public async Task TheSinglePlayerChoicePausesTheTransactionServerAndLoadsTheWorldLevel()
         {
-            const string level = "Levels/World/World.level";
-            GameApplication.LevelBuilders[level] = w => { };
-            try
-            {
-                await StartHost();
-                await ConnectedProfile();
-                ClientWorld.LevelComponents.AddComponent<OnlineSetupComponent>();
-                Frame();
+            await StartHost();
+            await ConnectedProfile();
+            await RunUntil(() => ClientWorld.CurrentLevelPath == "Levels/MainMenu/MainMenu.level");
 
-                ClientWorld.LevelComponents.GetComponent<MainBridgeComponent>().StartGame(PlayMode.SinglePlayer);
-                for (int i = 0; i < 100 && ClientWorld.CurrentLevelPath != level; i++)
-                {
-                    Frame();
-                    await Task.Delay(10);
-                }
-                Assert.Equal(level, ClientWorld.CurrentLevelPath);
-                Assert.Equal(World.GetServer().Connections.ToHashSet(), World.GetServer().Paused);
-            }
-            finally
-            {
-                GameApplication.LevelBuilders.Remove(level);
-            }
+            // Home's bridge asks for the single player game.
+            ClientWorld.LevelComponents.GetComponent<MainBridgeComponent>().StartGame(PlayMode.SinglePlayer);
+            await RunUntil(() => ClientWorld.CurrentLevelPath == "Levels/World/World.level");
+            Assert.Equal(World.GetServer().Connections.ToHashSet(), World.GetServer().Paused);
         }
 
         [Fact]
         public async Task ALostConnectionIsShownAsAnErrorWhoseConfirmationRestartsTheGameFromLevelZeroAndConnectsAgain()
         {
-            GameApplication.LevelPaths.Insert(0, Level);
             // A new process's error queue: an earlier game in this test process may have left one waiting to be confirmed.
             foreach (var (name, value) in new (string, object)[] { ("_queuedMessages", null), ("_waitingForConfirmation", false), ("_requireRestart", false) })
                 typeof(TORBELIX.ErrorNotificationComponent).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, value);
-            try
-            {
-                await StartHost();
-                ClientWorld.GlobalComponents.AddComponent<TORBELIX.ErrorNotificationComponent>();
-                var bridge = ClientWorld.LevelComponents.AddComponent<SharedBridgeComponent>();
-                var popups = new List<NotificationPopupData>();
-                bridge.ShowPopupRequested += (type, data) => popups.Add((NotificationPopupData)data);
-                await ConnectedProfile();
-                int connections = 0, loads = 0;
-                Client.Connected += (s, e) => connections++;
-                ClientWorld.LoadedScene += (s, e) => loads++;
+            await StartHost();
+            await ConnectedProfile();
+            await RunUntil(() => ClientWorld.CurrentLevelPath == "Levels/MainMenu/MainMenu.level");
+            int connections = 0;
+            var loaded = new List<string>();
+            Client.Connected += (s, e) => connections++;
+            ClientWorld.LoadedScene += (s, e) => loaded.Add(ClientWorld.CurrentLevelPath);
 
-                // The server drops the player: the client tells of it as an error popup.
-                World.GetServer().Connections.Single().Close();
-                for (int i = 0; i < 60 && popups.Count == 0; i++)
-                    Frame();
-                Assert.Equal(global::Strings.Global.ErrorTitle, popups.Last().title);
+            // The server drops the player: the client tells of it as an error popup.
+            World.GetServer().Connections.Single().Close();
+            Ixtarex.Engine.UI.Flash.Display.Stage stage = null;
+            await RunUntil(() => StageRenderer.Find("btnOk", out stage)?.Parent is global::UserInterface.Popups.Notification.NotificationPopup);
+            var popup = (global::UserInterface.Popups.Notification.NotificationPopup)StageRenderer.Find("btnOk", out _).Parent;
+            Assert.Equal(global::Strings.Global.ErrorMessage.ToString(), popup.message.Text);
 
-                // Confirmed (with any error left queued by an earlier game in this process), the game restarts:
-                // level 0 loads and the client connects again.
-                for (int i = 0, confirmed = 0; i < 300 && connections == 0; i++)
-                {
-                    foreach (var popup in popups.Skip(confirmed).ToList())
-                    {
-                        bridge.ConfirmNotificationPopup("Error", popup);
-                        confirmed++;
-                    }
-                    Frame();
-                    await Task.Delay(10);
-                }
-                Assert.Equal(1, loads);
-                Assert.Equal(Level, ClientWorld.CurrentLevelPath);
-                Assert.Equal(1, connections);
-                Assert.Single(World.GetServer().Connections);
-            }
-            finally
-            {
-                GameApplication.LevelPaths.Remove(Level);
-            }
+            // Confirmed, the game restarts: level 0 loads and the client connects again.
+            Assert.True(stage.Tap(StageRenderer.Find("btnOk", out _)));
+            await RunUntil(() => connections > 0);
+            Assert.Equal(Level, loaded.First());
+            Assert.Equal(1, connections);
+            Assert.Single(World.GetServer().Connections);
         }
     }
 }
