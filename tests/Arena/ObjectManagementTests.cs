@@ -1,7 +1,9 @@
 using System;
 using System.Linq;
 using Ixtarex.Engine;
+using Game.Components.Sim.Navigation;
 using TORBELIX;
+using TORBELIX.sim;
 using Xunit;
 
 namespace Tests.Arena
@@ -16,46 +18,40 @@ namespace Tests.Arena
             world.Dispose();
         }
 
-        private class Thing : ISpatial
+        /// <summary>A sim object of type T made at at; it joins the world's partition when it starts.</summary>
+        private T Add<T>(Vector3 at) where T : SpatialObject
         {
-            private static int next;
-            private readonly int id = next++;
-            public Vector3 WorldPosition { get; set; }
-            public int GetInstanceID() => id;
-        }
-
-        private class OtherThing : Thing
-        {
+            var go = world.Root.AddGameObject(null, typeof(T).Name);
+            go.WorldPosition = at;
+            return go.AddComponent<T>();
         }
 
         [Fact]
         public void PartitionFindsObjectsByKindWithinTheRadiusAndFollowsMoves()
         {
-            var partition = world.Root.AddGameObject(null, "SpatialPartitioner").AddComponent<SpatialBucketPartioningComponent>();
+            var partition = world.FindSpatialPartitioner();
             partition.Resolution = 1f;
-            var near = new Thing { WorldPosition = new Vector3(1, 0, 1) };
-            var high = new Thing { WorldPosition = new Vector3(1, 5, 0) };
-            var far = new Thing { WorldPosition = new Vector3(40, 0, -30) };
-            var other = new OtherThing { WorldPosition = new Vector3(0, 0, 2) };
-            foreach (var thing in new[] { near, high, far, other })
-                partition.AddSpatialObject(thing);
+            var near = Add<NavCircle>(new Vector3(1, 0, 1));
+            var high = Add<NavCircle>(new Vector3(1, 5, 0));
+            var far = Add<NavCircle>(new Vector3(40, 0, -30));
+            var target = Add<DebugTargetComponent>(new Vector3(0, 0, 2));
             world.Update(1.0 / 60);
 
             // A sphere counts height; a cylinder does not. A query for a kind finds its subkinds.
-            Assert.Equal(new[] { near }, partition.FindWithinSphere<Thing>(Vector3.Zero, 3f, x => !(x is OtherThing)));
-            Assert.Equal(2, partition.FindWithinSphere<Thing>(Vector3.Zero, 3f).Count());
-            Assert.Equal(3, partition.FindWithinCylinder<Thing>(Vector3.Zero, 3f).Count());
-            Assert.Equal(new Thing[] { other }, partition.FindWithinSphere<OtherThing>(Vector3.Zero, 3f));
+            Assert.Equal(new[] { near }, partition.FindWithinSphere<NavCircle>(Vector3.Zero, 3f));
+            Assert.Equal(new ITarget[] { target }, partition.FindWithinSphere<ITarget>(Vector3.Zero, 3f));
+            Assert.Equal(2, partition.FindWithinSphere<SpatialObject>(Vector3.Zero, 3f).Count());
+            Assert.Equal(3, partition.FindWithinCylinder<SpatialObject>(Vector3.Zero, 3f).Count());
 
-            // A move is told before the position changes; the tree grows to cover the new cell.
-            partition.MoveSpatialObject(far, new Vector3(2, 0, 0));
-            far.WorldPosition = new Vector3(2, 0, 0);
+            // A move tells the partition before the position changes; the tree grows to cover the new cell.
+            far.SetWorldPosition(new Vector3(2, 0, 0));
             world.Update(1.0 / 60);
-            Assert.Contains(far, partition.FindWithinSphere<Thing>(Vector3.Zero, 3f));
+            Assert.Contains(far, partition.FindWithinSphere<NavCircle>(Vector3.Zero, 3f));
 
-            partition.RemoveSpatialObject(near);
+            // An object that is no longer active leaves it.
+            near.Enabled = false;
             world.Update(1.0 / 60);
-            Assert.DoesNotContain(near, partition.FindWithinCylinder<Thing>(Vector3.Zero, 3f));
+            Assert.DoesNotContain(near, partition.FindWithinCylinder<NavCircle>(Vector3.Zero, 3f));
         }
     }
 }

@@ -7,11 +7,6 @@ namespace Tests.Engine
 {
     public class CullingTests : IDisposable
     {
-        /// <summary>A component with bounds, as meshes and lights are.</summary>
-        private class Bounded : Component, IBounded
-        {
-        }
-
         private readonly World world = new World(null, false, false);
 
         public void Dispose()
@@ -29,8 +24,8 @@ namespace Tests.Engine
 
             var car = world.Root.AddGameObject(null, "Car");
             var cull = car.AddComponent<VisibleSetDynamicCull>();
-            var body = car.AddComponent<Bounded>();
-            var wheel = car.AddGameObject(null, "Wheel").AddComponent<Bounded>();
+            var body = car.AddComponent<MeshComponent>();
+            var wheel = car.AddGameObject(null, "Wheel").AddComponent<SpriteComponent>();
             world.Update(MainLoop.FrameTime);
 
             var graph = world.GetGraph<PvsGraph>();

@@ -16,16 +16,13 @@ namespace Tests.SharedComponents
             world.Dispose();
         }
 
-        private class GameSide : Component
-        {
-        }
-
         [Fact]
         public void TheUiAndTheGameGetTheSameBridgeOfTheLevel()
         {
             var ui = world.Root.AddGameObject("UI").AddComponent<SWFComponent>();
             var menu = ui.Stage.AddChild(new MovieClip());
-            var game = world.Root.AddGameObject("Game").AddComponent<GameSide>();
+            // The game side: the level's error popups, which ask the level's bridge to show them.
+            var game = world.LevelComponents.AddComponent<TORBELIX.ErrorNotificationComponent>();
 
             var fromUi = menu.GetBridge<SharedBridgeComponent>();
             Assert.NotNull(fromUi);

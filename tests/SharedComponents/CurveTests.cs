@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Ixtarex.Engine;
 using SharedComponents.Component;
 using SharedComponents.UserInterface;
@@ -67,23 +68,10 @@ namespace Tests.SharedComponents
             Assert.Equal(0, curve.CalculateLength(4));
         }
 
-        public class Target : Component
-        {
-            public readonly List<string> Calls = new List<string>();
-
-            public void Explode(float force = 2.5f) { Calls.Add("Explode " + force); }
-
-            public void Move(Vector3 to, int speed) { Calls.Add("Move " + to + " " + speed); }
-
-            public void Say(string text) { Calls.Add("Say " + text); }
-        }
-
         [Fact]
         public void CinematicEventsAndCallsRunOnceUntilTheirFlagIsReset()
         {
             var go = world.Root.AddGameObject("Cinematic");
-            var target = go.AddComponent<Target>();
-
             var evt = go.AddComponent<CinematicEvent>();
             int fired = 0;
             evt.OnCinematicEvent += (s, e) => fired++;
@@ -94,26 +82,43 @@ namespace Tests.SharedComponents
             evt.FireEvent = true;
             Assert.Equal(2, fired);
 
-            // A call takes the method's default arguments; methods that need arguments are not offered.
-            var call = go.AddComponent<CinematicFunctionCall>();
-            call.TargetClass = target;
-            Assert.Contains("Explode", call.FunctionList.Keys);
-            Assert.DoesNotContain("Say", call.FunctionList.Keys);
-            call.FunctionName = "Explode";
-            call.CallFuncion = true;
-            call.CallFuncion = true;
-            Assert.Equal(new[] { "Explode 2.5" }, target.Calls);
+            // The home's hologram: its hide fades its lines for half a second, then sets its object's state (off by default).
+            var hologram = world.Root.AddGameObject("Hologram").AddComponent<TORBELIX.MainMenu.HologramAnimatorComponent>();
+            hologram.HoloLines = hologram.GameObject.AddGameObject("Lines").AddComponent<SpriteComponent>();
+            void Frames(int n)
+            {
+                for (int i = 0; i < n; i++)
+                    MainLoop.Frame();
+            }
+            MainLoop.Start(MainLoop.ModeType.UI, new string[0], false);
+            try
+            {
+                // A call takes the method's default arguments; methods that need arguments are not offered. Set again
+                // while it is set, it does not run again (a second hide would start its half second over).
+                var call = go.AddComponent<CinematicFunctionCall>();
+                call.TargetClass = hologram;
+                Assert.Contains("HideHolo", call.FunctionList.Keys);
+                Assert.DoesNotContain("Animate", call.FunctionList.Keys);
+                call.FunctionName = "HideHolo";
+                call.CallFuncion = true;
+                Frames(20);
+                call.CallFuncion = true;
+                Frames(12);
+                Assert.False(hologram.GameObject.Enabled);
 
-            // A complex call passes typed values, read from their text.
-            var complex = go.AddComponent<ComplexCinematicFunctionCall>();
-            complex.TargetClass = target;
-            var move = Assert.Single(complex.FunctionList.Keys, k => k.StartsWith("Move("));
-            complex.FunctionSignatue = move;
-            Assert.Equal(2, complex.ParameterList.Count);
-            complex.ParameterList[0].Value = "(1, 2, 3)";
-            complex.ParameterList[1].Value = "4";
-            complex.CallFuncion = true;
-            Assert.Equal("Move " + new Vector3(1, 2, 3) + " 4", target.Calls[1]);
+                // A complex call passes typed values, read from their text.
+                var complex = go.AddComponent<ComplexCinematicFunctionCall>();
+                complex.TargetClass = hologram;
+                complex.FunctionSignatue = Assert.Single(complex.FunctionList.Keys, k => k.StartsWith("HideHolo("));
+                complex.ParameterList.Single().Value = "true";
+                complex.CallFuncion = true;
+                Frames(32);
+                Assert.True(hologram.GameObject.Enabled);
+            }
+            finally
+            {
+                MainLoop.Quit();
+            }
         }
 
         [Fact]

@@ -68,31 +68,21 @@ namespace Tests.UserInterface
             Assert.Null(GameState.Current.Previous);
         }
 
-        /// <summary>A MenuPlus menu that counts the controller changes it hears.</summary>
-        public class ControllerChanges : MenuPlus
-        {
-            public int Heard;
-
-            protected override void OnControllerChange(object sender, EventArgs e) => Heard++;
-        }
-
         [Fact]
         public void AMenuPlusMenuHearsItsControllerInputChange()
         {
             NewStage(out Sprite layer);
-            var menu = Push<ControllerChanges>(new MenuStack(), layer);
+            var menu = Push<ME_CC_Menu>(new MenuStack(), layer);
             var input = new ControllerInput(GameApplication.Instance.World);
 
-            // The menu's controllerInput, set as the engine sets its fields (its fast-access token), listens once.
+            // The menu's controllerInput, set as the engine sets its fields (its fast-access token), is listened to once.
             ((IFastAccess)menu).SetFastValue(111090231, 0, input);
             ((IFastAccess)menu).SetFastValue(111090231, 0, input);
-            input.OnControllerChanged(input, EventArgs.Empty);
-            Assert.Equal(1, menu.Heard);
+            Assert.Same(menu, Assert.Single(input.OnControllerChanged.GetInvocationList()).Target);
 
             var other = new ControllerInput(GameApplication.Instance.World);
             ((IFastAccess)menu).SetFastValue(111090231, 0, other);
-            other.OnControllerChanged(other, EventArgs.Empty);
-            Assert.Equal(2, menu.Heard);
+            Assert.Same(menu, Assert.Single(other.OnControllerChanged.GetInvocationList()).Target);
             Assert.Same(other, menu.Controller);
         }
 

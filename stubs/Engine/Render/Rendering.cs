@@ -158,7 +158,8 @@ namespace Ixtarex.Engine
         public void SetIndices(int[] indices) { Indices = indices.ToArray(); }
     }
 
-    public partial class MeshComponent : Component
+    /// <summary>A mesh has the bounds that visibility culling tests (IBounded).</summary>
+    public partial class MeshComponent : Component, IBounded
     {
         private readonly Dictionary<VertexAttributes, Array> vertexData = new Dictionary<VertexAttributes, Array>();
         private readonly HashSet<VertexAttributes> unshared = new HashSet<VertexAttributes>();
