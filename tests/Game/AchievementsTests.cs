@@ -13,12 +13,7 @@ namespace Tests.Game
         {
             await StartHost();
             var profile = await ConnectedProfile();
-            var achievements = (AchievementsComponent)World.GlobalComponents.AddComponent(typeof(AchievementsComponent), c =>
-            {
-                ((AchievementsComponent)c).DatabasePath = "Design/MCVS_Gameplay.xlsx";
-                ((AchievementsComponent)c).Table = "Achievements";
-            });
-            Frame();
+            var achievements = World.GetGlobalComponent<AchievementsComponent>();
             var events = new List<string>();
             achievements.AchievementStartedEvent += (s, e) => events.Add("started " + e.Data.Id);
             achievements.AchievementProgressionEvent += (s, e) => events.Add("progress " + e.Data.Progression + "/" + e.Goal);
