@@ -160,7 +160,7 @@ namespace Game {
 					{
 						return m_attachTo;
 					}
-					return MbGame.Instance.ViewController.MainCamera.GetComponent<CameraController>().LookAt;
+					return World.MainCamera.GameObject;
 				}
 				return IsAttached ? m_attachTo : null;
 			}

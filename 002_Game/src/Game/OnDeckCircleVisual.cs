@@ -2,7 +2,6 @@ using Ixtarex.Aspects;
 using Ixtarex.Engine;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
-using static Game.MatchState;
 
 namespace Game
 {

@@ -1,6 +1,5 @@
 using Ixtarex.Util;
 using Ixtarex.Engine;
-using AnimationDefines = DataRepositories.AthleteVisualAnimationDataRepository.AnimationDefines;
 
 using System;
 using System.Collections.Generic;

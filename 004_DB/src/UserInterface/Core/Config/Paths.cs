@@ -8,9 +8,9 @@ public class Paths : Component
 {
     private static DB.Database database;
 
-    private Game.DatabaseComponent databaseComponent;
+    private global::Game.DatabaseComponent databaseComponent;
 
-    public Game.DatabaseComponent Database
+    public global::Game.DatabaseComponent Database
     {
         set => databaseComponent = value;
     }
@@ -18,8 +18,8 @@ public class Paths : Component
     public override void OnActivate()
     {
         // A DatabaseComponent assigned through the setter before activation is used; otherwise the
-        // one at "Base/Database" is looked up.
-        databaseComponent = databaseComponent ?? GetEntity().GetComponent<Game.DatabaseComponent>("Base/Database");
+        // world's is looked up.
+        databaseComponent = databaseComponent ?? World.GetGlobalComponent<global::Game.DatabaseComponent>();
         databaseComponent.OnLoaded += (DB.Database databaseObject) =>
         {
             // Static, so every Paths instance shares whichever database loaded last.
