@@ -93,6 +93,32 @@ namespace SharedComponents.Component
             return length;
         }
 
+        private float[] m_arcLengths;
+        private float m_arcLength;
+
+        /// <summary>
+        /// Builds a cumulative length table with numOfPoints + 1 entries, summing chords as
+        /// CalculateLength does: entry 0 is 0 and the last entry is the total.
+        /// </summary>
+        public void GenerateArcLengths(int numOfPoints)
+        {
+            m_arcLengths = new float[numOfPoints + 1];
+            var previousPoint = GetPointLocal(0);
+            for (var i = 1; i <= numOfPoints; i++)
+            {
+                var nextPoint = GetPointLocal((1f / numOfPoints) * i);
+                m_arcLengths[i] = m_arcLengths[i - 1] + Vector3.Distance(previousPoint, nextPoint);
+                previousPoint = nextPoint;
+            }
+            m_arcLength = m_arcLengths[numOfPoints];
+        }
+
+        public void RemoveArcLengths()
+        {
+            m_arcLengths = null;
+            m_arcLength = 0.0f;
+        }
+
         /// <summary>
         /// Flat index walks each element as pre control point (if used), point, then post control
         /// point (if used). A reflected control point is counted only on the side that holds it, so
@@ -132,6 +158,9 @@ namespace SharedComponents.Component
         /// </summary>
         public void SetPoint(int index, Vector3 pos)
         {
+            // Moving a point drops the cached lengths; GenerateArcLengths must run again.
+            if (m_arcLengths != null)
+                RemoveArcLengths();
             var currentIndex = 0;
             for (var elementIndex = 0; elementIndex < Elements.Count; elementIndex++)
             {

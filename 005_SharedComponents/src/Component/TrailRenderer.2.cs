@@ -19,6 +19,50 @@ namespace SharedComponents.Component
 			public DateTime m_time;
 
 			public bool m_expired;
+
+			// Axes given with the point; points the trail adds itself use the object's current axes.
+			public bool m_hasAxes;
+			public Vector3 m_right, m_up, m_front;
+		}
+
+		/// <summary>
+		/// Trail faces the camera, or one of the parent's up, front or right axes.
+		/// </summary>
+		public enum TrailOrientation
+		{
+			Camera,
+			ParentUp,
+			ParentFront,
+			ParentRight
+		}
+
+		public TrailOrientation Orientation { get; set; }
+
+		/// <summary>
+		/// Adds a point behind the live head, stamped with a world time, carrying its own right, up and
+		/// front vectors. Points are live unless expired is passed as true.
+		/// </summary>
+		public void AddTrailPoint(Vector3 position, Time time, Vector3 right, Vector3 up, Vector3 front, bool expired = false)
+		{
+			var point = new TrailPoint
+			{
+				m_position = position,
+				// An expired point is stamped a whole Time ago, as the gap points below: it has no width.
+				m_time = expired ? DateTime.UtcNow.AddSeconds(-Time) : DateTime.UtcNow.AddSeconds((time - (World?.TotalTime ?? time)).TotalSeconds),
+				m_expired = expired,
+				m_hasAxes = true,
+				m_right = right,
+				m_up = up,
+				m_front = front
+			};
+			m_points.Insert(Math.Min(1, m_points.Count), point);
+		}
+
+		/// <summary>Removes up to removeCount of the oldest points.</summary>
+		public void RemoveLastPoints(int removeCount)
+		{
+			removeCount = Math.Min(removeCount, m_points.Count);
+			m_points.RemoveRange(m_points.Count - removeCount, removeCount);
 		}
 
 		public class WidthKeyframe
@@ -212,11 +256,18 @@ namespace SharedComponents.Component
 
 						var toCam = (m_points[i].m_position - camera.GameObject.WorldPosition).GetNormalized();
 
+						// The ribbon faces the camera, or the chosen axis of the point (or of the object).
+						var point = m_points[i];
+						var facing = Orientation == TrailOrientation.ParentUp ? (point.m_hasAxes ? point.m_up : GameObject.Up)
+							: Orientation == TrailOrientation.ParentFront ? (point.m_hasAxes ? point.m_front : GameObject.Front)
+							: Orientation == TrailOrientation.ParentRight ? (point.m_hasAxes ? point.m_right : GameObject.Right)
+							: toCam;
+
 						Vector3 aimVectorPerp = Vector3.Zero;
 						if (!aimVector.IsZero)
 						{
 							aimVector.Normalize();
-							aimVectorPerp = toCam.Cross(aimVector).GetNormalized();
+							aimVectorPerp = facing.Cross(aimVector).GetNormalized();
 						}
 
 

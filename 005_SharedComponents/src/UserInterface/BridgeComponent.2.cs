@@ -21,6 +21,25 @@ namespace SharedComponents.UserInterface
         {
             return BridgeComponent.GetBridge<T>( component.World );
         }
+
+        /// <summary>
+        /// Carries a message name and an optional payload between the game scene and the interface.
+        /// </summary>
+        public class BridgeEventArgs : Ixtarex.Util.RoutedEventArgs
+        {
+            public string Name { get; }
+
+            public object Param { get; }
+
+            public BridgeEventArgs(string name, object param = null)
+            {
+                Name = name;
+                Param = param;
+            }
+        }
+
+        /// <summary>One routed event for all bridges.</summary>
+        public static readonly Ixtarex.Util.RoutedEvent<BridgeEventArgs> BridgeEvent = new Ixtarex.Util.RoutedEvent<BridgeEventArgs>();
     }
 
     public abstract class BridgeComponent : Component, IFastAccess

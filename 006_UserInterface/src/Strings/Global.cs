@@ -137,5 +137,61 @@ namespace Strings {
                 return __ErrorMessageUpdateRequired;
             }
         }
+        
+        private static Ixtarex.Engine.LocId __Currency = new Ixtarex.Engine.LocId("Global", "Currency");
+        
+        public static Ixtarex.Engine.LocId Currency {
+            get {
+                return __Currency;
+            }
+        }
+        
+        private static Ixtarex.Engine.LocId __CurrencyFraction = new Ixtarex.Engine.LocId("Global", "CurrencyFraction");
+        
+        public static Ixtarex.Engine.LocId CurrencyFraction {
+            get {
+                return __CurrencyFraction;
+            }
+        }
+        
+        private static Ixtarex.Engine.LocId __NumberedListPrefix = new Ixtarex.Engine.LocId("Global", "NumberedListPrefix");
+        
+        public static Ixtarex.Engine.LocId NumberedListPrefix {
+            get {
+                return __NumberedListPrefix;
+            }
+        }
+        
+        private static Ixtarex.Engine.LocId __PositionFirst = new Ixtarex.Engine.LocId("Global", "PositionFirst");
+        
+        public static Ixtarex.Engine.LocId PositionFirst {
+            get {
+                return __PositionFirst;
+            }
+        }
+        
+        private static Ixtarex.Engine.LocId __PositionSecond = new Ixtarex.Engine.LocId("Global", "PositionSecond");
+        
+        public static Ixtarex.Engine.LocId PositionSecond {
+            get {
+                return __PositionSecond;
+            }
+        }
+        
+        private static Ixtarex.Engine.LocId __PositionThird = new Ixtarex.Engine.LocId("Global", "PositionThird");
+        
+        public static Ixtarex.Engine.LocId PositionThird {
+            get {
+                return __PositionThird;
+            }
+        }
+        
+        private static Ixtarex.Engine.LocId __PositionRest = new Ixtarex.Engine.LocId("Global", "PositionRest");
+        
+        public static Ixtarex.Engine.LocId PositionRest {
+            get {
+                return __PositionRest;
+            }
+        }
     }
 }

@@ -12,6 +12,10 @@ namespace SharedComponents.UserInterface.Control {
         public Textfield tf;
         public object data;
         public Action<object> action;
+        /// <summary>
+        /// Flag for enabling or disabling interaction with the button: a disabled button performs no action.
+        /// </summary>
+        public bool Enabled = true;
 
         public SimpleButton () {
             init(null, null, null);
@@ -55,7 +59,7 @@ namespace SharedComponents.UserInterface.Control {
             this.data = data;
         }
 
-        public virtual void PerformAction() => action?.Invoke(data);
+        public virtual void PerformAction() { if (Enabled) action?.Invoke(data); }
 
         private void init(string text, float w, float h, object data, Action<object> action) {
             // The background is added before the label, so the label draws on top of it.

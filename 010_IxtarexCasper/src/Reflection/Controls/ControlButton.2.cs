@@ -19,6 +19,15 @@ namespace Ixtarex.Casper.Reflection.Controls
         private readonly MovieClip _border;
         protected float width = 200.0f;
         protected float height = 40.0f;
+        private bool _requiresConfirmation = true;
+
+        /// <summary>
+        /// Without confirmation the selected state is never shown; the row shows as normal instead.
+        /// </summary>
+        public bool RequiresConfirmation
+        {
+            set => _requiresConfirmation = value;
+        }
 
         public ControlButton(int fontSize = 20)
         {
@@ -81,6 +90,9 @@ namespace Ixtarex.Casper.Reflection.Controls
         {
             set
             {
+                if (!_requiresConfirmation && value == StateSelected)
+                    value = StateNormal;
+
                 base.State = value;
 
                 switch (value)

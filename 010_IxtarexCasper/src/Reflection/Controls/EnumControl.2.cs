@@ -48,7 +48,21 @@ namespace Ixtarex.Casper.Reflection.Controls
                 // A value not in the enum gives -1, and the lookup in SnapPoints would then throw.
                 var index = IndexOf(_value);
                 ScrollToPosition(SnapPoints[index].X, SnapPoints[index].Y, false);
+                Refresh();
             }
+        }
+
+        /// <summary>
+        /// The entry equal to the value set is drawn white and the others dark.
+        /// </summary>
+        public override void Refresh(bool animated = false)
+        {
+            base.Refresh(animated);
+            // Until a value is set, no entry is recoloured.
+            if (_value == null)
+                return;
+            for (var i = 0; i < _list.NumItems; i++)
+                _list.ItemAt(i).Color = _value.Equals(_values.GetValue(i)) ? 0xFFFFFFu : 0x2D3942u;
         }
 
         protected override void Resize(float width, float height)

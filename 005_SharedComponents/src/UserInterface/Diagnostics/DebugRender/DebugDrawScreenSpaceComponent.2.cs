@@ -23,6 +23,7 @@ namespace SharedComponents.UserInterface.Diagnostics.DebugRender
 
         public GameObject debugMeshObj;
         public MeshComponent meshComponent;
+        public Material debugMaterial;
 
         //-----------------------------------------------------------------------------
         [GenerateFastAccess]

@@ -36,8 +36,22 @@ namespace SharedComponents.UserInterface.Diagnostics.SWFController
 				SwfComponent.Stage.MouseEnabled = SwfComponent.Stage.MouseChildren = _interactiveWhenHidden || Visible;
 			}
 		}
+		/// <summary>
+		/// While visible, each tap on the SWF is logged with its SWF coordinates.
+		/// </summary>
+		public bool TraceOnlyInteractiveObjects { get; set; }
+
+		public bool TraceTopMostObject { get; set; }
+
 		protected override void SetVisibility(bool value)
 		{
+			// Tap tracing is wired only when TraceOnlyInteractiveObjects is set.
+			if (TraceOnlyInteractiveObjects && SwfComponent.Stage != null)
+			{
+				SwfComponent.Stage.TouchTap -= TraceInfo;
+				if (value)
+					SwfComponent.Stage.TouchTap += TraceInfo;
+			}
 			// Before the stage exists there is nothing to change, so the visibility call does
 			// nothing.
 			if (SwfComponent.Stage != null)
@@ -48,6 +62,11 @@ namespace SharedComponents.UserInterface.Diagnostics.SWFController
 				SwfComponent.Stage.MouseEnabled = SwfComponent.Stage.MouseChildren = _interactiveWhenHidden || Visible;
 			}
 		}
+		private void TraceInfo(object sender, TouchEventArgs e)
+		{
+			Ixtarex.Engine.Debug.Log($"SWF Viewer - SWF Coordinates: ({e.StageX}, {e.StageY})");
+		}
+
 		void IFastAccess.SetFastValue(int token, int level, object value)
 		{
 			if (level != 0)

@@ -111,6 +111,19 @@ namespace SharedComponents.UserInterface.Diagnostics.Stats
             }
         }
 
+        /// <summary>
+        /// Font size of the overlay's text; the panel refits at the next redraw.
+        /// </summary>
+        public int FontSize
+        {
+            get => _textField.FontSize;
+            set
+            {
+                _textField.FontSize = value;
+                _needsUpdate = true;
+            }
+        }
+
         public bool ShowFramesPerSecond { get; set; } = true;
         public bool ShowDrawCalls { get; set; } = true;
         public bool ShowTriangles { get; set; } = true;

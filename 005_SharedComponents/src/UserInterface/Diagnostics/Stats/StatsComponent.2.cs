@@ -26,6 +26,21 @@ namespace SharedComponents.UserInterface.Diagnostics.Stats
         public string ToggleCategorySequence { get; set; } = "1153";
         public Stats.Position Alignment { get; set; } = Stats.Position.TopLeft;
 
+        // The overlay is shared, so these options forward to it.
+        public bool ShowFramesPerSecond { get => Stats.Instance.ShowFramesPerSecond; set => Stats.Instance.ShowFramesPerSecond = value; }
+        public bool ShowDrawCalls { get => Stats.Instance.ShowDrawCalls; set => Stats.Instance.ShowDrawCalls = value; }
+        public bool ShowTriangles { get => Stats.Instance.ShowTriangles; set => Stats.Instance.ShowTriangles = value; }
+        public int MinimumFramesPerSecond { get => Stats.Instance.MinimumFramesPerSecond; set => Stats.Instance.MinimumFramesPerSecond = value; }
+        public int FontSize { get => Stats.Instance.FontSize; set => Stats.Instance.FontSize = value; }
+
+        /// <summary>
+        /// Toggles between categories of logs: every category, then back to all.
+        /// </summary>
+        public void ToggleCategory()
+        {
+            Stats.Instance.ToggleCategory();
+        }
+
         public StatsComponent()
         {
             ToggleKey = Key.C;

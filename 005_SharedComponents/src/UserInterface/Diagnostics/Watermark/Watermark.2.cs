@@ -17,7 +17,12 @@ namespace SharedComponents.UserInterface.Diagnostics.Watermark
 		public enum Position
 		{
 			Top,
-			Bottom
+			Bottom,
+			// A corner: the watermark keeps a margin of 10 from it instead of spanning the width.
+			TopLeft,
+			TopRight,
+			BottomLeft,
+			BottomRight
 		}
 		
 		
@@ -80,6 +85,16 @@ namespace SharedComponents.UserInterface.Diagnostics.Watermark
 			AddedToStage += OnAddedToStage;
 		}
 		
+		public int FontSize
+		{
+			get => _textField.FontSize;
+			set
+			{
+				_textField.FontSize = value;
+				AlignToViewport();
+			}
+		}
+
 		public void Log(string text)
 		{
 			_textField.Text = text;
@@ -103,6 +118,15 @@ namespace SharedComponents.UserInterface.Diagnostics.Watermark
 				// For the bottom position it starts one scaled strip height above the viewport's
 				// bottom edge.
 				Rectangle pos = new Rectangle(0, _align == Position.Top ? 0 : Stage.LocalViewport.Height - _bg.Height * viewportScale, Stage.LocalViewport.Width, _bg.Height * viewportScale);
+				if (_align != Position.Top && _align != Position.Bottom)
+				{
+					float margin = 10f;
+					bool right = _align == Position.TopRight || _align == Position.BottomRight;
+					bool bottom = _align == Position.BottomLeft || _align == Position.BottomRight;
+					pos = new Rectangle(right ? Stage.LocalViewport.Width - _bg.Width * viewportScale - margin : margin,
+						bottom ? Stage.LocalViewport.Height - _bg.Height * viewportScale - margin : margin,
+						_bg.Width * viewportScale, _bg.Height * viewportScale);
+				}
 				// Only the converted X and Y are used below, so the watermark lands at the right
 				// spot even when its parent is offset.
 				pos = Parent.GlobalToLocal(pos);

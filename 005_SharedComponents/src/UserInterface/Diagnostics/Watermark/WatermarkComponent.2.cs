@@ -12,6 +12,8 @@ namespace SharedComponents.UserInterface.Diagnostics.Watermark
 		
 		public Watermark.Position Alignment { get; set; }
 
+		public int FontSize { get => _watermark.FontSize; set => _watermark.FontSize = value; }
+
 		public WatermarkComponent()
 		{
 			_watermark = new Watermark(Watermark.Position.Bottom);

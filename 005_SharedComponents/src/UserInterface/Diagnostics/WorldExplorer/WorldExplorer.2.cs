@@ -23,7 +23,7 @@ namespace SharedComponents.UserInterface.Diagnostics.WorldExplorer
     /// selected row's properties on the right. Row i of _objectsList always pairs with
     /// _dataList[i].
     /// </summary>
-    public class WorldExplorer : Menu
+    public partial class WorldExplorer : Menu
     {
         private const int FontSize = 20;
 
@@ -31,7 +31,7 @@ namespace SharedComponents.UserInterface.Diagnostics.WorldExplorer
         private readonly MovieClip _background;
         private readonly DisplayList<TextBox> _objectsList;
         private readonly List<ReflectionData> _dataList;
-        private readonly ControlsList _controlList;
+        private ControlsList _controlList;
         private readonly ScrollPane _objectsPane;
         private readonly ScrollPane _controlPane;
         private readonly TextBox _textInput;
@@ -276,6 +276,7 @@ namespace SharedComponents.UserInterface.Diagnostics.WorldExplorer
             // Existing rows are rewritten in place from index 0, and the returned count marks the
             // first unused row.
             int index = AddGameObject(_targetGameObject ?? Stage.World.Root, 0);
+            index = AddDynamicItems(index);
 
             // Rows beyond the count are left over from a larger earlier tree. They are removed
             // from both lists so the pairing stays in step.
@@ -460,7 +461,7 @@ namespace SharedComponents.UserInterface.Diagnostics.WorldExplorer
 
                 var items = new List<ReflectionData.Item>(_debugData.Items
                     .Where(item => item.Name.ToLower().IndexOf(filter, StringComparison.Ordinal) >= 0)
-                    .OrderBy(item => item.Name));
+                    .OrderBy(item => item, Comparer<ReflectionData.Item>.Create(CompareItems)));
 
                 _controlList.SetItems(items);
                 _controlPane.Refresh(false);

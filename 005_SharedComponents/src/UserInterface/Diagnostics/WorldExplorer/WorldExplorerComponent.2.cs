@@ -13,6 +13,11 @@ namespace SharedComponents.UserInterface.Diagnostics.WorldExplorer
     {
         public GameObject TargetGameObject { get; set; }
 
+        // The explorer's options, given to it each time it is shown.
+        public bool AutoSetPropertiesOnChange { get; set; }
+        public bool ShowMethodsBeforeProperties { get; set; }
+        public bool OrderAlphabetically { get; set; } = true;
+
         public WorldExplorerComponent()
         {
             ToggleKey = Key.D;
@@ -40,6 +45,9 @@ namespace SharedComponents.UserInterface.Diagnostics.WorldExplorer
             if (value)
             {
                 WorldExplorer.AddTo(SwfComponent, DebugComponent.MenuStack, TargetGameObject);
+                WorldExplorer.Instance.AutoSetPropertiesOnChange = AutoSetPropertiesOnChange;
+                WorldExplorer.Instance.ShowMethodsBeforeProperties = ShowMethodsBeforeProperties;
+                WorldExplorer.Instance.OrderAlphabetically = OrderAlphabetically;
             }
             else
             {
