@@ -58,6 +58,9 @@ namespace Game
         /// <summary>
         /// Server: joins the user of connection to the match. Its record keeps the connection and the user's
         /// profile; its player, named by the user's credential (the player's ID), is made under the real players.
+        /// This world's user who chose the Spectator role (the marker that OnlineSetupComponent keeps on the root from
+        /// the home level) joins as a spectator: its record started as one, and its controllable is a ghost of its
+        /// character, over the map (the start area's bounds), beside the players.
         /// </summary>
         public PlayerRecordComponent AddPlayer(Connection connection)
         {
@@ -69,6 +72,17 @@ namespace Game
             record.Username = record.Server.Profile?.PlayerName;
             record.IsConnected = true;
             record.BodyParts = CharacterDatabase.GetPartsFromProfile(World.GetDatabaseGame(), record.Server.Profile);
+            if (IsLocal(id) && World.Root.GetChildByName(OnlineSetupComponent.SpectatorModeGameObjectName) != null)
+            {
+                record.StartedAsSpectator = true;
+                var ghost = GameObject.AddGameObject(null, id).AddComponent<global::Game.Components.Sim.GhostComponent>();
+                ghost.ID = id;
+                ghost.FedID = record.fedId;
+                ghost.BodyParts = record.BodyParts;
+                ghost.MapBounds = World.GetGlobalComponent<GameplaySessionComponent>().GetStartAreaAllBounds();
+                record.SyncedObject = ghost.GameObject;
+                return record;
+            }
             var player = RealPlayersContainer.AddGameObject(null, id).AddComponent<Player>(record.BodyParts, (short)PlayerLookup.Count);
             player.FedID = record.fedId;
             player.Died += OnPlayerDied;

@@ -132,6 +132,10 @@ namespace Ixtarex.Engine
                 using var server = Peer.Enter();
                 Peer.LoadLevel(level);
                 Peer.DoLoadLevel();
+                // The code's Host mode has one world: what the client's code keeps on its root from level to level (the
+                // spectator marker of OnlineSetupComponent) the server's end has in its level too.
+                foreach (var kept in Root.Children.Where(o => o.KeepOnLoad && Peer.Root.GetChildByName(o.Name, false) == null).ToList())
+                    Peer.Root.AddGameObject(null, kept.Name);
                 Peer.StartPending();
             }
             LoadedScene?.Invoke(this, EventArgs.Empty);

@@ -4,11 +4,11 @@
 // server otherwise; when none runs, a headless server world is made that loads this world's levels,
 // see Network/Replication.cs), sends the handshake, hands the server's answer on as its version
 // authentication, and automatches when the link's mode says so (with no game server, on the server world
-// that already serves this client). A refused handshake does not connect: a refused version raises
-// ClientLink.UpgradeRequired, any other refusal is a connection error; a user whom the platform refused
-// (a ban, or the program's version) is not connected and the link raises UserBanned or UpgradeRequired.
-// As the engine does, it connects its first link when it first starts, and once connected on the first
-// level it loads the next one.
+// that already serves this client, where a link in Host mode plays the game it hosts too). A refused
+// handshake does not connect: a refused version raises ClientLink.UpgradeRequired, any other refusal is a
+// connection error; a user whom the platform refused (a ban, or the program's version) is not connected
+// and the link raises UserBanned or UpgradeRequired. As the engine does, it connects its first link when
+// it first starts, and once connected on the first level it loads the next one.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -89,13 +89,16 @@ namespace Ixtarex.Engine
             try
             {
                 var server = FindServer(link);
-                // A room that automatch finds plays, in this process, on the server world that serves this client (Host
-                // mode): the link keeps the connection of the link connected before (a user has one a server), gets its
-                // room through it, and the client loads the game level (the build's last), which that world follows.
-                if (server == null && link.Settings.ClientMode == ClientMode.Automatch && previous?.Connection != null)
+                // A room that automatch finds, or the game that this client hosts (Host), plays, in this process, on the
+                // server world that serves this client (Host mode): the link keeps the connection of the link connected
+                // before (a user has one a server), gets its room through it (automatch), and the client loads the game
+                // level (the build's last), which that world follows.
+                var mode = link.Settings.ClientMode;
+                if (server == null && (mode == ClientMode.Automatch || mode == ClientMode.Host) && previous?.Connection != null)
                 {
                     link.Connection = previous.Connection;
-                    await Automatch(link, ct);
+                    if (mode == ClientMode.Automatch)
+                        await Automatch(link, ct);
                     await World.LoadLevel(LevelArguments.FromFile(GameApplication.LevelPaths.Last()));
                     Connected?.Invoke(this, EventArgs.Empty);
                     return;
