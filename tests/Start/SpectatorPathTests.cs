@@ -45,6 +45,8 @@ namespace Tests.Start
             Assert.Equal(before with { Sponsor = before.Sponsor + row.m_sponsorTokens, SponsorXp = before.SponsorXp + row.m_sponsorXP },
                 (profile.GetCurrency("coin"), profile.GetCurrency("CombatToken"), profile.Xp, profile.Trophies, profile.GetCurrency("SponsorToken"),
                 profile.SponsorXp, profile.BattleRewardChests.Count(c => c.State != DBMeta.ChestState.Empty)));
+            // The home's menus come to rest: the UI's ticker is the process's, and a transition left running ticks in the next run.
+            RunUntil(() => Top<MainRoot, HomeMenu>()?.MenuStack.Busy == false);
         }
     }
 }
