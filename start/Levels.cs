@@ -73,7 +73,7 @@ namespace Start
                 "Chest3/Chest3 Winner Coins:",
                 "Chest3: Ixtarex.Engine.EmbeddedAnimatorComponent(" + ChestClips + "), TORBELIX.MainMenu.ChestAnimatorComponent(Index=3; Animator=Chest3; WinnerAnimator=Chest3;"
                     + " CoinAnimation=Chest3 Coins; WinnerCoinAnimation=Chest3 Winner Coins; Winner=Chest3 Winner; Standard=Chest3 Standard)",
-                "Main Menu: Ixtarex.Engine.SWFComponent(RootType=UserInterface.MainRoot), " + DebugTools,
+                "Level Components: Ixtarex.Engine.SWFComponent(RootType=UserInterface.MainRoot), " + DebugTools,
             }),
             ("Levels/World/World.level", new[]
             {
@@ -107,7 +107,7 @@ namespace Start
                     + " Game.Components.Sim.ZipLines.ZipLineStartTriggerVolume(TargetStartChunk=Zip Line Start; Radius=1.5)",
                 "Ground: Ixtarex.Engine.PhysX.BoxColliderComponent(Size={X=200; Y=1; Z=200}; Center={Y=-0.5})",
                 "Ground/Static: Ixtarex.Engine.PhysX.BoxColliderComponent(Size={X=200; Y=1; Z=200}; Center={Y=-0.5}; CollisionLayer=Static)",
-                "Game Menu: Ixtarex.Engine.SWFComponent(RootType=UserInterface.GameRoot), " + DebugTools,
+                "Level Components: Ixtarex.Engine.SWFComponent(RootType=UserInterface.GameRoot), " + DebugTools,
             }),
         };
 

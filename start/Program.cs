@@ -4,7 +4,7 @@
 // stand-in renderer sees it, and runs the engine's frames until a line "quit" or the end of
 // standard input. A line "tap NAME" taps the place of the visible display object of that instance
 // name (or path: NAME.child or NAME.2, a child's place in it), as a finger would; "type TEXT" types
-// into the text field that has the focus, as the keyboard would;
+// into the text field that has the focus, as the keyboard would; "drag NAME DX DY" swipes from its place by DX, DY;
 // "key NAME" presses and releases the device's key of that InputManager.Key name (e.g. Back);
 // "pause" and "resume" pause and resume the activity, as the user leaving the app and coming back does.
 // While a text field has the focus the soft keyboard shows, as Android shows it.
@@ -91,6 +91,8 @@ namespace Start
                         Tap(words.Length > 1 ? words[1].Trim() : "");
                     else if (words[0] == "type")
                         Type(words.Length > 1 ? words[1] : "");
+                    else if (words[0] == "drag")
+                        Drag(words.Length > 1 ? words[1] : "");
                     else if (words[0] == "key")
                         Key(words.Length > 1 ? words[1].Trim() : "");
                     else if (words[0] == "pause")
@@ -133,14 +135,16 @@ namespace Start
             return activity;
         }
 
-        /// <summary>A finger tapping the place of the visible display object of a name or path, the one on top:
-        /// the touch reaches what the stage's hit test finds there.</summary>
+        /// <summary>A finger tapping the place of the visible display object of a name or path, the one on top (where
+        /// the text printed under its path lies, if any: its label): the touch reaches what the stage's hit test finds
+        /// there.</summary>
         private static void Tap(string name)
         {
             Stage stage = null;
             DisplayObject reached = null;
-            var target = name.Length > 0 ? StageRenderer.Find(name, out stage) : null;
-            if (target != null && stage.Tap(target, out reached))
+            Ixtarex.Engine.UI.Flash.Text.Textfield label = null;
+            var target = name.Length > 0 ? StageRenderer.Find(name, out stage, out label) : null;
+            if (target != null && stage.Tap(target, out reached, at: label))
                 Console.WriteLine("[host] tapped " + name + " (" + target.GetType().Name + ")");
             else if (target != null && (reached == null || (reached as DisplayObjectContainer)?.Contains(target) == true))
                 Console.WriteLine("[host] nothing tapped: " + name + " takes no touches");
@@ -148,6 +152,32 @@ namespace Start
                 Console.WriteLine("[host] the touch at " + name + " went to " + reached.GetType().Name + " " + reached.Name + ", drawn above it");
             else
                 Console.WriteLine("[host] nothing tapped" + (name.Length > 0 ? ": no " + name + " on screen" : ": tap needs a name"));
+        }
+
+        /// <summary>A finger going down on the place of the visible display object of a name or path, moving by dx, dy
+        /// (stage units, "NAME DX DY") over a sixth of a second of frames and lifting: a swipe.</summary>
+        private static void Drag(string args)
+        {
+            var words = args.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+            Stage stage = null;
+            float dx = 0, dy = 0;
+            var target = words.Length == 3 && float.TryParse(words[1], out dx) && float.TryParse(words[2], out dy) ? StageRenderer.Find(words[0], out stage) : null;
+            if (target == null)
+            {
+                Console.WriteLine("[host] nothing dragged" + (words.Length == 3 ? ": no " + words[0] + " on screen" : ": drag needs a name and a move"));
+                return;
+            }
+            // From the middle of its hit area (its own, as a label's in a list), else of what it covers.
+            var b = target.HitRect.Width > 0 && target.HitRect.Height > 0 ? target.HitRect : target.LocalBounds;
+            var from = target.LocalToGlobal(new Vector2(b.X + b.Width / 2, b.Y + b.Height / 2));
+            stage.SendTouch(TouchEventArgs.TouchType.TOUCH_BEGIN, from);
+            for (int k = 1; k <= 10; k++)
+            {
+                MainLoop.Frame();
+                stage.SendTouch(TouchEventArgs.TouchType.TOUCH_MOVE, from + new Vector2(dx, dy) * (k / 10f));
+            }
+            stage.SendTouch(TouchEventArgs.TouchType.TOUCH_END, from + new Vector2(dx, dy));
+            Console.WriteLine("[host] dragged " + words[0] + " (" + target.GetType().Name + ") by " + dx + "," + dy);
         }
 
         /// <summary>The keyboard typing text into the field that has the focus.</summary>

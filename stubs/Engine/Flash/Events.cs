@@ -127,7 +127,8 @@ namespace Ixtarex.Engine.UI.Flash.Events
             return handlers;
         }
 
-        /// <summary>Calls the listeners of type with args, those added while it runs excluded.</summary>
+        /// <summary>Calls the listeners of type with args, those added while it runs excluded. A touch's listeners are
+        /// handed what it reached (its target), wherever they listen on the way up.</summary>
         public void DispatchEvent(string type, EventArgs args)
         {
             if (_listeners == null || !_listeners.TryGetValue(type, out var list))
@@ -136,7 +137,7 @@ namespace Ixtarex.Engine.UI.Flash.Events
             {
                 if (!list.Contains(listener))
                     continue;
-                listener.Invoke(this, args);
+                listener.Invoke((args as Display.TouchEventArgs)?.Target ?? this, args);
                 if (args is Display.TouchEventArgs touch && touch.ImmediatePropagationStopped)
                     break;
             }

@@ -103,11 +103,16 @@ namespace Ixtarex.Engine.UI.Flash.Display
             return Tap(target, out _, touchId);
         }
 
-        /// <summary>As Tap; reached is what the touch reached (null: nothing but the stage).</summary>
-        public bool Tap(DisplayObject target, out DisplayObject reached, int touchId = 0)
+        /// <summary>As Tap; reached is what the touch reached (null: nothing but the stage); at: a part of target whose
+        /// hit area's middle is tapped (its label).</summary>
+        public bool Tap(DisplayObject target, out DisplayObject reached, int touchId = 0, DisplayObject at = null)
         {
-            var b = target.LocalBounds;
-            var position = target.LocalToGlobal(new Vector2(b.X + b.Width / 2, b.Y + b.Height / 2));
+            // The middle of target, or of at's hit area (its holder's, when that keeps touches from what it holds).
+            if (at?.parent is DisplayObjectContainer { MouseChildren: false } holder && at != target)
+                at = holder;
+            var part = at?.OwnBounds ?? default(Rectangle);
+            var b = part.Width > 0 && part.Height > 0 ? part : target.LocalBounds;
+            var position = (part.Width > 0 && part.Height > 0 ? at : target).LocalToGlobal(new Vector2(b.X + b.Width / 2, b.Y + b.Height / 2));
             var screen = target;
             while (screen.parent?.parent != null && !(screen.parent.parent is Stage))
                 screen = screen.parent;

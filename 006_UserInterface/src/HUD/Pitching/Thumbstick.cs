@@ -284,7 +284,7 @@ namespace UserInterface.HUD.Pitching
         {
             // The first finger down wins. Others are ignored until it is released. On the stage, only
             // a touch inside the interaction area that hit no other control counts.
-            if (sender == this._stage && (e.Target != this._stage || !this._interactionArea.ContainsPoint(e.StagePos)))
+            if (e.CurrentTarget == this._stage && (e.Target != this._stage || !this._interactionArea.ContainsPoint(e.StagePos)))
                 return;
             if (this._touchId == -1)
             {
@@ -299,7 +299,7 @@ namespace UserInterface.HUD.Pitching
                 // the tip.
                 this.thumbTip.Parent.AddEventListener(MovieClip.EventType.UP, this.OnRelease);
                 this.thumbTip.Parent.AddEventListener(MovieClip.EventType.MOVE, this.OnMove);
-                if (sender == this._stage)
+                if (e.CurrentTarget == this._stage)
                 {
                     // A touch of the free stage moves and lifts there, outside the tip's parent.
                     this._stage.AddEventListener(MovieClip.EventType.UP, this.OnRelease);

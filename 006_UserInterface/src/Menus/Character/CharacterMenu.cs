@@ -166,7 +166,7 @@ namespace UserInterface.Menus.Character
 		private void OnBodyPartTap(object sender, TouchEventArgs e)
 		{
 			// Taps bubble up to the list from the tapped card; locked cards are disabled.
-			for (var target = e.Target; target != null && target != sender; target = target.Parent)
+			for (var target = e.Target; target != null; target = target.Parent)
 			{
 				if (target is BodyPartItem item && item.Enabled)
 				{
