@@ -77,8 +77,8 @@ namespace Tests.Start
                 MainLoop.Frame();
                 Thread.Sleep(16);
             }
-            var target = StageRenderer.Find(name, out var stage);
-            Assert.True(target != null && stage.Tap(target), "tap " + name);
+            var target = StageRenderer.Find(name, out var stage, out var label);
+            Assert.True(target != null && stage.Tap(target, out _, at: label), "tap " + name);
         }
 
         [Fact]
@@ -319,9 +319,8 @@ namespace Tests.Start
             if (!pad.Visible)
                 PressKey(InputManager.Key.L);
             PressKey(InputManager.Key.RightBracket);
-            // In Host mode both worlds' home cheat components bind their keys on the process's one virtual controller: the
-            // server world's gives the coins; the client's asks the server for them when the client holds a copy of the profile.
-            Assert.True(profile.GetCurrency("coin") >= coins + 1000);
+            // The device's key runs the client's cheat, which the server gives the coins for, once.
+            Assert.Equal(coins + 1000, profile.GetCurrency("coin"));
 
             // DeltaDNA started ("dev") for the signed-in user: the disclaimer's checkpoint reaches it.
             Tap("btnContinue");
@@ -340,17 +339,27 @@ namespace Tests.Start
             Tap("btnConfirm");
             RunUntil(() => Top<MainRoot, global::UserInterface.Menus.Home.HomeMenu>() != null);
 
-            // Settings shows the debug button, which opens the world explorer on the debug menu stack.
+            // Key C gives the battle reward chest that the cheat names: the server's profile holds it in a slot, and the
+            // home shows it in its chest slots.
+            PressKey(InputManager.Key.C);
+            RunUntil(() => profile.BattleRewardChests.Count(c => c?.ChestType == "RCB1") == 1 && StageRenderer.Find("btnChest1", out _) != null);
+
+            // Settings shows the debug button, which opens the world explorer on the debug menu stack; its CHEAT row
+            // lists the home cheats, and the tapped verb runs once.
             Tap("btnIxtarex");
             RunUntil(() => Top<MainRoot, global::UserInterface.Menus.Settings.SettingsMenu>()?.btnDebug.Visible == true);
             Tap("btnDebug");
             var debugMenus = global::SharedComponents.UserInterface.Diagnostics.DebugComponent.MenuStack;
             RunUntil(() => debugMenus.Top is global::SharedComponents.UserInterface.Diagnostics.WorldExplorer.WorldExplorer && !debugMenus.Busy);
-            debugMenus.Pop();
+            Tap("objectsList.2");
+            coins = profile.GetCurrency("coin");
+            Tap("controlList.1");
+            Assert.Equal(coins + 1000, profile.GetCurrency("coin"));
+            Tap("btnClose");
             RunUntil(() => debugMenus.Top == null && !debugMenus.Busy);
 
-            // The device's back key leaves Settings.
-            PressKey(InputManager.Key.Back);
+            // Escape leaves Settings.
+            PressKey(InputManager.Key.Esc);
             RunUntil(() => Top<MainRoot, global::UserInterface.Menus.Home.HomeMenu>() != null);
         }
 

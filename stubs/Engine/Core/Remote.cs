@@ -2,7 +2,7 @@
 // code's own Host mode: a remote call runs the named method at once on the component's twin in the
 // other world (see Network/Replication.cs; from the server, after its synced values went over, as a
 // reliable channel keeps them in order), or, where the component has no twin, again on the same
-// object as the remote end.
+// object as the remote end. A call back to the world whose call is running reaches it in its next frame.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -92,10 +92,25 @@ namespace Ixtarex.Engine
                     return false;
                 args = args.Append(Activator.CreateInstance(method.GetParameters()[args.Length].ParameterType)).ToArray();
             }
-            remoteEnds.Add(key);
+            // A call back to a world whose own call runs here reaches it after that call, in its next frame, as
+            // over a connection: the caller goes on first.
+            if (target.World != null && waiting?.Contains(target.World) == true)
+                target.World.Context.Post(_ => Run(target, method, args, key, component.World), null);
+            else
+                Run(target, method, args, key, component.World);
+            return true;
+        }
+
+        /// <summary>The worlds whose calls are running at their remote end.</summary>
+        [ThreadStatic] private static List<World> waiting;
+
+        /// <summary>Runs the call at the remote end, in its world, while the caller's world waits.</summary>
+        private static void Run(Component target, MethodInfo method, object[] args, (object, string) key, World caller)
+        {
+            (remoteEnds ??= new HashSet<(object, string)>()).Add(key);
+            (waiting ??= new List<World>()).Add(caller);
             try
             {
-                // The call runs at the remote end, in its world.
                 using var there = target.World?.Enter();
                 method.Invoke(target, args);
             }
@@ -106,8 +121,8 @@ namespace Ixtarex.Engine
             finally
             {
                 remoteEnds.Remove(key);
+                waiting.Remove(caller);
             }
-            return true;
         }
 
         /// <summary>The component's twin at the other end (args given as the other end has them), else the component.</summary>

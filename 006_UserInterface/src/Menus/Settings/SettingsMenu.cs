@@ -231,9 +231,9 @@ namespace UserInterface.Menus.Settings
 
         private void OnKeyPressed(Key key)
         {
-            // The back key is ignored while any popup is open or input is disabled, so it cannot
-            // close the menu underneath a confirmation.
-            if (key == Key.Back
+            // Escape is ignored while any popup is open or input is disabled, so it cannot close
+            // the menu underneath a confirmation.
+            if (key == Key.Esc
                 && !this._bridge.IsAnyPopupShown()
                 && this.MouseEnabled)
             {

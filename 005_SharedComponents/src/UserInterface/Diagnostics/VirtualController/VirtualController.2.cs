@@ -34,7 +34,7 @@ namespace SharedComponents.UserInterface.Diagnostics.VirtualController
             bool attemptedTrigger = false;
             foreach (KeyValuePair<Action, ControlScheme> entry in _dictionary)
             {
-                if (entry.Value.key == key)
+                if (entry.Value.key == key && IsDevices(entry.Key))
                 {
                     attemptedTrigger = true;
                     // A callback that calls Bind or Unbind here changes the dictionary during
@@ -52,7 +52,7 @@ namespace SharedComponents.UserInterface.Diagnostics.VirtualController
             {
                 // Bindings made without a tap sequence pass null here, so the checker must handle
                 // null.
-                if (checker(entry.Value.tapSequence))
+                if (IsDevices(entry.Key) && checker(entry.Value.tapSequence))
                 {
                     attemptedTrigger = true;
                     entry.Key.Invoke();
@@ -62,6 +62,15 @@ namespace SharedComponents.UserInterface.Diagnostics.VirtualController
         }
 
         internal delegate bool Checker(string tapSequence);
+
+        /// <summary>
+        /// The device's keys and taps run what a world that the device shows bound. In Host mode a headless
+        /// server world in the process binds its components' keys here too; it has no device.
+        /// </summary>
+        private static bool IsDevices(Action action)
+        {
+            return (action.Target as Ixtarex.Engine.Component)?.World?.Headless != true;
+        }
 
         private struct ControlScheme
         {
