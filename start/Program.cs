@@ -138,7 +138,7 @@ namespace Start
         /// <summary>A finger tapping the place of the visible display object of a name or path, the one on top (where
         /// the text printed under its path lies, if any: its label): the touch reaches what the stage's hit test finds
         /// there.</summary>
-        private static void Tap(string name)
+        public static void Tap(string name)
         {
             Stage stage = null;
             DisplayObject reached = null;
@@ -156,7 +156,7 @@ namespace Start
 
         /// <summary>A finger going down on the place of the visible display object of a name or path, moving by dx, dy
         /// (stage units, "NAME DX DY") over a sixth of a second of frames and lifting: a swipe.</summary>
-        private static void Drag(string args)
+        public static void Drag(string args)
         {
             var words = args.Split(' ', StringSplitOptions.RemoveEmptyEntries);
             Stage stage = null;

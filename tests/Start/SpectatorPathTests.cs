@@ -24,8 +24,16 @@ namespace Tests.Start
             var before = (Coins: profile.GetCurrency("coin"), Tokens: profile.GetCurrency("CombatToken"), profile.Xp, profile.Trophies,
                 Sponsor: profile.GetCurrency("SponsorToken"), profile.SponsorXp, Chests: profile.BattleRewardChests.Count(c => c.State != DBMeta.ChestState.Empty));
 
-            // HostLocalGame(Role.Spectator), as the world explorer runs it.
-            world.LevelComponents.GetComponent<MainBridgeComponent>().StartGame(global::UserInterface.BridgeTypes.PlayMode.LocalServer, true);
+            // Settings' debug button opens the world explorer; the PLAY verb HostLocalGame's role picker is swiped to Spectator
+            // and the verb tapped, as the start's drag and tap give them.
+            Tap("btnIxtarex");
+            RunUntil(() => Top<MainRoot, global::UserInterface.Menus.Settings.SettingsMenu>()?.btnDebug.Visible == true);
+            Tap("btnDebug");
+            RunUntil(() => StageRenderer.Find("btnClose", out _) != null);
+            string verb = Enumerable.Range(0, 100).Select(i => "controlList." + i)
+                .First(path => { StageRenderer.Find(path, out _, out var label); return label?.Text == "HostLocalGame (...)"; });
+            global::Start.Program.Drag(verb + ".0.0 -400 0");
+            global::Start.Program.Tap(verb);
 
             // The user joins as a spectator: its record's controllable is a ghost, the client's focus, and GameRoot shows the spectator's HUD.
             RunUntil(() => Top<GameRoot, global::UserInterface.Hud.Spectator.SpectatorHUD>() != null);
