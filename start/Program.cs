@@ -170,6 +170,10 @@ namespace Start
             // From the middle of its hit area (its own, as a label's in a list), else of what it covers.
             var b = target.HitRect.Width > 0 && target.HitRect.Height > 0 ? target.HitRect : target.LocalBounds;
             var from = target.LocalToGlobal(new Vector2(b.X + b.Width / 2, b.Y + b.Height / 2));
+            // Where nothing takes the touch (the free stage, as a stick takes it), a place that the missing art's layout puts
+            // off the screen is touched at its nearest point on it.
+            if (stage.HitTest(from) == null)
+                from = new Vector2(Math.Clamp(from.X, 0, Stage.StageWidth), Math.Clamp(from.Y, 0, Stage.StageHeight));
             stage.SendTouch(TouchEventArgs.TouchType.TOUCH_BEGIN, from);
             for (int k = 1; k <= 10; k++)
             {

@@ -168,6 +168,8 @@ namespace Game
             {
                 var oldControllable = LocalPlayer;
                 LocalPlayer = controllable;
+                if (!World.IsServer())
+                    (controllable as Player)?.UpdateControllers();
                 OnClientLocalControllableSynced?.Invoke(record, oldControllable, controllable);
             }
         }

@@ -1,0 +1,47 @@
+using System.Linq;
+using Game;
+using Ixtarex.Engine;
+using TORBELIX.sim;
+using UserInterface;
+using UserInterface.Hud.Player;
+using Xunit;
+
+namespace Tests.Start
+{
+    /// <summary>The player's HUD controls in the first battle, as the start's drag and tap give them.</summary>
+    public partial class StartPathTests
+    {
+        [Fact]
+        public void InTheFirstBattleTheSticksDragMovesTheLocalPlayerItsWayAndBtnWeaponUsesItsWeapon()
+        {
+            RunUntil(() => Top<MainRoot, global::UserInterface.Menus.Disclaimer.DisclaimerMenu>() != null);
+            Tap("btnContinue");
+            Tap("btnSkin");
+            Tap("userName");
+            Assert.Contains(StageRenderer.Stages.ToList(), stage => stage.Type("Ana"));
+            Tap("btnConfirm");
+            var world = GameApplication.Instance.World;
+            RunUntil(() => world.CurrentLevelPath == "Levels/World/World.level" && Top<GameRoot, PlayerHUD>() != null);
+            SkipSpawnChoice(world);
+            var session = world.Root.AllComponents.OfType<GameplaySessionComponent>().Single();
+            RunUntil(() => session.GamePhase == GameplaySessionComponent.GameSessionPhase.Started);
+            var player = Assert.IsType<Player>(session.LocalPlayer);
+            // Dropped at its point of the start area, the player comes to rest.
+            Vector3? last = null;
+            RunUntil(() => { var now = player.GameObject.WorldPosition; bool still = now == last; last = now; return still; });
+
+            // The stick dragged right moves the player over the ground along the camera's right.
+            var right = Vector3.Normalize(world.MainCamera.RightVector.WithY(0f));
+            var before = player.GameObject.WorldPosition;
+            global::Start.Program.Drag("thumbstick 200 0");
+            var moved = (player.GameObject.WorldPosition - before).WithY(0f);
+            Assert.True(moved.Length > 0.05f && Vector3.Dot(moved, right) > 0.9f * moved.Length, "moved " + moved);
+
+            // btnWeapon uses the weapon (the default one fires at once): its ability cools down, as the HUD's button shows.
+            var button = Top<GameRoot, PlayerHUD>().btnWeapon;
+            Assert.NotEqual(ActionButton.StateCooldown, button.State);
+            global::Start.Program.Tap("btnWeapon");
+            Assert.Equal(ActionButton.StateCooldown, button.State);
+        }
+    }
+}
