@@ -33,7 +33,7 @@ namespace Start
                     + " Game.Components.Tracking.GameDDNAComponent, Game.FederationTimeComponent,"
                     + " Game.GameClientComponent(Links=ts|gs|quickMatch), Game.LinkSettingsInitializerComponent(Settings={LinkId=ts; Default=Host}),"
                     + " Game.GameServerComponent(ServerType=ts), Game.ProfileManagerComponent, Game.AchievementsComponent(DatabasePath=Design/MCVS_Gameplay.xlsx; Table=Achievements),"
-                    + " Ixtarex.VSS.AudioContextComponent,"
+                    + " Ixtarex.VSS.AudioContextComponent, Ixtarex.VSS.AudioGlobalActorComponent, Ixtarex.Components.Utils.BgmMusicManager,"
                     + " Game.GameBrowserComponent(EulaUrl=https://game.example/eula; PrivacyPolicyUrl=https://game.example/privacy; TermsOfUseUrl=https://game.example/terms; ForumPageUrl=https://forum.game.example)",
                 "Global Components/CRM: Game.CrmManager(UserComponentTypes=Game.GameCRMComponent|Game.GameTimeLimitedEventsComponent|Game.SocialComponent|Game.AdsComponent|Game.IapStoreComponent)",
                 "Global Components/Messaging: Game.MessagingManager(UserComponentTypes=Game.MessagingSessionComponent)",

@@ -39,9 +39,14 @@ namespace UserInterface
 		public static readonly Dictionary<SoundEffects, string> SoundEffectStrings =
 			Enum.GetValues(typeof(SoundEffects)).Cast<SoundEffects>().ToDictionary(s => s, s => s.ToString());
 
+		/// <summary>
+		/// The music, valued as BgmMusicManager's index of its actions: the home's menu music, the
+		/// loading music (stopped as the first battle starts), the match's, the results' of a win and
+		/// of a loss, the loading screens' ambience.
+		/// </summary>
 		public enum Bgm
 		{
-			ArenaUiAmb, BgmHomeLoop, MENU01_MUSIC_1, MLBattle, Menu, RESULTS02_MUSIC_3,
+			BgmHomeLoop = 0, Menu = 1, MLBattle = 2, RESULTS02_MUSIC_3 = 4, MENU01_MUSIC_1 = 5, ArenaUiAmb = 6,
 		}
 
 		public enum States

@@ -18,6 +18,7 @@ namespace Ixtarex.Components.Utils
         private int _SfxVolume;
 
         private MainBridgeComponent _bridge;
+        private BgmMusicManager _bgmMusicManager;
         private AudioContextComponent audioContext;
         #endregion
         #region Properties
@@ -78,6 +79,14 @@ namespace Ixtarex.Components.Utils
                 _bridge.PlaySoundRequested += PlaySound;
                 _bridge.PlayStringSoundRequested += PlaySound;
                 _bridge.AudioStateChangeRequested += ChangeAudioState;
+
+                // The music manager outlives the level: the level's bridge asks it for the music.
+                _bgmMusicManager = World.GetGlobalComponent<BgmMusicManager>();
+                if(_bgmMusicManager != null)
+                {
+                    _bridge.PlayBgmRequested += _bgmMusicManager.PlayBgm;
+                    _bridge.StopBgmRequested += _bgmMusicManager.StopBgm;
+                }
             }
         }
 
@@ -89,6 +98,11 @@ namespace Ixtarex.Components.Utils
                 _bridge.PlaySoundRequested -= PlaySound;
                 _bridge.PlayStringSoundRequested -= PlaySound;
                 _bridge.AudioStateChangeRequested -= ChangeAudioState;
+                if(_bgmMusicManager != null)
+                {
+                    _bridge.PlayBgmRequested -= _bgmMusicManager.PlayBgm;
+                    _bridge.StopBgmRequested -= _bgmMusicManager.StopBgm;
+                }
                 // Cleared so a later AttachBridge starts from a fresh lookup.
                 _bridge = null;
             }
