@@ -77,6 +77,12 @@ namespace Start
                 "Chest3/Chest3 Winner Coins:",
                 "Chest3: Ixtarex.Engine.EmbeddedAnimatorComponent(" + ChestClips + "), TORBELIX.MainMenu.ChestAnimatorComponent(Index=3; Animator=Chest3; WinnerAnimator=Chest3;"
                     + " CoinAnimation=Chest3 Coins; WinnerCoinAnimation=Chest3 Winner Coins; Winner=Chest3 Winner; Standard=Chest3 Standard)",
+                // The chests in a row before the camera; the home menu's chest buttons stand over them (their projections).
+                "Chest0: Ixtarex.Engine.GameObject(LocalPosition={X=-3}), TORBELIX.MainMenu.HomeSpriteProjectorComponent(SpriteName=btnChest0)",
+                "Chest1: Ixtarex.Engine.GameObject(LocalPosition={X=-1}), TORBELIX.MainMenu.HomeSpriteProjectorComponent(SpriteName=btnChest1)",
+                "Chest2: Ixtarex.Engine.GameObject(LocalPosition={X=1}), TORBELIX.MainMenu.HomeSpriteProjectorComponent(SpriteName=btnChest2)",
+                "Chest3: Ixtarex.Engine.GameObject(LocalPosition={X=3}), TORBELIX.MainMenu.HomeSpriteProjectorComponent(SpriteName=btnChest3)",
+                "Camera: Ixtarex.Engine.GameObject(LocalPosition={Y=1.5; Z=-8}), Ixtarex.Engine.CameraComponent(Main=true)",
                 "Level Components: Ixtarex.Engine.SWFComponent(RootType=UserInterface.MainRoot), " + DebugTools,
                 Errors,
             }),
@@ -112,6 +118,7 @@ namespace Start
                     + " Game.Components.Sim.ZipLines.ZipLineStartTriggerVolume(TargetStartChunk=Zip Line Start; Radius=1.5)",
                 "Ground: Ixtarex.Engine.PhysX.BoxColliderComponent(Size={X=200; Y=1; Z=200}; Center={Y=-0.5})",
                 "Ground/Static: Ixtarex.Engine.PhysX.BoxColliderComponent(Size={X=200; Y=1; Z=200}; Center={Y=-0.5}; CollisionLayer=Static)",
+                "Level Components: Game.Components.Utils.UILightingComponent",
                 "Level Components: Ixtarex.Engine.SWFComponent(RootType=UserInterface.GameRoot), " + DebugTools,
                 Errors,
             }),
