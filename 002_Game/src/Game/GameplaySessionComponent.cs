@@ -171,8 +171,14 @@ namespace Game
             PhaseTimer += seconds;
         }
 
+        /// <summary>The local user's sponsor items go to its HUD.</summary>
         public void OnSponsorItemsUpdated(PlayerRecordComponent record)
         {
+            if (record == LocalPlayerRecord)
+            {
+                var db = World.GetDatabaseGame();
+                SharedComponents.UserInterface.BridgeComponent.GetBridge<UserInterface.GameBridgeComponent>(this)?.SetSponsorItems(record.SponsorItems.Select(x => new UserInterface.BridgeTypes.SponsorItemData(x, db.Get(x))).ToList());
+            }
         }
 
         public void OnSponsorScoreUpdated(PlayerRecordComponent record)

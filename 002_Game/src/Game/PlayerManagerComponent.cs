@@ -120,11 +120,32 @@ namespace Game
             }
         }
 
-        /// <summary>Server: a player's death is a kill of the player whose damage dealt it.</summary>
+        /// <summary>Server: a player's death is a kill of the player whose damage dealt it; the fallen player's record
+        /// keeps who killed it and with which weapon.</summary>
         private void OnPlayerDied(Player player, DamageSource? source)
         {
             if (source?.Instigator is IControllable killer && killer != player && PlayerRecords.TryGetValue(killer.ID, out var record))
+            {
                 record.Kills++;
+                PlayerRecords[player.ID].KilledByWeaponID = source.Value.WeaponID;
+                PlayerRecords[player.ID].KilledByID = killer.ID;
+            }
+        }
+
+        /// <summary>
+        /// Client: a fallen player's line in the kill feed, from its record, whose killer and weapon the server sets
+        /// as the player falls; read in the next frame, once all the values that the server sent with the death are in.
+        /// </summary>
+        private void OnClientPlayerDied(Player player, DamageSource? source)
+        {
+            World.Context.Post(x =>
+            {
+                if (PlayerRecords.TryGetValue(player.ID, out var victim) && victim.KilledByID != null && PlayerRecords.TryGetValue(victim.KilledByID, out var killer))
+                {
+                    var db = World.GetDatabaseGame();
+                    this.GetBridge<GameBridgeComponent>()?.AddKillMessage(victim.Username, killer.Username, db.Get(db.Get(victim.KilledByWeaponID).m_weaponDetails).m_icon);
+                }
+            }, null);
         }
 
         public void AddPlayerToLookup(Player player)
@@ -164,6 +185,8 @@ namespace Game
         private void OnRecordControllableSynced(PlayerRecordComponent record, IControllable controllable)
         {
             PlayerRecords[controllable.ID] = record;
+            if (!World.IsServer() && controllable is Player player)
+                player.Died += OnClientPlayerDied;
             if (IsLocal(controllable.ID))
             {
                 var oldControllable = LocalPlayer;

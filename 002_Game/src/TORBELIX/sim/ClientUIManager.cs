@@ -20,6 +20,8 @@ public class ClientUIManager : Component
 {
     private GameplaySessionComponent gameplay;
     private GameBridgeComponent      bridge;
+    private IControllable            hudFocus;
+    private Player                   hudPlayer;
 
     public override void OnActivate()
     {
@@ -31,6 +33,7 @@ public class ClientUIManager : Component
         this.gameplay.OnPhaseChanged       += this.OnPhaseChanged;
         this.bridge.MatchResultsInfoRequested  += this.OnMatchResultsInfoRequested;
         this.bridge.LeaveMatchResultsRequested += this.OnLeaveMatchResults;
+        this.bridge.SharedBridgeReadyRequested += this.OnSharedBridgeReady;
     }
 
     public override void OnDeactivate()
@@ -41,6 +44,7 @@ public class ClientUIManager : Component
         this.gameplay.OnPhaseChanged       -= this.OnPhaseChanged;
         this.bridge.MatchResultsInfoRequested  -= this.OnMatchResultsInfoRequested;
         this.bridge.LeaveMatchResultsRequested -= this.OnLeaveMatchResults;
+        this.bridge.SharedBridgeReadyRequested -= this.OnSharedBridgeReady;
         // Calling with null for both sides subscribes nothing new; it only applies the no-focus
         // HUD state (action buttons and pause by current phase).
         this.OnClientFocusChanged(null, null);
@@ -57,8 +61,37 @@ public class ClientUIManager : Component
         this.OnClientFocusChanged(null, null);
     }
 
+    /// <summary>
+    /// The counters: the players alive of those who play, and the spectators; the HUD redraws them only when they
+    /// change.
+    /// </summary>
+    public override void OnUpdate()
+    {
+        base.OnUpdate();
+        var records = this.gameplay.PlayerRecords.Values;
+        this.bridge.SetPlayers((uint)records.Count(x => x.Player is Player p && p.IsAlive), (uint)records.Count(x => x.Player is Player));
+        this.bridge.SetSpectators((uint)records.Count(x => x.IsCurrentSpectator), records.Where(x => x.IsCurrentSpectator && x.Player != null).Select(x => x.Player.GameObject.WorldPosition.Sizzle.XZ).ToList());
+    }
+
+    /// <summary>
+    /// The HUD that a focus change shows listens only from its Show on, after the values of the focus were sent:
+    /// once it is set up and ready, they go again.
+    /// </summary>
+    private void OnSharedBridgeReady()
+    {
+        if (this.hudFocus is GhostComponent)
+        {
+            this.UpdateSpectatorUI();
+        }
+
+        this.UpdateActionButtonsVisible(this.gameplay.GamePhase);
+        this.bridge.SetVisibility(HudElement.Pause, false);
+        this.OnNewSpectatedPlayer(this.hudPlayer, this.hudPlayer);
+    }
+
     private void OnClientFocusChanged(IControllable oldFocus, IControllable newFocus)
     {
+        this.hudFocus = newFocus;
         Player oldPlayer = null;
         Player newPlayer = null;
 
@@ -91,17 +124,7 @@ public class ClientUIManager : Component
             // the player event handlers.
             ghost.OnNewSpectatedPlayer += this.OnNewSpectatedPlayer;
             newPlayer = ghost.SpectatedPlayer;
-
-            var                    db               = this.World.GetDatabaseGame();
-            DBGame.Notification.ID reconnectVideoID = default(DBGame.Notification.ID);
-            db.Find(DBGame.NotificationType.SponsorYouTubeReconnectVideo, out reconnectVideoID);
-            DBGame.Notification reconnectVideo     = db.Get(reconnectVideoID);
-            var                 msgData            = new MessageData { Config = reconnectVideo };
-            this.bridge.AddCallToActionMessage(msgData);
-
-            // The minimap starts at the main camera's yaw; pitch is discarded.
-            this.World.MainCamera.GameObject.WorldRotation.ToYawPitch(out var cameraYaw, out _);
-            this.bridge.SetupMinimap(cameraYaw, this.gameplay.MinimapZoom);
+            this.UpdateSpectatorUI();
         }
 
         // Runs for every focus change, including null to null, so action button visibility and the
@@ -111,6 +134,20 @@ public class ClientUIManager : Component
 
         // Attach events on player if new player is present
         this.OnNewSpectatedPlayer(oldPlayer, newPlayer);
+    }
+
+    private void UpdateSpectatorUI()
+    {
+        var                    db               = this.World.GetDatabaseGame();
+        DBGame.Notification.ID reconnectVideoID = default(DBGame.Notification.ID);
+        db.Find(DBGame.NotificationType.SponsorYouTubeReconnectVideo, out reconnectVideoID);
+        DBGame.Notification reconnectVideo     = db.Get(reconnectVideoID);
+        var                 msgData            = new MessageData { Config = reconnectVideo };
+        this.bridge.AddCallToActionMessage(msgData);
+
+        // The minimap starts at the main camera's yaw; pitch is discarded.
+        this.World.MainCamera.GameObject.WorldRotation.ToYawPitch(out var cameraYaw, out _);
+        this.bridge.SetupMinimap(cameraYaw, this.gameplay.MinimapZoom);
     }
 
     /// <summary>
@@ -128,6 +165,7 @@ public class ClientUIManager : Component
     /// </summary>
     private void OnNewSpectatedPlayer(Player oldPlayer, Player newPlayer)
     {
+        this.hudPlayer = newPlayer;
         if (oldPlayer != null)
         {
             oldPlayer.OnDamaged                               -= this.OnDamaged;
@@ -161,6 +199,10 @@ public class ClientUIManager : Component
             }
 
             this.bridge.SetPlayerHead(newPlayer.BodyParts[0].m_iconName);
+            if (newPlayer.IsLocalPlayer)
+            {
+                this.bridge.SetPlayerLevel(this.World.GetProfileComponent().PlayerLevel);
+            }
 
             // Current values are pushed before each subscription, so the HUD is correct even if no
             // event fires afterwards.
@@ -202,6 +244,7 @@ public class ClientUIManager : Component
         var weaponDetail = db.Get(weapon.m_weaponDetails);
 
         this.bridge.SetWeaponIcon(weaponDetail.m_icon);
+        this.bridge.SetWeaponLevel((int)weapon.m_metaLevel);
     }
 
     /// <summary>

@@ -37,6 +37,8 @@ namespace TORBELIX.sim
             base.OnActivate();
             bridge.TruceChangeRequested += this.OnTruceButtonPressed;
             bridge.ShowAbilityIndicatorRequested += this.ShowAbilityIndicator;
+            bridge.StartAimingAbilityRequested += this.ShowAbilityIndicator;
+            bridge.HideAbilityIndicatorRequested += this.HideAbilityIndicator;
         }
 
         override public void OnDeactivate()
@@ -44,6 +46,8 @@ namespace TORBELIX.sim
             base.OnDeactivate();
             bridge.TruceChangeRequested -= this.OnTruceButtonPressed;
             bridge.ShowAbilityIndicatorRequested -= this.ShowAbilityIndicator;
+            bridge.StartAimingAbilityRequested -= this.ShowAbilityIndicator;
+            bridge.HideAbilityIndicatorRequested -= this.HideAbilityIndicator;
         }
 
         /// <summary>
@@ -209,6 +213,14 @@ namespace TORBELIX.sim
                     player?.ShowConsumableAimAbility();
                     break;
             }
+        }
+
+        /// <summary>
+        /// A directional button let go: the aim indicator that its press or drag showed is hidden.
+        /// </summary>
+        private void HideAbilityIndicator(GameAction action)
+        {
+            Game.Components.Sim.CharacterAimIndicatorManager.GetInstance(World)?.HideAllIndicators();
         }
     }
 }

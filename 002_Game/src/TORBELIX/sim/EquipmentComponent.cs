@@ -242,6 +242,8 @@ namespace TORBELIX.sim
             aimIndicatorManager = CharacterAimIndicatorManager.GetInstance(World);
 
             hudUIBridge = BridgeComponent.GetBridge<GameBridgeComponent>(this);
+            if (hudUIBridge != null)
+                hudUIBridge.SharedBridgeReadyRequested += OnSharedBridgeReady;
 
             audio = World.GetGlobalComponent<AudioControlComponent>();
 
@@ -292,6 +294,8 @@ namespace TORBELIX.sim
         public override void OnStop()
         {
             base.OnStop();
+            if (hudUIBridge != null)
+                hudUIBridge.SharedBridgeReadyRequested -= OnSharedBridgeReady;
             // Dropped so that later HUD calls are skipped through the null-conditional checks.
             hudUIBridge = null;
         }
@@ -2005,6 +2009,20 @@ namespace TORBELIX.sim
                 }
 
                 ClientActivateAbility(ability.Slot);
+            }
+        }
+
+        /// <summary>
+        /// The HUD listens only once it is shown, after the player's creation set up its buttons: each slot's icon,
+        /// and the state of a ready one, go again (a cooldown goes each frame).
+        /// </summary>
+        void OnSharedBridgeReady()
+        {
+            foreach (var ability in new[] { weaponAbility, equipmentAbility, consumableAbility })
+            {
+                UpdateAbilityBtnIcon(ability);
+                if (player.IsLocalPlayer && ability.AbilityState == AbilityState.Ready)
+                    hudUIBridge?.SetActionButtonState(ability.HudElement, ActionButtonState.Ready);
             }
         }
 
