@@ -12,7 +12,7 @@ namespace Tests.Start
     public partial class StartPathTests
     {
         [Fact]
-        public void InTheFirstBattleTheSticksDragMovesTheLocalPlayerItsWayAndBtnWeaponUsesItsWeapon()
+        public void InTheFirstBattleTheSticksDragMovesTheLocalPlayerItsWayBtnWeaponUsesItsWeaponAndBtnJumpJumps()
         {
             RunUntil(() => Top<MainRoot, global::UserInterface.Menus.Disclaimer.DisclaimerMenu>() != null);
             Tap("btnContinue");
@@ -42,6 +42,11 @@ namespace Tests.Start
             Assert.NotEqual(ActionButton.StateCooldown, button.State);
             global::Start.Program.Tap("btnWeapon");
             Assert.Equal(ActionButton.StateCooldown, button.State);
+
+            // btnJump spends the jump charge that its weapon's passive lets it gather on the ground: the player falls.
+            Assert.NotEqual(DBGame.MovementStateType.Fall, player.m_movementStateMachine.CurrentStateKey);
+            global::Start.Program.Tap("btnJump");
+            Assert.Equal(DBGame.MovementStateType.Fall, player.m_movementStateMachine.CurrentStateKey);
         }
     }
 }
