@@ -30,12 +30,15 @@ namespace Tests.Start
             Vector3? last = null;
             RunUntil(() => { var now = player.GameObject.WorldPosition; bool still = now == last; last = now; return still; });
 
-            // The stick dragged right moves the player over the ground along the camera's right.
+            // The stick dragged right moves the player over the ground along the camera's right, and its copy in the
+            // server world with it (the client's movement states send their changes to the server).
             var right = Vector3.Normalize(world.MainCamera.RightVector.WithY(0f));
+            var copy = world.Peer.Root.AllComponents.OfType<Player>().Single(p => p.ID == player.ID);
             var before = player.GameObject.WorldPosition;
+            var copyBefore = copy.GameObject.WorldPosition;
             global::Start.Program.Drag("thumbstick 200 0");
-            var moved = (player.GameObject.WorldPosition - before).WithY(0f);
-            Assert.True(moved.Length > 0.05f && Vector3.Dot(moved, right) > 0.9f * moved.Length, "moved " + moved);
+            foreach (var moved in new[] { player.GameObject.WorldPosition - before, copy.GameObject.WorldPosition - copyBefore }.Select(m => m.WithY(0f)))
+                Assert.True(moved.Length > 0.05f && Vector3.Dot(moved, right) > 0.9f * moved.Length, "moved " + moved);
 
             // btnWeapon uses the weapon (the default one fires at once): its ability cools down, as the HUD's button shows.
             var button = Top<GameRoot, PlayerHUD>().btnWeapon;

@@ -511,6 +511,7 @@ namespace Game.Components.Sim.Character.MovementStateMachiene
 
         protected void SendChangesToServer()
         {
+            SendChanges();
         }
         #endregion Protected Funcitons
         #region Virtual Protected Funcitons

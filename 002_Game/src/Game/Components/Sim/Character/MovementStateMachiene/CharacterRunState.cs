@@ -23,6 +23,9 @@ namespace Game.Components.Sim.Character.MovementStateMachiene
         [Remote(RemoteAttribute.Permission.Everyone, RemoteAttribute.Permission.Server)]
         public void UpdatePlayerRunPosRPC(Vector3 worldPosition, float rotation, byte severChangeKey, RemoteSource source = null)
         {
+            if (this.RemoteCall().CheckAndInvoke(worldPosition, rotation, severChangeKey))
+                return;
+
             if (StateManager.NetworkAuthority.RPCHasAuthority(source) == false)
             {
                 return;
