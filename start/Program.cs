@@ -30,8 +30,8 @@ namespace Start
         private const int MaxFramesPerLine = 600;
 
         /// <summary>Frames that a tap waits for its name to show, as a user waits for the button (a match's
-        /// results come about three quarters of a minute after it starts).</summary>
-        private const int MaxFramesForName = 3600;
+        /// results come within about two minutes of its start: by then its hazard ring has closed).</summary>
+        private const int MaxFramesForName = 10800;
 
         /// <summary>Pixels of the screen's height that the soft keyboard covers.</summary>
         private const int SoftKeyboardHeight = 380;
