@@ -62,11 +62,11 @@ namespace Tests.Arena
             // A piece has the database's hit points; it goes once they are spent.
             var piece = pieces.AddGameObjectFromFile(Wall, position: new Vector3(5, 0, 5)).GetComponent<BuildingPieceComponent>();
             world.Update(0.05);
-            Assert.Equal(100f, piece.Health);
-            piece.ApplyDamage(40);
+            Assert.Equal(1000f, piece.Health);
+            piece.ApplyDamage(400);
             world.Update(0.05);
-            Assert.Equal((60f, false), (piece.Health, piece.GameObject.Destroyed));
-            piece.ApplyDamage(80);
+            Assert.Equal((600f, false), (piece.Health, piece.GameObject.Destroyed));
+            piece.ApplyDamage(800);
             world.Update(0.05);
             Assert.Equal((0f, true), (piece.Health, piece.GameObject.Destroyed));
         }

@@ -37,7 +37,7 @@ namespace Tests.Arena
             World.Root.AllComponents.OfType<Player>().Single().ApplyDamage(10);
             Frame();
             Frame();
-            Assert.Equal(90f, player.Health);
+            Assert.Equal(990f, player.Health);
             Assert.InRange(((Color)material.Properties["OverlayColor"]).A, 0.9f, 1f);
             for (int i = 0; i < 60; i++)
                 Frame();

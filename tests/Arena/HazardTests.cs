@@ -45,8 +45,8 @@ namespace Tests.Arena
             Assert.Equal(100f - 2f * 30f, hazard.GetCurrentRadius(), 1);
             Assert.True(hazard.IsHazzardActivated);
             Assert.True(hazard.PositionIsInHazardArea(a.WorldPosition));
-            Assert.InRange(a.Health, 65f, 80f);
-            Assert.Equal(100f, b.Health);
+            Assert.InRange(a.Health, 650f, 800f);
+            Assert.Equal(1000f, b.Health);
         }
     }
 }

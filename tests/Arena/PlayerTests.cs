@@ -40,19 +40,19 @@ namespace Tests.Arena
             // B is opening a chest: a player busy interacting does not fire.
             b.SetInteractionTypeServer(InteractionType.Chest, 60f);
 
-            // A's default weapon (range 2) fires a 10 damage shot every half second at B, its nearest target.
+            // A's default weapon (range 2) fires a 100 damage shot every half second at B, its nearest target.
             world.Update(0.05);
             Assert.Same(b, a.Target);
-            for (int i = 0; i < 40 && b.Health == 100f; i++)
+            for (int i = 0; i < 40 && b.Health == 1000f; i++)
                 world.Update(0.05);
-            Assert.Equal(90f, b.Health);
+            Assert.Equal(900f, b.Health);
             for (int i = 0; i < 25; i++)
                 world.Update(0.05);
-            Assert.Equal(70f, b.Health);
+            Assert.Equal(700f, b.Health);
             for (int i = 0; i < 80 && b.IsAlive; i++)
                 world.Update(0.05);
             Assert.False(b.IsAlive);
-            Assert.Equal(100f, a.Health);
+            Assert.Equal(1000f, a.Health);
             Assert.Equal(new[] { (b, (IControllable)a, DamageSource.SpecialDamageCauses.Projectile) }, deaths);
         }
 
@@ -73,18 +73,18 @@ namespace Tests.Arena
             Blast(new Vector3(1.5f, 0, 0), a.ID, 20f);
             for (int i = 0; i < 4; i++)
                 world.Update(0.05);
-            Assert.Equal(85f, b.Health, 3);
-            Assert.Equal(100f, a.Health);
+            Assert.Equal(985f, b.Health, 3);
+            Assert.Equal(1000f, a.Health);
             Assert.Empty(deaths);
 
-            Blast(b.WorldPosition, a.ID, 500f);
+            Blast(b.WorldPosition, a.ID, 5000f);
             for (int i = 0; i < 4; i++)
                 world.Update(0.05);
             Assert.False(b.IsAlive);
             Assert.Equal(new[] { (b, (IControllable)a) }, deaths);
 
             // A dead player takes no more damage and dies once.
-            Blast(b.WorldPosition, a.ID, 500f);
+            Blast(b.WorldPosition, a.ID, 5000f);
             for (int i = 0; i < 4; i++)
                 world.Update(0.05);
             Assert.Equal(0f, b.Health);

@@ -39,11 +39,11 @@ namespace Tests.Game
             projectiles.ProjectileHitTarget += (p, shooter, target) => hits.Add(target);
             var noAbility = world.GetDatabaseGame().m_globalNullEntries.m_abilityNull;
 
-            // Projectile 1: 10 damage, 20 m/s for 0.1 s. Shot at B from 1.5 m, it hits in the first step.
+            // Projectile 1: 100 damage, 20 m/s for 0.1 s. Shot at B from 1.5 m, it hits in the first step.
             projectiles.Launch((DBGame.Projectile.ID)1, (DBGame.Weapon.ID)1, noAbility, new Vector3(0, 1, 8.5f), Quaternion.Identity, a, null, null, world.TotalTime);
             Frames(1);
             Assert.Equal(new ITarget[] { b }, hits);
-            Assert.Equal(90f, b.Health, 3);
+            Assert.Equal(900f, b.Health, 3);
             Assert.Empty(projectiles.ObjectList);
 
             // Shot the other way it flies 1 m a step (0.05 s) and is gone after its 0.1 s, having hit nothing.
@@ -53,8 +53,8 @@ namespace Tests.Game
             Frames(2);
             Assert.Empty(projectiles.ObjectList);
             Assert.Single(hits);
-            Assert.Equal(100f, a.Health);
-            Assert.Equal(90f, b.Health, 3);
+            Assert.Equal(1000f, a.Health);
+            Assert.Equal(900f, b.Health, 3);
         }
 
         [Fact]

@@ -33,6 +33,8 @@ namespace Tests.Start
             var weapon = player.EquipmentComponent.EquippedWeapon.WeaponDef;
             Assert.Equal(new Ability(weapon.m_ability, db).Details.m_aimType, hud.btnWeapon.AimType);
             Assert.Equal(weapon.m_metaLevel.ToString(), hud.damageMeter.levelBox.Text);
+            // At full health (the database's, over the UI manager's critical 250) no critical-HP call to action shows.
+            Assert.Empty(hud.callToAction.Children.OfType<Message>());
 
             // In the match, a fallen player's line names it and the player that its record says killed it.
             var serverSession = world.Peer.Root.AllComponents.OfType<GameplaySessionComponent>().Single();
