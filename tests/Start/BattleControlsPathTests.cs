@@ -14,21 +14,8 @@ namespace Tests.Start
         [Fact]
         public void InTheFirstBattleTheSticksDragMovesTheLocalPlayerItsWayBtnWeaponUsesItsWeaponAndBtnJumpJumps()
         {
-            RunUntil(() => Top<MainRoot, global::UserInterface.Menus.Disclaimer.DisclaimerMenu>() != null);
-            Tap("btnContinue");
-            Tap("btnSkin");
-            Tap("userName");
-            Assert.Contains(StageRenderer.Stages.ToList(), stage => stage.Type("Ana"));
-            Tap("btnConfirm");
-            var world = GameApplication.Instance.World;
-            RunUntil(() => world.CurrentLevelPath == "Levels/World/World.level" && Top<GameRoot, PlayerHUD>() != null);
-            SkipSpawnChoice(world);
-            var session = world.Root.AllComponents.OfType<GameplaySessionComponent>().Single();
-            RunUntil(() => session.GamePhase == GameplaySessionComponent.GameSessionPhase.Started);
-            var player = Assert.IsType<Player>(session.LocalPlayer);
             // Dropped at its point of the start area, the player comes to rest.
-            Vector3? last = null;
-            RunUntil(() => { var now = player.GameObject.WorldPosition; bool still = now == last; last = now; return still; });
+            var (world, _, player) = StartFirstBattle();
 
             // The stick dragged right moves the player over the ground along the camera's right, and its copy in the
             // server world with it (the client's movement states send their changes to the server).

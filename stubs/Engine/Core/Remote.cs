@@ -3,6 +3,11 @@
 // other world (see Network/Replication.cs; from the server, after its synced values went over, as a
 // reliable channel keeps them in order), or, where the component has no twin, again on the same
 // object as the remote end. A call back to the world whose call is running reaches it in its next frame.
+// A call goes only from an end that its attribute's callers name (Self: any; Server or Client; Authority, the end that
+// holds the object's authority, or Remote, the other; a client counts as the owner, its one user's): from
+// another the engine drops it (CheckAndInvoke answers false, as at the receiving end, while ShouldInvoke stays
+// true). A client holds the authority of its user's own object, the one named as the user's credential (the
+// player's, which its controller moves and whose moves the server follows), the server that of every other.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -64,14 +69,14 @@ namespace Ixtarex.Engine
             remoteEnds ??= new HashSet<(object, string)>();
             if (remoteEnds.Contains(((object)component, name)))
                 return false;
+            var remote = component.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+                .FirstOrDefault(m => m.Name == name)?.GetCustomAttribute<RemoteAttribute>();
             // A server calling what only servers receive is at the receiving end: the body runs here, with no sender.
-            if (component.World?.IsServer() == true)
-            {
-                var remote = component.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
-                    .FirstOrDefault(m => m.Name == name)?.GetCustomAttribute<RemoteAttribute>();
-                if (remote != null && (remote.Receivers & ~(RemoteAttribute.Permission.Server | RemoteAttribute.Permission.BaseServer)) == 0)
-                    return false;
-            }
+            if (component.World?.IsServer() == true && remote != null && (remote.Receivers & ~(RemoteAttribute.Permission.Server | RemoteAttribute.Permission.BaseServer)) == 0)
+                return false;
+            // A call from an end that its callers do not name is dropped.
+            if (remote != null && (remote.Callers & EndOf(component)) == 0)
+                return false;
             var target = OtherEnd(component, ref args);
             var key = ((object)target, name);
             // Sent from within its own run at the remote end (one process: both ends share the log,
@@ -99,6 +104,20 @@ namespace Ixtarex.Engine
             else
                 Run(target, method, args, key, component.World);
             return true;
+        }
+
+        /// <summary>What the end of component is to its object: server or client (its user the owner), and the end that
+        /// holds its authority or the remote one.</summary>
+        private static RemoteAttribute.Permission EndOf(Component component)
+        {
+            var world = component.World;
+            bool server = world?.IsServer() == true;
+            var client = server ? world.Peer : world;
+            var user = client?.Root.AllComponents.OfType<ISessionProvider>().FirstOrDefault()?.User;
+            bool clients = user != null && component.GameObject?.Name == user;
+            return RemoteAttribute.Permission.Self
+                | (server ? RemoteAttribute.Permission.Server | RemoteAttribute.Permission.BaseServer : RemoteAttribute.Permission.Client | RemoteAttribute.Permission.Owner)
+                | (clients != server ? RemoteAttribute.Permission.Authority : RemoteAttribute.Permission.Remote);
         }
 
         /// <summary>The worlds whose calls are running at their remote end.</summary>

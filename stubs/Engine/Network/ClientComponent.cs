@@ -23,6 +23,9 @@ namespace Ixtarex.Engine
     {
         object CurrentSession { get; }
 
+        /// <summary>The user's credential, as it names the user's own object (null before sign-in).</summary>
+        string User { get; }
+
         /// <summary>How the platform refused the user's sign-in: Forbidden (banned) or UpgradeRequired (the
         /// program's version); null when it did not.</summary>
         System.Net.HttpStatusCode? Refused { get; }

@@ -38,6 +38,11 @@ namespace Ixtarex.Engine
             get { return Session; }
         }
 
+        string ISessionProvider.User
+        {
+            get { return Session?.Credential.FormattedCredential; }
+        }
+
         public System.Net.HttpStatusCode? Refused { get; private set; }
 
         /// <summary>Raised when the device user's session is open.</summary>

@@ -2054,11 +2054,15 @@ namespace TORBELIX.sim
 
         /// <summary>
         /// Remote call: a call on the authority also runs on the other side, where
-        /// ServerActivateAbility starts the ability.
+        /// ServerActivateAbility starts the ability. One made elsewhere is dropped.
         /// </summary>
         [Remote(RemoteAttribute.Permission.Authority, RemoteAttribute.Permission.Remote, true)]
         private void ClientActivateAbility(AbilitySlot abilitySlot)
         {
+            var call = this.RemoteCall();
+            if (call.CheckAndInvoke(abilitySlot) == false && call.ShouldInvoke)
+                return;
+
             var ability = AbilityFromSlot(abilitySlot);
 
             if (ability?.Ability == null || ability.Ability.Details == null)
