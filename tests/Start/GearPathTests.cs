@@ -90,6 +90,16 @@ namespace Tests.Start
                 Assert.Equal((1u, 1u), (user.EquipmentComponent.ConsumableCharges, client.EquipmentComponent.ConsumableCharges));
             }
 
+            // A bot whose copy fell in the client's world (its own death takes its equipment there) spends one in the
+            // server world only.
+            var lone = server.PlayerRecords.Values.Where(r => r.IsBot).Select(r => (Player)r.Player).Last(p => p.IsAlive && p != bot);
+            var fallen = world.Root.AllComponents.OfType<Player>().Single(p => p.ID == lone.ID);
+            fallen.ApplyDamage(fallen.Health);
+            lone.EquipmentComponent.PickupConsumable(medkit);
+            lone.EquipmentComponent.PickupConsumable(medkit);
+            lone.ApplyDamage(lone.Health - lone.HealthPackConfig.m_healthRemainingTrigger);
+            Assert.Equal(1u, lone.EquipmentComponent.ConsumableCharges);
+
             // btnConsumable, once the medkit's cooldown is over, spends the user's last one in each world.
             var button = Top<GameRoot, PlayerHUD>().btnConsumable;
             RunUntil(() => button.State == ActionButton.StateCooldown);

@@ -2,7 +2,8 @@
 // code's own Host mode: a remote call runs the named method at once on the component's twin in the
 // other world (see Network/Replication.cs; from the server, after its synced values went over, as a
 // reliable channel keeps them in order), or, where the component has no twin, again on the same
-// object as the remote end. A call back to the world whose call is running reaches it in its next frame.
+// object as the remote end (but a call for the other end, Remote, which reaches no one). A call back to the
+// world whose call is running reaches it in its next frame.
 // A call goes only from an end that its attribute's callers name (Self: any; Server or Client; Authority, the end that
 // holds the object's authority, or Remote, the other; a client counts as the owner, its one user's): from
 // another the engine drops it (CheckAndInvoke answers false, as at the receiving end, while ShouldInvoke stays
@@ -78,6 +79,9 @@ namespace Ixtarex.Engine
             if (remote != null && (remote.Callers & EndOf(component)) == 0)
                 return false;
             var target = OtherEnd(component, ref args);
+            // A call for the other end (Remote) whose object has no twin there reaches no one.
+            if (target == component && remote?.Receivers == RemoteAttribute.Permission.Remote)
+                return true;
             var key = ((object)target, name);
             // Sent from within its own run at the remote end (one process: both ends share the log,
             // the console, ...): it is there already.
