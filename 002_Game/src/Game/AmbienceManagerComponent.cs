@@ -204,7 +204,7 @@ namespace Game
             }
             else
             {
-                Vector3? playerPos = gameplayComponent.LocalPlayer?.WorldPosition;
+                Vector3? playerPos = gameplayComponent?.LocalPlayer?.WorldPosition;
                 // With no current zone there is nothing to blend from; the first zone must be
                 // seeded by ClientFocusChanged.
                 if (!playerPos.HasValue || existingZone == null)
