@@ -893,7 +893,7 @@ namespace Game
 					Vector3 adjust = GameUtility.ComputeFielderOffsetAdjustment(athleteVisual.DatabaseComponent.Role);
 					// Partners must be other athletes in a FakeJumpCatch whose role equals this
 					// athlete's role or one of its short-stop or outfielder pass-through roles.
-					foreach (KeyValuePair<Component, uint> kv in Component.RemoteComponents(this.GetType()))
+					foreach (KeyValuePair<Component, uint> kv in Component.RemoteComponents(typeof(AthleteVisual)))
 					{
 						AthleteVisual otherAthleteVisual = kv.Key.GetComponentOfType<AthleteVisual>();
 						if (otherAthleteVisual != null && otherAthleteVisual != athleteVisual &&
@@ -954,6 +954,7 @@ namespace Game
 				private GameObject m_TargetObj;
 				private float m_DelayTimeUntilStartLookAtTarget;
 				private float m_RemainingTimeTillNewTarget;
+				private bool m_OwnsTargetObj;
 
 				/// <summary>
 				/// Assigning a target first calls Clear, which zeroes both timers. Timers must
@@ -964,7 +965,7 @@ namespace Game
 				/// After clearing the old target, creates a new look-at helper from
 				/// Prefab_TargetNullLookAt at the given local position.
 				/// </summary>
-				public Vector3 TargetPos { set { Clear(); m_TargetObj = Object.Instantiate(PrefabManager.GetPrefabByName("Prefab_TargetNullLookAt").GetComponentOfType<GameObject>()); m_TargetObj.LocalPosition = value; } }
+				public Vector3 TargetPos { set { Clear(); m_TargetObj = Object.Instantiate(PrefabManager.GetPrefabByName("Prefab_TargetNullLookAt").GetComponentOfType<GameObject>()); m_OwnsTargetObj = true; m_TargetObj.LocalPosition = value; } }
 				public float DelayTimeUntilStartLookAtTarget { get { return m_DelayTimeUntilStartLookAtTarget; } set { m_DelayTimeUntilStartLookAtTarget = value; } }
 				public float RemainingTimeTillNewTarget { get { return m_RemainingTimeTillNewTarget; } set { m_RemainingTimeTillNewTarget = value; } }
 
@@ -973,9 +974,11 @@ namespace Game
 				{
 					if (m_TargetObj != null)
 					{
-						Object.Destroy(m_TargetObj.GraphicalObject.GetGameObject());
+						if (m_OwnsTargetObj)
+							Object.Destroy(m_TargetObj.GraphicalObject.GetGameObject());
 						m_TargetObj = null;
 					}
+					m_OwnsTargetObj = false;
 					m_DelayTimeUntilStartLookAtTarget = 0;
 					m_RemainingTimeTillNewTarget = 0;
 				}
@@ -1040,6 +1043,7 @@ namespace Game
 									{
 										m_lookAtTargets[athleteVisual].TargetObj = target;
 										m_lookAtTargets[athleteVisual].DelayTimeUntilStartLookAtTarget = Random.Range(MIN_LOOK_AT_START_DELAY_TIME, MAX_LOOK_AT_START_DELAY_TIME);
+										m_lookAtTargets[athleteVisual].RemainingTimeTillNewTarget = remainingTimeTillNewTarget;
 									}
 									else
 									{
@@ -1059,6 +1063,7 @@ namespace Game
 										{
 											m_lookAtTargets[athleteVisual].TargetObj = persistObject;
 											m_lookAtTargets[athleteVisual].DelayTimeUntilStartLookAtTarget = Random.Range(MIN_LOOK_AT_START_DELAY_TIME, MAX_LOOK_AT_START_DELAY_TIME);
+											m_lookAtTargets[athleteVisual].RemainingTimeTillNewTarget = remainingTimeTillNewTarget;
 											break;
 										}
 										ReportError($"AthleteStateFielderPitchingIdle Update() Could not find random lookAt object for role: {athleteVisual.CurrentRole.ToString()} TargetId.RandomPostion");
@@ -1083,9 +1088,8 @@ namespace Game
 				// There are three outcomes. Within the start delay, the athlete looks at the head
 				// attach point with no head turn. With target time left, it looks at the target.
 				// Otherwise it returns to the head attach point. Umpires skip the countdowns
-				// above, so their local remaining time stays 0 and they reach only the first or
-				// last branch.
-				if (m_lookAtTargets[athleteVisual].DelayTimeUntilStartLookAtTarget > 0)
+				// above, so their local times stay 0 and they reach only the last branch.
+				if (delayTimeUntilStartLookAtTarget > 0)
 				{
 					athleteVisual.LookAtTimeLeft = 10000;
 					athleteVisual.LookAt(athleteVisual.HeadAttachPoint);
@@ -1816,7 +1820,14 @@ namespace Game
 				// StartBunt runs before the swing animation is triggered. The finish callback on
 				// SwingingBat is what calls End for this state.
 				athleteVisual.StartBunt();
-				athleteVisual.Animator.TriggerAnimState(StateType.SwingingBat, OnAnimationFinished, athleteVisual);
+				athleteVisual.Animator.TriggerAnimState(StateType.SwingingBat, OnSwingAnimationFinished, athleteVisual);
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			private void OnSwingAnimationFinished(AthleteVisual athleteVisual)
+			{
+				athleteVisual.Animator.StopListeningToStateAnimationFinish(StateType.SwingingBat, OnSwingAnimationFinished);
+				OnAnimationFinished(athleteVisual);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -2393,7 +2404,7 @@ namespace Game
 				{
 					SetRotationInMotionDirectionAtTime(athleteVisual, athleteVisual.MotionPoints[currentMotionPoint].Time);
 				}
-				float normalizedTimeInKeyframe = (time - athleteVisual.MotionPoints[currentMotionPoint + 1].Time) / athleteVisual.Animator.GetAnimationLength(AthleteVisual.ANIMSTATE_MOVING);
+				float normalizedTimeInKeyframe = (time - athleteVisual.MotionPoints[currentMotionPoint].Time) / athleteVisual.Animator.GetAnimationLength(AthleteVisual.ANIMSTATE_MOVING);
 				Vector3 diff = currentPlatePosition - nextPlatePosition;
 				if (athleteVisual.CurrentRunCurve != null)
 				{
