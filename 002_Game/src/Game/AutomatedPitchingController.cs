@@ -44,7 +44,7 @@ namespace Game
         override public void Update(float dt)
         {
             base.Update (dt);
-            if (m_pitcher != null)
+            if (m_pitcher != null && m_batter != null)
             {
                 // Turns the pitcher to face the batter on every frame.
                 m_pitcher.FacePoint(m_batter.Position);
