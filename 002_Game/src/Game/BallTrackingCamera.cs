@@ -305,7 +305,7 @@ namespace Game
                             }
                             else
                             {
-                                this.m_camera.CameraPos = this.m_camera.CameraPos + ( ( goalPoint - this.m_camera.CameraPos ) * ( magnitude / lengthOfVector ) );
+                                this.m_camera.CameraPos = goalPoint;
                             }
                         }
                     }
