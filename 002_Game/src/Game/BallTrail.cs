@@ -45,9 +45,8 @@ namespace Game
 					// only when the output exists.
 					if (minmaxOutput != null)
 					{
-						// Both bounds come from the speed range, so the output is initialised with
-						// the input's own range.
-						minmaxOutput.Init(minmaxInput, minmaxInput);
+						// The output maps the speed range onto the configured time range.
+						minmaxOutput.Init(minmaxInput, timeRange);
 					}
 				}
 			}
