@@ -349,7 +349,7 @@ namespace Game
                         // ties.
                         if (this.Owner == null)
                         {
-                            bool beginIdentification = this.CurrentPosition.Y > 0.0f;
+                            bool beginIdentification = this.RoundContext != null && this.CurrentPosition.Y > 0.0f;
                             if (beginIdentification)
                             {
                                 foreach (AthleteVisual athlete in this.RoundContext.Athletes)
@@ -377,7 +377,7 @@ namespace Game
                             // faster visual ball turns less each step.
                             flightSpinOnStep = this.MeshRotationOnStep / this.m_matchController.VisualBallAccelerationMultiplier;
 
-                            this.SampleCurrentTrajectory(prevMotionPoint.Velocity, prevMotionPoint.Position, lerpVal - prevMotionPoint.Time, prevMotionPoint.Class);
+                            this.SampleCurrentTrajectory(prevMotionPoint.Velocity, prevMotionPoint.Position, flightTime - prevMotionPoint.Time, prevMotionPoint.Class);
 
                             Vector3 currentPosition = this.CurrentPosition;
                             Vector3[] rayDirection = new Vector3[]
@@ -416,7 +416,7 @@ namespace Game
                                                 prevMotionPoint.Velocity,
                                                 Vector3.Reflect(direction, rayCastResult.HitNormal),
                                                 currentPosition,
-                                                lerpVal - prevMotionPoint.Time,
+                                                flightTime - prevMotionPoint.Time,
                                                 prevMotionPoint.Class);
 
                                             break;
@@ -450,7 +450,7 @@ namespace Game
                                                     prevMotionPoint.Velocity,
                                                     reflectedVelocity,
                                                     this.CurrentPosition,
-                                                    lerpVal - prevMotionPoint.Time,
+                                                    flightTime - prevMotionPoint.Time,
                                                     prevMotionPoint.Class);
 
                                                 // Either the bounce factor or the ground factor
@@ -471,7 +471,7 @@ namespace Game
 
                             }
 
-                            this.BallTransform.LocalPosition = currentPosition;
+                            this.BallTransform.LocalPosition = this.CurrentPosition;
 
                             this.BallTransform.LocalRotation = this.BallTransform.LocalRotation + flightSpinOnStep;
 
@@ -508,7 +508,7 @@ namespace Game
                 // lerpVal is 0.5 and dt is 3. The spin then becomes 1500*3 = 4500 degrees per
                 // second.
                 float timePassed = this.m_matchController.TimeSinceStart - this.CurrentMotionPoints[0].Time;
-                float lerpVal = timePassed / this.CurrentMotionPoints[0].Time;
+                float lerpVal = timePassed / (this.CurrentMotionPoints[this.CurrentMotionPoints.Count - 1].Time - this.CurrentMotionPoints[0].Time);
                 float startTime = this.CurrentMotionPoints[0].Time;
                 float endTime = this.CurrentMotionPoints[this.CurrentMotionPoints.Count - 1].Time;
                 float dt = startTime + ((endTime - startTime) * lerpVal);
@@ -538,7 +538,7 @@ namespace Game
             {
                 // Assumes 30 steps per second. For example, 900 degrees per second gives 30
                 // degrees per step.
-                this.MeshRotationOnStep = this.BallTransform.LocalRotation +
+                this.MeshRotationOnStep =
                     angularDir * (degreesPerSecond * (1.0f / 30.0f));
                 return;
             }
