@@ -100,8 +100,11 @@ namespace Game
             Coord coord = Coord.Values[m_coordIndex++];
 
             OnPitchTargetSet(coord, false);
-            // m_pitchResultsToPerform is indexed without a check, so SetupPitchPerformances must
-            // have run before this.
+            // SetupPitchPerformances runs here if it has not run yet, so the list can be indexed.
+            if (m_pitchResultsToPerform == null)
+            {
+                SetupPitchPerformances();
+            }
             var results = m_pitchResultsToPerform[m_pitchResultsIndex];
 
             OnPitchingTimelineSetup();
