@@ -289,6 +289,11 @@ namespace Game
 
         void Untrigger(InternalTrigger trigger)
         {
+            foreach (ParticleSystemInfo systemInfo in trigger.systems)
+            {
+                systemInfo.system.Rate = new ParticleSystemRate(0.0f);
+            }
+
             foreach (AnimatorInfo animatorInfo in trigger.animators)
             {
                 // Restores the saved loop flag, then stops the animator.
