@@ -233,8 +233,8 @@ namespace Game
             var temp = new List<CharacterCustomization>();
 
             // Runs every update: each configured character is loaded, parented under VISUALS2 and
-            // built. m_characterList must be non-null.
-            for (int i = 0; i < m_characterList.Count; i++)
+            // built. A null m_characterList builds no characters.
+            for (int i = 0; m_characterList != null && i < m_characterList.Count; i++)
             {
                 var config = m_characterList[i];
                 var character = CharacterCustomizationLoader.Load(
@@ -255,8 +255,11 @@ namespace Game
 
             characters = temp;
             // The hide step indexes the new list with the old currentDisplayedCharacter, so the
-            // new list needs at least that many plus one entries.
-            MakeSingleCharacterVisible(0);
+            // new list needs at least that many plus one entries. An empty list shows nothing.
+            if (characters.Count > 0)
+            {
+                MakeSingleCharacterVisible(0);
+            }
         }
     }
 }
