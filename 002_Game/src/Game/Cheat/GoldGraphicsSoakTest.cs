@@ -7,7 +7,7 @@ using UserInterface;
 namespace Game.Cheat
 {
 	/// <summary>
-	/// Soak test loop: outside a match it counts time, then sends the game to the menu, which
+	/// Soak test loop: in or out of a match it counts time, then sends the game to the menu, which
 	/// chains back into a match. Every tenth cycle it restarts the app.
 	/// </summary>
 	[Component("Cheat/GoldGraphicsSoakTest")]
@@ -64,8 +64,8 @@ namespace Game.Cheat
 
 		public override void OnUpdate()
 		{
-			// Time is not counted while in a match or before a game descriptor exists.
-			if (Game.GameDescriptor.Instance == null || (Hub.Instance.State == Hub.GameState.INMATCH))
+			// Time is not counted before a game descriptor exists.
+			if (Game.GameDescriptor.Instance == null)
 			{
 				return;
 			}
