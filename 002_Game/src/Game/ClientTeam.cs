@@ -98,9 +98,8 @@ namespace Game
                 // Team set before the atlas is built.
                 athleteVisual.Team = this;
 
-                // athletes[i] is the visual created in this pass only if the list was empty on
-                // entry.
-                athletes[i].SendMessage("ApplyDataState", athletesData[i]);
+                // The data state goes to the visual created in this pass.
+                athleteVisual.SendMessage("ApplyDataState", athletesData[i]);
 
                 // The listener is attached before Start runs, so anything raised during Start can
                 // reach it.
@@ -131,9 +130,9 @@ namespace Game
 
                 athleteVisual.Team = this;
 
-                // Umpires receive ApplyUmpireDataState instead of ApplyDataState. The same
-                // list-was-empty rule applies to athletes[i].
-                athletes[i].SendMessage("ApplyUmpireDataState", athletesData[i]);
+                // Umpires receive ApplyUmpireDataState instead of ApplyDataState, sent to the
+                // visual created in this pass.
+                athleteVisual.SendMessage("ApplyUmpireDataState", athletesData[i]);
 
                 Ixtarex.Engine.EventSender.AddEventListener(athleteVisual.gameObject, "OnPitchingStarted", Template_AthleteVisual.OnPitchingStarted, athleteVisual);
 
