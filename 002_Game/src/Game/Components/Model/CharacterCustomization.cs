@@ -120,6 +120,7 @@ namespace Game.Components.Model
 		private bool m_cap = false;
 		private bool m_retainOriginalAtlasSize = false;
 		private int m_playerNumber;
+		private IAthleteTemplateComponent m_meshTypeComponent;
 
 		private bool buildDiffuseTextureFromDatabase;
 		[FastToken]
@@ -169,6 +170,8 @@ namespace Game.Components.Model
 		{
 			var sleeves = Database.Instance.GetSleeveOptions(data.m_nClothingLayerID);
 
+			m_playerNumber = playerNumber;
+
 			var customizationData = new CustomizationData();
 
 			customizationData.m_sleeves = sleeves;
@@ -214,6 +217,7 @@ namespace Game.Components.Model
 			customizationData = new CustomizationData();
 
 			meshTypeComponent.SetBodyType(effectiveBodytype);
+			m_meshTypeComponent = meshTypeComponent;
 
 			DebugLogger.LogWithSubject("Athlete3DModel", string.Format("Setting body type '{0}' for athlete {1}",
 				Database.Instance.GetById(athleteInfo.m_bodytype).m_Name.GetLocalisedString(),
@@ -261,7 +265,9 @@ namespace Game.Components.Model
 			SetAtlasTexture(instanceId, atlasTextureName, (DB.Athlete.Level) athleteInfo.m_eLevel, athleteInfo, databaseAthleteId);
 
 			var meshTypeComponentName = Athlete3DModel.ATHLETE_TEMPLATE_COMPONENT_MAP[effectiveBodytype]; 
-			var meshTypeComponent = (IAthleteTemplateComponent) GetOwner().AddComponent(meshTypeComponentName);
+			var meshTypeComponent = m_meshTypeComponent ?? (IAthleteTemplateComponent) GetOwner().AddComponent(meshTypeComponentName);
+			meshTypeComponent.SetBodyType(effectiveBodytype);
+			m_meshTypeComponent = meshTypeComponent;
 
 			var headCustomizer = GetOwner().FindChild(Athlete3DModel.HEAD).GetComponent<ModelCustomizerBase>();
 
