@@ -83,7 +83,8 @@ namespace Game.Components.Model
 				}
 			}
 
-			BuildCharacter(customizationData);
+			if (customizationData != null)
+				BuildCharacter(customizationData);
 		}
 
 		public override void GenerateDefaultCharacter()
