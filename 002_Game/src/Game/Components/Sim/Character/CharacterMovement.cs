@@ -416,10 +416,9 @@ namespace Game.Components.Sim.Character
 		/// </summary>
 		private void UpdateSimPosition()
 		{
+			// The start point is converted from local space, so the character follows its
+			// movement space.
 			var newWorldSpacePosition = m_activeMovementSpace.ObjectToWorld(m_currentLocalPosition);
-			// The start point comes from the object's actual world position, which overrides the
-			// value converted from local space on the line above.
-			newWorldSpacePosition = GameObject.WorldPosition;
 			m_worldVelocity = m_activeMovementSpace.RotateObjectToWorld(m_localVelocity);
 
 			float remainingMoveFrac = 1.0f;
@@ -447,7 +446,7 @@ namespace Game.Components.Sim.Character
 				}
 				else
 				{
-					newWorldSpacePosition += worldTravelVelocity;
+					remainingMoveFrac = 0.0f;
 				}
 			}
 
