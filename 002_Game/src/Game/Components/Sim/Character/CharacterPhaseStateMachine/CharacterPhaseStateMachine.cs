@@ -30,6 +30,8 @@ namespace Game.Components.Sim.Character.CharacterPhaseStateMachine
         public CharacterPhaseStateMachine(TORBELIX.sim.Player owner, DBGame.CharacterPhaseStateType initState)
         {
             m_Owner = owner;
+            m_CurrentState = initState;
+            m_NextState = initState;
 
             m_States = new Dictionary<DBGame.CharacterPhaseStateType, CharacterPhaseState>();
             m_States.Add(DBGame.CharacterPhaseStateType.Alive, CharacterPhaseStateFactory.Create(DBGame.CharacterPhaseStateType.Alive));
