@@ -211,7 +211,7 @@ namespace Game.Components.Sim.Character.MovementStateMachiene
 
             Vector3 prevPos = SharedStateData.m_currentRelativePosition.GetWorldPosition();
             StateManager.SetWorldPosition(posAtTime);
-            StateManager.SetWorldVelocity((posAtTime - prevPos) / time);
+            StateManager.SetWorldVelocity(timeSpan > 0f ? (posAtTime - prevPos) / timeSpan : Vector3.Zero);
 
             if (setDestination)
             {
