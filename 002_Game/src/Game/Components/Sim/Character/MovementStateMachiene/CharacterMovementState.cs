@@ -437,7 +437,7 @@ namespace Game.Components.Sim.Character.MovementStateMachiene
             SharedStateData.m_currentGround = GroundDetails.AirState(float.MaxValue);
 
             CharacterControllerComponent.MoveResultFlags flags = 0;
-            if (displacement.Length * deltaTime < c_maxMoveDistance)
+            if (displacement.Length < c_maxMoveDistance)
             {
                 flags = CharacterControler.Move(displacement, 0f, deltaTime);
             }
@@ -445,7 +445,7 @@ namespace Game.Components.Sim.Character.MovementStateMachiene
             {
                 // This can happen when moving through a portal, or if the client teleports.
                 
-                StateManager.SetCharacterPositionInternal(worldCharacterPos + displacement * deltaTime);
+                StateManager.SetCharacterPositionInternal(worldCharacterPos + displacement);
             }
 
             //If the move collided downward but no ground was recorded, keep the previous ground details.
