@@ -145,8 +145,8 @@ namespace Game.Components.Sim.Character.MovementStateMachiene
         /// </summary>
         protected void UpdateClient(out Vector3 pos, out Vector3 vel)
         {
-            INetworkDataSnapshot<DBGame.MovementStateType> previousAvatarData = StateManager.NetworkDataBuffer.ActiveSnapshot?.Item1.Value.data;
-            INetworkDataSnapshot<DBGame.MovementStateType> currentAvatarData = StateManager.NetworkDataBuffer.ActiveSnapshot?.Item2.Value.data;
+            INetworkDataSnapshot<DBGame.MovementStateType> previousAvatarData = StateManager.NetworkDataBuffer.ActiveSnapshot?.Item1?.data;
+            INetworkDataSnapshot<DBGame.MovementStateType> currentAvatarData = StateManager.NetworkDataBuffer.ActiveSnapshot?.Item2?.data;
 
             Vector3 worldPos = GameObject.WorldPosition;
             Vector3 worldVel = Vector3.Zero;
