@@ -27,6 +27,7 @@ namespace Game.Components.Sim
             // Only the active indicator is hidden, since every other loaded indicator is hidden in
             // OnCreate or when it stops being active.
             m_activeAimIndicator?.SetHidden();
+            m_activeAimIndicatorName = null;
         }
         public AimIndicator GetAimIndicator(string aimIndicatorName)
         {
@@ -47,8 +48,9 @@ namespace Game.Components.Sim
             {
                 m_activeAimIndicator?.SetHidden();
                 m_activeAimIndicator = null;
+                m_activeAimIndicatorName = null;
                 // On an unknown name the old indicator stays hidden, no indicator is active, and
-                // the previous name is kept.
+                // no name is stored.
                 m_activeAimIndicator = GetAimIndicator(aimIndicatorName);
                 if (m_activeAimIndicator != null)
                 {
