@@ -146,6 +146,10 @@ namespace Game.Components.Sim
 
         public void OnOwnerDeath(TORBELIX.sim.Player player, DamageSource? source)
         {
+            if (m_droneState == DroneState.Hidden || m_droneState == DroneState.None)
+            {
+                return;
+            }
             ChangeState(DroneState.DeSpawning);
         }
 
@@ -283,7 +287,7 @@ namespace Game.Components.Sim
                         case DroneState.Charging:
                         case DroneState.Firing:
                         case DroneState.DeSpawning:
-                            ChangeState(state);
+                            ChangeState(state, animation, vfx);
                             break;
                     }
 
