@@ -62,8 +62,13 @@ namespace Game.Components.Sim
                 return;
             }
 
+            if (m_spatialPartition == null)
+            {
+                m_spatialPartition = World.FindSpatialPartitioner();
+            }
+
             // Nothing is tracked until a focus change has supplied a player to search around.
-            if (m_activePlayer == null)
+            if (m_activePlayer == null || m_spatialPartition == null)
             {
                 return;
             }
