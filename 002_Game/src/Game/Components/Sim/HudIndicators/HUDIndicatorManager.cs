@@ -249,9 +249,14 @@ namespace Game.Components.Sim.HudIndicators
             int activeindicatorIndexInList = 0;
             for (int i = 0; i < IndicatorEvent.IndicatorTypeCout() && i < catagoryCount.Length; i++)
             {
-                // Any config whose name byte equals the category index; if none exists, config is
-                // null and the field reads below throw.
+                // Any config whose name byte equals the category index; if none exists, the
+                // category's entries are skipped.
                 HudIndicatorConfig config = m_database.m_hudIndicatorConfigs.FirstOrDefault(x => (byte)x.m_name == i);
+                if (config == null)
+                {
+                    activeindicatorIndexInList += catagoryCount[i];
+                    continue;
+                }
 
                 // j is also capped by the list length, but the real index is offset + j, so the
                 // cap does not stop reads past the end of the list.
