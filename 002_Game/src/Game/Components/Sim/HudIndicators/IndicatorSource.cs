@@ -166,8 +166,8 @@ namespace Game.Components.Sim.HudIndicators
             // Make a list to remove indicators from since we can't change the contents of the list
             List<DBGame.HudIndicatorTypes> deletedIndicators = new List<DBGame.HudIndicatorTypes>(m_indicators.Count);
 
-            // get the current local time which is used as a base time
-            Time localTime = m_connectionTracker.LocalTime;
+            // get the predicted server time, the same base used to stamp indicator start times
+            Time localTime = m_connectionTracker.PredictedServerSendTime;
 
             // reset the maximum indicator range
             m_maxIndicateRange = 0;
