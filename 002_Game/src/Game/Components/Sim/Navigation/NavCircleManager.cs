@@ -44,7 +44,7 @@ namespace Game.Components.Sim.Navigation
                 {
                     Weights = new List<float>();
                 }
-                if(Weights.Count > index)
+                if(Weights.Count > index && !float.IsNaN(Weights[index]))
                 {
                     return Weights[index];
                 }
@@ -57,11 +57,11 @@ namespace Game.Components.Sim.Navigation
                 {
                     Weights = new List<float>();
                 }
-                // Pads with zeros up to index, so setting ID 5 on an empty list creates six
-                // entries, with IDs 0 to 4 reading as 0.
+                // Pads with NaN up to index, so setting ID 5 on an empty list creates six
+                // entries, with IDs 0 to 4 reading as unset (defaultValue).
                 while (Weights.Count <= index)
                 {
-                    Weights.Add(0.0f);
+                    Weights.Add(float.NaN);
                 }
                 Weights[index] = value;
             }
