@@ -44,7 +44,7 @@ namespace Game.Components.Sim.Navigation
             List<NavMeshComponent.OffMeshLink> links = new List<NavMeshComponent.OffMeshLink>();
             NavMeshComponent.OffMeshLink link;
             NavMeshComponent navMesh = World.GetGlobalComponent<NavMeshComponent>();
-            if (m_pointsOnPath.Count < 2)
+            if (m_pointsOnPath == null || m_pointsOnPath.Count < 2)
             {
                 return null;
             }
