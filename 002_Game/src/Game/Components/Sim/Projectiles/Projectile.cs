@@ -731,7 +731,8 @@ namespace Game.Components.Sim.Projectiles
                         EffectManagerComponent.ApplyDamage(instigatorEffectManager, target, aoe.m_splashDamage, aoe.m_interruptLevel, source);
 
                         // Publish the specific aoe hit event
-                        target.GameObject.RaiseEvent(AoeHitEvent, new AoeHitEventArgs(ProjectileDetails.m_secondaryAoe, projectileDetailsID, WeaponID, Instigator, target));
+                        Aoe.ID aoeID = (ReferenceEquals(aoe, Aoes[0]) && ProjectileDetails.m_primaryAoe != m_dataBase.m_globalNullEntries.m_aoeNull) ? ProjectileDetails.m_primaryAoe : ProjectileDetails.m_secondaryAoe;
+                        target.GameObject.RaiseEvent(AoeHitEvent, new AoeHitEventArgs(aoeID, projectileDetailsID, WeaponID, Instigator, target));
                     }
                 }
             }
