@@ -277,7 +277,7 @@ namespace Game.Components.Sim.Projectiles
                     // camera itself.
                     Vector3 viewPosition = cameraController.Focus.FocalPoint + cameraController.Focus.FocalOffset;
                     // update by world position buffers
-                    foreach (ProjectileInfo proj in addedProjectilesList)
+                    foreach (ProjectileInfo proj in addedProjectilesList.ToList())
                     {
                         // dist from the camera...
                         if ((proj.Position - viewPosition).LengthSq <= visionRadius)
@@ -289,7 +289,7 @@ namespace Game.Components.Sim.Projectiles
                             // A target ID of -1 marks a launch that had no target.
                             if(proj.TargetId >= 0)
                             {
-                                target = World.Root.AllActiveComponents.OfType<ITarget>().Where(x => proj.TargetId == x.GetInstanceID()).First();
+                                target = World.Root.AllActiveComponents.OfType<ITarget>().Where(x => proj.TargetId == x.GetInstanceID()).FirstOrDefault();
                             }
 
                             // Fire position offsets are set only for a real ability and an
@@ -302,8 +302,8 @@ namespace Game.Components.Sim.Projectiles
                                 instigator.EquipmentComponent.SetWeaponFirePositionNodeOffsets(instigator.WorldPosition + Vector3.Up * ability.m_verticalOffset + proj.Rotatio * Vector3.Front * ability.m_horizontalOffset, proj.Rotatio, abilityVisual.m_droneFollowPlayer);
                             }
                             
-                            // Launch adds a new record to addedProjectilesList, which this loop is
-                            // enumerating.
+                            // Launch adds a new record to addedProjectilesList; this loop
+                            // enumerates a copy of it.
                             Launch((DBGame.Projectile.ID)proj.ProjectileID, (DBGame.Weapon.ID)proj.WeaponID, (Ability.ID)proj.AbilityID, proj.Position, proj.Rotatio, instigator, target, proj.WorldAimTarget, proj.SpawnTime);
                         }
                     }
