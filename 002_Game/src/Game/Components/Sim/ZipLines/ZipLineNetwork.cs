@@ -78,7 +78,7 @@ namespace Game.Components.Sim.ZipLines
 			var direction = startChunk.TravelDirection;
 
 			//Traverses the path modifying the direction and path accordingly, returning the ziplinePosition
-			while (time > 0.0f)
+			while (time >= 0.0f)
 			{
 				// The amount of time that runs past the end of the current path. The loop stays on
 				// the same path and direction, so any overflow ends at that path's end point.
@@ -99,7 +99,7 @@ namespace Game.Components.Sim.ZipLines
 				path.GetEndPoint(direction);
 			}
 
-			// Reached when the time is zero or less, or once overflow has gone past the end.
+			// Reached when the time is below zero, or once overflow has gone past the end.
 			return path.GetEndPoint(direction);
 		}
 
