@@ -38,11 +38,11 @@ namespace Game.Components.Sim.ZipLines
                 {
                     if (affectee is IZiplineUser ziplineUser)
                     {
-                        // One ineligible rider ends the whole pass, so affectees after it are not
+                        // An ineligible rider is skipped, so affectees after it can still be
                         // put on the zipline this update.
                         if (ziplineUser.CanUseZipLine() == false)
                         {
-                            return;
+                            continue;
                         }
                         // Only remote autoplay riders face the transport-mode check, measured at
                         // this volume's position.
@@ -50,7 +50,7 @@ namespace Game.Components.Sim.ZipLines
                         {
                             if (!affectee.CanUseTransportModes(base.GameObject.WorldPosition))
                             {
-                                return;
+                                continue;
                             }
                         }
                         // Starting at the predicted server time keeps every peer placing this
