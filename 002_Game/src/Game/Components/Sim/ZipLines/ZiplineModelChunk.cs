@@ -265,9 +265,10 @@ namespace Game.Components.Sim.ZipLines
 			int halfOfPoints = list.Count / 2;
 
 			// Drops the lower of any two points within 0.01 in X and Z until half remain, keeping
-			// the top vertex of each stacked pair. If no such pair exists, this loop never ends.
+			// the top vertex of each stacked pair. If no such pair exists, this loop stops early.
 			while (list.Count > halfOfPoints)
 			{
+				bool removedPoint = false;
 				for (int j = 0; j < list.Count; j++)
 				{
 					for (int k = 0; k < list.Count; k++)
@@ -280,6 +281,7 @@ namespace Game.Components.Sim.ZipLines
 							if (list[j].Y < list[k].Y)
 							{
 								list.RemoveAt(j);
+								removedPoint = true;
 								// Forcing both indices to Count ends this pass after one removal,
 								// so indices never point past the shrunk list.
 								j = list.Count;
@@ -289,6 +291,10 @@ namespace Game.Components.Sim.ZipLines
 						}
 
 					}
+				}
+				if (!removedPoint)
+				{
+					break;
 				}
 			}
 
