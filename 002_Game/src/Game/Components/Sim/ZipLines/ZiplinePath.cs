@@ -141,7 +141,7 @@ namespace Game.Components.Sim.ZipLines
 		/// </summary>
 		public Vector3 GetStartPoint(bool direction)
         {
-			var index = direction ? modelChunks.Count - 1 : 0;
+			var index = direction ? 0 : modelChunks.Count - 1;
 			var pointPath = direction ? modelChunks[index].pointPath : modelChunks[index].pointPathBackwards;
 			return pointPath[0];
 		}
