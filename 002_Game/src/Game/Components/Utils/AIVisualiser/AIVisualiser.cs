@@ -254,37 +254,40 @@ namespace Game.Components.Utils.AIVisualiser
             UpdateDimensions();
 
             // The static layers are built once. The flag is set only when the nav mesh returned
-            // triangles, so until then this block runs again every frame and each pass adds
-            // another three draw components to navMeshObj.
+            // triangles, so until then the nav mesh build runs again every frame, reusing the
+            // game object and draw components made on the first pass.
             if (!navMeshVerticesConverted)
             {
-                SetupNavMeshObject();
-                // All three drawers sit on one game object; SetVisibility toggles each drawer and
-                // its mesh one by one, apart from the object itself.
-                debugDrawStaticNavMesh = navMeshObj.AddComponent<DebugDrawScreenSpaceComponent>();
-                debugDrawStaticNavMesh.InitDrawing("Static AI nav mesh");
+                if (navMeshObj == null)
+                {
+                    SetupNavMeshObject();
+                    // All three drawers sit on one game object; SetVisibility toggles each drawer and
+                    // its mesh one by one, apart from the object itself.
+                    debugDrawStaticNavMesh = navMeshObj.AddComponent<DebugDrawScreenSpaceComponent>();
+                    debugDrawStaticNavMesh.InitDrawing("Static AI nav mesh");
 
-                debugDraw = navMeshObj.AddComponent<DebugDrawScreenSpaceComponent>();
-                debugDraw.InitDrawing("Dynamic AI mesh");
+                    debugDraw = navMeshObj.AddComponent<DebugDrawScreenSpaceComponent>();
+                    debugDraw.InitDrawing("Dynamic AI mesh");
 
-                debugDrawHeatMap = navMeshObj.AddComponent<DebugDrawScreenSpaceComponent>();
-                debugDrawHeatMap.InitDrawing("Heat map");
-                // The render layer sets the depth that BuildNavMeshVertices and
-                // BuildHeatMapVertices read from RenderLayerZ, so it has to be set before those
-                // builds run.
-                debugDrawStaticNavMesh.RenderLayer = DebugDrawScreenSpaceComponent.RenderLayerEnum.RL_1;
-                debugDrawHeatMap.RenderLayer = DebugDrawScreenSpaceComponent.RenderLayerEnum.RL_2;
-                // Paths, targets and labels go on the top layer so they draw over the heat map and
-                // nav mesh.
-                debugDraw.RenderLayer = DebugDrawScreenSpaceComponent.RenderLayerEnum.RL_maxOrder;
+                    debugDrawHeatMap = navMeshObj.AddComponent<DebugDrawScreenSpaceComponent>();
+                    debugDrawHeatMap.InitDrawing("Heat map");
+                    // The render layer sets the depth that BuildNavMeshVertices and
+                    // BuildHeatMapVertices read from RenderLayerZ, so it has to be set before those
+                    // builds run.
+                    debugDrawStaticNavMesh.RenderLayer = DebugDrawScreenSpaceComponent.RenderLayerEnum.RL_1;
+                    debugDrawHeatMap.RenderLayer = DebugDrawScreenSpaceComponent.RenderLayerEnum.RL_2;
+                    // Paths, targets and labels go on the top layer so they draw over the heat map and
+                    // nav mesh.
+                    debugDraw.RenderLayer = DebugDrawScreenSpaceComponent.RenderLayerEnum.RL_maxOrder;
+
+                    debugDrawHeatMap.ClearData();
+                    BuildHeatMapVertices();
+                    debugDrawHeatMap.FinaliseData();
+                }
 
                 debugDrawStaticNavMesh.ClearData();
                 BuildNavMeshVertices();
                 debugDrawStaticNavMesh.FinaliseData();
-
-                debugDrawHeatMap.ClearData();
-                BuildHeatMapVertices();
-                debugDrawHeatMap.FinaliseData();
 
             }
 
