@@ -118,7 +118,7 @@ namespace Game.Components.Utils.AnimationDebug
 		[InfoText]
 		[Browsable(true)]
 		[Category(CacheAthleteAnimationData)]
-		public string AthleteAnimationInfo { set { athleteAnimationInfo = value; } }
+		public string AthleteAnimationInfo { get { return athleteAnimationInfo; } set { athleteAnimationInfo = value; } }
 
 
 		private Dictionary<string, AthleteVisual> athleteTargets;
