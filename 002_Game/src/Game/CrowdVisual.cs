@@ -133,8 +133,6 @@ namespace Game
                 return;
             }
 
-            GameServices.AddComponentAddedHandler<Game.Components.Model.CrowdRenderer>(OnCrowdRendererAdded);
-
             GameEvent.Event.AddEventListener(Behaviour.gameObject, Game.Constants.ON_OUTCOME_EVALUATED, new GameEvent.EventArgsDelegate(EventCallback), null);
             GameEvent.Event.AddEventListener(Behaviour.gameObject, null, new GameEvent.EventArgsDelegate(EventCallback), null);
 
