@@ -329,6 +329,10 @@ namespace Game.Debug
                     {
                         EndScenario();
                     }
+                    else if (action.repeat)
+                    {
+                        break;
+                    }
                 }
             }
         }
@@ -673,8 +677,8 @@ namespace Game.Debug
                         break;
                     case ScenarioActionType.SelectNextListItem:
                         {
-                            // target is dereferenced, so this action type needs a resolved target.
-                            var dropDownComp = target.FlashMovieClip.GetComponent<DropDownListComponent>();
+                            // A missing target is reported below as a list object that was not found.
+                            var dropDownComp = target?.FlashMovieClip.GetComponent<DropDownListComponent>();
                             if (dropDownComp != null)
                             {
                                 LogMessage("Selecting next element in dropdown list");
@@ -682,7 +686,7 @@ namespace Game.Debug
                                 break;
                             }
 
-                            EasyList easyList = target.FlashMovieClip as EasyList;
+                            EasyList easyList = target?.FlashMovieClip as EasyList;
                             if (easyList != null)
                             {
                                 LogMessage("Selecting element in list");
@@ -726,7 +730,7 @@ namespace Game.Debug
             // continuation below still runs.
             if (scenario != null && scenario.allowExit && _firstRun == false)
             {
-                var last = scenario.actions.Last();
+                var last = scenario.actions.LastOrDefault();
                 if (last == action)
                 {
                     EndScenario();
