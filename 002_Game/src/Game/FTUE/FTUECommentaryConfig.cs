@@ -325,6 +325,6 @@ namespace Game.FTUE
         }
 
         private Dictionary<GameEvent, List<FTUECommentaryLink>> m_mappedCommentaryData;
-        private List<DelayedCommentaryInfo> m_delayedCommentaries;
+        private List<DelayedCommentaryInfo> m_delayedCommentaries = new List<DelayedCommentaryInfo>();
     }
 }
