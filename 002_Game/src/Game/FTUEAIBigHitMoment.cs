@@ -33,7 +33,7 @@ namespace Game
 		/// </summary>
 		public override string TriggerOnGameEvent
 		{
-			get { return GameEvent.PFTUE_SEQUENCE_BIG_HIT; }
+			get { return GameEvent.PFTUE_SEQUENCE_BIG_HIT.ToString(); }
 		}
 	}
 }
