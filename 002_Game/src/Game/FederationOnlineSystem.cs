@@ -405,6 +405,7 @@ namespace Game
         public void FindFederationMatch(uint minPlayers, uint maxPlayers, BBRPlayerProfileData profile, MatchConnection activeConnection = null, AnalyticsComponent analytics = null)
         {
             m_analytics = analytics;
+            m_activeConnection = activeConnection;
             Log("[FederationOnlineSystem] Find match between " + minPlayers + " and " + maxPlayers + " players");
             m_maxPlayers = maxPlayers;
             m_minPlayers = minPlayers;
