@@ -70,8 +70,9 @@ namespace Game
         public void EndDrill()
         {
             m_Thrower.State.Enter(AthleteState.Final.Fidget, "");
-            m_Ball.Launch((m_Catcher.Athlete.BonePositionWorld(RagdollBoneType.LeftHand) +
-            m_Catcher.Athlete.BonePositionWorld(RagdollBoneType.RightHand)) * 0.5f);
+            if (m_Catcher != null)
+                m_Ball.Launch((m_Catcher.Athlete.BonePositionWorld(RagdollBoneType.LeftHand) +
+                m_Catcher.Athlete.BonePositionWorld(RagdollBoneType.RightHand)) * 0.5f);
         }
 
         protected void InitiateThrow()
@@ -137,6 +138,7 @@ namespace Game
             {
                 // After the 0.6 s catch window, go back to the throw step.
                 m_currentStep = Steps.InitiateThrow;
+                m_drillStarted = false;
                 return;
             }
 
