@@ -269,10 +269,11 @@ namespace Game
                 FovCameraConfig fovCameraConfig = this.config as FovCameraConfig;
                 if (fovCameraConfig != null)
                 {
+                    this.Init();
+                    this.config = fovCameraConfig;
                     this.camera.FocusPoint = fovCameraConfig.Target;
                     this.camera.CameraPos = fovCameraConfig.Location + new Vector3(0.0f, this.near / 2.0f, 0.0f);
                     this.camera.Fov = fovCameraConfig.Fov;
-                    this.Init();
                     
                     fovCameraConfig.DrawDebug();
                 }
@@ -431,7 +432,7 @@ namespace Game
                 // gives 20, and with extraFov 10 the clamp range is 20 to 50.
                 float underTrackingFov = minFov - this.preGrassLineMinFovDeg / 2.0f;
                 
-                float targetFov = ( float )( ( double )this.camera.Fov.ToDouble() + maxInterestAngle * 2.0f ) * 0.5f;
+                float targetFov = ( float )( ( double )this.camera.Fov.ToDeg() + ( double )this.camera.InterestPointsMaxAngle.ToDeg() * 2.0f ) * 0.5f;
                 float clampedFov = MathUtils.Clamp( targetFov ,underTrackingFov, maxFov );
                 
                 Angle aspectRatioFov;
@@ -483,7 +484,7 @@ namespace Game
                 
                 if ( maxInterestAngle > ( double )clampedFov / 2.0 * 0.0174532924169301 && !float.IsInfinity( fitPosition.X ) && !float.IsNaN( fitPosition.X ) )
                 {
-                    this.camera.CameraPos = Vector3.Lerp( this.camera.CameraPos, fitPosition, ( float )MathUtils.Clamp( newFovRadians / clampedFov, 0.0, 1.0 ) );
+                    this.camera.CameraPos = Vector3.Lerp( this.camera.CameraPos, fitPosition, ( float )MathUtils.Clamp( newFovRadians / ( clampedFov * 0.0174532924169301 ), 0.0, 1.0 ) );
                 }
                 
                 // The focus moves by the same offset as the camera, so the view direction is
