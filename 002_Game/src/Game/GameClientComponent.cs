@@ -164,6 +164,8 @@ namespace Game
             }
             catch (Exception e)
             {
+                surpressDialogOnDisconnect = false;
+                throw;
             }
         }
 
@@ -218,6 +220,8 @@ namespace Game
             }
             catch (Exception e)
             {
+                surpressDialogOnDisconnect = false;
+                throw;
             }
         }
 
