@@ -1217,6 +1217,7 @@ namespace Game
 
             // The status is set to NotConnected first. This holds even when the method returns
             // early on exhausted reconnects or an active ArcadeLab session.
+            OnlineStatus previousStatus = ConnectionStatus;
             _connectionStatus = OnlineStatus.NotConnected;
             ReconnectHandler reconnectHandler = ServicesManager.GetService<ReconnectHandler>();
             // Once the maximum number of reconnects is used up, the timed-out popup is shown and
@@ -1233,7 +1234,7 @@ namespace Game
             if (ArcadeLab.Current.Active)
                 return;
 
-            switch (ConnectionStatus)
+            switch (previousStatus)
             {
                 case OnlineStatus.NotConnected:
                     ShowRetryPopup();
