@@ -152,6 +152,7 @@ namespace Game
         protected override void OnConnectionAdded(Connection connection)
         {
             base.OnConnectionAdded(connection);
+            this.destroyEmptyWorldCancellationTokenSource2?.Cancel();
             connection.RegisterControlMessageDelegate(Connection.RequestName.Handshake, Handshake);
             connection.RegisterControlMessagePostProcessorDelegate(Connection.RequestName.Error, ServerErrorPostProcess);
             connection.DataReceived += Connection_DataReceived;
