@@ -248,15 +248,15 @@ namespace Game
                 {
                     // Every public field and then every public property of the description object
                     // is written as a string, using its ToString() value. A null member value
-                    // makes ToString() throw, and a field and property with the same name make
+                    // is written as JSON null, and a field and property with the same name make
                     // JObject.Add throw on the duplicate key.
                     foreach (var myMemberInfo in this.characterDescription.GetType().GetFields())
                     {
-                        characterEncoded.Add(myMemberInfo.Name, myMemberInfo.GetValue(this.characterDescription).ToString());
+                        characterEncoded.Add(myMemberInfo.Name, myMemberInfo.GetValue(this.characterDescription)?.ToString());
                     }
                     foreach (var myMemberInfo in this.characterDescription.GetType().GetProperties())
                     {
-                        characterEncoded.Add(myMemberInfo.Name, myMemberInfo.GetValue(this.characterDescription).ToString());
+                        characterEncoded.Add(myMemberInfo.Name, myMemberInfo.GetValue(this.characterDescription)?.ToString());
                     }
                 }
                 eventMap.Add("characterDescription", Newtonsoft.Json.JsonConvert.SerializeObject(characterEncoded));
