@@ -69,9 +69,11 @@ namespace Game
 
         private void HookToInput()
         {
-            // Unhooking first empties both handler maps, so the Adds below don't throw on
+            // Unhooking and clearing first empties both handler maps, so the Adds below don't throw on
             // duplicate keys when the camera was already hooked.
             UnhookInput();
+            m_gamepadButtonHandlers.Clear();
+            m_gamepadSensorHandlers.Clear();
             m_gamepadButtonHandlers.Add(GamepadButtonInfo.ButtonA, GoDown);
             m_gamepadButtonHandlers.Add(GamepadButtonInfo.ButtonB, GoUp);
             m_gamepadButtonHandlers.Add(GamepadButtonInfo.DPadDown, GoBackward);
