@@ -14,7 +14,7 @@ namespace Game
 			// nothing, so data stays lazy.
 			if (perUserData.ContainsKey(credential))
 			{
-				LoadUserData(credential);
+				perUserData[credential] = LoadUserData(credential);
 			}
 		}
 
