@@ -91,7 +91,10 @@ namespace Game
         public override void Hide()
         {
             mainTargetFX.SetActive(false);
-            hitTargetRings[0].Hide();
+            foreach (HitTargetRing ring in hitTargetRings)
+            {
+                ring.Hide();
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
