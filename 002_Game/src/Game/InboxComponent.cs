@@ -622,7 +622,13 @@ namespace Game
                 int count = profile.InboxMessages.Count(x => x.Id != null && x.Id.Contains(newMessage.Id));
                 if (count > 0)
                 {
-                    newMessage.Id += "_" + count;
+                    string baseId = newMessage.Id;
+                    newMessage.Id = baseId + "_" + count;
+                    while (profile.InboxMessages.Any(x => x.Id == newMessage.Id))
+                    {
+                        count++;
+                        newMessage.Id = baseId + "_" + count;
+                    }
                 }
 
                 profile.AddMessage(newMessage);
