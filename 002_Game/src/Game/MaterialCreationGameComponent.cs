@@ -43,7 +43,7 @@ namespace Game
 				List<string> pathList = new List<string> ();
 
 				// Assets/textures/Characters/chest_bot
-				pathList.Add ("../Assets/textures/Characters/chest_bot/ChestBot_D.tga");
+				pathList.Add ("./Assets/textures/Characters/chest_bot/ChestBot_D.tga");
 				pathList.Add ("./Assets/textures/Characters/chest_bot/ChestBot_Face_D.tga");
 
 				// Assets/textures/Characters/money_bot
