@@ -19,6 +19,7 @@ namespace Game
 
 		public MomentConfig MomentConfig
 		{
+			get { return m_momentConfig; }
 			protected set { m_momentConfig = value; }
 		}
 
