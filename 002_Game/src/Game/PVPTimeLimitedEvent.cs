@@ -108,7 +108,7 @@ namespace Game
         /// </summary>
         public List<Reward> GetLeagueRewards(int leagueId)
         {
-            if (RewardsByLeague.Count < leagueId)
+            if (RewardsByLeague.Count < GameMath.Max(leagueId, 1))
             {
                 return new List<Reward>();
             }
