@@ -29,6 +29,7 @@ namespace Game
         float m_pitcherWarmupRemainingTime = 0;
         Steps m_currentStep;
         bool m_drillStarted;
+        int m_pitchId;
 
         const string BallReleasedEvent = "BallReleased";
         const float c_catchAnimDuration = 0.6f;
@@ -103,6 +104,7 @@ namespace Game
         protected void StartPitching()
         {
             m_drillStarted = true;
+            m_pitchId++;
 
             // The ball sits at the pitcher's right hand until the release event launches it.
             m_ball.Launch(m_pitcher.Athlete.BonePositionWorld(RagdollBoneType.RightHand));
@@ -115,10 +117,13 @@ namespace Game
             m_pitcher.State.RegisterCompletionCallback(OnPitchingAnimationFinished);
             m_pitcher.State.Enter(AthleteState.Final.PitchToFielders);
 
-            // A separate 10 s timer re-enters the pitch state. It runs independently of the
-            // completion callback chain.
+            // A separate 10 s timer re-enters the pitch state if this pitch's ball has not been
+            // released by then.
+            int pitchId = m_pitchId;
             GenericCallback startPitchCallback = () =>
             {
+                if (pitchId != m_pitchId || m_currentStep != Steps.StartPitching)
+                    return;
                 m_pitcher.State.Enter(AthleteState.Final.PitchToFielders);
             };
 
@@ -128,13 +133,16 @@ namespace Game
         void OnPitchingAnimationFinished()
         {
             // Unregister first so this callback runs once per pitch. The delayed coroutine
-            // registers it again.
+            // registers it again only when it retries the pitch.
             m_pitcher.State.UnregisterCompletionCallback(OnPitchingAnimationFinished);
+            int pitchId = m_pitchId;
 
             GenericCallback startPitchCallback = () =>
             {
                 GenericCallback coroutine = () =>
                 {
+                    if (pitchId != m_pitchId || m_currentStep != Steps.StartPitching)
+                        return;
                     var pitcherPitchEvent = m_pitcher.AthleteTimeline.RegisterEvent(BallReleasedEvent);
                     pitcherPitchEvent.Triggered += OnPitchingBallReleaseEvent;
 
@@ -145,7 +153,8 @@ namespace Game
                 TimerManager.Instance().AddTimer(Timer.Create(coroutine).SetDuration(10.0f));
             };
 
-            // After a pitch animation ends, the next pitch starts 0.5 s + 10 s = 10.5 s later.
+            // If no new pitch has started and the ball was not released, the pitch is retried
+            // 0.5 s + 10 s = 10.5 s after the animation ends.
             TimerManager.Instance().AddTimer(Timer.Create(startPitchCallback).SetDuration(0.5f));
         }
 
@@ -290,7 +299,10 @@ namespace Game
 
             // StartPitching attaches release-event and completion handlers again on every cycle.
             if (m_pitcherWarmupRemainingTime < 0.0f)
+            {
+                m_currentStep = Steps.StartPitching;
                 StartPitching();
+            }
         }
     }
 }
