@@ -71,7 +71,7 @@ namespace Game
 
             // PLAYER HAS SWUNG OR SWUNG_HOLD OR RELEASED HOLD
             if (((_battingControllerState == 0 ||
-                  (_battingControllerState == 2 && _battingMode == EBattingMode.Bunt && 
+                  (_battingControllerState == 2 && 
                    WaitingForCommand == "HOLD_SWING_RELEASE")) && 
                  _callbackState == 2))
             {
