@@ -33,7 +33,7 @@ namespace Game
         #region Server Time
         public DateTime GetLocalTime()
         {
-            return GetLocalTime(DateTime.Now);
+            return GetLocalTime(GetServerTime());
         }
 
         public DateTime GetLocalTime(DateTime serverTime)
