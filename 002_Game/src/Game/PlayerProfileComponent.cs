@@ -196,6 +196,10 @@ namespace Game
             }
 
             World.GetSynchronization().SynchronizationStarted -= Synchronization_SynchronizationStarted;
+            if (World.IsServer())
+            {
+                Social_SocialUnloaded(null, null);
+            }
             base.OnDestroy();
         }
 
@@ -1007,6 +1011,12 @@ namespace Game
         [Remote(RemoteAttribute.Permission.Client, RemoteAttribute.Permission.Server, true)]
         public async Task<SetPlayerNameResult> SetPlayerName(CancellationToken ct, string name)
         {
+            RemoteRequestContext remote = this.RemoteRequest("SetPlayerName");
+            if (!World.IsServer() && remote.ShouldInvoke)
+            {
+                return (SetPlayerNameResult)Convert.ToInt32(await (Task<object>)remote.InvokeAsync(ct, name));
+            }
+
             // Trimmed before the checks: whitespace only gives BlankName, and " a " gives
             // NameTooShort with the default minimum of 2.
             name = name?.Trim();
@@ -1021,7 +1031,7 @@ namespace Game
                 return await Task.FromResult(SetPlayerNameResult.NameTooShort);
             }
 
-            playerName = name;
+            PlayerName = name;
             return await Task.FromResult(SetPlayerNameResult.Success);
         }
 
