@@ -9,6 +9,6 @@ namespace Game
     public class RoundResultCondition<T> : CommentaryConditionalCheck<T> where T : BaseballEventArgs.RequestRoundResultCommentaryArgs
     {
         public int balls { set => _roundResultComment.Call = value; }
-        public int strikes { set => _roundResultComment.Ball = value; }
+        public int strikes { set => _roundResultComment.Strike = value; }
     }
 }
