@@ -374,16 +374,21 @@ namespace Game
                             gameController.EndMatchPlayerLeaved(playerStats);
                         else
                             gameController.RoyalPlayerEndMatch(playerStats);
+                        m_loosedPlayers.Add(result.Key);
+                        m_playerState[result.Key].State = PlayerState.WaitingForNewRound;
                     }
                     else
                     {
+                        // Leaves Kicked while the request is pending, so only one request is sent.
+                        m_playerState[result.Key].State = PlayerState.WaitingForNewRound;
                         var request = new Jeeves.Network.Requests.RoyalPlayerKickedRequest(playerRoyalInfo.RoyaleID, playerInfo.Value);
                         Federation.Client.MakeRequest<Newtonsoft.Json.Linq.JObject>(request, (response) =>
                         {
-                            // On a non-OK status nothing changes; the player stays Kicked and a
-                            // later check picks them up again.
+                            // On a non-OK status the player goes back to Kicked and a later check
+                            // picks them up again.
                             if (response.Status.StatusCode != Jeeves.Network.ResponseStatus.Code.OK)
                             {
+                                m_playerState[result.Key].State = PlayerState.Kicked;
                                 return;
                             }
                             else
@@ -591,7 +596,6 @@ namespace Game
                     if (m_matchStartTimer != null && m_matchStartTimer.Interval != 0 && m_startNewRoyalRound)
                     {
                         m_matchStartTimer.Stop();
-                        m_currentRound++;
                         StartNewRound();
                         m_startNewRoyalRound = false;
                         return;
@@ -813,7 +817,7 @@ namespace Game
             {
                 // The level only changes when the timer is stopped or the local player was kicked.
                 // Otherwise the current level is reported and stored again.
-                if ((m_TimerState == MatchTimerState.STOP_TIMER) || m_kickedPlayers.Contains(m_localPlayerID))
+                if (chosenLevel != null && ((m_TimerState == MatchTimerState.STOP_TIMER) || m_kickedPlayers.Contains(m_localPlayerID)))
                 {
                     currentLevel = chosenLevel;
                 }
