@@ -85,7 +85,7 @@ namespace Game
 		private List<SystemTimer> m_serverTimers;
 		public ActionSim Sim { get; private set; }
 		/// <summary>
-		/// Based on Time.fixedTime, so it advances in fixed steps. While paused, it adds the time
+		/// Based on Time.fixedTime, so it advances in fixed steps. While paused, it returns the time
 		/// already spent in the state, as stored by SetPause.
 		/// </summary>
 		public override float TimeInCurrentGameState
@@ -94,7 +94,7 @@ namespace Game
 			{
 				if (m_isPaused)
 				{
-					return Time.fixedTime - m_timeOfLastPauseEnd + m_timeInStateBeforeStartingPause;
+					return m_timeInStateBeforeStartingPause;
 				}
 				return Time.fixedTime - m_timeOfLastStateChange;
 			}
@@ -216,7 +216,7 @@ namespace Game
 
 				// A null here means the active field controller is not an
 				// OnlineModularFieldManager.
-				if (fieldManager == null)
+				if (fieldManager == null || fieldDataState == null)
 				{
 					// RunNewTask runs the action inline. In the non-request branch, profiles are
 					// set before the Init coroutine below starts.
