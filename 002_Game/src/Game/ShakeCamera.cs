@@ -100,7 +100,7 @@ namespace Game
 
                 // Converts the end time back to milliseconds. An end time of 14.345 s is compared
                 // as 14345.
-                if (LevelManager.CurrentTimeMS >= (int)(m_endShakeTime * 1000.0f))
+                if (SystemManager.CurrentTimeMs >= (int)(m_endShakeTime * 1000.0f))
                 {
                     // The flag is cleared before resetting, so the next OnUpdate applies no
                     // further offsets.
@@ -116,7 +116,7 @@ namespace Game
             if (args.GetValue<bool>(GameEvent.ProfileReloaded))
             {
                 // did the profile really change ?
-                if (args.GetValue<int>(GameEvent.ProfileVersionDiff) != 0)
+                if (args.GetValue<int>(GameEvent.ProfileVersionDiff) == 0)
                 {
                     args.SetValue(GameEvent.ProfileReloaded, false);
                 }
