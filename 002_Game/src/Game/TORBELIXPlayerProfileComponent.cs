@@ -293,9 +293,9 @@ namespace Game
 
             // Handing out drops round-robin over the four groups spreads them before any group
             // gets a second one. Example: counts {3,1,0,2} with 4 drops give chestCount {2,1,0,1}.
-            // The loop only ends once count reaches zero, so the four counts together must cover
-            // totalDrops.
-            int count = totalDrops;
+            // The loop only ends once count reaches zero, so count is capped at the four counts
+            // together.
+            int count = Math.Min(totalDrops, itemCountBackup.Where(x => x > 0).Sum());
             while (count > 0)
             {
                 for (int i = 0; i < itemCountBackup.Count(); ++i)
@@ -436,7 +436,11 @@ namespace Game
             }
             // A null slot is rebuilt with its positional id, and an existing slot is reused and
             // set to Closed.
-            if (BattleRewardChests[slot] == null)
+            if (slot >= BattleRewardChests.Count)
+            {
+                BattleRewardChests.Add(new BattleRewardChest("slot" + slot, chestType));
+            }
+            else if (BattleRewardChests[slot] == null)
             {
                 BattleRewardChests[slot] = new BattleRewardChest("slot" + slot, chestType);
             }
