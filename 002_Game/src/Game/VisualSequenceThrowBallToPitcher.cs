@@ -83,9 +83,8 @@ namespace Game
                 case Steps.InitiateThrow:
                     if (m_timeRemaining <= 0.0f)
                     {
-                        // In the long-throw branch, UpdateThrownState resets the step to
-                        // InitiateThrow with 2.7 s on the timer. When that runs out, the step
-                        // becomes Thrown again.
+                        // In the long-throw branch, UpdateThrownState moves the step to
+                        // Caught with 2.7 s on the timer. When that runs out, the sequence ends.
                         m_currentStep = Steps.Thrown;
                         if (state != null)
 							state.SetTimeScale(1.0f);
@@ -204,8 +203,8 @@ namespace Game
                 Vector3 end;
                 catcher.AthleteGameplayComponent.GetActionHandsStartWorldPosition(out end);
 
-                // Any early return below leaves the step unchanged. Reaching here restarts the
-                // timed cycle.
+                // Any early return below leaves the step unchanged. Both throw branches then move
+                // it on to Caught.
                 m_currentStep = Steps.InitiateThrow;
                 m_matchController.SetCommentaryFocusPoints(new Vector3[] { start, end }, true);
 
@@ -221,18 +220,18 @@ namespace Game
                     catcher.ChangeFormAndRetainKinematics(AthleteForm.PitcherForm);
 					
 					// The ball is parented first. The world-space flags below then place it at the
-					// pitcher's hands whatever the parent's transform.
+					// catcher's hands whatever the parent's transform.
 					ballObject.SetParent(catcher.AthleteGameplayComponent.RootObject);
 
                     TransformFlags flags = new TransformFlags();
                     flags.UseWorldPosition = true;
                     flags.UseWorldOrientation = true;
 
-                    Transform transform = new Transform(start, new Quaternion(0, 0, 0, 1));
+                    Transform transform = new Transform(end, new Quaternion(0, 0, 0, 1));
                     ballObject.SetTransform(transform, flags);
 
-                    Point ballStart = new Point(start.X, start.Y, start.Z);
-                    Point ballEnd = new Point(end.X, end.Y, end.Z);
+                    Point ballStart = new Point(end.X, end.Y, end.Z);
+                    Point ballEnd = new Point(start.X, start.Y, start.Z);
                     Bezier bezier = new Bezier();
                     // Linear modes on two control points give a straight path from start to end.
                     bezier.KeyPtsModeX = ModeEnum.ModeLinear;
@@ -274,8 +273,9 @@ namespace Game
                     throwingAthlete.SetAnimatorAtBat(playstate.PitchNumber);
                     catcher.AthleteAtBatAnimationComponent.SetThrow(targetPosition, catchFromParent: true);
                     throwingAthlete.AthleteAtBatAnimationComponent.SetPitch(targetPosition, targetVelocity);
-                    // 1.2 + 1.5 = 2.7 s before the step cycle resumes.
+                    // 1.2 + 1.5 = 2.7 s before the sequence ends.
                     m_timeRemaining = CATCH_ANIM_DURATION + THROW_RELEASE_ANIM_DURATION;
+                    m_currentStep = Steps.Caught;
 					SongList.PlaySong("whoosh");
                     AudioManager.PlayGameObjectSFX("sfx_throw_ball", ball.GameObject);
                 }
