@@ -3,7 +3,7 @@ using DB;
 namespace Game
 {
     /// <summary>
-    /// Moves the view to Finished once the server reports Running and no client-only moment is
+    /// Moves the view to Finished once the server reports Finished and no client-only moment is
     /// updating.
     /// </summary>
     public class VisualStateRunningHandler : IGameStateHandler
@@ -15,7 +15,7 @@ namespace Game
             var serverState = gameState.ServerStateHandle.State;
 
             bool isNonServerMomentTriggered = m_matchController.PlayMomentsHandler.IsCurrentUpdatingMomentNonServer;
-            if (serverState == TranscientMatchState.Running && !isNonServerMomentTriggered)
+            if (serverState == TranscientMatchState.Finished && !isNonServerMomentTriggered)
             {
                 m_matchController.ViewController.TransitionToMatchState(TranscientMatchState.Finished);
             }
@@ -30,6 +30,7 @@ namespace Game
 
         public void OnExit(IGameState gameState)
         {
+            AppManager.Service<GameEventManager>().RemoveListener(OnRunnerArrivedAtHomeBase, GameEventType.ARRIVED_AT_HOME_BASE);
         }
 
         protected void OnRunnerArrivedAtHomeBase(GameEvent triggeredEvent, SharedObjectId sender, GameEventArgs args)
