@@ -25,9 +25,8 @@ namespace TORBELIX
             lock ( _lock )
             {
                 // Queued before the headless check, so a bot that restarts still has the message
-                // recorded; null-conditional because the list exists only once a component has
-                // been constructed.
-                _queuedMessages?.Add(new ErrorMessageData(error, restart, details));
+                // recorded; the list is created here if no component has been constructed yet.
+                (_queuedMessages ??= new List<ErrorMessageData>()).Add(new ErrorMessageData(error, restart, details));
 
                 // Headless bot clients never show popups: they either restart or exit immediately
                 // instead of waiting for confirmation.
