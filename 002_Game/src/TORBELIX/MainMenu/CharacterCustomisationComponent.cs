@@ -982,7 +982,7 @@ namespace TORBELIX.MainMenu
 			{
 				var part = bodyParts[i];
 				var isUnlocked = Profile.D1ContentUnlocked || part.m_dayOne;
-				var unlockTime = isUnlocked ? 0 : Profile.GetRemainingTimeToD1RetentionRollover().Seconds;
+				var unlockTime = isUnlocked ? 0 : (int)Profile.GetRemainingTimeToD1RetentionRollover().TotalSeconds;
 				cardList.Add(new UserInterface.BridgeTypes.BodyPartCard(part, isUnlocked, unlockTime));
 				if (m_bodyPartArray[(int)bodyPartType].m_name == part.m_name)
 				{
