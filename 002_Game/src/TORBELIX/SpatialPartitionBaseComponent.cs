@@ -616,9 +616,9 @@ namespace TORBELIX
 
             private QuadPoint WorldPositionToQuadPoint(Engine.Vector3 position)
             {
-                // Half a cell is subtracted here but not in FindWithinCoarseProximity. With
-                // Resolution 0.1, X 0.32 is stored in column 2 but queried from column 3.
-                return new QuadPoint((int)System.Math.Floor((position.X - Resolution * 0.5) / Resolution), (int)System.Math.Floor((position.Z - Resolution * 0.5) / Resolution));
+                // Same cell mapping as FindWithinCoarseProximity. With Resolution 0.1, X 0.32 is
+                // stored in and queried from column 3.
+                return new QuadPoint((int)System.Math.Floor(position.X / Resolution), (int)System.Math.Floor(position.Z / Resolution));
             }
 
             private void GrowQuadTree(QuadPoint pos)
