@@ -1105,7 +1105,7 @@ namespace TORBELIX.sim
                 
 			IEnumerable<GearPickupComponent> foundTargets = spatialStructure.FindWithinCylinder(botWorldPosition, player.VisionRange * behaviourData.m_visionBias, predicate);
             
-            IEnumerable<GearPickupComponent> orderedTargets = foundTargets.OrderByDescending(x => Vector3.DistanceSq(botWorldPosition, x.WorldPosition));
+            IEnumerable<GearPickupComponent> orderedTargets = foundTargets.OrderBy(x => Vector3.DistanceSq(botWorldPosition, x.WorldPosition));
 
             IEnumerable<GearPickupComponent> orderedNonHazardTargets = orderedTargets.Where(x => IsInHazardArea(x.GameObject.WorldPosition) == false);
 
