@@ -311,10 +311,12 @@ namespace TORBELIX.sim
 
         private void RemovePiece(int id)
         {
-            // Throws if id is not in the map, for example a piece not placed through PlacePiece.
-            GameObject blockToDestroy = blocks[id];
-            blocks.Remove(id);
-            blockToDestroy.Destroy();
+            // Ignores ids not in the map, for example a piece not placed through PlacePiece.
+            if (blocks.TryGetValue(id, out GameObject blockToDestroy))
+            {
+                blocks.Remove(id);
+                blockToDestroy.Destroy();
+            }
         }
 
         private Boolean OnInputEvent(InputEvent inputEvent)
