@@ -252,8 +252,8 @@ namespace TORBELIX.sim
                 targetPosition = GameObject.WorldPosition + targetPosition;
 
                 // Create Filler Under
-                GameObject filler = GameObject.AddGameObject(null, "Filler");
-                fillerCollider = filler.AddComponent<BoxColliderComponent>();
+                GameObject filler = fillerCollider != null ? fillerCollider.GameObject : GameObject.AddGameObject(null, "Filler");
+                fillerCollider = fillerCollider ?? filler.AddComponent<BoxColliderComponent>();
                 // The filler is a tall box under the piece, so there is no gap under pieces placed
                 // above the ground.
                 int fillerHeight = 50;
