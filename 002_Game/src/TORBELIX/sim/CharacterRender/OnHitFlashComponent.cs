@@ -25,7 +25,7 @@ namespace TORBELIX.sim.CharacterRender
 
 		public override void OnDeactivate()
 		{
-			base.OnActivate();
+			base.OnDeactivate();
 			player.OnDamaged -= OnDamaged;
 		}
 
