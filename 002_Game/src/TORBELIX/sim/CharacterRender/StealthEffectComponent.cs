@@ -53,7 +53,7 @@ namespace TORBELIX.sim.CharacterRender
 
 		public override void OnDeactivate()
 		{
-			base.OnActivate();
+			base.OnDeactivate();
 			materialEffect.Opacity = 1f;
 			materialEffect.EffectType = MaterialEffectComponent.Effect.None;
 		}
