@@ -63,8 +63,8 @@ namespace TORBELIX.sim
 
         public override void OnStart()
         {
-            // Calls base.OnCreate, not base.OnStart, from OnStart.
-            base.OnCreate();
+            // Calls base.OnStart from OnStart.
+            base.OnStart();
 
             // add a box collider component
             var box = this.GameObject.AddComponent<BoxColliderComponent>();
