@@ -147,6 +147,8 @@ namespace TORBELIX.sim.DynamicEnvironment
         public System.Collections.Generic.IEnumerable<NavMeshComponent.OffMeshLink> GetLinks()
         {
             var links = new System.Collections.Generic.List<NavMeshComponent.OffMeshLink>();
+            if (EndPoint == null)
+                return links;
 
             NavMeshComponent.OffMeshLink newlLink;
             NavMeshComponent navMeshComponent =  World.GetGlobalComponent<NavMeshComponent>();
