@@ -878,11 +878,12 @@ namespace TORBELIX.sim
                     damage = victimEffectManager.Calculate( EffectTypes.DamageInput, damage );
             }
 
-            // Still false when the tracking events are raised, because it is only set after them.
+            // Set once the damage is applied, before the tracking events are raised.
             var died = false;
             if (victim.IsAlive)
             {
                 victim.ApplyDamage( damage, source );
+                died = !victim.IsAlive;
 
                 // Only player victims with a known source are interrupted and tracked.
                 if (victimPlayer != null && source.HasValue)  // interupt and show kill feed(based on source of damage)
@@ -907,7 +908,7 @@ namespace TORBELIX.sim
                     }
                 }
 
-                // Set after the events are sent, so the tracking args always report false.
+                // Read again after the events are sent.
                 died = !victim.IsAlive;// die
             }
         }
