@@ -743,9 +743,9 @@ namespace TORBELIX.sim
                     if (player.Target != null)
                         maxDistSq = Vector3.DistanceSq(player.Target.FocalPoint, spawnPoint);
 
-                    // The range is ignored unless the target lies beyond both min and max range.
-                    // In every other case the default facing aim is used.
-                    if (player.Target != null && maxDistSq > (ability.m_minRange * ability.m_minRange) && maxDistSq > (ability.m_range * ability.m_range))
+                    // The enemy is aimed at only when the target lies beyond min range and within
+                    // max range. In every other case the default facing aim is used.
+                    if (player.Target != null && maxDistSq > (ability.m_minRange * ability.m_minRange) && maxDistSq <= (ability.m_range * ability.m_range))
                     {
                         var maxDist = GameMath.Sqrt(maxDistSq);
 
@@ -753,7 +753,7 @@ namespace TORBELIX.sim
                         if (ability.m_range - ability.m_minRange > 0)
                         {
                             // Maps distance into the min-to-max span. Example: min 2, max 10,
-                            // target at 14 gives a scale of 1.5. When the span is not positive the
+                            // target at 6 gives a scale of 0.5. When the span is not positive the
                             // scale stays at 1.
                             scale = (maxDist - ability.m_minRange) / (ability.m_range - ability.m_minRange);
                         }
