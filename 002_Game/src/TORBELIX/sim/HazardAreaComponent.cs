@@ -246,9 +246,9 @@ namespace TORBELIX.sim
         /// <returns>position point</returns>
         public Vector3 GetRandomPositionInZone(float edgePadding)
         {
-            // The direction includes a random Y component, so the point may lie above or below the
-            // centre. Only the zero-direction case forces Y to 0.
-            var direction = new Vector3(this.rng.NextFloat() - 0.5f, this.rng.NextFloat() - 0.5f, this.rng.NextFloat() - 0.5f);
+            // The direction has no Y component, so the point lies in the centre's horizontal plane.
+            // The zero-direction case forces Y to 0.
+            var direction = new Vector3(this.rng.NextFloat() - 0.5f, 0f, this.rng.NextFloat() - 0.5f);
             if (direction.IsZero)
             {
                 return this.WorldPosition.WithY(0);
@@ -274,15 +274,12 @@ namespace TORBELIX.sim
 
         private void UpdateRingSize(float deltaTime, Time totalTime)
         {
-            if (!this.ShrinkEnabled)
-            {
-                return;
-            }
+            bool shrinkThisFrame = this.ShrinkEnabled;
 
             // After the ring reaches m_endRadius it holds for m_pauseTime seconds. When the pause
             // runs out, the state becomes Finishing and the same frame falls through to keep
             // driving the radius predictor.
-            if (this.currentState == State.Paused)
+            if (shrinkThisFrame && this.currentState == State.Paused)
             {
                 this.delayUntilEnd -= deltaTime;
                 if (this.delayUntilEnd <= 0)
@@ -291,13 +288,13 @@ namespace TORBELIX.sim
                 }
                 else
                 {
-                    return;
+                    shrinkThisFrame = false;
                 }
             }
 
             // The radius changes only through the predictor. currentRadiusSq, the object scale and
             // the size notices are all refreshed together here, so they stay in step.
-            if (this.radiusPredictor != null)
+            if (shrinkThisFrame && this.radiusPredictor != null)
             {
                 if (!this.radiusPredictor.Update(deltaTime))
                 {
@@ -323,7 +320,7 @@ namespace TORBELIX.sim
                 }
             }
 
-            if (this.positionPredictor != null)
+            if (shrinkThisFrame && this.positionPredictor != null)
             {
                 if (!this.positionPredictor.Update(deltaTime))
                 {
@@ -496,6 +493,7 @@ namespace TORBELIX.sim
             // The centre's move starts from the map bounds centre, not from the object's current
             // position.
             var hazardEndPos = bounds.Center;
+            speed = (hazardEndPos - this.endPos).Length / duration;
             this.positionPredictor.BeginTransition(hazardEndPos, this.endPos, speed);
 
         }
