@@ -65,11 +65,17 @@ namespace TORBELIX.sim.Interactables
                                 Animator.CurrentClipName = "open_loop";
                                 // chest is assigned in OnStart only when BattleChestSpawn is found
                                 // in the database; otherwise it stays null here.
-                                World.SpawnVFXAsync(GameObject, chest.m_openningFx);
+                                if (chest != null)
+                                {
+                                    World.SpawnVFXAsync(GameObject, chest.m_openningFx);
+                                }
                                 break;
                             case ChestStateEnum.Open:
                                 Animator.CurrentClipName = "opened_state";
-                                World.SpawnVFXAsync(GameObject, chest.m_openedFx);
+                                if (chest != null)
+                                {
+                                    World.SpawnVFXAsync(GameObject, chest.m_openedFx);
+                                }
                                 // The open sound also needs spawnItems and the interactor index,
                                 // so on a client it may play here or later from
                                 // ClientPlayOpenSound, whichever comes last.
