@@ -32,9 +32,9 @@ namespace TORBELIX.sim
             // to the end value instead of dividing by zero.
             if (GameMath.Abs(speed) > 1e-6f)
             {
-                // The result is signed. If final is less than initial with a positive speed, the
-                // time comes out negative, and GetPredicted then returns the end value.
-                return (final - initial) / speed;
+                // The result is the absolute duration, so a move toward a smaller value is
+                // interpolated like any other.
+                return GameMath.Abs((final - initial) / speed);
             }
             else
             {
@@ -218,10 +218,13 @@ namespace TORBELIX.sim
         /// </param>
         public void BeginTransition(TValue initial, TValue end, float speed)
         {
-            // This assignment is overwritten by the next two lines. The new transition starts from
-            // the current predicted value, not from initial, so a late update does not make the
-            // value jump.
-            this.lastAuthorityValue = this.initialValue = initial;
+            // When no timed transition exists yet, the new transition starts from initial.
+            // Otherwise it starts from the current predicted value, not from initial, so a late
+            // update does not make the value jump.
+            if (this.totalTransitionTime <= 0.0f)
+            {
+                this.lastAuthorityValue = this.initialValue = initial;
+            }
 
             // GetPredicted must run before lastAuthorityValue changes, because it reads the old
             // transition state.
@@ -356,6 +359,7 @@ namespace TORBELIX.sim
             internalPredictor.BeginTransition(initial, end, vel);
             // The vertical state starts from the grounded start height.
             posY = internalPredictor.GetPredicted().Y;
+            done = false;
         }
 
         public bool CanBeginTransition(Vector3 initial, Vector3 end, float speed) {
