@@ -651,7 +651,7 @@ namespace TORBELIX.sim
 
         public event System.Action<Player, DBGame.OrbAgilityLevel.ID> OnAgilityOrbLevelUp;
         public DBGame.OrbAgilityLevel.ID AgilityOrbLevel { get { return orbs.AgilityOrbLevel; } }
-        public uint AgilityOrbTotal { get { return orbs.DamageOrbTotal; } }
+        public uint AgilityOrbTotal { get { return orbs.AgilityOrbTotal; } }
         public uint AgilityOrbTotalAboveLevel(DBGame.Database db) => orbs.AgilityOrbTotalAboveLevel(db);
 
         public event System.Action<Player, DBGame.Orb> OnOrbCollected;
