@@ -110,7 +110,11 @@ namespace TORBELIX.sim
                 }
 
                 // Only item types handled in the switch above create an object; obj stays null for
-                // any other type.
+                // any other type, and such items get no callbacks wired.
+                if (obj == null)
+                {
+                    return;
+                }
                 var components = obj.GetComponents<Component>();
                 foreach (var component in components)
                 {
