@@ -18,11 +18,11 @@ namespace Game
         protected int m_totalBallHitsForInning;
         protected bool m_firstBaseWasReached;
         /// <summary>
-        /// PopulateMinorAchievementResults reads exactly three slots from each array, so keep the
-        /// length and that loop bound in step.
+        /// PopulateMinorAchievementResults reads the first three slots from each array; slots 3 and
+        /// 4 hold the first-base counts.
         /// </summary>
-        private int[] m_homeTeamMinorAchievements = new int[3];
-        private int[] m_awayTeamMinorAchievements = new int[3];
+        private int[] m_homeTeamMinorAchievements = new int[5];
+        private int[] m_awayTeamMinorAchievements = new int[5];
         private ActionSim m_sim;
 
         public int[] HomeTeamMinorAchievements
