@@ -176,9 +176,9 @@ namespace SoaxAi
 
             // default to currently active action (for optimization purposes)
             AiAction toPerform = CurrentAction;
-            // Starts as the current action, so a scan that finds no critical action leaves this
-            // non-null whenever an action is already set.
-            AiAction highestCriticalAction = CurrentAction;
+            // Starts as the current action only when that action is critical, so a scan that finds
+            // no critical action keeps a running critical action.
+            AiAction highestCriticalAction = HasCriticalAction ? CurrentAction : null;
             // UInt32.MinValue is 0, so a normal action is only chosen when its summed utility is
             // above 0.
             float highestUtilityScore = UInt32.MinValue;
