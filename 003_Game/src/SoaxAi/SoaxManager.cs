@@ -278,7 +278,10 @@ namespace SoaxAi
                     if (m_actions.Keys.Contains(actionToModify) == false)
                     {
                         // we failed to modify an existing action, just create a new one with the specified properties this time instead
-                        ContructBaseAction(actionJson.Key, actionJson.Value as JObject);
+                        var newAction = ContructBaseAction(actionJson.Key, actionJson.Value as JObject);
+                        m_actions[actionJson.Key] = newAction;
+                        if (OnAiActionLoaded != null)
+                            OnAiActionLoaded(newAction);
                     }
                     else
                     {
@@ -302,7 +305,9 @@ namespace SoaxAi
             var conditionsJson = conditionsConfig;
             foreach (var conditionJson in conditionsJson)
             {
-                ContructBaseCondition(conditionJson.Key, conditionJson.Value as JObject);
+                var newCondition = ContructBaseCondition(conditionJson.Key, conditionJson.Value as JObject);
+                if (newCondition != null)
+                    m_conditions[conditionJson.Key] = newCondition;
             }
         }
 
@@ -311,7 +316,9 @@ namespace SoaxAi
             var valueCalculatorsJson = valueCalculatorsConfig;
             foreach (var valueCalculatorJson in valueCalculatorsJson)
             {
-                ContructBaseValueCalculator(valueCalculatorJson.Key, valueCalculatorJson.Value as JObject);
+                var newValueCalculator = ContructBaseValueCalculator(valueCalculatorJson.Key, valueCalculatorJson.Value as JObject);
+                if (newValueCalculator != null)
+                    m_valueCalculators[valueCalculatorJson.Key] = newValueCalculator;
             }
         }
         #endregion
