@@ -198,6 +198,7 @@ namespace Game
         {
             #region Handling multi-value events
             List<DB.EventsPerks> multiStepPerks = Database.GetAllComplexPerksWithEvent(triggeredEvent);
+            int stepValue = (int)eventValue;
             foreach (DB.EventsPerks perk in multiStepPerks)
             {
                 if (m_complexEventsValues.ContainsKey(perk))
@@ -205,14 +206,14 @@ namespace Game
                     // Values are truncated to int and summed, and eventValue becomes the running
                     // total, so the stored value is cumulative. For example, a total of 3 plus 2.7
                     // stores 5.
-                    m_complexEventsValues[perk] += (int)eventValue;
+                    m_complexEventsValues[perk] += stepValue;
                     eventValue = m_complexEventsValues[perk];
                 }
                 else
                 {
                     // An event with no entry from InitComplexEventsValues starts its total at this
                     // value, and eventValue is left as passed.
-                    m_complexEventsValues.Add(perk, (int)eventValue);
+                    m_complexEventsValues.Add(perk, stepValue);
                 }
             }
             #endregion
