@@ -120,14 +120,14 @@ namespace Game
         }
         
         /// <summary>
-        /// mode may be None. In that case no opposite sprite is declipped, and ToMode yields null.
+        /// mode may be None. In that case no opposite sprite is clipped, and ToMode yields null.
         /// </summary>
         public void Show(Vector3 ballPosition, float ballRadius, Color32 color, MarkerMode mode, Side playerSide)
         {
             // hide opposite marker
             if (mode != MarkerMode.None)
             {
-                m_visuals.Declip(ToMode(OppositeMarkerMode(mode)));
+                m_visuals.Clip(ToMode(OppositeMarkerMode(mode)));
             }
             
             m_visuals.Declip(ToMode(mode));
