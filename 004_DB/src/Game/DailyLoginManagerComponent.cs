@@ -294,7 +294,7 @@ namespace Game
 
 
         /// <summary>
-        /// m_dailyRewards must be non-null here because LoadDailyRewardList appends to it. January
+        /// LoadDailyRewardList rebuilds m_dailyRewards from the saved profile. January
         /// to November roll over from day 25. December waits until day 31, and earlier days only
         /// restart the current month.
         /// </summary>
@@ -660,6 +660,7 @@ namespace Game
                 resetTime = prof.dailyLogin.resetTime;
                 resetEveryDayTime = prof.dailyLogin.resetEveryDayTime;
 
+                m_dailyRewards = new List<DailyReward>();
                 foreach (RewardDetails.LoginReward r in prof.dailyLogin.rewardsList)
                 {
                     DailyReward reward = new DailyReward(r);
