@@ -30,7 +30,7 @@ namespace Game
 		public const	SharedObjectId				UmpireTeamReservedObjectId					= (SharedObjectId)(+1000000);
 		public const	string						DebugFloatStringFormatter					= "0.0000";
 		public const	float						MphConversion								= 2.237f;
-		public const	float 						KphConversion								= 3.2f;
+		public const	float 						KphConversion								= 3.6f;
 		/// <summary>
 		/// Multiply a distance in meters by this value to get feet; for example, 10 m gives about
 		/// 32.8 ft.
