@@ -602,7 +602,7 @@ namespace Game
             {
                 if (m_goalsLists[PoolType.MONTHLY].Items.Find(b => b.GoalType == (DB.GoalTypes)i) == null)
                 {
-                    m_goalsLists[PoolType.MONTHLY].Items.Add(new Goal(m_goalsLists[PoolType.MONTHLY].Items.Max(a => a.ID) + 1, (DB.GoalTypes)i, TimeSpan.FromDays(42), PoolType.MONTHLY, false));
+                    m_goalsLists[PoolType.MONTHLY].Items.Add(new Goal(m_goalsLists[PoolType.MONTHLY].Items.Select(a => a.ID).DefaultIfEmpty(9).Max() + 1, (DB.GoalTypes)i, TimeSpan.FromDays(42), PoolType.MONTHLY, false));
                 }
             }
             DebugLogger.Debug("Goals list loaded from save!", "GAME_DEBUG_SRD");
@@ -785,7 +785,7 @@ namespace Game
                                                           PoolType.DAILY,
                                                           false,
                                                           new ValuesList(EventManager.GoalDescriptions[goal_descriptions_index].ValuesList),
-                                                          new Timer { Interval = TimeSpan.Zero.TotalMilliseconds },
+                                                          new Timer { Interval = currentTotalDuration.TotalMilliseconds },
                                                           EventManager.GoalDescriptions[goal_descriptions_index].RewardPointsValue));
 
                     m_goalsLists[PoolType.DAILY].Items.Last().Timer.Start();
@@ -877,7 +877,7 @@ namespace Game
                                                           PoolType.WEEKLY,
                                                           false,
                                                           new ValuesList(EventManager.GoalDescriptions[goal_descriptions_index].ValuesList),
-                                                          new Timer { Interval = TimeSpan.Zero.TotalMilliseconds },
+                                                          new Timer { Interval = currentTotalDuration.TotalMilliseconds },
                                                           EventManager.GoalDescriptions[goal_descriptions_index].RewardPointsValue));
 
                     m_goalsLists[PoolType.WEEKLY].Items.Last().Timer.Start();
