@@ -91,7 +91,7 @@ namespace Game
                     m_dbGoalType = global::DB.GoalTypes.DailyEventGoal;
                     break;
                 case PoolType.Weekly:
-                    m_dbGoalType = global::DB.GoalTypes.DailyEventGoal;
+                    m_dbGoalType = global::DB.GoalTypes.Weekly;
                     break;
                 case PoolType.WeeklyEvent:
                     m_dbGoalType = global::DB.GoalTypes.WeeklyEventGoal;
