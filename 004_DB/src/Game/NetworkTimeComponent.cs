@@ -162,7 +162,7 @@ namespace Game
 				// The stopwatch starts when the server time arrives, so its elapsed time counts
 				// from that timestamp.
 				m_serverDateTime = time;
-				m_stopWatch.Start();
+				m_stopWatch.Restart();
 				// Set only after the time and the stopwatch are in place.
 				m_timeSynced = true;
 			});
