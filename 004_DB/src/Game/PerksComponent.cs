@@ -34,13 +34,13 @@ namespace Game
                     // The item's definition index is cast straight to PerkTypes, so both orderings
                     // must line up.
                     perkType = (PerkTypes)localPerk.DefinitionIndex;
-                    ChangePerkState(perkType, default(bool));
+                    ChangePerkState(perkType, default(bool), true);
                 }
 
                 if (m_database.m_currentMatch.m_matchURItems.TryGetValue("RemotePerk", out URItem remotePerk))
                 {
                     perkType = (PerkTypes)remotePerk.DefinitionIndex;
-                    ChangePerkState(perkType, default(bool));
+                    ChangePerkState(perkType, default(bool), false);
                 }
             }
             else
