@@ -248,7 +248,7 @@ namespace Game
             }
         }
 
-        protected Database m_database;
+        protected new Database m_database { get { return base.m_database; } }
         private bool m_initialised = false;
         private Dictionary<Athlete.ID, PersonalPerkState> m_localPerkState = new Dictionary<Athlete.ID, PersonalPerkState>();
         private Dictionary<Athlete.ID, PersonalPerkState> m_opponentPerkState = new Dictionary<Athlete.ID, PersonalPerkState>();
