@@ -424,8 +424,9 @@ namespace Game
 
                 // Encrypted before writing, so the file never holds the plain JSON.
                 EncryptionService es = new EncryptionService();
-                // The target is LocalProfileFilePathSlotIndex.
-                _ = FileUtils.WriteString(es.Encrypt(jsonProfile), LocalProfileFilePathSlotIndex);
+                // The target is the local file of the given slot index.
+                string sPathForLocalFile = this.LocalProfileFilePath + index.ToString() + ProfileManagerComponent.LOCAL_PROFILE_EXTENSION;
+                _ = FileUtils.WriteString(es.Encrypt(jsonProfile), sPathForLocalFile);
             }
             else
             {
