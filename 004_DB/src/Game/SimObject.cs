@@ -232,6 +232,7 @@ public class SimQuadCollider : SimPlaneCollider
         // base constructor's Normal = normal.
         Up = normal;
         RollDegrees = rollDegrees;
+        Recalculate();
     }
 } // SimQuadCollider
 /////////////////////////////////////////////// // SimTargetCollider
@@ -257,6 +258,7 @@ public class SimTargetCollider : SimPlaneCollider
         RollDegrees = rollDegrees;
         // The list is stored by reference, so later edits by the caller change the zones.
         ZoneRadii = zoneRadii;
+        Recalculate();
     }
 } // SimTargetCollider
 
