@@ -47,9 +47,9 @@ namespace Game
         public void UpdateSessionDuration()
         {
             TimeSpan elapsed = DateTime.UtcNow - lastSessionDurationUpdate;
-            // Time since session start plus time since the last update. For example, 10 minutes
-            // since start and 2 since the last update give 12 minutes.
-            TimeSpan currentSessionTime = (DateTime.Now - AnalyticsManager.sessionStartTime) + elapsed;
+            // Time since session start, which already covers the time since the last update. For
+            // example, 10 minutes since start and 2 since the last update give 10 minutes.
+            TimeSpan currentSessionTime = DateTime.Now - AnalyticsManager.sessionStartTime;
             AnalyticsManager.Instance.SetSessionTimeSum (currentSessionTime);
             lastSessionDurationUpdate = DateTime.UtcNow;
         }
