@@ -208,11 +208,11 @@ namespace Strings
 	  public static LocId AthleteName11 { get; private set; }
 		[LocId(0x002bd471)]
 	  public static LocId AthleteName75 { get; private set; }
-		[LocId(0x002b0ead)]
+		[LocId(0x002b0eb0)]
 	  public static LocId AthleteName34 { get; private set; }
 		[LocId(0x002bd04c)]
 	  public static LocId AthleteName78 { get; private set; }
-		[LocId(0x002b0eab)]
+		[LocId(0x002b0eb1)]
 	  public static LocId AthleteName85 { get; private set; }
 		[LocId(0x002907c7)]
 	  public static LocId AthleteName58 { get; private set; }
@@ -246,7 +246,7 @@ namespace Strings
 	  public static LocId AthleteName66 { get; private set; }
 		[LocId(0x002b0ebc)]
 	  public static LocId AthleteName115 { get; private set; }
-		[LocId(0x002b0eab)]
+		[LocId(0x002b0ebd)]
 	  public static LocId AthleteName38 { get; private set; }
 		[LocId(0x002b0ebe)]
 	  public static LocId AthleteName61 { get; private set; }
