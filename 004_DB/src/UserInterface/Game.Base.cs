@@ -132,7 +132,7 @@ namespace UserInterface
             set { m_Params = value; }
         }
 
-        internal readonly long timeStamp;
+        internal readonly long timeStamp = DateTime.UtcNow.Ticks;
 		
         public int CompareTo(object obj)
         {
@@ -145,16 +145,16 @@ namespace UserInterface
             var message = obj as AlertMessageData;
             if (null != message)
             {
-                // This message's urgent flag is checked first, so it sorts ahead of any other
-                // message regardless of time. Config must have been set on both messages, or this
+                // An urgent message sorts ahead of any non-urgent message regardless of time.
+                // Config must have been set on both messages, or this
                 // throws NullReferenceException.
-                if (m_Config.ShowRightAway)
+                if (m_Config.ShowRightAway && !message.m_Config.ShowRightAway)
                     return -1;
 
-                if (message.m_Config.ShowRightAway)
+                if (message.m_Config.ShowRightAway && !m_Config.ShowRightAway)
                     return 1;
 
-                // When neither message is urgent, a smaller timeStamp sorts first, so older alerts
+                // When both messages share the same urgency, a smaller timeStamp sorts first, so older alerts
                 // come before newer ones.
                 return timeStamp.CompareTo(message.timeStamp);
             }
