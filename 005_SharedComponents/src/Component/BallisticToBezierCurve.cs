@@ -70,18 +70,18 @@ namespace SharedComponents.Component
             // This is the velocity at curveEndTime. With the numbers above it is (10, -10, 10).
             Vector3 initControlPos = launchVelocity - new Vector3(0, gravity * curveEndTime, 0);
             // This is computed while PointCount is still at least 1. With one element it is
-            // finalPos minus half of v·t, e.g. (20,0,20) - (10,10,10) = (10,-10,10).
-            Vector3 finalControlPos = finalPos - launchVelocity * curveEndTime / bezierCurveToEffect.PointCount * 0.5f;
+            // finalPos minus half of the end velocity times t, e.g. (20,0,20) - (10,-10,10) = (10,10,10).
+            Vector3 finalControlPos = finalPos - initControlPos * curveEndTime / bezierCurveToEffect.PointCount * 0.5f;
             // A one-element curve gets a new end element. Longer curves reuse their last element
             // as the end point.
             if (bezierCurveToEffect.PointCount == 1)
             {
-                bezierCurveToEffect.Elements[0].PostControlPoint = startPos + initControlPos * curveEndTime / bezierCurveToEffect.PointCount * 0.5f;
+                bezierCurveToEffect.Elements[0].PostControlPoint = startPos + launchVelocity * curveEndTime / bezierCurveToEffect.PointCount * 0.5f;
                 bezierCurveToEffect.Elements.Add(new BezierCurveElement(finalControlPos, finalPos, finalPos * 2, BezierCurveElementMode.Free));
             }
             else
             {
-                bezierCurveToEffect.Elements[0].PostControlPoint = startPos + initControlPos * curveEndTime / bezierCurveToEffect.PointCount * 0.5f;
+                bezierCurveToEffect.Elements[0].PostControlPoint = startPos + launchVelocity * curveEndTime / bezierCurveToEffect.PointCount * 0.5f;
                 bezierCurveToEffect.Elements[bezierCurveToEffect.PointCount - 1].Point = finalPos;
                 bezierCurveToEffect.Elements[bezierCurveToEffect.PointCount - 1].PreControlPoint = finalControlPos;
             }
@@ -89,9 +89,10 @@ namespace SharedComponents.Component
             // Only interior elements are placed here, so a two-element curve skips this loop.
             for (int i = 1; i < bezierCurveToEffect.PointCount - 1; ++i)
             {
-                Vector3 controlPos = startPos + launchVelocity * (i + 0.5f) + new Vector3(0, -0.5f * gravity * initControlPos.y * curveEndTime, 0);
+                float t = curveEndTime * i / (bezierCurveToEffect.PointCount - 1);
+                Vector3 controlPos = startPos + launchVelocity * t + new Vector3(0, -0.5f * gravity * t * t, 0);
 
-                bezierCurveToEffect.Elements[i].Point = startPos + launchVelocity * i + new Vector3(0, -0.5f * gravity * initControlPos.y * initControlPos.y, 0);
+                bezierCurveToEffect.Elements[i].Point = startPos + launchVelocity * t + new Vector3(0, -0.5f * gravity * t * t, 0);
                 bezierCurveToEffect.Elements[i].PreControlPoint = controlPos - launchVelocity / bezierCurveToEffect.PointCount * 0.5f;
                 bezierCurveToEffect.Elements[i].PostControlPoint = controlPos + launchVelocity / bezierCurveToEffect.PointCount * 0.5f;
             }
