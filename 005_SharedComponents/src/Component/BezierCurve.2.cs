@@ -300,7 +300,7 @@ namespace SharedComponents.Component
 
         public Vector3 GetVelocityWorld(float t)
         {
-            return GameObject.ObjectToWorld(GetVelocityLocal(t));
+            return GameObject.ObjectToWorld(GetVelocityLocal(t)) - GameObject.ObjectToWorld(Vector3.Zero);
         }
 
         /// <summary>
@@ -341,12 +341,12 @@ namespace SharedComponents.Component
                     return true;
                 }
 
-                // Negative side means the crossing lies further along, so the upper bound moves
-                // down to the midpoint.
+                // Negative side means the crossing lies further along, so the lower bound moves
+                // up to the midpoint.
                 if (distanceToPlane < 0)
-                    maxProgress = progress;
-                else
                     minProgress = progress;
+                else
+                    maxProgress = progress;
             }
         }
 
