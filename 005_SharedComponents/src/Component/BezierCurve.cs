@@ -57,7 +57,7 @@ namespace SharedComponents.Component
 
                 // Once the parameter passes (n-1)/n, the index window moves by one, e.g. at 0.75
                 // for a four-point curve.
-                if (i * seg_interval > (float)(PointCount - 1) / (float)PointCount)
+                if (low_index == 0 && i * seg_interval > (float)(PointCount - 1) / (float)PointCount)
                 {
                     --high_index;
                     ++low_index;
