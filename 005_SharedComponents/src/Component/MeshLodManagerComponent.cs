@@ -128,13 +128,12 @@ namespace SharedComponents.Component
                 for (int i = 0; i < _meshListLod0.Count; i++)
                 {
                     _meshListLod0[i].IsVisible = true;
+                }
 
-                    // LOD1 is toggled by LOD0's index, so LOD1 meshes past LOD0's count are never
-                    // changed, and an empty LOD0 leaves every mesh as it is.
-                    if (_meshListLod1.Count > 0 && i < _meshListLod1.Count)
-                    {
-                        _meshListLod1[i].IsVisible = false;
-                    }
+                // LOD1 is toggled in its own loop, so every LOD1 mesh is changed whatever LOD0's count.
+                for (int i = 0; i < _meshListLod1.Count; i++)
+                {
+                    _meshListLod1[i].IsVisible = false;
                 }
             }
             else
@@ -142,11 +141,11 @@ namespace SharedComponents.Component
                 for (int i = 0; i < _meshListLod0.Count; i++)
                 {
                     _meshListLod0[i].IsVisible = false;
+                }
 
-                    if (_meshListLod1.Count > 0 && i < _meshListLod1.Count)
-                    {
-                        _meshListLod1[i].IsVisible = true;
-                    }
+                for (int i = 0; i < _meshListLod1.Count; i++)
+                {
+                    _meshListLod1[i].IsVisible = true;
                 }
             }
         }
