@@ -31,20 +31,18 @@ namespace Game.Utils
                 int oldI = i;
                 i++;
                 // A length of zero or below ends on the first pass with nothing yielded.
-                if (i >= length)
+                if (oldI >= length)
                     break;
-
-                mask >>= 1;
 
                 // Capping below 1 << 30 keeps the doubled mask positive, since doubling 1 << 30
                 // would set the sign bit.
                 const int maxMask = 1 << 30; // bit 31 is the sign bit, so bit 30 is the max positive number
-                if (mask <= oldI && mask < maxMask)
+                if ((mask != 0 ? mask << 2 : 2) <= oldI && mask < maxMask)
                     mask = mask != 0 ? mask << 1 : 1;
 
                 // The XOR can push the value to length or beyond; such values are skipped, not
                 // wrapped, so every yielded index stays below length.
-                int newI = i ^ mask;
+                int newI = oldI ^ mask;
 
                 // try using this random value as next index (only iterate over valid ones)
                 if (newI < length)
@@ -62,7 +60,6 @@ namespace Game.Utils
         {
             if (length <= 0)
                 yield break;
-            yield return Hue(0, length);
             foreach (int index in ColorListIterate(length))
                 yield return Hue(index, length);
         }
