@@ -155,7 +155,7 @@ namespace Game
         private bool destroyParentOnEnd = true;
         private bool startOnActivate = true;
         /// <summary>
-        /// True by default, so OnStart does not advance the state unless this is cleared.
+        /// True by default, so OnStart does not start the clips unless this is cleared.
         /// </summary>
         private bool _skipStart = true;
         private bool disableTransparentMeshEffectMaterials;
@@ -196,7 +196,7 @@ namespace Game
                 // This arms a one-time switch from Loop to WaitForLoopEnd. It is not armed when
                 // DisableTransparentMeshEffectMaterials is on, because that flag already forces
                 // the switch every time.
-                if( pendingWaitForLoopEnd != true && disableTransparentMeshEffectMaterials == false )
+                if( value && pendingWaitForLoopEnd != true && disableTransparentMeshEffectMaterials == false )
                     pendingWaitForLoopEnd = true; 
             } 
         }
@@ -240,8 +240,8 @@ namespace Game
         [MethodImpl(MethodImplOptions.NoInlining)] 
         public override void OnStart()
         {
-            // Initialize can run here and again in OnActivate. Each call advances the state by one
-            // step.
+            // Initialize can run here and again in OnActivate. Each call restarts from the start
+            // clip.
             if (_skipStart == false)
             {
                 Initialize();
@@ -273,7 +273,8 @@ namespace Game
         [MethodImpl(MethodImplOptions.NoInlining)] 
         public void Initialize()
         {
-            SetNextState();
+            currentState = State.Start;
+            animator.PlayOneTime(startClipIndex, 0);
             return;
         }
         
@@ -327,6 +328,7 @@ namespace Game
                         // Once the end clip is over, the renderers added by ApplyToMeshes are
                         // removed from this object.
                         RemoveAllMeshRenderers();
+                        SetNextState();
                     }
                     break;
 
@@ -494,11 +496,11 @@ namespace Game
         [MethodImpl(MethodImplOptions.NoInlining)] 
         private void Destroy()
         {
-            // When DestroyGOOnEnd is set, the parent is pooled whenever one exists, whatever
-            // DestroyParentOnEnd says.
+            // When DestroyGOOnEnd is set, the parent is pooled when one exists and
+            // DestroyParentOnEnd is set.
             if ( destroyGOOnEnd == false ) return;
 
-            if (GameObject.Parent != null)
+            if (GameObject.Parent != null && destroyParentOnEnd == true)
             {
                 GameObject.Parent.ClearAndPool();
                 return;
