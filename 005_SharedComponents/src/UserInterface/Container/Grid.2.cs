@@ -202,9 +202,9 @@ namespace SharedComponents.UserInterface.Container {
         }
 
         /// <summary>
-        /// Both bounds are inclusive, as written.
+        /// Both bounds are exclusive, as written.
         /// </summary>
-        private bool isValidCoordinates (Vector2 gridPos, int maxCol, int maxRow) => gridPos.X <= maxCol && gridPos.Y <= maxRow;
+        private bool isValidCoordinates (Vector2 gridPos, int maxCol, int maxRow) => gridPos.X < maxCol && gridPos.Y < maxRow;
 
 
         public static System.Func<int, int, Padding, Spacing, Offset, Grid> GenerateInstance = (r, c, p, s, o) => new Grid(r, c, p, s, o);
