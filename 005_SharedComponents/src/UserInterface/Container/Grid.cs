@@ -121,10 +121,10 @@ namespace SharedComponents.UserInterface.Container
                     {
                         gridCoordinates.UpdateSize(new Vector2(element.Height + spacing.vertical, element.Width + spacing.horizontal));
 
-                        // Both indices are clamped to the last row and column, so elements beyond
-                        // capacity share the last cell. For example, rows 3, columns 2 and i = 7
-                        // give gridY 2 and gridX min(2, 1) = 1.
-                        int gridY = (int)Math.Min(i, gridCoordinates.rows - 1);
+                        // The row index wraps; the column index is clamped to the last column, so
+                        // elements beyond capacity share the last column. For example, rows 3,
+                        // columns 2 and i = 7 give gridY 1 and gridX min(2, 1) = 1.
+                        int gridY = i % gridCoordinates.rows;
                         int gridX = (int)Math.Min(Math.Floor((double)i / (double)gridCoordinates.rows), gridCoordinates.columns - 1);
 
                         position.Y = this.padding.down + gridY * totalHeight;
@@ -134,9 +134,9 @@ namespace SharedComponents.UserInterface.Container
                     {
                         gridCoordinates.UpdateSize(new Vector2(element.Width + spacing.horizontal, element.Height + spacing.vertical));
 
-                        // Clamped as in the vertical branch; with columns 4 and rows 2, i = 9
-                        // gives gridX 3 and gridY min(2, 1) = 1.
-                        int gridX = (int)Math.Min(i, gridCoordinates.columns - 1);
+                        // Wrapped and clamped as in the vertical branch; with columns 4 and rows 2,
+                        // i = 9 gives gridX 1 and gridY min(2, 1) = 1.
+                        int gridX = i % gridCoordinates.columns;
                         int gridY = (int)Math.Min(Math.Floor((double)i / (double)gridCoordinates.columns), gridCoordinates.rows - 1);
 
                         position.X = this.padding.left + gridX * totalWidth;
