@@ -320,7 +320,13 @@ namespace SharedComponents.UserInterface.Container
                 }
                 ;
             }
-            ZoomTo(tweenProperties);
+            (
+                zoomTween = new Casper.Animation.Tween(new Casper.Animation.Tween.Params(this))
+            )
+            .WithArgs(tweenProperties)
+            .Scale(ScaleX, ScaleY)
+            .To(new Vector2(scaleTarget, scaleTarget));
+            BringToFront();
         }
 
         protected void ZoomTo(Casper.Animation.Tween.Args tweenProperties)
