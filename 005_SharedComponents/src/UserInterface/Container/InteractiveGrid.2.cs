@@ -70,6 +70,7 @@ namespace SharedComponents.UserInterface.Container
       {
         currentlyDraggingElement.ReturnToPosition(currentlyDraggingElement.SavedPosition, currentlyDraggingElement.GetDisplacementTweenProperties());
         currentlyDraggingElement.ZoomOut();
+        removeListenersToDetectAction(currentlyDraggingElement);
         currentlyDraggingElement = null;
       }
     }
