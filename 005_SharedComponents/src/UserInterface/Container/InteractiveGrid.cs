@@ -110,6 +110,8 @@ namespace SharedComponents.UserInterface.Container
             // The sender must be an IGridElement; otherwise the as cast yields null and the next
             // line throws.
             currentlyDraggingElement = sender as IGridElement;
+            currentlyDraggingElement.InteractiveExtensions.CaptureTouchEnd -= OnTouchEnd;
+            currentlyDraggingElement.InteractiveExtensions.CaptureTouchTap -= OnTouchTap;
             currentlyDraggingElement.InteractiveExtensions.CaptureTouchEnd += OnTouchEnd;
             currentlyDraggingElement.InteractiveExtensions.CaptureTouchTap += OnTouchTap;
 
