@@ -65,9 +65,9 @@ namespace SharedComponents.UserInterface.Control {
         }
 
         /// <summary>
-        /// Unsubscribes from AddedToStage straight away, so the tap handler is attached on the
-        /// first add only. After a removal, adding it back to the stage never subscribes TouchTap
-        /// again.
+        /// Unsubscribes from AddedToStage straight away, so the tap handler is attached once per
+        /// add. The removal handler subscribes to AddedToStage again, so adding it back to the
+        /// stage subscribes TouchTap again.
         /// </summary>
         private void CheckBox_AddedToStage (object sender, EventArgs e) {
             AddedToStage -= CheckBox_AddedToStage;
@@ -78,6 +78,7 @@ namespace SharedComponents.UserInterface.Control {
         private void CheckBox_RemovedFromStage (object sender, EventArgs e) {
             RemovedFromStage -= CheckBox_RemovedFromStage;
             TouchTap -= CheckBox_TouchTap;
+            AddedToStage += CheckBox_AddedToStage;
         }
 
         private void CheckBox_TouchTap (object sender, TouchEventArgs touchEvent) => Toggle();
