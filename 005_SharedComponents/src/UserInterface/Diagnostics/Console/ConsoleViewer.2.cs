@@ -165,16 +165,16 @@ namespace SharedComponents.UserInterface.Diagnostics.Console
 		}
 
 		/// <summary>
-		/// linesCont is not lowered after trimming, so from the cap on every further line trims
+		/// linesCont is lowered after trimming, so the next trim happens once the cap is reached
 		/// again.
 		/// </summary>
 		private void ShowNewLine(LogEntry entry)
 		{
 			if (MaxLinesToShowReached)
 			{
-				// Splits on '\n' while lines are joined with "<br/>", so how many entries are
-				// actually dropped depends on the text box's Text.
+				// Splits on "<br/>", the separator the lines are joined with.
 				LogText = TrimLines(LogText, NUM_LINES_TO_REMOVE);
+				linesCont = Math.Max(0, linesCont - NUM_LINES_TO_REMOVE);
 			}
 			LogText += getHTMLText(controlSettings[entry.Level].color, composeMessage(entry), true);
 			linesCont++;
@@ -209,6 +209,11 @@ namespace SharedComponents.UserInterface.Diagnostics.Console
 
 		private void ConsoleLogger_NewEntryAdded(System.Object sender, ConsoleLoggerEventArgs e)
 		{
+			if (controlSettings == null)
+			{
+				(sender as ILoggerPlus)?.SaveEntry(e.logEntry);
+				return;
+			}
 			// With filtering off every entry is saved; with it on, only entries whose level is
 			// enabled are saved and can never be shown later.
 			if (NeedsToBeSaved(e.logEntry))
@@ -246,7 +251,7 @@ namespace SharedComponents.UserInterface.Diagnostics.Console
 
 		private bool MaxLinesToShowReached { get { return linesCont >= MAX_ENTRIES_SHOWN; } }
 
-		private string TrimLines(string str, int numLines) => String.Join("\n", str.Split('\n').Skip(numLines));
+		private string TrimLines(string str, int numLines) => String.Join("<br/>", str.Split(new[] { "<br/>" }, StringSplitOptions.None).Skip(numLines));
 
         /// <summary>
         /// Example: color "FF0000", message "x", addReturn true gives &lt;font
