@@ -103,6 +103,7 @@ namespace SharedComponents.UserInterface.Diagnostics.Console
 
         public void ClearLog()
         {
+            RefreshScrollPane();
             SetDefaultText();
             consoleLogger.RemoveAllEntries();
         }
