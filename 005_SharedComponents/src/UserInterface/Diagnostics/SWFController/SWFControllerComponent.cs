@@ -86,7 +86,10 @@ namespace SharedComponents.UserInterface.Diagnostics.SWFController
                 l.NG.Engine.TaskDispatcher.SingleCoroutineManager.OneCoroutine.EnqueueTaskToBeExecutedOnApplicationThread(delegate
                 {
                     Sprite movieClip = swfView.GetMovieClip();
-                    movieClip.mouseEnabled = movieClip.mouseChildren = value;
+                    if (movieClip != null)
+                    {
+                        movieClip.mouseEnabled = movieClip.mouseChildren = value;
+                    }
                 });
             }
         }
