@@ -30,7 +30,7 @@ namespace SharedComponents.UserInterface.Diagnostics.VariableStats
 		{
 			// IDs are handed out in order and each entry is appended to GraphList, so an ID is
 			// also the entry's index in that list.
-			int graphID = this.NumberOfGraphs;
+			int graphID = VariableStats.GraphList.Count;
 			this.NumberOfGraphs++;
 
 			switch (type)
@@ -75,6 +75,7 @@ namespace SharedComponents.UserInterface.Diagnostics.VariableStats
 			
 			//initialise
 			SetupDefaultGraphHeight(graphID);
+			UpdateMinMax(graphID);
 			
 			return graphID;
 		}
@@ -468,6 +469,7 @@ namespace SharedComponents.UserInterface.Diagnostics.VariableStats
 				}				
 				break;	
 			}
+			if (graphHeader.graphScaleH == 0f) graphHeader.graphScaleH = 1f;
 		}
 		
 		private static void SetupDefaultGraphHeight(int graphID)
