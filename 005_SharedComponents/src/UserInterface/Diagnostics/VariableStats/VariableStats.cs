@@ -430,7 +430,7 @@ namespace SharedComponents.UserInterface.Diagnostics.VariableStats
                     GraphEntry<int> graphEntry = (GraphEntry<int>)GraphList[graphID];
                     if (graphEntry.sampleArray[i] < graphEntry.graphAxisMax)
                     {
-                        float num = (graphEntry.sampleArray[i] - graphEntry.minValue) * graphEntry.graphScaleH;
+                        float num = (graphEntry.sampleArray[i] - graphEntry.graphAxisMin) * graphEntry.graphScaleH;
                         Draw_Box(131 + i, height - num, 1f, num);
                     }
                     else
