@@ -360,6 +360,14 @@ namespace SharedComponents.UserInterface.Diagnostics.WorldExplorer
             // key's string form.
             KeyValuePair<object, Reflection.ReflectionData>[] ret = _cachedReflectionData.OrderBy(kvPair => kvPair.ToString()).ToArray();
 
+            for (int i = _categoryPane.numChildren - 1; i >= 0; i--)
+            {
+                if (_categoryPane.getChildAt(i) is CategoryItem)
+                {
+                    _categoryPane.removeChildAt(i);
+                }
+            }
+
             foreach (var kvp in ret)
             {
                 _categoryPane.addChild(new CategoryItem(kvp.Key));
@@ -448,11 +456,11 @@ namespace SharedComponents.UserInterface.Diagnostics.WorldExplorer
         {
             // Only the first item with a matching name is removed. The loop stops right after
             // Remove, so enumeration does not continue over the modified collection.
-            foreach (var item in this._dynamicItems[target])
+            foreach (var item in _cachedReflectionData[target].GetItems())
             {
                 if (item.Name == methodInfo.Name)
                 {
-                    _dynamicItems[target].Remove(item);
+                    _cachedReflectionData[target].Remove(item);
                     break;
                 }
             }
@@ -467,11 +475,11 @@ namespace SharedComponents.UserInterface.Diagnostics.WorldExplorer
 
         public void RemoveProperty(PropertyInfo propertyInfo, object target)
         {
-            foreach (var item in this._dynamicItems[target])
+            foreach (var item in _cachedReflectionData[target].GetItems())
             {
                 if (item.Name == propertyInfo.Name)
                 {
-                    _dynamicItems[target].Remove(item);
+                    _cachedReflectionData[target].Remove(item);
                     break;
                 }
             }
