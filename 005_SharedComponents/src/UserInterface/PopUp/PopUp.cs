@@ -42,8 +42,8 @@ namespace SharedComponents.UserInterface.PopUp
         /// <param name="path"></param>
         public static void ShowPopUp(DisplayObjectContainer container, string path, MenuStack stack = null, PopUpData data = null)
         {
-            // Without a stack, PopUpStack stays null, and tapping the button calls
-            // PopUpStack.Pull; pass a stack whenever the button must close the pop-up.
+            // Without a stack, PopUpStack stays null, and tapping the button does
+            // nothing; pass a stack whenever the button must close the pop-up.
             var popup = new PopUp();
             if (stack != null)
                 popup.PopUpStack = stack;
@@ -99,7 +99,8 @@ namespace SharedComponents.UserInterface.PopUp
         
         private void Button_TouchTap(object sender, TouchEventArgs touchEvent)
         {
-            PopUpStack.Pull();
+            if (PopUpStack != null)
+                PopUpStack.Pull();
         }
         #endregion
 
