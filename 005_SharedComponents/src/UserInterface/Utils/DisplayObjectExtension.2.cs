@@ -46,9 +46,8 @@ namespace SharedComponents.UserInterface.Utils
 
 		public static List<DisplayObject> AddChildren(this DisplayObjectContainer container, List<DisplayObject> children)
 		{
-			// Adding through PLINQ means the children's order in the container is not guaranteed
-			// to follow the list.
-			children.AsParallel().ForAll(x => container.AddChild(x));
+			// Children are added one at a time, in the order of the list.
+			children.ForEach(x => container.AddChild(x));
 			return children;
 		}
 
