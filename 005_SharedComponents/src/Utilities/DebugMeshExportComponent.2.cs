@@ -176,7 +176,7 @@ namespace SharedComponents.Utilities
                 MeshPart meshPart = meshComp.GetPart(partIndex);
 
                 Vector3[] vertexPositions = meshPart.GetVertices<Vector3>(VertexAttributes.Position);
-                Vector3[] vertexNormals = meshPart.GetVertices<Vector3>(VertexAttributes.Position | VertexAttributes.Normal);
+                Vector3[] vertexNormals = meshPart.GetVertices<Vector3>(VertexAttributes.Normal);
                 Vector2[] uvPositions = meshPart.GetVertices<Vector2>(VertexAttributes.UV0);
 
 
@@ -190,7 +190,7 @@ namespace SharedComponents.Utilities
                 if (numIndices != meshPart.IndexCount) continue;
 
                 // There should be the same amount of positions and UVs
-                if (uvPositions.Length != numVertices || vertexNormals.Length != numVertices) return String.Empty;
+                if (uvPositions.Length != numVertices || vertexNormals.Length != numVertices) continue;
 
                 // Transform to world matrix
                 meshComp.GameObject.ObjectToWorld(vertexPositions);
