@@ -80,23 +80,31 @@ namespace SharedComponents.Utilities
         //-------------------------------------------------------------------------------------------------------------
         static Dictionary<string, RefMaterialComponent> globalRefMaterialDictionary = new Dictionary<string, RefMaterialComponent>();
 
+        // Name this component was registered under at creation.
+        string registeredName;
+
 
         //---------------------------------------------------------------------------------------
         protected override void OnCreate()
         {
             base.OnCreate();
 
-            // Throws if another reference material with this Name is already registered.
-            globalRefMaterialDictionary.Add(Name, this);
+            // A later reference material with the same Name replaces the earlier registration.
+            registeredName = Name;
+            globalRefMaterialDictionary[registeredName] = this;
         }
 
 
         //---------------------------------------------------------------------------------------
         protected override void OnDestroy()
         {
-            // Removes by the current Name, so renaming after creation leaves the old key in the
-            // dictionary.
-            globalRefMaterialDictionary.Remove(Name);
+            // Removes by the Name registered at creation, only if that entry still refers to this
+            // component.
+            RefMaterialComponent registered;
+            if (registeredName != null && globalRefMaterialDictionary.TryGetValue(registeredName, out registered) && registered == this)
+            {
+                globalRefMaterialDictionary.Remove(registeredName);
+            }
 
             base.OnDestroy();
         }
