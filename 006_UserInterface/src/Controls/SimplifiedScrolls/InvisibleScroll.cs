@@ -78,11 +78,10 @@ namespace UserInterface.Controls.SimplifiedScrolls
                 var scrollContainer = ScrollContainer as ScrollSimpleContent;
 
                 if (null != scrollContainer)
-                    for (int i = 0; i < scrollContainer.NumChildren; ++i)
+                    for (int i = scrollContainer.NumChildren - 1; i >= 0; --i)
                     {
                         var cl = scrollContainer.GetChildAt(i);
                         cl.Visible = false;
-                        cl.RemoveFromParent();
                         scrollContainer.RemoveChildAt(i);
 
                     }
