@@ -395,7 +395,8 @@ namespace UserInterface.Core.Navigation {
 				default: break;
 			}
 
-            Array.Sort(listArray, sortFunction);
+            if (sortFunction != null)
+                Array.Sort(listArray, sortFunction);
 
 			// When isAscendent is true the sorted array is reversed, so the final order is the
 			// opposite of the comparison's.
@@ -699,8 +700,10 @@ namespace UserInterface.Core.Navigation {
 				// entry.
 				MenuUtilities.activeGhosts[ghostID] = model_util.load(data.team, data.athleteId, modelId, data.type, cameraZ, 10, position, true).resource as Model;
 
-				if (MenuUtilities.activeGhosts[ghostID] != null)
-					MenuUtilities.activeGhosts[ghostID].addDisposer(new SelfAffectingModel(new object[] { data.team, data.athleteId }), true);
+				if (MenuUtilities.activeGhosts[ghostID] == null)
+					return;
+
+				MenuUtilities.activeGhosts[ghostID].addDisposer(new SelfAffectingModel(new object[] { data.team, data.athleteId }), true);
 
 				MenuUtilities.activeGhosts[ghostID].setStandAlone(0, -1, Sequence.MenuIdleBlendTime);
 				// Ghosts are drawn at half opacity and tagged "ghost" on the model.
@@ -743,8 +746,10 @@ namespace UserInterface.Core.Navigation {
 				float cameraZ = UIUtils.GetCameraZ(modelId, 80, 1) / UIUtils.RenderScaleMultiplier;
 				MenuUtilities.activeGhosts[ghostID] = model_util.load(data.team, data.athleteId, modelId, data.type, cameraZ, 10, screenPosition, true).resource as Model;
 
-				if (MenuUtilities.activeGhosts[ghostID] != null)
-					MenuUtilities.activeGhosts[ghostID].addDisposer(new SelfAffectingModel(new object[] { data.team, data.athleteId }), true);
+				if (MenuUtilities.activeGhosts[ghostID] == null)
+					return;
+
+				MenuUtilities.activeGhosts[ghostID].addDisposer(new SelfAffectingModel(new object[] { data.team, data.athleteId }), true);
 
 				MenuUtilities.activeGhosts[ghostID].setStandAlone(0, -1, Sequence.MenuIdleBlendTime);
 				MenuUtilities.activeGhosts[ghostID].opacity = 0.5f;
@@ -787,7 +792,7 @@ namespace UserInterface.Core.Navigation {
 				// branches.
 				if (MenuUtilities.activeModels.ContainsKey(data.athleteId.eid))
 				{
-                    MenuUtilities.activeModels[data.athleteId.eid].dispose();
+                    MenuUtilities.activeModels[data.athleteId.eid]?.dispose();
                     MenuUtilities.activeModels[data.athleteId.eid] = null;                        
                     MenuUtilities.activeModels.Remove(data.athleteId.eid);
 							
@@ -804,10 +809,12 @@ namespace UserInterface.Core.Navigation {
                 Vector2 position = new Vector2(((DisplayObjectContainer)loader.Parent).X + loader.X + loader.MaxWidth / 2, ((DisplayObjectContainer)loader.Parent.Parent).Y + loader.Y + loader.MaxHeight / 10 * 8);
 					
 				MenuUtilities.activeModels[data.athleteId.eid] = model_util.load(data.team, data.athleteId, modelId, data.type, cameraZ, 10, position, true).resource as Model;                
-				SharedComponents.ErrorReporting.Utils.Log.Debug("[MenuPlus] Create3DModel - " + modelId + " " + ((EntityRef<Athlete>)data.athleteId).Label(database) + " position " + MenuUtilities.activeModels[data.athleteId.eid].position + " " + MenuUtilities.activeModels[data.athleteId.eid]);
+				SharedComponents.ErrorReporting.Utils.Log.Debug("[MenuPlus] Create3DModel - " + modelId + " " + ((EntityRef<Athlete>)data.athleteId).Label(database) + " position " + MenuUtilities.activeModels[data.athleteId.eid]?.position + " " + MenuUtilities.activeModels[data.athleteId.eid]);
 
-				if (MenuUtilities.activeModels[data.athleteId.eid] != null)
-					MenuUtilities.activeModels[data.athleteId.eid].addDisposer(new SelfAffectingModel(new object[] { data.team, data.athleteId }), true);
+				if (MenuUtilities.activeModels[data.athleteId.eid] == null)
+					return;
+
+				MenuUtilities.activeModels[data.athleteId.eid].addDisposer(new SelfAffectingModel(new object[] { data.team, data.athleteId }), true);
 
 				// Booster models get a second setStandAlone argument from a random float between 1
 				// and 24, truncated to int. Other models pass -1.
@@ -863,7 +870,7 @@ namespace UserInterface.Core.Navigation {
 			{
 				if (MenuUtilities.activeModels.ContainsKey(key))
 				{
-					MenuUtilities.activeModels[key].dispose();
+					MenuUtilities.activeModels[key]?.dispose();
 					MenuUtilities.activeModels[key] = null;
 					MenuUtilities.activeModels.Remove(key);
 				}
@@ -879,7 +886,7 @@ namespace UserInterface.Core.Navigation {
 			// An athlete without a model is ignored.
 			if (MenuUtilities.activeModels.ContainsKey(athleteId.eid))
 			{
-                MenuUtilities.activeModels[athleteId.eid].dispose();
+                MenuUtilities.activeModels[athleteId.eid]?.dispose();
 				MenuUtilities.activeModels[athleteId.eid] = null;
                 MenuUtilities.activeModels.Remove(athleteId.eid);
 			}
@@ -957,7 +964,7 @@ namespace UserInterface.Core.Navigation {
 		private void SetFreemiumBridge(FreemiumBridgeComponent bridge) {
 			// Besides the bridge's own events, OnSubscriptionUpdated on SharedComponents.Resource
 			// is attached and detached together with them.
-			if (freemiumBridge == null)
+			if (bridge == null)
 			{
 				this.DisposeEventListeners(ref freemiumBridge.onNotifyComboBreakerSuccess, OnNotifyComboBreakerSuccess);
 				this.DisposeEventListeners(ref freemiumBridge.onNotifyComboBreakerFailed, OnNotifyComboBreakerFailed);
@@ -1187,8 +1194,9 @@ namespace UserInterface.Core.Navigation {
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		void IFastAccess.SetFastValue(int token, int level, object value) {
 			// Each token selects one field. A value that is the same reference as the current one
-			// is ignored, so handlers are not attached twice. Otherwise the field is assigned
-			// first and its setter runs afterwards. Unknown tokens are ignored.
+			// is ignored, so handlers are not attached twice. Otherwise the field is assigned and
+			// its setter runs; bridge handlers on the previous value are detached first. Unknown
+			// tokens are ignored.
 			switch (token)
 			{
 				case 111090225:
@@ -1196,29 +1204,38 @@ namespace UserInterface.Core.Navigation {
 					// null passes through.
 					if (loadingBridge != value)
 					{
+						if (loadingBridge != null)
+							this.SetLoadingBridge(null);
 						this.loadingBridge = ((LoadingBridgeComponent)(value));
-						this.SetLoadingBridge(((LoadingBridgeComponent)(value)));
+						if (loadingBridge != null)
+							this.SetLoadingBridge(loadingBridge);
 					}
 					break;
 				case 111090224:
 					if (freemiumBridge != value)
 					{
+						if (freemiumBridge != null)
+							this.SetFreemiumBridge(null);
 						this.freemiumBridge = ((FreemiumBridgeComponent)(value));
-						this.SetFreemiumBridge(((FreemiumBridgeComponent)(value)));
+						if (freemiumBridge != null)
+							this.SetFreemiumBridge(freemiumBridge);
 					}
 					break;
 				case 111090227:
 					if (alertBridge != value)
 					{
+						if (alertBridge != null)
+							this.SetAlertBridge(null);
 						this.alertBridge = ((AlertBridgeComponent)(value));
-						this.SetAlertBridge(((AlertBridgeComponent)(value)));
+						if (alertBridge != null)
+							this.SetAlertBridge(alertBridge);
 					}
 					break;
 				case 111090226:
 					if (mainBridge != value)
 					{
-						this.mainBridge = ((MainBridgeComponent)(value));
 						this.SetMainBridge(((MainBridgeComponent)(value)));
+						this.mainBridge = ((MainBridgeComponent)(value));
 					}
 					break;
 				case 111090233:
