@@ -29,7 +29,7 @@ namespace UserInterface
                 private Timer t;
 
                 private bool isOpen = false;
-                public bool IsOpen { get; }
+                public bool IsOpen { get { return isOpen; } }
                 private bool isClosing = false;
                 private int currentSelected;
 
@@ -256,7 +256,7 @@ namespace UserInterface
                             break;
                     }
 
-                    if (emoteOptionsList[currentSelected] != null)
+                    if (currentSelected < emoteOptionsList.Count && emoteOptionsList[currentSelected] != null)
                         emoteOptionsList[currentSelected].Selected = true;
                 }
 
@@ -287,7 +287,7 @@ namespace UserInterface
                     }
 
 
-                    if(emoteOptionsList[currentSelected] != null)
+                    if(currentSelected < emoteOptionsList.Count && emoteOptionsList[currentSelected] != null)
                         emoteOptionsList[currentSelected].Selected = true;
                 }
 
@@ -328,7 +328,7 @@ namespace UserInterface
                             break;
                     }
 
-                    if (emoteOptionsList[currentSelected] != null)
+                    if (currentSelected < emoteOptionsList.Count && emoteOptionsList[currentSelected] != null)
                         emoteOptionsList[currentSelected].Selected = true;
                 }
 
@@ -369,7 +369,7 @@ namespace UserInterface
                     }
 
 
-                    if (emoteOptionsList[currentSelected] != null)
+                    if (currentSelected < emoteOptionsList.Count && emoteOptionsList[currentSelected] != null)
                         emoteOptionsList[currentSelected].Selected = true;
                 }
                 #endregion
