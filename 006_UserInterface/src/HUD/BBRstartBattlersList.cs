@@ -43,13 +43,13 @@ namespace UserInterface.HUD
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void reInit(List<KeyValuePair<PlayerRoyalInfo, int>> players, string myPlayerID, int starting_count, bool dropped, List<string> kicked)
     {
-        // A full list of ten sorts ascending by value, and any shorter list sorts descending.
-        // Example: 30, 10, 20 becomes 30, 20, 10, but ten values run lowest first. Sort changes
+        // A full list of ten and any shorter list both sort descending by value.
+        // Example: 30, 10, 20 becomes 30, 20, 10, and ten values run highest first. Sort changes
         // the caller's list in place and is not stable, so equal values may swap.
         if (players.Count == 10)
         {
             players.Sort(delegate (KeyValuePair<PlayerRoyalInfo, int> pair1, KeyValuePair<PlayerRoyalInfo, int> pair2) {
-                return pair1.Value.CompareTo(pair2.Value);
+                return -pair1.Value.CompareTo(pair2.Value);
             });
         }
         else
