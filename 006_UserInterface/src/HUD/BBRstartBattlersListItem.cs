@@ -33,17 +33,18 @@ namespace UserInterface.HUD
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void SetMultiSymbolText(Textfield textfield, string text)
     {
-        // When the text contains the marker symbol, its last character is dropped and OXIDE at 27
-        // pixels is applied one character past the shortened text. The marker is expected as the
+        // When the text contains the marker symbol, the full text is kept and OXIDE at 27
+        // pixels is applied to the marker character. The marker is expected as the
         // final character. A null text throws on Contains.
         if (text.Contains("☭"))
         {
-            textfield.text = text.Substring(0, text.Length - 1);
+            textfield.text = text;
+            int markerIndex = text.IndexOf("☭");
             textfield.SetTextFormat(new TextFormat
             {
                 Font = "OXIDE",
                 PixelSize = 27
-            }, textfield.text.Length, textfield.text.Length + 1);
+            }, markerIndex, markerIndex + 1);
         }
         else
         {
