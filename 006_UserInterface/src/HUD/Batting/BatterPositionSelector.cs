@@ -148,7 +148,7 @@ namespace UserInterface.HUD.Batting
 		/// </summary>
 		private void ProcessGesture(object sender, GestureEventArgs e)
 		{
-			// Only taps check the lock; swipe moves are not gated by it.
+			// Taps and swipe moves both check the lock.
 			if (isLocked)
 			{
 				return;
@@ -161,6 +161,11 @@ namespace UserInterface.HUD.Batting
 		/// </summary>
 		private void MovePositionLeft()
 		{
+			if (isLocked)
+			{
+				return;
+			}
+
 			if (position > 0)
 			{
 				ChangeBatterPosition(0);
@@ -175,6 +180,11 @@ namespace UserInterface.HUD.Batting
 		/// </summary>
 		private void MovePositionRight()
 		{
+			if (isLocked)
+			{
+				return;
+			}
+
 			if (position < 0)
 			{
 				ChangeBatterPosition(0);
