@@ -60,12 +60,18 @@ namespace UserInterface.HUD.Batting
 					counter.SetData(Tuple.Create(data.AthleteData.Contact, 99), Tuple.Create(BatterStatsType.Power, data.AthleteData.Power));
 				}
 
-				// Other tiers leave both backgrounds and Maxed untouched.
+				// Other tiers show the regular background and clear Maxed.
 				if (data.Tier == AthleteTier.Elite || data.Tier == AthleteTier.InSeason || data.Tier == AthleteTier.InMonth)
 				{
 					tierBackground.Visible = false;
 					tierPurpleBackground.Visible = true;
 					counter.Maxed = true;
+				}
+				else
+				{
+					tierBackground.Visible = true;
+					tierPurpleBackground.Visible = false;
+					counter.Maxed = false;
 				}
 			}
 
