@@ -413,14 +413,23 @@ namespace UserInterface.HUD
             animStats_pitcher.visible = false;
             animProfile_pitcher.visible = false;
 
+            // Removing before adding keeps a single subscription alongside AddListeners.
+            batControls.CheckCanBunt -= Game.MatchDataState.MatchStateBR.HandleCanBunt;
             batControls.CheckCanBunt += Game.MatchDataState.MatchStateBR.HandleCanBunt;
+			batControls.BunButtonClicked -= Game.MatchDataState.MatchStateBR.OnBunt;
 			batControls.BunButtonClicked += Game.MatchDataState.MatchStateBR.OnBunt;
+			batControls.HandleBatClanker -= Game.MatchDataState.MatchStateBR.OnGenerateRandomChar;
 			batControls.HandleBatClanker += Game.MatchDataState.MatchStateBR.OnGenerateRandomChar;
+			batControls.SwingButtonClicked -= Game.MatchDataState.MatchStateBR.OnSwing;
 			batControls.SwingButtonClicked += Game.MatchDataState.MatchStateBR.OnSwing;
 			// Both swing and special confirm update the streak and multiplier chances.
+			batControls.SwingButtonClicked -= OnBatConfirmed;
 			batControls.SwingButtonClicked += OnBatConfirmed;
+			batControls.SpecialButtonClicked -= Game.MatchDataState.MatchStateBR.OnRunner;
 			batControls.SpecialButtonClicked += Game.MatchDataState.MatchStateBR.OnRunner;
+			batControls.SpecialButtonClicked -= OnBatConfirmed;
 			batControls.SpecialButtonClicked += OnBatConfirmed;
+			batControls.LoadBatternOptions -= Game.MatchDataState.MatchStateBR.LoadBatForBatter;
 			batControls.LoadBatternOptions += Game.MatchDataState.MatchStateBR.LoadBatForBatter;
             batControls.SwitchRunners += Game.MatchDataState.MatchStateBR.HandleStealBaseStateChange;
 
@@ -534,6 +543,7 @@ namespace UserInterface.HUD
             batControls.LoadBatternOptions += Game.MatchDataState.MatchStateBR.LoadBatForBatter;
             batControls.StealStateChanged += BatControls_StealStateChanged;
 
+			pauseButton.onPauseHit -= Game.MatchDataState.MatchStateBR.HandlePauseAction;
 			pauseButton.onPauseHit += Game.MatchDataState.MatchStateBR.HandlePauseAction;
 
             if (LayoutValues.Instance.IS_MOBILE)
@@ -1199,10 +1209,12 @@ namespace UserInterface.HUD
             // Rival rows are filled from index 1 and battlers[0] never takes a score-list entry
             // here. Score entry k goes to row k + 1. With scores [("a", 90), ("b", 40)], row 1
             // shows a with 90 and row 2 shows b with 40. The head id leaves the queue once it is
-            // matched to a row, or at once when the score list is empty.
+            // matched to a row, at once when the score list is empty, or at the end of a pass
+            // that removed nothing.
             while(playerIds.Count > 0)
 			{
 				string playerId = playerIds[0];
+				int countBefore = playerIds.Count;
 
 				// x stops at battlers.Count - 1, so with three rows at most two rivals are placed.
 				for(int x = 1; x < battlers.Count; x++)
@@ -1308,6 +1320,11 @@ namespace UserInterface.HUD
 					}
 					
 					playerIds.RemoveRange(battlers.Count - 1, 1);
+				}
+
+				if (playerIds.Count == countBefore)
+				{
+					playerIds.RemoveAt(0);
 				}
 			}
             
