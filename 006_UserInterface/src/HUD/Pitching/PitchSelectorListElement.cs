@@ -69,8 +69,8 @@ namespace UserInterface.HUD.Pitching
             }
 
             this.pitchIcon.y = this.pitchIconYposition + amount;
-            // The info is always placed at 203 (baseline + 70), whatever the offset.
-            this.pitchInfo.y = this.pitchIconYposition + 70;
+            // The info follows the icon, placed at the baseline plus the same offset.
+            this.pitchInfo.y = this.pitchIconYposition + amount;
 
             //Handle saved position visibility
             float distanceFromDesiredpivotpoint = Math.Abs(this.pitchIcon.y - this.pitchIconYposition);
