@@ -264,10 +264,10 @@ namespace UserInterface.Hud.Player
                 {
                     RequestGameAction(sender);
                 }
-                // For Cancellable buttons, the direction and the ability indicator are left
+                // For a Cancellable weapon button, the direction and the ability indicator are left
                 // visible here. Hiding them happens elsewhere, for the weapon through the state
                 // change in SetActionButtonState.
-                if (sender.AimType != AbilityAimType.Cancellable && sender.DirectionVisible)
+                if ((sender.AimType != AbilityAimType.Cancellable || sender == btnTool) && sender.DirectionVisible)
                 {
                     sender.HideDirection();
                     bridge.HideAbilityIndicator(sender.Action);
