@@ -183,6 +183,7 @@ namespace UserInterface.Hud.Player
 			Tween.KillTweensOf(this);
 			_maximum = maximum;
 			_upgradeLevel = level;
+			_newUpgradeLevel = level;
 			_orbIndex = orbs;
 			_upgrading = false;
 			_consuming = false;
