@@ -147,7 +147,7 @@ namespace UserInterface.Hud.Spectator
         private void ActivateSponsorPane(Tween tween, object param)
         {
             sponsorPane.RotateTo(45, 1000);
-			itemDrop.Visible = true;
+			itemDrop.Visible = false;
             sponsorPane.Enabled = true;
         }
 
