@@ -83,6 +83,9 @@ namespace UserInterface.Hud.Spectator
 				if (_content != null)
 				{
 					AddChild(_content);
+					CaptureTouchTap -= CheckPropagation;
+					CaptureTouchBegin -= CheckPropagation;
+					RemoveListeners();
 					CaptureTouchTap += CheckPropagation;
 					CaptureTouchBegin += CheckPropagation;
 					SetContent(_content);
