@@ -95,10 +95,9 @@ namespace UserInterface
                 {
                     if (_btnBatting != null)
                     {
-                        // The batting tab's label follows currentState, so it shows the string for
-                        // whichever section is current.
-                        _btnBatting.SetSubtitle(Language.GetString(TextLocIdTable[0x82af96e] + (int)currentState));
-                        _btnBatting.SetTitle(Language.GetString(TextLocIdTable[0x4ebd9c2] + (int)currentState));
+                        // The batting tab's label always uses the batting section offset.
+                        _btnBatting.SetSubtitle(Language.GetString(TextLocIdTable[0x82af96e] + (int)HelpSections.Batting));
+                        _btnBatting.SetTitle(Language.GetString(TextLocIdTable[0x4ebd9c2] + (int)HelpSections.Batting));
                         _btnBatting.ResizeBackground();
                     }
 
