@@ -105,12 +105,12 @@ namespace UserInterface
 
                 case HomeLevel:
                     RegisterMenuType(menuStack, typeof(BattleScreen), this, "Menu/Swf/BattleScreen.swf");
-                    menuStack.Push(typeof(BattleScreen), BridgeTypes.LoadingScreenType.FatalError);
+                    menuStack.Push(typeof(BattleScreen), BridgeTypes.LoadingScreenType.Battle);
                     break;
 
                 case WorldLevel:
                     RegisterMenuType(menuStack, typeof(ReturnScreen), this, "Menu/Swf/ReturnScreen.swf");
-                    menuStack.Push(typeof(ReturnScreen), BridgeTypes.LoadingScreenType.TryAgain);
+                    menuStack.Push(typeof(ReturnScreen), BridgeTypes.LoadingScreenType.Return);
                     break;
                 default:
                     break;
