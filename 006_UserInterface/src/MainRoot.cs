@@ -262,7 +262,8 @@ namespace UserInterface
 			switch (loadingScreenType)
 			{
 				case LoadingScreenType.Battle:
-				case LoadingScreenType.AnimationOffset:
+				case LoadingScreenType.Challenge:
+				case LoadingScreenType.NewArea:
 					menuStack.Push(typeof(BattleScreen), loadingScreenType);
 					break;
 				case LoadingScreenType.Default:
