@@ -311,6 +311,11 @@ namespace UserInterface.Menus.Career
 			{
 				CustomStage.CustomStageMain.Stage.GetSound().PlaySoundEvent(SoundEvent.SOUND_UI_BUTTON_GENERAL, "SE");
 			}
+			if (GPMain.Instance.Career == null)
+			{
+				UIManager.current.ShowPreviousMenu();
+				return;
+			}
 			// When neither a team nor items were unlocked, the final rule's challenge is finished
 			// before the no-team popup. Otherwise the league-select popup follows, and under
 			// RULES_FINAL it is preceded by the flow's menu reset.
