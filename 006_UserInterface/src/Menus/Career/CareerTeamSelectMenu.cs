@@ -423,6 +423,10 @@ namespace UserInterface.Menus.Career
 					lastSelection.TransitionToInactive();
 				}
 				lastSelection = (TeamButtonTab)_activeControl;
+				if (lastSelection == null)
+				{
+					return;
+				}
 				lastSelection.SetData<bool>("active", !lastSelection.GetData<bool>("active"));
 				lastSelection.TransitionToActive();
 			}
