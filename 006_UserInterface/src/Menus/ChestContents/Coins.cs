@@ -44,6 +44,11 @@ namespace UserInterface.Menus.ChestContents
             Visible = true;
             // A fresh timer on every Start, so a restart never inherits handlers from an earlier
             // run.
+            if (_tallyTimer != null)
+            {
+                _tallyTimer.Tick -= AddToTally;
+                _tallyTimer.Stop();
+            }
             _tallyTimer = new Timer(50);
             AnimComplete = false;
             _numberOfCoins = numberOfCoins;
