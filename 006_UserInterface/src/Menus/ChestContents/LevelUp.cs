@@ -130,15 +130,24 @@ namespace UserInterface.Menus.ChestContents
             {
                 levelUpTitle.Stop();
                 levelUpProgress.Stop();
+                stat01.Stop();
+                stat02.Stop();
+                stat03.Stop();
+                stat01.RemoveFrameScript(stat01.GetFrameIndex("anim_end"));
 
                 progress.StopConsuming();
-                RequestCardUpdate();
+                if (!cardUpdateRequested)
+                {
+                    RequestCardUpdate();
+                }
 
                 ProvideLevelUpComplete();
             }
         }
 
         public bool Busy { get; private set; }
+
+        private bool cardUpdateRequested;
 
         /// <summary>
         /// Busy stays true until ProvideLevelUpComplete. KillTweensOf stops a running Hide fade
@@ -147,6 +156,7 @@ namespace UserInterface.Menus.ChestContents
         public void Show()
         {
             Busy = true;
+            cardUpdateRequested = false;
             progress.Reset();
             Tween.KillTweensOf(this);
 
@@ -173,6 +183,7 @@ namespace UserInterface.Menus.ChestContents
 
         private void RequestCardUpdate()
         {
+            cardUpdateRequested = true;
             CardUpdateRequested?.Invoke();
         }
 
