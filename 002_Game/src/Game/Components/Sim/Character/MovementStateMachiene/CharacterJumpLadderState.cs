@@ -153,8 +153,8 @@ namespace Game.Components.Sim.Character.MovementStateMachiene
 
         protected void UpdateClient(out Vector3 pos, out Vector3 vel)
         {
-            var firstFrame = StateManager.NetworkDataBuffer.ActiveSnapshot?.Item1.Value.data;
-            var secondFrame = StateManager.NetworkDataBuffer.ActiveSnapshot?.Item2.Value.data;
+            var firstFrame = StateManager.NetworkDataBuffer.ActiveSnapshot?.Item1?.data;
+            var secondFrame = StateManager.NetworkDataBuffer.ActiveSnapshot?.Item2?.data;
 
             Vector3 newPos = GameObject.WorldPosition;
             Vector3 newVel = Ixtarex.Engine.Vector3.Zero;
