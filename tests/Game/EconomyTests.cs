@@ -56,6 +56,17 @@ namespace Tests.Game
             Assert.Equal(250, profile.GetCurrency(CurrencyType.SoftCurrency));
             Assert.Empty(profile.InboxMessages);
             Assert.Equal(RequestResultEnum.c_error, (await Claim(gift.Id)).Result);
+
+            // Three more gifts, the middle one claimed: the next gift takes an id of its own.
+            for (int level = 3; level <= 5; level++)
+            {
+                crm.LevelUp(level);
+                MainLoop.Frame();
+            }
+            Assert.Equal(RequestResultEnum.c_noError, (await Claim(profile.InboxMessages[1].Id)).Result);
+            crm.LevelUp(6);
+            MainLoop.Frame();
+            Assert.Equal(3, profile.InboxMessages.Select(m => m.Id).Distinct().Count());
         }
 
         [Fact]
