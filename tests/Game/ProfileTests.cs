@@ -30,6 +30,17 @@ namespace Tests.Game
         }
 
         [Fact]
+        public async Task ANameTheClientSetsIsTheServersProfiles()
+        {
+            await StartHost();
+            var profile = await ConnectedProfile();
+            // The native name change runs at the player's client; the name goes to the server's profile, the one saved.
+            var mine = ClientWorld.Root.AllComponents.OfType<PlayerProfileComponent>().Single();
+            Assert.Equal(PlayerProfileComponent.SetPlayerNameResult.Success, await mine.SetPlayerName(Ct, "Bob"));
+            Assert.Equal("Bob", profile.PlayerName);
+        }
+
+        [Fact]
         public async Task AProfileSavedByANewerFeatureVersionIsRefused()
         {
             await StartHost();
