@@ -48,11 +48,12 @@ namespace Tests.Arena
             human.Died += (p, source) => deaths.Add(source?.Instigator);
             // The bot 4 from the level's pistol (at -8, 4), the human 14 from the bot.
             var weapons = world.Root.AllComponents.OfType<WeaponPickupComponent>().ToList();
+            var pistol = weapons.Single(w => w.WorldPosition.Sizzle.XZ == new Vector2(-8, 4));
             human.BetaHackSpawnPlayer(new Vector2(2, 4), false);
             botPlayer.BetaHackSpawnPlayer(new Vector2(-12, 4), false);
 
             // The bot's planner times its choices on the wall clock: the match runs in real time. It waits for its
-            // pickup delay, goes for one of the level's weapons, then after the human and shoots.
+            // pickup delay, goes for the nearest of the level's weapons, then after the human and shoots.
             var clock = Stopwatch.StartNew();
             while (human.IsAlive && clock.Elapsed.TotalSeconds < 30)
             {
@@ -60,6 +61,7 @@ namespace Tests.Arena
                 Thread.Sleep(50);
             }
             var taken = Assert.Single(weapons, w => w.GameObject.Destroyed);
+            Assert.Same(pistol, taken);
             Assert.Equal(taken.WeaponID, botPlayer.EquipmentComponent.EquippedWeaponID);
             Assert.Equal(new IControllable[] { botPlayer }, deaths);
         }

@@ -47,6 +47,15 @@ namespace Tests.Arena
             Assert.True(hazard.PositionIsInHazardArea(a.WorldPosition));
             Assert.InRange(a.Health, 650f, 800f);
             Assert.Equal(1000f, b.Health);
+
+            // At 40 s the ring (20) has reached its end location and pauses there; it still hurts tick by tick: B, moved
+            // out of it, has taken some 5 ticks 5 s into the pause.
+            Run(10.5);
+            Assert.Equal(20f, hazard.GetCurrentRadius(), 1);
+            Assert.Equal((4f, 2f), (MathF.Round(hazard.WorldPosition.X, 1), MathF.Round(hazard.WorldPosition.Z, 1)));
+            b.BetaHackSpawnPlayer(new Vector2(4, 32), false);
+            Run(5);
+            Assert.InRange(b.Health, 700f, 800f);
         }
     }
 }

@@ -42,6 +42,10 @@ namespace Tests.Arena
             manager.UseItemServer(bomb, new Vector2(10, 10), sponsor, true);
             Assert.Single(world.Root.GetChildByName("SponsorDrops").Children);
             Assert.Equal(2, records[sponsor.ID].Energy);
+
+            // An item this manager drops nothing for (the gift of coins, free) leaves the drops as they are.
+            manager.UseItemServer((SponsorItem.ID)db.m_sponsorItems.FindIndex(x => x.m_name == "Coins"), new Vector2(10, 10), sponsor, true);
+            Assert.Single(world.Root.GetChildByName("SponsorDrops").Children);
         }
     }
 }
