@@ -50,6 +50,7 @@ namespace Game
 
         public override void OnExit(IGameState state)
         {
+            AppManager.Service<GameEventManager>().RemoveListener(this.OnSkippedSequence, GameEventType.SKIP_SEQUENCE);
             AppManager.Service<AudioController>(Service.Mode.Stealth).Stop(AudioControllerFlags.Club);
         }
 
