@@ -32,6 +32,10 @@ namespace Tests.Game
             // The chosen action is kept for the next pass, which is skipped.
             agent.ExectuteBestAction(0.1f);
             Assert.Equal(new[] { "catch" }, performed);
+            // A forced action made available later replaces the current one.
+            agent.AddAvailableAction(Action("stop", AiAction.AIActionType.Forced, false));
+            agent.ExectuteBestAction(0.1f);
+            Assert.Equal(new[] { "catch", "stop" }, performed);
         }
 
         [Fact]
