@@ -66,7 +66,7 @@ namespace Tests.SharedComponents
         [Fact]
         public void TheGridPlacesItsElementsCellByCell()
         {
-            var grid = new Grid(1, 2, new Padding { left = 10, top = 5 }, new Spacing { horizontal = 50, vertical = 40 }, new Offset());
+            var grid = new Grid(2, 2, new Padding { left = 10, top = 5 }, new Spacing { horizontal = 50, vertical = 40 }, new Offset());
             var elements = new List<GridElement>();
             for (int i = 0; i < 6; i++)
             {
@@ -79,7 +79,7 @@ namespace Tests.SharedComponents
             // Rows fill left to right, two columns: element 3 is in column 1 of row 1.
             Assert.Equal(new Vector2(10, 5), new Vector2(elements[0].X, elements[0].Y));
             Assert.Equal(new Vector2(60, 45), new Vector2(elements[3].X, elements[3].Y));
-            // Rows up to maxRows (inclusive) are shown; the rest are hidden.
+            // Only the first maxRows rows are shown; the rest are hidden.
             Assert.True(elements[3].Visible);
             Assert.False(elements[4].Visible);
             Assert.False(elements[5].Visible);
