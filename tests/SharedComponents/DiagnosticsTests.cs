@@ -111,6 +111,30 @@ namespace Tests.SharedComponents
         }
 
         [Fact]
+        public void TheConsoleKeepsItsRecentLinesPastItsCapAndTakesLinesLoggedBeforeItIsShown()
+        {
+            // A console viewer takes what is logged before it is on the stage.
+            var logger = new ConsoleLogger(-1).Register(Ixtarex.Log.Settings.AddLogger);
+            new ConsoleViewer(logger);
+            Ixtarex.Log.Info("logged while hidden");
+            Ixtarex.Log.Settings.RemoveLogger(logger);
+
+            var console = swf.GameObject.AddComponent<ConsoleLoggerComponent>();
+            Frames(1);
+            console.Visible = true;
+            Frames(2);
+            // Past its cap of 2000 lines the console drops its oldest lines, not all of them.
+            for (int i = 0; i < 2010; i++)
+                Ixtarex.Log.Info("line " + i);
+            var shown = Shown();
+            Assert.Contains("line 2009", shown);
+            Assert.Contains("line 1500\n", shown);
+            Assert.DoesNotContain("line 5\n", shown);
+            console.Visible = false;
+            Frames(2);
+        }
+
+        [Fact]
         public void TheVirtualControllerRunsTheActionsBoundToTheTapsAndKeysItSees()
         {
             var pad = swf.GameObject.AddComponent<VirtualControllerComponent>();
