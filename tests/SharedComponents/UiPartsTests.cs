@@ -48,6 +48,11 @@ namespace Tests.SharedComponents
             Assert.False(box.unselectedClip.Visible);
             stage.Tap(box);
             Assert.False(box.Selected);
+            // Taken off the stage and put back, it still answers taps.
+            stage.RemoveChild(box);
+            stage.AddChild(box);
+            stage.Tap(box);
+            Assert.True(box.Selected);
 
             var pressed = 0;
             var action = stage.AddChild(new ActionButton(() => pressed++));
