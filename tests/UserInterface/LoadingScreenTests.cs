@@ -30,9 +30,12 @@ namespace Tests.UserInterface
         public void TheLevelPicksTheScreen()
         {
             LoadingScreen.LastRoot = typeof(MainRoot);
+            Texts["LoadingScreen.InitialisingBattleWorld"] = "Initialising battle world";
+            Texts["LoadingScreen.ReturningFromBattle"] = "Returning from battle";
             Assert.IsType<ConnectionScreen>(ScreenOn("Levels/Connection/Connection.level", "Loading Menu"));
-            Assert.IsType<BattleScreen>(ScreenOn("Levels/MainMenu/MainMenu.level", "Main Menu"));
-            Assert.IsType<ReturnScreen>(ScreenOn("Levels/World/World.level", "Game Menu"));
+            // Each screen shows its own status text.
+            Assert.Equal("Initialising battle world", Assert.IsType<BattleScreen>(ScreenOn("Levels/MainMenu/MainMenu.level", "Main Menu")).textfield.Text);
+            Assert.Equal("Returning from battle", Assert.IsType<ReturnScreen>(ScreenOn("Levels/World/World.level", "Game Menu")).textfield.Text);
 
             // Back from a match, another object of the connection level shows the return screen; the loading menu does not.
             LoadingScreen.LastRoot = typeof(GameRoot);
