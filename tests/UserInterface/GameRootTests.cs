@@ -115,5 +115,34 @@ namespace Tests.UserInterface
             Assert.True(stage.Tap(hud.btnJump));
             Assert.Equal(new[] { "press " + (new Vector2(100, 100) / size), "release False " + (new Vector2(100, 100) / size) + " True" }, calls);
         }
+
+        [Fact]
+        public void ACancellableToolFiresOnEveryDrag()
+        {
+            var stage = new Stage { World = GameApplication.Instance.World };
+            var bridge = BridgeComponent.GetBridge<GameBridgeComponent>(stage);
+            var root = stage.AddChild(new GameRoot());
+            bridge.ShowMenu(MenuType.PlayerHUD);
+            Frames(30);
+            var tool = Shown<PlayerHUD>(root).btnTool;
+            bridge.SetActionButton(HudElement.Tool, "Grenade", DBGame.AbilityAimType.Cancellable);
+            bridge.SetActionButtonState(HudElement.Tool, ActionButtonState.Normal);
+            // The consumable and truce buttons (drawn over the tool here) are put away.
+            bridge.SetVisibility(HudElement.Consumable, false);
+            bridge.SetVisibility(HudElement.TruceButton, false);
+            var actions = new System.Collections.Generic.List<GameAction>();
+            bridge.GameActionRequested += actions.Add;
+
+            // Each drag of the tool starts its aim and uses it; the release puts the aim away for the next drag.
+            var at = tool.LocalToGlobal(Vector2.Zero);
+            for (int i = 0; i < 2; i++)
+            {
+                stage.SendTouch(TouchEventArgs.TouchType.TOUCH_BEGIN, at, 5);
+                stage.SendTouch(TouchEventArgs.TouchType.TOUCH_MOVE, at + new Vector2(60, 0), 5);
+                stage.SendTouch(TouchEventArgs.TouchType.TOUCH_END, at + new Vector2(60, 0), 5);
+            }
+            Assert.Equal(new[] { GameAction.UseTool, GameAction.UseTool }, actions);
+            Assert.False(tool.DirectionVisible);
+        }
     }
 }
