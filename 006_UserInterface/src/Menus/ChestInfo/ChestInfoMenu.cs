@@ -145,6 +145,10 @@ namespace UserInterface.Menus.ChestInfo
                 // returned under the same condition.
                 if (_btnOpen.Visible)
                     _bridge.ReturnElementFromTutorial(_btnOpen);
+                // The tutorial ignores an element it does not hold, so Start and Unlock are
+                // returned whichever step was active.
+                _bridge.ReturnElementFromTutorial(_btnStart);
+                _bridge.ReturnElementFromTutorial(_btnUnlock);
 
                 _bridge.HideTutorialMessage();
                 _bridge.HideTutorialOverlay();
