@@ -44,6 +44,8 @@ namespace UserInterface.Menus.ChestInfo
 			// All rows are made visible first so a previous call's hiding does not carry over.
 			loot.extraBack.Visible = true;
 			extraStats.Visible = true;
+			extraStats.extraStatRare.Visible = true;
+			extraStats.extraStatEpic.Visible = true;
 			loot.txtGuaranteed.Visible = true;
 
 			// With nothing guaranteed, the backing, the rows and the "guaranteed" heading are all
@@ -69,8 +71,7 @@ namespace UserInterface.Menus.ChestInfo
 			}
 			else
 			{
-				// The rare row is never made visible again here, so a rare row hidden by an
-				// earlier call stays hidden.
+				// Both rows are shown, so the backing spans the full width.
 				extraStats.extraStatEpic.Visible = true;
 				loot.extraBack.Width = extraStats.Width;
 			}
