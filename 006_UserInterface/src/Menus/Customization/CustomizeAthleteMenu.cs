@@ -94,6 +94,10 @@ namespace UserInterface.Menus.Customization
         private IDataListSource accesoriesListDataSource;
         private IDataListSource uniformsListDataSource;
 
+        // Row handler of the last accessory card pressed in the open list, run from
+        // AccesoriesList_SelectionChanged.
+        private Action<int> activeCardSelection;
+
         /// <summary>
         /// Buttons get their text and icons later, from SetButtonsLabels, once an athlete is known.
         /// Only the back button and titles are set up here.
@@ -383,6 +387,7 @@ namespace UserInterface.Menus.Customization
         private void AccesoriesList_SelectionChanged(int index)
         {
             SelectElement(accesoriesList.SelectedIndex - 1);
+            activeCardSelection?.Invoke(index);
         }
 
         /// <summary>
@@ -507,6 +512,9 @@ namespace UserInterface.Menus.Customization
         /// </summary>
         private void SelectElement(CustomizationSectionButton button)
         {
+            // A card's row handler belongs to the list it was pressed in.
+            activeCardSelection = null;
+
             if (button == lastSelection)
             {
                 lastSelection = null;
@@ -631,7 +639,7 @@ namespace UserInterface.Menus.Customization
                                     // Once the card has been pressed, selecting its row again
                                     // applies the helmet again. Any change of selection moves the
                                     // list back to this row.
-                                    accesoriesList.SelectionChanged += (int pos) =>
+                                    activeCardSelection = (int pos) =>
                                     {
                                         if (pos == positionInList)
                                         {
@@ -689,7 +697,7 @@ namespace UserInterface.Menus.Customization
 
                                     // Selecting this row again applies the eye black again, and
                                     // the selection is moved back to this row.
-                                    accesoriesList.SelectionChanged += (int pos) =>
+                                    activeCardSelection = (int pos) =>
                                     {
                                         if (pos == positionInList)
                                         {
@@ -743,7 +751,7 @@ namespace UserInterface.Menus.Customization
                                         ServiceLocator.Instance.Resolve<AthleteManager>().SetBatter(athleteData, new AthleteCustomizationSet(athleteData.CustomizationData.HelmetsId, athleteData.CustomizationData.EyeBlackId, athleteData.CustomizationData.UniformId, sleeves3D.Id, athleteData.CustomizationData.GlovesId, athleteData.CustomizationData.PantsId, athleteData.CustomizationData.ShoesId, athleteData.CustomizationData.MittsId, athleteData.CustomizationData.BatsId));
                                     }
 
-                                    accesoriesList.SelectionChanged += (int pos) =>
+                                    activeCardSelection = (int pos) =>
                                     {
                                         if (pos == positionInList)
                                         {
@@ -798,7 +806,7 @@ namespace UserInterface.Menus.Customization
                                         ServiceLocator.Instance.Resolve<AthleteManager>().SetBatter(athleteData, new AthleteCustomizationSet(athleteData.CustomizationData.HelmetsId, athleteData.CustomizationData.EyeBlackId, athleteData.CustomizationData.UniformId, athleteData.CustomizationData.SleevesId, athleteData.CustomizationData.GlovesId, athleteData.CustomizationData.PantsId, athleteData.CustomizationData.ShoesId, athleteData.CustomizationData.MittsId, bats3D.Id));
                                     }
 
-                                    accesoriesList.SelectionChanged += (int pos) =>
+                                    activeCardSelection = (int pos) =>
                                     {
                                         if (pos == positionInList)
                                         {
@@ -850,7 +858,7 @@ namespace UserInterface.Menus.Customization
                                     {
                                         ServiceLocator.Instance.Resolve<AthleteManager>().SetBatter(athleteData, new AthleteCustomizationSet(athleteData.CustomizationData.HelmetsId, athleteData.CustomizationData.EyeBlackId, athleteData.CustomizationData.UniformId, athleteData.CustomizationData.SleevesId, gloves3D.Id, athleteData.CustomizationData.PantsId, athleteData.CustomizationData.ShoesId, athleteData.CustomizationData.MittsId, athleteData.CustomizationData.BatsId));
                                     }
-                                    accesoriesList.SelectionChanged += (int pos) =>
+                                    activeCardSelection = (int pos) =>
                                     {
                                         if (pos == positionInList)
                                         {
@@ -903,7 +911,7 @@ namespace UserInterface.Menus.Customization
                                     {
                                         ServiceLocator.Instance.Resolve<AthleteManager>().SetBatter(athleteData, new AthleteCustomizationSet(athleteData.CustomizationData.HelmetsId, athleteData.CustomizationData.EyeBlackId, athleteData.CustomizationData.UniformId, athleteData.CustomizationData.SleevesId, athleteData.CustomizationData.GlovesId, pants3D.Id, athleteData.CustomizationData.ShoesId, athleteData.CustomizationData.MittsId, athleteData.CustomizationData.BatsId));
                                     }
-                                    accesoriesList.SelectionChanged += (int pos) =>
+                                    activeCardSelection = (int pos) =>
                                     {
                                         if (pos == positionInList)
                                         {
@@ -957,7 +965,7 @@ namespace UserInterface.Menus.Customization
                                         ServiceLocator.Instance.Resolve<AthleteManager>().SetBatter(athleteData, new AthleteCustomizationSet(athleteData.CustomizationData.HelmetsId, athleteData.CustomizationData.EyeBlackId, athleteData.CustomizationData.UniformId, athleteData.CustomizationData.SleevesId, athleteData.CustomizationData.GlovesId, athleteData.CustomizationData.PantsId, shoes3D.Id, athleteData.CustomizationData.MittsId, athleteData.CustomizationData.BatsId));
                                     }
 
-                                    accesoriesList.SelectionChanged += (int pos) =>
+                                    activeCardSelection = (int pos) =>
                                     {
                                         if (pos == positionInList)
                                         {
@@ -1011,7 +1019,7 @@ namespace UserInterface.Menus.Customization
                                         ServiceLocator.Instance.Resolve<AthleteManager>().SetBatter(athleteData, new AthleteCustomizationSet(athleteData.CustomizationData.HelmetsId, athleteData.CustomizationData.EyeBlackId, athleteData.CustomizationData.UniformId, athleteData.CustomizationData.SleevesId, athleteData.CustomizationData.GlovesId, athleteData.CustomizationData.PantsId, athleteData.CustomizationData.ShoesId, mitts3D.Id, athleteData.CustomizationData.BatsId));
                                     }
 
-                                    accesoriesList.SelectionChanged += (int pos) =>
+                                    activeCardSelection = (int pos) =>
                                     {
                                         if (pos == positionInList)
                                         {
@@ -1149,7 +1157,7 @@ namespace UserInterface.Menus.Customization
             // Go to animation data
             if (lastSelection != null)
             {
-                SelectElement(lastSelection.Tag as CustomizationSectionButton);
+                ReopenLastSelection();
             }
             else
             {
@@ -1181,9 +1189,19 @@ namespace UserInterface.Menus.Customization
                 }
                 // The list starts again at row 0 before the category is opened again.
                 accesoriesList.InitSelectedIndex(0);
-                SelectElement(lastSelection.Tag as CustomizationSectionButton);
+                ReopenLastSelection();
             }
 
+        }
+
+        /// <summary>
+        /// Opens the list of the last selected button again instead of toggling it closed.
+        /// </summary>
+        private void ReopenLastSelection()
+        {
+            var button = lastSelection;
+            lastSelection = null;
+            SelectElement(button);
         }
 
         /// <summary>
