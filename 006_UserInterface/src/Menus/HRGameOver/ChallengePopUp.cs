@@ -141,7 +141,7 @@ namespace UserInterface.Menus.HRGameOver
             challengePane.navigated += SyncSlider;
 
             scroller.minusButton.OnClick += PressBack;
-            scroller.plusButton.OnClick += Scroll;
+            scroller.plusButton.OnClick += PressNext;
             scroller.slider.scroll += Scroll;
         }
 
@@ -152,7 +152,7 @@ namespace UserInterface.Menus.HRGameOver
             challengePane.navigated -= SyncSlider;
 
             scroller.minusButton.OnClick -= PressBack;
-            scroller.plusButton.OnClick -= Scroll;
+            scroller.plusButton.OnClick -= PressNext;
             scroller.slider.scroll -= Scroll;
         }
 
@@ -213,6 +213,15 @@ namespace UserInterface.Menus.HRGameOver
         {
             if (scroller.slider.value > scroller.slider.min)
                 scroller.slider.value--;
+
+            Scroll(null);
+        }
+
+
+        private void PressNext(object obj)
+        {
+            if (scroller.slider.value < scroller.slider.max)
+                scroller.slider.value++;
 
             Scroll(null);
         }
