@@ -124,9 +124,11 @@ namespace UserInterface.Menus.HRGameOver
             // never lowered.
             DB.Stats stats = GameContext.Instance.SeasonStats[(int) GameData.EParticipants.PLAYER1];
 
-            if(achievedHomeRuns > stats.ProMode_HomeRunStats[oppositeTeamOfferingLastStreakWin])
+            int achievedHomeRunsVsOpponent = (from pair in GameData.CurrentSession.AchievedHomeRunsByOppositeTeam where pair.Key == oppositeTeamOfferingLastStreakWin select pair.Value).Sum();
+
+            if(achievedHomeRunsVsOpponent > stats.ProMode_HomeRunStats[oppositeTeamOfferingLastStreakWin])
             {
-                stats.ProMode_HomeRunStats[oppositeTeamOfferingLastStreakWin] = achievedHomeRuns;
+                stats.ProMode_HomeRunStats[oppositeTeamOfferingLastStreakWin] = achievedHomeRunsVsOpponent;
             }
 
             if (achievedTopStreak > stats.ProMode_HomeRunTopStreakStats[oppositeTeamOfferingLastStreakWin])
