@@ -59,9 +59,9 @@ namespace UserInterface.Menus.Home
 					else
 					{
 						// Killing the timers stops a pending dock or delivery step from running
-						// while disabled.
+						// while disabled. The stopwatch keeps running, so the countdown goes on from
+						// the real time elapsed once enabled again.
 						ProgressTimer.KillTimersOf(this);
-						_stopwatch.Stop();
 						Ticker.Instance.Tick -= UpdateRemainingTime;
 					}
 				}
