@@ -81,6 +81,8 @@ namespace UserInterface.Menus.HomeRun
         protected override void RemoveListeners()
         {
             base.RemoveListeners();
+            this._preloadAnimation.RemoveEventListener("enterFrame", new Action<MovieClip>(this.MoveToGame));
+            this.TouchTap -= this.HRGameOverMenu_TouchTap;
         }
 
         protected override void SetUpButtonsActions()
