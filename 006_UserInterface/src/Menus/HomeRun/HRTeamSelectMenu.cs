@@ -333,8 +333,7 @@ namespace UserInterface.Menus.HomeRun
 
         private void SelectElement(TeamButtonTab btn)
         {
-            // The selected button is toggled here. It is toggled again inside the loop below when
-            // that loop reaches a button with the same CompleteTeamIndex.
+            // The selected button is toggled here, once.
             this.lastSelection = btn;
             this.lastSelection.Toggle();
             this._buttonsBackground.Show();
@@ -358,7 +357,6 @@ namespace UserInterface.Menus.HomeRun
                 else
                 {
                     button.active = true;
-                    btn.Toggle();
                 }
                 if (btn.CompleteTeamIndex == button.CompleteTeamIndex && btn.name != button.name)
                 {
