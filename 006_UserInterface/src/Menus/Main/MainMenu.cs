@@ -481,7 +481,7 @@ namespace UserInterface.Menus.Main
                 else
                 {
                     // only show complete animation the first time we navigate
-                    bool royalModeJustEnded = CareerDataManager.CachedRoyalSystem.RoyalModeAlertSetting == false;
+                    bool royalModeJustEnded = CareerDataManager.CachedRoyalSystem != null && CareerDataManager.CachedRoyalSystem.RoyalModeAlertSetting == false;
                     if (royalModeJustEnded)
                     {
                         _eventContainer.royalLevelCompleted.state = "up";
