@@ -361,14 +361,20 @@ namespace UserInterface.Menus.Options
             // The argument is replaced by slotToReset, so the slot that counts is the one set
             // beforehand.
             slot = (int)slotToReset;
-            // The current save is switched before the confirmation pop-up is shown.
-            StatusManager.Instance.SetCurrentSave(slot);
-            PopupManager.Instance.Confirmation(LocalizedTextManager.GetLocalizedText(LocId.SETTINGS_START_GAME), LocalizedTextManager.GetLocalizedText(LocId.SETTINGS_START_GAME_CONFIRM), Init, CancelReset, slot);
+            // The current save is switched only once the confirmation pop-up is accepted.
+            PopupManager.Instance.Confirmation(LocalizedTextManager.GetLocalizedText(LocId.SETTINGS_START_GAME), LocalizedTextManager.GetLocalizedText(LocId.SETTINGS_START_GAME_CONFIRM), ConfirmNewGame, CancelReset, slot);
+        }
 
-            // SaveIndex and EmptySlot are assigned after the pop-up call returns, not in its
-            // confirm callback.
-            LifeCycle.Instance.SaveIndex = slot ?? 0;
+        [Ixtarex.Aspects.Translate]
+        private void ConfirmNewGame(object param)
+        {
+            // SaveIndex and EmptySlot are assigned in the confirm callback.
+            int slot = (int)param;
+            StatusManager.Instance.SetCurrentSave(slot);
+            LifeCycle.Instance.SaveIndex = slot;
             LifeCycle.Instance.EmptySlot = true;
+
+            Init(slot);
         }
 
         [Ixtarex.Aspects.Translate]
