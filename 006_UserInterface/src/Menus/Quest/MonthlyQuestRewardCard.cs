@@ -83,6 +83,10 @@ namespace UserInterface.Menus.Quest
                     // The glow is hidden only when done. Setting false does not show it again.
                     _glow.visible = false;
                 }
+                else if (_isReadyToClaim)
+                {
+                    btnClaim.ItemClaim();
+                }
                 else
                 {
                     btnClaim.ItemNoClaim();
