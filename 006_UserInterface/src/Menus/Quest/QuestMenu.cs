@@ -43,6 +43,7 @@ namespace UserInterface.Menus.Quest
 
 
         private TimeSpan timeLeft;
+        private string _dailyResetDate;
         private Ixtarex.Engine.UI.Flash.Display.Timer timer;
 
         private Dictionary<OptionSections, GoalTypes> currentGoalType;
@@ -265,14 +266,14 @@ namespace UserInterface.Menus.Quest
 
         /// <summary>
         /// The flag is a local captured by both callbacks. Its state therefore belongs to one call
-        /// and is not shared across calls. The outer callback returns early while it is false, and
-        /// only the inner handler sets it true.
+        /// and is not shared across calls. The outer callback sets it true once the data arrives.
         /// </summary>
         private void UpdateDailyLoginStatus()
         {
             bool m_dailyLoginDataLoaded = false;
             ServiceController.RequestDailyLoginData(delegate (object obj)
             {
+                m_dailyLoginDataLoaded = true;
                 System.Diagnostics.Debug.WriteLine("+++++++++ REQUEST DATA +++++++++: " + m_dailyLoginDataLoaded);
                 if (!m_dailyLoginDataLoaded)
                 {
@@ -358,9 +359,9 @@ namespace UserInterface.Menus.Quest
                             flag = true;
                         }
                     }
-                    // With the flags as computed, num is 0 when every daily goal is FINISHED or
-                    // CLAIMED, or the list is empty. It is 2 otherwise.
-                    if (!flag)
+                    // num is 0 when every daily goal is CLAIMED or the list is empty, 1 when some
+                    // are FINISHED and none is open, and 2 otherwise.
+                    if (!flag && !flag2)
                     {
                         num = 0;
                     }
@@ -427,7 +428,7 @@ namespace UserInterface.Menus.Quest
                     flag = true;
                 }
             }
-            if (!flag)
+            if (!flag && !flag2)
             {
                 num = 0;
             }
@@ -606,20 +607,22 @@ namespace UserInterface.Menus.Quest
 
         /// <summary>
         /// Called on each timer tick. It redraws the countdown and reloads all goal data when the
-        /// reset falls on another local date.
+        /// next reset moves to another local date.
         /// </summary>
         private void RequestTime()
         {
             TimeSpan timeLeftForDailyGoals = ServiceController.GetTimeLeftForDailyGoals();
             // The 2 extra seconds push a countdown near zero past midnight and also show in the
-            // timer text. Example: at 22:00 with 1:59:59 left, adding 2 s lands at 00:00:01 the
-            // next day, so a reload runs. With 1:00:00 left it lands at 23:00:02, so nothing
-            // reloads.
+            // timer text. A reload runs when the date of the next reset differs from the one
+            // seen on the previous tick.
             timeLeftForDailyGoals = timeLeftForDailyGoals.Add(TimeSpan.FromSeconds(2.0));
             SetGoalsTimer(GoalsUtils.GetTimeLeftFormated(timeLeftForDailyGoals, true, ":"));
             // Both sides use the same short-date culture format, so only the date part is
-            // compared.
-            if (DateTime.Now.AddSeconds(timeLeftForDailyGoals.TotalSeconds).ToString("d") != DateTime.Now.ToString("d"))
+            // compared. The first tick only records the date.
+            string resetDate = DateTime.Now.AddSeconds(timeLeftForDailyGoals.TotalSeconds).ToString("d");
+            bool resetDateChanged = _dailyResetDate != null && resetDate != _dailyResetDate;
+            _dailyResetDate = resetDate;
+            if (resetDateChanged)
             {
                 ServiceController.RequestLandData(null);
                 // The goal pool is reset before the new goals are requested, so the callback
