@@ -74,10 +74,7 @@ namespace UserInterface.Menus.Quest
                         // Season SP shows only while the season is active and goalIntId lies
                         // strictly between NORMAL and SKIP.
                         element.SetSeasonSPQuantity((MainBridge.Instance.workerSeasonTicket.Catalog.CurrentSeason.IsActive && element.goalIntId > SeasonGoalType.NORMAL && element.goalIntId < SeasonGoalType.SKIP) ? MainBridge.Instance.workerSeasonTicket.currentSeason.REWARD : 0);
-                        element.SetMultipleSeasonSPQuantity((MainBridge.Instance.workerSeasonTicket.Catalog.CurrentSeason.IsActive && (element.goalIntId == SeasonGoalType.TROPHY || element.goalIntId == SeasonGoalType.SPECIAL)) ? (MainBridge.Instance.workerSeasonTicket.Catalog.RepeatableProgressiveReward.PROGRESS.ToString() + "/" + s.Split(new char[]
-                        {
-                            '.'
-                        })[1]) : string.Empty);
+                        element.SetMultipleSeasonSPQuantity((MainBridge.Instance.workerSeasonTicket.Catalog.CurrentSeason.IsActive && (element.goalIntId == SeasonGoalType.TROPHY || element.goalIntId == SeasonGoalType.SPECIAL)) ? (MainBridge.Instance.workerSeasonTicket.Catalog.RepeatableProgressiveReward.PROGRESS.ToString() + "/" + s) : string.Empty);
                     }
                     else
                     {
@@ -100,7 +97,7 @@ namespace UserInterface.Menus.Quest
                 goalClaimed = (GoalClaimedDelegate)global::System.Delegate.Combine(goalClaimed, value);
                 int num = 0;
                 int count = questItemList.Count;
-                while (num < count)
+                while (goalClaimed == value && num < count)
                 {
                     questItemList[num].GoalClaimed += Element_GoalClaimed;
                     num++;
@@ -111,7 +108,7 @@ namespace UserInterface.Menus.Quest
                 goalClaimed = (GoalClaimedDelegate)global::System.Delegate.Remove(goalClaimed, value);
                 int num = 0;
                 int count = questItemList.Count;
-                while (num < count)
+                while (goalClaimed == null && num < count)
                 {
                     questItemList[num].GoalClaimed -= Element_GoalClaimed;
                     num++;
@@ -126,7 +123,7 @@ namespace UserInterface.Menus.Quest
                 backPressed = (BackPressedDelegate)global::System.Delegate.Combine(backPressed, value);
                 int num = 0;
                 int count = questItemList.Count;
-                while (num < count)
+                while (backPressed == value && num < count)
                 {
                     questItemList[num].BackPressed += Element_BackPressed;
                     num++;
@@ -137,7 +134,7 @@ namespace UserInterface.Menus.Quest
                 backPressed = (BackPressedDelegate)global::System.Delegate.Remove(backPressed, value);
                 int num = 0;
                 int count = questItemList.Count;
-                while (num < count)
+                while (backPressed == null && num < count)
                 {
                     questItemList[num].BackPressed -= Element_BackPressed;
                     num++;
