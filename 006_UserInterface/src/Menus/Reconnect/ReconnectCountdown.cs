@@ -90,10 +90,15 @@ namespace UserInterface.Menus.Reconnect
 
         private void PitchActionTimer_Tick(object sender, EventArgs e)
         {
-            // Stops the timer once its repeat count reaches secondsLeft.
-            if (pitchActionTimer.RepeatCount == secondsLeft)
+            // Counts secondsLeft down, once a tick. The timer is stopped and the caller told once
+            // none is left.
+            if (--secondsLeft <= 0)
             {
                 pitchActionTimer.Stop();
+                if (callback != null)
+                {
+                    callback();
+                }
             }
         }
     }
