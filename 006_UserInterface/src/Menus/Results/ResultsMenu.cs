@@ -55,6 +55,7 @@ namespace UserInterface.Menus.Results
         private MainBridgeComponent? _mainBridge;
 
         private int _playerRank;
+        private bool _resultsPaneShown;
         private AudioTypes.Bgm _stopBgm;
 
         public ResultsMenu() : base()
@@ -170,9 +171,10 @@ namespace UserInterface.Menus.Results
             _bridge = BridgeComponent.GetBridge<GameBridgeComponent>(Stage);
             _mainBridge = this.GetBridge<MainBridgeComponent>();
 
+            _resultsPaneShown = false;
             animation!.GotoAndStop("anim_start");
-            // Only avatar1's Hidden event drives the results pane, so the pane opens once rather
-            // than once per avatar.
+            // Of the avatars only avatar1's Hidden event drives the results pane, so the pane opens
+            // once rather than once per avatar.
             avatar1!.Hidden += ShowResultsPane;
             avatar1!.GotoAndStop("show");
             avatar2!.GotoAndStop("show");
@@ -319,6 +321,12 @@ namespace UserInterface.Menus.Results
 
         private void ShowResultsPane()
         {
+            // The results' arrival and avatar1's Hidden both call this; only the first call of a
+            // showing runs, so the tweens and rewards play once.
+            if (_resultsPaneShown)
+                return;
+            _resultsPaneShown = true;
+
             _mainBridge?.PlaySound(SoundEffectStrings[AudioTypes.SoundEffects.TRANSITION_SLIDE_BEHIND]);
 
             _bridge.RequestUILighting();
