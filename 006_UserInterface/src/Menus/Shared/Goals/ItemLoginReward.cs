@@ -100,7 +100,7 @@ namespace UserInterface.Menus.Shared.Goals
                 {
 
                     activeBg.visible = _isReadyToClaim;
-                    doneBg.visible = value;
+                    doneBg.visible = false;
                     
                 }
 
