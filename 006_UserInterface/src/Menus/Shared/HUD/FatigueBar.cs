@@ -24,16 +24,22 @@ namespace UserInterface.Menus.Shared.HUD
         public void SetData(PitchControlsData data)
         {
             bool barColorFlipped = data.staminaPercentage < GREEN_BAR_THRESHOLD;
-            // Built from the bar's current matrix, so each flip negates whatever values are there
-            // now.
+            // Built from the bar's current matrix; the diagonal signs are set, not toggled, on
+            // every update.
             Matrix3D colorMatrix = new Matrix3D(barRemaining.transform.colorTransform.matrix);
 
             if (barColorFlipped)
             {
                 // Indices 0, 5 and 10 are the first three diagonal entries of the 4x4 matrix.
-                colorMatrix.rawData[0] = -colorMatrix.rawData[0];
-                colorMatrix.rawData[5] = -colorMatrix.rawData[5];
-                colorMatrix.rawData[10] = -colorMatrix.rawData[10];
+                colorMatrix.rawData[0] = -System.Math.Abs(colorMatrix.rawData[0]);
+                colorMatrix.rawData[5] = -System.Math.Abs(colorMatrix.rawData[5]);
+                colorMatrix.rawData[10] = -System.Math.Abs(colorMatrix.rawData[10]);
+            }
+            else
+            {
+                colorMatrix.rawData[0] = System.Math.Abs(colorMatrix.rawData[0]);
+                colorMatrix.rawData[5] = System.Math.Abs(colorMatrix.rawData[5]);
+                colorMatrix.rawData[10] = System.Math.Abs(colorMatrix.rawData[10]);
             }
 
             barGreen.visible = data.laneSelectionActive;
