@@ -48,7 +48,7 @@ namespace UserInterface.Menus.Shared.Interactive {
 		}
 		
 		/// <summary>
-		/// Only ACTIVE and CLAIMED are handled, and both enable the button and refresh the layout.
+		/// ACTIVE and CLAIMED enable the button and DISABLED disables it; each refreshes the layout.
 		/// Other states change nothing here.
 		/// </summary>
 		public void SetClaimButtonState(Menus.Quest.ClaimButtonState state) {
@@ -58,6 +58,10 @@ namespace UserInterface.Menus.Shared.Interactive {
 			} else if (state == Menus.Quest.ClaimButtonState.CLAIMED)
 			{
 				Enabled = true;
+				layout.forceRefreshLayout();
+			} else if (state == Menus.Quest.ClaimButtonState.DISABLED)
+			{
+				Enabled = false;
 				layout.forceRefreshLayout();
 			}
 		}
