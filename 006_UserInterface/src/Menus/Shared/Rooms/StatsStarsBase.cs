@@ -27,6 +27,12 @@ namespace UserInterface.Menus.Shared.Rooms
         List<StatsStarBase> starsList = new List<StatsStarBase>();
         private float starsBase;
 
+        private void FillStarsList()
+        {
+            if (starsList.Count == 0)
+                starsList.AddRange(new[] { star1, star2, star3, star4, star5 });
+        }
+
         /// <summary>
         /// Completion callback for both tier animations: it stops the clip on "end".
         /// </summary>
@@ -53,6 +59,7 @@ namespace UserInterface.Menus.Shared.Rooms
 
         public void SetDataAndAnimate(int currentStars, int maxStars, bool animate)
         {
+            FillStarsList();
             // Only even counts, including zero, are drawn. Any other count only logs.
             if (currentStars == 0 || currentStars % 2 == 0)
             {
@@ -103,6 +110,7 @@ namespace UserInterface.Menus.Shared.Rooms
         /// </summary>
         public void SetAverageData(float averageStars, int maxStars, bool ghost = false)
         {
+            FillStarsList();
             starsList.ForEach((star) =>
             {
                 int index = starsList.IndexOf(star);
@@ -141,6 +149,7 @@ namespace UserInterface.Menus.Shared.Rooms
         /// </summary>
         public void SetData(int currentStars, int assignedStars, int maxStars)
         {
+            FillStarsList();
             starsList.ForEach((star) =>
             {
                 int index = starsList.IndexOf(star);
