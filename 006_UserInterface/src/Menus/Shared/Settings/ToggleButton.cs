@@ -51,6 +51,8 @@ namespace UserInterface.Menus.Shared.Settings
         }
 
         private bool _flipped;
+        private string _stateFull;
+        private string _stateShown;
         void SetState()
         {
 
@@ -72,9 +74,12 @@ namespace UserInterface.Menus.Shared.Settings
                     // Text such as "On/Off" splits into two parts. The first is shown while the
                     // toggle is visible and the second otherwise. The separator array lists '/'
                     // twice, which acts the same as once.
+                    if (_stateFull != null && state.text == _stateShown)
+                        state.text = _stateFull;
                     string[] values = state.text.Split(new char[] {'/','/'}, StringSplitOptions.RemoveEmptyEntries);
                     if (!string.IsNullOrEmpty(state.text) && values.Length==2)
                     {
+                        _stateFull = state.text;
                         if (toggle.visible == true)
                         {
                             state.text = values[0];
@@ -83,6 +88,7 @@ namespace UserInterface.Menus.Shared.Settings
                         {
                             state.text = values[1];
                         }
+                        _stateShown = state.text;
                     }
                 }
             }
