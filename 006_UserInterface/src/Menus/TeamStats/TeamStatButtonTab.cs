@@ -57,10 +57,6 @@ namespace UserInterface.Menus.TeamStats
                     Vector3 teamLogoPos = teamLogo.transform.localPosition;
                     teamLogo.transform.SetParent(newSelected.transform);
                     teamLogo.transform.localPosition = teamLogoPos;
-
-                    Vector3 newSelectedPos = newSelected.transform.localPosition;
-                    newSelected.transform.SetParent(teamLogo.transform);
-                    newSelected.transform.localPosition = newSelectedPos;
                 }
             }
         }
