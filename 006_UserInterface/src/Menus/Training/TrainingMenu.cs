@@ -82,6 +82,8 @@ namespace UserInterface.Menus.Training
 
         private int perkUpgradePrice2;
 
+        private float _bottomRightHolderBaseX = float.NaN;
+
         #endregion Fields
 
         public InfoButton helpButton => _helpButton;
@@ -158,9 +160,13 @@ namespace UserInterface.Menus.Training
         {
             perkStat.name_txt.align = TextAlign.LEFT;
             // (720 - 768) / 2 is -24 in integer arithmetic, and +15 and -20 bring the offset to
-            // -29. The offset is added to the current X, so each call moves the holder another 29
-            // units.
-            bottomRightHolder.setX((720 - 768) / 2 + bottomRightHolder.getX() + 15 - 20f);
+            // -29. The offset is added to the holder's X from the first call, so repeated calls
+            // leave it in the same place.
+            if (float.IsNaN(_bottomRightHolderBaseX))
+            {
+                _bottomRightHolderBaseX = bottomRightHolder.getX();
+            }
+            bottomRightHolder.setX((720 - 768) / 2 + _bottomRightHolderBaseX + 15 - 20f);
         }
 
         private void MakeBackgroundPassTouch()
