@@ -80,7 +80,7 @@ namespace UserInterface.Menus.UserProfile
             _btnBack.y = - heightDifference;
 
             userProfileCard.x = widthDifference/2;
-            userProfileCard.y = - Dimensions.Height;
+            userProfileCard.y = - heightDifference;
 
             _menuTitle.x = Dimensions.Width / 4;
             _menuTitle.y = - heightDifference;
@@ -245,11 +245,11 @@ namespace UserInterface.Menus.UserProfile
                 _percentage.SetValue(0);
                 if (userProfileCard.isCurrentProfile)
                 {
-                    SetPercentage(statsData.wins, statsData.losses);
+                    SetPercentage(statsData.wins, statsData.wins + statsData.losses);
                 }
                 else
                 {
-                    SetPercentage(Core.GameData.Logic.Stats.GetUserData().wins, Core.GameData.Logic.Stats.GetUserData().losses);
+                    SetPercentage(Core.GameData.Logic.Stats.GetUserData().wins, Core.GameData.Logic.Stats.GetUserData().wins + Core.GameData.Logic.Stats.GetUserData().losses);
                 }
             }
 
@@ -328,7 +328,7 @@ namespace UserInterface.Menus.UserProfile
                 return;
             switch(token)
             {
-                case 248:
+                case 0x3e182e83:
                 userProfileCard = value as UserProfileCardSmall;
                 break;
             }
