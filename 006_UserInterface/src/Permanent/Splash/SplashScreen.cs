@@ -55,7 +55,7 @@ namespace UserInterface.Permanent.Splash
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void Show()
         {
-            start_transition(null);
+            start_transition(new TimerCallback(this.Step0));
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -212,7 +212,7 @@ namespace UserInterface.Permanent.Splash
                 return;
             switch(token)
             {
-                case 297:
+                case 0xa550cfd:
                 Finished = value as SplashScreenFinishedDelegate;
                 break;
             }
