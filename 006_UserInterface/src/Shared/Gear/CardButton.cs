@@ -255,7 +255,7 @@ namespace UserInterface.Shared.Gear
                 int progressDuplicates = cardData.upgradeCost?.m_duplicates ?? 0;
                 if (progressDuplicates > 0)
                 {
-                    this._txtProgress.Text = Strings.Gear.MessageQuantity.GetLocalizedString(cardData.quantity, progressDuplicates);
+                    if (this._txtProgress != null) this._txtProgress.Text = Strings.Gear.MessageQuantity.GetLocalizedString(cardData.quantity, progressDuplicates);
                     // Percent toward the upgrade, e.g. 3 of 10 gives 30; integer division rounds
                     // down.
                     int progressAmount = 100 * cardData.quantity / progressDuplicates;
@@ -269,7 +269,7 @@ namespace UserInterface.Shared.Gear
                 }
                 else
                 {
-                    this._txtProgress.Text = Strings.Gear.MessageMaxLevel.GetLocalizedString();
+                    if (this._txtProgress != null) this._txtProgress.Text = Strings.Gear.MessageMaxLevel.GetLocalizedString();
                     this.progressBar.GotoAndStop(99);
                 }
             }
@@ -280,11 +280,11 @@ namespace UserInterface.Shared.Gear
                 // The nullable comparison is false when playerLevel is null.
                 if (playerLevel.HasValue && cardData.gearItem.m_unlockLevel > playerLevel)
                 {
-                    this._txtProgress.Text = Strings.Gear.MessageArena.GetLocalizedString(cardData.gearItem.m_unlockLevel);
+                    if (this._txtProgress != null) this._txtProgress.Text = Strings.Gear.MessageArena.GetLocalizedString(cardData.gearItem.m_unlockLevel);
                 }
                 else
                 {
-                    this._txtProgress.Text = Strings.Gear.MessageQuantity.GetLocalizedString(0, 1);
+                    if (this._txtProgress != null) this._txtProgress.Text = Strings.Gear.MessageQuantity.GetLocalizedString(0, 1);
                 }
 
                 this.cardIconOverlay.progressBarBacking.Visible = false;
@@ -293,7 +293,7 @@ namespace UserInterface.Shared.Gear
 
                 // This overwrites the text chosen just above, so the unlock message is what
                 // appears.
-                this._txtProgress.Text = Strings.Gear.MessageWeaponUnlock.GetLocalizedString();
+                if (this._txtProgress != null) this._txtProgress.Text = Strings.Gear.MessageWeaponUnlock.GetLocalizedString();
                 // Must follow the Unlocked update so the locked color filter is used.
                 State = "disabled";
                 this.progressBar.GotoAndStop(0);
