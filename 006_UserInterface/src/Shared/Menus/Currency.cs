@@ -46,8 +46,8 @@ namespace UserInterface.Shared.Menus
             get { return _amount; }
             set
             {
-                // The same value is ignored, so it neither restarts the count nor fires events.
-                if (_amount == value)
+                // Once shown, the same value is ignored, so it neither restarts the count nor fires events.
+                if (_initialized && _amount == value)
                     return;
 
                 // The first assignment shows the amount straight away without counting. Later
