@@ -337,7 +337,8 @@ namespace UserInterface.Shared.Menus
             sponsorLevel.X = playerLevel.X + playerLevel.Width + _spacing;
             leagueLevel.X = sponsorLevel.X + sponsorLevel.Width + _spacing;
 
-            leagueLevel.X = playerLevel.X;
+            if (!playerLevel.Visible && !sponsorLevel.Visible)
+                leagueLevel.X = playerLevel.X;
         }
 
         /// <summary>
@@ -395,9 +396,9 @@ namespace UserInterface.Shared.Menus
 
         private void SetProgress(BridgeTypes.LevelProgress playerProgress, BridgeTypes.LevelProgress sponsorProgress, BridgeTypes.LevelProgress leagueProgress)
         {
-            PlayerProgress = leagueProgress;
+            PlayerProgress = playerProgress;
             SponsorProgress = sponsorProgress;
-            LeagueProgress = playerProgress;
+            LeagueProgress = leagueProgress;
         }
 
         /// <summary>
