@@ -108,6 +108,8 @@ namespace UserInterface
                 /// </summary>
                 public override void Dispose()
                 {
+                    MainBridge.EventStatusChanged -= MainBridge_EventStatusChanged;
+                    MainBridge.RoyalEventStatusChanged -= MainBridge_RoyalEventStatusChanged;
                     _risingStarIntro.Dispose();
                     _ballisticBashRoyalIntro.Dispose();
                     continueBtn.Dispose();
@@ -154,7 +156,9 @@ namespace UserInterface
 
                 protected internal override void Show(System.Type previousMenu = null)
                 {
-                    // The MainBridge handlers are attached on every call to Show.
+                    // The MainBridge handlers are attached on every call to Show, once each.
+                    MainBridge.EventStatusChanged -= MainBridge_EventStatusChanged;
+                    MainBridge.RoyalEventStatusChanged -= MainBridge_RoyalEventStatusChanged;
                     MainBridge.EventStatusChanged += MainBridge_EventStatusChanged;
                     MainBridge.RoyalEventStatusChanged += MainBridge_RoyalEventStatusChanged;
 
@@ -278,7 +282,7 @@ namespace UserInterface
                                 timeLeft = new TimeLeftString(rightCenterHolder.go("time_left"), false, MenuId.MENU_TIME_LEFT);
                             }
 
-                            this.timeLeft.SetMode(promoMode, this.m_royalTimeLeft);
+                            this.timeLeft?.SetMode(promoMode, this.m_royalTimeLeft);
 
                             // Pending state is cleared once handed to timeLeft, so the next
                             // request starts from None and zero.
@@ -344,7 +348,7 @@ namespace UserInterface
 
                         loadGameBtn.SetSelected(false, false, false);
 
-                        // Load and new are shown only together with continue.
+                        // Load is shown only together with continue; new is always shown.
                         if (continueBtn.Visible)
                         {
                             loadGameBtn.Visible = true;
@@ -353,7 +357,7 @@ namespace UserInterface
                         else
                         {
                             loadGameBtn.Visible = false;
-                            newGameBtn.Visible = false;
+                            newGameBtn.Visible = true;
                         }
                     }
 
