@@ -119,8 +119,8 @@ namespace UserInterface.Tools {
             ScrollX = 0;
             ScrollY = 0;
 
-            // Move goes through OnCaptureMove here; setting Enabled adds handlers rather than
-            // replacing these.
+            // Move goes through OnCaptureMove here; setting Enabled adds OnMove beside it, and
+            // Down and Up stay subscribed once.
             _hitZone.Down += OnDown;
             _hitZone.Move += OnCaptureMove;
             _hitZone.Up += OnRelease;
@@ -162,11 +162,14 @@ namespace UserInterface.Tools {
 
         public bool Enabled {
             set {
-                // Subscriptions add up: each assignment of true adds another Down, Move and Up
-                // handler, and false removes one of each.
+                // Assigning true subscribes the Down, Move and Up handlers once; false removes
+                // one of each.
                 if (value) {
+                    _hitZone.Down -= OnDown;
                     _hitZone.Down += OnDown;
+                    _hitZone.Move -= OnMove;
                     _hitZone.Move += OnMove;
+                    _hitZone.Up -= OnRelease;
                     _hitZone.Up += OnRelease;
                 }
                 else {
@@ -175,7 +178,7 @@ namespace UserInterface.Tools {
                     _hitZone.Up -= OnRelease;
                     // Ends a drag in progress. With no touch event the release path uses a time of
                     // 1.
-                    OnRelease();
+                    if (Pressed) OnRelease();
                 }
             }
         }
@@ -261,8 +264,6 @@ namespace UserInterface.Tools {
             var destX = 0f;
             var destY = _verticalAlign == VerticalPosition.Bottom ? _heightDifference : 0f;
 
-            _verticalMovement = false;
-            _horizontalMovement = false;
             Pressed = false;
             SnapIndex = -1;
             // The search reports through DestinationSnapIndex, so it is captured at once, before
@@ -372,8 +373,8 @@ namespace UserInterface.Tools {
             Stage.PropagateTouches = true;
             Resize(_width, _height);
             DestinationScrollY = 0;
-            // Jumps straight to ScrollY equal to the pane height, without animation.
-            ScrollY = _height;
+            // Jumps straight to the scroll origin, without animation.
+            ScrollY = 0;
         }
 
         protected virtual void OnRemovedFromStage(object sender, EventArgs e) {
@@ -386,6 +387,7 @@ namespace UserInterface.Tools {
         protected virtual void Resize(float width, float height) {
             this._width = width;
             this._height = height;
+            SetHitZone(new Rectangle(0, 0, width, height));
 
             if (_content == null) return;
             GetSize();
@@ -434,9 +436,9 @@ namespace UserInterface.Tools {
                     yValues.Add(-_content.Y);
                 }
 
-                // Only ScrollY is tweened; the X destination is recorded but not animated.
+                // Both ScrollX and ScrollY are tweened toward the recorded destination.
                 var actions = new Dictionary<object, Dictionary<string, float>> {
-                    {this, new Dictionary<string, float> {{"ScrollY", DestinationScrollY}, }}  
+                    {this, new Dictionary<string, float> {{"ScrollX", DestinationScrollX}, {"ScrollY", DestinationScrollY}, }}  
                 };
 
                 _tween = new Tween(_backEaseOut, actions) {
@@ -604,7 +606,7 @@ namespace UserInterface.Tools {
             // Stopping the tween lets the drag start from where the content is now.
             _tween?.Stop();
             ticker.Tick += DragUpdate;
-            _initialScrollY = ScrollY;
+            _initialY = ScrollY;
             _initialX = ScrollX;
             _bufferX1 = e.StageX;
             _bufferX2 = e.StageY;
