@@ -169,10 +169,10 @@ namespace Ixtarex.Engine
               texture = bloomBlurTargets1[0].Texture;
               break;
             default:
-              texture = bloomBlurTargets0[index - 2].Texture;
+              texture = bloomBlurTargets0[index - 1].Texture;
               break;
           }
-          CorrectUv(downscaleMaterial, texture, bloomBlurTargets0[0].Texture);
+          CorrectUv(downscaleMaterial, texture, bloomBlurTargets0[index < 2 ? 0 : index].Texture);
           int kernelIndex = CHelpers.Repitition(index - 1, blurCount - 2) + 1;
           // A kernel with one sample switches the bright pass and downscale to their Alpha
           // variants.
@@ -209,7 +209,7 @@ namespace Ixtarex.Engine
               renderTarget2 = bloomBlurTargets1[0];
               break;
             default:
-              renderTarget2 = bloomBlurTargets0[index - 1];
+              renderTarget2 = bloomBlurTargets0[index];
               break;
           }
           // Pass 0 runs the bright pass; every later pass runs the downscale.
@@ -289,7 +289,7 @@ namespace Ixtarex.Engine
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void ApplyKernelParameters(Material material, Bloom.LinearGaussianKernel kernel)
     {
-      for (int index = 0; index < kernel.SampleCount; ++index)
+      for (int index = 0; index < kernel.Weights.Count && index < WeightParamStr.Count; ++index)
       {
         material.SetParamValue(WeightParamStr[index], kernel.Weights[index]);
         material.SetParamValue(OffsetParamStr[index], kernel.Offsets[index]);
