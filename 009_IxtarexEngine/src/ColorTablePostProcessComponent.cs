@@ -57,20 +57,26 @@ namespace Ixtarex.Engine
       if (ColorTables.Sum(current => current.Amount) > 0.0009999999747378752)
       {
         mixMaterial.Texture0 = source.Texture;
-        for (int index = 0; index < colorTables.Count; ++index)
+        List<ColorTableComponent> enabledTables = ColorTables.ToList();
+        RenderTarget previous = null;
+        for (int index = 0; index < enabledTables.Count; ++index)
         {
           // The first step mixes from the standard table; each later step mixes from the previous
           // table. Amount sets the blend, and the result becomes the next step's Texture0.
-          mixMaterial.Texture1 = index == 0 ? standardTable : colorTables[index - 1].Texture;
-          mixMaterial.Texture2 = colorTables[index].Texture;
-          mixMaterial.SetParamValue("_CUColorTableAlpha", colorTables[index].Amount);
+          mixMaterial.Texture1 = index == 0 ? standardTable : enabledTables[index - 1].Texture;
+          mixMaterial.Texture2 = enabledTables[index].Texture;
+          mixMaterial.SetParamValue("_CUColorTableAlpha", enabledTables[index].Amount);
           RenderTarget buffer = RenderTarget.GetBuffer(source.Width, source.Height, source.Depth, source.Format, source.UseMultisampling, source.UseMipMaps, source.AutomaticResolve);
           Device.Context.Draw(ColorTablePostProcessComponent.Current, "Mix", mixMaterial, mixMaterial.Reflect, (Texture) null, buffer, null, false, null);
-          buffer.Texture.Dispose();
+          if (previous != null)
+            previous.Texture.Dispose();
+          previous = buffer;
           mixMaterial.Texture0 = buffer.Texture;
         }
         // The final mix draws into the caller's target.
         Device.Context.Draw(ColorTablePostProcessComponent.Current, "Mix", mixMaterial, mixMaterial.Reflect, (Texture) null, target, null, false, null);
+        if (previous != null)
+          previous.Texture.Dispose();
       }
       else
       {
