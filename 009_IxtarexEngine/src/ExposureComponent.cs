@@ -191,7 +191,7 @@ namespace Ixtarex.Engine
                 // Each 100/3 ISO above 100 removes one stop. Example: absolute 10, compensation 0,
                 // ISO 100 gives EV 10 and exposure 2^10 = 1024. At ISO 133.3 it is EV 9, giving
                 // 512.
-                var exposureSetting = (absoluteExposureIso100 - renderInfo.ExposureCompensationValue) - (exposureInfo.Iso - 100f) / (100f / 3f);
+                var exposureSetting = (absoluteExposureIso100 + renderInfo.ExposureCompensationValue) - (exposureInfo.Iso - 100f) / (100f / 3f);
                 // The clamp is applied after Pow, so MinExposure and MaxExposure bound the linear
                 // exposure, not the EV.
                 var finalExposure = SMath.Clamp(MathF.Pow(2f, exposureSetting), minExposure, maxExposure);
@@ -312,8 +312,8 @@ namespace Ixtarex.Engine
 
 
 
-                // Same stop mapping as manual mode, but here the per-render compensation is added
-                // together with exposureCompensation.
+                // Same stop mapping as manual mode, with exposureCompensation in place of the
+                // absolute value; the per-render compensation is added in both.
                 var exposureSetting = (exposureCompensation + renderInfo.ExposureCompensationValue) - (exposureInfo.Iso - 100f) / (100f / 3f);
                 var finalExposure = SMath.Clamp(MathF.Pow(2f, exposureSetting), minExposure, maxExposure);
                 viewport.CurrentExposure = finalExposure;

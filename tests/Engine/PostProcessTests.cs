@@ -91,7 +91,7 @@ namespace Tests.Engine
             exposure.UpdateExposure(source, info);
             Assert.Equal(100f, info.Viewport.CurrentExposure);
 
-            info.ExposureCompensationValue = 8f;
+            info.ExposureCompensationValue = -8f;
             exposure.UpdateExposure(source, info);
             Assert.Equal(4f, info.Viewport.CurrentExposure);
 
