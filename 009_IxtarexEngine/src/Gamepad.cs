@@ -139,6 +139,7 @@ namespace Ixtarex.Engine
 					record = new BindingRecord
 					{
 						ActionListeners = new Action<float>[] { action },
+						BoundAction = action,
 						Gamepad = gamepad
 					};
 					bindingRecords.Add(record);
@@ -155,6 +156,11 @@ namespace Ixtarex.Engine
 						//Empty spots means that we haven't got all the values on all the buttons.
 						if(Array.Exists(values, (v) => { return v == 0.0f; }))
 						{
+							if(val == 0.0f && lastActionValue > 0.0f)
+							{
+								lastActionValue = 0.0f;
+								action(val);
+							}
 							return;
 						}
 						//Either fire the last action released, or the action triggered by the last button.
@@ -164,6 +170,7 @@ namespace Ixtarex.Engine
 					};
 					record = new BindingRecord();
 					record.Gamepad = gamepad;
+					record.BoundAction = action;
 					record.ActionListeners = new Action<float>[InputSources.Length];
 					for (int i = 0; i < InputSources.Length; i++)
 					{
@@ -193,6 +200,7 @@ namespace Ixtarex.Engine
 					BindingRecord record = new BindingRecord
 					{
 						ActionListeners = new Action<float>[] { (float val) => { if(val == input) action(val); } },
+						BoundAction = action,
 						Gamepad = gamepad
 					};
 					bindingRecords.Add(record);
@@ -218,6 +226,7 @@ namespace Ixtarex.Engine
 					};
 					BindingRecord record = new BindingRecord();
 					record.Gamepad = gamepad;
+					record.BoundAction = action;
 					record.ActionListeners = new Action<float>[InputSources.Length];
 					for (int i = 0; i < InputSources.Length; i++)
 					{
@@ -240,13 +249,14 @@ namespace Ixtarex.Engine
 				for (int i = 0; i < bindingRecords.Count; i++)
 				{
 					BindingRecord record = bindingRecords[i];
-					if(record.Gamepad != gamepad)
+					if(record.Gamepad != gamepad || record.BoundAction != action)
 					continue;
 					for (int j = 0; j < record.ActionListeners.Length; j++)
 					{
-						record.ActionListeners[j] -= action;
-						gamepad.RemoveListener(InputSources[j], action);
+						gamepad.RemoveListener(InputSources[j], record.ActionListeners[j]);
 					}
+					bindingRecords.RemoveAt(i);
+					i--;
 				}
 			}
 
@@ -267,6 +277,7 @@ namespace Ixtarex.Engine
 			{
 				public Action<float>[] ActionListeners;
 				public Gamepad Gamepad;
+				public Action<float> BoundAction;
 			}
 		}
 
@@ -469,7 +480,7 @@ namespace Ixtarex.Engine
 		{
 			//use this function when you need to update stick state in a certain time, in order to receive latest info
 			Vector2 stickValue = new Vector2();
-			for (int i = 0; i < NumberOfSticks; ++i)
+			for (int i = 0; i <= NumberOfSticks; ++i)
 			{
 				GetStickValue((Stick)i, out stickValue);
 				OnStickChanged(i, stickValue);
