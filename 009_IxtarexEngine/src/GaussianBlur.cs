@@ -37,15 +37,15 @@ namespace Ixtarex.Engine
         /// </summary>
         public static void ComputeGaussianFilter1D(float sigma, float[] outFilter)
         {
-            // Expects sigma to be non-zero and outFilter to hold at least FilterKernelSize
-            // entries.
+            // Expects outFilter to hold at least FilterKernelSize entries. A zero sigma keeps
+            // only the centre tap.
             var attenuation = 2 * sigma * sigma;
             var s = 0.0D;
             for (var i = 0; i < FilterKernelSize; ++i)
             {
                 // Integer division: 15 / 2 = 7, so x runs from -7 to 7.
                 var x = i - FilterKernelSize / 2;
-                outFilter[i] = (float)MathD.Exp(-(x * x) / attenuation);
+                outFilter[i] = x == 0 ? 1f : (float)MathD.Exp(-(x * x) / attenuation);
                 // The sum is kept in double and the weights are divided by it, so they add to 1
                 // and the blur keeps overall brightness. Example with sigma 1: the raw centre is
                 // 1, the neighbours about 0.607, and the sum about 2.507, so the centre ends near
