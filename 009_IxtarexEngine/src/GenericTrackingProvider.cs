@@ -21,9 +21,8 @@ namespace Ixtarex.Engine
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void TrackEvent(GenericTrackingEvent evt)
         {
-            // The enabled flag is not read here, so each provider's SendEvent receives every
-            // event.
-            providers.ForEach(x => x.SendEvent(evt));
+            // Only providers whose enabled flag is set receive the event in SendEvent.
+            providers.ForEach(x => { if (x.enabled) x.SendEvent(evt); });
         }
 
         public abstract void SendEvent(GenericTrackingEvent evt);

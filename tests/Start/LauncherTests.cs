@@ -35,10 +35,14 @@ namespace Tests.Start
             Assert.Equal(MainLoop.ModeType.UI, GameApplication.Instance.Mode);
             Assert.Equal(new[] { Path.Combine(MainLoop.Executable, "..", ".."), "a", "b" }, GameApplication.Instance.Args.Args);
 
-            // The AppsFlyer provider registered disabled, and receives the events tracked, their values as Java
-            // objects (a long has none); it asked AppsFlyer to hold them until a customer user id is set.
+            // The AppsFlyer provider registered disabled; enabled (as the handshake's AppsFlyer flag does), it receives
+            // the events tracked, their values as Java objects (a long has none); it asked AppsFlyer to hold them until
+            // a customer user id is set.
             Assert.Equal("False", ApplicationContext.Data.Get("appsflyer", ""));
             using var output = new Output();
+            GenericTrackingProvider.TrackEvent(new GenericTrackingEvent("levelUp", new Dictionary<string, object> { { "level", 3 }, { "big", 5L } }));
+            Assert.DoesNotContain(output.Lines, line => line.StartsWith("[appsflyer]"));
+            GenericTrackingProvider.EnableTrackingProvider("appsflyer", true);
             GenericTrackingProvider.TrackEvent(new GenericTrackingEvent("levelUp", new Dictionary<string, object> { { "level", 3 }, { "big", 5L } }));
             Assert.Contains("[appsflyer] event levelUp {level=3, big=}, held until a customer user id is set", output.Lines);
         }
