@@ -98,8 +98,8 @@ namespace Ixtarex.Engine
                     lastRecordedScale = value;
                     mesh.Length = 0;
                     _renderCommandBuffer.Reset();
-                    if (faceCamera)
-                            UpdateQuad();
+                    quadDirty = true;
+                    UpdateQuad();
                     quadDirty = false;
                 }
             }
