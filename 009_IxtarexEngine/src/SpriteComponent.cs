@@ -65,13 +65,15 @@ namespace Ixtarex.Engine
 		{
 			base.OnCreate();
 
-			// Only the camera-facing quad is built here; the flat rectangle is built by
-			// OnBeforeRender once a setter has set quadDirty.
+			// Only the camera-facing quad is built here; the flat rectangle is marked dirty, so
+			// OnBeforeRender builds it.
 			if (faceCamera)
 			{
 				UpdateQuad();
 				quadDirty = false;
 			}
+			else
+				SetQuadDirty();
 			
 			// The texture must exist before UpdateMaterial runs, because that call binds the
 			// current texture into the property block.
@@ -112,7 +114,7 @@ namespace Ixtarex.Engine
 		{ [MethodImpl(MethodImplOptions.NoInlining)] set {size = value; SetQuadDirty();} }
 
 		[global::System.ComponentModel.Category("General")]
-		public Color32 Color { [MethodImpl(MethodImplOptions.NoInlining)] set { color = value; } }
+		public Color32 Color { [MethodImpl(MethodImplOptions.NoInlining)] set { color = value; UpdateMaterial(); } }
 
 		[FileName("Texture", "*.tga;*.png")]
 		[global::System.ComponentModel.Category("Texture")]
@@ -268,11 +270,8 @@ namespace Ixtarex.Engine
 				_renderCommandBuffer2.Reset();
 				mesh.Length = 0;
 
-				if (faceCamera)
-				{
-					UpdateQuad();
-					quadDirty = false;
-				}
+				UpdateQuad();
+				quadDirty = false;
 
               lastScaleBeforeReRecordingCommandBufferWasAdded = orientedNode.Scale;
             }
