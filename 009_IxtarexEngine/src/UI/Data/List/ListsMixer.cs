@@ -61,6 +61,7 @@ namespace Ixtarex.Engine.UI.Data.List
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void AddOrphan(T item)
         {
+            base.Add(item);
             // Mappings are refreshed only when T is not a dictionary type.
             if (!DictionariesUsageRules.IsDictionary<T>())
             {
