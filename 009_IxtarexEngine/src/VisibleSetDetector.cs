@@ -90,9 +90,9 @@ namespace Ixtarex.Engine
                     {
                         c = gameObject.AddComponent(typeof(VisibleSetFilter));
                     }
-                    ((IFastAccess)c).SetFastValue(new FastTokenKey("Filters"), 0, PvsManager.Types.All);
+                    ((IFastAccess)c).SetFastValue(new FastTokenKey("types"), 0, PvsManager.Types.All);
                 }
-                else
+                else if (!value)
                 {
                     c = GetComponent(typeof(VisibleSetFilter));
                     if (c != null)

@@ -11,6 +11,7 @@ namespace Ixtarex.Engine
     public class VisibleSetFilter : Component, IFastAccess
     {
         #region FastAccess
+        private PvsManager.Types types;
         private static Dictionary<FastTokenKey, int> __FastAccessMap = new Dictionary<FastTokenKey, int>
         {
             {new FastTokenKey("types"),0},
