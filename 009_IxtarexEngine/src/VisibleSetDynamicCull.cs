@@ -92,8 +92,12 @@ namespace Ixtarex.Engine
                 // cache is initialised.
                 gameObject.AnyChildGameObjectAdded -= GameObject_AnyChildGameObjectAdded;
                 gameObject.AnyChildGameObjectRemoved -= GameObject_AnyChildGameObjectRemoved;
+                gameObject.AnyChildComponentAdded -= GameObject_AnyChildComponentAdded;
+                gameObject.AnyChildComponentRemoved -= GameObject_AnyChildComponentRemoved;
                 gameObject.AnyChildGameObjectAdded += GameObject_AnyChildGameObjectAdded;
                 gameObject.AnyChildGameObjectRemoved += GameObject_AnyChildGameObjectRemoved;
+                gameObject.AnyChildComponentAdded += GameObject_AnyChildComponentAdded;
+                gameObject.AnyChildComponentRemoved += GameObject_AnyChildComponentRemoved;
             }
             else
             {
@@ -101,6 +105,8 @@ namespace Ixtarex.Engine
                 // empty.
                 gameObject.AnyChildGameObjectAdded -= GameObject_AnyChildGameObjectAdded;
                 gameObject.AnyChildGameObjectRemoved -= GameObject_AnyChildGameObjectRemoved;
+                gameObject.AnyChildComponentAdded -= GameObject_AnyChildComponentAdded;
+                gameObject.AnyChildComponentRemoved -= GameObject_AnyChildComponentRemoved;
                 boundedComponentsCache.Clear();
                 UnhookActiveChangedEvent(this);
                 for (int i = 0; i < childCapacity; ++i)
@@ -207,6 +213,7 @@ namespace Ixtarex.Engine
 
         private void HookActiveChangedEvent(Component c)
         {
+            c.OnStatusChanged -= ComponentOnStatusChanged;
             c.OnStatusChanged += ComponentOnStatusChanged;
         }
 
