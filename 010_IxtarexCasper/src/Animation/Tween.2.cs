@@ -258,7 +258,7 @@ namespace Ixtarex.Casper.Animation
             // In frame mode the counter is bumped before use, so the first Update already counts
             // one frame. With Duration 10 and no delay, Progress starts at 0.1.
             ElapsedTime = (long)(_useFrame ? ++_frameCount : ticker.GetElapsedTime()) - _startAndDelayTime;
-            if (ElapsedTime <= 0)
+            if (ElapsedTime < 0 || (ElapsedTime == 0 && Duration > 0))
             {
                 Progress = 0.0f;
                 Ratio = 0.0f;
@@ -386,7 +386,7 @@ namespace Ixtarex.Casper.Animation
             }
             int i = tweens.Count;
             while (--i > -1)
-                tweens[i].Update();
+                if (i < tweens.Count) tweens[i].Update();
             if (tweens.Count == 0 && _running)
             {
                 _running = false;
