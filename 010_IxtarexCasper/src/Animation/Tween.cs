@@ -634,7 +634,7 @@ namespace Ixtarex.Casper.Animation
               Target.Rotation = _startRotationZ = _startRotationZ % 360;
             }
 
-            _startTime = dt;
+            _startTime = _startAndDelayTime + Duration - dt;
             _startAndDelayTime += Duration;
 
             // _repeat is checked for zero before the decrement so the unsigned counter cannot
@@ -820,8 +820,8 @@ namespace Ixtarex.Casper.Animation
       // UpdateAll treats this same flag as killed. Overwrite set to true makes the first tick skip
       // the tween and queue it for removal.
       _overwrite = args.Overwrite;
-      // Repeat 0 and 1 both give a count of 1. Larger values pass through, so Repeat 3 gives 3.
-      _repeatCount = (args.Repeat < 1) ? (1 - (int) args.Repeat) : (int) args.Repeat;
+      // Repeat 0 gives a count of 0. Larger values pass through, so Repeat 3 gives 3.
+      _repeatCount = (args.Repeat < 1) ? 0 : (int) args.Repeat;
 
       _ease = args.Ease;
       _onStart = args.OnStart;
