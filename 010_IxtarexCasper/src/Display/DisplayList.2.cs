@@ -152,6 +152,7 @@ namespace Ixtarex.Casper.Display
                                 // so far, measured without the right margin.
                                 rectangle = new Rectangle(((this.ContentsWidth - this._marginRight) + this._horizontalSpacing), this._marginTop, itemWidth, itemHeight);
                                 this.ContentsWidth += itemWidth + this._horizontalSpacing;
+                                this.ContentsHeight = Math.Max(this.ContentsHeight, ((rectangle.Y + rectangle.Height) + this._marginBottom));
                             }
                             else
                             {
@@ -187,6 +188,7 @@ namespace Ixtarex.Casper.Display
                                 // measured without the bottom margin.
                                 rectangle = new Rectangle(this._marginLeft, ((this.ContentsHeight - this._marginBottom) + this._verticalSpacing), itemWidth, itemHeight);
                                 this.ContentsHeight += itemHeight + this._verticalSpacing;
+                                this.ContentsWidth = Math.Max(this.ContentsWidth, ((rectangle.X + rectangle.Width) + this._marginRight));
                             }
                             this.SetPosition(this.Items[index], index, rectangle.X + spacing.Left, rectangle.Y + spacing.Top);
                         }
@@ -262,9 +264,8 @@ namespace Ixtarex.Casper.Display
                         this._positions.Insert(index, new Vector2(value[index].X, value[index].Y));
                     }
                 }
-                // RemoveAt shifts later entries, so positions can drift out of step with items
-                // when several old items are dropped.
-                for (int oldIndex = 0; oldIndex < this._items.Count; oldIndex++)
+                // Removes from the end so that RemoveAt does not shift entries still to be visited.
+                for (int oldIndex = this._items.Count - 1; oldIndex >= 0; oldIndex--)
                 {
                     if (value.IndexOf(this._items[oldIndex]) == -1)
                     {
