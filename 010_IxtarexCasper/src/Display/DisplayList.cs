@@ -193,6 +193,7 @@ namespace Ixtarex.Casper.Display
         private Direction _align;
         private float _contentsWidth;
         private float _contentsHeight;
+        private int _refreshPass;
 
         #endregion
 
@@ -255,6 +256,8 @@ namespace Ixtarex.Casper.Display
         {
             if (_items == null) return;
 
+            var pass = ++_refreshPass;
+            var laidOut = new List<T>();
             var index = 0;
             float position = 0;
             float furthest = 0;
@@ -263,19 +266,20 @@ namespace Ixtarex.Casper.Display
             foreach (
                 var item in (_filter != null) ? _items.Filter(item => _filter(item, index)) : _items)
             {
+                laidOut.Add(item);
 
                 switch (_align)
                 {
                     case Direction.Vertical:
+                        if (index != 0)
+                            position += _horizontalSpacing;
+
                         SetPosition(item, index, position, 0);
 
                         // Example: three items 10 wide with spacing 5 sit at x 0, 15 and 30,
-                        // giving a contents width of 40. No spacing is added after the item at
-                        // NumItems - 1.
+                        // giving a contents width of 40. Spacing is added only between laid-out
+                        // items, never after the last one.
                         position += item.Width;
-
-                        if (index != NumItems - 1)
-                            position += _horizontalSpacing;
 
                         // The cross-axis size is the largest item seen. For example, item heights
                         // 8, 12 and 5 give a ContentsHeight of 12.
@@ -285,12 +289,12 @@ namespace Ixtarex.Casper.Display
                         break;
 
                     case Direction.Horizontal:
+                        if (index != 0)
+                            position += _verticalSpacing;
+
                         SetPosition(item, index, 0, position);
 
                         position += item.Height;
-
-                        if (index != NumItems - 1)
-                            position += _verticalSpacing;
 
                         if (item.Width > furthest)
                             furthest = item.Width;
@@ -315,24 +319,25 @@ namespace Ixtarex.Casper.Display
                     break;
             }
 
-            // The margin pair comes from the layout direction, and the same sum is added to
-            // whichever sizes SizeAdjustment selects. Example: margins left 4 and right 6 with
-            // contents width 40 give a Width of 50.
-            var offset = _align == Direction.Vertical
-                ? _marginLeft + _marginRight
-                : _marginTop + _marginBottom;
+            // The left and right margins are added to the width, and the top and bottom margins to
+            // the height, for whichever sizes SizeAdjustment selects. Example: margins left 4 and
+            // right 6 with contents width 40 give a Width of 50.
+            var offset = _marginLeft + _marginRight;
+            var offsetVertical = _marginTop + _marginBottom;
 
             if (_sizeAdjustment == AdjustmentType.Both || _sizeAdjustment == AdjustmentType.Width)
                 Width = ContentsWidth + offset;
 
             if (_sizeAdjustment == AdjustmentType.Both || _sizeAdjustment == AdjustmentType.Height)
-                Height = ContentsHeight + offset;
+                Height = ContentsHeight + offsetVertical;
 
             // Margins are added after positioning. SetPosition resets each laid-out item from zero
             // on every pass, so for those items the shift is applied once per pass rather than
-            // stacking.
-            _items.ForEach(item => item.X += _marginLeft);
-            _items.ForEach(item => item.Y += _marginTop);
+            // stacking. A nested pass has already shifted the items, so this pass then stops.
+            if (pass != _refreshPass) return;
+
+            laidOut.ForEach(item => item.X += _marginLeft);
+            laidOut.ForEach(item => item.Y += _marginTop);
         }
 
         #endregion
