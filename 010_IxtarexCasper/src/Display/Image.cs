@@ -292,6 +292,7 @@ namespace Ixtarex.Casper.Display
             // Reapplies the stored box now that the bitmap has content.
             if (width != null) Width = (float)width;
             if (height != null) Height = (float)height;
+            Realign();
         }
 
         /// <summary>
