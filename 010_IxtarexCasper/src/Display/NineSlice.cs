@@ -158,8 +158,7 @@ namespace Ixtarex.Casper.Display
             this.scale9Grid = new Ixtarex.Engine.UI.Flash.Geom.Rectangle(_paddingLeft, _paddingTop,
                 bitmap.Width - _paddingLeft - _paddingRight, bitmap.Height - _paddingTop - _paddingBottom);
 
-            if (width != null) Width = (float)width;
-            if (height != null) Height = (float)height;
+            if (width != null || height != null) Realign();
         }
 
         /// <summary>
