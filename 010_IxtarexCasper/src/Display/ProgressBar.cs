@@ -376,7 +376,8 @@ namespace Ixtarex.Casper.Display
                         SetPositionAndSize(_emptyBar,
                             mLeft,
                             _fillBar != null ? _fillBar.Height : _trendBar.Height, _width - mLeft - mRight,
-                            -_height + mTop + mBottom + (_fillBar != null ? _fillBar.Height : _trendBar.Height));
+                            -_height + mTop + mBottom + (_fillBar != null ? _fillBar.Height : 0) +
+                            (_trendBar != null ? _trendBar.Height : 0));
 
                         // Y is recomputed from the height the bar actually took, so the empty bar
                         // ends at the bottom margin.
@@ -428,13 +429,15 @@ namespace Ixtarex.Casper.Display
             if (_fillBar != null)
             {
                 if (!contains(_fillBar)) addChild(_fillBar);
-                else setChildIndex(_fillBar, getChildIndex(_emptyBar) + 1);
+                else setChildIndex(_fillBar, _emptyBar != null ? getChildIndex(_emptyBar) + 1
+                    : (_background != null ? getChildIndex(_background) + 1 : 0));
             }
 
             if (_trendBar != null)
             {
                 if (!contains(_trendBar)) addChild(_trendBar);
-                else setChildIndex(_trendBar, getChildIndex(_emptyBar) + 1);
+                else setChildIndex(_trendBar, _emptyBar != null ? getChildIndex(_emptyBar) + 1
+                    : (_background != null ? getChildIndex(_background) + 1 : 0));
             }
         }
 
