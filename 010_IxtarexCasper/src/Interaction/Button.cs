@@ -147,8 +147,8 @@ namespace Ixtarex.Casper.Interaction
                         // recursive call runs first, then this setter stores the requested name.
                         if (FrameLabels[StateHovered] != null)
                         {
-                            // Showing the hovered frame turns touch input off.
-                            SetClickable(false);
+                            // Showing the hovered frame keeps touch input on.
+                            SetClickable(true);
                             GotoAndStop(StateHovered);
                         }
                         else
