@@ -65,6 +65,8 @@ namespace Ixtarex.Casper.Interaction
 			_timer.StopWatch(Update);
 			skin.ForceGotoBussed(_customStart);
 			skin.Play();
+			if (Stage != null)
+				_timer.UpdatePerDelta(Update);
 			_timer.StartWatch();
 		}
 
