@@ -200,18 +200,18 @@ namespace Ixtarex.Casper.Interaction
         {
             // The distance dragged past the grab point, as a fraction of the travel. For example,
             // (50 - 13) / 185 = 0.2.
-            var value = ((y - _knob.Y) - _hitPoint) / _maxHeight;
+            var value = (y - _hitPoint) / _maxHeight;
             if (AllowedRange == null)
             {
-                // Overshoot past either end is scaled by the resistance factor. With factor 1, a
-                // value of 1.2 becomes 0.8.
+                // Overshoot past either end is scaled by the resistance factor. With factor 0.5, a
+                // value of 1.2 becomes 1.1.
                 if (value < 0)
                 {
                     value *= _resistanceFactor;
                 }
                 else if (value > 1)
                 {
-                    value = 1 - ((value - 1) * _resistanceFactor);
+                    value = 1 + ((value - 1) * _resistanceFactor);
                 }
             }
             else
@@ -236,7 +236,7 @@ namespace Ixtarex.Casper.Interaction
         
         private void SetHorizontalDestination(float x)
         {
-            var value = ((x - _knob.X) - _hitPoint) / _maxWidth;
+            var value = (x - _hitPoint) / _maxWidth;
             if (AllowedRange == null)
             {
                 if (value < 0)
@@ -245,7 +245,7 @@ namespace Ixtarex.Casper.Interaction
                 }
                 else if (value > 1)
                 {
-                    value = 1 - ((value - 1) * _resistanceFactor);
+                    value = 1 + ((value - 1) * _resistanceFactor);
                 }
             }
             else
@@ -280,6 +280,11 @@ namespace Ixtarex.Casper.Interaction
             else
             {
                 SetHorizontalDestination(e.TouchX * VirtualScreenSize.Width);
+            }
+
+            if (!_needsUpdate)
+            {
+                NeedsUpdate = true;
             }
         }
 
