@@ -486,6 +486,7 @@ namespace Ixtarex.Casper.Interaction
                     CaptureTouchTap += CheckPropagation;
                     CaptureTouchBegin += CheckPropagation;
                     TouchBegin += OnDown;
+                    Refresh(false);
                 }
             }
         }
@@ -1099,8 +1100,6 @@ namespace Ixtarex.Casper.Interaction
         {
             bool hasMoved = false;
 
-            // Wraps 0, 1, 2 with the list, marking the rotation that OnRelease uses when it reads
-            // the buffer.
             _bufferIndex = (_bufferIndex + 1) %BufferMaxLength;
 
             // Will there be any Horizontal Scroll=> calculate possible move...
@@ -1190,9 +1189,8 @@ namespace Ixtarex.Casper.Interaction
                     {
                         for (int i = 0; i < _bufferX.Count; i++)
                         {
-                            // Weights 0.5, 0.25 and 0.125 are applied, starting from a rotated
-                            // position in the buffer.
-                            finalVelocity += _bufferX.ElementAt((i + _bufferIndex) % _bufferX.Count) * (float)Math.Pow(0.5, i + 1);
+                            // Weights 0.5, 0.25 and 0.125 are applied, newest sample first.
+                            finalVelocity += _bufferX.ElementAt(i) * (float)Math.Pow(0.5, i + 1);
                         }
                     }
 
@@ -1210,7 +1208,7 @@ namespace Ixtarex.Casper.Interaction
                     {
                         for (int i = 0; i < _bufferY.Count; i++)
                         {
-                            finalVelocity += _bufferY.ElementAt((i + _bufferIndex) % _bufferY.Count) * (float)Math.Pow(0.5, i + 1);
+                            finalVelocity += _bufferY.ElementAt(i) * (float)Math.Pow(0.5, i + 1);
                         }
                     }
 
