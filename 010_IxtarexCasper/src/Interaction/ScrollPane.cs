@@ -108,6 +108,7 @@ namespace Ixtarex.Casper.Interaction
 		private float _oldMouseY;
 		private bool _lockAxis;
 		private bool _enabled;
+		private bool _axisLocked;
 		
 		static ScrollPane()
 		{
@@ -471,8 +472,8 @@ namespace Ixtarex.Casper.Interaction
 
 				_overdragX = val;
 
-				ReachedLeft = val > 0.0f;
-				ReachedRight = val < 0.0f;
+				ReachedLeft = val > 0.0f && _scrollX < LimitLeft;
+				ReachedRight = val > 0.0f && _scrollX > LimitRight;
 			}
 		}
 		
@@ -491,8 +492,8 @@ namespace Ixtarex.Casper.Interaction
 
 				_overdragY = val;
 
-				ReachedTop = val > 0.0f;
-				ReachedBottom = val < 0.0f;
+				ReachedTop = val > 0.0f && _scrollY < LimitTop;
+				ReachedBottom = val > 0.0f && _scrollY > LimitBottom;
 			}
 		}
 
@@ -722,7 +723,7 @@ namespace Ixtarex.Casper.Interaction
 			{
 				var currentSnapPoint = snapPointCount > 0 ? SnapPoints[i] : new Vector2();
 
-				if (!limitJump)
+				if (snapPointCount > 0 || !limitJump)
 				{
 					currentDistance	= (float)Math.Sqrt(Math.Pow(x - currentSnapPoint.x, 2) + Math.Pow(y - currentSnapPoint.y, 2));
 
@@ -772,6 +773,13 @@ namespace Ixtarex.Casper.Interaction
 		{
 			if (!_enabled)
 				return;
+
+			if (_axisLocked)
+			{
+				_axisLocked = false;
+				VerticalScroll = true;
+				HorizontalScroll = true;
+			}
 
 			// Reset the values
 			_touchID = e.TouchId;
@@ -850,6 +858,7 @@ namespace Ixtarex.Casper.Interaction
 				Axis axis = isHorizontal ? Axis.Horizontal : Axis.Vertical;
 
 				AxisLocked?.Invoke(this, axis);
+				_axisLocked = true;
 				
 				if (axis == Axis.Vertical)
 				{
@@ -1129,7 +1138,7 @@ namespace Ixtarex.Casper.Interaction
 			{
 				OverdragX = 0.0f;
 
-				ScrollX = destX;
+				_scrollX = destX;
 
 				destination = 0;
 			}
@@ -1195,10 +1204,12 @@ namespace Ixtarex.Casper.Interaction
 			{
 				OverdragY = 0.0f;
 
-				ScrollY = destY;
+				_scrollY = destY;
 				
 				--destination;
 			}
+
+			Update();
 
 			_tween.Start();
 			
@@ -1227,9 +1238,6 @@ namespace Ixtarex.Casper.Interaction
 			_dragging = false;
 			NeedsUpdate = false;
 			
-			OverdragX = 0.0f;
-			OverdragY = 0.0f;
-
 			float distX = 0.0f;
 			float distY = 0.0f;
 			
@@ -1248,6 +1256,9 @@ namespace Ixtarex.Casper.Interaction
 				if ((_horizontalScroll || _verticalScroll) && Math.Abs(_scrollX - LimitLeft) < 0.1f && Math.Abs(_scrollY - LimitTop) < 0.1f)
 					Updated?.Invoke(this);
 
+				OverdragX = 0.0f;
+				OverdragY = 0.0f;
+
 				ScrollToPosition(DestinationX, DestinationY, true, true);
 				
 				return;
@@ -1258,14 +1269,14 @@ namespace Ixtarex.Casper.Interaction
 			
 			if (_horizontalScroll && _content.Width > _width)
 			{
-				var direction = (float)Math.Sign(_newValue - _oldValue);
+				var direction = (float)Math.Sign(_bufferX.First.Value - _bufferX.ElementAt(_bufferIndex - 1));
 
 				if (!ReachedLeft && !ReachedRight)
 				{
 					// Distance from the oldest buffered sample to the newest. Example: 80 divided
 					// by 100/15 gives 12, which is clamped to 7.5. At the default inertia of 0.92
 					// the factor is 1, so the scroll moves 7.5 further.
-					distX = _bufferX.ElementAt(_bufferIndex) - _bufferX.First.Value;
+					distX = Math.Abs(_bufferX.ElementAt(_bufferIndex) - _bufferX.First.Value);
 
 					distX *= direction;
 
@@ -1287,9 +1298,9 @@ namespace Ixtarex.Casper.Interaction
 					else
 					{
 						if (direction == 1)
-							distX = destinationScrollX > LimitRight ? LimitRight : destinationScrollX;
+							destinationScrollX = destinationScrollX > LimitRight ? LimitRight : destinationScrollX;
 						else
-							distX = destinationScrollX < LimitLeft ? LimitLeft : destinationScrollX;
+							destinationScrollX = destinationScrollX < LimitLeft ? LimitLeft : destinationScrollX;
 					}
 				}
 			}
@@ -1300,7 +1311,7 @@ namespace Ixtarex.Casper.Interaction
 				
 				if (!ReachedTop && !ReachedBottom)
 				{
-					distY = _bufferY.ElementAt(_bufferIndex) - _bufferY.First.Value;
+					distY = Math.Abs(_bufferY.ElementAt(_bufferIndex) - _bufferY.First.Value);
 
 					distY *= direction;
 
@@ -1322,13 +1333,16 @@ namespace Ixtarex.Casper.Interaction
 					else
 					{
 						if (direction == 1)
-							distY = destinationScrollY > LimitBottom ? LimitBottom : destinationScrollY;
+							destinationScrollY = destinationScrollY > LimitBottom ? LimitBottom : destinationScrollY;
 						else
-							distY = destinationScrollY < LimitTop ? LimitTop : destinationScrollY;
+							destinationScrollY = destinationScrollY < LimitTop ? LimitTop : destinationScrollY;
 					}
 				}
 			}
 			
+			OverdragX = 0.0f;
+			OverdragY = 0.0f;
+
 			// Animated, so the duration follows the 2.5 ms per unit rule.
 			ScrollToPosition(destinationScrollX, destinationScrollY);
 		}
