@@ -74,7 +74,19 @@ namespace Ixtarex.Casper.Interaction
 		{
 			set
 			{
+				if (_target != null)
+				{
+					OnRemovedFromStage();
+					_target.RemoveEventListener<InteractiveObject.AddedEventArgs>(InteractiveObject.AddedEventArgs.ADDED, OnAddedToStage);
+				}
+
 				_target = value;
+
+				if (_target != null)
+				{
+					OnAddedToStage();
+					_target.AddEventListener<InteractiveObject.AddedEventArgs>(InteractiveObject.AddedEventArgs.ADDED, OnAddedToStage);
+				}
 			}
 		}
 		
@@ -191,6 +203,8 @@ namespace Ixtarex.Casper.Interaction
 			var mouseX = e.StageX;
 
 			_buffer.AddLast(mouseX);
+			while (_buffer.Count > BufferMaxLength)
+				_buffer.RemoveFirst();
 			
 			var currentSpinValue = Spin;
 
@@ -243,10 +257,10 @@ namespace Ixtarex.Casper.Interaction
 				return;
 			}
 
-			// Starts from Spin / SnapInterval scaled by 100 and steps one interval toward Spin. It
-			// stops once the candidate is more than SnapInterval - 0.1 from Spin, then shifts the
+			// Starts from Spin / SnapInterval rounded and steps one interval toward Spin. It
+			// stops once the candidate is within SnapInterval + 0.1 of Spin, then shifts the
 			// candidate by SnapOffset / 100 toward Spin.
-			var newSnapIntervalValue = Math.Round(Spin / SnapInterval * 100.0f);
+			var newSnapIntervalValue = Math.Round(Spin / SnapInterval);
 			var newSnapOffsetValue = 0.0f;
 			
 			while (true)
@@ -255,7 +269,7 @@ namespace Ixtarex.Casper.Interaction
 
 				const float speedModifier = 10.0f;
 				
-				if (SnapInterval - Math.Abs(newSnapOffsetValue - Spin) >= 1.0f / speedModifier)
+				if (Math.Abs(newSnapOffsetValue - Spin) - SnapInterval >= 1.0f / speedModifier)
 				{
 					newSnapIntervalValue += Math.Sign(Spin - newSnapOffsetValue);
 				}
