@@ -231,7 +231,7 @@ namespace Ixtarex.Casper.Reflection.Controls
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SetValue(object sender, TouchEventArgs touchevent)
         {
-            _control.X = _control.X + _control.Width * 0.5f;
+            _control.X = label.Right - _control.Width * 0.5f;
             // Unlike the enum list, this control sits half its height above the stage bottom.
             _control.Y = Stage.Height - _control.Height * 0.5f;
             _control.Refresh(true);
