@@ -14,6 +14,7 @@ namespace Ixtarex.Casper.Reflection.Controls
         private readonly MovieClip _background;
         private readonly TextBox _label;
 
+        private bool _isNull;
         private float _width = 200;
         private float _height = 30;
 
@@ -34,17 +35,18 @@ namespace Ixtarex.Casper.Reflection.Controls
         }
 
         /// <summary>
-        /// Returns the shown text, so the value is always a string.
+        /// Returns the shown text, or null while a null value is shown with empty text.
         /// </summary>
         public new object Value
         {
-            get { return _label.Text; }
+            get { return _isNull && string.IsNullOrEmpty(_label.Text) ? null : _label.Text; }
 
             set
             {
-                // Null shows as the text "null", so reading it back gives that string and not
-                // null.
-                _label.Text = value?.ToString() ?? "null";
+                // Null shows as empty text, so reading it back gives null while the text stays
+                // empty.
+                _isNull = value == null;
+                _label.Text = value?.ToString() ?? "";
             }
         }
 

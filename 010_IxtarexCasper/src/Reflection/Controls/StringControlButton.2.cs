@@ -41,7 +41,7 @@ namespace Ixtarex.Casper.Reflection.Controls
             // reassigned; harmless apart from resetting the text.
             if (_control.Value != Value)
             {
-                // A null property turns into the text "null" in the control.
+                // A null property shows as empty text in the control.
                 _control.Value = Value;
             }
         }
@@ -85,10 +85,10 @@ namespace Ixtarex.Casper.Reflection.Controls
 
         private void SetValue(object sender, TouchEventArgs touchevent)
         {
-            // Confirming a field that showed a null property writes the text "null" back into it.
+            // Confirming an empty field that showed a null property writes null back into it.
             Value = _control.Value;
 
-            Selected = !_control.Value.Equals(Value);
+            Selected = !Equals(_control.Value, Value);
         }
 
         private void ChangeValue(StringControl sender, string s)
@@ -101,7 +101,7 @@ namespace Ixtarex.Casper.Reflection.Controls
             }
 
             // Equals on the shown string; a property still holding null counts as different.
-            Selected = !_control.Value.Equals(Value);
+            Selected = !Equals(_control.Value, Value);
         }
 
         private void StopPropagation(object sender, TouchEventArgs e)
