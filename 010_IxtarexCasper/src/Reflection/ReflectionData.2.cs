@@ -133,8 +133,8 @@ namespace Ixtarex.Casper.Reflection
         }
 
         /// <summary>
-        /// Items are destroyed but never removed, so afterwards Items still holds entries with null
-        /// names and members. Callers should not reuse the list without discarding it.
+        /// Items are destroyed and then removed, so afterwards Items is empty and the data can be
+        /// filled again.
         /// </summary>
         public void Clear()
         {
@@ -142,6 +142,7 @@ namespace Ixtarex.Casper.Reflection
             // RemoveRange(1, Count - 1) cannot go negative.
             Categories.RemoveRange(1, Categories.Count - 1); // remove all but the first category (null)
             foreach(Item item in Items) item.Destroy();
+            Items.Clear();
         }
         
         /// <summary>
