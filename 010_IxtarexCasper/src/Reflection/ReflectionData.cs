@@ -66,7 +66,7 @@ namespace Ixtarex.Casper.Reflection
                 _methodInfo = methodInfo;
             }
 
-            public MethodInfo MethodInfo { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+            public MethodInfo MethodInfo { [MethodImpl(MethodImplOptions.NoInlining)] get { return _methodInfo; } }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void Invoke(object[] parameters) { }
@@ -87,7 +87,7 @@ namespace Ixtarex.Casper.Reflection
                 _propertyInfo = propertyInfo;
             }
 
-            public PropertyInfo PropertyInfo { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+            public PropertyInfo PropertyInfo { [MethodImpl(MethodImplOptions.NoInlining)] get { return _propertyInfo; } }
             public object Value { set {} }
         }
 
