@@ -462,8 +462,12 @@ namespace Ixtarex.Casper.Text
             {
                 scaleFactor = Math.Min(scaleFactor, _bounds.Height / texH);
             }
-            // ScaleX is computed from the old ScaleY first, which keeps the field's X to Y ratio.
-            TextField.ScaleX = TextField.ScaleX / TextField.ScaleY * scaleFactor;
+            // ScaleX is computed from the old ScaleY first, which keeps the field's X to Y ratio
+            // while the old ScaleY is not zero.
+            if (TextField.ScaleY != 0)
+                TextField.ScaleX = TextField.ScaleX / TextField.ScaleY * scaleFactor;
+            else
+                TextField.ScaleX = scaleFactor;
             TextField.ScaleY = scaleFactor;
             // FitToText bounds follow the text as shrunk by ContainText on the other axis.
             if (WidthAdjustment == AdjustmentType.FitToText)
