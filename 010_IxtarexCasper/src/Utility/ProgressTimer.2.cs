@@ -121,7 +121,7 @@ namespace Ixtarex.Casper.Utility
             int i = timers.Count;
             // Walks backwards; timers created by a handler are appended past i and wait for the
             // next tick.
-            while (--i > -1)
+            while (--i > -1 && i < timers.Count)
             {
                 timers[i].Update();
             }
