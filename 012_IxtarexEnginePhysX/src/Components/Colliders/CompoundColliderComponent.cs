@@ -56,7 +56,7 @@ namespace Ixtarex.Engine.PhysX.Components.Colliders
 				NoAutoFillCompoundColliders = CompoundColliders.ToList();
 				CompoundColliders.Clear();
 				// Colliders already attached elsewhere and triggers are skipped.
-				GameObject.AllComponents.OfType<ColliderComponent>().Where(x => x.AttachedTo == null && !x.IsTrigger).ForEach(x => CompoundColliders.Add(x));
+				GameObject.AllComponents.OfType<ColliderComponent>().Where(x => x != this && x.AttachedTo == null && !x.IsTrigger).ForEach(x => CompoundColliders.Add(x));
 			} else if (NoAutoFillCompoundColliders != null)
 			{
 				CompoundColliders = NoAutoFillCompoundColliders.ToList();
