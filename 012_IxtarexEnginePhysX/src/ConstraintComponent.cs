@@ -283,10 +283,9 @@ namespace Ixtarex.Engine.PhysX {
                 }
                 else
                 {
-                    // When the requested state already matches, the linear force is reset to
-                    // float.MaxValue, so setting true on an already breakable joint makes it
-                    // unbreakable.
-                    SetBreakForce(float.MaxValue, AngularBreakable ? AngularBreakThreshold : float.MaxValue);
+                    // When the requested state already matches, the current linear force is
+                    // kept.
+                    SetBreakForce(GetLinearBreakForce(), AngularBreakable ? AngularBreakThreshold : float.MaxValue);
                 }
             }
         }
@@ -331,9 +330,9 @@ namespace Ixtarex.Engine.PhysX {
                 }
                 else
                 {
-                    // When the requested state already matches, the angular force is reset to
-                    // float.MaxValue.
-                    SetBreakForce(LinearBreakable ? LinearBreakThreshold : float.MaxValue, float.MaxValue);
+                    // When the requested state already matches, the current angular force is
+                    // kept.
+                    SetBreakForce(LinearBreakable ? LinearBreakThreshold : float.MaxValue, GetAngularBreakForce());
                 }
             }
         }
