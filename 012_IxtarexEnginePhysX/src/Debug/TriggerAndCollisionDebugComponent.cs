@@ -26,11 +26,17 @@ namespace Ixtarex.Engine.PhysX.Debug
             get
             {
                 Dictionary<string, ColliderComponent> dic = new Dictionary<string, ColliderComponent>();
-                // "(None)" lets the editor choose no collider. Two colliders with the same name
-                // make Add throw.
+                // "(None)" lets the editor choose no collider. Colliders with the same name
+                // get a numbered suffix.
                 dic.Add("(None)", null);
 
-                GameObject.AllComponents.OfType<ColliderComponent>().ForEach(x => dic.Add(x.Name, x));
+                GameObject.AllComponents.OfType<ColliderComponent>().ForEach(x =>
+                {
+                    string key = x.Name;
+                    for (int i = 2; dic.ContainsKey(key); i++)
+                        key = x.Name + " (" + i + ")";
+                    dic.Add(key, x);
+                });
                 return dic;
             }
         }
