@@ -30,7 +30,8 @@ namespace Ixtarex.Engine.PhysX
                     AngularDrag = AngularDrag;
                     // A new handler is added on every attach, so attaching the same collider twice
                     // adds a second detach handler.
-                    physicsActor.Destroying += (component) => AttachedTo = null;
+                    var actor = physicsActor;
+                    physicsActor.Destroying += (component) => { if (AttachedTo == actor) AttachedTo = null; };
                 }
             }
         }
