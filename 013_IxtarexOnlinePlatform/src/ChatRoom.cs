@@ -372,10 +372,14 @@ namespace Ixtarex.OnlinePlatform
 			ChatRoomState state = ChatRoomState.Listening;
 			try
 			{
-				// A null line (end of stream) is treated like a blank line, so the loop goes on
-				// until it is cancelled.
+				// A null line (end of stream) ends listening as a replaced connection, so the
+				// caller can reconnect.
 				string line = await reader.ReadLineAsync(ct);
-				if (!string.IsNullOrWhiteSpace(line))
+				if (line == null)
+				{
+					state = ChatRoomState.DisconnectedReplacedConnection;
+				}
+				else if (!string.IsNullOrWhiteSpace(line))
 				{
 					state = ParseLine(line, ct);
 				}
@@ -427,9 +431,8 @@ namespace Ixtarex.OnlinePlatform
 		private void ParseMessage(JObject message)
 		{
 			ChatMessage chatMessage = message.ToObject<ChatMessage>();
-			// Drops a message whose Id or DateSent matches one already held. Two different
-			// messages sent at the same instant therefore keep only the first.
-			if (!ChatMessages.Any((ChatMessage x) => x.Id == chatMessage.Id || x.DateSent == chatMessage.DateSent))
+			// Drops a message whose Id matches one already held.
+			if (!ChatMessages.Any((ChatMessage x) => x.Id == chatMessage.Id))
 			{
 				// A message sent before ConnectedAt is replayed history, not new chat.
 				chatMessage.IsHistorical = chatMessage.DateSent < ConnectedAt;
