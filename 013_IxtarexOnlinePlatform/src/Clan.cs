@@ -127,12 +127,12 @@ namespace Ixtarex.OnlinePlatform
 		}
 
 		/// <summary>
-		/// The score parameter defaults to 0, not null, so calling this without a score sends a
-		/// score of 0 along with the other fields.
+		/// The score parameter defaults to null like the other optional fields, so calling this
+		/// without a score does not send one.
 		/// </summary>
 		public async Task UpdateClan(CancellationToken ct, string name = null, string category = "Clan", string description = null,
 			int? clanMaxSize = null, ClanMembership membership = null, string avatarUrl = null,
-			long? score = 0, int? matchmakingScore = null, int? recommendationScore = null,
+			long? score = null, int? matchmakingScore = null, int? recommendationScore = null,
 			string recommendationFilter = null, CustomProperties customParams = null)
 		{
 			using (var request = ClanApi.UpdateClan(Session, Id, name, category, description, clanMaxSize, membership,
