@@ -336,15 +336,24 @@ namespace Ixtarex.OnlinePlatform
         /// </summary>
         public async Task<Configuration> GetConfig(CancellationToken ct)
         {
-            // DefaultTimeoutMS bounds the whole config load, on top of whatever limit the caller's
+            // DefaultTimeoutMS bounds each caller's wait, on top of whatever limit the caller's
             // token sets.
             using (var cancellationToken = CancellationTokenSource.CreateLinkedTokenSource(ct))
             {
                 cancellationToken.CancelAfter(new AsyncTimeout(DefaultTimeoutMS));
-                // Concurrent callers share one loadConfig run, which is started with the token of
-                // the caller that triggered it. WithCancellation lets each caller stop waiting on
+                // Concurrent callers share one loadConfig run, which runs on the federation's own
+                // token with its own timeout. WithCancellation lets each caller stop waiting on
                 // its own token.
-                return await loadConfig.RunTask(() => LoadConfig(cancellationToken.Token)).WithCancellation(true, cancellationToken.Token);
+                return await loadConfig.RunTask(() => LoadConfigShared()).WithCancellation(true, cancellationToken.Token);
+            }
+        }
+
+        private async Task<Configuration> LoadConfigShared()
+        {
+            using (var loadToken = CancellationTokenSource.CreateLinkedTokenSource(cancellationTokenSource.Token))
+            {
+                loadToken.CancelAfter(new AsyncTimeout(DefaultTimeoutMS));
+                return await LoadConfig(loadToken.Token);
             }
         }
 
