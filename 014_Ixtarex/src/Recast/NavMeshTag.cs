@@ -51,7 +51,10 @@ namespace Ixtarex.Recast
             // The global NavMeshComponent is fetched once here; OnDestroy unsubscribes from the
             // same instance.
             navMeshComponent = World.GetGlobalComponent<NavMeshComponent>();
-            navMeshComponent.OnBakedNavMesh += OnBakedNavMesh;
+            if (navMeshComponent != null)
+            {
+                navMeshComponent.OnBakedNavMesh += OnBakedNavMesh;
+            }
         }
 
         public override void OnPostStart()
@@ -80,7 +83,10 @@ namespace Ixtarex.Recast
         {
             base.OnDestroy();
 
-            navMeshComponent.OnBakedNavMesh -= OnBakedNavMesh;
+            if (navMeshComponent != null)
+            {
+                navMeshComponent.OnBakedNavMesh -= OnBakedNavMesh;
+            }
         }
 
         public override void OnActivate()
@@ -128,7 +134,10 @@ namespace Ixtarex.Recast
         /// </summary>
         private void RemoveObstacle()
         {
-            navMeshComponent.RemoveObstacle(obstacleRef);
+            if (navMeshComponent != null)
+            {
+                navMeshComponent.RemoveObstacle(obstacleRef);
+            }
             obstacleRef = 0;
         }
 
@@ -142,7 +151,7 @@ namespace Ixtarex.Recast
         }
     }
 
-    [Component("Recast/Navigation/Tag Navigation Dynamic Cylinder Blocker", false)]
+    [Component("Recast/Navigation/Tag Navigation Dynamic Box Blocker", false)]
     public class TagNavMeshDynamicBoxBlockerComponent : TagComponent
     {
         /// <summary>
@@ -159,7 +168,10 @@ namespace Ixtarex.Recast
             base.OnCreate();
 
             navMeshComponent = World.GetGlobalComponent<NavMeshComponent>();
-            navMeshComponent.OnBakedNavMesh += OnBakedNavMesh;
+            if (navMeshComponent != null)
+            {
+                navMeshComponent.OnBakedNavMesh += OnBakedNavMesh;
+            }
         }
 
         public override void OnPostStart()
@@ -186,7 +198,10 @@ namespace Ixtarex.Recast
         {
             base.OnDestroy();
 
-            navMeshComponent.OnBakedNavMesh -= OnBakedNavMesh;
+            if (navMeshComponent != null)
+            {
+                navMeshComponent.OnBakedNavMesh -= OnBakedNavMesh;
+            }
         }
 
         public override void OnActivate()
@@ -234,7 +249,10 @@ namespace Ixtarex.Recast
 
         private void RemoveObstacle()
         {
-            navMeshComponent.RemoveObstacle(obstacleRef);
+            if (navMeshComponent != null)
+            {
+                navMeshComponent.RemoveObstacle(obstacleRef);
+            }
             obstacleRef = 0;
         }
 
