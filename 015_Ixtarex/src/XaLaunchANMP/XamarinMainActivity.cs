@@ -50,14 +50,14 @@ namespace XaLaunchANMP
             {
                 this.activity = activity;
                 topView = activity.Window.DecorView;
-                // Read once at construction; if the decor view has not been laid out yet, Height
-                // is 0 and any height change counts as a keyboard change. On a 1080-pixel-high
-                // view the threshold is 216.
+                // Read at construction and refreshed on each layout, because the decor view may
+                // not have been laid out yet here. On a 1080-pixel-high view the threshold is 216.
                 minThreshold = (topView.Height / 5);
             }
 
             public void OnGlobalLayout()
             {
+                minThreshold = (topView.Height / 5);
                 topView.GetWindowVisibleDisplayFrame(visibleRect);
 
                 int currentVisibleHeight = visibleRect.Height();
