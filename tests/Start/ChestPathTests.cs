@@ -72,6 +72,26 @@ namespace Tests.Start
         }
 
         [Fact]
+        public void AnInstantUnlockInTheChestTutorialGivesTheUnlockButtonBackToTheChestInfo()
+        {
+            PlayTheFirstBattle();
+            Tap("btnConfirm");
+            RunUntil(() => Top<MainRoot, HomeMenu>() != null);
+
+            // After Start the tutorial lends btnUnlock to its overlay; the starter chest unlocks at once for nothing.
+            Tap("btnChest0");
+            Tap("btnStart");
+            var unlock = (UnlockButton)StageRenderer.Find("btnUnlock", out _);
+            Tap("btnUnlock");
+            RunUntil(() => Top<MainRoot, global::UserInterface.Menus.ChestContents.ChestContentsMenu>() != null);
+            // The chest info, left for the contents, has taken the button back from the tutorial.
+            var parent = unlock.Parent;
+            while (parent != null && !(parent is global::UserInterface.Menus.ChestInfo.ChestInfoMenu))
+                parent = parent.Parent;
+            Assert.NotNull(parent);
+        }
+
+        [Fact]
         public void AnInstantUnlockIsRefusedWhenTheHardCurrencyIsShort()
         {
             var profile = PlayTheFirstBattle();
