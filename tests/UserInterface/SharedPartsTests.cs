@@ -40,6 +40,16 @@ namespace Tests.UserInterface
         }
 
         [Fact]
+        public void CurrencyBarShowsAFirstAmountOfZero()
+        {
+            var stage = new Stage { World = GameApplication.Instance.World };
+            var bar = stage.AddChild(new CurrencyBar());
+            bar.AddListeners();
+            BridgeComponent.GetBridge<MainBridgeComponent>(stage).ProvideCurrencies(0, 20, 3, 4);
+            Assert.Equal("0", bar.hardCurrency.amount.Text);
+        }
+
+        [Fact]
         public void KillFeedShowsTheLastFourKills()
         {
             FlashEngine.Instance.GetFile("Menu/Swf/PlayerHUD.swf");
