@@ -50,6 +50,18 @@ namespace Tests.UserInterface
         }
 
         [Fact]
+        public void ProgressionBarShowsEachProgressOnItsOwnBar()
+        {
+            var stage = new Stage { World = GameApplication.Instance.World };
+            var bar = stage.AddChild(new ProgressionBar());
+            bar.AddListeners();
+            BridgeComponent.GetBridge<MainBridgeComponent>(stage).ProvidePlayerProgress(
+                new LevelProgress(3, 0, 100, 50), new LevelProgress(2, 0, 100, 20), new LevelProgress(7, 0, 2000, 1250));
+            Assert.Equal("3", bar.playerLevel.levelValue.Text);
+            Assert.Equal("7", bar.leagueLevel.levelValue.Text);
+        }
+
+        [Fact]
         public void KillFeedShowsTheLastFourKills()
         {
             FlashEngine.Instance.GetFile("Menu/Swf/PlayerHUD.swf");
