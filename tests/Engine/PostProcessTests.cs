@@ -151,6 +151,19 @@ namespace Tests.Engine
         }
 
         [Fact]
+        public void ADisabledColorTableIsNotMixedIn()
+        {
+            var camera = world.Root.AddGameObject(null, "Camera");
+            var off = camera.AddComponent<ColorTableComponent>();
+            var on = camera.AddComponent<ColorTableComponent>();
+            off.Enabled = false;
+            on.Amount = 0.5f;
+
+            camera.AddComponent<ColorTablePostProcessComponent>().PostProcess(source, target, new RenderInfo(), 0);
+            Assert.Equal(new object[] { on.Texture, on.Texture }, Device.Draws.Select(d => d.Parameters["Texture2"]));
+        }
+
+        [Fact]
         public void ColorTableAmountIsClampedAndAnEmptyMixCopiesTheSource()
         {
             var camera = world.Root.AddGameObject(null, "Camera");
