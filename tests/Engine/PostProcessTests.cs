@@ -164,6 +164,15 @@ namespace Tests.Engine
         }
 
         [Fact]
+        public void AGaussianBlurOfZeroSigmaKeepsOnlyTheCentreTap()
+        {
+            var weights = new float[GaussianBlur.FilterKernelSize];
+            GaussianBlur.ComputeGaussianFilter1D(0f, weights);
+            Assert.Equal(1f, weights[GaussianBlur.FilterKernelSize / 2]);
+            Assert.Equal(1f, weights.Sum());
+        }
+
+        [Fact]
         public void ColorTableAmountIsClampedAndAnEmptyMixCopiesTheSource()
         {
             var camera = world.Root.AddGameObject(null, "Camera");
