@@ -48,6 +48,16 @@ namespace Tests.Engine
         }
 
         [Fact]
+        public void AFlatSpriteWithItsDefaultSettingsDraws()
+        {
+            var sprite = world.Root.AddGameObject(null, "Decal").AddComponent<SpriteComponent>();
+            var info = new RenderInfo();
+            sprite.OnBeforeRender(info);
+            Assert.Equal(4, sprite.Geometry.Length);
+            Assert.Equal(2, info.Commands.Count);
+        }
+
+        [Fact]
         public void NineSliceDrawsOnlyOnceItsSlicesAreShown()
         {
             var panel = world.Root.AddGameObject(null, "Panel");
