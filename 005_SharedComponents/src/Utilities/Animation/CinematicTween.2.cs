@@ -185,7 +185,7 @@ namespace SharedComponents.Utilities.Animation
 
             // Before the delay ends the start pose is applied only when there is no delay; with a
             // delay, nothing is written.
-            if (ElapsedTime > 0)
+            if (ElapsedTime > 0 || (ElapsedTime == 0 && Duration == 0))
             {
                 if (ElapsedTime < (long)Duration)
                 {
@@ -299,7 +299,7 @@ namespace SharedComponents.Utilities.Animation
 
             // Iterates backwards; tweens added from callbacks during the loop are not visited this
             // tick.
-            while(--i > -1)
+            while(--i > -1 && i < tweens.Count)
             {
                 var tween = tweens[i];
                 tween.Update();
