@@ -262,10 +262,10 @@ namespace UserInterface.Hud.Spectator
 			{
 				double tmod = 0;
 				// Weights the buffered deltas by 1/2, 1/4, 1/8. AddFirst puts the newest delta at
-				// the front, so the index offset only rotates which slot receives which weight.
+				// the front, so it takes the largest weight.
 				for (int i = 0; i < _buffer.Count; i++)
 				{
-					tmod += _buffer.ElementAt((i + _bufferIndex) % _buffer.Count) * Math.Pow(.5, (i + 1));
+					tmod += _buffer.ElementAt(i) * Math.Pow(.5, (i + 1));
 				}
 
 				// Squaring makes the coast distance grow faster than the flick speed. For example,
