@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Ixtarex.Casper.Display;
@@ -82,6 +83,18 @@ namespace Tests.Casper
             var removed = list.RemoveItemAt(0);
             Assert.Null(removed.Parent);
             Assert.Equal(new[] { (5f, 5f), (115f, 5f) }, list.Items.Select(item => (item.X, item.Y)));
+        }
+
+        [Fact]
+        public void ADisplayListTakesAnEmptyListForItsItems()
+        {
+            var list = Stage.AddChild(new DisplayList<DisplayObject>(DisplayList<DisplayObject>.Direction.Vertical) { Width = 250 });
+            list.AddItem(new Sprite());
+            list.AddItem(new Sprite());
+
+            list.Items = new List<DisplayObject>();
+            Assert.Equal(0, list.NumItems);
+            Assert.Equal(0, list.NumChildren);
         }
     }
 }
