@@ -48,5 +48,18 @@ namespace Tests.Casper
             Assert.Equal(1, repeats);
             Assert.Equal(10, furthest);
         }
+
+        [Fact]
+        public void ACallbackThatKillsAllTweensEndsTheTick()
+        {
+            var slow = new Sprite();
+            var fast = new Sprite();
+            Tween.To(slow, 500, new Tween.Args { X = 100 });
+            Tween.To(fast, 50, new Tween.Args { X = 100, OnComplete = (t, p) => Tween.KillAll() });
+
+            Frames(10);
+            Assert.Equal(100, fast.X);
+            Assert.True(slow.X < 100);
+        }
     }
 }
