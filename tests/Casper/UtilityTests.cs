@@ -27,6 +27,17 @@ namespace Tests.Casper
         }
 
         [Fact]
+        public void ATimerHandlerThatKillsAllTimersEndsTheTick()
+        {
+            var completed = new List<object>();
+            ProgressTimer.Start(500, (t, p) => completed.Add(p), null, null, "slow");
+            ProgressTimer.Start(50, (t, p) => { completed.Add(p); ProgressTimer.KillAll(); }, null, null, "fast");
+
+            Frames(40);
+            Assert.Equal(new object[] { "fast" }, completed);
+        }
+
+        [Fact]
         public void KillingAWaitingTimerStopsItsDelayedStart()
         {
             var ended = new List<object>();
