@@ -35,6 +35,10 @@ namespace Tests.Casper
             box.Width = 110;
             Assert.Equal(110, box.Width);
             Assert.Equal(0.5f, field.ScaleX);
+            // A box of no width hides the text; the next width shows it again.
+            box.Width = 0;
+            box.Width = 110;
+            Assert.Equal(0.5f, field.ScaleX);
 
             // A box of its own makes its field; plain text goes to the field as it is.
             var label = new TextBox(new TextBox.Format { Html = false, Align = TextFormatAlign.RIGHT });
