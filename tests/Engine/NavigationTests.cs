@@ -87,6 +87,18 @@ namespace Tests.Engine
         }
 
         [Fact]
+        public void BlockersInALevelWithoutNavMeshStartAndStopWithNoObstacle()
+        {
+            world.GlobalComponents.RemoveComponent(navMesh);
+            var cylinder = Blocker<TagNavMeshDynamicCylinderBlockerComponent>(new Vector3(15, 0, 5));
+            var box = Blocker<TagNavMeshDynamicBoxBlockerComponent>(new Vector3(15, 0, 5));
+
+            Assert.True(box.GetComponent<TagNavMeshDynamicBoxBlockerComponent>().Started);
+            cylinder.Enabled = false;
+            box.Destroy();
+        }
+
+        [Fact]
         public void DisposedQueryRefusesCalls()
         {
             AddGrid(1, 1);
