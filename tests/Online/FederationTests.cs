@@ -1,4 +1,6 @@
+using System;
 using System.Net;
+using System.Threading;
 using System.Threading.Tasks;
 using Ixtarex.OnlinePlatform;
 using Xunit;
@@ -39,6 +41,18 @@ namespace Tests.Online
             // A 401 from authorize means the credentials are refused: no retry, the failure surfaces.
             var refused = await Assert.ThrowsAsync<OnlineRequestFailedException>(() => Federation.OpenSession("anonymous:bob", "wrong", "device", ct: Ct));
             Assert.Equal(HttpStatusCode.Unauthorized, refused.Response.StatusCode);
+        }
+
+        [Fact]
+        public async Task ConfigLoadGoesOnForOtherCallersWhenTheFirstGivesUp()
+        {
+            using var first = CancellationTokenSource.CreateLinkedTokenSource(Ct);
+            var givenUp = Federation.GetConfig(first.Token);
+            var waited = Federation.GetConfig(Ct);
+            first.Cancel();
+
+            await Assert.ThrowsAnyAsync<OperationCanceledException>(() => givenUp);
+            Assert.Equal(Configuration.ConfigStatus.Ok, (await waited).Status);
         }
     }
 }
