@@ -61,6 +61,17 @@ namespace Tests.Online
         }
 
         [Fact]
+        public async Task ClanUpdateWithoutAScoreKeepsTheScore()
+        {
+            var alice = await Open("alice");
+            var clan = await alice.GetService<ClanService>().CreateClan(Ct, "Red Team", score: 40);
+
+            await clan.UpdateClan(Ct, description: "the reds");
+            Assert.Equal("the reds", clan.Description);
+            Assert.Equal(40, clan.Score);
+        }
+
+        [Fact]
         public async Task ApprovalClanTurnsJoinIntoRequestThatOwnerAccepts()
         {
             var alice = await Open("alice");
