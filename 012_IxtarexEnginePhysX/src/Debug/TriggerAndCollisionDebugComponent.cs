@@ -63,10 +63,14 @@ namespace Ixtarex.Engine.PhysX.Debug
 
                 if (physicsActor != null)
                 {
-                    // When the collider is destroyed, the handlers are removed and the reference
-                    // cleared, and the change is recorded as a template override so it persists.
+                    // When the collider is destroyed while still attached, the handlers are removed
+                    // and the reference cleared, and the change is recorded as a template override
+                    // so it persists.
                     physicsActor.Destroying += (component) =>
                     {
+                        if (component != physicsActor)
+                            return;
+
                         (component as ColliderComponent).OnCollisionEnter -= CollisionBegan;
                         (component as ColliderComponent).OnCollisionExit -= CollisionEnded;
                         (component as ColliderComponent).OnCollisionStay -= CollisionContinued;
