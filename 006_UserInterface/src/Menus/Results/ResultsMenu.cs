@@ -55,7 +55,6 @@ namespace UserInterface.Menus.Results
         private MainBridgeComponent? _mainBridge;
 
         private int _playerRank;
-        private bool _resultsPaneShown;
         private AudioTypes.Bgm _stopBgm;
 
         public ResultsMenu() : base()
@@ -171,7 +170,6 @@ namespace UserInterface.Menus.Results
             _bridge = BridgeComponent.GetBridge<GameBridgeComponent>(Stage);
             _mainBridge = this.GetBridge<MainBridgeComponent>();
 
-            _resultsPaneShown = false;
             animation!.GotoAndStop("anim_start");
             // Of the avatars only avatar1's Hidden event drives the results pane, so the pane opens
             // once rather than once per avatar.
@@ -321,11 +319,10 @@ namespace UserInterface.Menus.Results
 
         private void ShowResultsPane()
         {
-            // The results' arrival and avatar1's Hidden both call this; only the first call of a
-            // showing runs, so the tweens and rewards play once.
-            if (_resultsPaneShown)
+            // The results' arrival and avatar1's Hidden both call this; Show hides the pane, so
+            // only the first call of a showing runs and the tweens and rewards play once.
+            if (resultsPane!.Visible)
                 return;
-            _resultsPaneShown = true;
 
             _mainBridge?.PlaySound(SoundEffectStrings[AudioTypes.SoundEffects.TRANSITION_SLIDE_BEHIND]);
 
