@@ -465,14 +465,14 @@ namespace Ixtarex.Casper.Animation
         private static float[] SetSaturation(float[] sourceMatrix, float factor)
         {
             factor++;
-            float _num = 1.0f - factor;
-            float num2 = _num * 0.212671f;
-            float num3 = _num * 0.71516f;
-            float num4 = _num * 0.072169f;
+            float greyShare = 1.0f - factor;
+            float redGreyWeight = greyShare * 0.212671f;
+            float greenGreyWeight = greyShare * 0.71516f;
+            float blueGreyWeight = greyShare * 0.072169f;
             float[] factorMatrix = new[] {
-                num2 + factor, num3, num4, 0.0f, 0.0f,
-                num2, num3 + factor, num4, 0.0f, 0.0f,
-                num2, num3, num4 + factor, 0.0f, 0.0f,
+                redGreyWeight + factor, greenGreyWeight, blueGreyWeight, 0.0f, 0.0f,
+                redGreyWeight, greenGreyWeight + factor, blueGreyWeight, 0.0f, 0.0f,
+                redGreyWeight, greenGreyWeight, blueGreyWeight + factor, 0.0f, 0.0f,
                 0.0f, 0.0f, 0.0f, 1.0f, 0.0f
             };
             return MixMatrix(factorMatrix, sourceMatrix);
@@ -504,12 +504,12 @@ namespace Ixtarex.Casper.Animation
         {
             factor++;
             factor += 0.01f;
-            float num = (1.0f - factor) * 128f;
-            num *= 0.001f;
+            float offset = (1.0f - factor) * 128f;
+            offset *= 0.001f;
             float[] factorMatrix = new[] {
-                factor, 0.0f, 0.0f, 0.0f, num,
-                0.0f, factor, 0.0f, 0.0f, num,
-                0.0f, 0.0f, factor, 0.0f, num,
+                factor, 0.0f, 0.0f, 0.0f, offset,
+                0.0f, factor, 0.0f, 0.0f, offset,
+                0.0f, 0.0f, factor, 0.0f, offset,
                 0.0f, 0.0f, 0.0f, 1.0f, 0.0f
             };
             return MixMatrix(factorMatrix, sourceMatrix);
@@ -530,9 +530,9 @@ namespace Ixtarex.Casper.Animation
             {
                 for (int index = 0; index < 5; ++index)
                 {
-                    float num = index == 4 ? matrix1[startRow + 4] : 0.0f;
+                    float offset = index == 4 ? matrix1[startRow + 4] : 0.0f;
                     matrix[startRow + index] = (matrix1[startRow] * matrix2[index]) + (matrix1[startRow + 1] * matrix2[index + 5])
-                        + (matrix1[startRow + 2] * matrix2[index + 10]) + (matrix1[startRow + 3] * matrix2[index + 15]) + num;
+                        + (matrix1[startRow + 2] * matrix2[index + 10]) + (matrix1[startRow + 3] * matrix2[index + 15]) + offset;
                 }
                 ++j;
                 startRow += 5;
