@@ -87,14 +87,14 @@ namespace Ixtarex.Casper.Utility
             // After the increment, 0 keeps colours unchanged and -1 gives greyscale; the three
             // weights sum to 1.
             factor++;
-            float value = (1f - factor) * 0.212671f;
-            float value2 = (1f - factor) * 0.715160f;
-            float value3 = (1f - factor) * 0.072169f;
+            float redGreyWeight = (1f - factor) * 0.212671f;
+            float greenGreyWeight = (1f - factor) * 0.715160f;
+            float blueGreyWeight = (1f - factor) * 0.072169f;
             return MixMatrix(new float[]
             {
-                value + factor, value2, value3, 0f, 0f,
-                value, value2 + factor, value3, 0f, 0f,
-                value, value2, value3 + factor, 0f, 0f,
+                redGreyWeight + factor, greenGreyWeight, blueGreyWeight, 0f, 0f,
+                redGreyWeight, greenGreyWeight + factor, blueGreyWeight, 0f, 0f,
+                redGreyWeight, greenGreyWeight, blueGreyWeight + factor, 0f, 0f,
                 0f, 0f, 0f, 1f, 0f
             }, sourceMatrix);
         }
@@ -121,13 +121,13 @@ namespace Ixtarex.Casper.Utility
             // Factor 0.5 gives scale 1.51 and offset -0.06528; factor 0 gives 1.01 and -0.00128.
             factor++;
             factor += 0.01f;
-            float num = (1f - factor) * 128f;
-            num *= 0.001f;
+            float offset = (1f - factor) * 128f;
+            offset *= 0.001f;
             return MixMatrix(new float[]
             {
-                factor, 0f, 0f, 0f, num,
-                0f, factor, 0f, 0f, num,
-                0f, 0f, factor, 0f, num,
+                factor, 0f, 0f, 0f, offset,
+                0f, factor, 0f, 0f, offset,
+                0f, 0f, factor, 0f, offset,
                 0f, 0f, 0f, 1f, 0f
             }, sourceMatrix);
         }
@@ -139,15 +139,15 @@ namespace Ixtarex.Casper.Utility
         private static float[] MixMatrix(float[] matrix1, float[] matrix2)
         {
             var matrix = new float[20];
-            int num = 0;
+            int startRow = 0;
             for (int i = 0; i < 4; i++)
             {
                 for (int j = 0; j < 5; j++)
                 {
-                    float num2 = (j == 4) ? matrix1[num + 4] : 0f;
-                    matrix[num + j] = matrix1[num] * matrix2[j] + matrix1[num + 1] * matrix2[j + 5] + matrix1[num + 2] * matrix2[j + 10] + matrix1[num + 3] * matrix2[j + 15] + num2;
+                    float offset = (j == 4) ? matrix1[startRow + 4] : 0f;
+                    matrix[startRow + j] = matrix1[startRow] * matrix2[j] + matrix1[startRow + 1] * matrix2[j + 5] + matrix1[startRow + 2] * matrix2[j + 10] + matrix1[startRow + 3] * matrix2[j + 15] + offset;
                 }
-                num += 5;
+                startRow += 5;
             }
             return matrix;
         }
