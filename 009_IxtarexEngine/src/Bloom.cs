@@ -215,9 +215,9 @@ namespace Ixtarex.Engine
           // Pass 0 runs the bright pass; every later pass runs the downscale.
           context.Draw(BloomComponent.Current, (index == 0 ? brightPassMaterial : downscaleMaterial).Technique, index == 0 ? brightPassMaterial : downscaleMaterial, index == 0 ? brightPassMaterial.Reflect : downscaleMaterial.Reflect, renderTarget1, renderTarget2, null, false, renderInfo);
           ApplyKernelParameters(blurHMaterial, kernels[kernelIndex]);
-          blurHMaterial.SetParamValue("_BGCurrentSize", new Vector3((float) bloomBlurTargets1[index].Width, (float) bloomBlurTargets1[index].Height, 0.0f));
+          blurHMaterial.SetParamValue("_BGCurrentSize", new Vector3(bloomBlurTargets1[index].Width, bloomBlurTargets1[index].Height, 0.0f));
           ApplyKernelParameters(blurVMaterial, kernels[kernelIndex]);
-          blurVMaterial.SetParamValue("_BGCurrentSize", new Vector3((float) bloomBlurTargets0[index + 1].Width, (float) bloomBlurTargets0[index + 1].Height, 0.0f));
+          blurVMaterial.SetParamValue("_BGCurrentSize", new Vector3(bloomBlurTargets0[index + 1].Width, bloomBlurTargets0[index + 1].Height, 0.0f));
           // Sources with depth above 1 always use the RGB blur, whatever the kernel.
           bool lowDepth = source.Depth <= 1;
           blurHMaterial.Technique = lowDepth ? hBlurTechniques[kernelIndex] : "BlurHRGB";
@@ -252,7 +252,7 @@ namespace Ixtarex.Engine
             // Level 1 uses BufferOffsetX and later levels use BufferOffsetY. With an offset of 0
             // and a SigmaScale of 1, sigma is 2.
             if (index == 1 || kernels[index - 1].SampleCount != 1)
-              Bloom.LinearGaussianKernel.FromSigmaLoss(kernels[index], (float) ((2.0 + (index == 1 ? (double) Globals.BufferOffsetX : (double) Globals.BufferOffsetY)) * sigmaScale), tailLoss);
+              Bloom.LinearGaussianKernel.FromSigmaLoss(kernels[index], (float) ((2.0 + (index == 1 ? Globals.BufferOffsetX : Globals.BufferOffsetY)) * sigmaScale), tailLoss);
             else
               Bloom.LinearGaussianKernel.FromSigmaSize(kernels[index], 0.1f, 1);
           }
@@ -261,7 +261,7 @@ namespace Ixtarex.Engine
         case BloomSampling.Sin:
           Bloom.LinearGaussianKernel.FromSigmaSize(kernels[0], sigma, 3);
           for (int index = 1; index < 5; ++index)
-            Bloom.LinearGaussianKernel.FromSigmaSize(kernels[index], (float) ((2.0 + (index == 1 ? (double) Globals.BufferOffsetX : (double) Globals.BufferOffsetY)) * sigmaScale), 3);
+            Bloom.LinearGaussianKernel.FromSigmaSize(kernels[index], (float) ((2.0 + (index == 1 ? Globals.BufferOffsetX : Globals.BufferOffsetY)) * sigmaScale), 3);
           blurCount = 6;
           break;
         // Poisson and Screen set only kernel 0 and run two passes.
@@ -346,7 +346,7 @@ namespace Ixtarex.Engine
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void CorrectUv(Material material, Texture source, Texture target, bool integralScale = false)
     {
-      Vector2 sourceSize = new Vector2((float) source.Width, (float) source.Height);
+      Vector2 sourceSize = new Vector2(source.Width, source.Height);
       Vector2 scale;
       // The 0.001 makes a ratio just under a whole number count as that number: 2.9995 becomes 3,
       // while 2.99 stays 2.
@@ -360,7 +360,7 @@ namespace Ixtarex.Engine
       // _BGDirUv is written only when the UV direction is flipped.
       if (direction != new Vector2(1f, 1f))
         material.SetParamValue("_BGDirUv", Globals.TextureDirectionUv ? new Vector3(0.0f, 0.0f, 0.0f) : new Vector3(0.0f, 0.0f, 2f));
-      material.SetParamValue("_BGCurrentSize", new Vector3((float) bloomBlurTargets1[0].Width, (float) bloomBlurTargets1[0].Height, 0.0f));
+      material.SetParamValue("_BGCurrentSize", new Vector3(bloomBlurTargets1[0].Width, bloomBlurTargets1[0].Height, 0.0f));
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -455,7 +455,7 @@ namespace Ixtarex.Engine
         // Grows the size until the Gaussian density at that distance drops below twice maxLoss.
         // With sigma 2 and maxLoss 0.001, the density is about 0.00222 at 6 and 0.00044 at 7,
         // giving size 7.
-        for (kernelSize = 1; 1.0 / ((double) MathHelper.Sqrt(MathHelper.TwoPi) * (double) sigma) * (double) MathHelper.Exp((float) -((double) (kernelSize * kernelSize) / (2.0 * (double) sigma * (double) sigma))) >= (double) maxLoss * 2.0; )
+        for (kernelSize = 1; 1.0 / ((double) MathHelper.Sqrt(MathHelper.TwoPi) * (double) sigma) * MathHelper.Exp((float) -((kernelSize * kernelSize) / (2.0 * sigma * sigma))) >= maxLoss * 2.0; )
           ++kernelSize;
         setData.Initialize(kernelSize, sigma);
       }
@@ -485,8 +485,8 @@ namespace Ixtarex.Engine
         // three pairs.
         for (int index = 1; index + 2 <= size; index += 2)
         {
-          double weight1 = 1.0 / normalization * (double) MathHelper.Exp((float) -((double) (index * index) / (2.0 * (double) sigma * (double) sigma)));
-          double weight2 = 1.0 / normalization * (double) MathHelper.Exp((float) -((double) ((index + 1) * (index + 1)) / (2.0 * (double) sigma * (double) sigma)));
+          double weight1 = 1.0 / normalization * MathHelper.Exp((float) -((index * index) / (2.0 * sigma * sigma)));
+          double weight2 = 1.0 / normalization * MathHelper.Exp((float) -(((index + 1) * (index + 1)) / (2.0 * sigma * sigma)));
           double weight = weight1 + weight2;
           Weights.Add((float) weight);
           Offsets.Add((float) ((index * weight1 + (index + 1) * weight2) / weight / 2.0 - 0.100000001490116));
@@ -498,14 +498,14 @@ namespace Ixtarex.Engine
         double weightedOffsetSum = 0.0;
         for (int index = 0; index < Weights.Count; ++index)
         {
-          weightSum += (double) Weights[index];
+          weightSum += Weights[index];
           weightedOffsetSum += (double) Weights[index] * (double) Offsets[index];
         }
         // Weights are normalised to sum to 1.
         for (int index = 0; index < Weights.Count; ++index)
-          Weights[index] = (float) ((double) Weights[index] / weightSum);
+          Weights[index] = (float) (Weights[index] / weightSum);
         for (int index = 0; index < Offsets.Count; ++index)
-          Offsets[index] = (float) ((double) Offsets[index] / weightedOffsetSum);
+          Offsets[index] = (float) (Offsets[index] / weightedOffsetSum);
       }
 
       public int KernelSize
