@@ -88,7 +88,7 @@ namespace Ixtarex.Engine
       [MethodImpl(MethodImplOptions.NoInlining)] set
       {
         // A negative value throws before the token or any Bloom changes. Zero is accepted.
-        threshold_Token = (double) value >= 0.0 ? value : throw new ArgumentOutOfRangeException(nameof (value), "must be greater than zero.");
+        threshold_Token= value >= 0.0 ? value : throw new ArgumentOutOfRangeException(nameof (value), "must be greater than zero.");
         foreach (KeyValuePair<IntPtr, Bloom> bloom in blooms)
           bloom.Value.Threshold = value;
       }
@@ -99,7 +99,7 @@ namespace Ixtarex.Engine
     {
       [MethodImpl(MethodImplOptions.NoInlining)] set
       {
-        clamp_Token = (double) value >= 0.0 ? value : throw new ArgumentOutOfRangeException(nameof (value), "must be greater than zero.");
+        clamp_Token= value >= 0.0 ? value : throw new ArgumentOutOfRangeException(nameof (value), "must be greater than zero.");
         foreach (KeyValuePair<IntPtr, Bloom> bloom in blooms)
           bloom.Value.Clamp = value;
       }
@@ -165,7 +165,7 @@ namespace Ixtarex.Engine
       // Private, so TailLoss only changes through Advanced.
       [MethodImpl(MethodImplOptions.NoInlining)] private set
       {
-        tailLoss_Token = (double) value >= 0.0 ? value : throw new ArgumentOutOfRangeException(nameof (value), "must be greater than zero.");
+        tailLoss_Token= value >= 0.0 ? value : throw new ArgumentOutOfRangeException(nameof (value), "must be greater than zero.");
       }
     }
   }
