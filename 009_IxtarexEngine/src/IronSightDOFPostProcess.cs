@@ -34,7 +34,7 @@ namespace Ixtarex.Engine
           return;
         // Far is raised to DepthMultiplicator. For example, Far 100 with multiplicator 1 divides
         // by 100.
-        Vector2 zBufferParams = Globals.ZBufferSwitch2D3D.reciprocal / (float) System.Math.Pow(this.Clip.Far, (double) this.DepthMultiplicator) * Vector2.Unit;
+        Vector2 zBufferParams = Globals.ZBufferSwitch2D3D.reciprocal / (float) System.Math.Pow(this.Clip.Far, this.DepthMultiplicator) * Vector2.Unit;
         material.SetParamValue("_DOF_ZBufferParams", new Vector3(zBufferParams.x, zBufferParams.y, 0.0f));
       }
       else
