@@ -80,7 +80,7 @@ namespace Ixtarex.Engine
 			// dirty. It clears quadDirty itself.
 			if (mesh == null || mesh.State == null || mesh.State.Attributes.Length == 0 || quadDirty)
 			{
-				Create3x3SliceMesh(out mesh, uvRegion, opacity / 100.0f, new Vector2((float)0, (float)0), size, new Vector2(20, 20));
+				Create3x3SliceMesh(out mesh, uvRegion, opacity / 100.0f, new Vector2(0, 0), size, new Vector2(20, 20));
 				OnMeshChanged();
                 quadDirty = false;
 			}
