@@ -178,7 +178,7 @@ namespace Ixtarex.Engine
 			{
 				// The mesh takes opacity divided by 100, so Opacity 50 gives a vertex alpha of
 				// 0.5. OnMeshChanged runs only when RecreateQuad reports a change.
-				if (mesh.RecreateQuad(uvRegion, opacity / 100.0f, new Vector2((float)0, (float)0), size, orientation, centerOriented))
+				if (mesh.RecreateQuad(uvRegion, opacity / 100.0f, new Vector2(0, 0), size, orientation, centerOriented))
 					OnMeshChanged();
 			}
 			else
