@@ -155,8 +155,8 @@ namespace Ixtarex.Casper.Display
                     fillHeight = drawHeight;
                 }
                 // Space left for the stretched middle; zero when borders alone fill the width.
-                float topRightRemainingWidth = Math.Max(0f, (float) (drawWidth - fillWidth));
-                float rightTopRemainingHeight = Math.Max(0f, (float) (drawHeight - fillHeight));
+                float topRightRemainingWidth = Math.Max(0f, drawWidth - fillWidth);
+                float rightTopRemainingHeight = Math.Max(0f, drawHeight - fillHeight);
                 // Stretch factor of the middle slice, e.g. 40 wide inner area into 100 gives 2.5;
                 // 1 when nothing is left.
                 float topRightScaleX = (topRightRemainingWidth > 0f) ? (topRightRemainingWidth / rectangle.Width) : 1f;
@@ -173,21 +173,21 @@ namespace Ixtarex.Casper.Display
                 Matrix matrix = Matrix.TranslationMatrix(new Vector3(-this.cropArea.Left, -this.cropArea.Top, 0f));
                 base.bitmap.Graphics.BeginBitmapFill(this.BitmapData, matrix * Matrix.Identity, false);
                 base.bitmap.Graphics.DrawRect(new Rectangle(topStartPoint, rightTopStartPoint, topRightLeftLimit, rightTopBottomLimit));
-                base.bitmap.Graphics.BeginBitmapFill(this.BitmapData, matrix * Matrix.ScaleMatrix(new Vector3((float) topRightScaleX, 1f, 1f)) * Matrix.TranslationMatrix(new Vector3((float) topRightX, 0f, 0f)), false);
+                base.bitmap.Graphics.BeginBitmapFill(this.BitmapData, matrix * Matrix.ScaleMatrix(new Vector3(topRightScaleX, 1f, 1f)) * Matrix.TranslationMatrix(new Vector3(topRightX, 0f, 0f)), false);
                 base.bitmap.Graphics.DrawRect(topRightLeftLimit, rightTopStartPoint, topRightRemainingWidth, rightTopBottomLimit);
                 // Right column fills reuse the source shifted by the growth in width, so the right
                 // border is drawn unscaled.
                 base.bitmap.Graphics.BeginBitmapFill(this.BitmapData, matrix * Matrix.TranslationMatrix(new Vector3(width, 0f, 0f)), false);
                 base.bitmap.Graphics.DrawRect(topRightFillX, rightTopStartPoint, topRightFillWidth, rightTopBottomLimit);
-                base.bitmap.Graphics.BeginBitmapFill(this.BitmapData, matrix * Matrix.ScaleMatrix(new Vector3(1f, (float) rightTopScaleY, 1f)) * Matrix.TranslationMatrix(new Vector3(0f, rightTopY, 0f)), false);
+                base.bitmap.Graphics.BeginBitmapFill(this.BitmapData, matrix * Matrix.ScaleMatrix(new Vector3(1f, rightTopScaleY, 1f)) * Matrix.TranslationMatrix(new Vector3(0f, rightTopY, 0f)), false);
                 base.bitmap.Graphics.DrawRect(topStartPoint, rightTopBottomLimit, topRightLeftLimit, rightTopRemainingHeight);
-                base.bitmap.Graphics.BeginBitmapFill(this.BitmapData, matrix * Matrix.ScaleMatrix(new Vector3((float) topRightScaleX, (float) rightTopScaleY, 1f)) * Matrix.TranslationMatrix(new Vector3((float) topRightX, rightTopY, 0f)), false);
+                base.bitmap.Graphics.BeginBitmapFill(this.BitmapData, matrix * Matrix.ScaleMatrix(new Vector3(topRightScaleX, rightTopScaleY, 1f)) * Matrix.TranslationMatrix(new Vector3(topRightX, rightTopY, 0f)), false);
                 base.bitmap.Graphics.DrawRect(topRightLeftLimit, rightTopBottomLimit, topRightRemainingWidth, rightTopRemainingHeight);
-                base.bitmap.Graphics.BeginBitmapFill(this.BitmapData, matrix * Matrix.ScaleMatrix(new Vector3(1f, (float) rightTopScaleY, 1f)) * Matrix.TranslationMatrix(new Vector3((float) width, rightTopY, 0f)), false);
+                base.bitmap.Graphics.BeginBitmapFill(this.BitmapData, matrix * Matrix.ScaleMatrix(new Vector3(1f, rightTopScaleY, 1f)) * Matrix.TranslationMatrix(new Vector3(width, rightTopY, 0f)), false);
                 base.bitmap.Graphics.DrawRect(topRightFillX, rightTopBottomLimit, topRightFillWidth, rightTopRemainingHeight);
                 base.bitmap.Graphics.BeginBitmapFill(this.BitmapData, matrix * Matrix.TranslationMatrix(new Vector3(0f, height, 0f)), false);
                 base.bitmap.Graphics.DrawRect(topStartPoint, rightTopFillY, topRightLeftLimit, rightTopFillHeight);
-                base.bitmap.Graphics.BeginBitmapFill(this.BitmapData, matrix * Matrix.ScaleMatrix(new Vector3((float) topRightScaleX, 1f, 1f)) * Matrix.TranslationMatrix(new Vector3((float) topRightX, height, 0f)), false);
+                base.bitmap.Graphics.BeginBitmapFill(this.BitmapData, matrix * Matrix.ScaleMatrix(new Vector3(topRightScaleX, 1f, 1f)) * Matrix.TranslationMatrix(new Vector3(topRightX, height, 0f)), false);
                 base.bitmap.Graphics.DrawRect(topRightLeftLimit, rightTopFillY, topRightRemainingWidth, rightTopFillHeight);
                 base.bitmap.Graphics.BeginBitmapFill(this.BitmapData, matrix * Matrix.TranslationMatrix(new Vector3(width, height, 0f)), false);
                 base.bitmap.Graphics.DrawRect(topRightFillX, rightTopFillY, topRightFillWidth, rightTopFillHeight);
