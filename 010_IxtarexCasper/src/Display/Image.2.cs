@@ -254,7 +254,7 @@ namespace Ixtarex.Casper.Display
                 }
                 else
                 {
-                    this.cropArea = new Rectangle(0f, 0f, (float) this._bitmapData.Width, (float) this._bitmapData.Height);
+                    this.cropArea = new Rectangle(0f, 0f, this._bitmapData.Width, this._bitmapData.Height);
                 }
             }
             else
