@@ -917,7 +917,7 @@ namespace Ixtarex.Casper.Interaction
                 float dx = _snapPoints[current].X - x;
                 float dy = _snapPoints[current].Y - y;
                 float d = dx * dx + dy * dy;
-                float min2 = d;
+                float closestSquaredDistance = d;
 
                 // Searches upward and then downward from the current index. With a jump limit,
                 // only indices within MaxJump of it are considered.
@@ -927,9 +927,9 @@ namespace Ixtarex.Casper.Interaction
                     dy = _snapPoints[i].Y - y;
 
                     d = dx * dx + dy * dy;
-                    if (d < min2)
+                    if (d < closestSquaredDistance)
                     {
-                        min2 = d;
+                        closestSquaredDistance = d;
                         current = i;
                     }
                 }
@@ -940,16 +940,16 @@ namespace Ixtarex.Casper.Interaction
                     dy = _snapPoints[i].Y - y;
 
                     d = dx * dx + dy * dy;
-                    if (d < min2)
+                    if (d < closestSquaredDistance)
                     {
-                        min2 = d;
+                        closestSquaredDistance = d;
                         current = i;
                     }
                 }
 
                 // SnapDistance is compared with a squared distance, so a value of 100 allows
                 // snapping within 10 units.
-                if (SnapDistance <= 0 || min2 <= SnapDistance)
+                if (SnapDistance <= 0 || closestSquaredDistance <= SnapDistance)
                 {
                     _closestSnapPoint.X = _snapPoints[current].X;
                     _closestSnapPoint.Y = _snapPoints[current].Y;
