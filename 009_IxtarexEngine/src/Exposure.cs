@@ -170,7 +170,7 @@ namespace Ixtarex.Engine
         sampleSource = source;
       bool useMipMaps = sampleSource != null && sampleSource.UseMipMaps;
       // The frame stops if any of the five small targets cannot be obtained.
-      if (!CHelpers.TryInit(ref sampleTarget, () => RenderTarget.GetBuffer(samplesCount, 1, 1, pixelFormat, Memory.Yes)) || !CHelpers.TryInit(ref histogramTarget, () => RenderTarget.GetBuffer(64, 1, 1, pixelFormat, Memory.Yes)) || !CHelpers.TryInit(ref luminanceTarget, () => RenderTarget.GetBuffer(64, 64, 1, pixelFormat, Memory.Yes)) || !CHelpers.TryInit(ref exposureTarget, () => RenderTarget.GetBuffer(1, 1, 1, pixelFormat, Memory.Yes)) || !CHelpers.TryInit(ref lastExposureTarget, () => RenderTarget.GetBuffer(1, 1, 1, pixelFormat, Memory.Yes)))
+      if (!CHelpers.TryInit(ref sampleTarget, () => RenderTarget.GetBuffer(samplesCount, 1, 1, pixelFormat, Memory.Yes)) || !CHelpers.TryInit(ref histogramTarget, () => RenderTarget.GetBuffer(binCount, 1, 1, pixelFormat, Memory.Yes)) || !CHelpers.TryInit(ref luminanceTarget, () => RenderTarget.GetBuffer(64, 64, 1, pixelFormat, Memory.Yes)) || !CHelpers.TryInit(ref exposureTarget, () => RenderTarget.GetBuffer(1, 1, 1, pixelFormat, Memory.Yes)) || !CHelpers.TryInit(ref lastExposureTarget, () => RenderTarget.GetBuffer(1, 1, 1, pixelFormat, Memory.Yes)))
         return;
       if (sampleSource != null)
       {
