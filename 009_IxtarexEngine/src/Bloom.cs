@@ -186,34 +186,34 @@ namespace Ixtarex.Engine
             brightPassMaterial.Technique = "BrightPass";
             downscaleMaterial.Technique = "Downscale2";
           }
-          RenderTarget renderTarget1;
+          RenderTarget passSource;
           switch (index)
           {
             case 0:
-              renderTarget1 = brightPassTarget;
+              passSource = brightPassTarget;
               break;
             case 1:
-              renderTarget1 = bloomBlurTargets0[0];
+              passSource = bloomBlurTargets0[0];
               break;
             default:
-              renderTarget1 = bloomBlurTargets0[index - 1];
+              passSource = bloomBlurTargets0[index - 1];
               break;
           }
-          RenderTarget renderTarget2;
+          RenderTarget passTarget;
           switch (index)
           {
             case 0:
-              renderTarget2 = bloomBlurTargets0[0];
+              passTarget = bloomBlurTargets0[0];
               break;
             case 1:
-              renderTarget2 = bloomBlurTargets1[0];
+              passTarget = bloomBlurTargets1[0];
               break;
             default:
-              renderTarget2 = bloomBlurTargets0[index];
+              passTarget = bloomBlurTargets0[index];
               break;
           }
           // Pass 0 runs the bright pass; every later pass runs the downscale.
-          context.Draw(BloomComponent.Current, (index == 0 ? brightPassMaterial : downscaleMaterial).Technique, index == 0 ? brightPassMaterial : downscaleMaterial, index == 0 ? brightPassMaterial.Reflect : downscaleMaterial.Reflect, renderTarget1, renderTarget2, null, false, renderInfo);
+          context.Draw(BloomComponent.Current, (index == 0 ? brightPassMaterial : downscaleMaterial).Technique, index == 0 ? brightPassMaterial : downscaleMaterial, index == 0 ? brightPassMaterial.Reflect : downscaleMaterial.Reflect, passSource, passTarget, null, false, renderInfo);
           ApplyKernelParameters(blurHMaterial, kernels[kernelIndex]);
           blurHMaterial.SetParamValue("_BGCurrentSize", new Vector3(bloomBlurTargets1[index].Width, bloomBlurTargets1[index].Height, 0.0f));
           ApplyKernelParameters(blurVMaterial, kernels[kernelIndex]);
@@ -313,20 +313,20 @@ namespace Ixtarex.Engine
         // ≈ -0.41. That truncates to 0, plus 1 is 1, and the floor of 2 applies.
         if (blurCount < 0)
           blurCount = System.Math.Max((int) (MathHelper.Log((float) System.Math.Max(System.Math.Max(brightPassTarget.Width, brightPassTarget.Height) * tailLoss, 2.3842550138569951E-07)) / MathHelper.Log(1f - threshold)) + 1, 2);
-        RenderTarget renderTarget1 = brightPassTarget;
+        RenderTarget previousLevel = brightPassTarget;
         for (int index = 0; index < blurCount; ++index)
         {
           // Level 0 matches the bright-pass size. Each later level is the previous one divided by
           // downscaleFactor.
-          int width = (index == 0 ? renderTarget1.Width : renderTarget1.Width / downscaleFactor) / 1;
-          int height = (index == 0 ? renderTarget1.Height : renderTarget1.Height / downscaleFactor) / 1;
-          RenderTarget renderTarget2 = RenderTarget.GetBuffer(width, height, source.Depth, source.Format, source.UseMipMaps, source.AutomaticResolve);
-          renderTarget2.Tag = BloomComponent.Current;
-          bloomBlurTargets0.Add(renderTarget2);
-          RenderTarget renderTarget3 = RenderTarget.GetBuffer(width, height, source.Depth, source.Format, source.UseMultisampling, source.UseMipMaps, source.AutomaticResolve);
-          renderTarget3.Tag = BloomComponent.Current;
-          bloomBlurTargets1.Add(renderTarget3);
-          renderTarget1 = renderTarget2;
+          int width = (index == 0 ? previousLevel.Width : previousLevel.Width / downscaleFactor) / 1;
+          int height = (index == 0 ? previousLevel.Height : previousLevel.Height / downscaleFactor) / 1;
+          RenderTarget blurTarget0 = RenderTarget.GetBuffer(width, height, source.Depth, source.Format, source.UseMipMaps, source.AutomaticResolve);
+          blurTarget0.Tag = BloomComponent.Current;
+          bloomBlurTargets0.Add(blurTarget0);
+          RenderTarget blurTarget1 = RenderTarget.GetBuffer(width, height, source.Depth, source.Format, source.UseMultisampling, source.UseMipMaps, source.AutomaticResolve);
+          blurTarget1.Tag = BloomComponent.Current;
+          bloomBlurTargets1.Add(blurTarget1);
+          previousLevel = blurTarget0;
         }
       }
       else if (blurCount < bloomBlurTargets0.Count)
