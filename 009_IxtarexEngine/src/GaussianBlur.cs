@@ -40,7 +40,7 @@ namespace Ixtarex.Engine
             // Expects outFilter to hold at least FilterKernelSize entries. A zero sigma keeps
             // only the centre tap.
             var attenuation = 2 * sigma * sigma;
-            var s = 0.0D;
+            var sum = 0.0D;
             for (var i = 0; i < FilterKernelSize; ++i)
             {
                 // Integer division: 15 / 2 = 7, so x runs from -7 to 7.
@@ -50,12 +50,12 @@ namespace Ixtarex.Engine
                 // and the blur keeps overall brightness. Example with sigma 1: the raw centre is
                 // 1, the neighbours about 0.607, and the sum about 2.507, so the centre ends near
                 // 0.399.
-                s += outFilter[i];
+                sum += outFilter[i];
             }
 
             for (var i = 0; i < FilterKernelSize; ++i)
             {
-                outFilter[i] = (float)(outFilter[i] / s);
+                outFilter[i] = (float)(outFilter[i] / sum);
             }
         }
         #endregion
