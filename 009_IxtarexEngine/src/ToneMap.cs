@@ -270,8 +270,8 @@ namespace Ixtarex.Engine
             // The contrast width per channel is floored at 0.00001, so a white point at or below
             // the black point never gives zero or negative width. Example: white 1 and black 1
             // give 0.00001.
-            var p = Vector3.Max(colorCorrectWhitePoint - colorCorrectBlackPoint, 0.00001f);
-            tonemapMaterial.SetParameterValue("lumContrast", new Vector4(p, 1.0f));
+            var contrastWidth = Vector3.Max(colorCorrectWhitePoint - colorCorrectBlackPoint, 0.00001f);
+            tonemapMaterial.SetParameterValue("lumContrast", new Vector4(contrastWidth, 1.0f));
         }
         #endregion
 
