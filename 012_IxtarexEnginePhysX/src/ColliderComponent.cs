@@ -85,17 +85,17 @@ namespace Ixtarex.Engine.PhysX
 
         private void World_AnyComponentAdded(ComponentListItemArgs args)
         {
-            var e = args.Component;
-            if (e.GameObject == GameObject)
+            var component = args.Component;
+            if (component.GameObject == GameObject)
             {
-                Attach(e as RigidBodyComponent);
+                Attach(component as RigidBodyComponent);
             }
         }
 
         private void World_AnyComponentRemoved(ComponentListItemArgs args)
         {
-            var e = args.Component;
-            if (e is RigidBodyComponent body && body.AttachedTo == this)
+            var component = args.Component;
+            if (component is RigidBodyComponent body && body.AttachedTo == this)
             {
                 body.AttachedTo = null;
                 Motion = MotionType.Static;
