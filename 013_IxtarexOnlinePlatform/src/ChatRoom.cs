@@ -424,8 +424,8 @@ namespace Ixtarex.OnlinePlatform
 		{
 			// A room_info event is parsed as a partial ChatRoom through its JsonProperty names and
 			// then merged in.
-			ChatRoom arg = roomInfo.ToObject<ChatRoom>();
-			MergeRooms(arg);
+			ChatRoom partialRoom = roomInfo.ToObject<ChatRoom>();
+			MergeRooms(partialRoom);
 		}
 
 		private void ParseMessage(JObject message)
