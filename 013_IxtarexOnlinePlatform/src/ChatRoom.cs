@@ -456,15 +456,15 @@ namespace Ixtarex.OnlinePlatform
 
 		private ChatRoomState ParseDisconnect(JObject disconnect, CancellationToken ct)
 		{
-			string text = "";
+			string reason = "";
 			if (disconnect.TryGetValue("reason", out var value))
 			{
-				text = (string)value;
+				reason = (string)value;
 			}
-			Log.Warning(LogChannel + ".ParseDisconnect{reason:" + text + "}", LogCategory, null, null, "c:\\.jenkins\\workspace\\PWC_EngineNightly_torbelix\\Engine\\Libraries\\OnlinePlatform\\Chat\\ChatRoom.cs", "ParseDisconnect", 342);
+			Log.Warning(LogChannel + ".ParseDisconnect{reason:" + reason + "}", LogCategory, null, null, "c:\\.jenkins\\workspace\\PWC_EngineNightly_torbelix\\Engine\\Libraries\\OnlinePlatform\\Chat\\ChatRoom.cs", "ParseDisconnect", 342);
 			// Only these two reasons mean the room went idle; every other reason, or none, is
 			// treated as a replaced connection.
-			if (text == "Idle channel" || text == "Idle room")
+			if (reason == "Idle channel" || reason == "Idle room")
 			{
 				return ChatRoomState.DisconnectedIdleRoom;
 			}
