@@ -242,8 +242,8 @@ namespace Ixtarex.OnlinePlatform
 			{
 				customParams = new CustomProperties();
 			}
-			// Cut to 256 characters, which matches MaxCharactersInMessage.
-			message = message.Truncate(256);
+			// Cut to MaxCharactersInMessage (256) characters.
+			message = message.Truncate(MaxCharactersInMessage);
 			// Stores the truncated text under the original-message key only when the caller has
 			// not already set that key.
 			customParams.AddIfNotExists(ChatMessage.OriginalMessageJsonPropertyName, message);
