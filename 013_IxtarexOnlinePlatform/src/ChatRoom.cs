@@ -437,9 +437,9 @@ namespace Ixtarex.OnlinePlatform
 				// A message sent before ConnectedAt is replayed history, not new chat.
 				chatMessage.IsHistorical = chatMessage.DateSent < ConnectedAt;
 				chatMessages.Add(chatMessage);
-				// Keeps at most 100 messages by removing the first item, the smallest in the set's
+				// Keeps at most MaxMessages by removing the first item, the smallest in the set's
 				// order. For example, the 101st message added pushes one out.
-				if (chatMessages.Count > 100)
+				if (chatMessages.Count > MaxMessages)
 				{
 					chatMessages.Remove(chatMessages.First());
 				}
