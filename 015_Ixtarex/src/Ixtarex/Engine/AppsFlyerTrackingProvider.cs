@@ -26,9 +26,9 @@ namespace Ixtarex.Engine
             // Every parameter value must be non-null, or GetType throws in CreateJavaObject.
             foreach (KeyValuePair<string, Object> kv in evt.EventParams)
             {
-                Java.Lang.Object obj = CreateJavaObject(kv.Value);
+                Java.Lang.Object javaValue = CreateJavaObject(kv.Value);
                 // Types other than int, string, float and double are added with a null value.
-                args.Add(kv.Key, obj);
+                args.Add(kv.Key, javaValue);
             }
             Com.Appsflyer.AppsFlyerLib.Instance.TrackEvent(activity.BaseContext, evt.EventName, args);
         }
@@ -41,24 +41,24 @@ namespace Ixtarex.Engine
 
         protected override string ProviderName { get { return "appsflyer"; } }
 
-        private Java.Lang.Object CreateJavaObject(object obj)
+        private Java.Lang.Object CreateJavaObject(object value)
         {
             // Exact type checks: long, bool and other types do not match and become null.
-            if (obj.GetType() == typeof(int))
+            if (value.GetType() == typeof(int))
             {
-                return new Java.Lang.Integer((int)obj);
+                return new Java.Lang.Integer((int)value);
             }
-            else if (obj.GetType() == typeof(string))
+            else if (value.GetType() == typeof(string))
             {
-                return new Java.Lang.String((string)obj);
+                return new Java.Lang.String((string)value);
             }
-            else if (obj.GetType() == typeof(float))
+            else if (value.GetType() == typeof(float))
             {
-                return new Java.Lang.Float((float)obj);
+                return new Java.Lang.Float((float)value);
             }
-            else if (obj.GetType() == typeof(double))
+            else if (value.GetType() == typeof(double))
             {
-                return new Java.Lang.Double((double)obj);
+                return new Java.Lang.Double((double)value);
             }
             return null;
         }
