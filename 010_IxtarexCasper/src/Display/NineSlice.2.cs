@@ -136,8 +136,8 @@ namespace Ixtarex.Casper.Display
                 Rectangle rectangle = new Rectangle(this.BorderLeft / base.bitmap.ScaleX, this.BorderTop / base.bitmap.ScaleY, this.cropArea.Width - ((this.BorderLeft + this.BorderRight) / base.bitmap.ScaleX), this.cropArea.Height - ((this.BorderTop + this.BorderBottom) / base.bitmap.ScaleY));
                 float drawWidth = this.width.HasValue ? (this.width.Value / base.bitmap.ScaleX) : this.cropArea.Width;
                 float drawHeight = this.height.HasValue ? (this.height.Value / base.bitmap.ScaleY) : this.cropArea.Height;
-                float width = drawWidth - this.cropArea.Width;
-                float height = drawHeight - this.cropArea.Height;
+                float widthGrowth = drawWidth - this.cropArea.Width;
+                float heightGrowth = drawHeight - this.cropArea.Height;
                 float topStartPoint = 0f;
                 // Caps the left border at half the draw width so the two borders never overlap;
                 // for width 30 and border 20 this gives 15.
@@ -177,19 +177,19 @@ namespace Ixtarex.Casper.Display
                 base.bitmap.Graphics.DrawRect(topRightLeftLimit, rightTopStartPoint, topRightRemainingWidth, rightTopBottomLimit);
                 // Right column fills reuse the source shifted by the growth in width, so the right
                 // border is drawn unscaled.
-                base.bitmap.Graphics.BeginBitmapFill(this.BitmapData, matrix * Matrix.TranslationMatrix(new Vector3(width, 0f, 0f)), false);
+                base.bitmap.Graphics.BeginBitmapFill(this.BitmapData, matrix * Matrix.TranslationMatrix(new Vector3(widthGrowth, 0f, 0f)), false);
                 base.bitmap.Graphics.DrawRect(topRightFillX, rightTopStartPoint, topRightFillWidth, rightTopBottomLimit);
                 base.bitmap.Graphics.BeginBitmapFill(this.BitmapData, matrix * Matrix.ScaleMatrix(new Vector3(1f, rightTopScaleY, 1f)) * Matrix.TranslationMatrix(new Vector3(0f, rightTopY, 0f)), false);
                 base.bitmap.Graphics.DrawRect(topStartPoint, rightTopBottomLimit, topRightLeftLimit, rightTopRemainingHeight);
                 base.bitmap.Graphics.BeginBitmapFill(this.BitmapData, matrix * Matrix.ScaleMatrix(new Vector3(topRightScaleX, rightTopScaleY, 1f)) * Matrix.TranslationMatrix(new Vector3(topRightX, rightTopY, 0f)), false);
                 base.bitmap.Graphics.DrawRect(topRightLeftLimit, rightTopBottomLimit, topRightRemainingWidth, rightTopRemainingHeight);
-                base.bitmap.Graphics.BeginBitmapFill(this.BitmapData, matrix * Matrix.ScaleMatrix(new Vector3(1f, rightTopScaleY, 1f)) * Matrix.TranslationMatrix(new Vector3(width, rightTopY, 0f)), false);
+                base.bitmap.Graphics.BeginBitmapFill(this.BitmapData, matrix * Matrix.ScaleMatrix(new Vector3(1f, rightTopScaleY, 1f)) * Matrix.TranslationMatrix(new Vector3(widthGrowth, rightTopY, 0f)), false);
                 base.bitmap.Graphics.DrawRect(topRightFillX, rightTopBottomLimit, topRightFillWidth, rightTopRemainingHeight);
-                base.bitmap.Graphics.BeginBitmapFill(this.BitmapData, matrix * Matrix.TranslationMatrix(new Vector3(0f, height, 0f)), false);
+                base.bitmap.Graphics.BeginBitmapFill(this.BitmapData, matrix * Matrix.TranslationMatrix(new Vector3(0f, heightGrowth, 0f)), false);
                 base.bitmap.Graphics.DrawRect(topStartPoint, rightTopFillY, topRightLeftLimit, rightTopFillHeight);
-                base.bitmap.Graphics.BeginBitmapFill(this.BitmapData, matrix * Matrix.ScaleMatrix(new Vector3(topRightScaleX, 1f, 1f)) * Matrix.TranslationMatrix(new Vector3(topRightX, height, 0f)), false);
+                base.bitmap.Graphics.BeginBitmapFill(this.BitmapData, matrix * Matrix.ScaleMatrix(new Vector3(topRightScaleX, 1f, 1f)) * Matrix.TranslationMatrix(new Vector3(topRightX, heightGrowth, 0f)), false);
                 base.bitmap.Graphics.DrawRect(topRightLeftLimit, rightTopFillY, topRightRemainingWidth, rightTopFillHeight);
-                base.bitmap.Graphics.BeginBitmapFill(this.BitmapData, matrix * Matrix.TranslationMatrix(new Vector3(width, height, 0f)), false);
+                base.bitmap.Graphics.BeginBitmapFill(this.BitmapData, matrix * Matrix.TranslationMatrix(new Vector3(widthGrowth, heightGrowth, 0f)), false);
                 base.bitmap.Graphics.DrawRect(topRightFillX, rightTopFillY, topRightFillWidth, rightTopFillHeight);
                 base.bitmap.Graphics.EndFill();
             }
