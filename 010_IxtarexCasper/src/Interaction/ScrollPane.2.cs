@@ -691,7 +691,7 @@ namespace Ixtarex.Casper.Interaction
                 // The arctangent curve makes short moves quick and long moves capped: a distance
                 // of 100 gives about 392 ms, and 1000 gives about 735 ms.
                 var dur = (uint) (TweenDuration*Math.Atan(distance/100f));
-                var es = new Tween.Args
+                var tweenArgs = new Tween.Args
                 {
                     OnComplete = TriggerCompleted,
                     OnUpdate = TriggerUpdated
@@ -701,15 +701,15 @@ namespace Ixtarex.Casper.Interaction
                 // touched.
                 if (HorizontalScroll)
                 {
-                    es.X = DestinationX;
+                    tweenArgs.X = DestinationX;
                 }
 
                 if (VerticalScroll)
                 {
-                    es.Y = DestinationY;
+                    tweenArgs.Y = DestinationY;
                 }
 
-                // Only gesture releases get elastic easing. Without an overdrag, es.Ease stays
+                // Only gesture releases get elastic easing. Without an overdrag, tweenArgs.Ease stays
                 // unset and the tween's default ease applies.
                 if (limitJump && _elasticFactor > 0)
                 {
@@ -763,19 +763,19 @@ namespace Ixtarex.Casper.Interaction
                     {
                         // Ease is Back Ease: Overshoot and Come back On Axis Ease.
                         _backEaseOut.Amplitude = _elasticFactor * 0.2f * overdrag;
-                        es.Ease = _backEaseOut.Ease;
+                        tweenArgs.Ease = _backEaseOut.Ease;
                     }
                 }
                 else
                 {
                     // There is No Elasticity => Use Quad Ease Out.
-                    es.Ease = _quadEaseOut.Ease;
+                    tweenArgs.Ease = _quadEaseOut.Ease;
                 }
 
                 // Started fires only for animated scrolls; an instant scroll raises only Updated.
                 Started?.Invoke(this);
 
-                _tween = Tween.To(_content, dur, es, null);							// Animate...
+                _tween = Tween.To(_content, dur, tweenArgs, null);							// Animate...
             }
             else
             {
