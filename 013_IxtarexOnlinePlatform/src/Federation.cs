@@ -772,11 +772,11 @@ namespace Ixtarex.OnlinePlatform
             // consumed from the reader.
             if (prop.CustomProperties == null) throw new NullReferenceException("prop.CustomProperties is null");
 
-            var obj = Newtonsoft.Json.Linq.JToken.Load(reader);
+            var token = Newtonsoft.Json.Linq.JToken.Load(reader);
 
-            obj.Populate(prop);
+            token.Populate(prop);
 
-            var jobject = obj as Newtonsoft.Json.Linq.JObject;
+            var jobject = token as Newtonsoft.Json.Linq.JObject;
             if (jobject != null)
             {
                 foreach (var property in jobject.Properties())
