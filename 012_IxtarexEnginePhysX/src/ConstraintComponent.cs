@@ -537,10 +537,10 @@ namespace Ixtarex.Engine.PhysX {
         }
         protected override void OnCreate()
         {
-            var p = World.GetPhysics();
-            if (p != null)
+            var physics = World.GetPhysics();
+            if (physics != null)
             {
-                p.DefaultPhysicsSceneComponent?.RegisterConstraint(this);
+                physics.DefaultPhysicsSceneComponent?.RegisterConstraint(this);
             }
 
             UpdateBodyConnections();
@@ -571,10 +571,10 @@ namespace Ixtarex.Engine.PhysX {
                 parentBody = null;
             }
 
-            var p = World.GetPhysics();
-            if (p != null)
+            var physics = World.GetPhysics();
+            if (physics != null)
             {
-                p.DefaultPhysicsSceneComponent?.UnregisterConstraint(this);
+                physics.DefaultPhysicsSceneComponent?.UnregisterConstraint(this);
             }
 
 
