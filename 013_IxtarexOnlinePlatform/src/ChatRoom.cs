@@ -242,8 +242,8 @@ namespace Ixtarex.OnlinePlatform
 			{
 				customParams = new CustomProperties();
 			}
-			// Cut to 256 characters, which matches MaxCharactersInMessage.
-			message = message.Truncate(256);
+			// Cut to MaxCharactersInMessage (256) characters.
+			message = message.Truncate(MaxCharactersInMessage);
 			// Stores the truncated text under the original-message key only when the caller has
 			// not already set that key.
 			customParams.AddIfNotExists(ChatMessage.OriginalMessageJsonPropertyName, message);
@@ -424,8 +424,8 @@ namespace Ixtarex.OnlinePlatform
 		{
 			// A room_info event is parsed as a partial ChatRoom through its JsonProperty names and
 			// then merged in.
-			ChatRoom arg = roomInfo.ToObject<ChatRoom>();
-			MergeRooms(arg);
+			ChatRoom partialRoom = roomInfo.ToObject<ChatRoom>();
+			MergeRooms(partialRoom);
 		}
 
 		private void ParseMessage(JObject message)
@@ -437,9 +437,9 @@ namespace Ixtarex.OnlinePlatform
 				// A message sent before ConnectedAt is replayed history, not new chat.
 				chatMessage.IsHistorical = chatMessage.DateSent < ConnectedAt;
 				chatMessages.Add(chatMessage);
-				// Keeps at most 100 messages by removing the first item, the smallest in the set's
+				// Keeps at most MaxMessages by removing the first item, the smallest in the set's
 				// order. For example, the 101st message added pushes one out.
-				if (chatMessages.Count > 100)
+				if (chatMessages.Count > MaxMessages)
 				{
 					chatMessages.Remove(chatMessages.First());
 				}
@@ -456,15 +456,15 @@ namespace Ixtarex.OnlinePlatform
 
 		private ChatRoomState ParseDisconnect(JObject disconnect, CancellationToken ct)
 		{
-			string text = "";
+			string reason = "";
 			if (disconnect.TryGetValue("reason", out var value))
 			{
-				text = (string)value;
+				reason = (string)value;
 			}
-			Log.Warning(LogChannel + ".ParseDisconnect{reason:" + text + "}", LogCategory, null, null, "c:\\.jenkins\\workspace\\PWC_EngineNightly_torbelix\\Engine\\Libraries\\OnlinePlatform\\Chat\\ChatRoom.cs", "ParseDisconnect", 342);
+			Log.Warning(LogChannel + ".ParseDisconnect{reason:" + reason + "}", LogCategory, null, null, "c:\\.jenkins\\workspace\\PWC_EngineNightly_torbelix\\Engine\\Libraries\\OnlinePlatform\\Chat\\ChatRoom.cs", "ParseDisconnect", 342);
 			// Only these two reasons mean the room went idle; every other reason, or none, is
 			// treated as a replaced connection.
-			if (text == "Idle channel" || text == "Idle room")
+			if (reason == "Idle channel" || reason == "Idle room")
 			{
 				return ChatRoomState.DisconnectedIdleRoom;
 			}
