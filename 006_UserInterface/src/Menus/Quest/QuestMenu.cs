@@ -325,12 +325,12 @@ namespace UserInterface.Menus.Quest
             SetGoalsTimer(GoalsUtils.GetTimeLeftFormated(timeSpan,true,":"));
             ServiceController.RequestClubData();
             _dailyQuest.Init();
-            // flag marks a daily goal that is neither FINISHED nor CLAIMED, and flag2 marks a
+            // hasOpenGoal marks a daily goal that is neither FINISHED nor CLAIMED, and hasFinishedGoal marks a
             // FINISHED one. On the request path they are captured and set inside the callback,
             // after Show has returned.
-            bool flag = false;
-            bool flag2 = false;
-            int num = 0;
+            bool hasOpenGoal = false;
+            bool hasFinishedGoal = false;
+            int dailyBadgeState = 0;
             System.Diagnostics.Debug.WriteLine(string.Concat(new object[]
             {
                 "QuestMenu :: SessionStatus : ",
@@ -343,7 +343,7 @@ namespace UserInterface.Menus.Quest
                 MainBridge.Instance.composerGoal.RequestClubGoals(delegate (object result)
                 {
                     // A null result is only logged. The loop still runs over whatever DailyGoals
-                    // holds, so an empty list gives num 0.
+                    // holds, so an empty list gives dailyBadgeState 0.
                     if (result == null)
                     {
                         System.Diagnostics.Debug.WriteLine("Goals where not set, Server dident return any thing");
@@ -352,26 +352,26 @@ namespace UserInterface.Menus.Quest
                     {
                         if (goalData.goalState == Goal.State.FINISHED)
                         {
-                            flag2 = true;
+                            hasFinishedGoal = true;
                         }
                         else if (goalData.goalState != Goal.State.CLAIMED)
                         {
-                            flag = true;
+                            hasOpenGoal = true;
                         }
                     }
-                    // num is 0 when every daily goal is CLAIMED or the list is empty, 1 when some
+                    // dailyBadgeState is 0 when every daily goal is CLAIMED or the list is empty, 1 when some
                     // are FINISHED and none is open, and 2 otherwise.
-                    if (!flag && !flag2)
+                    if (!hasOpenGoal && !hasFinishedGoal)
                     {
-                        num = 0;
+                        dailyBadgeState = 0;
                     }
-                    else if (!flag && flag2)
+                    else if (!hasOpenGoal && hasFinishedGoal)
                     {
-                        num = 1;
+                        dailyBadgeState = 1;
                     }
                     else
                     {
-                        num = 2;
+                        dailyBadgeState = 2;
                     }
                     bool showUpdateClipOnLoad = false;
                     // The monthly update notifier is shown only if some unclaimed monthly entry is
@@ -395,7 +395,7 @@ namespace UserInterface.Menus.Quest
                                 }
                             }
                         }
-                        switch (num)
+                        switch (dailyBadgeState)
                         {
                             case 0:
                                 _btnQuestDaily.Goals.Visible = false;
@@ -421,24 +421,24 @@ namespace UserInterface.Menus.Quest
             {
                 if (goalData.goalState == Goal.State.FINISHED)
                 {
-                    flag2 = true;
+                    hasFinishedGoal = true;
                 }
                 else if (goalData.goalState != Goal.State.CLAIMED)
                 {
-                    flag = true;
+                    hasOpenGoal = true;
                 }
             }
-            if (!flag && !flag2)
+            if (!hasOpenGoal && !hasFinishedGoal)
             {
-                num = 0;
+                dailyBadgeState = 0;
             }
-            else if (!flag && flag2)
+            else if (!hasOpenGoal && hasFinishedGoal)
             {
-                num = 1;
+                dailyBadgeState = 1;
             }
             else
             {
-                num = 2;
+                dailyBadgeState = 2;
             }
             bool showUpdateClip = false;
             ServiceController.RequestIsMultipleUnclaimedGoalsData(delegate (object obj)
@@ -460,7 +460,7 @@ namespace UserInterface.Menus.Quest
                         }
                     }
                 }
-                switch (num)
+                switch (dailyBadgeState)
                 {
                     case 0:
                         _btnQuestDaily.Goals.Visible = false;
@@ -490,27 +490,27 @@ namespace UserInterface.Menus.Quest
                 case OptionSections.DailyQuest:
                     {
                         _btnQuestDaily.UpdateNotifier.disableClip();
-                        int num = 0;
-                        int num2 = 0;
-                        // num counts FINISHED plus CLAIMED goals, and num2 counts FINISHED only.
-                        // Example: one FINISHED, one CLAIMED and one in another state give num 2
-                        // and num2 1. That shows the firstGoal label and a full bar.
+                        int doneGoalCount = 0;
+                        int finishedGoalCount = 0;
+                        // doneGoalCount counts FINISHED plus CLAIMED goals, and finishedGoalCount counts FINISHED only.
+                        // Example: one FINISHED, one CLAIMED and one in another state give doneGoalCount 2
+                        // and finishedGoalCount 1. That shows the firstGoal label and a full bar.
                         foreach (GoalData goalData in MainBridge.Instance.composerGoal.GoalManager.DailyGoals)
                         {
                             switch (goalData.goalState)
                             {
                                 case Goal.State.FINISHED:
-                                    num++;
-                                    num2++;
+                                    doneGoalCount++;
+                                    finishedGoalCount++;
                                     break;
                                 case Goal.State.CLAIMED:
-                                    num++;
+                                    doneGoalCount++;
                                     break;
                             }
                         }
-                        // A num above 2 matches no case, so the badge keeps its previous
+                        // A doneGoalCount above 2 matches no case, so the badge keeps its previous
                         // visibility and label.
-                        switch (num)
+                        switch (doneGoalCount)
                         {
                             case 0:
                                 _btnQuestDaily.Goals.Visible = false;
@@ -526,7 +526,7 @@ namespace UserInterface.Menus.Quest
                         }
                         // The bar is full whenever at least one daily goal is finished but not yet
                         // claimed.
-                        if (num2 != 0)
+                        if (finishedGoalCount != 0)
                         {
                             ((MovieClip)_dailyQuest.QuestProgresBarDailyGoals).showClipByState("full");
                         }
@@ -562,35 +562,35 @@ namespace UserInterface.Menus.Quest
                     break;
                 case OptionSections.MonthlyQuest:
                     {
-                        int num3 = 0;
-                        int num4 = 0;
+                        int doneClubGoalCount = 0;
+                        int finishedClubGoalCount = 0;
                         // Same counting as the daily case, applied to club goals.
                         foreach (GoalData goalData2 in MainBridge.Instance.composerGoal.GoalManager.ClubGoals)
                         {
                             if (goalData2.goalState == Goal.State.FINISHED)
                             {
-                                num4++;
-                                num3++;
+                                finishedClubGoalCount++;
+                                doneClubGoalCount++;
                             }
                             else if (goalData2.goalState == Goal.State.CLAIMED)
                             {
-                                num3++;
+                                doneClubGoalCount++;
                             }
                         }
                         _btnQuestMonthly.UpdateNotifier.disableClip();
-                        if (num3 != 0)
+                        if (doneClubGoalCount != 0)
                         {
                             _btnQuestMonthly.Goals.Visible = true;
                             // The badge frame is picked by the count as text, e.g. 3 done goals
                             // gives label "3". The clip needs a frame label for every count that
                             // can occur.
-                            _btnQuestMonthly.Goals.showClipByLabel(num3.ToString());
+                            _btnQuestMonthly.Goals.showClipByLabel(doneClubGoalCount.ToString());
                         }
                         else
                         {
                             _btnQuestMonthly.Goals.Visible = false;
                         }
-                        if (num4 != 0)
+                        if (finishedClubGoalCount != 0)
                         {
                             ((MovieClip)_monthlyQuest.QuestProgresBarMonthlyGoals).showClipByState("full");
                             return;
