@@ -381,12 +381,12 @@ namespace UserInterface.Menus.Quest
                         System.Diagnostics.Debug.WriteLine("[MULTIPLE UNCLAIMED] Requesting unclaimed goals during show...");
                         if (obj != null)
                         {
-                            List<MultipleUnclaimedGoalsData> list = obj as List<MultipleUnclaimedGoalsData>;
-                            if (list != null)
+                            List<MultipleUnclaimedGoalsData> unclaimedGoals = obj as List<MultipleUnclaimedGoalsData>;
+                            if (unclaimedGoals != null)
                             {
-                                for (int i = 0; i < list.Count; i++)
+                                for (int i = 0; i < unclaimedGoals.Count; i++)
                                 {
-                                    if (list[i].state == Goal.State.COMPLETED)
+                                    if (unclaimedGoals[i].state == Goal.State.COMPLETED)
                                     {
                                         showUpdateClipOnLoad = true;
                                         System.Diagnostics.Debug.WriteLine("[MULTIPLE UNCLAIMED] Requesting unclaimed goals during show...ReceivableRewards data found...");
@@ -446,12 +446,12 @@ namespace UserInterface.Menus.Quest
                 System.Diagnostics.Debug.WriteLine("[MULTIPLE UNCLAIMED] Requesting unclaimed goals during show...");
                 if (obj != null)
                 {
-                    List<MultipleUnclaimedGoalsData> list = obj as List<MultipleUnclaimedGoalsData>;
-                    if (list != null)
+                    List<MultipleUnclaimedGoalsData> unclaimedGoals = obj as List<MultipleUnclaimedGoalsData>;
+                    if (unclaimedGoals != null)
                     {
-                        for (int i = 0; i < list.Count; i++)
+                        for (int i = 0; i < unclaimedGoals.Count; i++)
                         {
-                            if (list[i].state == Goal.State.COMPLETED)
+                            if (unclaimedGoals[i].state == Goal.State.COMPLETED)
                             {
                                 showUpdateClip = true;
                                 System.Diagnostics.Debug.WriteLine("[MULTIPLE UNCLAIMED] Requesting unclaimed goals during show...ReceivableRewards data found...");
@@ -540,12 +540,12 @@ namespace UserInterface.Menus.Quest
                             System.Diagnostics.Debug.WriteLine("[MULTIPLE UNCLAIMED] Requesting unclaimed goals during show...");
                             if (obj != null)
                             {
-                                List<MultipleUnclaimedGoalsData> list = obj as List<MultipleUnclaimedGoalsData>;
-                                if (list != null)
+                                List<MultipleUnclaimedGoalsData> unclaimedGoals = obj as List<MultipleUnclaimedGoalsData>;
+                                if (unclaimedGoals != null)
                                 {
-                                    for (int i = 0; i < list.Count; i++)
+                                    for (int i = 0; i < unclaimedGoals.Count; i++)
                                     {
-                                        if (list[i].state == Goal.State.COMPLETED)
+                                        if (unclaimedGoals[i].state == Goal.State.COMPLETED)
                                         {
                                             showUpdateClip = true;
                                             System.Diagnostics.Debug.WriteLine("[MULTIPLE UNCLAIMED] Requesting unclaimed goals during show...ReceivableRewards data found...");
@@ -677,15 +677,15 @@ namespace UserInterface.Menus.Quest
         /// </summary>
         private void ChangeMonthlyGoalsSetup()
         {
-            string text = "Normal";
+            string setupLabel = "Normal";
             _btnQuestMonthly.Caption.y = 22f;
             if (!_weeklyQuest.Visible)
             {
-                text = "WithOutWeakly";
+                setupLabel = "WithOutWeakly";
                 _btnQuestMonthly.Caption.y += 4f;
             }
-            _monthlyQuest.Background.showClipByLabel(text);
-            _monthlyQuest.GoalsContainer.showClipByLabel(text);
+            _monthlyQuest.Background.showClipByLabel(setupLabel);
+            _monthlyQuest.GoalsContainer.showClipByLabel(setupLabel);
         }
 
         private void SetUpControllerInput()
@@ -870,12 +870,12 @@ namespace UserInterface.Menus.Quest
                 System.Diagnostics.Debug.WriteLine("[MULTIPLE UNCLAIMED] Requesting unclaimed goals during show...");
                 if (data != null)
                 {
-                    List<MultipleUnclaimedGoalsData> list = data as List<MultipleUnclaimedGoalsData>;
-                    if (list != null)
+                    List<MultipleUnclaimedGoalsData> unclaimedGoals = data as List<MultipleUnclaimedGoalsData>;
+                    if (unclaimedGoals != null)
                     {
-                        for (int i = 0; i < list.Count; i++)
+                        for (int i = 0; i < unclaimedGoals.Count; i++)
                         {
-                            if (list[i].state == Goal.State.COMPLETED)
+                            if (unclaimedGoals[i].state == Goal.State.COMPLETED)
                             {
                                 System.Diagnostics.Debug.WriteLine("[MULTIPLE UNCLAIMED] Requesting unclaimed goals during show...ReceivableRewards data found...");
                                 break;
