@@ -122,20 +122,20 @@ namespace UserInterface.Menus.Quest
             int progress = CurrentMonthlyQuests.Instance.progress;
             // Clamping lets progress past the max count as reaching every card, e.g. 130 with a
             // max of 100 compares as 100. The bar itself gets the unclamped value.
-            int num = (progress > maxProgress) ? maxProgress : progress;
-            int num3 = 0;
+            int clampedProgress = (progress > maxProgress) ? maxProgress : progress;
+            int cardIndex = 0;
 
             this.monthlyProgressBar.setProgress(progress, maxProgress);
             // pointsForCards and areRewardsReadyToClaimAR need at least three entries. A card is
             // done once the clamped progress reaches its threshold. It is ready to claim only when
             // its flag and arAvailable are both true.
-            this.monthlyProgressBar.setRewardCard(this.monthlyProgressBar.rewardCard0, CurrentMonthlyQuests.Instance.pointsForCards[num3], (num >= CurrentMonthlyQuests.Instance.pointsForCards[num3]), (CurrentMonthlyQuests.Instance.areRewardsReadyToClaimAR[num3] && CurrentMonthlyQuests.Instance.arAvailable), "left", num3);
+            this.monthlyProgressBar.setRewardCard(this.monthlyProgressBar.rewardCard0, CurrentMonthlyQuests.Instance.pointsForCards[cardIndex], (clampedProgress >= CurrentMonthlyQuests.Instance.pointsForCards[cardIndex]), (CurrentMonthlyQuests.Instance.areRewardsReadyToClaimAR[cardIndex] && CurrentMonthlyQuests.Instance.arAvailable), "left", cardIndex);
 
-            num3 = 1;
-            this.monthlyProgressBar.setRewardCard(this.monthlyProgressBar.rewardCard1, CurrentMonthlyQuests.Instance.pointsForCards[num3], (num >= CurrentMonthlyQuests.Instance.pointsForCards[num3]), (CurrentMonthlyQuests.Instance.areRewardsReadyToClaimAR[num3] && CurrentMonthlyQuests.Instance.arAvailable), "right", num3);
+            cardIndex = 1;
+            this.monthlyProgressBar.setRewardCard(this.monthlyProgressBar.rewardCard1, CurrentMonthlyQuests.Instance.pointsForCards[cardIndex], (clampedProgress >= CurrentMonthlyQuests.Instance.pointsForCards[cardIndex]), (CurrentMonthlyQuests.Instance.areRewardsReadyToClaimAR[cardIndex] && CurrentMonthlyQuests.Instance.arAvailable), "right", cardIndex);
 
-            num3 = 2;
-            this.monthlyProgressBar.setRewardCard(this.monthlyProgressBar.rewardCard2, CurrentMonthlyQuests.Instance.pointsForCards[num3], (num >= CurrentMonthlyQuests.Instance.pointsForCards[num3]), (CurrentMonthlyQuests.Instance.areRewardsReadyToClaimAR[num3] && CurrentMonthlyQuests.Instance.arAvailable), "center", num3);
+            cardIndex = 2;
+            this.monthlyProgressBar.setRewardCard(this.monthlyProgressBar.rewardCard2, CurrentMonthlyQuests.Instance.pointsForCards[cardIndex], (clampedProgress >= CurrentMonthlyQuests.Instance.pointsForCards[cardIndex]), (CurrentMonthlyQuests.Instance.areRewardsReadyToClaimAR[cardIndex] && CurrentMonthlyQuests.Instance.arAvailable), "center", cardIndex);
 
             // The update notice shows exactly when arAvailable is false.
             this.ShowUpdateNeeded(!CurrentMonthlyQuests.Instance.arAvailable);
