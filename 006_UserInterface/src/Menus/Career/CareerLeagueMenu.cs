@@ -227,8 +227,8 @@ namespace UserInterface.Menus.Career
 			Database database = GPMain.Instance.GetDatabase();
 			CareerRule rule = database.GetCareerRule(career.ActiveRulesID, out var _tableIndex);
 			TierCompletionRequirementConditionData tierCompletionRequirementConditionData = null;
-			int num = 0;
-			int num2 = 0;
+			int starsWon = 0;
+			int starsRequired = 0;
 			// Required stars are summed over every tier-completion condition of the active rule.
 			// Stars won are summed over club slots 1 to 3 of each such tier, and an empty slot
 			// adds nothing. Example: conditions needing 9 and 12 give a target of 21.
@@ -237,14 +237,14 @@ namespace UserInterface.Menus.Career
 				if (completionCondition.type == Constants.ConditionType.TIER_COMPLETION_REQUIREMENT)
 				{
 					tierCompletionRequirementConditionData = TierCompletionRequirementConditionData.Cast(completionCondition.data);
-					num2 += tierCompletionRequirementConditionData.starsRequired;
+					starsRequired += tierCompletionRequirementConditionData.starsRequired;
 					Tier tier = database.getTierFromAll(tierCompletionRequirementConditionData.tierId).tier;
 					for (int i = 1; i <= 3; i++)
 					{
 						Star tierClubsStarsInfo = tier.getTierClubsStarsInfo(i);
 						if (tierClubsStarsInfo != null)
 						{
-							num += tierClubsStarsInfo.starsWon;
+							starsWon += tierClubsStarsInfo.starsWon;
 						}
 					}
 				}
@@ -255,15 +255,15 @@ namespace UserInterface.Menus.Career
 			// Each stat group index is flagged in OverallCompletionities once. The deferred star
 			// update and checkForCompletion happen only the first time the target is reached for
 			// that index. The index must lie within that array.
-			if (num >= num2 && !career.OverallCompletionities[career.NumStatGroupsCompleted])
+			if (starsWon >= starsRequired && !career.OverallCompletionities[career.NumStatGroupsCompleted])
 			{
 				career.OverallCompletionities[career.NumStatGroupsCompleted] = true;
-				_careerStarLevel.NextInvoke("SetStars", num, num2);
+				_careerStarLevel.NextInvoke("SetStars", starsWon, starsRequired);
 				checkForCompletion = true;
 			}
 			else
 			{
-				_careerStarLevel.SetStars(num, num2);
+				_careerStarLevel.SetStars(starsWon, starsRequired);
 			}
 		}
 
