@@ -182,7 +182,7 @@ namespace UserInterface
 
                     // Read first: a tutorial popup just closed means the user is returning from a
                     // tip.
-                    var flag = MenuManager.Instance.GetLastPopupRemoved() == MenuId.MENU_TUTORIAL;
+                    var returningFromTip = MenuManager.Instance.GetLastPopupRemoved() == MenuId.MENU_TUTORIAL;
                     isAttacking = !PlayerData.PlayerData.IsDefending;
                     SetLanguage();
 
@@ -226,12 +226,12 @@ namespace UserInterface
                     {
                         _battingHelp.AddEventListener(Battle.TUTORIAL_INIT, Init);
 
-                        if (flag)
+                        if (returningFromTip)
                         {
-                            var num = (int)TempDataCache.Instance["tip_id"];
+                            var tipId = (int)TempDataCache.Instance["tip_id"];
 
                             // Stored here and consumed once in ShowComplete.
-                            MenuManager.Instance.SetFirstLoadParameter(TipButton.tipMapping[num]);
+                            MenuManager.Instance.SetFirstLoadParameter(TipButton.tipMapping[tipId]);
                         }
                     }
                     else
@@ -249,11 +249,11 @@ namespace UserInterface
                     {
                         // Values of 0 or less leave the default tab. The parameter is reset to -1
                         // afterwards so it applies only once.
-                        var num = (int)MenuManager.Instance.GetFirstLoadParameter();
-                        if (num > 0)
+                        var tabIndex = (int)MenuManager.Instance.GetFirstLoadParameter();
+                        if (tabIndex > 0)
                         {
                             // Indexes tabButtons in enum order: 3 opens Tips.
-                            ChangeOption(tabButtons[num]);
+                            ChangeOption(tabButtons[tabIndex]);
                         }
                         MenuManager.Instance.SetFirstLoadParameter(-1);
 
