@@ -135,34 +135,34 @@ namespace UserInterface.Menus.Career
 			_btnAccessPoint.SetAction(ToggleAccessPoint);
 			btnConfirm.SetAction(ChangeSpecificButton);
 			selectionOnEntry = GetCentralButton();
-			List<TeamButtonTab> list = buttonList;
-			if (list == null)
+			List<TeamButtonTab> buttons = buttonList;
+			if (buttons == null)
 			{
 				return;
 			}
 			// Navigation wraps: the last button's down goes to the first, and the first button's
 			// up goes to the last. A single-button list links to itself.
-			for (int i = 0; i < list.Count; i++)
+			for (int i = 0; i < buttons.Count; i++)
 			{
-				if (i == list.Count - 1)
+				if (i == buttons.Count - 1)
 				{
-					list[i].SetDownButton(list[0]);
-					list[0].SetUpButton(list[i]);
+					buttons[i].SetDownButton(buttons[0]);
+					buttons[0].SetUpButton(buttons[i]);
 				}
 				else
 				{
-					list[i].SetDownButton(list[i + 1]);
-					list[i + 1].SetUpButton(list[i]);
+					buttons[i].SetDownButton(buttons[i + 1]);
+					buttons[i + 1].SetUpButton(buttons[i]);
 				}
 				// A per-iteration copy is captured. The for variable i is shared across
-				// iterations, so closures using list[i] would all see its final value.
-				TeamButtonTab hoveredButton = list[i];
-				list[i].AddActionSetHover(this, delegate(object obj)
+				// iterations, so closures using buttons[i] would all see its final value.
+				TeamButtonTab hoveredButton = buttons[i];
+				buttons[i].AddActionSetHover(this, delegate(object obj)
 				{
 					_menuTitle.NextInvoke("SetText", hoveredButton.GetFlagLocText());
 					_careerInfoText.NextInvoke("SetText", hoveredButton.GetFlagLocText(), hoveredButton.GetFlagLocDescription());
 				});
-				list[i].AddConfirmAction(delegate
+				buttons[i].AddConfirmAction(delegate
 				{
 					SelectElement(hoveredButton);
 					LeaveMenu(null);
@@ -376,8 +376,8 @@ namespace UserInterface.Menus.Career
 			var dreamTeam = ((!centralButton.GetData<bool>("active")) ? GetDreamTeam(centralButton.GetClubId()) : GetDreamTeam(GPMain.Instance.PlayerTeamData.GetCareerClubId()));
 			if (dreamTeam != null)
 			{
-				bool flag = dreamTeam.GetClubId() == lastSelection.GetClubId();
-				int teamType = flag ? (int)dreamTeam.GetClubId() : (int)UIManager.UITeamModel.Career;
+				bool isLastSelection = dreamTeam.GetClubId() == lastSelection.GetClubId();
+				int teamType = isLastSelection ? (int)dreamTeam.GetClubId() : (int)UIManager.UITeamModel.Career;
 				UIManager.current.TeamModel.SetupTeam(dreamTeam, emptyModel: false, forceRedraw: false, null, teamType);
 			}
 		}
