@@ -27,7 +27,7 @@ namespace UserInterface.Menus.Career
 			Tier tier = playerProfile.Career.CurrentTier.tier;
 			Stars stars = GPMain.Instance.Career.getStarsRequiredForTier(tier.getId());
 			SetName(clubId.getLocId());
-			int num = currentProgress.StarsToNextClaim;
+			int starCount = currentProgress.StarsToNextClaim;
 			int maxStars = currentProgress.MaxStars;
 			// An empty slot usually keeps both defaults. For the Chicago and Tulsa clubs the
 			// maximum is replaced even then, so only the star count stays at its default.
@@ -38,7 +38,7 @@ namespace UserInterface.Menus.Career
 				{
 					if (tierClubsStarsInfo != null)
 					{
-						num = tierClubsStarsInfo.starsWon;
+						starCount = tierClubsStarsInfo.starsWon;
 						maxStars = stars.getRequiredStarsForRank(1);
 					}
 				}
@@ -49,7 +49,7 @@ namespace UserInterface.Menus.Career
 					{
 						if (tierClubsStarsInfo != null)
 						{
-							num = tierClubsStarsInfo.starsWon;
+							starCount = tierClubsStarsInfo.starsWon;
 							maxStars = stars.getRequiredStarsForRank(0);
 						}
 					}
@@ -60,7 +60,7 @@ namespace UserInterface.Menus.Career
 						{
 							if (tierClubsStarsInfo != null)
 							{
-								num = tierClubsStarsInfo.starsWon;
+								starCount = tierClubsStarsInfo.starsWon;
 							}
 							maxStars = stars.getRequiredStarsForRank(2);
 						}
@@ -68,7 +68,7 @@ namespace UserInterface.Menus.Career
 						{
 							if (tierClubsStarsInfo != null)
 							{
-								num = tierClubsStarsInfo.starsWon;
+								starCount = tierClubsStarsInfo.starsWon;
 								maxStars = stars.getRequiredStarsForRank(1);
 							}
 						}
@@ -79,7 +79,7 @@ namespace UserInterface.Menus.Career
 							{
 								if (tierClubsStarsInfo != null)
 								{
-									num = tierClubsStarsInfo.starsWon;
+									starCount = tierClubsStarsInfo.starsWon;
 								}
 								maxStars = stars.getRequiredStarsForRank(null);
 							}
@@ -90,7 +90,7 @@ namespace UserInterface.Menus.Career
 								{
 									if (tierClubsStarsInfo != null)
 									{
-										num = tierClubsStarsInfo.starsWon;
+										starCount = tierClubsStarsInfo.starsWon;
 										maxStars = stars.getRequiredStarsForRank(0);
 									}
 								}
@@ -101,7 +101,7 @@ namespace UserInterface.Menus.Career
 									{
 										if (tierClubsStarsInfo != null)
 										{
-											num = tierClubsStarsInfo.starsWon;
+											starCount = tierClubsStarsInfo.starsWon;
 											maxStars = stars.getRequiredStarsForRank(2);
 										}
 									}
@@ -110,7 +110,7 @@ namespace UserInterface.Menus.Career
 										tierClubsStarsInfo = tier.getTierClubsStarsInfo(4);
 										if (clubId == Constants.CLUB_DALLAS_DINOSAURS && tierClubsStarsInfo != null)
 										{
-											num = tierClubsStarsInfo.starsWon;
+											starCount = tierClubsStarsInfo.starsWon;
 											maxStars = stars.getRequiredStarsForRank(1);
 										}
 									}
@@ -122,8 +122,8 @@ namespace UserInterface.Menus.Career
 			}
 			// The counters are set first. SetProgress then switches to the overstar loop when the
 			// count reaches the maximum, e.g. 12 of 12, and never switches back.
-			SetStars(num, maxStars);
-			SetProgress(num, 0, maxStars);
+			SetStars(starCount, maxStars);
+			SetProgress(starCount, 0, maxStars);
 		}
 
 		public void SetName(LocId value)
