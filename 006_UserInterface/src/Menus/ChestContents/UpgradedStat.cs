@@ -37,9 +37,9 @@ namespace UserInterface.Menus.ChestContents
             // The icon frame label must match the stat type's name.
             icon.GotoAndStop(firstStat.type.ToString());
             txtStatTitle.Text = new LocId(firstStat.title).GetLocalizedString();
-            float num = secondStat.value - firstStat.value;
+            float gain = secondStat.value - firstStat.value;
             txtStatAmount.Text = GlobalStrings.FormatNumber(firstStat.value, true);
-            txtUpgradeAmount.Text = "+" + GlobalStrings.FormatNumber(num, true);
+            txtUpgradeAmount.Text = "+" + GlobalStrings.FormatNumber(gain, true);
             txtUpgradeAmount.Visible = true;
         }
 
