@@ -192,22 +192,22 @@ namespace UserInterface.Menus.Main
 		private void SelectElement(object obj)
 		{
 			Club.ID id = (Club.ID)obj;
-			int num = 0;
+			int position = 0;
 
-			foreach (Club.ID id2 in Club.DefaultIDs)
+			foreach (Club.ID defaultId in Club.DefaultIDs)
 			{
 				// Every position holding an equal id is selected in turn, so with duplicates the
 				// last one wins.
-				if (id2 == id)
+				if (defaultId == id)
 				{
 					object fieldValue;
-					GetTokenValue(this, (num + 1).basic_ToString(), out fieldValue);
+					GetTokenValue(this, (position + 1).basic_ToString(), out fieldValue);
 					if (fieldValue != null && fieldValue.GetType() == typeof(TeamButtonTab))
 					{
 						this.SelectElement((TeamButtonTab)fieldValue);
 					}
 				}
-				num++;
+				position++;
 			}
 		}
 
