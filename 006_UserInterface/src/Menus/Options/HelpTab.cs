@@ -715,30 +715,30 @@ namespace UserInterface.Menus.Options {
 		}
 		
 		private void ToogleHaptic(object obj) {
-			bool val = this.btnHaptic.Value;
-			__Game__.GLOBE.Instance.ToggleHaptic(val);
+			bool hapticOn = this.btnHaptic.Value;
+			__Game__.GLOBE.Instance.ToggleHaptic(hapticOn);
 		}
 		
 		private void ToggleSubtitles(object obj) {
-			bool val = this.btnSubtitles.Value;
+			bool subtitlesOn = this.btnSubtitles.Value;
 			// The update command goes out only when ToggleSubtitles reports true; otherwise
 			// nothing is sent.
-			if (__Game__.GLOBE.Instance.ToggleSubtitles(val)) {
+			if (__Game__.GLOBE.Instance.ToggleSubtitles(subtitlesOn)) {
 				this.alertBridge.MSSendCommand("UpdateSubtitles", 2500, null);
 			}
 		}
 		
 		private void ToggleEmotes(object obj) {
-			bool val = this.btnEmotes.Value;
+			bool emotesOn = this.btnEmotes.Value;
 			// Same rule as subtitles: UpdateEmotes is sent only on a true return.
-			if (__Game__.GLOBE.Instance.ToggleEmotes(val)) {
+			if (__Game__.GLOBE.Instance.ToggleEmotes(emotesOn)) {
 				this.alertBridge.MSSendCommand("UpdateEmotes", 2500, null);
 			}
 		}
 		
 		private void ToggleDataCollection(object obj) {
-			bool val = this.btnDataCollection.Value;
-			__Game__.GLOBE.Instance.ToggleDataCollection(val);
+			bool dataCollectionOn = this.btnDataCollection.Value;
+			__Game__.GLOBE.Instance.ToggleDataCollection(dataCollectionOn);
 		}
 		
 		private void ChangeVoiceChatVolume(Ixtarex.Casper.Interaction.ScrollBar scrollBar) {
@@ -748,8 +748,8 @@ namespace UserInterface.Menus.Options {
 		}
 		
 		private void ToggleVoiceChat(object obj) {
-			bool val = this.btnVoiceChat.Value;
-			__Game__.GLOBE.Instance.ToggleVoiceChat(val);
+			bool voiceChatOn = this.btnVoiceChat.Value;
+			__Game__.GLOBE.Instance.ToggleVoiceChat(voiceChatOn);
 		}
 		
 		private void IncreaseVoiceChatSlider(object obj) {
