@@ -801,15 +801,15 @@ namespace UserInterface.Menus.Options {
 			set {
 				// The height is truncated toward zero before it is shared by the scroller and the
 				// pane.
-				int num = (int) value;
-				this.scroller.Height = num;
-				this.pane.Height = num;
+				int truncatedHeight = (int) value;
+				this.scroller.Height = truncatedHeight;
+				this.pane.Height = truncatedHeight;
 				this.scroller.Scrollable = false;
 				// contentOffset uses integer division on the truncated height: a height of 601.8
-				// gives num 601, then 601 / 2 = 300 plus 30, so 330. The mask starts at
+				// gives truncatedHeight 601, then 601 / 2 = 300 plus 30, so 330. The mask starts at
 				// -contentOffset so its top edge lines up with the shifted content, and it takes
 				// the unrounded height.
-				this.pane.contentOffset = num / 2 + 15 * 2;
+				this.pane.contentOffset = truncatedHeight / 2 + 15 * 2;
 				// The mask is 20 narrower than the scroller, so the scroller's own strip is not
 				// covered. It is rebuilt on every Height set.
 				this.pane.Mask = new Ixtarex.Engine.UI.Flash.Display.Shape(true, true).XYPosition(0f, -this.pane.contentOffset).DrawRectangle((float) (this.scroller.Width - 20), value, -1, 0.PctColor());
