@@ -704,13 +704,13 @@ namespace UserInterface.Menus.Options {
 		}
 		
 		private void UpdateAudioValues(int fxvalue, int musicValue, int voicesValue) {
-			this.fxslider.Bar.ScrollPercent = this.fxslider.GetPercent((float)fxvalue);
+			this.fxslider.Bar.ScrollPercent = this.fxslider.GetPercent(fxvalue);
 			// Each slider's percent comes from the value passed in, while its label reads the
 			// current Settings value.
 			this.fxslider.VolumenController.Text = "x " + __Game__.GLOBE.Instance.Settings.FxInitialVolume;
-			this.musicslider.Bar.ScrollPercent = this.musicslider.GetPercent((float)musicValue);
+			this.musicslider.Bar.ScrollPercent = this.musicslider.GetPercent(musicValue);
 			this.musicslider.VolumenController.Text = "x " + __Game__.GLOBE.Instance.Settings.MusicInitialVolume;
-			this.voiceslider.Bar.ScrollPercent = this.voiceslider.GetPercent((float)voicesValue);
+			this.voiceslider.Bar.ScrollPercent = this.voiceslider.GetPercent(voicesValue);
 			this.voiceslider.VolumenController.Text = "x " + __Game__.GLOBE.Instance.Settings.VoiceInitialVolume;
 		}
 		
