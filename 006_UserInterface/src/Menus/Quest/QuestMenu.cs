@@ -270,16 +270,16 @@ namespace UserInterface.Menus.Quest
         /// </summary>
         private void UpdateDailyLoginStatus()
         {
-            bool m_dailyLoginDataLoaded = false;
+            bool dailyLoginDataLoaded = false;
             ServiceController.RequestDailyLoginData(delegate (object obj)
             {
-                m_dailyLoginDataLoaded = true;
-                System.Diagnostics.Debug.WriteLine("+++++++++ REQUEST DATA +++++++++: " + m_dailyLoginDataLoaded);
-                if (!m_dailyLoginDataLoaded)
+                dailyLoginDataLoaded = true;
+                System.Diagnostics.Debug.WriteLine("+++++++++ REQUEST DATA +++++++++: " + dailyLoginDataLoaded);
+                if (!dailyLoginDataLoaded)
                 {
                     return;
                 }
-                System.Diagnostics.Debug.WriteLine("+++++++++ REQUEST DATA LOADED +++++++++: " + m_dailyLoginDataLoaded);
+                System.Diagnostics.Debug.WriteLine("+++++++++ REQUEST DATA LOADED +++++++++: " + dailyLoginDataLoaded);
                 if (ServiceController.HasDailyLoginReward())
                 {
                     _dailyLogin.ResetDailyLoginUI.Add(delegate (object data)
@@ -288,7 +288,7 @@ namespace UserInterface.Menus.Quest
                         // also drops any other handler queued on ResetDailyLoginUI.
                         _dailyLogin.ResetDailyLoginUI.Clear();
                         System.Diagnostics.Debug.WriteLine("+++++++++ !!!!!!!!!!!!!!! +++++++++" + CupPicker.ActivePlayersCaspar);
-                        if (m_dailyLoginDataLoaded)
+                        if (dailyLoginDataLoaded)
                         {
                             // Picks the container from the active player count. More than 3
                             // players gives MultipleTeams; 3 or fewer gives SingleTeams. Example:
@@ -299,7 +299,7 @@ namespace UserInterface.Menus.Quest
                             _dailyLogin.DailyLoginIndicator.Visible = true;
                             _dailyLogin.DailyLoginIndicator.showClipByState("new_goal");
                         }
-                        m_dailyLoginDataLoaded = true;
+                        dailyLoginDataLoaded = true;
                     });
                 }
                 else
