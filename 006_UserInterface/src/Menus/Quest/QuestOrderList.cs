@@ -95,23 +95,23 @@ namespace UserInterface.Menus.Quest
             add
             {
                 goalClaimed = (GoalClaimedDelegate)global::System.Delegate.Combine(goalClaimed, value);
-                int num = 0;
+                int i = 0;
                 int count = questItemList.Count;
-                while (goalClaimed == value && num < count)
+                while (goalClaimed == value && i < count)
                 {
-                    questItemList[num].GoalClaimed += Element_GoalClaimed;
-                    num++;
+                    questItemList[i].GoalClaimed += Element_GoalClaimed;
+                    i++;
                 }
             }
             remove
             {
                 goalClaimed = (GoalClaimedDelegate)global::System.Delegate.Remove(goalClaimed, value);
-                int num = 0;
+                int i = 0;
                 int count = questItemList.Count;
-                while (goalClaimed == null && num < count)
+                while (goalClaimed == null && i < count)
                 {
-                    questItemList[num].GoalClaimed -= Element_GoalClaimed;
-                    num++;
+                    questItemList[i].GoalClaimed -= Element_GoalClaimed;
+                    i++;
                 }
             }
         }
@@ -121,23 +121,23 @@ namespace UserInterface.Menus.Quest
             add
             {
                 backPressed = (BackPressedDelegate)global::System.Delegate.Combine(backPressed, value);
-                int num = 0;
+                int i = 0;
                 int count = questItemList.Count;
-                while (backPressed == value && num < count)
+                while (backPressed == value && i < count)
                 {
-                    questItemList[num].BackPressed += Element_BackPressed;
-                    num++;
+                    questItemList[i].BackPressed += Element_BackPressed;
+                    i++;
                 }
             }
             remove
             {
                 backPressed = (BackPressedDelegate)global::System.Delegate.Remove(backPressed, value);
-                int num = 0;
+                int i = 0;
                 int count = questItemList.Count;
-                while (backPressed == null && num < count)
+                while (backPressed == null && i < count)
                 {
-                    questItemList[num].BackPressed -= Element_BackPressed;
-                    num++;
+                    questItemList[i].BackPressed -= Element_BackPressed;
+                    i++;
                 }
             }
         }
