@@ -65,16 +65,16 @@ namespace UserInterface.Menus.Quest
                     // With no seasons, both season reward fields are cleared.
                     if (MainBridge.Instance.workerSeasonTicket.Catalog.Seasons.Length != 0)
                     {
-                        string[] array = MainBridge.Instance.workerSeasonTicket.Catalog.CurrentSeason.ProgressiveRewardId.Split(new char[]
+                        string[] rewardIdParts = MainBridge.Instance.workerSeasonTicket.Catalog.CurrentSeason.ProgressiveRewardId.Split(new char[]
                         {
                         '_'
                         });
-                        string s = array[array.Length - 1];
-                        int.Parse(s);
+                        string rewardIdTail = rewardIdParts[rewardIdParts.Length - 1];
+                        int.Parse(rewardIdTail);
                         // Season SP shows only while the season is active and goalIntId lies
                         // strictly between NORMAL and SKIP.
                         element.SetSeasonSPQuantity((MainBridge.Instance.workerSeasonTicket.Catalog.CurrentSeason.IsActive && element.goalIntId > SeasonGoalType.NORMAL && element.goalIntId < SeasonGoalType.SKIP) ? MainBridge.Instance.workerSeasonTicket.currentSeason.REWARD : 0);
-                        element.SetMultipleSeasonSPQuantity((MainBridge.Instance.workerSeasonTicket.Catalog.CurrentSeason.IsActive && (element.goalIntId == SeasonGoalType.TROPHY || element.goalIntId == SeasonGoalType.SPECIAL)) ? (MainBridge.Instance.workerSeasonTicket.Catalog.RepeatableProgressiveReward.PROGRESS.ToString() + "/" + s) : string.Empty);
+                        element.SetMultipleSeasonSPQuantity((MainBridge.Instance.workerSeasonTicket.Catalog.CurrentSeason.IsActive && (element.goalIntId == SeasonGoalType.TROPHY || element.goalIntId == SeasonGoalType.SPECIAL)) ? (MainBridge.Instance.workerSeasonTicket.Catalog.RepeatableProgressiveReward.PROGRESS.ToString() + "/" + rewardIdTail) : string.Empty);
                     }
                     else
                     {
