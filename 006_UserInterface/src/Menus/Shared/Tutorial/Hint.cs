@@ -100,18 +100,18 @@ namespace UserInterface.Menus.Shared.Tutorial
 		private void AlignText()
 		{
 			// textHeight is read before SetText, so it measures the text already in the field.
-			float num = title.textHeight;
+			float currentTextHeight = title.textHeight;
 			if (alignment == Align.Top)
 			{
 				// Moves by the full height difference: an initial height of 40 and a current
 				// height of 20 give y + 20.
-				title.y = title.y + (initialTextHeight - num);
+				title.y = title.y + (initialTextHeight - currentTextHeight);
 			}
 			else if (alignment == Align.Bottom)
 			{
 				// Moves by half the difference: an initial height of 40 and a current height of 20
 				// give y + 10.
-				title.y = title.y + (initialTextHeight / 2f) - (num / 2f);
+				title.y = title.y + (initialTextHeight / 2f) - (currentTextHeight / 2f);
 			}
 		}
 		
