@@ -26,10 +26,10 @@ namespace UserInterface.Hud.Player
         {
             // Casting truncates toward zero, so 12.9 shows as 12. The text is reformatted only
             // when this whole number changes, not on every call.
-            int num = (int)distance;
-            if (_distanceValue != num)
+            int wholeDistance = (int)distance;
+            if (_distanceValue != wholeDistance)
             {
-                _distanceValue = num;
+                _distanceValue = wholeDistance;
                 _distance.Text = Strings.GlobalStrings.FormatNumber(_distanceValue);
             }
             // The base result is returned unchanged; the distance only affects the label.
