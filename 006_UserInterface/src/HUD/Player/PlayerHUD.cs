@@ -439,32 +439,32 @@ namespace UserInterface.Hud.Player
         /// <param name="start">tiempo de inicio de la animación</param>
         private void SetActionButtonState(HudElement element, ActionButtonState state, uint duration, uint start)
         {
-            string str;
+            string stateName;
             // States without a mapped string make the method return before any button changes.
             switch (state)
             {
                 case ActionButtonState.Normal:
-                    str = "normal";
+                    stateName = "normal";
                     break;
 
                 case ActionButtonState.Disabled:
-                    str = "disabled";
+                    stateName = "disabled";
                     break;
 
                 case ActionButtonState.Cooldown:
-                    str = "cooldown";
+                    stateName = "cooldown";
                     break;
 
                 case ActionButtonState.Charge:
-                    str = "charge";
+                    stateName = "charge";
                     break;
 
                 case ActionButtonState.Discharge:
-                    str = "discharge";
+                    stateName = "discharge";
                     break;
 
                 case ActionButtonState.Change:
-                    str = "change";
+                    stateName = "change";
                     break;
 
                 default:
@@ -473,7 +473,7 @@ namespace UserInterface.Hud.Player
             switch (element)
             {
                 case HudElement.Weapon:
-                    btnWeapon.SetState(str, duration, start);
+                    btnWeapon.SetState(stateName, duration, start);
 
                     // Truce is offered only while the weapon is neither charging nor discharging.
                     // Entering charge or discharge cancels any active truce and hides the truce
@@ -491,15 +491,15 @@ namespace UserInterface.Hud.Player
                     break;
 
                 case HudElement.Tool:
-                    btnTool.SetState(str, duration, start);
+                    btnTool.SetState(stateName, duration, start);
                     break;
 
                 case HudElement.Consumable:
-                    btnConsumable.SetState(str, duration, start);
+                    btnConsumable.SetState(stateName, duration, start);
                     break;
 
                 case HudElement.JumpButton:
-                    btnJump.SetState(str, duration, start);
+                    btnJump.SetState(stateName, duration, start);
                     break;
             }
         }
