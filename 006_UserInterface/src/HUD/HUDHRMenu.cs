@@ -393,14 +393,14 @@ namespace UserInterface.HUD
 				return;
 			}
 			Game.Base.GameEventManager instance = Game.Base.GameEventManager.instance;
-			object obj = instance.sig_unembed_app;
+			object unembedSignal = instance.sig_unembed_app;
 			// Waits until the unembed signal exists before publishing it. The flag is then cleared
 			// so it is published once per embedding.
-			while (obj == null)
+			while (unembedSignal == null)
 			{
-				obj = instance.sig_unembed_app;
+				unembedSignal = instance.sig_unembed_app;
 			}
-			Jeeves.Publish(obj);
+			Jeeves.Publish(unembedSignal);
 			embedded = false;
 		}
 
