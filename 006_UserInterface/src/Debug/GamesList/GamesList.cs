@@ -154,9 +154,9 @@ namespace UserInterface.Debug.GamesList
             // Hide and Pop still work.
             if (MenuStack == null)
             {
-                MenuStack s = new MenuStack();
-                s.RegisterMenuType(GetType(), Parent);
-                s.Push(this);	
+                MenuStack stack = new MenuStack();
+                stack.RegisterMenuType(GetType(), Parent);
+                stack.Push(this);	
             }
         }
 		
