@@ -128,9 +128,9 @@ namespace UserInterface.HUD.Pitching
             // The center is (0, 66.5), half the baseline.
             Point center = new Point(0, this.pitchIconYposition / 2);
 
-            Point b = MovieClip.Reinterpret(this.gameObject.TransformPoint(new Point(0, this.pitchInfo.y - 50)));
+            Point pitchInfoPoint = MovieClip.Reinterpret(this.gameObject.TransformPoint(new Point(0, this.pitchInfo.y - 50)));
 
-            float distancePitchInfoToCenter = Math.Abs(center.y - b.y);
+            float distancePitchInfoToCenter = Math.Abs(center.y - pitchInfoPoint.y);
 
             // Range 282: info closer than this to the center gets faded.
             float infoRange = 192 + margin;
