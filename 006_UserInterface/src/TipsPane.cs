@@ -36,36 +36,36 @@ namespace UserInterface
 
                     // Always builds nRows x nColumns cells. Cells past list.Count are dimmed to
                     // 0.33, lose their title, and use the disabled tap handler.
-                    for (var index1 = 0; index1 < nRows; index1++)
+                    for (var row = 0; row < nRows; row++)
                     {
-                        for (var index2 = 0; index2 < nColumns; index2++)
+                        for (var column = 0; column < nColumns; column++)
                         {
                             // Row-major index: with 3 columns, row 1 column 2 is cell 5.
-                            var index3 = nColumns * index1 + index2;
-                            var tipsPanel3 = itemHolderSprite.AddChild("ss_button_tip_n") as TipsPanel;
-                            ButtonFrames(tipsPanel3);
+                            var cellIndex = nColumns * row + column;
+                            var tipsPanel = itemHolderSprite.AddChild("ss_button_tip_n") as TipsPanel;
+                            ButtonFrames(tipsPanel);
                             var gridScrollPaneItemObj = new ScrollPane.ItemObj();
-                            gridScrollPaneItemObj.item = tipsPanel3;
-                            gridScrollPaneItemObj.selected = tipsPanel3.selected;
-                            gridScrollPaneItemObj.index = index3;
-                            gridScrollPaneItemObj.column = index2;
-                            gridScrollPaneItemObj.row = index1;
+                            gridScrollPaneItemObj.item = tipsPanel;
+                            gridScrollPaneItemObj.selected = tipsPanel.selected;
+                            gridScrollPaneItemObj.index = cellIndex;
+                            gridScrollPaneItemObj.column = column;
+                            gridScrollPaneItemObj.row = row;
                             gridScrollPaneItemObj.currRow = -1;
                             items.Add(gridScrollPaneItemObj);
-                            if (index3 < list.Count)
+                            if (cellIndex < list.Count)
                             {
-                                tipsPanel3.AddEventListener(Ixtarex.Engine.UI.Flash.Display.TouchEvent.TOUCH_TAP, TouchTapHandler);
+                                tipsPanel.AddEventListener(Ixtarex.Engine.UI.Flash.Display.TouchEvent.TOUCH_TAP, TouchTapHandler);
                             }
                             else
                             {
-                                tipsPanel3.AddEventListener(Ixtarex.Engine.UI.Flash.Display.TouchEvent.TOUCH_TAP, TouchTapHandlerDisabled);
+                                tipsPanel.AddEventListener(Ixtarex.Engine.UI.Flash.Display.TouchEvent.TOUCH_TAP, TouchTapHandlerDisabled);
 
-                                tipsPanel3.alpha = 0.33f;
-                                tipsPanel3.buttonTitle.visible = false;
+                                tipsPanel.alpha = 0.33f;
+                                tipsPanel.buttonTitle.visible = false;
                             }
-                            tipsPanel3.selected.visible = false;
-                            tipsPanel3.x = index2 * gridWith;
-                            tipsPanel3.y = index1 * gridHeight;
+                            tipsPanel.selected.visible = false;
+                            tipsPanel.x = column * gridWith;
+                            tipsPanel.y = row * gridHeight;
                         }
                     }
 
