@@ -79,7 +79,7 @@ namespace UserInterface.Menus.Main
 		{
 			int index = 0;
 
-			foreach (Club.ID club2 in Club.DefaultIDs)
+			foreach (Club.ID defaultId in Club.DefaultIDs)
 			{
 				object fieldValue;
 				// The n-th entry of Club.DefaultIDs pairs with the tab token named by n, counting
@@ -88,7 +88,7 @@ namespace UserInterface.Menus.Main
 				GetTokenValue(this, (index + 1).basic_ToString(), out fieldValue);
 				if (fieldValue != null && fieldValue.GetType() == typeof(TeamButtonTab))
 				{
-					((TeamButtonTab)fieldValue).SetFlag(club2, update3dModel);
+					((TeamButtonTab)fieldValue).SetFlag(defaultId, update3dModel);
 				}
 				// Advances even when a token is skipped, so later clubs keep their positions.
 				index++;
