@@ -446,9 +446,9 @@ namespace UserInterface.Menus.Career
 			}
 			else
 			{
-				ButtonAction buttonAction2 = new ButtonAction(SelectElement);
+				ButtonAction buttonAction = new ButtonAction(SelectElement);
 				GPMain.Instance.Career.SetChallengeTeam(_btnBack.GetClubId());
-				buttonAction2.Invoke();
+				buttonAction.Invoke();
 				LeaveMenu(null);
 			}
 		}
