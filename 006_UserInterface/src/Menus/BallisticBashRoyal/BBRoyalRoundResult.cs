@@ -148,8 +148,7 @@ namespace UserInterface.Menus.BallisticBashRoyal
                                                               {
                                                                   // A false result from the countdown starts a 0.3
                                                                   // dark screen and shows the result panel again.
-                                                                  bool aux2 = (bool) act;
-                                                                  if (!aux2)
+                                                                  if (!(bool) act)
                                                                   {
                                                                       CoreFacade.Instance.UISystem.SendMessage(
                                                                           MessageBuilder.CoreStartDarkScreen(0.3f));
