@@ -79,14 +79,14 @@ namespace UserInterface.Menus.Career
 			Point bottomLeftRelativePos = base.vars.BottomLeftRelativePos;
 			Point topRightRelativePos = base.vars.TopRightRelativePos;
 			Point bottomRightRelativePos = base.vars.BottomRightRelativePos;
-			Point point = base.vars.LeftCenterRelativePos;
-			point = new Point((0f - _btnAccessPoint.button.width) / 2f, 0f);
-			Utils.SetPos(_btnAccessPoint, point.x, point.y);
+			Point accessPointPos = base.vars.LeftCenterRelativePos;
+			accessPointPos = new Point((0f - _btnAccessPoint.button.width) / 2f, 0f);
+			Utils.SetPos(_btnAccessPoint, accessPointPos.x, accessPointPos.y);
 			if (unlockedItems != null)
 			{
-				Point point2 = topRightRelativePos;
-				point2 = new Point(topRightRelativePos.x, topRightRelativePos.y + 200f);
-				unlockedItems.SetTooltipPosition(point2);
+				Point tooltipPos = topRightRelativePos;
+				tooltipPos = new Point(topRightRelativePos.x, topRightRelativePos.y + 200f);
+				unlockedItems.SetTooltipPosition(tooltipPos);
 			}
 		}
 
