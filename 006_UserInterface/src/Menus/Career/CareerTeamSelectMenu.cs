@@ -80,9 +80,9 @@ namespace UserInterface.Menus.Career
 			Point bottomLeftRelativePos = base.vars.BottomLeftRelativePos;
 			Point topRightRelativePos = base.vars.TopRightRelativePos;
 			Point bottomRightRelativePos = base.vars.BottomRightRelativePos;
-			Point point = base.vars.LeftCenterRelativePos;
-			point = new Point((0f - _btnAccessPoint.button.width) / 2f, 0f);
-			Utils.SetPos(_btnAccessPoint, point.x, point.y);
+			Point accessPointPos = base.vars.LeftCenterRelativePos;
+			accessPointPos = new Point((0f - _btnAccessPoint.button.width) / 2f, 0f);
+			Utils.SetPos(_btnAccessPoint, accessPointPos.x, accessPointPos.y);
 		}
 
 		/// <summary>
