@@ -103,9 +103,9 @@ namespace UserInterface
 
                     var ids = new List<int>();
 
-                    for (int index2 = 0; index2 < ContentStore.TipIDs(true).Count; index2++)
+                    for (int i = 0; i < ContentStore.TipIDs(true).Count; i++)
                     {
-                        ids.Add((int)ContentStore.TipIDs(true)[index2]);
+                        ids.Add((int)ContentStore.TipIDs(true)[i]);
                     }
 
                     DataCache.TempDataCache.Instance["tip_id"] = (int)ContentStore.TipIDs(true)[index];
