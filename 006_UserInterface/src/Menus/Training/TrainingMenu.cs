@@ -1360,11 +1360,11 @@ namespace UserInterface.Menus.Training
                 addAnimation.gotoAndStop(DELTA + MIN);
                 CommandManager.AddCommand(trend.play, tween);
 
-                var tween2 = new Tween(addAnimation, addAnimation.getTotalFrames() - 50 - MIN, tweenFunction: Tween.linear);
-                tween2.setTime(700);
-                tween2.setTweenHandlers(FinishAdding);
+                var addTween = new Tween(addAnimation, addAnimation.getTotalFrames() - 50 - MIN, tweenFunction: Tween.linear);
+                addTween.setTime(700);
+                addTween.setTweenHandlers(FinishAdding);
                 addAnimation.gotoAndStop(DELTA + MIN);
-                CommandManager.AddCommand(addAnimation.play, tween2);
+                CommandManager.AddCommand(addAnimation.play, addTween);
             }
             else
             {
