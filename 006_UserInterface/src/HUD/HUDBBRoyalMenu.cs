@@ -1857,7 +1857,7 @@ namespace UserInterface.HUD
                 return;
             }
 
-            Log.Trace("avatar path is for below " + (string)avatarPath);
+            Log.Trace("avatar path is for below " + avatarPath);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
