@@ -36,14 +36,14 @@ namespace UserInterface.Menus.TeamStats
         	// Scales the average onto a 0 to 10 star range. Average 73 with max 100 gives 7.3,
         	// which truncates to 7 stars. A max of zero divides by zero, so callers must pass a
         	// positive max.
-        	var stars = ((float)average / (float)max) * 10f;
+        	var stars = (average / max) * 10f;
             SetStars((int)stars, 10);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void SetStars(int current, int max)
         {
-        	stars.SetData((int)current, max);
+        	stars.SetData(current, max);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
