@@ -176,9 +176,9 @@ namespace UserInterface.Menus.HomeRun
                 // x = stage width / 2 + button width * (index - 2.5), so the six slots run from
                 // -2.5 to +2.5 button widths around the centre. For example, a stage of 1280 and a
                 // width of 200 give 140 for the first button and 1140 for the last.
-                button.x = (double)this.GetStageWidth() / (double)2 + (double)button.width * ((double)index - (double)2.5f);
+                button.x = (double)this.GetStageWidth() / 2 + (double)button.width * (index - 2.5);
                 // Staggered by 0.08 s per button, so the sixth appears after 0.4 s.
-                button.ShowDelayed((float)index * 0.08f);
+                button.ShowDelayed(index * 0.08f);
                 index++;
             });
             this.startShowing = false;
@@ -415,8 +415,8 @@ namespace UserInterface.Menus.HomeRun
             {
                 // Same centred layout as ShowComplete. The row is replayed with the same 0.08 s
                 // stagger.
-                button.x = (float)this.GetStageWidth() / (float)2 + (double)button.width * ((double)index - (double)2.5f);
-                button.ShowDelayed((float)index * 0.08f);
+                button.x = (float)this.GetStageWidth() / 2 + (double)button.width * (index - 2.5);
+                button.ShowDelayed(index * 0.08f);
                 index++;
             });
         }
@@ -453,7 +453,7 @@ namespace UserInterface.Menus.HomeRun
                 int index = 0;
                 this.buttonList.ForEach(delegate (TeamButtonTab button)
                 {
-                    button.x = (float)this.GetStageWidth() / (float)2 + (double)button.width * ((double)index - (double)2.5f);
+                    button.x = (float)this.GetStageWidth() / 2 + (double)button.width * (index - 2.5);
                     index++;
                 });
                 this._btnAccept.Disable();
