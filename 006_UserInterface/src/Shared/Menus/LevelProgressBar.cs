@@ -209,7 +209,7 @@ namespace UserInterface.Shared.Menus
             // leg began. The timer's Progress runs from 0 to 1 over the leg, so both end exactly
             // at the target.
             _currentProgress = (int)(timer.Progress * _progressDifference) + _previousProgress;
-            ProgressBar.Ratio = (float)(timer.Progress) * _ratioDifference + _previousRatio;
+            ProgressBar.Ratio = timer.Progress * _ratioDifference + _previousRatio;
             SetProgress(_currentMinimum, _currentMaximum, _currentProgress);
         }
     }
