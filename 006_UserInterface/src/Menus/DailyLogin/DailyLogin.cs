@@ -181,7 +181,7 @@ namespace UserInterface.Menus.DailyLogin
             {
                 // Slides the back button out by the same AnimDistance it slid in by in
                 // CameraFinished, mirroring the entry with an ease-in.
-                Tween.To(btnBack, 300, new Tween.Args { X = GetLayout(btnBack).X - AnimDistance, Ease = Easing.Sine.EaseIn });
+                Tween.To(btnBack, TweenTime, new Tween.Args { X = GetLayout(btnBack).X - AnimDistance, Ease = Easing.Sine.EaseIn });
             }
 
             // The base Hide only runs once the fade-out ends, in MenuHidden, so the menu stays on
@@ -246,7 +246,7 @@ namespace UserInterface.Menus.DailyLogin
 
             btnBack.Visible = true;
             // Tweens back to the layout position, undoing the -AnimDistance offset set in Show.
-            Tween.To(btnBack, 300, new Tween.Args { X = GetLayout(btnBack).X, Ease = Easing.Sine.EaseOut });
+            Tween.To(btnBack, TweenTime, new Tween.Args { X = GetLayout(btnBack).X, Ease = Easing.Sine.EaseOut });
 
             ProgressTimer.Start(TweenTime, ShowComplete);
         }
