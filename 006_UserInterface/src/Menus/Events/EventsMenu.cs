@@ -163,7 +163,7 @@ namespace UserInterface.Menus.Events
             // Only the home screen path slid the back button in, so only that path slides it out.
             if (_fromHomeScreen)
             {
-                Tween.To(btnBack, 300, new Tween.Args()
+                Tween.To(btnBack, TweenTime, new Tween.Args()
                 {
                     X = GetLayout(btnBack).X - AnimDistance,
                     Ease = SharedComponents.Utilities.Animation.Easing.Sine.EaseIn
@@ -241,7 +241,7 @@ namespace UserInterface.Menus.Events
             });
 
             btnBack.Visible = true;
-            Tween.To(btnBack, 300, new Tween.Args()
+            Tween.To(btnBack, TweenTime, new Tween.Args()
             {
                 X = GetLayout(btnBack).X,
                 Ease = SharedComponents.Utilities.Animation.Easing.Sine.EaseOut
