@@ -565,14 +565,14 @@ namespace UserInterface.Menus.Quest
                         int doneClubGoalCount = 0;
                         int finishedClubGoalCount = 0;
                         // Same counting as the daily case, applied to club goals.
-                        foreach (GoalData goalData2 in MainBridge.Instance.composerGoal.GoalManager.ClubGoals)
+                        foreach (GoalData goalData in MainBridge.Instance.composerGoal.GoalManager.ClubGoals)
                         {
-                            if (goalData2.goalState == Goal.State.FINISHED)
+                            if (goalData.goalState == Goal.State.FINISHED)
                             {
                                 finishedClubGoalCount++;
                                 doneClubGoalCount++;
                             }
-                            else if (goalData2.goalState == Goal.State.CLAIMED)
+                            else if (goalData.goalState == Goal.State.CLAIMED)
                             {
                                 doneClubGoalCount++;
                             }
