@@ -79,7 +79,7 @@ namespace UserInterface.Menus.Main
 		{
 			int index = 0;
 
-			foreach (Club.ID club2 in Club.DefaultIDs)
+			foreach (Club.ID defaultId in Club.DefaultIDs)
 			{
 				object fieldValue;
 				// The n-th entry of Club.DefaultIDs pairs with the tab token named by n, counting
@@ -88,7 +88,7 @@ namespace UserInterface.Menus.Main
 				GetTokenValue(this, (index + 1).basic_ToString(), out fieldValue);
 				if (fieldValue != null && fieldValue.GetType() == typeof(TeamButtonTab))
 				{
-					((TeamButtonTab)fieldValue).SetFlag(club2, update3dModel);
+					((TeamButtonTab)fieldValue).SetFlag(defaultId, update3dModel);
 				}
 				// Advances even when a token is skipped, so later clubs keep their positions.
 				index++;
@@ -192,22 +192,22 @@ namespace UserInterface.Menus.Main
 		private void SelectElement(object obj)
 		{
 			Club.ID id = (Club.ID)obj;
-			int num = 0;
+			int position = 0;
 
-			foreach (Club.ID id2 in Club.DefaultIDs)
+			foreach (Club.ID defaultId in Club.DefaultIDs)
 			{
 				// Every position holding an equal id is selected in turn, so with duplicates the
 				// last one wins.
-				if (id2 == id)
+				if (defaultId == id)
 				{
 					object fieldValue;
-					GetTokenValue(this, (num + 1).basic_ToString(), out fieldValue);
+					GetTokenValue(this, (position + 1).basic_ToString(), out fieldValue);
 					if (fieldValue != null && fieldValue.GetType() == typeof(TeamButtonTab))
 					{
 						this.SelectElement((TeamButtonTab)fieldValue);
 					}
 				}
-				num++;
+				position++;
 			}
 		}
 

@@ -704,41 +704,41 @@ namespace UserInterface.Menus.Options {
 		}
 		
 		private void UpdateAudioValues(int fxvalue, int musicValue, int voicesValue) {
-			this.fxslider.Bar.ScrollPercent = this.fxslider.GetPercent((float)fxvalue);
+			this.fxslider.Bar.ScrollPercent = this.fxslider.GetPercent(fxvalue);
 			// Each slider's percent comes from the value passed in, while its label reads the
 			// current Settings value.
 			this.fxslider.VolumenController.Text = "x " + __Game__.GLOBE.Instance.Settings.FxInitialVolume;
-			this.musicslider.Bar.ScrollPercent = this.musicslider.GetPercent((float)musicValue);
+			this.musicslider.Bar.ScrollPercent = this.musicslider.GetPercent(musicValue);
 			this.musicslider.VolumenController.Text = "x " + __Game__.GLOBE.Instance.Settings.MusicInitialVolume;
-			this.voiceslider.Bar.ScrollPercent = this.voiceslider.GetPercent((float)voicesValue);
+			this.voiceslider.Bar.ScrollPercent = this.voiceslider.GetPercent(voicesValue);
 			this.voiceslider.VolumenController.Text = "x " + __Game__.GLOBE.Instance.Settings.VoiceInitialVolume;
 		}
 		
 		private void ToogleHaptic(object obj) {
-			bool val = this.btnHaptic.Value;
-			__Game__.GLOBE.Instance.ToggleHaptic(val);
+			bool hapticOn = this.btnHaptic.Value;
+			__Game__.GLOBE.Instance.ToggleHaptic(hapticOn);
 		}
 		
 		private void ToggleSubtitles(object obj) {
-			bool val = this.btnSubtitles.Value;
+			bool subtitlesOn = this.btnSubtitles.Value;
 			// The update command goes out only when ToggleSubtitles reports true; otherwise
 			// nothing is sent.
-			if (__Game__.GLOBE.Instance.ToggleSubtitles(val)) {
+			if (__Game__.GLOBE.Instance.ToggleSubtitles(subtitlesOn)) {
 				this.alertBridge.MSSendCommand("UpdateSubtitles", 2500, null);
 			}
 		}
 		
 		private void ToggleEmotes(object obj) {
-			bool val = this.btnEmotes.Value;
+			bool emotesOn = this.btnEmotes.Value;
 			// Same rule as subtitles: UpdateEmotes is sent only on a true return.
-			if (__Game__.GLOBE.Instance.ToggleEmotes(val)) {
+			if (__Game__.GLOBE.Instance.ToggleEmotes(emotesOn)) {
 				this.alertBridge.MSSendCommand("UpdateEmotes", 2500, null);
 			}
 		}
 		
 		private void ToggleDataCollection(object obj) {
-			bool val = this.btnDataCollection.Value;
-			__Game__.GLOBE.Instance.ToggleDataCollection(val);
+			bool dataCollectionOn = this.btnDataCollection.Value;
+			__Game__.GLOBE.Instance.ToggleDataCollection(dataCollectionOn);
 		}
 		
 		private void ChangeVoiceChatVolume(Ixtarex.Casper.Interaction.ScrollBar scrollBar) {
@@ -748,8 +748,8 @@ namespace UserInterface.Menus.Options {
 		}
 		
 		private void ToggleVoiceChat(object obj) {
-			bool val = this.btnVoiceChat.Value;
-			__Game__.GLOBE.Instance.ToggleVoiceChat(val);
+			bool voiceChatOn = this.btnVoiceChat.Value;
+			__Game__.GLOBE.Instance.ToggleVoiceChat(voiceChatOn);
 		}
 		
 		private void IncreaseVoiceChatSlider(object obj) {
@@ -801,15 +801,15 @@ namespace UserInterface.Menus.Options {
 			set {
 				// The height is truncated toward zero before it is shared by the scroller and the
 				// pane.
-				int num = (int) value;
-				this.scroller.Height = num;
-				this.pane.Height = num;
+				int truncatedHeight = (int) value;
+				this.scroller.Height = truncatedHeight;
+				this.pane.Height = truncatedHeight;
 				this.scroller.Scrollable = false;
 				// contentOffset uses integer division on the truncated height: a height of 601.8
-				// gives num 601, then 601 / 2 = 300 plus 30, so 330. The mask starts at
+				// gives truncatedHeight 601, then 601 / 2 = 300 plus 30, so 330. The mask starts at
 				// -contentOffset so its top edge lines up with the shifted content, and it takes
 				// the unrounded height.
-				this.pane.contentOffset = num / 2 + 15 * 2;
+				this.pane.contentOffset = truncatedHeight / 2 + 15 * 2;
 				// The mask is 20 narrower than the scroller, so the scroller's own strip is not
 				// covered. It is rebuilt on every Height set.
 				this.pane.Mask = new Ixtarex.Engine.UI.Flash.Display.Shape(true, true).XYPosition(0f, -this.pane.contentOffset).DrawRectangle((float) (this.scroller.Width - 20), value, -1, 0.PctColor());

@@ -65,16 +65,16 @@ namespace UserInterface.Menus.Quest
                     // With no seasons, both season reward fields are cleared.
                     if (MainBridge.Instance.workerSeasonTicket.Catalog.Seasons.Length != 0)
                     {
-                        string[] array = MainBridge.Instance.workerSeasonTicket.Catalog.CurrentSeason.ProgressiveRewardId.Split(new char[]
+                        string[] rewardIdParts = MainBridge.Instance.workerSeasonTicket.Catalog.CurrentSeason.ProgressiveRewardId.Split(new char[]
                         {
                         '_'
                         });
-                        string s = array[array.Length - 1];
-                        int.Parse(s);
+                        string rewardIdTail = rewardIdParts[rewardIdParts.Length - 1];
+                        int.Parse(rewardIdTail);
                         // Season SP shows only while the season is active and goalIntId lies
                         // strictly between NORMAL and SKIP.
                         element.SetSeasonSPQuantity((MainBridge.Instance.workerSeasonTicket.Catalog.CurrentSeason.IsActive && element.goalIntId > SeasonGoalType.NORMAL && element.goalIntId < SeasonGoalType.SKIP) ? MainBridge.Instance.workerSeasonTicket.currentSeason.REWARD : 0);
-                        element.SetMultipleSeasonSPQuantity((MainBridge.Instance.workerSeasonTicket.Catalog.CurrentSeason.IsActive && (element.goalIntId == SeasonGoalType.TROPHY || element.goalIntId == SeasonGoalType.SPECIAL)) ? (MainBridge.Instance.workerSeasonTicket.Catalog.RepeatableProgressiveReward.PROGRESS.ToString() + "/" + s) : string.Empty);
+                        element.SetMultipleSeasonSPQuantity((MainBridge.Instance.workerSeasonTicket.Catalog.CurrentSeason.IsActive && (element.goalIntId == SeasonGoalType.TROPHY || element.goalIntId == SeasonGoalType.SPECIAL)) ? (MainBridge.Instance.workerSeasonTicket.Catalog.RepeatableProgressiveReward.PROGRESS.ToString() + "/" + rewardIdTail) : string.Empty);
                     }
                     else
                     {
@@ -95,23 +95,23 @@ namespace UserInterface.Menus.Quest
             add
             {
                 goalClaimed = (GoalClaimedDelegate)global::System.Delegate.Combine(goalClaimed, value);
-                int num = 0;
+                int i = 0;
                 int count = questItemList.Count;
-                while (goalClaimed == value && num < count)
+                while (goalClaimed == value && i < count)
                 {
-                    questItemList[num].GoalClaimed += Element_GoalClaimed;
-                    num++;
+                    questItemList[i].GoalClaimed += Element_GoalClaimed;
+                    i++;
                 }
             }
             remove
             {
                 goalClaimed = (GoalClaimedDelegate)global::System.Delegate.Remove(goalClaimed, value);
-                int num = 0;
+                int i = 0;
                 int count = questItemList.Count;
-                while (goalClaimed == null && num < count)
+                while (goalClaimed == null && i < count)
                 {
-                    questItemList[num].GoalClaimed -= Element_GoalClaimed;
-                    num++;
+                    questItemList[i].GoalClaimed -= Element_GoalClaimed;
+                    i++;
                 }
             }
         }
@@ -121,23 +121,23 @@ namespace UserInterface.Menus.Quest
             add
             {
                 backPressed = (BackPressedDelegate)global::System.Delegate.Combine(backPressed, value);
-                int num = 0;
+                int i = 0;
                 int count = questItemList.Count;
-                while (backPressed == value && num < count)
+                while (backPressed == value && i < count)
                 {
-                    questItemList[num].BackPressed += Element_BackPressed;
-                    num++;
+                    questItemList[i].BackPressed += Element_BackPressed;
+                    i++;
                 }
             }
             remove
             {
                 backPressed = (BackPressedDelegate)global::System.Delegate.Remove(backPressed, value);
-                int num = 0;
+                int i = 0;
                 int count = questItemList.Count;
-                while (backPressed == null && num < count)
+                while (backPressed == null && i < count)
                 {
-                    questItemList[num].BackPressed -= Element_BackPressed;
-                    num++;
+                    questItemList[i].BackPressed -= Element_BackPressed;
+                    i++;
                 }
             }
         }
