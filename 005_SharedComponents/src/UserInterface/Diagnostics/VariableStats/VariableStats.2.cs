@@ -270,8 +270,8 @@ namespace SharedComponents.UserInterface.Diagnostics.VariableStats
 				// Uniform scale is the smaller of the two viewport-to-reference ratios, so the
 				// panel keeps its aspect ratio. For a 1920x1080 viewport and a 1280x720 reference
 				// both ratios are 1.5, and a 520x800 panel becomes 780x1200.
-				float num = Math.Min(base.Stage.LocalViewport.Width / base.Stage.Component.ReferenceResolution.X, base.Stage.LocalViewport.Height / base.Stage.Component.ReferenceResolution.Y);
-				Rectangle rect = new Rectangle(0f, 0f, this._bg.Width * num, this._bg.Height * num);
+				float scale = Math.Min(base.Stage.LocalViewport.Width / base.Stage.Component.ReferenceResolution.X, base.Stage.LocalViewport.Height / base.Stage.Component.ReferenceResolution.Y);
+				Rectangle rect = new Rectangle(0f, 0f, this._bg.Width * scale, this._bg.Height * scale);
 				// TopLeft keeps the rect at 0,0; the other corners subtract the scaled size from
 				// the viewport edge.
 				switch (this.Align)
