@@ -196,7 +196,7 @@ namespace SharedComponents.UserInterface.Diagnostics.VariableStats
 				FontSize = 8,
 				Width = 500f,
 				X = 10f,
-				Y = (float)(10 + this.lineCount * 8)
+				Y = 10 + this.lineCount * 8
 			});
 			base.AddChild(this._extendedTextFields[this._extendedTextFields.Count - 1]);
 			// This indexes by lineCount rather than by Count - 1, which relies on the two staying
@@ -401,8 +401,8 @@ namespace SharedComponents.UserInterface.Diagnostics.VariableStats
 					if (value > graphEntry.maxValue) graphEntry.maxValue = value;
 					else if (value < graphEntry.minValue) graphEntry.minValue = value;	
 					
-					graphEntry.graphAxisMin = (float)graphEntry.minValue;
-					graphEntry.graphAxisMax = (float)graphEntry.maxValue;			
+					graphEntry.graphAxisMin = graphEntry.minValue;
+					graphEntry.graphAxisMax = graphEntry.maxValue;			
 									
 					graphEntry.graphScaleH = (graphEntry.graphAxisMax - graphEntry.graphAxisMin) / graphHeader.graphHeight;
 					graphEntry.graphScaleW = 1;
@@ -416,10 +416,10 @@ namespace SharedComponents.UserInterface.Diagnostics.VariableStats
 					if (value > graphEntry.maxValue) graphEntry.maxValue = value;
 					else if (value < graphEntry.minValue) graphEntry.minValue = value;	
 					
-					graphEntry.graphAxisMin = (float)graphEntry.minValue;
-					graphEntry.graphAxisMax = (float)graphEntry.maxValue;								
+					graphEntry.graphAxisMin = graphEntry.minValue;
+					graphEntry.graphAxisMax = graphEntry.maxValue;								
 					
-					graphEntry.graphScaleH = (float)(graphEntry.graphAxisMax - graphEntry.graphAxisMin) / graphHeader.graphHeight;
+					graphEntry.graphScaleH = (graphEntry.graphAxisMax - graphEntry.graphAxisMin) / graphHeader.graphHeight;
 					graphEntry.graphScaleW = 1;
 				}				
 				break;
@@ -436,10 +436,10 @@ namespace SharedComponents.UserInterface.Diagnostics.VariableStats
 					// All components of a vector share one axis, spanning the largest max and the
 					// smallest min across the components, so the lines are drawn to a common
 					// scale.
-					graphEntry.graphAxisMax = (float)graphEntry.maxValue.X;
-					if(graphEntry.maxValue.Y > graphEntry.graphAxisMax) graphEntry.graphAxisMax = (float)graphEntry.maxValue.Y;
-					graphEntry.graphAxisMin = (float)graphEntry.minValue.X;
-					if(graphEntry.minValue.Y < graphEntry.graphAxisMin) graphEntry.graphAxisMin = (float)graphEntry.minValue.Y;								
+					graphEntry.graphAxisMax = graphEntry.maxValue.X;
+					if(graphEntry.maxValue.Y > graphEntry.graphAxisMax) graphEntry.graphAxisMax = graphEntry.maxValue.Y;
+					graphEntry.graphAxisMin = graphEntry.minValue.X;
+					if(graphEntry.minValue.Y < graphEntry.graphAxisMin) graphEntry.graphAxisMin = graphEntry.minValue.Y;								
 					
 					graphEntry.graphScaleH = (graphEntry.graphAxisMax - graphEntry.graphAxisMin) / graphHeader.graphHeight;
 					graphEntry.graphScaleW = 1;
@@ -457,12 +457,12 @@ namespace SharedComponents.UserInterface.Diagnostics.VariableStats
 					if (value.Z > graphEntry.maxValue.Z) graphEntry.maxValue.Z = value.Z;
 					else if (value.Z < graphEntry.minValue.Z) graphEntry.minValue.Z = value.Z;					
 					
-					graphEntry.graphAxisMax = (float)graphEntry.maxValue.X;
-					if(graphEntry.maxValue.Y > graphEntry.graphAxisMax) graphEntry.graphAxisMax = (float)graphEntry.maxValue.Y;
-					if(graphEntry.maxValue.Z > graphEntry.graphAxisMax) graphEntry.graphAxisMax = (float)graphEntry.maxValue.Z;					
-					graphEntry.graphAxisMin = (float)graphEntry.minValue.X;
-					if(graphEntry.minValue.Y < graphEntry.graphAxisMin) graphEntry.graphAxisMin = (float)graphEntry.minValue.Y;
-					if(graphEntry.minValue.Z < graphEntry.graphAxisMin) graphEntry.graphAxisMin = (float)graphEntry.minValue.Z;															
+					graphEntry.graphAxisMax = graphEntry.maxValue.X;
+					if(graphEntry.maxValue.Y > graphEntry.graphAxisMax) graphEntry.graphAxisMax = graphEntry.maxValue.Y;
+					if(graphEntry.maxValue.Z > graphEntry.graphAxisMax) graphEntry.graphAxisMax = graphEntry.maxValue.Z;					
+					graphEntry.graphAxisMin = graphEntry.minValue.X;
+					if(graphEntry.minValue.Y < graphEntry.graphAxisMin) graphEntry.graphAxisMin = graphEntry.minValue.Y;
+					if(graphEntry.minValue.Z < graphEntry.graphAxisMin) graphEntry.graphAxisMin = graphEntry.minValue.Z;															
 					
 					graphEntry.graphScaleH = (graphEntry.graphAxisMax - graphEntry.graphAxisMin) / graphHeader.graphHeight;
 					graphEntry.graphScaleW = 1;
@@ -680,11 +680,11 @@ namespace SharedComponents.UserInterface.Diagnostics.VariableStats
 				if (graphEntry.sampleArray[sampleIdx]==true) this._bg.Graphics.LineStyle(Color32.Green, 1f);
 				else this._bg.Graphics.LineStyle(Color32.Red, 1f);
 				
-				this._bg.Graphics.MoveTo(renderStartX + (float)i, renderStartY);
+				this._bg.Graphics.MoveTo(renderStartX + i, renderStartY);
 				// Each bool sample is a full-height vertical bar, and its colour carries the
 				// value. The axis is fixed at 0..10 and the height is 12, so the scale is 10/12
 				// and the bar length is (10 + 0) / (10/12) = 12.
-				this._bg.Graphics.LineTo((renderStartX + (float)i), renderStartY - ((10f + axisMin) / (float)graphHeader.graphScaleH));
+				this._bg.Graphics.LineTo((renderStartX + i), renderStartY - ((10f + axisMin) / graphHeader.graphScaleH));
 			}	
 		}
 		
@@ -705,7 +705,7 @@ namespace SharedComponents.UserInterface.Diagnostics.VariableStats
 				// The y offset above the graph's bottom edge is (value + |axisMin|) / graphScaleH.
 				// With min -2, max 6 and height 32, the scale is 8/32 = 0.25, so value 6 plots at
 				// (6 + 2) / 0.25 = 32 and value -2 plots at 0.
-				this._bg.Graphics.LineTo((renderStartX + (float)i), renderStartY - ((graphEntry.sampleArray[sampleIdx] + axisMin) / (float)graphHeader.graphScaleH));
+				this._bg.Graphics.LineTo((renderStartX + i), renderStartY - ((graphEntry.sampleArray[sampleIdx] + axisMin) / graphHeader.graphScaleH));
 			}	
 		}
 		
@@ -723,7 +723,7 @@ namespace SharedComponents.UserInterface.Diagnostics.VariableStats
 			for (var i = 0; i < MaxGraphSamples; i++)
 			{
 				int sampleIdx = GetWrappedSampleIndex(i);
-				this._bg.Graphics.LineTo((renderStartX + (float)i), renderStartY -  ((float)(graphEntry.sampleArray[sampleIdx] + axisMin) / (float)graphHeader.graphScaleH));
+				this._bg.Graphics.LineTo((renderStartX + i), renderStartY -  ((graphEntry.sampleArray[sampleIdx] + axisMin) / graphHeader.graphScaleH));
 			}	
 		}
 		
@@ -742,14 +742,14 @@ namespace SharedComponents.UserInterface.Diagnostics.VariableStats
 			for (var i = 0; i < MaxGraphSamples; i++)
 			{
 				int sampleIdx = GetWrappedSampleIndex(i);
-				this._bg.Graphics.LineTo((renderStartX + (float)i), renderStartY -  ((float)(graphEntry.sampleArray[sampleIdx].X + axisMin) / (float)graphHeader.graphScaleH));
+				this._bg.Graphics.LineTo((renderStartX + i), renderStartY -  ((graphEntry.sampleArray[sampleIdx].X + axisMin) / graphHeader.graphScaleH));
 			}
 			this._bg.Graphics.LineStyle(Color32.Green, 1f);	
 			this._bg.Graphics.MoveTo(renderStartX, renderStartY);				
 			for (var i = 0; i < MaxGraphSamples; i++)
 			{
 				int sampleIdx = GetWrappedSampleIndex(i);
-				this._bg.Graphics.LineTo((renderStartX + (float)i), renderStartY -  ((float)(graphEntry.sampleArray[sampleIdx].Y + axisMin) / (float)graphHeader.graphScaleH));
+				this._bg.Graphics.LineTo((renderStartX + i), renderStartY -  ((graphEntry.sampleArray[sampleIdx].Y + axisMin) / graphHeader.graphScaleH));
 			}	
 		}
 		
@@ -768,21 +768,21 @@ namespace SharedComponents.UserInterface.Diagnostics.VariableStats
 			for (var i = 0; i < MaxGraphSamples; i++)
 			{
 				int sampleIdx = GetWrappedSampleIndex(i);
-				this._bg.Graphics.LineTo((renderStartX + (float)i), renderStartY -  ((float)(graphEntry.sampleArray[sampleIdx].X + axisMin) / (float)graphHeader.graphScaleH));
+				this._bg.Graphics.LineTo((renderStartX + i), renderStartY -  ((graphEntry.sampleArray[sampleIdx].X + axisMin) / graphHeader.graphScaleH));
 			}
 			this._bg.Graphics.LineStyle(Color32.Green, 1f);	
 			this._bg.Graphics.MoveTo(renderStartX, renderStartY);				
 			for (var i = 0; i < MaxGraphSamples; i++)
 			{
 				int sampleIdx = GetWrappedSampleIndex(i);
-				this._bg.Graphics.LineTo((renderStartX + (float)i), renderStartY -  ((float)(graphEntry.sampleArray[sampleIdx].Y + axisMin) / (float)graphHeader.graphScaleH));
+				this._bg.Graphics.LineTo((renderStartX + i), renderStartY -  ((graphEntry.sampleArray[sampleIdx].Y + axisMin) / graphHeader.graphScaleH));
 			}		
 			this._bg.Graphics.LineStyle(Color32.Blue, 1f);	
 			this._bg.Graphics.MoveTo(renderStartX, renderStartY);
 			for (var i = 0; i < MaxGraphSamples; i++)
 			{
 				int sampleIdx = GetWrappedSampleIndex(i);
-				this._bg.Graphics.LineTo((renderStartX + (float)i), renderStartY -  ((float)(graphEntry.sampleArray[sampleIdx].Z + axisMin) / (float)graphHeader.graphScaleH));
+				this._bg.Graphics.LineTo((renderStartX + i), renderStartY -  ((graphEntry.sampleArray[sampleIdx].Z + axisMin) / graphHeader.graphScaleH));
 			}					
 		}
 		
