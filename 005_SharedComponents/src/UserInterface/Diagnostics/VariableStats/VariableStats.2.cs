@@ -343,7 +343,7 @@ namespace SharedComponents.UserInterface.Diagnostics.VariableStats
 			// Outer box and label box share their left edge; the plot area is the part to the
 			// right of 130.
 			this.Draw_Box(0f, this.renderStartY, 430f, graphHeader.graphHeight); // width & height
-			this.Draw_Box(0f, this.renderStartY, 130f, graphHeader.graphHeight); // label box width
+			this.Draw_Box(0f, this.renderStartY, GraphLabelBoxWidth, graphHeader.graphHeight); // label box width
 			
 			float InfoY = this.renderStartY;
 						
@@ -667,7 +667,7 @@ namespace SharedComponents.UserInterface.Diagnostics.VariableStats
 			GraphEntry<bool> graphEntry = (GraphEntry<bool>)VariableStats.GraphList[graphID];
 			
 			// Plots start at the right edge of the label box, whose width is 130.
-			float renderStartX = 130;
+			float renderStartX = GraphLabelBoxWidth;
 			// Lines are drawn upward from the bottom edge of this graph's box, so local y starts
 			// at top plus height.
 			float renderStartY = this.renderStartY + graphHeader.graphHeight;												
@@ -694,7 +694,7 @@ namespace SharedComponents.UserInterface.Diagnostics.VariableStats
 			GraphEntry<float> graphEntry = (GraphEntry<float>)VariableStats.GraphList[graphID];
 			
 			this._bg.Graphics.LineStyle(Color32.Red, 1f);
-			float renderStartX = 130;
+			float renderStartX = GraphLabelBoxWidth;
 			float renderStartY = this.renderStartY + graphHeader.graphHeight;												
 			
 			this._bg.Graphics.MoveTo(renderStartX, renderStartY);
@@ -715,7 +715,7 @@ namespace SharedComponents.UserInterface.Diagnostics.VariableStats
 			GraphEntry<int> graphEntry = (GraphEntry<int>)VariableStats.GraphList[graphID];
 			
 			this._bg.Graphics.LineStyle(Color32.Red, 1f);
-			float renderStartX = 130;
+			float renderStartX = GraphLabelBoxWidth;
 			float renderStartY = this.renderStartY + graphHeader.graphHeight;												
 			
 			this._bg.Graphics.MoveTo(renderStartX, renderStartY);			
@@ -732,7 +732,7 @@ namespace SharedComponents.UserInterface.Diagnostics.VariableStats
 			GraphCore graphHeader = (GraphCore)VariableStats.GraphList[graphID];
 			GraphEntry<Vector2> graphEntry = (GraphEntry<Vector2>)VariableStats.GraphList[graphID];
 			
-			float renderStartX = 130;
+			float renderStartX = GraphLabelBoxWidth;
 			float renderStartY = this.renderStartY + graphHeader.graphHeight;
 			
 			float axisMin = Math.Abs(graphEntry.graphAxisMin);
@@ -758,7 +758,7 @@ namespace SharedComponents.UserInterface.Diagnostics.VariableStats
 			GraphCore graphHeader = (GraphCore)VariableStats.GraphList[graphID];
 			GraphEntry<Vector3> graphEntry = (GraphEntry<Vector3>)VariableStats.GraphList[graphID];
 			
-			float renderStartX = 130;
+			float renderStartX = GraphLabelBoxWidth;
 			float renderStartY = this.renderStartY + graphHeader.graphHeight;
 			
 			float axisMin = Math.Abs(graphEntry.graphAxisMin);
