@@ -134,38 +134,37 @@ namespace Game
 		[MethodImplAttribute(MethodImplOptions.NoInlining)]
 		public void JsonSerialize(Database db, JObject jsonObject)
 		{
-			Database db2 = db;
-			jsonObject["athlete"] = db2.GetString(athleteId);
-			jsonObject["helmet"] = db2.GetString(customisationData.helmet);
-			jsonObject["eyeBlack"] = db2.GetString(customisationData.eyeBlack);
-			jsonObject["sleeves"] = db2.GetString(customisationData.sleeves);
-			jsonObject["mitt"] = db2.GetString(customisationData.mitt);
-			jsonObject["glove"] = db2.GetString(customisationData.glove);
-			jsonObject["bat"] = db2.GetString(customisationData.bat);
-			jsonObject["pants"] = db2.GetString(customisationData.pants);
-			jsonObject["shoes"] = db2.GetString(customisationData.shoes);
+			jsonObject["athlete"] = db.GetString(athleteId);
+			jsonObject["helmet"] = db.GetString(customisationData.helmet);
+			jsonObject["eyeBlack"] = db.GetString(customisationData.eyeBlack);
+			jsonObject["sleeves"] = db.GetString(customisationData.sleeves);
+			jsonObject["mitt"] = db.GetString(customisationData.mitt);
+			jsonObject["glove"] = db.GetString(customisationData.glove);
+			jsonObject["bat"] = db.GetString(customisationData.bat);
+			jsonObject["pants"] = db.GetString(customisationData.pants);
+			jsonObject["shoes"] = db.GetString(customisationData.shoes);
 			// Stored as the enum's integer, so renumbering PerkTypes changes what old saves load
 			// as.
 			jsonObject["chosenPerk"] = (int)chosenPerk;
 			if (attributeStarModifiers != null)
 			{
-				JObject jobject = new JObject();
+				JObject modifiersJson = new JObject();
 				foreach (AthleteAttributeType key in attributeStarModifiers.Keys)
 				{
 					// Enum keys become invariant integer strings, so attribute 3 is always written
 					// as "3" whatever the device culture.
-					jobject[((int)key).ToStringInvariant()] = attributeStarModifiers[key];
+					modifiersJson[((int)key).ToStringInvariant()] = attributeStarModifiers[key];
 				}
-				jsonObject["attributeStarModifiers"] = jobject;
+				jsonObject["attributeStarModifiers"] = modifiersJson;
 			}
 			if (achievementsProgress != null)
 			{
-				JObject jobject2 = new JObject();
-				foreach (EventsPerks key2 in achievementsProgress.Keys)
+				JObject progressJson = new JObject();
+				foreach (EventsPerks eventType in achievementsProgress.Keys)
 				{
-					jobject2[((int)key2).ToStringInvariant()] = achievementsProgress[key2];
+					progressJson[((int)eventType).ToStringInvariant()] = achievementsProgress[eventType];
 				}
-				jsonObject["achievementsProgress"] = jobject2;
+				jsonObject["achievementsProgress"] = progressJson;
 			}
 			jsonObject["tierModifier"] = tierModifier;
 		}
@@ -177,8 +176,7 @@ namespace Game
 		[MethodImplAttribute(MethodImplOptions.NoInlining)]
 		public void JsonDeSerialize(Database db, JObject jsonObject)
 		{
-			Database db2 = db;
-			athleteId = db2.FindID(jsonObject["athlete"].Value<string>());
+			athleteId = db.FindID(jsonObject["athlete"].Value<string>());
 			customisationData = new CustomisationData
 			{
 				helmet = FindCustomizationElementID(jsonObject, "helmet"),
@@ -204,16 +202,16 @@ namespace Game
 			// current values stay.
 			if (jsonObject["attributeStarModifiers"] != null)
 			{
-				foreach (AthleteAttributeType attributeType2 in MiscExtensions.AllEnumValues<AthleteAttributeType>())
+				foreach (AthleteAttributeType attributeType in MiscExtensions.AllEnumValues<AthleteAttributeType>())
 				{
-					string attrType = ((int)attributeType2).ToStringInvariant();
+					string attrType = ((int)attributeType).ToStringInvariant();
 					if (jsonObject["attributeStarModifiers"][attrType] == null)
 					{
-						attributeStarModifiers[attributeType2] = 0;
+						attributeStarModifiers[attributeType] = 0;
 					}
 					else
 					{
-						attributeStarModifiers[attributeType2] = jsonObject["attributeStarModifiers"][attrType].Value<int>();
+						attributeStarModifiers[attributeType] = jsonObject["attributeStarModifiers"][attrType].Value<int>();
 					}
 				}
 			}
@@ -243,7 +241,7 @@ namespace Game
 			}
 			AthleteCustomizationElement.ID FindCustomizationElementID(JObject customJson, string itemName)
 			{
-				return (customJson[itemName] == null) ? (AthleteCustomizationElement.ID)Database.InvalidID : db2.FindID(customJson[itemName].Value<string>());
+				return (customJson[itemName] == null) ? (AthleteCustomizationElement.ID)Database.InvalidID : db.FindID(customJson[itemName].Value<string>());
 			}
 		}
 
@@ -269,16 +267,16 @@ namespace Game
 			{
 				if (tierId.Value == newTier.Value - 1)
 				{
-					newTierModifier = (int)(tierId.Value - 1);
+					newTierModifier = tierId.Value - 1;
 				}
 			}
 			// A difference of 0 or less applies nothing and leaves the counter at 0. Bonuses
 			// already granted are never taken back here.
 			int athleteTierIncrease = newTierModifier - tierModifier;
 			tierModifier = 0;
-			foreach (Tier.ID tierId2 in Database.Instance.GetAll<Tier.ID>())
+			foreach (Tier.ID tierId in Database.Instance.GetAll<Tier.ID>())
 			{
-				Tier tier = Database.Instance.Get<Tier>(tierId2);
+				Tier tier = Database.Instance.Get<Tier>(tierId);
 				List<Database.ID> cardEvolutionIds = tier.m_CardEvolutionStepIDs.ToList();
 				int i = 0;
 				while (i < athleteTierIncrease)
