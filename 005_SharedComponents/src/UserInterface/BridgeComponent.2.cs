@@ -113,10 +113,10 @@ namespace SharedComponents.UserInterface
         {
             // The map is empty, so every key is resolved by the base class at level + 1.
             if ( __FastAccessMap == null ) __FastAccessMap = new System.Collections.Generic.Dictionary<FastTokenKey, int>( 0 );
-            if ( !__FastAccessMap.TryGetValue( fastTokenKey, out int num ) )
-                num = __ne3d4c169e652bd281002979e( fastTokenKey, level + 1 );
-            else num |= level << 24;
-            return num;
+            if ( !__FastAccessMap.TryGetValue( fastTokenKey, out int fastToken ) )
+                fastToken = __ne3d4c169e652bd281002979e( fastTokenKey, level + 1 );
+            else fastToken |= level << 24;
+            return fastToken;
         }
 
         private static System.Collections.Generic.Dictionary<FastTokenKey, int> __FastAccessMap = null;
