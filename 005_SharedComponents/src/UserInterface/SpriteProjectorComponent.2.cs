@@ -116,13 +116,13 @@ namespace SharedComponents.UserInterface
                 [new FastTokenKey( "[SharedComponents.dll]SharedComponents.UserInterface.SpriteProjectorComponent", "Width" )] = 2,
                 [new FastTokenKey( "[SharedComponents.dll]SharedComponents.UserInterface.SpriteProjectorComponent", "Height" )] = 3,
             };
-            int num;
+            int fastToken;
             // Unknown keys are handed to the base class at level + 1. Known keys have the level
             // packed into bits 24 and up. For example, token 2 at level 1 gives 0x01000002.
-            if ( !__FastAccessMap.TryGetValue( fastTokenKey, out num ) )
-                num = __ne3d4c169e652bd281002979e( fastTokenKey, level + 1 );
-            else num |= level << 24;
-            return num;
+            if ( !__FastAccessMap.TryGetValue( fastTokenKey, out fastToken ) )
+                fastToken = __ne3d4c169e652bd281002979e( fastTokenKey, level + 1 );
+            else fastToken |= level << 24;
+            return fastToken;
         }
 
         #endregion
