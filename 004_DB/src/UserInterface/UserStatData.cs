@@ -19,9 +19,9 @@ namespace UserInterface
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal void SetValue(float val)
+            internal void SetValue(float value)
             {
-                this.userStatData.value = val;
+                this.userStatData.value = value;
             }
         }
 
@@ -35,7 +35,7 @@ namespace UserInterface
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal void ApplyAverage(float val)
+            internal void ApplyAverage(float value)
             {
                 // Float division: a value of 10 with a count of 4 becomes 2.5, and a count of 0
                 // gives infinity or NaN.
