@@ -230,9 +230,7 @@ namespace SoaxAi
         /// </summary>
         public void LoadActionsFromConfig(JObject actionsConfig)
         {
-            var actionsJson = actionsConfig;
-
-            foreach (var actionJson in actionsJson)
+            foreach (var actionJson in actionsConfig)
             {
                 var validKeys = AreJsonKeysValid(actionJson.Value as JObject);
                 if (validKeys == false)
@@ -302,8 +300,7 @@ namespace SoaxAi
 
         public void LoadConditionsFromConfig(JObject conditionsConfig)
         {
-            var conditionsJson = conditionsConfig;
-            foreach (var conditionJson in conditionsJson)
+            foreach (var conditionJson in conditionsConfig)
             {
                 var newCondition = ContructBaseCondition(conditionJson.Key, conditionJson.Value as JObject);
                 if (newCondition != null)
@@ -313,8 +310,7 @@ namespace SoaxAi
 
         public void LoadValueCalculatorsFromConfig(JObject valueCalculatorsConfig)
         {
-            var valueCalculatorsJson = valueCalculatorsConfig;
-            foreach (var valueCalculatorJson in valueCalculatorsJson)
+            foreach (var valueCalculatorJson in valueCalculatorsConfig)
             {
                 var newValueCalculator = ContructBaseValueCalculator(valueCalculatorJson.Key, valueCalculatorJson.Value as JObject);
                 if (newValueCalculator != null)
