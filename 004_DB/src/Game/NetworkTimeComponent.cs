@@ -197,9 +197,9 @@ namespace Game
 			HttpWebResponse httpWebResponse = (HttpWebResponse)reqHandler.webRequest.EndGetResponse(asynchronousResult);
 			Stream responseStream = httpWebResponse.GetResponseStream();
 			// The buffer is BUFFER_SIZE long, and at most 1024 bytes are read in one call.
-			reqHandler.responseData = new byte[1024];
+			reqHandler.responseData = new byte[BUFFER_SIZE];
 			reqHandler.responseString = "";
-			await responseStream.ReadAsync(reqHandler.responseData, 0, 1024);
+			await responseStream.ReadAsync(reqHandler.responseData, 0, BUFFER_SIZE);
 		}
 	}
 }
