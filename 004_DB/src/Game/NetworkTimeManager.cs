@@ -43,10 +43,10 @@ namespace Game
 			RequestHandler reqHandler = (RequestHandler)asynchronousResult.AsyncState;
 			HttpWebResponse httpWebResponse = (HttpWebResponse)reqHandler.webRequest.EndGetResponse(asynchronousResult);
 			Stream responseStream = httpWebResponse.GetResponseStream();
-			reqHandler.responseData = new byte[1024];
+			reqHandler.responseData = new byte[BUFFER_SIZE];
 			reqHandler.responseString = "";
 			// A single blocking read that fills at most the 1024-byte buffer.
-			responseStream.Read(reqHandler.responseData, 0, 1024);
+			responseStream.Read(reqHandler.responseData, 0, BUFFER_SIZE);
 		}
 	}
 }
