@@ -64,7 +64,7 @@ namespace SharedComponents.UserInterface.Diagnostics.ControlPanel
                     switch (token)
                     {
                         case 1:
-                            return ((ControlPanelComponent)this).Visible;
+                            return Visible;
 
                         default:
                             throw new FastAccessException(token);
