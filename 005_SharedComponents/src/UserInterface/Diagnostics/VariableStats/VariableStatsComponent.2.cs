@@ -36,7 +36,7 @@ namespace SharedComponents.UserInterface.Diagnostics.VariableStats
 		protected override void SetVisibility(bool value)
 		{
 			if (value)
-				VariableStats.AddTo((DisplayObjectContainer) SwfComponent.Stage, Alignment);
+				VariableStats.AddTo(SwfComponent.Stage, Alignment);
 			else
 				VariableStats.Remove();
 		}
