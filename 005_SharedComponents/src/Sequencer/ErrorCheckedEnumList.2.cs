@@ -360,8 +360,8 @@ namespace SharedComponents.Sequencer
             // When several members share a value, the first name in that order wins.
             for (int i = 0; i < values.Length; ++i)
             {
-                string Value2 = Convert.ChangeType(values.GetValue(i), underlay).ToString();
-                if (Value2 == Value)
+                string memberValue = Convert.ChangeType(values.GetValue(i), underlay).ToString();
+                if (memberValue == Value)
                 {
                     return names[i];
                 }
