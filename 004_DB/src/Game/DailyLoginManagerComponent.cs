@@ -197,14 +197,14 @@ namespace Game
                     bbrProfileData.dailyLogin.rewardsList = new List<RewardDetails.LoginReward>();
                     foreach (DailyReward reward in m_dailyRewards)
                     {
-                        RewardDetails.LoginReward rew = new RewardDetails.LoginReward();
-                        rew.claimAgain = reward.m_claimed == false;
-                        rew.id = reward.id;
-                        rew.locked = reward.m_locked;
-                        rew.type = reward.type;
-                        rew.quantity = reward.quantity;
-                        rew.customName = reward.customName;
-                        bbrProfileData.dailyLogin.rewardsList.Add(rew);
+                        RewardDetails.LoginReward loginReward = new RewardDetails.LoginReward();
+                        loginReward.claimAgain = reward.m_claimed == false;
+                        loginReward.id = reward.id;
+                        loginReward.locked = reward.m_locked;
+                        loginReward.type = reward.type;
+                        loginReward.quantity = reward.quantity;
+                        loginReward.customName = reward.customName;
+                        bbrProfileData.dailyLogin.rewardsList.Add(loginReward);
                     }
                 }
             }
@@ -383,12 +383,12 @@ namespace Game
             all_parsedRewards = new List<ParsedRewards>();
             for (int i = 0; i < profileRewLogin.Rewards.Count; i++)
             {
-                List<DailyReward> temp_r = new List<DailyReward>();
+                List<DailyReward> monthRewards = new List<DailyReward>();
                 for (int j = 0; j < profileRewLogin.Rewards[i].rewardsList.Count; j++)
                 {
-                    temp_r.Add(new DailyReward(profileRewLogin.Rewards[i].rewardsList[j]));
+                    monthRewards.Add(new DailyReward(profileRewLogin.Rewards[i].rewardsList[j]));
                 }
-                all_parsedRewards.Add(new ParsedRewards() { rewards = temp_r, month = profileRewLogin.Rewards[i].month, year = profileRewLogin.Rewards[i].year });
+                all_parsedRewards.Add(new ParsedRewards() { rewards = monthRewards, month = profileRewLogin.Rewards[i].month, year = profileRewLogin.Rewards[i].year });
             }
 
             InitializeProfileAndDailyLoginData();
