@@ -56,27 +56,27 @@ namespace SharedComponents.UserInterface.Container {
         }
 
         public void DistributeElements (Args animation = null) {
-            uint cont = 0;
-            Vector2 pos, index;
+            uint elementIndex = 0;
+            Vector2 pos, coordinates;
             if (animation != null) {
                 var period = animation.Delay;
                 foreach (var el in elements) {
                     // Cell index comes from the element's position in the list, so sorting or
                     // removing elements changes which cell each one lands in.
-                    index = getGridCoordinates(orientation, cont, gridCoordinates.maxColumns, gridCoordinates.maxRows);
-                    if (isValidCoordinates(index, gridCoordinates.maxColumns, gridCoordinates.maxRows)) {
-                        gridCoordinates.UpdateSize(index);
-                        pos = getElementPosition(orientation, cont, index, padding, spacing, offset);
+                    coordinates = getGridCoordinates(orientation, elementIndex, gridCoordinates.maxColumns, gridCoordinates.maxRows);
+                    if (isValidCoordinates(coordinates, gridCoordinates.maxColumns, gridCoordinates.maxRows)) {
+                        gridCoordinates.UpdateSize(coordinates);
+                        pos = getElementPosition(orientation, elementIndex, coordinates, padding, spacing, offset);
                         // UpdateSize only ever grows columns/rows, so after elements are removed
                         // or re-sorted the recorded extent keeps its earlier maximum, and Width
                         // and Height stay at that size.
                         animation.X = pos.X;
                         animation.Y = pos.Y;
                         // Each element starts later than the one before, in list order. With a
-                        // Delay of 0.1 on entry, the fifth element (cont 4) waits 0.4. The Args
+                        // Delay of 0.1 on entry, the fifth element (elementIndex 4) waits 0.4. The Args
                         // object is reused, so its Delay, X and Y end up holding the last
                         // element's values.
-                        animation.Delay = period * cont;
+                        animation.Delay = period * elementIndex;
                         // The target position is saved before the tween runs, so the saved value
                         // is where the element will end up, not where it currently is.
                         el.SavePosition(new Vector2(animation.X.Value, animation.Y.Value));
@@ -87,14 +87,14 @@ namespace SharedComponents.UserInterface.Container {
                         // display tree but are hidden. A later call can show them again.
                         el.Visible = false;
                     }
-                    cont++;
+                    elementIndex++;
                 }
             } else {
                 foreach (var el in elements) {
-                    index = getGridCoordinates(orientation, cont, gridCoordinates.maxColumns, gridCoordinates.maxRows);
-                    if (isValidCoordinates(index, gridCoordinates.maxColumns, gridCoordinates.maxRows)) {
-                        gridCoordinates.UpdateSize(index);
-                        pos = getElementPosition(orientation, cont, index, padding, spacing, offset);
+                    coordinates = getGridCoordinates(orientation, elementIndex, gridCoordinates.maxColumns, gridCoordinates.maxRows);
+                    if (isValidCoordinates(coordinates, gridCoordinates.maxColumns, gridCoordinates.maxRows)) {
+                        gridCoordinates.UpdateSize(coordinates);
+                        pos = getElementPosition(orientation, elementIndex, coordinates, padding, spacing, offset);
                         el.X = pos.X;
                         el.Y = pos.Y;
                         el.SavePosition();
@@ -102,7 +102,7 @@ namespace SharedComponents.UserInterface.Container {
                     } else {
                         el.Visible = false;
                     }
-                    cont++;
+                    elementIndex++;
                 }
             }
         }
@@ -171,7 +171,7 @@ namespace SharedComponents.UserInterface.Container {
         }
 
         private Vector2 getElementPosition (GridOrientation orientation,
-                    uint cont,
+                    uint elementIndex,
                     Vector2 coordinates,
                     Padding padding,
                     Spacing spacing,
@@ -187,16 +187,16 @@ namespace SharedComponents.UserInterface.Container {
         }
 
         /// <summary>
-        /// Horizontal fills rows left to right: with maxColumns 3, cont 7 gives (1, 2). Vertical
-        /// fills columns top to bottom: with maxRows 3, cont 7 gives (2, 1). A zero divisor makes
+        /// Horizontal fills rows left to right: with maxColumns 3, elementIndex 7 gives (1, 2). Vertical
+        /// fills columns top to bottom: with maxRows 3, elementIndex 7 gives (2, 1). A zero divisor makes
         /// the uint division throw DivideByZeroException.
         /// </summary>
-        private Vector2 getGridCoordinates (GridOrientation orientation, uint cont, int maxColumns, int maxRows) {
+        private Vector2 getGridCoordinates (GridOrientation orientation, uint elementIndex, int maxColumns, int maxRows) {
             Vector2 pos;
             if (orientation == GridOrientation.vertical) {
-                pos = new Vector2((int)(cont / maxRows), (int)(cont % maxRows));
+                pos = new Vector2((int)(elementIndex / maxRows), (int)(elementIndex % maxRows));
             } else {
-                pos = new Vector2((int)(cont % maxColumns), (int)(cont / maxColumns));
+                pos = new Vector2((int)(elementIndex % maxColumns), (int)(elementIndex / maxColumns));
             }
             return pos;
         }
