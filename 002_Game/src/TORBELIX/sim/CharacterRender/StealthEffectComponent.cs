@@ -66,33 +66,33 @@ namespace TORBELIX.sim.CharacterRender
 				timer += base.World.DeltaTime.Seconds;
 				// Start of the flicker window. Example: duration 5 with fadeOut 1 flickers from 4
 				// to 5 s.
-				float num = duration - fadeOutDuration;
+				float flickerStart = duration - fadeOutDuration;
 				if (timer <= fadeInDuration)
 				{
 					float from = 1f;
 					float to = fadeToOpacity;
-					float num2 = timer / fadeInDuration;
-					float num3 = GameMath.Lerp(from, to, num2);
+					float fadeInProgress = timer / fadeInDuration;
+					float fadedOpacity = GameMath.Lerp(from, to, fadeInProgress);
 					// Clamp keeps opacity at or above fadeToOpacity, in case lerp passes the
 					// target.
-					float newValue = GameMath.Max(fadeToOpacity, num3);
+					float newValue = GameMath.Max(fadeToOpacity, fadedOpacity);
 					materialEffect.Opacity = newValue;
 				}
-				else if (timer >= num)
+				else if (timer >= flickerStart)
 				{
 					if (timer < duration)
 					{
-						float num4 = timer - (duration - fadeOutDuration);
+						float timeIntoFadeOut = timer - (duration - fadeOutDuration);
 						// Each flicker period shows low opacity for the first half and full
 						// opacity for the second. Example: period 0.2 gives 0.1 s faded, then 0.1
 						// s opaque.
-						float num5 = num4 % fadeOutFlickerDuration;
-						float num6 = fadeOutFlickerDuration * 0.5f;
-						float num7 = (num5 < num6) ? fadeToOpacity : 1f;
+						float timeIntoFlickerPeriod = timeIntoFadeOut % fadeOutFlickerDuration;
+						float halfFlickerDuration = fadeOutFlickerDuration * 0.5f;
+						float flickerOpacity = (timeIntoFlickerPeriod < halfFlickerDuration) ? fadeToOpacity : 1f;
 						// Writes only on change, so the material is not touched every frame.
-						if (materialEffect.Opacity != num7)
+						if (materialEffect.Opacity != flickerOpacity)
 						{
-							materialEffect.Opacity = num7;
+							materialEffect.Opacity = flickerOpacity;
 						}
 					}
 				}
