@@ -73,10 +73,8 @@ namespace TORBELIX.sim.CharacterRender
 			base.OnCreate();
 			// Array sizes come from the enum name count, which assumes the enum values run
 			// 0..count-1 with no gaps.
-			int num = Enum.GetNames(typeof(CharacterRenderEffectTypes)).Length;
-			effectInstances = new EffectBaseComponent[num];
-			int num2 = Enum.GetNames(typeof(CharacterRenderVisibilityTypes)).Length;
-			visibilityInstances = new VisibilityBaseComponent[num2];
+			effectInstances = new EffectBaseComponent[Enum.GetNames(typeof(CharacterRenderEffectTypes)).Length];
+			visibilityInstances = new VisibilityBaseComponent[Enum.GetNames(typeof(CharacterRenderVisibilityTypes)).Length];
 			// The material effect must exist before SetActiveEffect, because SwitchRenderMode
 			// passes it to each new component's constructor.
 			materialEffect = GameObject.AddComponent<MaterialEffectComponent>();
@@ -90,8 +88,7 @@ namespace TORBELIX.sim.CharacterRender
 		protected override void OnDestroy()
 		{
 			base.OnDestroy();
-			EffectBaseComponent[] array = effectInstances;
-			foreach (EffectBaseComponent effectBaseComponent in array)
+			foreach (EffectBaseComponent effectBaseComponent in effectInstances)
 			{
 				if (effectBaseComponent != null)
 				{
@@ -99,8 +96,7 @@ namespace TORBELIX.sim.CharacterRender
 				}
 			}
 			effectInstances = null;
-			VisibilityBaseComponent[] array2 = visibilityInstances;
-			foreach (VisibilityBaseComponent visibilityBaseComponent in array2)
+			foreach (VisibilityBaseComponent visibilityBaseComponent in visibilityInstances)
 			{
 				if (visibilityBaseComponent != null)
 				{
@@ -127,8 +123,8 @@ namespace TORBELIX.sim.CharacterRender
 			// Each effect type maps to a data-table row that chooses which visibility mode goes
 			// with it.
 			CharacterRenderConfig renderConfig = GetRenderConfig(databaseGame, activeEffectType);
-			CharacterRenderVisibilityTypes m_visibilityConfig = renderConfig.m_visibilityConfig;
-			activeVisibility = SwitchRenderMode(activeVisibility, ref visibilityInstances[(int)m_visibilityConfig], possibleVisibilityTypes[(int)m_visibilityConfig]);
+			CharacterRenderVisibilityTypes visibilityType = renderConfig.m_visibilityConfig;
+			activeVisibility = SwitchRenderMode(activeVisibility, ref visibilityInstances[(int)visibilityType], possibleVisibilityTypes[(int)visibilityType]);
 		}
 
 		private void AbilityActivatedHandler(IRoutedEventNode sender, Ability.ActivatedEventArgs e)
