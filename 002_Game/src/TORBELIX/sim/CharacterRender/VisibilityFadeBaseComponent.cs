@@ -65,11 +65,11 @@ namespace TORBELIX.sim.CharacterRender
 		{
 			if (interpolator != null)
 			{
-				bool num = interpolator.Update(base.World.DeltaTime.Seconds);
+				bool transitionFinished = interpolator.Update(base.World.DeltaTime.Seconds);
 				Apply(interpolator.GetPredicted());
 				// The mesh stays visible until a fade-out finishes and is hidden only after that.
-				mesh.SetVisibility(!num || targetVisibility);
-				if (num)
+				mesh.SetVisibility(!transitionFinished || targetVisibility);
+				if (transitionFinished)
 				{
 					interpolator = null;
 				}
