@@ -104,22 +104,22 @@ namespace Game.Components.Sim.Character.MovementStateMachiene
                         res = m_characterControler;
                         break;
                     case 2:
-                        res = (object)m_defaultFrictionValue;
+                        res = m_defaultFrictionValue;
                         break;
                     case 3:
-                        res = (object)lastVelocity;
+                        res = lastVelocity;
                         break;
                     case 4:
-                        res = (object)movementCollisionCount;
+                        res = movementCollisionCount;
                         break;
                     case 5:
-                        res = (object)instanceID;
+                        res = instanceID;
                         break;
                     case 6:
-                        res = (object)this.IsServerAuthorative;
+                        res = this.IsServerAuthorative;
                         break;
                     case 7:
-                        res = (object)this.Key;
+                        res = this.Key;
                         break;
                     case 8:
                         res = StateManager;
