@@ -160,10 +160,10 @@ namespace Game.Components.Sim.Character.MovementStateMachiene
                         res = m_sharedMovementData;
                         break;
                     case 3:
-                        res = (object)this.IsServerAuthorative;
+                        res = this.IsServerAuthorative;
                         break;
                     case 4:
-                        res = (object)this.Key;
+                        res = this.Key;
                         break;
                     default:
                         throw new FastAccessException(token);
