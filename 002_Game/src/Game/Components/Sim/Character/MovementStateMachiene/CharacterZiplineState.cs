@@ -271,13 +271,13 @@ namespace Game.Components.Sim.Character.MovementStateMachiene
             }
             switch (token)
             {
-                case 1: return (object)m_ziplineStartID;
-                case 2: return (object)m_ziplineStartTime;
-                case 3: return (object)IsServerAuthorative;
-                case 4: return (object)Key;
-                case 5: return (object)ZiplineStartID;
-                case 6: return (object)ZiplineStartTime;
-                case 7: return (object)WorldPosition;
+                case 1: return m_ziplineStartID;
+                case 2: return m_ziplineStartTime;
+                case 3: return IsServerAuthorative;
+                case 4: return Key;
+                case 5: return ZiplineStartID;
+                case 6: return ZiplineStartTime;
+                case 7: return WorldPosition;
                 default: throw new FastAccessException(token);
             }
         }
