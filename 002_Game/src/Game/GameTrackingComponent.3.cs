@@ -151,13 +151,13 @@ namespace Game
             var loc = args.player.WorldPosition.Sizzle.XZ;
 
             string fed_id = args.player.FedID;
-            // The damage is truncated to an int, so 12.7 is sent as 12. The ring id is the
-            // gameplay's hazardRingEndIndex at the moment of the hit.
-            TrackGsRingOfDeathDamageDealt(ServerEventGroup.COMBAT, args.player.FedID, (int)args.damage, args.player.WorldPosition.X, args.player.WorldPosition.Z, gameplay.hazardRingEndIndex, gameplay.RoundId);
+            // The damage was truncated to an int when the event was raised, so 12.7 is sent as
+            // 12. The ring id is the gameplay's hazardRingEndIndex at the moment of the hit.
+            TrackGsRingOfDeathDamageDealt(ServerEventGroup.COMBAT, args.player.FedID, args.damage, args.player.WorldPosition.X, args.player.WorldPosition.Z, gameplay.hazardRingEndIndex, gameplay.RoundId);
             // IsAlive is checked after the damage is applied. If this hit left the player dead, a
             // kill event follows the damage event with the same fields.
             if (!args.player.IsAlive)
-                TrackGsRingOfDeathKill(ServerEventGroup.COMBAT, args.player.FedID, (int)args.damage, args.player.WorldPosition.X, args.player.WorldPosition.Z, gameplay.hazardRingEndIndex, gameplay.RoundId);
+                TrackGsRingOfDeathKill(ServerEventGroup.COMBAT, args.player.FedID, args.damage, args.player.WorldPosition.X, args.player.WorldPosition.Z, gameplay.hazardRingEndIndex, gameplay.RoundId);
         }
 
         void OnReceivedChest(IRoutedEventNode sender, ReceiveChestArgs args)
