@@ -74,7 +74,7 @@ namespace Game
             var MinutesToD1_1259AM = profiles.GetRemainingTimeToD1RetentionRollover();
             // Only the Hours and Minutes parts are used, plus 5 minutes. For example, 3h20m
             // remaining gives 3*60+20+5 = 205 minutes.
-            int MinutesTo1Min_PastD1 = (int)MinutesToD1_1259AM.Hours * 60 + MinutesToD1_1259AM.Minutes + 5;
+            int MinutesTo1Min_PastD1 = MinutesToD1_1259AM.Hours * 60 + MinutesToD1_1259AM.Minutes + 5;
 
             // The "default" config is created before being read back as DefaultConfig at the end
             // of this method.
