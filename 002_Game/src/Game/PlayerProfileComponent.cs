@@ -1993,7 +1993,7 @@ namespace Game
             {
                 // A save may take at most one interval: 5 minutes gives 300000 ms. The cast
                 // applies before the multiplication, so any fractional minutes are dropped.
-                cts.CancelAfter(new AsyncTimeout((int)AutoSaveIntervalMinutes * 60000));
+                cts.CancelAfter(new AsyncTimeout(AutoSaveIntervalMinutes * 60000));
 
                 await SaveProfile(cts.Token);
                 ResetAutoSaveTimer();
