@@ -288,7 +288,7 @@ public class ClientUIManager : Component
     private float GetMaxHealthFromOrbLevel(OrbHealthLevel.ID newOrbHealthLevel)
     {
         var db = this.World.GetDatabaseGame();
-        float playerMaxHealth = (float)db.m_globalPlayerConfigs.m_baseMaxHealth;
+        float playerMaxHealth = db.m_globalPlayerConfigs.m_baseMaxHealth;
 
         var playerHealthEffects = EffectManagerComponent.GetPassiveEffectsForUI(db, newOrbHealthLevel);
 
