@@ -125,7 +125,7 @@ namespace TORBELIX.sim.Interactables
                         // OpenedChest event, unlike the "as" cast used for InteractionType.
                         if(interactor.GetType() == typeof(SimpleChestComponent))
                         {
-                            World.RaiseEvent(GameTrackingComponent.OpenedChest, new GameTrackingComponent.ChestOpenCombatEventArgs((Player)ServerAffectee, (SimpleChestComponent)interactor));
+                            World.RaiseEvent(GameTrackingComponent.OpenedChest, new GameTrackingComponent.ChestOpenCombatEventArgs(ServerAffectee, (SimpleChestComponent)interactor));
                         }
                     }
                 }
