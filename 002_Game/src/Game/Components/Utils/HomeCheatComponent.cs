@@ -92,7 +92,7 @@ namespace Game.Components.Utils
                 if (this.RemoteCall(true, nameof(GetFreeChest)).InvokeAndIsRemoteEnd(credential))
                 {
                     CharacterCustomisationComponent ccc = World.Root.AllComponents.OfType<CharacterCustomisationComponent>().FirstOrDefault();
-                    TORBELIXPlayerProfileComponent profile = ccc?.Profile as TORBELIXPlayerProfileComponent;
+                    TORBELIXPlayerProfileComponent profile = ccc?.Profile;
                     if (profile is null) return;
 
                     //test by adding a chest
@@ -125,7 +125,7 @@ namespace Game.Components.Utils
                 if (!this.RemoteCall(true, nameof(GetFreeCoins)).InvokeAndIsRemoteEnd(credential, hardCurrency, softCurrency, combatCurrency, sponsorCurrency)) return;
 
                 CharacterCustomisationComponent ccc = World.Root.AllComponents.OfType<CharacterCustomisationComponent>().FirstOrDefault();
-                TORBELIXPlayerProfileComponent profile = ccc?.Profile as TORBELIXPlayerProfileComponent;
+                TORBELIXPlayerProfileComponent profile = ccc?.Profile;
                 if (profile is null) return;
 
                 profile.AddCurrency("cash", hardCurrency, (RewardItem.TrackingSource)GameTrackingComponent.IncomeSource.FREE_CASH, CurrencyPaymentType.FREE);
@@ -150,7 +150,7 @@ namespace Game.Components.Utils
                 if (!this.RemoteCall(true, nameof(SkipOneDay)).InvokeAndIsRemoteEnd(credential)) return; 
 
                 CharacterCustomisationComponent ccc = World.Root.AllComponents.OfType<CharacterCustomisationComponent>().FirstOrDefault();
-                TORBELIXPlayerProfileComponent profile = ccc?.Profile as TORBELIXPlayerProfileComponent;
+                TORBELIXPlayerProfileComponent profile = ccc?.Profile;
                 if (profile is null) return;
 
                 profile.FirstLaunchTime = profile.FirstLaunchTime.AddDays(-1);
@@ -178,7 +178,7 @@ namespace Game.Components.Utils
                 if (!this.RemoteCall(true, nameof(ResetProfile)).InvokeAndIsRemoteEnd(credential)) return;
 
                 CharacterCustomisationComponent ccc = World.Root.AllComponents.OfType<CharacterCustomisationComponent>().FirstOrDefault();
-                TORBELIXPlayerProfileComponent profile = ccc?.Profile as TORBELIXPlayerProfileComponent;
+                TORBELIXPlayerProfileComponent profile = ccc?.Profile;
                 if (profile != null)
                 {
                     MoreAsync.FireAndForgetTask(profile.ResetProfile(CancellationToken));
