@@ -163,8 +163,7 @@ namespace Game.Components
             var techModifiers = new List<TechniqueModifier>();
             techModifiers.Add(new TechniqueModifier("Skinned", "SKINNED"));
 
-            EffectData effectData = new EffectData(effectName, techniqueDataList, techModifiers);
-            return effectData;
+            return new EffectData(effectName, techniqueDataList, techModifiers);
         }
         public override void SetupMaterial(MaterialComponent materialComponent, MaterialDataOverrideComponent dataOverrideComponent)
         {
