@@ -15,8 +15,7 @@ namespace Game.Components.Sim.ZipLines
 
         public static ZipLineManager SetupZiplineManager(World world)
         {
-            ZipLineManager zipLineManager = world.LevelComponents.AddComponent<ZipLineManager>();
-            return zipLineManager;
+            return world.LevelComponents.AddComponent<ZipLineManager>();
         }
 
         public override void OnStart()
