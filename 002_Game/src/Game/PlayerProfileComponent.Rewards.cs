@@ -53,8 +53,7 @@ namespace Game
         {
             // The hashed string is FedId followed by that id, so the seed differs per player as
             // well as per source and item.
-            var r = HashSum.FromObject((string)FedId + GetStringId(source, item)).Value;
-            return r;
+            return HashSum.FromObject((string)FedId + GetStringId(source, item)).Value;
         }
 
         #endregion
