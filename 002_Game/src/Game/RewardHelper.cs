@@ -27,8 +27,7 @@ namespace Game
 		/// <returns>HardCurrencyRewardItem with subtype equal to SC1</returns>
 		public static RewardItem CreateRewardItem(string nameWithParams, int quantity, RewardItem.TrackingSource source)
 		{
-			RewardItem ri = RewardItem.Parse(nameWithParams, quantity, source);
-			return ri;
+			return RewardItem.Parse(nameWithParams, quantity, source);
 		}
 
 		private static Type GetGenericRewardType(string typeName)
