@@ -45,13 +45,12 @@ namespace Game
 
         public static List<BodyPart> GetPartsFromProfile(Database db, TORBELIXPlayerProfileComponent profile)
         {
-            var list = profile?.BodyPartsList;
-            if (list == null || list.None())
+            var partIds = profile?.BodyPartsList;
+            if (partIds == null || partIds.None())
                 return GetDefaultParts(db, BodyPartGenders.Male);
 
-            var parts = list.Select(x => CharacterDatabase.GetPart(db, x)).Where(x => x != null).ToList();
-            var validated = ValidateParts(parts);
-            if (validated)
+            var parts = partIds.Select(x => CharacterDatabase.GetPart(db, x)).Where(x => x != null).ToList();
+            if (ValidateParts(parts))
                 return parts;
             else
                 return GetDefaultParts(db, BodyPartGenders.Male);
@@ -60,13 +59,12 @@ namespace Game
         public static List<BodyPart> GetPartsPresetFromProfile(Database db, TORBELIXPlayerProfileComponent profile, BodyPartGenders gender)
         {
             
-            var list = gender == BodyPartGenders.Female ? profile?.FemaleBodyPartsList : profile?.MaleBodyPartsList;
-            if (list == null || list.None())
+            var partIds = gender == BodyPartGenders.Female ? profile?.FemaleBodyPartsList : profile?.MaleBodyPartsList;
+            if (partIds == null || partIds.None())
                 return GetDefaultParts(db, gender);
 
-            var parts = list.Select(x => CharacterDatabase.GetPart(db, x)).Where(x => x != null).ToList();
-            var validated = ValidateParts(parts);
-            if (validated)
+            var parts = partIds.Select(x => CharacterDatabase.GetPart(db, x)).Where(x => x != null).ToList();
+            if (ValidateParts(parts))
                 return parts;
             else
                 return GetDefaultParts(db, gender);
