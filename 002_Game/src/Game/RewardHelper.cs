@@ -11,10 +11,10 @@ namespace Game
 		public static Type GetRewardType(string typeName)
 		{
 			// Only the part before the first '_' is used, so "Chest_Gold" looks up "ChestReward".
-			var tmp = typeName.Split('_');
-			if (tmp.Length > 1)
+			var nameParts = typeName.Split('_');
+			if (nameParts.Length > 1)
 			{
-				typeName = tmp[0];
+				typeName = nameParts[0];
 			}
 			return GetGenericRewardType(typeName);
 		}
