@@ -52,12 +52,12 @@ namespace Game
 			// The name is split on '_': the first part picks the class and up to three more parts
 			// become subtypes, so "HardCurrency_SC1" gives HardCurrencyRewardItem with Subtype
 			// "SC1". Any parts past the fourth are dropped.
-			var t = nameWithParams?.Trim()?.Split('_');
+			var nameParts = nameWithParams?.Trim()?.Split('_');
 			RewardItem ri = null;
 
-			if (t?.Length > 0)
+			if (nameParts?.Length > 0)
 			{
-				var type = TypeUtil.GetType(t[0] + "RewardItem");
+				var type = TypeUtil.GetType(nameParts[0] + "RewardItem");
 				if (type == null)
 				{
 					// An unknown type name returns null rather than throwing, so callers must
@@ -70,9 +70,9 @@ namespace Game
 				if (ri != null)
 				{
 					ri.Quantity = quantity;
-					ri.Subtype = t?.Length > 1 ? t[1] : null;
-					ri.Subtype2 = t?.Length > 2 ? t[2] : null;
-					ri.Subtype3 = t?.Length > 3 ? t[3] : null;
+					ri.Subtype = nameParts?.Length > 1 ? nameParts[1] : null;
+					ri.Subtype2 = nameParts?.Length > 2 ? nameParts[2] : null;
+					ri.Subtype3 = nameParts?.Length > 3 ? nameParts[3] : null;
 
                     ri.From = source;
                 }
