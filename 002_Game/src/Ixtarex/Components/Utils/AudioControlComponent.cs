@@ -129,8 +129,8 @@ namespace Ixtarex.Components.Utils
 
         public void PlaySound(GameObject go, string soundEffect)
         {
-            var v = go.WorldPosition;
-            VoxSoundSystemFramework.StartVssAction( soundEffect, v.X, v.Y, v.Z, audioContext.Id );
+            var position = go.WorldPosition;
+            VoxSoundSystemFramework.StartVssAction( soundEffect, position.X, position.Y, position.Z, audioContext.Id );
         }
 
         private void SetAudioParameter(string param, float val)
