@@ -340,13 +340,13 @@ namespace TORBELIX.sim
         }
 
         public Vector3 GetPredicted() {
-            Vector3 tmp = internalPredictor.GetPredicted();
+            Vector3 predicted = internalPredictor.GetPredicted();
             if (!done) {
                 // While airborne, the height is taken from the ballistic integration. Once the
                 // inner predictor finishes, the grounded height is used instead.
-                tmp.Y = posY;
+                predicted.Y = posY;
             }
-            return tmp;
+            return predicted;
         }
 
         public void BeginTransition(Vector3 initial, Vector3 end, float speed) {
