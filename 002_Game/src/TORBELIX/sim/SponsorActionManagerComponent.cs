@@ -93,29 +93,29 @@ namespace TORBELIX.sim
             // energy already spent is not returned.
             if (collisionProvider.SnapCoordToGround(new Vector3(xz.X, 0, xz.Y), out var position))
             {
-                GameObject obj = null;
+                GameObject dropObject = null;
                 // A running counter gives each drop a distinct name, for example SponsorDrop0,
                 // SponsorDrop1.
                 string objectName = $"SponsorDrop{uniqueItemID++}"; //temp code to avoid object names in DMP being the same
                 switch (item.m_type)
                 {
                     case SponsorActionTypes.SponsorStateEffect:
-                        obj = SponsorDropsContainer.AddGameObjectFromFile(item.m_template, objectName, position);
+                        dropObject = SponsorDropsContainer.AddGameObjectFromFile(item.m_template, objectName, position);
                         break;
 
                     case SponsorActionTypes.SponsorHoverItem:
-                        obj = SponsorDropsContainer.AddGameObject(name: objectName, localPosition: position);
-                        obj.AddComponent<GearSpawnerComponent>(GearPickupComponent.ItemType.Consumable, item.m_name);
+                        dropObject = SponsorDropsContainer.AddGameObject(name: objectName, localPosition: position);
+                        dropObject.AddComponent<GearSpawnerComponent>(GearPickupComponent.ItemType.Consumable, item.m_name);
                         break;
                 }
 
-                // Only item types handled in the switch above create an object; obj stays null for
-                // any other type, and such items get no callbacks wired.
-                if (obj == null)
+                // Only item types handled in the switch above create an object; dropObject stays null
+                // for any other type, and such items get no callbacks wired.
+                if (dropObject == null)
                 {
                     return;
                 }
-                var components = obj.GetComponents<Component>();
+                var components = dropObject.GetComponents<Component>();
                 foreach (var component in components)
                 {
                     // Every component that implements ISponsorAction gets the creator, the
