@@ -243,18 +243,18 @@ namespace Game.Components.Sim.ZipLines
 			// its parent object is destroyed before returning.
 			MeshComponent meshComp = GameObject.AddGameObjectFromFile("Assets/Models/Environment/Props/" + motModel, "Path", null, null, CreateOptions.Transient).GetFirstComponentInChildren<MeshComponent>();
             //remove duplicates
-			List<Vector3> list = meshComp.GetAllVertexPositions().ToList();
-			for (int i = list.Count - 1; i >= 0; --i)
+			List<Vector3> vertexPositions = meshComp.GetAllVertexPositions().ToList();
+			for (int i = vertexPositions.Count - 1; i >= 0; --i)
 			{
-				for (int j = list.Count - 1; j >= 0; --j)
+				for (int j = vertexPositions.Count - 1; j >= 0; --j)
 				{
 
-					if (list[i] == list[j] && i != j)
+					if (vertexPositions[i] == vertexPositions[j] && i != j)
 					{
-						list.RemoveAt(j);
+						vertexPositions.RemoveAt(j);
 						// After a removal the outer scan restarts from the end, so every remaining
 						// pair is checked again against the shortened list.
-						i = list.Count - 1;
+						i = vertexPositions.Count - 1;
 						break;
 					}
 				}    
@@ -262,30 +262,30 @@ namespace Game.Components.Sim.ZipLines
 
 			//here we half the number of points we are testing against
 			//assumes an evenly populated list of points
-			int halfOfPoints = list.Count / 2;
+			int halfOfPoints = vertexPositions.Count / 2;
 
 			// Drops the lower of any two points within 0.01 in X and Z until half remain, keeping
 			// the top vertex of each stacked pair. If no such pair exists, this loop stops early.
-			while (list.Count > halfOfPoints)
+			while (vertexPositions.Count > halfOfPoints)
 			{
 				bool removedPoint = false;
-				for (int j = 0; j < list.Count; j++)
+				for (int j = 0; j < vertexPositions.Count; j++)
 				{
-					for (int k = 0; k < list.Count; k++)
+					for (int k = 0; k < vertexPositions.Count; k++)
 					{
-						Vector2 j2 = new Vector2(list[j].X, list[j].Z);
-						Vector2 k2 = new Vector2(list[k].X, list[k].Z);
+						Vector2 j2 = new Vector2(vertexPositions[j].X, vertexPositions[j].Z);
+						Vector2 k2 = new Vector2(vertexPositions[k].X, vertexPositions[k].Z);
 
 						if (Vector2.Distance(j2, k2) < 0.01f)
 						{
-							if (list[j].Y < list[k].Y)
+							if (vertexPositions[j].Y < vertexPositions[k].Y)
 							{
-								list.RemoveAt(j);
+								vertexPositions.RemoveAt(j);
 								removedPoint = true;
 								// Forcing both indices to Count ends this pass after one removal,
 								// so indices never point past the shrunk list.
-								j = list.Count;
-								k = list.Count;
+								j = vertexPositions.Count;
+								k = vertexPositions.Count;
 							}
 
 						}
@@ -304,21 +304,21 @@ namespace Game.Components.Sim.ZipLines
 			// Greedy nearest-neighbour ordering: starts from the point closest to the local
 			// origin, then keeps taking the nearest unused point. This assumes the helper mesh
 			// starts near the origin.
-			while (list.Count > 0)
+			while (vertexPositions.Count > 0)
 			{
 				int placeInPath = 0;
-				for (int i = 0; i < list.Count; i++)
+				for (int i = 0; i < vertexPositions.Count; i++)
 				{
 					// Ties keep the earlier index, since only a strictly smaller distance moves
 					// placeInPath.
-					if (Vector3.Distance(list[i], startPos) < Vector3.Distance(list[placeInPath], startPos))
+					if (Vector3.Distance(vertexPositions[i], startPos) < Vector3.Distance(vertexPositions[placeInPath], startPos))
 					{
 						placeInPath = i;
 					}
 				}
-				startPos = list[placeInPath];
+				startPos = vertexPositions[placeInPath];
 				newList.Add(startPos);
-				list.RemoveAt(placeInPath);
+				vertexPositions.RemoveAt(placeInPath);
 			}
 
             //invert if needed
@@ -328,7 +328,7 @@ namespace Game.Components.Sim.ZipLines
             }
 
             //overwrite to new list
-            list = newList;
+            vertexPositions = newList;
 		
 			//delete object
 			meshComp.GameObject.Parent.Destroy();
