@@ -95,15 +95,15 @@ namespace Game
                 // A room is listed only when its host's membership in PlaytestHosts matches the
                 // build type, so playtest builds see only playtest hosts and other builds see only
                 // the rest.
-                List<string> list = gameDiscovery.Rooms.Where(x => PlaytestHosts.Contains(x.Host) == IsPlaytestBuild).Select(x => x.Host).ToList();
+                List<string> hostNames = gameDiscovery.Rooms.Where(x => PlaytestHosts.Contains(x.Host) == IsPlaytestBuild).Select(x => x.Host).ToList();
 
                 if(IsPlaytestBuild)
                 {
-                    if(!list.Any())
+                    if(!hostNames.Any())
                     {
                         // A playtest build with no playtest room in range falls back to listing
                         // every discovered room rather than an empty list.
-                        list = gameDiscovery.Rooms.Select(x => x.Host).ToList();
+                        hostNames = gameDiscovery.Rooms.Select(x => x.Host).ToList();
                     }
                 }
 
@@ -111,17 +111,17 @@ namespace Game
                 {
                     // Non-playtest builds always get the online matchmaking entry appended after
                     // the discovered rooms.
-                    list.Add(OnlineHostName);
+                    hostNames.Add(OnlineHostName);
                 }
 
                 // The bot joins as soon as its configured host shows up in the filtered list;
                 // repeated calls on later frames are ignored once connectActionSelected is set.
-                if (isBot && list.Contains(botHost))
+                if (isBot && hostNames.Contains(botHost))
                 {
                     MainMenu_JoinGame(botHost, false);
                 }
 
-                mainMenu?.ProvideHostedGames(list);
+                mainMenu?.ProvideHostedGames(hostNames);
             }
         }
 
