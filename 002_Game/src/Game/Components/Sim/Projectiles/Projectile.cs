@@ -334,11 +334,11 @@ namespace Game.Components.Sim.Projectiles
                     DBGame.Weapon w = m_dataBase.Get(WeaponID);
                     if (createdByWeaponAbility)
                     {
-                        Ability a = m_dataBase.Get(abilityID);
+                        Ability ability = m_dataBase.Get(abilityID);
                         // Ability shots start from the shooter's position, raised by the ability's
                         // vertical offset and moved along the fire direction by its horizontal
                         // offset.
-                        WorldPosition = instigator.WorldPosition + Vector3.Up * a.m_verticalOffset + move * a.m_horizontalOffset;
+                        WorldPosition = instigator.WorldPosition + Vector3.Up * ability.m_verticalOffset + move * ability.m_horizontalOffset;
                     }
                     else
                     {
