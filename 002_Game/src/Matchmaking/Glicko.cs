@@ -115,7 +115,7 @@ namespace Matchmaking
                     {
                         case MatchResult.Team1Win: s[i] = 1; break;
                         case MatchResult.Team2Win: s[i] = 0; break;
-                        case MatchResult.Draw: s[i] = (float)0.5; break;
+                        case MatchResult.Draw: s[i] = 0.5f; break;
                     }
                 }
                 return s;
