@@ -210,32 +210,30 @@ namespace Game
 			if (materialUVList.Count <= 0)
 				return;
 			// Two triangles, 0-1-2 and 0-2-3, cover the four corners of the quad.
-			int[] aAux = new int[6]{ 0, 1, 2, 0, 2, 3};
+			int[] quadIndices = new int[6]{ 0, 1, 2, 0, 2, 3};
 			GameObject go = world.Root.AddGameObject(null, "_CharacterAtlasQuads");
 
 			foreach (var matUV in materialUVList) {
-				var _matUV = matUV;
-
 				// Maps the atlas region from [0,1] to clip space [-1,1]. For Fullbody, (0.5, 1,
 				// 0.5, 0) gives x from 0 to 1 and y from -1 to 1, which is the right half.
-				float z = _matUV.coordScaleOffset.Z * 2 - 1;
-				float x = (_matUV.coordScaleOffset.X + _matUV.coordScaleOffset.Z) * 2 - 1;
-				float w = _matUV.coordScaleOffset.W * 2 - 1;
-				float y = (_matUV.coordScaleOffset.Y + _matUV.coordScaleOffset.W) * 2 - 1;
-				AtlaseVertex[] aAtlaseVertexAux = new AtlaseVertex[4] {
-					new AtlaseVertex{ Position = new Vector3(z,w,0.5f), Texcoord = new Vector2 (0, 0) },
-					new AtlaseVertex{ Position = new Vector3(z,y,0.5f), Texcoord = new Vector2 (0, 1) },
-					new AtlaseVertex{ Position = new Vector3(x,y,0.5f), Texcoord = new Vector2 (1, 1) },
-					new AtlaseVertex{ Position = new Vector3(x,w,0.5f), Texcoord = new Vector2 (1, 0) },
+				float minX = matUV.coordScaleOffset.Z * 2 - 1;
+				float maxX = (matUV.coordScaleOffset.X + matUV.coordScaleOffset.Z) * 2 - 1;
+				float minY = matUV.coordScaleOffset.W * 2 - 1;
+				float maxY = (matUV.coordScaleOffset.Y + matUV.coordScaleOffset.W) * 2 - 1;
+				AtlaseVertex[] quadVertices = new AtlaseVertex[4] {
+					new AtlaseVertex{ Position = new Vector3(minX,minY,0.5f), Texcoord = new Vector2 (0, 0) },
+					new AtlaseVertex{ Position = new Vector3(minX,maxY,0.5f), Texcoord = new Vector2 (0, 1) },
+					new AtlaseVertex{ Position = new Vector3(maxX,maxY,0.5f), Texcoord = new Vector2 (1, 1) },
+					new AtlaseVertex{ Position = new Vector3(maxX,minY,0.5f), Texcoord = new Vector2 (1, 0) },
 				};
 
 				MeshComponent mesh = go.AddComponent<MeshComponent> ();
 				// Each material gets its own mesh component holding 4 vertices and 6 indices,
 				// drawn as 2 triangles.
-				MeshPart<AtlaseVertex> meshPart = mesh.AddPart<AtlaseVertex> (PrimitiveType.TriangleList, aAtlaseVertexAux.Length, aAux.Length);
-				meshPart.Material = _matUV.mat;
-				meshPart.SetIndices (aAux);
-				meshPart.SetVertices (aAtlaseVertexAux);
+				MeshPart<AtlaseVertex> meshPart = mesh.AddPart<AtlaseVertex> (PrimitiveType.TriangleList, quadVertices.Length, quadIndices.Length);
+				meshPart.Material = matUV.mat;
+				meshPart.SetIndices (quadIndices);
+				meshPart.SetVertices (quadVertices);
 				meshPart.PrimitiveCount = 2;
 			}
 
