@@ -136,10 +136,10 @@ namespace Game
 						if (mat.FileName.EndsWith ("TORBELIX_Character.bdae"))
 						{
 							Texture texture = null;
-							var p = mat.Material.GetParameter("Diffuse");
-							if(p.IsValid)
+							var diffuseParameter = mat.Material.GetParameter("Diffuse");
+							if(diffuseParameter.IsValid)
 							{
-								texture = p.GetTexture();
+								texture = diffuseParameter.GetTexture();
 							}
 
 							if (texture != null)
@@ -149,10 +149,10 @@ namespace Game
 								// without culling, blending or depth.
 								Material materialClone = Material.FromFile("Shaders/TORBELIX_Character.bdae", "Atlas");
 								materialClone.Name = "AtlasGen";
-								p = materialClone.GetParameter("Diffuse");
-								if(p.IsValid)
+								diffuseParameter = materialClone.GetParameter("Diffuse");
+								if(diffuseParameter.IsValid)
 								{
-									p.SetValueTexture(texture.Handle);
+									diffuseParameter.SetValueTexture(texture.Handle);
 								}
 								else
 									continue;
