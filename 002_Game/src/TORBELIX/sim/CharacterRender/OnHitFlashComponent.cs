@@ -29,7 +29,7 @@ namespace TORBELIX.sim.CharacterRender
 			player.OnDamaged -= OnDamaged;
 		}
 
-		private void OnDamaged(object obj, OnDamagedEventArgs args)
+		private void OnDamaged(object sender, OnDamagedEventArgs args)
 		{
 			// Only a negative health change counts as a hit; healing or zero change does not
 			// flash.
