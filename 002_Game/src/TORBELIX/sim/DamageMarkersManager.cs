@@ -149,7 +149,7 @@ namespace TORBELIX.sim
             }
         }
 
-        private void OnNewDamage(object obj, OnDamagedEventArgs args)
+        private void OnNewDamage(object sender, OnDamagedEventArgs args)
         {
             // A zero persist time turns markers off entirely.
             if (MarkersPersistFor.Milliseconds <= 0)
@@ -167,7 +167,7 @@ namespace TORBELIX.sim
             bool done = false;
             foreach (var targetData in damageTickDataQueue)
             {
-                if (targetData.target == obj)
+                if (targetData.target == sender)
                 {
                     targetData.damage += args.Delta;
                     done = true;
@@ -178,7 +178,7 @@ namespace TORBELIX.sim
             if (!done)
             {
                 var newTargetData = new DamageTickData();
-                newTargetData.target = (ITarget) obj;
+                newTargetData.target = (ITarget) sender;
                 newTargetData.damage = args.Delta;
                 // Set to now so the first hit shows on the next update, and later hits fold into
                 // it until the following tick.
