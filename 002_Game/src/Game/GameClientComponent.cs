@@ -343,7 +343,7 @@ namespace Game
             }
         }
 
-        private void Authentication_AuthenticationException(object o, Exception e)
+        private void Authentication_AuthenticationException(object sender, Exception e)
         {
             if (!OnAuthErrorRaised)
             {
