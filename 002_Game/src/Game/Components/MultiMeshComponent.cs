@@ -202,37 +202,37 @@ namespace Game.Components
         /// </summary>
         public uint GetAnimationStateMachineCount()
         {
-            uint v = 0;
+            uint stateMachineCount = 0;
 
             foreach (GameObject child in meshContainerObject.Children)
             {
                 var animatorComponent = child.GetComponent<AnimatorComponent>();
                 if (animatorComponent != null)
                 {
-                    v = animatorComponent.GetAnimationStateMachineCount();
+                    stateMachineCount = animatorComponent.GetAnimationStateMachineCount();
                     break;
                 }
             }
 
-            return v;
+            return stateMachineCount;
         }
 
         public string GetAnimationStateMachineName(uint index)
         {
             // Returns an empty string when no child has an animator.
-            string v = string.Empty;
+            string stateMachineName = string.Empty;
 
             foreach (GameObject child in meshContainerObject.Children)
             {
                 var animatorComponent = child.GetComponent<AnimatorComponent>();
                 if (animatorComponent != null)
                 {
-                    v = animatorComponent.GetAnimationStateMachineName(index);
+                    stateMachineName = animatorComponent.GetAnimationStateMachineName(index);
                     break;
                 }
             }
 
-            return v;
+            return stateMachineName;
         }
 
         public void SetAnimationStateMachine(string animationStateMachineName)
@@ -250,36 +250,36 @@ namespace Game.Components
 
         public uint GetAnimationPackageCount()
         {
-            uint v = 0;
+            uint packageCount = 0;
 
             foreach (GameObject child in meshContainerObject.Children)
             {
                 var animatorComponent = child.GetComponent<AnimatorComponent>();
                 if (animatorComponent != null)
                 {
-                    v = animatorComponent.GetAnimationPackageCount();
+                    packageCount = animatorComponent.GetAnimationPackageCount();
                     break;
                 }
             }
 
-            return v;
+            return packageCount;
         }
 
         public string GetAnimationPackageName(uint index)
         {
-            string v = string.Empty;
+            string packageName = string.Empty;
 
             foreach (GameObject child in meshContainerObject.Children)
             {
                 var animatorComponent = child.GetComponent<AnimatorComponent>();
                 if (animatorComponent != null)
                 {
-                    v = animatorComponent.GetAnimationPackageName(index);
+                    packageName = animatorComponent.GetAnimationPackageName(index);
                     break;
                 }
             }
 
-            return v;
+            return packageName;
         }
 
         public void SetAnimationPackage(string animationPackage)
