@@ -319,32 +319,32 @@ namespace Game
 
                 // The pool is limited to items of this rarity that are unlocked at or below the
                 // current League, and the "_null" entry is left out.
-                List<DBMeta.GearItem> items2 = db.m_gearItems.Where(x => x.m_name != "_null" && x.m_rarity == rarity[i] && x.m_unlockLevel <= League).ToList();
+                List<DBMeta.GearItem> gearPool = db.m_gearItems.Where(x => x.m_name != "_null" && x.m_rarity == rarity[i] && x.m_unlockLevel <= League).ToList();
 
-                int t = itemCount[i];
+                int remainingItems = itemCount[i];
                 // Splits the group's item total over its picks. Example: total 7 over 3 picks
                 // gives 2 each, and the leftover 1 goes to the first pick, so {3,2,2}. With total
                 // 1 over 2 picks, dupCalc is 0 and the result is {1,0}.
-                int dupCalc = t / tempCount;
+                int dupCalc = remainingItems / tempCount;
                 List<int> dupCounts = new List<int>(tempCount);
                 for (int start = 0; start < tempCount; ++start)
                 {
                     dupCounts.Add(0);
 
-                    if (t >= dupCalc)
+                    if (remainingItems >= dupCalc)
                     {
                         dupCounts[start] += dupCalc;
-                        t -= dupCalc;
+                        remainingItems -= dupCalc;
                     }
                 }
 
                 // Should add the leftovers to stuff
                 for (int start = 0; start < tempCount; ++start)
                 {
-                    if (t != 0)
+                    if (remainingItems != 0)
                     {
                         dupCounts[start]++;
-                        t--;
+                        remainingItems--;
                     }
                 }
                 for (int start = 0; start < tempCount; ++start)
@@ -354,14 +354,14 @@ namespace Game
                     // pool runs dry, so a chest can hold fewer items than its drop count.
                     foreach (var item in items)
                     {
-                        items2.RemoveAll(x => x.m_name == item.Key);
+                        gearPool.RemoveAll(x => x.m_name == item.Key);
                     }
 
-                    if (items2.Count == 0)
+                    if (gearPool.Count == 0)
                     {
                         continue;
                     }
-                    DBMeta.GearItem nextItem = items2[rnd.Next(items2.Count)];
+                    DBMeta.GearItem nextItem = gearPool[rnd.Next(gearPool.Count)];
 
                     items.Add(nextItem.m_name, new GearItem(nextItem.m_name, 1, dupCounts[start], false));
                 }
