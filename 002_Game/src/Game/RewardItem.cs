@@ -129,10 +129,10 @@ namespace Game
 		{
 			get
 			{
-				string t = GetType().Name;
+				string typeName = GetType().Name;
 				// Requires the class name to end in "RewardItem"; a shorter name makes Remove
 				// throw.
-				return t.Remove(t.Length - "RewardItem".Length);
+				return typeName.Remove(typeName.Length - "RewardItem".Length);
 			}
 		}
 
