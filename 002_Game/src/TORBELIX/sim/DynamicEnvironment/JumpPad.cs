@@ -32,8 +32,8 @@ namespace TORBELIX.sim.DynamicEnvironment
 
         void OnEnter(object sender, PhysicsTouchEventArgs e)
         {
-            Player p;
-            if ((p = e.OtherComponent.UserData as Player) != null)
+            Player player;
+            if ((player = e.OtherComponent.UserData as Player) != null)
             {
                 // Spawn the jump pad VFX.
                 Database db = World.GetDatabaseGame();
@@ -44,18 +44,17 @@ namespace TORBELIX.sim.DynamicEnvironment
 
                 // The local player always jumps and is tracked; remote players jump only if
                 // transport modes are allowed at the pad position.
-                if (p.IsLocalPlayer)
+                if (player.IsLocalPlayer)
                 {
-                    p.DoJumpPad(this, true);
+                    player.DoJumpPad(this, true);
 
-                    GameTrackingComponent component = World.GetGlobalComponent<GameTrackingComponent>();
-                    component.TrackAggregateJumpPadUsed();
+                    World.GetGlobalComponent<GameTrackingComponent>().TrackAggregateJumpPadUsed();
                 }
                 else
                 {
-                    if(p.CanUseTransportModes(GameObject.WorldPosition))
+                    if(player.CanUseTransportModes(GameObject.WorldPosition))
                     {
-                        p.DoJumpPad(this, true);
+                        player.DoJumpPad(this, true);
                     }
                 }
             }
@@ -63,11 +62,11 @@ namespace TORBELIX.sim.DynamicEnvironment
 
         void OnExit(object sender, PhysicsTouchEventArgs e)
         {
-            Player p;
-            if ((p = e.OtherComponent.UserData as Player) != null)
+            Player player;
+            if ((player = e.OtherComponent.UserData as Player) != null)
             {
                 // Exit is sent to every player without the checks used on entry.
-                p.DoJumpPad(this, false);
+                player.DoJumpPad(this, false);
             }
         }
 
