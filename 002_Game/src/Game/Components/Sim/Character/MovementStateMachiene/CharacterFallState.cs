@@ -29,8 +29,8 @@ namespace Game.Components.Sim.Character.MovementStateMachiene
         {
             if (!this.RemoteCall(true).CheckAndInvoke(new object[] { worldPosition, rotation, severChangeKey }))
             {
-                bool result = StateManager.NetworkAuthority.RPCHasAuthority(context);
-                if((result == false))
+                bool hasAuthority = StateManager.NetworkAuthority.RPCHasAuthority(context);
+                if((hasAuthority == false))
                 {
                     return;
                 }
