@@ -27,8 +27,8 @@ namespace Game.Components.Sim.Character.MovementStateMachiene
         {
             if (!this.RemoteCall(true).CheckAndInvoke(new object[] { worldPosition, rotation, airTimeRemaining, severChangeKey }))
             {
-                bool result = StateManager.NetworkAuthority.RPCHasAuthority(source);
-                if ((result == false))
+                bool hasAuthority = StateManager.NetworkAuthority.RPCHasAuthority(source);
+                if ((hasAuthority == false))
                 {
                     return;
                 }
