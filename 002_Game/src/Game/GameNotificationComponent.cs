@@ -218,8 +218,7 @@ namespace Game
 
                     if (state == DBMeta.ChestState.Unlocking)
                     {
-                        var test = chest.Id;
-                        Scheduler.Schedule("Chest" + test, DateTime.Now);
+                        Scheduler.Schedule("Chest" + chest.Id, DateTime.Now);
                     }
                 }
             }
