@@ -2068,8 +2068,8 @@ namespace Game
             // nothing is written and earlier values stay.
             foreach (CredentialType credentialType in Enum.GetValues(typeof(CredentialType)).Cast<CredentialType>().Where(x => x.IsSns()))
             {
-                bool value = (string)credentials.FirstOrDefault(x => x.CredentialType == credentialType) != null;
-                jobject["LinkedTo_" + credentialType.ToString()] = FromBool(value);
+                bool isLinked = (string)credentials.FirstOrDefault(x => x.CredentialType == credentialType) != null;
+                jobject["LinkedTo_" + credentialType.ToString()] = FromBool(isLinked);
             }
         }
 
