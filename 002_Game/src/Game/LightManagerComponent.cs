@@ -117,21 +117,21 @@ namespace Game
                 float[] pointLightData = new float[m_PointLightsInLevel.Count * c_pointLightDataStride];
                 for (int ai = 0; ai < m_PointLightsInLevel.Count; ++ai)
                 {
-                    PointLightComponent l = m_PointLightsInLevel[ai];
+                    PointLightComponent pointLight = m_PointLightsInLevel[ai];
 
                     // Light ai occupies floats [ai*7, ai*7+6]; for example the third light (ai =
                     // 2) starts at index 14.
                     int arrayIndex = ai * c_pointLightDataStride;
                     //Color
-                    pointLightData[arrayIndex] = l.LightColor.R * l.LightIntensity;
-                    pointLightData[arrayIndex + 1] = l.LightColor.G * l.LightIntensity;
-                    pointLightData[arrayIndex + 2] = l.LightColor.B * l.LightIntensity;
+                    pointLightData[arrayIndex] = pointLight.LightColor.R * pointLight.LightIntensity;
+                    pointLightData[arrayIndex + 1] = pointLight.LightColor.G * pointLight.LightIntensity;
+                    pointLightData[arrayIndex + 2] = pointLight.LightColor.B * pointLight.LightIntensity;
                     //Radius
-                    pointLightData[arrayIndex + 3] = l.LightRadius;
+                    pointLightData[arrayIndex + 3] = pointLight.LightRadius;
                     //Position
-                    pointLightData[arrayIndex + 4] = l.GameObject.WorldPosition.X;
-                    pointLightData[arrayIndex + 5] = l.GameObject.WorldPosition.Y;
-                    pointLightData[arrayIndex + 6] = l.GameObject.WorldPosition.Z;
+                    pointLightData[arrayIndex + 4] = pointLight.GameObject.WorldPosition.X;
+                    pointLightData[arrayIndex + 5] = pointLight.GameObject.WorldPosition.Y;
+                    pointLightData[arrayIndex + 6] = pointLight.GameObject.WorldPosition.Z;
                 }
                 // Stride, count and data are uploaded together; changing the layout above means
                 // changing the stride constant and the shader reading "OmniData" in step.
@@ -142,17 +142,17 @@ namespace Game
                 float[] directionalLightData = new float[m_DirectionalLightsInLevel.Count * c_directionalLightDataStride];
                 for (int ai = 0; ai < m_DirectionalLightsInLevel.Count; ++ai)
                 {
-                    DirectionalLightComponent l = m_DirectionalLightsInLevel[ai];
+                    DirectionalLightComponent directionalLight = m_DirectionalLightsInLevel[ai];
 
                     int arrayIndex = ai * c_directionalLightDataStride;
                     //Color
-                    directionalLightData[arrayIndex] = l.LightColor.R * l.LightIntensity;
-                    directionalLightData[arrayIndex + 1] = l.LightColor.G * l.LightIntensity;
-                    directionalLightData[arrayIndex + 2] = l.LightColor.B * l.LightIntensity;
+                    directionalLightData[arrayIndex] = directionalLight.LightColor.R * directionalLight.LightIntensity;
+                    directionalLightData[arrayIndex + 1] = directionalLight.LightColor.G * directionalLight.LightIntensity;
+                    directionalLightData[arrayIndex + 2] = directionalLight.LightColor.B * directionalLight.LightIntensity;
                     //Direction
-                    directionalLightData[arrayIndex + 3] = l.GameObject.Up.X;
-                    directionalLightData[arrayIndex + 4] = l.GameObject.Up.Y;
-                    directionalLightData[arrayIndex + 5] = l.GameObject.Up.Z;
+                    directionalLightData[arrayIndex + 3] = directionalLight.GameObject.Up.X;
+                    directionalLightData[arrayIndex + 4] = directionalLight.GameObject.Up.Y;
+                    directionalLightData[arrayIndex + 5] = directionalLight.GameObject.Up.Z;
                 }
                 Material.GetGlobalParameter("DirectionalDataStride").SetValue(c_directionalLightDataStride);
                 Material.GetGlobalParameter("DirectionalCount").SetValue(m_DirectionalLightsInLevel.Count);
