@@ -113,15 +113,15 @@ namespace Ixtarex.Components
             // Intensity scales every channel of the colour, alpha included.
             Material.GetGlobalParameter( "AmbientColor" ).SetValue( AmbientColor * AmbientIntensity );
  
-            // Fog spans FogNear to FogFar; the shader gets 1/w, so a span of 0.001 or less turns
-            // fog off instead of dividing by near zero.
-            float w = FogFar - FogNear;
-            if ( Fog && w > 0.001f )
+            // Fog spans FogNear to FogFar; the shader gets 1/fogRange, so a span of 0.001 or less
+            // turns fog off instead of dividing by near zero.
+            float fogRange = FogFar - FogNear;
+            if ( Fog && fogRange > 0.001f )
             {
                 Material.GetGlobalParameter( "FogColor" ).SetValue( FogColor );
-                // Example: near 10, far 50 gives w 40 and a scale of 0.025; both alphas are
-                // multiplied by the fog colour's alpha.
-                Material.GetGlobalParameter( "FogArgs" ).SetValue( new Vector4( FogNear, 1.0f / w, FogNearAlpha * FogColor.A, FogFarAlpha * FogColor.A ) );
+                // Example: near 10, far 50 gives fogRange 40 and a scale of 0.025; both alphas
+                // are multiplied by the fog colour's alpha.
+                Material.GetGlobalParameter( "FogArgs" ).SetValue( new Vector4( FogNear, 1.0f / fogRange, FogNearAlpha * FogColor.A, FogFarAlpha * FogColor.A ) );
             }
             else
             {
