@@ -200,9 +200,9 @@ namespace TORBELIX.sim
 
                     foreach (CollisionResult col in cols)
                     {
-                        ColliderComponent c = col.Collider as ColliderComponent;
+                        ColliderComponent hitCollider = col.Collider as ColliderComponent;
 
-                        if(c != null && c.UserData is BuildingPieceComponent piece)
+                        if(hitCollider != null && hitCollider.UserData is BuildingPieceComponent piece)
                         {
                             // This chains upward: each destroyed piece brings down the pieces
                             // stacked on it before this piece is removed.
