@@ -426,10 +426,10 @@ namespace Game.Components.Utils
         private void VirtualControllerBind()
         {
             VirtualControllerUnbind();
-            VirtualController.Instance.Bind(GetFreeChest, (Key)12);
-            VirtualController.Instance.Bind(Get1000HardCurrency, (Key)83);
-            VirtualController.Instance.Bind(Get1000SoftCurrency, (Key)84);
-            VirtualController.Instance.Bind(HostOfflineGame, (Key)85, "012345");
+            VirtualController.Instance.Bind(GetFreeChest, Key.C);
+            VirtualController.Instance.Bind(Get1000HardCurrency, Key.LeftBracket);
+            VirtualController.Instance.Bind(Get1000SoftCurrency, Key.RightBracket);
+            VirtualController.Instance.Bind(HostOfflineGame, Key.BackSlash, "012345");
         }
 
         private void VirtualControllerUnbind()
