@@ -54,10 +54,10 @@ namespace Game.Components.Sim.ZipLines
                             return;
                         }
                         Vector3 position = Vector3.Zero;
-                        Vector3 result2 = Vector3.Zero;
+                        Vector3 velocity = Vector3.Zero;
                         // Samples the chained paths starting from StartChunk; the velocity output
                         // is ignored.
-                        Manager.GetPositionAndVelocityOnLinkedPath(Time, StartChunk, out position, out result2);
+                        Manager.GetPositionAndVelocityOnLinkedPath(Time, StartChunk, out position, out velocity);
 
                         DrawDebug.DrawCircle(position, 0.3f, Color.Cyan, secondsDuration: 0);
                         break;
