@@ -77,22 +77,22 @@ namespace TORBELIX.sim
                     // Sweeping with 40% of the extent keeps the box from catching neighbours it
                     // merely touches; Abs keeps half-extents positive after rotation.
                     var extent = Aabb.Extent * 0.4f;
-                    var ret = collisionProvider.BoxSweepClosest(pos, Vector3.Abs(transform.Rotation * extent), Vector3.Down, 100.0f, CollisionMask.Ground | CollisionLayersUtils.BuildingLayerMask, collider);
-                    if (ret.Collided)
+                    var hit = collisionProvider.BoxSweepClosest(pos, Vector3.Abs(transform.Rotation * extent), Vector3.Down, 100.0f, CollisionMask.Ground | CollisionLayersUtils.BuildingLayerMask, collider);
+                    if (hit.Collided)
                     {
-                        if (ret.Collider is BuildingNoPlacementZoneComponent)
+                        if (hit.Collider is BuildingNoPlacementZoneComponent)
                         {
                             EnablePlacement = false;
                             // Over a no-placement zone the brush is marked red but still dropped
                             // onto the real ground below, ignoring building layers.
-                            var ret2 = collisionProvider.BoxSweepClosest(pos, Vector3.Abs(transform.Rotation * extent), Vector3.Down, 100.0f, CollisionMask.Ground, collider);
-                            if (ret2.Collided)
-                                transform.Translation = transform.Translation.WithY(ret2.CollisionPoint.Y);
+                            var groundHit = collisionProvider.BoxSweepClosest(pos, Vector3.Abs(transform.Rotation * extent), Vector3.Down, 100.0f, CollisionMask.Ground, collider);
+                            if (groundHit.Collided)
+                                transform.Translation = transform.Translation.WithY(groundHit.CollisionPoint.Y);
                         }
                         else
                         {
                             EnablePlacement = true;
-                            transform.Translation = transform.Translation.WithY(ret.CollisionPoint.Y);
+                            transform.Translation = transform.Translation.WithY(hit.CollisionPoint.Y);
                         }
                         this.GameObject.WorldTransform = transform;
                     }
