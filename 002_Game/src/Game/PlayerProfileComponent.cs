@@ -1172,14 +1172,14 @@ namespace Game
 
         private List<object> GetCurrenciesListObjectInOrder(List<string> typesDisplay)
         {
-            List<object> ret = new List<object>();
+            List<object> currencyObjects = new List<object>();
             List<Currency> currencies = CurrencyDefinitions?.GetCurrenciesToDisplay(FedId, typesDisplay);
 
             // Null definitions give an empty list. Currencies the player never held are reported
             // with value 0.
             foreach (Currency currency in currencies.EmptyIfNull())
             {
-                ret.Add(new
+                currencyObjects.Add(new
                 {
                     value = Currencies.Keys.Contains(currency.Id) ? Currencies[currency.Id] : 0,
                     imageId = currency.ImageTopBar,
@@ -1187,7 +1187,7 @@ namespace Game
                 });
             }
 
-            return ret;
+            return currencyObjects;
         }
         #endregion
 
@@ -1330,9 +1330,9 @@ namespace Game
             // Before initialization this returns false, and queued connections stay queued because
             // Remove is never reached. allowToSync is cleared by every call, so one Sync gives
             // true only to the first non-queued connection asked.
-            bool ret = IsInitialized && (forceSynchronizeAfterLoadConnections.Remove(connection) || allowToSync);
+            bool shouldSync = IsInitialized && (forceSynchronizeAfterLoadConnections.Remove(connection) || allowToSync);
             allowToSync = false;
-            return ret;
+            return shouldSync;
         }
         #endregion
 
