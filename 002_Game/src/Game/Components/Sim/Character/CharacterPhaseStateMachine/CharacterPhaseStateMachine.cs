@@ -81,7 +81,7 @@ namespace Game.Components.Sim.Character.CharacterPhaseStateMachine
             }
 
             // -1 marks that no transition fired this tick.
-            m_NextState = unchecked((DBGame.CharacterPhaseStateType)(-1));
+            m_NextState = (DBGame.CharacterPhaseStateType)(-1);
 
             foreach (var transition in m_Transitions[m_CurrentState])
             {
@@ -95,7 +95,7 @@ namespace Game.Components.Sim.Character.CharacterPhaseStateMachine
 
         private void TickState()
         {
-            if (m_NextState != unchecked((DBGame.CharacterPhaseStateType)(-1)) && m_NextState != m_CurrentState)
+            if (m_NextState != (DBGame.CharacterPhaseStateType)(-1) && m_NextState != m_CurrentState)
             {
                 var current = m_States[m_CurrentState];
                 var next = m_States[m_NextState];
