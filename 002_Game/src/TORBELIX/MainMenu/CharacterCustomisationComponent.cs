@@ -630,12 +630,12 @@ namespace TORBELIX.MainMenu
 				{
 					var possible = CharacterDatabase.GetParts(World.GetDatabaseGame(), Gender, skinTone, part);
 					DBGame.BodyPart found = m_bodyPartArray[(int)part];
-					var clot = found.m_meshName.Substring(found.m_meshName.LastIndexOf("/", StringComparison.Ordinal) + 1);
-					foreach (DBGame.BodyPart ii in possible)
+					var currentMeshName = found.m_meshName.Substring(found.m_meshName.LastIndexOf("/", StringComparison.Ordinal) + 1);
+					foreach (DBGame.BodyPart candidate in possible)
 					{
-						found = ii;
-						var rot = ii.m_meshName.Substring(ii.m_meshName.LastIndexOf("/", StringComparison.Ordinal) + 1);
-						if (rot == clot)
+						found = candidate;
+						var candidateMeshName = candidate.m_meshName.Substring(candidate.m_meshName.LastIndexOf("/", StringComparison.Ordinal) + 1);
+						if (candidateMeshName == currentMeshName)
 						{
 							break;
 						}
