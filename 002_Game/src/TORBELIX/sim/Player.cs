@@ -747,13 +747,13 @@ namespace TORBELIX.sim
             /// Arguments come in the order type, icon, title, time, level, look-at, which differs
             /// from the field order.
             /// </summary>
-            public InteractionSync(InteractionType ty, string ii, string it, float ti, uint le, Vector3? optionalInteractionLookAtTarget)
+            public InteractionSync(InteractionType type, string interactionIcon, string interactionTitle, float time, uint level, Vector3? optionalInteractionLookAtTarget)
             {
-                type = ty;
-                time = ti;
-                level = le;
-                interactionIcon = ii;
-                interactionTitle = it;
+                this.type = type;
+                this.time = time;
+                this.level = level;
+                this.interactionIcon = interactionIcon;
+                this.interactionTitle = interactionTitle;
                 this.optionalInteractionLookAtTarget = optionalInteractionLookAtTarget;
             }
         }
