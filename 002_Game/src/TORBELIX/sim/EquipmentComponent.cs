@@ -133,14 +133,14 @@ namespace TORBELIX.sim
                     // 1.5 s (0.75 of the bar) and new left is 1.2 s, so the whole bar becomes 1.6
                     // s.
                     var totalTime = timeLeftNew / totalPercentage;
-                    // Values are in milliseconds for the HUD. In the example, time1 = 1600 and
-                    // time2 = 1200.
-                    var time1 = (uint) GameMath.RoundInt(totalTime * 1000);
-                    var time2 = (uint) GameMath.RoundInt(timeLeftNew * 1000);
+                    // Values are in milliseconds for the HUD. In the example,
+                    // totalTimeMs = 1600 and timeLeftMs = 1200.
+                    var totalTimeMs = (uint) GameMath.RoundInt(totalTime * 1000);
+                    var timeLeftMs = (uint) GameMath.RoundInt(timeLeftNew * 1000);
 
                     // The bar is shown as 1600 ms long with 400 ms already elapsed, so it keeps
                     // the same 25% fill it had before.
-                    SetAbilityState(chargingState.AbilityInfo, AbilityState.Charging, time1, time1 - time2);
+                    SetAbilityState(chargingState.AbilityInfo, AbilityState.Charging, totalTimeMs, totalTimeMs - timeLeftMs);
                 }
             }
         }
