@@ -119,10 +119,10 @@ namespace Game.Components.Sim.ZipLines
 			// At least two points are needed in the end list. Coincident last points give a
 			// zero-length direction.
 			var pointPath = direction ? modelChunks[modelChunks.Count - 1].pointPath : modelChunks[0].pointPathBackwards;
-			var lastPath = pointPath.Count - 1;
-			var lastPoint = pointPath[lastPath];
-			var lastPoint2 = pointPath[lastPath - 1];
-			return (lastPoint - lastPoint2).GetNormalized();
+			var lastIndex = pointPath.Count - 1;
+			var lastPoint = pointPath[lastIndex];
+			var pointBeforeLast = pointPath[lastIndex - 1];
+			return (lastPoint - pointBeforeLast).GetNormalized();
 		}
 
 		/// <summary>
