@@ -573,9 +573,9 @@ namespace TORBELIX.MainMenu
 				else
 				{
 					var gearItemInfo = Profile.G[cardId];
-					var result1 = ConvertGearItemToCard(gearItemInfo);
-					World.RaiseEvent(GameTrackingComponent.UpgradeItemEvent, new GameTrackingComponent.UpgradedItemArgs(result1, (string)Profile.FedId));
-					_bridge?.ProvideCardUpgrade(result1);
+					var upgradedCard = ConvertGearItemToCard(gearItemInfo);
+					World.RaiseEvent(GameTrackingComponent.UpgradeItemEvent, new GameTrackingComponent.UpgradedItemArgs(upgradedCard, (string)Profile.FedId));
+					_bridge?.ProvideCardUpgrade(upgradedCard);
 				}
 			}
 		}
