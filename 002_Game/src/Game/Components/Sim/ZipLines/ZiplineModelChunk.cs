@@ -273,10 +273,10 @@ namespace Game.Components.Sim.ZipLines
 				{
 					for (int k = 0; k < vertexPositions.Count; k++)
 					{
-						Vector2 j2 = new Vector2(vertexPositions[j].X, vertexPositions[j].Z);
-						Vector2 k2 = new Vector2(vertexPositions[k].X, vertexPositions[k].Z);
+						Vector2 pointJOnXZ = new Vector2(vertexPositions[j].X, vertexPositions[j].Z);
+						Vector2 pointKOnXZ = new Vector2(vertexPositions[k].X, vertexPositions[k].Z);
 
-						if (Vector2.Distance(j2, k2) < 0.01f)
+						if (Vector2.Distance(pointJOnXZ, pointKOnXZ) < 0.01f)
 						{
 							if (vertexPositions[j].Y < vertexPositions[k].Y)
 							{
