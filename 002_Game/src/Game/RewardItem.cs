@@ -53,7 +53,7 @@ namespace Game
 			// become subtypes, so "HardCurrency_SC1" gives HardCurrencyRewardItem with Subtype
 			// "SC1". Any parts past the fourth are dropped.
 			var nameParts = nameWithParams?.Trim()?.Split('_');
-			RewardItem ri = null;
+			RewardItem rewardItem = null;
 
 			if (nameParts?.Length > 0)
 			{
@@ -65,20 +65,20 @@ namespace Game
 					return null;
 				}
 
-				ri = SuperActivator.CreateInstance(type) as RewardItem;
+				rewardItem = SuperActivator.CreateInstance(type) as RewardItem;
 
-				if (ri != null)
+				if (rewardItem != null)
 				{
-					ri.Quantity = quantity;
-					ri.Subtype = nameParts?.Length > 1 ? nameParts[1] : null;
-					ri.Subtype2 = nameParts?.Length > 2 ? nameParts[2] : null;
-					ri.Subtype3 = nameParts?.Length > 3 ? nameParts[3] : null;
+					rewardItem.Quantity = quantity;
+					rewardItem.Subtype = nameParts?.Length > 1 ? nameParts[1] : null;
+					rewardItem.Subtype2 = nameParts?.Length > 2 ? nameParts[2] : null;
+					rewardItem.Subtype3 = nameParts?.Length > 3 ? nameParts[3] : null;
 
-                    ri.From = source;
+                    rewardItem.From = source;
                 }
 			}
 
-			return ri;
+			return rewardItem;
 		}
 
 		public RewardItem() { }
