@@ -478,9 +478,9 @@ namespace Game
 			}
 		}
 
-		private void SynchronizationDataReceived(object sender, Ixtarex.Engine.Connection.DataReceivedEventArgs d)
+		private void SynchronizationDataReceived(object sender, Ixtarex.Engine.Connection.DataReceivedEventArgs args)
 		{
-			this.dataReceived += d.Data.Count;
+			this.dataReceived += args.Data.Count;
 		}
 
 
