@@ -223,9 +223,9 @@ namespace TORBELIX
                 // The blend angle is only computed while a target is held. Without one it stays 0,
                 // so the graph treats all movement as straight ahead.
                 Angle alpha = realPlayerFacingDirection.AngleBetween(_velocity);
-                float cosAngle2 = realPlayerFacingRightDirection.Dot(_velocity);
+                float cosAngleToRight = realPlayerFacingRightDirection.Dot(_velocity);
 
-                if (cosAngle2 >= 0f)
+                if (cosAngleToRight >= 0f)
                 {
                     forward = true;
                 }
@@ -400,8 +400,8 @@ namespace TORBELIX
                     {
                         angle = 0f;
                     }
-                    float cosAngle2 = realPlayerFacingRightDirection.Dot(playerLookDirection);
-                    if (cosAngle2 < 0f)
+                    float cosAngleToRight = realPlayerFacingRightDirection.Dot(playerLookDirection);
+                    if (cosAngleToRight < 0f)
                     {
                         angle = 360.0f - angle;
                     }
