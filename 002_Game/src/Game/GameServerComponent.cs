@@ -30,7 +30,7 @@ namespace Game
 
         public event EventHandler ResumeNoPractice;
 
-        private CancellationTokenSource destroyEmptyWorldCancellationTokenSource2 = null;
+        private CancellationTokenSource destroyEmptyWorldCancellationTokenSource = null;
         private ConcurrentDictionary<Credential, CancellationTokenSource> cancelOnHandshakeTokenSources = new ConcurrentDictionary<Credential, CancellationTokenSource>();
 
         public void UpdateRoomInfo(Dictionary<string, object> roomInfo)
@@ -152,7 +152,7 @@ namespace Game
         protected override void OnConnectionAdded(Connection connection)
         {
             base.OnConnectionAdded(connection);
-            this.destroyEmptyWorldCancellationTokenSource2?.Cancel();
+            this.destroyEmptyWorldCancellationTokenSource?.Cancel();
             connection.RegisterControlMessageDelegate(Connection.RequestName.Handshake, Handshake);
             connection.RegisterControlMessagePostProcessorDelegate(Connection.RequestName.Error, ServerErrorPostProcess);
             connection.DataReceived += Connection_DataReceived;
@@ -210,13 +210,13 @@ namespace Game
                 // The linked source is stored in a field so a later call can see whether this wait
                 // was cancelled; the finally block clears it once the wait ends, whether the delay
                 // completes or throws.
-                using (this.destroyEmptyWorldCancellationTokenSource2 = CancellationTokenSource.CreateLinkedTokenSource(ct))
+                using (this.destroyEmptyWorldCancellationTokenSource = CancellationTokenSource.CreateLinkedTokenSource(ct))
                 {
-                    await Task.Delay(delay, destroyEmptyWorldCancellationTokenSource2.Token);
+                    await Task.Delay(delay, destroyEmptyWorldCancellationTokenSource.Token);
                     // Re-checked after the delay because cancellation can arrive between the delay
                     // finishing and this point; without it a world that regained a connection
                     // could still be torn down.
-                    if (this.destroyEmptyWorldCancellationTokenSource2?.IsCancellationRequested == false)
+                    if (this.destroyEmptyWorldCancellationTokenSource?.IsCancellationRequested == false)
                     {
                         // Order matters: the slot info and the world list entry are removed before
                         // disposal so nothing new is routed to a world that is being disposed.
@@ -251,7 +251,7 @@ namespace Game
             }
             finally
             {
-                this.destroyEmptyWorldCancellationTokenSource2 = null;
+                this.destroyEmptyWorldCancellationTokenSource = null;
             }
         }
 
