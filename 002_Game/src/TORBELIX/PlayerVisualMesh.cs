@@ -214,7 +214,7 @@ namespace TORBELIX
 
         private float OnUpdate_LocomotionBlending(Vector3 _velocity)
         {
-            bool forward = false;
+            bool onRightSide = false;
             float angleDeg = 0f;
 
             float cosAngle = realPlayerFacingDirection.Dot(_velocity);
@@ -227,11 +227,11 @@ namespace TORBELIX
 
                 if (cosAngleToRight >= 0f)
                 {
-                    forward = true;
+                    onRightSide = true;
                 }
                 else
                 {
-                    forward = false;
+                    onRightSide = false;
                 }
 
                 angleDeg = alpha.Degrees;
@@ -243,7 +243,7 @@ namespace TORBELIX
                 }
                 // The right-vector test unfolds the 0..180 angle into 0..360. For example, 30
                 // degrees off the facing direction on the negative right side becomes 330.
-                if (!forward)
+                if (!onRightSide)
                 {
                     angleDeg = 360.0f - angleDeg;
                 }
