@@ -115,11 +115,8 @@ namespace TORBELIX.sim {
 				// Height above the grounded baseline is clamped to between 0 and VerticalOverride.
 				height = GameMath.Clamp(height, 0, VerticalOverride);
 
-				float a = (Angle.FromDegrees(90f).Radians - Pitch.Radians);
-				float b = height;
-				float cBase = Angle.FromRadians(a).Radians;
-				float c = height * GameMath.Acos(Angle.FromRadians(a).Radians).Radians;
-				float offsetY = c;
+				float pitchComplement = (Angle.FromDegrees(90f).Radians - Pitch.Radians);
+				float offsetY = height * GameMath.Acos(Angle.FromRadians(pitchComplement).Radians).Radians;
 
 				// The camera sits behind the focal point along the yaw/pitch rotation; at defaults
 				// it is 23 units out plus any distance gain, minus the height-based term.
