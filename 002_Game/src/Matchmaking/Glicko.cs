@@ -487,11 +487,11 @@ namespace Matchmaking
 
 
 
-            var tmp1_R = 0f;
-            var tmp1_RD = 0f;
+            var team1OpponentR = 0f;
+            var team1OpponentRD = 0f;
 
-            var tmp2_R = 0f;
-            var tmp2_RD = 0f;
+            var team2OpponentR = 0f;
+            var team2OpponentRD = 0f;
 
 
             // ************************* FUSE STATS *****************
@@ -499,30 +499,30 @@ namespace Matchmaking
             if (!FuseTeamStats(teamPair.teams[1], out t2Est_R, out t2Est_RD)) return;
 
 
-            tmp1_R = t2Est_R; 
-            tmp1_RD = t2Est_RD;
+            team1OpponentR = t2Est_R; 
+            team1OpponentRD = t2Est_RD;
             foreach (var p in teamPair.teams[0].players)
             {
                 var previousP_R = p.rating_estimated;
-                this.UpdateStats(p.rating_estimated, p.deviation_estimated, tmp1_R, tmp1_RD, matchResult, minDeviation,
+                this.UpdateStats(p.rating_estimated, p.deviation_estimated, team1OpponentR, team1OpponentRD, matchResult, minDeviation,
                                  ref p.rating_estimated, ref p.deviation_estimated);
             }
             // Team 2 sees the result flipped, since results are read from the updated player's
             // side.
-            MatchResult mr;
+            MatchResult team2Result;
             switch (matchResult)
             {
-                case MatchResult.Team1Win: mr = MatchResult.Team2Win; break;
-                case MatchResult.Team2Win: mr = MatchResult.Team1Win; break;
-                default: mr = MatchResult.Draw; break;
+                case MatchResult.Team1Win: team2Result = MatchResult.Team2Win; break;
+                case MatchResult.Team2Win: team2Result = MatchResult.Team1Win; break;
+                default: team2Result = MatchResult.Draw; break;
             }
-            tmp2_R = t1Est_R; 
-            tmp2_RD = t1Est_RD;
+            team2OpponentR = t1Est_R; 
+            team2OpponentRD = t1Est_RD;
 
             foreach (var p in teamPair.teams[1].players)
             {
                 var previousP_R = p.rating_estimated;
-                this.UpdateStats(p.rating_estimated, p.deviation_estimated, tmp2_R, tmp2_RD, mr, minDeviation,
+                this.UpdateStats(p.rating_estimated, p.deviation_estimated, team2OpponentR, team2OpponentRD, team2Result, minDeviation,
                                  ref p.rating_estimated, ref p.deviation_estimated);
             }
         }
