@@ -43,7 +43,7 @@ namespace TORBELIX.sim.Interactables
             set
             {
                 // A null ID is ignored, so clearing the property never resets the pickup.
-                if (!(value is DBGame.Consumable.ID val))
+                if (!(value is DBGame.Consumable.ID id))
                 {
                     return;
                 }
@@ -56,7 +56,7 @@ namespace TORBELIX.sim.Interactables
                 // even when the database reads below run afterwards.
                 NotifySet(ref consumableID, value, "ConsumableID");
 
-                impl = new ConsumableImpl(this, val);
+                impl = new ConsumableImpl(this, id);
             }
         }
 
