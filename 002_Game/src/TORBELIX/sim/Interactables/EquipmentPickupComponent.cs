@@ -38,7 +38,7 @@ namespace TORBELIX.sim.Interactables
             set
             {
                 // A null ID is ignored, so the property cannot be cleared back to empty.
-                if (!(value is EquipmentItem.ID val))
+                if (!(value is EquipmentItem.ID id))
                 {
                     return;
                 }
@@ -49,7 +49,7 @@ namespace TORBELIX.sim.Interactables
 
                 NotifySet(ref equipmentItemID, value, "EquipmentItemID");
 
-                impl = new EquipmentImpl(this, val);
+                impl = new EquipmentImpl(this, id);
             }
         }
         #endregion // Public Properties 
