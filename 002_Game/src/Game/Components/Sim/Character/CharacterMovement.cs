@@ -206,9 +206,9 @@ namespace Game.Components.Sim.Character
 			{
 				// Feet offsets are horizontal, so the Vector2 Y component goes to world Z.
 				var footPos = feetPos + new Vector3(m_feetOffsets[i].X, 0, m_feetOffsets[i].Y);
-				collisionProvider.SnapCoordToGround(footPos, out Vector3 result, 500, -500);
+				collisionProvider.SnapCoordToGround(footPos, out Vector3 groundPoint, 500, -500);
 
-				float height = result.Y;
+				float height = groundPoint.Y;
 				if (height > bestHeight)
 				{
 					bestHeight = height;
