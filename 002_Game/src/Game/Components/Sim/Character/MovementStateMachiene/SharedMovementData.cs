@@ -117,12 +117,12 @@ namespace Game.Components.Sim.Character.MovementStateMachiene
         /// </summary>
         public void RecordLastValidStandPos()
         {
-            if (m_collisionProvider.SnapCoordToGround(m_currentRelativePosition.m_localPosition, out var result, 500, -500))
+            if (m_collisionProvider.SnapCoordToGround(m_currentRelativePosition.m_localPosition, out var groundPoint, 500, -500))
             {
-                lastValidPosition.lastPos = result;
+                lastValidPosition.lastPos = groundPoint;
                 // Direction is the snapped point minus the previous position. It is not normalised
                 // and is zero if the character did not move horizontally or vertically.
-                lastValidPosition.lastDir = result - m_pastRelativePosition.m_localPosition;
+                lastValidPosition.lastDir = groundPoint - m_pastRelativePosition.m_localPosition;
             }
         }
     }
