@@ -1428,10 +1428,10 @@ namespace TORBELIX.sim
         {
             // The air point lies at a random angle, between 0.3 and 0.8 of the radius from the
             // origin, at the level's jet boot ceiling.
-            float deg = rng.NextFloat() * 2f * (float)Math.PI;
+            float angleRadians = rng.NextFloat() * 2f * (float)Math.PI;
             float distance = (float)Math.Max(radius * 0.3f, rng.NextFloat() * (radius * 0.8f));
-            float posX = (float)(origin.X + distance * Math.Cos(deg));
-            float posZ = (float)(origin.Z + distance * Math.Sin(deg));
+            float posX = (float)(origin.X + distance * Math.Cos(angleRadians));
+            float posZ = (float)(origin.Z + distance * Math.Sin(angleRadians));
 
             randPos = new Vector3(posX, levelBotConfig.m_jetBootsMaxYCoord, posZ);
 
@@ -1445,12 +1445,12 @@ namespace TORBELIX.sim
             // The loop runs groundTestIterationCount + 1 times, so four tries with a count of 3.
             for (int i = 0; i <= groundTestIterationCount; i++)
             {
-                float deg = rng.NextFloat() * 2f * (float)Math.PI;
+                float angleRadians = rng.NextFloat() * 2f * (float)Math.PI;
                 // The distance falls between 0.3 and 1.1 of the radius. With a radius of 10, a
                 // sample lies 3 to 11 units from the origin.
                 float distance = (float)Math.Max((rng.NextFloat() * (radius*0.8f)) + (radius*0.3f), rng.NextFloat() * (radius * 0.8f));
-                float posX = (float)(origin.X + distance * Math.Cos(deg));
-                float posZ = (float)(origin.Z + distance * Math.Sin(deg));
+                float posX = (float)(origin.X + distance * Math.Cos(angleRadians));
+                float posZ = (float)(origin.Z + distance * Math.Sin(angleRadians));
 
                 // The test point is raised before snapping so that a point slightly below the mesh
                 // surface can still snap within the 5 x 100 x 5 box.
@@ -1588,14 +1588,14 @@ namespace TORBELIX.sim
             {
                 if(IsInHazardArea(humanPlayer.WorldPosition) == false && IsHumanPlayerValidTarget() == true)
                 {
-                    float randomDeg = (rng.NextFloat() * 2f * (float)Math.PI);
+                    float randomAngleRadians = (rng.NextFloat() * 2f * (float)Math.PI);
                     float rubberBandLengthMax = levelBotConfig.m_maxBandedDist * (1.0f - behaviourData.m_rubberBandWeight);
                     Vector3 targetPos;
                     // The goal is a random point on the rubber-band circle around the human, so
                     // the bot closes in but stays band-length away.
-                    targetPos.X = (float)(humanPlayer.WorldPosition.X + (rubberBandLengthMax * Math.Cos(randomDeg)));
+                    targetPos.X = (float)(humanPlayer.WorldPosition.X + (rubberBandLengthMax * Math.Cos(randomAngleRadians)));
                     targetPos.Y = humanPlayer.WorldPosition.Y + collisionRaycastModifierY;
-                    targetPos.Z = (float)(humanPlayer.WorldPosition.Z + (rubberBandLengthMax * Math.Sin(randomDeg)));
+                    targetPos.Z = (float)(humanPlayer.WorldPosition.Z + (rubberBandLengthMax * Math.Sin(randomAngleRadians)));
 
                     if(hazardArea != null)
                     {
@@ -1772,7 +1772,7 @@ namespace TORBELIX.sim
             }
 
             // Find random angle
-            float deg = rng.NextFloat() * 2f * (float)Math.PI;
+            float angleRadians = rng.NextFloat() * 2f * (float)Math.PI;
 
             // targetAreaRadius is the max distance from the map centre, we pick a random point in perimeter
             float distance = targetAreaRadius * weight;
@@ -1780,9 +1780,9 @@ namespace TORBELIX.sim
             // 0.1, it falls in [1.5, 15).
             distance = distance + ((rng.NextFloat() * (1.0f - weight)) * targetAreaRadius);
 
-            float posX = (float)(MapMaxRange.Center.X + distance * Math.Cos(deg));
+            float posX = (float)(MapMaxRange.Center.X + distance * Math.Cos(angleRadians));
             float posY = MapMaxRange.Center.Y + collisionRaycastModifierY;
-            float posZ = (float)(MapMaxRange.Center.Z + distance * Math.Sin(deg));
+            float posZ = (float)(MapMaxRange.Center.Z + distance * Math.Sin(angleRadians));
 
             targetPos = new Vector3(posX, posY, posZ);
 
