@@ -908,10 +908,10 @@ namespace TORBELIX.sim
             spatialStructure = World.FindSpatialPartitioner();
             collisionProvider = World.GetPhysics();
             
-            DeathOnFallPlaneComponent dofpc = World.EnumerateActiveComponents<DeathOnFallPlaneComponent>().FirstOrDefault();
-            if (dofpc != null) 
+            DeathOnFallPlaneComponent deathOnFallPlane = World.EnumerateActiveComponents<DeathOnFallPlaneComponent>().FirstOrDefault();
+            if (deathOnFallPlane != null) 
             {
-                dofpc.OnPlayerFall += OnPlayerDeathOnFall;
+                deathOnFallPlane.OnPlayerFall += OnPlayerDeathOnFall;
             }
 
             gameplay.OnSessionStarted += Gameplay_OnSessionStarted;
@@ -931,10 +931,10 @@ namespace TORBELIX.sim
                 player.OnInteracting -= OnInteracting;
             }
 
-            DeathOnFallPlaneComponent dofpc = World.EnumerateActiveComponents<DeathOnFallPlaneComponent>().FirstOrDefault();
-            if (dofpc != null) 
+            DeathOnFallPlaneComponent deathOnFallPlane = World.EnumerateActiveComponents<DeathOnFallPlaneComponent>().FirstOrDefault();
+            if (deathOnFallPlane != null) 
             {
-                dofpc.OnPlayerFall -= OnPlayerDeathOnFall;
+                deathOnFallPlane.OnPlayerFall -= OnPlayerDeathOnFall;
             }
             if (gameplay != null)
             {
