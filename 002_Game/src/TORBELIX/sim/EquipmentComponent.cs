@@ -1221,8 +1221,8 @@ namespace TORBELIX.sim
 
                     // This cooldown runs on world total time, not on the predicted server time
                     // that abilities use.
-                    var cd = World.TotalTime.Seconds - weaponState.LastFiredTime;
-                    var cooldownOver = cd > EquippedWeapon.WeaponDef.m_cooldownTime;
+                    var timeSinceLastFired = World.TotalTime.Seconds - weaponState.LastFiredTime;
+                    var cooldownOver = timeSinceLastFired > EquippedWeapon.WeaponDef.m_cooldownTime;
 
                     if (!warmed || !cooldownOver)
                         return;
@@ -1236,8 +1236,8 @@ namespace TORBELIX.sim
 
                 // A burst stops once the pattern has run for its own duration. The next burst then
                 // waits out the cooldown again.
-                var diff = World.TotalTime.Seconds - weaponState.Behaviour.StartTime;
-                if (diff >= weaponState.Behaviour.Duration)
+                var burstElapsed = World.TotalTime.Seconds - weaponState.Behaviour.StartTime;
+                if (burstElapsed >= weaponState.Behaviour.Duration)
                 {
                     player.PlayFireStopSound();
                     weaponState.Behaviour.Stop();
