@@ -495,8 +495,8 @@ namespace TORBELIX.sim
             if (modelName.Length > 0)
             {
                 // Uses the first character mesh on this object. Without one, nothing is spawned.
-                var cm = GameObject.AllComponents.OfType<Game.Components.CharacterMeshComponent>().FirstOrDefault();
-                if (cm != null)
+                var characterMesh = GameObject.AllComponents.OfType<Game.Components.CharacterMeshComponent>().FirstOrDefault();
+                if (characterMesh != null)
                 {
                     // Akimbo weapons attach to both the dominant and off hand, otherwise only the
                     // dominant hand.
@@ -505,7 +505,7 @@ namespace TORBELIX.sim
                         : new[] {weaponVisual.m_dominantHandAttachBone};
 
                     var filtered = boneNames.Where(x => x.Length > 0);
-                    var childBones = boneNames.Select(x => cm.GetSkeletonChildObject(x));
+                    var childBones = boneNames.Select(x => characterMesh.GetSkeletonChildObject(x));
                     // One pooled model is spawned per bone, in the same order as the bone names.
                     player.EquippedWeaponObjects = childBones.Select(x => World.SpawnPooled(x, modelName)).ToArray();
 
