@@ -91,15 +91,15 @@ namespace Game.Components.Utils
             {
                 if (this.RemoteCall(true, nameof(GetFreeChest)).InvokeAndIsRemoteEnd(credential))
                 {
-                    CharacterCustomisationComponent ccc = World.Root.AllComponents.OfType<CharacterCustomisationComponent>().FirstOrDefault();
-                    TORBELIXPlayerProfileComponent profile = ccc?.Profile;
+                    CharacterCustomisationComponent characterCustomisation = World.Root.AllComponents.OfType<CharacterCustomisationComponent>().FirstOrDefault();
+                    TORBELIXPlayerProfileComponent profile = characterCustomisation?.Profile;
                     if (profile is null) return;
 
                     //test by adding a chest
                     profile.AddBattleRewardChest("RCB1");
                     MoreAsync.FireAndForgetTask(profile.SaveProfile(CancellationToken));
                     profile.Sync();
-                    ccc.RefreshFromProfileChange();
+                    characterCustomisation.RefreshFromProfileChange();
                 }
                 else
                 {
@@ -124,8 +124,8 @@ namespace Game.Components.Utils
             {
                 if (!this.RemoteCall(true, nameof(GetFreeCoins)).InvokeAndIsRemoteEnd(credential, hardCurrency, softCurrency, combatCurrency, sponsorCurrency)) return;
 
-                CharacterCustomisationComponent ccc = World.Root.AllComponents.OfType<CharacterCustomisationComponent>().FirstOrDefault();
-                TORBELIXPlayerProfileComponent profile = ccc?.Profile;
+                CharacterCustomisationComponent characterCustomisation = World.Root.AllComponents.OfType<CharacterCustomisationComponent>().FirstOrDefault();
+                TORBELIXPlayerProfileComponent profile = characterCustomisation?.Profile;
                 if (profile is null) return;
 
                 profile.AddCurrency("cash", hardCurrency, (RewardItem.TrackingSource)GameTrackingComponent.IncomeSource.FREE_CASH, CurrencyPaymentType.FREE);
@@ -134,7 +134,7 @@ namespace Game.Components.Utils
                 profile.AddCurrency("SponsorToken", sponsorCurrency, (RewardItem.TrackingSource)GameTrackingComponent.IncomeSource.FREE_CASH, CurrencyPaymentType.FREE);
                 MoreAsync.FireAndForgetTask(profile.SaveProfile(CancellationToken));
                 profile.Sync();
-                ccc.RefreshFromProfileChange();
+                characterCustomisation.RefreshFromProfileChange();
             }
         }
 
@@ -149,8 +149,8 @@ namespace Game.Components.Utils
             {
                 if (!this.RemoteCall(true, nameof(SkipOneDay)).InvokeAndIsRemoteEnd(credential)) return; 
 
-                CharacterCustomisationComponent ccc = World.Root.AllComponents.OfType<CharacterCustomisationComponent>().FirstOrDefault();
-                TORBELIXPlayerProfileComponent profile = ccc?.Profile;
+                CharacterCustomisationComponent characterCustomisation = World.Root.AllComponents.OfType<CharacterCustomisationComponent>().FirstOrDefault();
+                TORBELIXPlayerProfileComponent profile = characterCustomisation?.Profile;
                 if (profile is null) return;
 
                 profile.FirstLaunchTime = profile.FirstLaunchTime.AddDays(-1);
@@ -177,8 +177,8 @@ namespace Game.Components.Utils
             {
                 if (!this.RemoteCall(true, nameof(ResetProfile)).InvokeAndIsRemoteEnd(credential)) return;
 
-                CharacterCustomisationComponent ccc = World.Root.AllComponents.OfType<CharacterCustomisationComponent>().FirstOrDefault();
-                TORBELIXPlayerProfileComponent profile = ccc?.Profile;
+                CharacterCustomisationComponent characterCustomisation = World.Root.AllComponents.OfType<CharacterCustomisationComponent>().FirstOrDefault();
+                TORBELIXPlayerProfileComponent profile = characterCustomisation?.Profile;
                 if (profile != null)
                 {
                     MoreAsync.FireAndForgetTask(profile.ResetProfile(CancellationToken));
