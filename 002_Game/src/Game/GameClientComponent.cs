@@ -145,18 +145,18 @@ namespace Game
                     swf.Enabled = true;
                 }
                 
-                TORBELIX.MainMenu.CharacterCustomisationComponent ccsc = World.Root.AllComponents.OfType<TORBELIX.MainMenu.CharacterCustomisationComponent>().FirstOrDefault();
-                if (ccsc != null)
+                TORBELIX.MainMenu.CharacterCustomisationComponent characterCustomisation = World.Root.AllComponents.OfType<TORBELIX.MainMenu.CharacterCustomisationComponent>().FirstOrDefault();
+                if (characterCustomisation != null)
                 {
-                    ccsc.Enabled = false;
-                    ccsc.Enabled = true;
+                    characterCustomisation.Enabled = false;
+                    characterCustomisation.Enabled = true;
                 }
 
-                OnlineSetupComponent osc = World.Root.AllComponents.OfType<OnlineSetupComponent>().FirstOrDefault();
-                if (osc != null)
+                OnlineSetupComponent onlineSetup = World.Root.AllComponents.OfType<OnlineSetupComponent>().FirstOrDefault();
+                if (onlineSetup != null)
                 {
-                    osc.Enabled = false;
-                    osc.Enabled = true;
+                    onlineSetup.Enabled = false;
+                    onlineSetup.Enabled = true;
                 }
 
                 // Synchronization restarts only after the dependent components have been reset.
