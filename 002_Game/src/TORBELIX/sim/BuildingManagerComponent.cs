@@ -324,14 +324,14 @@ namespace TORBELIX.sim
             switch (inputEvent.eventType)
             {
                 case InputEventType.Mouse_Button_Down:
-                    MouseEvent cmd = (MouseEvent)inputEvent;
+                    MouseEvent mouseEvent = (MouseEvent)inputEvent;
                     
-                    if (cmd.button == MouseButton.Left)
+                    if (mouseEvent.button == MouseButton.Left)
                     {
                         //Remove existing item
                         if (brush == null)
                         {
-                            Line3 ray = this.World.MainCamera.ScreenToWorld(new Vector2(cmd.pointX, cmd.pointY), new Vector2(RenderTarget.ScreenRenderTarget.Width, RenderTarget.ScreenRenderTarget.Height));
+                            Line3 ray = this.World.MainCamera.ScreenToWorld(new Vector2(mouseEvent.pointX, mouseEvent.pointY), new Vector2(RenderTarget.ScreenRenderTarget.Width, RenderTarget.ScreenRenderTarget.Height));
                             CollisionResult collision = collisionProvider.CollideClosestWithLine(ray, (CollisionMask)SharedCollisionMask.BUILDING_MASK);
                             if (collision.Collided && collision.Collider is ColliderComponent coll && coll.UserData is BuildingPieceComponent hit)
                             {
@@ -345,14 +345,14 @@ namespace TORBELIX.sim
                         PlacePiece(sponsorItemID, (Int32)brush.Piece, brush.GameObject.WorldPosition, brush.GameObject.WorldRotation);
                         return true;
                     }
-                    else if (cmd.button == MouseButton.Middle)
+                    else if (mouseEvent.button == MouseButton.Middle)
                     {
                         // Middle click toggles: with no brush it restarts the cycle at index 0 and
                         // spawns at the clicked point; with a brush it drops the preview.
                         if (brush == null)
                         {
                             currentBrush = -1;
-                            LoadNewBuildingPiece(new Vector2(cmd.pointX, cmd.pointY));
+                            LoadNewBuildingPiece(new Vector2(mouseEvent.pointX, mouseEvent.pointY));
                         }
                         else
                         {
