@@ -1400,9 +1400,9 @@ namespace TORBELIX.sim
                 // The overshoot past the duration is taken off the cooldown, so ticking late does
                 // not lengthen it. Example: duration 3 s, elapsed 3.1 s, cooldown 5 s gives 4.9 s.
                 var timeErr = time.Seconds - ability.Ability.Duration;
-                var cds = ability.Ability.Details.m_cooldownTime - timeErr;
+                var adjustedCooldown = ability.Ability.Details.m_cooldownTime - timeErr;
 
-                SetCooldown(ability, cds);
+                SetCooldown(ability, adjustedCooldown);
                 return false;
             }
 
@@ -2149,8 +2149,8 @@ namespace TORBELIX.sim
                 {
                     if (db.m_globalNullEntries.m_firePatternNull != ability.Ability.Details.m_firePattern)
                     {
-                        var fp = db.Get(ability.Ability.Details.m_firePattern);
-                        time = (uint) GameMath.RoundInt(fp.m_duration * 1000);
+                        var firePattern = db.Get(ability.Ability.Details.m_firePattern);
+                        time = (uint) GameMath.RoundInt(firePattern.m_duration * 1000);
                     }
                     else
                     {
