@@ -372,10 +372,10 @@ namespace Game.Components
                 return;
             }
 
-            var mc = parentObject.GetComponent<MeshComponent>();
-            if(mc != null)
+            var mesh = parentObject.GetComponent<MeshComponent>();
+            if(mesh != null)
             {
-                meshListToAppend.Add(mc);
+                meshListToAppend.Add(mesh);
             }
 
             foreach(var child in parentObject.Children)
@@ -391,10 +391,10 @@ namespace Game.Components
                 return;
             }
 
-            var mc = parentObject.GetComponent<MaterialComponent>();
-            if (mc != null)
+            var material = parentObject.GetComponent<MaterialComponent>();
+            if (material != null)
             {
-                materialListToAppend.Add(mc);
+                materialListToAppend.Add(material);
             }
 
             foreach (var child in parentObject.Children)
