@@ -101,8 +101,8 @@ namespace Game.Components.Sim.Character.MovementStateMachiene
             base.OnUpdateActiveClient(timeSpan);
             // For now calculate the target velocity with the current time span to that the client updates the players position with the average movement speed
             Vector3 worldVelocity = CalculateAirVelocity(timeSpan);
-            SpatialObject so = GetComponent<SpatialObject>();
-            UpdateSimPosition(worldVelocity, so.WorldPosition,  timeSpan);
+            SpatialObject spatialObject = GetComponent<SpatialObject>();
+            UpdateSimPosition(worldVelocity, spatialObject.WorldPosition,  timeSpan);
 
             SendChangesToServer();
         }
