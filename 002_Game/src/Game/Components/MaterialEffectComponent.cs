@@ -315,14 +315,14 @@ using Component = Ixtarex.Engine.Component;
             }
 
             // Build material info structure with original data
-            foreach (var mc in GetComponentsInTree<MaterialComponent>())
+            foreach (var material in GetComponentsInTree<MaterialComponent>())
             {
                 var materialInfo = new MaterialInfo();
-                materialInfo.material = mc;
-                materialInfo.originalTechniqueName = mc.Technique;
+                materialInfo.material = material;
+                materialInfo.originalTechniqueName = material.Technique;
                 // Originals are read after ClearEffect restored them, so stored values are the
                 // authored state, not an earlier effect's.
-                materialInfo.originalBlendMode = mc.Blend;
+                materialInfo.originalBlendMode = material.Blend;
                 currentEffectMaterialList.Add(materialInfo);
             }
 
@@ -355,9 +355,9 @@ using Component = Ixtarex.Engine.Component;
             while (currentEffectTechniqueModifiers.Count > 0)
             {
                 // disable technique modifier for everything
-                foreach (var mic in GetComponentsInTree<MeshComponent>())
+                foreach (var mesh in GetComponentsInTree<MeshComponent>())
                 {
-                    mic.SetTechniqueModifierEnable(currentEffectTechniqueModifiers.First(), false);
+                    mesh.SetTechniqueModifierEnable(currentEffectTechniqueModifiers.First(), false);
                 }
 
                 // Removal after the loop keeps First() pointing at the modifier being disabled.
@@ -376,9 +376,9 @@ using Component = Ixtarex.Engine.Component;
 
         private void SetTechniqueModifier(string modifierName, bool state)
         {
-            foreach (var mc in GetComponentsInTree<MeshComponent>())
+            foreach (var mesh in GetComponentsInTree<MeshComponent>())
             {
-                mc.SetTechniqueModifierEnable(modifierName, state);
+                mesh.SetTechniqueModifierEnable(modifierName, state);
             }
 
             if (state)
