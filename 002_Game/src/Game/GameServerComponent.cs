@@ -233,10 +233,10 @@ namespace Game
                         var links = GameApplication.Instance.World.GetClient()?.Links.FindAll(x => (x.Room as EmbeddedRoom)?.ServerScene == this.World);
                         if (links != null)
                         {
-                            foreach (var l in links)
+                            foreach (var link in links)
                             {
-                                l.Disconnect();
-                                l.Room = null;
+                                link.Disconnect();
+                                link.Room = null;
                             }
                         }
 
