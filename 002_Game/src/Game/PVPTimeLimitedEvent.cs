@@ -81,11 +81,11 @@ namespace Game
 
             if (leagues_config != null)
             {
-                foreach (var l in leagues_config)
+                foreach (var leagueConfig in leagues_config)
                 {
                     // Each element of leagues_config must be an array of rewards, one array per
                     // league in order, and elements that are not arrays are skipped.
-                    var rewards = l.Value<JArray>();
+                    var rewards = leagueConfig.Value<JArray>();
                     if (rewards != null)
                     {
                         // Each call appends to the list, so initializing the same instance twice
