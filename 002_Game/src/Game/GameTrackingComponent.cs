@@ -764,12 +764,12 @@ namespace Game
 			var sb = new StringBuilder();
 			var statIndex = 1;
 
-			foreach(var val in perfStatsDict)
+			foreach(var stat in perfStatsDict)
 			{
-				var valStr = val.Key + ": " + Math.Round(val.Value.recent, 3) + " " + val.Value.units +  " -> avg: " + Math.Round(val.Value.avg, 3) + " min: " + Math.Round(val.Value.min, 3) + " max: " + Math.Round(val.Value.max, 3);
-				if (val.Value.total != null)
+				var valStr = stat.Key + ": " + Math.Round(stat.Value.recent, 3) + " " + stat.Value.units +  " -> avg: " + Math.Round(stat.Value.avg, 3) + " min: " + Math.Round(stat.Value.min, 3) + " max: " + Math.Round(stat.Value.max, 3);
+				if (stat.Value.total != null)
 				{
-					valStr += " tot: " + val.Value.total;
+					valStr += " tot: " + stat.Value.total;
 				}
 				sb.Append(valStr);
 				perfStats[statIndex] = valStr;
