@@ -584,7 +584,7 @@ namespace Game.Components.Sim.HudIndicators
 
                         int addedElementCounter = 0;
                         //List of keys from indicator network ID
-                        foreach (var val in rec.m_indicatorCatagories[i].Values)
+                        foreach (var indicatorEvent in rec.m_indicatorCatagories[i].Values)
                         {
                             if (addedElementCounter >= catagoryCount[i])
                             {
@@ -592,9 +592,9 @@ namespace Game.Components.Sim.HudIndicators
                             }
                             activeIndicators.Add(new NetworkHudElement()
                             {
-                                networkID = val.m_indicatorNetworkID,
+                                networkID = indicatorEvent.m_indicatorNetworkID,
                                 startTime = m_networkConnectionTracker.CompressTime(m_networkConnectionTracker.PredictedServerTime),
-                                worldPos = val.WorldPosition
+                                worldPos = indicatorEvent.WorldPosition
                             });
                             addedElementCounter++;
                         }
