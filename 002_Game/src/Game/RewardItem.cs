@@ -52,12 +52,12 @@ namespace Game
 			// The name is split on '_': the first part picks the class and up to three more parts
 			// become subtypes, so "HardCurrency_SC1" gives HardCurrencyRewardItem with Subtype
 			// "SC1". Any parts past the fourth are dropped.
-			var t = nameWithParams?.Trim()?.Split('_');
-			RewardItem ri = null;
+			var nameParts = nameWithParams?.Trim()?.Split('_');
+			RewardItem rewardItem = null;
 
-			if (t?.Length > 0)
+			if (nameParts?.Length > 0)
 			{
-				var type = TypeUtil.GetType(t[0] + "RewardItem");
+				var type = TypeUtil.GetType(nameParts[0] + "RewardItem");
 				if (type == null)
 				{
 					// An unknown type name returns null rather than throwing, so callers must
@@ -65,20 +65,20 @@ namespace Game
 					return null;
 				}
 
-				ri = SuperActivator.CreateInstance(type) as RewardItem;
+				rewardItem = SuperActivator.CreateInstance(type) as RewardItem;
 
-				if (ri != null)
+				if (rewardItem != null)
 				{
-					ri.Quantity = quantity;
-					ri.Subtype = t?.Length > 1 ? t[1] : null;
-					ri.Subtype2 = t?.Length > 2 ? t[2] : null;
-					ri.Subtype3 = t?.Length > 3 ? t[3] : null;
+					rewardItem.Quantity = quantity;
+					rewardItem.Subtype = nameParts?.Length > 1 ? nameParts[1] : null;
+					rewardItem.Subtype2 = nameParts?.Length > 2 ? nameParts[2] : null;
+					rewardItem.Subtype3 = nameParts?.Length > 3 ? nameParts[3] : null;
 
-                    ri.From = source;
+                    rewardItem.From = source;
                 }
 			}
 
-			return ri;
+			return rewardItem;
 		}
 
 		public RewardItem() { }
@@ -129,10 +129,10 @@ namespace Game
 		{
 			get
 			{
-				string t = GetType().Name;
+				string typeName = GetType().Name;
 				// Requires the class name to end in "RewardItem"; a shorter name makes Remove
 				// throw.
-				return t.Remove(t.Length - "RewardItem".Length);
+				return typeName.Remove(typeName.Length - "RewardItem".Length);
 			}
 		}
 

@@ -214,7 +214,7 @@ namespace TORBELIX
 
         private float OnUpdate_LocomotionBlending(Vector3 _velocity)
         {
-            bool forward = false;
+            bool onRightSide = false;
             float angleDeg = 0f;
 
             float cosAngle = realPlayerFacingDirection.Dot(_velocity);
@@ -223,15 +223,15 @@ namespace TORBELIX
                 // The blend angle is only computed while a target is held. Without one it stays 0,
                 // so the graph treats all movement as straight ahead.
                 Angle alpha = realPlayerFacingDirection.AngleBetween(_velocity);
-                float cosAngle2 = realPlayerFacingRightDirection.Dot(_velocity);
+                float cosAngleToRight = realPlayerFacingRightDirection.Dot(_velocity);
 
-                if (cosAngle2 >= 0f)
+                if (cosAngleToRight >= 0f)
                 {
-                    forward = true;
+                    onRightSide = true;
                 }
                 else
                 {
-                    forward = false;
+                    onRightSide = false;
                 }
 
                 angleDeg = alpha.Degrees;
@@ -243,7 +243,7 @@ namespace TORBELIX
                 }
                 // The right-vector test unfolds the 0..180 angle into 0..360. For example, 30
                 // degrees off the facing direction on the negative right side becomes 330.
-                if (!forward)
+                if (!onRightSide)
                 {
                     angleDeg = 360.0f - angleDeg;
                 }
@@ -400,8 +400,8 @@ namespace TORBELIX
                     {
                         angle = 0f;
                     }
-                    float cosAngle2 = realPlayerFacingRightDirection.Dot(playerLookDirection);
-                    if (cosAngle2 < 0f)
+                    float cosAngleToRight = realPlayerFacingRightDirection.Dot(playerLookDirection);
+                    if (cosAngleToRight < 0f)
                     {
                         angle = 360.0f - angle;
                     }

@@ -133,14 +133,14 @@ namespace TORBELIX.sim
                     // 1.5 s (0.75 of the bar) and new left is 1.2 s, so the whole bar becomes 1.6
                     // s.
                     var totalTime = timeLeftNew / totalPercentage;
-                    // Values are in milliseconds for the HUD. In the example, time1 = 1600 and
-                    // time2 = 1200.
-                    var time1 = (uint) GameMath.RoundInt(totalTime * 1000);
-                    var time2 = (uint) GameMath.RoundInt(timeLeftNew * 1000);
+                    // Values are in milliseconds for the HUD. In the example,
+                    // totalTimeMs = 1600 and timeLeftMs = 1200.
+                    var totalTimeMs = (uint) GameMath.RoundInt(totalTime * 1000);
+                    var timeLeftMs = (uint) GameMath.RoundInt(timeLeftNew * 1000);
 
                     // The bar is shown as 1600 ms long with 400 ms already elapsed, so it keeps
                     // the same 25% fill it had before.
-                    SetAbilityState(chargingState.AbilityInfo, AbilityState.Charging, time1, time1 - time2);
+                    SetAbilityState(chargingState.AbilityInfo, AbilityState.Charging, totalTimeMs, totalTimeMs - timeLeftMs);
                 }
             }
         }
@@ -495,8 +495,8 @@ namespace TORBELIX.sim
             if (modelName.Length > 0)
             {
                 // Uses the first character mesh on this object. Without one, nothing is spawned.
-                var cm = GameObject.AllComponents.OfType<Game.Components.CharacterMeshComponent>().FirstOrDefault();
-                if (cm != null)
+                var characterMesh = GameObject.AllComponents.OfType<Game.Components.CharacterMeshComponent>().FirstOrDefault();
+                if (characterMesh != null)
                 {
                     // Akimbo weapons attach to both the dominant and off hand, otherwise only the
                     // dominant hand.
@@ -505,7 +505,7 @@ namespace TORBELIX.sim
                         : new[] {weaponVisual.m_dominantHandAttachBone};
 
                     var filtered = boneNames.Where(x => x.Length > 0);
-                    var childBones = boneNames.Select(x => cm.GetSkeletonChildObject(x));
+                    var childBones = boneNames.Select(x => characterMesh.GetSkeletonChildObject(x));
                     // One pooled model is spawned per bone, in the same order as the bone names.
                     player.EquippedWeaponObjects = childBones.Select(x => World.SpawnPooled(x, modelName)).ToArray();
 
@@ -1221,8 +1221,8 @@ namespace TORBELIX.sim
 
                     // This cooldown runs on world total time, not on the predicted server time
                     // that abilities use.
-                    var cd = World.TotalTime.Seconds - weaponState.LastFiredTime;
-                    var cooldownOver = cd > EquippedWeapon.WeaponDef.m_cooldownTime;
+                    var timeSinceLastFired = World.TotalTime.Seconds - weaponState.LastFiredTime;
+                    var cooldownOver = timeSinceLastFired > EquippedWeapon.WeaponDef.m_cooldownTime;
 
                     if (!warmed || !cooldownOver)
                         return;
@@ -1236,8 +1236,8 @@ namespace TORBELIX.sim
 
                 // A burst stops once the pattern has run for its own duration. The next burst then
                 // waits out the cooldown again.
-                var diff = World.TotalTime.Seconds - weaponState.Behaviour.StartTime;
-                if (diff >= weaponState.Behaviour.Duration)
+                var burstElapsed = World.TotalTime.Seconds - weaponState.Behaviour.StartTime;
+                if (burstElapsed >= weaponState.Behaviour.Duration)
                 {
                     player.PlayFireStopSound();
                     weaponState.Behaviour.Stop();
@@ -1400,9 +1400,9 @@ namespace TORBELIX.sim
                 // The overshoot past the duration is taken off the cooldown, so ticking late does
                 // not lengthen it. Example: duration 3 s, elapsed 3.1 s, cooldown 5 s gives 4.9 s.
                 var timeErr = time.Seconds - ability.Ability.Duration;
-                var cds = ability.Ability.Details.m_cooldownTime - timeErr;
+                var adjustedCooldown = ability.Ability.Details.m_cooldownTime - timeErr;
 
-                SetCooldown(ability, cds);
+                SetCooldown(ability, adjustedCooldown);
                 return false;
             }
 
@@ -2149,8 +2149,8 @@ namespace TORBELIX.sim
                 {
                     if (db.m_globalNullEntries.m_firePatternNull != ability.Ability.Details.m_firePattern)
                     {
-                        var fp = db.Get(ability.Ability.Details.m_firePattern);
-                        time = (uint) GameMath.RoundInt(fp.m_duration * 1000);
+                        var firePattern = db.Get(ability.Ability.Details.m_firePattern);
+                        time = (uint) GameMath.RoundInt(firePattern.m_duration * 1000);
                     }
                     else
                     {

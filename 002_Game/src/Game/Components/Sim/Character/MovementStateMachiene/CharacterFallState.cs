@@ -29,8 +29,8 @@ namespace Game.Components.Sim.Character.MovementStateMachiene
         {
             if (!this.RemoteCall(true).CheckAndInvoke(new object[] { worldPosition, rotation, severChangeKey }))
             {
-                bool result = StateManager.NetworkAuthority.RPCHasAuthority(context);
-                if((result == false))
+                bool hasAuthority = StateManager.NetworkAuthority.RPCHasAuthority(context);
+                if((hasAuthority == false))
                 {
                     return;
                 }
@@ -101,8 +101,8 @@ namespace Game.Components.Sim.Character.MovementStateMachiene
             base.OnUpdateActiveClient(timeSpan);
             // For now calculate the target velocity with the current time span to that the client updates the players position with the average movement speed
             Vector3 worldVelocity = CalculateAirVelocity(timeSpan);
-            SpatialObject so = GetComponent<SpatialObject>();
-            UpdateSimPosition(worldVelocity, so.WorldPosition,  timeSpan);
+            SpatialObject spatialObject = GetComponent<SpatialObject>();
+            UpdateSimPosition(worldVelocity, spatialObject.WorldPosition,  timeSpan);
 
             SendChangesToServer();
         }
