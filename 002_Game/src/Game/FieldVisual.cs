@@ -138,6 +138,8 @@ namespace Game
                 }
             }
 
+            FieldConfig = fieldConfig;
+
             // The on-deck grid is removed only when foul boundaries are in use, and only its first
             // match is destroyed.
             if (fieldConfig.UsesFoulBoundaries)
@@ -154,8 +156,6 @@ namespace Game
 
                 CreateFoulPlanes();
             }
-
-            FieldConfig = fieldConfig;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
