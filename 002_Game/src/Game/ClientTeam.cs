@@ -54,7 +54,7 @@ namespace Game
         public string PlayerID { [MethodImpl(MethodImplOptions.NoInlining)] get; }
         public int CurrentBattingOrderIndex { [MethodImpl(MethodImplOptions.NoInlining)] get; }
 
-        public int Score { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public int Score { [MethodImpl(MethodImplOptions.NoInlining)] private set; [MethodImpl(MethodImplOptions.NoInlining)] get; }
         public int[] InningsScores { [MethodImpl(MethodImplOptions.NoInlining)] get; }
 
         public HomeOrAway HomeOrAway { [MethodImpl(MethodImplOptions.NoInlining)] get; }
@@ -159,10 +159,11 @@ namespace Game
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void ModifyScore(int score)
         {
-            // Does nothing when no match is active. Otherwise it clears this side's runner on the
-            // match controller, then on the team's control state.
+            // Does nothing when no match is active. Otherwise it stores the new score and clears
+            // this side's runner on the match controller, then on the team's control state.
             if (ClientMatch.This != null)
             {
+                Score = score;
                 this.ClientMatch.MatchController.SetRunner(Side, 0);
                 // If both control states are present, only UserControlledState is updated.
                 if (gameObject.GetComponent<UserControlledState>() != null)
