@@ -338,12 +338,14 @@ namespace Game.Components.Model
 			}
 
 			// base uniform
+			var baseUniformData = InitCustomData(
+				bodywear: bodyWear 
+				);
+			baseUniformData.m_sleeves = customizationData.m_sleeves;
 			SetupPass(
 				BodyPass.BaseUniform,
 				instanceId,
-				InitCustomData(
-					bodywear: bodyWear 
-					),
+				baseUniformData,
 				spriteSrc, 
 				uniformAtlas,
 				false);
