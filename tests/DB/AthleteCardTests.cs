@@ -71,5 +71,32 @@ namespace Tests.DB
             Assert.Equal(0, card.attributeStarModifiers[AthleteAttributeType.Fielding]);
             Assert.Equal(2, card.attributeStarModifiers[AthleteAttributeType.BattingPower]);
         }
+
+        [Fact]
+        public void ChangingToTheSameTierAgainKeepsTheCounterAndGrantsNoMoreSteps()
+        {
+            var db = new Database();
+            for (int id = 1; id <= 3; id++)
+                db.m_tiers.Add(new Tier { m_id = (Tier.ID)id });
+            db.m_tiers[2].m_CardEvolutionStepIDs = new[] { (Database.ID)1 };
+            db.m_passiveStepAthleteAttributeUpgrades.Add(new PassiveStepAthleteAttributeUpgrade { m_id = (Database.ID)1, m_AthleteAttribute = AthleteAttributeType.BattingPower, m_Increase = 1 });
+            var previous = Database.Instance;
+            Database.Instance = db;
+            try
+            {
+                var card = new AthleteCardData((Athlete.ID)1, (Tier.ID)1);
+                for (int i = 0; i < 3; i++)
+                    card.ChangeTier((Tier.ID)4);
+
+                var json = new JObject();
+                card.JsonSerialize(db, json);
+                Assert.Equal(2, (int)json["tierModifier"]);
+                Assert.Equal(2, card.attributeStarModifiers[AthleteAttributeType.BattingPower]);
+            }
+            finally
+            {
+                Database.Instance = previous;
+            }
+        }
     }
 }

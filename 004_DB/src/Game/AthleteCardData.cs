@@ -270,10 +270,10 @@ namespace Game
 					newTierModifier = tierId.Value - 1;
 				}
 			}
-			// A difference of 0 or less applies nothing and leaves the counter at 0. Bonuses
+			// A difference of 0 or less applies nothing and leaves the counter as it is. Bonuses
 			// already granted are never taken back here.
 			int athleteTierIncrease = newTierModifier - tierModifier;
-			tierModifier = 0;
+			tierModifier = System.Math.Max(tierModifier, newTierModifier);
 			foreach (Tier.ID tierId in Database.Instance.GetAll<Tier.ID>())
 			{
 				Tier tier = Database.Instance.Get<Tier>(tierId);
@@ -287,7 +287,6 @@ namespace Game
 						AddToAttributeStarModifier(evolution.m_AthleteAttribute, evolution.m_Increase);
 					}
 					i++;
-					tierModifier++;
 				}
 			}
 		}
