@@ -65,7 +65,7 @@ namespace Game
         {
             get
             {
-                return this.m_sim.OffensiveTeam == this.m_sim.HomeTeam ? this.m_awayTeamMinorAchievements : this.m_homeTeamMinorAchievements;
+                return this.m_sim.OffensiveTeam == this.m_sim.HomeTeam ? this.m_homeTeamMinorAchievements : this.m_awayTeamMinorAchievements;
             }
         }
 
@@ -73,7 +73,7 @@ namespace Game
         {
             get
             {
-                return this.m_sim.OffensiveTeam == this.m_sim.HomeTeam ? this.m_homeTeamMinorAchievements : this.m_awayTeamMinorAchievements;
+                return this.m_sim.OffensiveTeam == this.m_sim.HomeTeam ? this.m_awayTeamMinorAchievements : this.m_homeTeamMinorAchievements;
             }
         }
 
