@@ -691,7 +691,6 @@ namespace SharedComponents.UserInterface.Diagnostics.WorldExplorer
 
         protected override void OnAddedToStage(object sender, EventArgs e)
         {
-            _btnClose.AddOnTapListener(Close);
             // Builds the items before the base class handles being added to stage.
             Init(null);
             base.OnAddedToStage(sender, e);
