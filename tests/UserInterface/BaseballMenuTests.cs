@@ -11,6 +11,7 @@ using UserInterface.Core.Navigation;
 using MenuManager = UserInterface.Menus.MenuManager;
 using UserInterface.Menus.Customization.CareerCustomization;
 using UserInterface.Menus.HomeRun;
+using UserInterface.Menus.Quest;
 using UserInterface.Utilities;
 using SharedComponents.UserInterface.Control;
 using Xunit;
@@ -68,6 +69,15 @@ namespace Tests.UserInterface
             Frames(12);
             Assert.Same(first, stack.Top);
             Assert.Equal(1, stack.Count);
+        }
+
+        [Fact]
+        public void AQuestBarFillsItsLineByTheProgress()
+        {
+            var bar = new QuestProgressBar();
+            bar.progressMask.Graphics.DrawRect(0, 0, 300, 10);
+            bar.setProgress(3, 10);
+            Assert.Equal(90f, bar.progressMask.width, 3);
         }
     }
 }

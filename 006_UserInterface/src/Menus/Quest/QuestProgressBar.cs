@@ -29,7 +29,7 @@ namespace UserInterface.Menus.Quest
 
         public QuestProgressBar()
         {
-
+            PROGRESS_LINE_WIDTH = 300;
         }
 
         public bool isCompleted
