@@ -11,6 +11,7 @@ using UserInterface.Core.Navigation;
 using MenuManager = UserInterface.Menus.MenuManager;
 using UserInterface.Menus.Customization.CareerCustomization;
 using UserInterface.Menus.HomeRun;
+using UserInterface.Menus.Options;
 using UserInterface.Menus.Quest;
 using UserInterface.Utilities;
 using SharedComponents.UserInterface.Control;
@@ -78,6 +79,16 @@ namespace Tests.UserInterface
             bar.progressMask.Graphics.DrawRect(0, 0, 300, 10);
             bar.setProgress(3, 10);
             Assert.Equal(90f, bar.progressMask.width, 3);
+        }
+
+        [Fact]
+        public void TheSettingsContentShowsTheDataCollectionToggleAtTheHeightItTakes()
+        {
+            var content = new GameSettingsContent();
+            content.Graphics.DrawRect(0, 0, 100, 600);
+            content.Height = 600;
+            Assert.True(content.btnDataCollection.visible);
+            Assert.True(content.dividerDataCollection.visible);
         }
     }
 }

@@ -55,10 +55,10 @@ namespace UserInterface.Menus.Options
                 // The base receives 50 less than the requested height. For example, 600 is stored
                 // as 550.
                 base.Height = value - BOTTOM_PADDING;
-                // The divider and the data-collection toggle are shown only when the requested
-                // value equals the height read back from the base after the assignment.
-                dividerDataCollection.visible = value == base.Height;
-                btnDataCollection.visible = value == base.Height;
+                // The divider and the data-collection toggle are shown only when the height read
+                // back from the base is the one it was given.
+                dividerDataCollection.visible = value - BOTTOM_PADDING == base.Height;
+                btnDataCollection.visible = value - BOTTOM_PADDING == base.Height;
             }
         }
 
