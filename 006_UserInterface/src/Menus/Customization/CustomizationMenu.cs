@@ -494,7 +494,8 @@ namespace UserInterface.Menus.Customization
                     touchPanel.Display3DModels(new ClubUniformCardData(null, ClubEquipment.UniformType.HOME, "", () => { }, false));
                     touchPanel.ShowTouchMoveToRotate(true);
 
-                    uniformList.SelectionChanged += (int index) => ShowUniform3DModels(true);
+                    uniformList.SelectionChanged -= this.UniformsList_SelectionChanged;
+                    uniformList.SelectionChanged += this.UniformsList_SelectionChanged;
 
                     title.MovieClip.x = UNIFORM_LIST_X_POSITION + (525 - titleWidth);
                     customizeTitle.x = (float)Math.Floor(UNIFORM_LIST_X_POSITION + (525 - customizeTitleWidth));
@@ -510,7 +511,8 @@ namespace UserInterface.Menus.Customization
                     touchPanel.Display3DModels(new ClubUniformCardData(null, ClubEquipment.UniformType.AWAY, "", () => { }, false));
                     touchPanel.ShowTouchMoveToRotate(true);
 
-                    uniformList.SelectionChanged += (int index) => ShowUniform3DModels(false);
+                    uniformList.SelectionChanged -= this.UniformsList_SelectionChanged;
+                    uniformList.SelectionChanged += this.UniformsList_SelectionChanged;
 
                     title.MovieClip.x = UNIFORM_LIST_X_POSITION + (525 - titleWidth);
                     customizeTitle.x = (float)Math.Floor(UNIFORM_LIST_X_POSITION + (525 - customizeTitleWidth));
@@ -529,6 +531,7 @@ namespace UserInterface.Menus.Customization
 
                 // The last argument is true only on the batter tab.
                 athletesList.Init((uint)7, ServiceLocator.Instance.Resolve<AthleteManager>(), currentState == MenuSection.CUSTOM_ATHLETE);
+                athletesList.SelectionChanged -= this.AthletesList_SelectionChanged;
                 athletesList.SelectionChanged += this.AthletesList_SelectionChanged;
                 athletesList.SetUpdateControllerListCallback(AthletesList_UpdateControllerList);
                 athletesList.SetNewMemoryCount();
