@@ -638,7 +638,7 @@ namespace UserInterface.Menus.Main
         #endregion AddListeners/RemoveListeners/SetButtonsActions
         private void Refuse()
         {
-            CoreEngine.QuitGame();
+            World.CoreEngine.ActiveMenu = this;
         }
 
         #region Frame Actions
