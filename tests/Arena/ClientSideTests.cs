@@ -95,6 +95,22 @@ namespace Tests.Arena
             Assert.False(mesh.IsVisible);
         }
 
+        [Fact]
+        public async Task ABrushLoadedWithTheMiddleButtonCostsItsSponsorItemsEnergyWhenPlaced()
+        {
+            var player = await StartBattle();
+            for (int i = 0; i < 30; i++)
+                Frame();
+            var records = ClientWorld.GetGlobalComponent<GameplaySessionComponent>().PlayerRecords;
+            records[player.ID].Energy = 7;
+            // Looking at the player, a middle click loads the wall brush on the ground; a left click places it.
+            ClientWorld.MainCamera.LookAt(player.GameObject.WorldPosition, new Vector3(0, 1, 0));
+            InputManager.Instance.TriggerInputEvent(new MouseEvent(InputManager.InputEventType.Mouse_Button_Down, InputManager.MouseButton.Middle, 640, 360, 0));
+            InputManager.Instance.TriggerInputEvent(new MouseEvent(InputManager.InputEventType.Mouse_Button_Down, InputManager.MouseButton.Left, 640, 360, 0));
+            // The wall brush is the barrier's, which costs 5.
+            Assert.Equal(2, records[player.ID].Energy);
+        }
+
         /// <summary>Object management: PlayerSynchronizationComponent, as the engine's replication runs it.</summary>
         [Fact]
         public async Task AnotherPlayersMovementOnTheServerReachesItsTwinOnTheClient()

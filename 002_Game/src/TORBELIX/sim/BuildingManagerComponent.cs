@@ -446,8 +446,8 @@ namespace TORBELIX.sim
         }
 
         /// <summary>
-        /// Wraps around: with 3 brushes the index goes 0,1,2,0. The item id is set to the brush
-        /// index itself.
+        /// Wraps around: with 3 brushes the index goes 0,1,2,0. The item id is set to the sponsor
+        /// item whose template is the brush's.
         /// </summary>
         private String GetNextBrush()
         {
@@ -457,7 +457,7 @@ namespace TORBELIX.sim
             else
                 currentBrush = 0;
 
-            sponsorItemID = (DBGame.SponsorItem.ID)currentBrush;
+            sponsorItemID = (DBGame.SponsorItem.ID)db.m_sponsorItems.FindIndex(x => x.m_template == db.m_buildingBrushes[currentBrush].m_brushTemplate);
             return db.m_buildingBrushes[currentBrush].m_brushTemplate;
         }
 
