@@ -52,6 +52,10 @@ namespace Tests.UserInterface
             Assert.True(stage.Tap(cardsShown[1]));
             stage.Tap(cardsShown[2]);
             Assert.Same(cardsShown[1], panel.SelectedItem);
+            // The locked card counts its time down while the menu shows.
+            System.Threading.Thread.Sleep(1100);
+            Frames(1);
+            Assert.Equal(Strings.GlobalStrings.FormatShortTime(89), cardsShown[2].timer.Text);
 
             // The skin tab shows gender and tone; each asks the game and the parts again.
             Assert.True(stage.Tap(panel.btnSkin));

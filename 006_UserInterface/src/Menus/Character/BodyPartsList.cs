@@ -52,7 +52,7 @@ namespace UserInterface.Menus.Character
             // created, so a list of the same length creates no new cards.
             while (NumItems > data.Count)
             {
-                PopItem(false);
+                PopItem(false).Running = false;
             }
 
             BodyPartItem body;

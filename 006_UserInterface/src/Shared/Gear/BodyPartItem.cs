@@ -5,6 +5,7 @@ using Ixtarex.Aspects;
 using Ixtarex.Casper.Debug;
 using Ixtarex.Casper.Interaction;
 using Ixtarex.Casper.Utility;
+using Ixtarex.Engine.UI.Animation;
 using Ixtarex.Engine.UI.Flash.Display;
 using SharedComponents.Localization;
 using StrEnumerator = System.Collections.Generic.IEnumerator<object>;
@@ -80,6 +81,7 @@ namespace UserInterface.Shared.Gear
                 unlock.Visible = true;
                 // The countdown starts from the card's time left, in whole seconds.
                 _runningTime = _data.timeLeft;
+                _stopwatch.Restart();
 
                 ColorFilters.SetSaturation(icon, -1);
                 ColorFilters.SetSaturation(background, -1);
@@ -110,9 +112,15 @@ namespace UserInterface.Shared.Gear
                 // Repeated sets with the same value do nothing.
                 if (_running == value) return;
                 _running = value;
-                if (!_running)
+                if (_running)
+                {
+                    _stopwatch.Start();
+                    Ticker.Instance.Tick += UpdateRemainingTime;
+                }
+                else
                 {
                     _stopwatch.Stop();
+                    Ticker.Instance.Tick -= UpdateRemainingTime;
                 }
             }
         }
