@@ -50,6 +50,16 @@ namespace Tests.UserInterface
         }
 
         [Fact]
+        public void AnAnimatedTabKeepsTheStateItIsGiven()
+        {
+            var tab = new global::UserInterface.Menus.Customization.CustomizeOption();
+            tab.IsActive = true;
+            Assert.Equal("Active", tab.State);
+            tab.Enabled = false;
+            Assert.Equal(Ixtarex.Casper.Interaction.Button.StateDisabled, tab.State);
+        }
+
+        [Fact]
         public void ProgressionBarShowsEachProgressOnItsOwnBar()
         {
             var stage = new Stage { World = GameApplication.Instance.World };

@@ -47,7 +47,7 @@ namespace SharedComponents.UserInterface.Control
 		{
 			set
 			{
-				
+				base.State = value;
 			}
 		}
 		
