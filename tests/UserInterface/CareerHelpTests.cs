@@ -1,3 +1,4 @@
+using Ixtarex.Engine;
 using UserInterface.Menus.Shared.Tutorial;
 using Xunit;
 
@@ -26,6 +27,11 @@ namespace Tests.UserInterface
             help.ShowPrevPage();
             Assert.Equal(0, help.CurrentPageIndex);
             Assert.True(help.mainMenuLayout.Visible);
+
+            // A page's hint shows its text.
+            Texts["Tutorial.AvailablePoints"] = "Points to spend";
+            help.trainingLayout.availablePoints.SetHint(new LocId("Tutorial.AvailablePoints"));
+            Assert.Equal("Points to spend", help.trainingLayout.availablePoints.title.Text);
         }
     }
 }

@@ -66,13 +66,12 @@ namespace UserInterface.Menus.Shared.Tutorial
 		{
 			// This must run before AlignText so that the swapped alignment is the one used.
 			CheckArabicAligmnent();
-			// Text and position change only when the field wraps or the language check is true.
-			// Otherwise the label is left as it was.
+			// The position changes only when the field wraps or the language check is true.
 			if (title.wordWrap || HintStrings.IsArabicLanguage())
 			{
 				AlignText();
-				title.SetText(label);
 			}
+			title.SetText(label);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
