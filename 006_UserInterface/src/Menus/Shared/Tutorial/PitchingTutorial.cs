@@ -525,8 +525,9 @@ namespace UserInterface.Menus.Shared.Tutorial
         }
 
         /// <summary>
-        /// The platform is read from device manager 0. Windows64 and Mac use the first atlas, Touch
-        /// and Win the touch atlas, and tvOS the tvOS atlas. Any other platform changes nothing.
+        /// The platform is read from device manager 0. Windows64 and Mac use the keyboard atlas that
+        /// the caller chose for the locale (azerty or qwerty), Touch and Win the touch atlas, and
+        /// tvOS the tvOS atlas. Any other platform changes nothing.
         /// The sprite name is always "keyboard", so every atlas passed in needs it.
         /// </summary>
         private void SetNonControllerImage(DB.FileID qwerty, DB.FileID azerty, DB.FileID touch, DB.FileID tvOS)
@@ -536,10 +537,10 @@ namespace UserInterface.Menus.Shared.Tutorial
             {
                 case Device.Platform.cWindows64:
                 case Device.Platform.cMac:
-                    this.pitchingControllerButtonsLayout.gamePad.image.spriteAtlas = ResourceManager.Instance.GetResource<SpriteAtlas>(qwerty);
+                    this.pitchingControllerButtonsLayout.gamePad.image.spriteAtlas = ResourceManager.Instance.GetResource<SpriteAtlas>(azerty);
                     this.pitchingControllerButtonsLayout.gamePad.image.spriteName = "keyboard";
 
-                    this.pitchingThrowControllerButtonsLayout.gamePad.image.spriteAtlas = ResourceManager.Instance.GetResource<SpriteAtlas>(qwerty);
+                    this.pitchingThrowControllerButtonsLayout.gamePad.image.spriteAtlas = ResourceManager.Instance.GetResource<SpriteAtlas>(azerty);
                     this.pitchingThrowControllerButtonsLayout.gamePad.image.spriteName = "keyboard";
                     break;
 
