@@ -60,6 +60,16 @@ namespace Tests.UserInterface
         }
 
         [Fact]
+        public void ATabRunsItsPressWhenActivated()
+        {
+            var tab = new global::UserInterface.Menus.Customization.CustomizeOption();
+            object pressed = null;
+            tab.PressTab = t => pressed = t;
+            tab.Activate();
+            Assert.Same(tab, pressed);
+        }
+
+        [Fact]
         public void ProgressionBarShowsEachProgressOnItsOwnBar()
         {
             var stage = new Stage { World = GameApplication.Instance.World };
