@@ -60,13 +60,18 @@ namespace Tests.UserInterface
         }
 
         [Fact]
-        public void ATabRunsItsPressWhenActivated()
+        public void ATabOrAnAudioButtonRunsItsPressWhenActivated()
         {
             var tab = new global::UserInterface.Menus.Customization.CustomizeOption();
             object pressed = null;
             tab.PressTab = t => pressed = t;
             tab.Activate();
             Assert.Same(tab, pressed);
+
+            var button = new global::SharedComponents.UserInterface.Control.AcceptAudioButton();
+            button.SetInteraction(data => pressed = data, button);
+            button.Activate();
+            Assert.Same(button, pressed);
         }
 
         [Fact]

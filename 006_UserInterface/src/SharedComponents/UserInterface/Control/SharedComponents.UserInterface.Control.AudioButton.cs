@@ -15,7 +15,7 @@ namespace SharedComponents.UserInterface.Control
 	{
 		public override void PerformAction()
 		{
-			
+			base.PerformAction();
 		}
 
 		public AudioID				tapAudioID;
