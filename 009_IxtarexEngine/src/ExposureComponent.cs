@@ -202,9 +202,9 @@ namespace Ixtarex.Engine
             {
                 //We need to work in 3D-Semi-Linear space, so we cant calculate the exposure on the back-buffer 
                 bool isRedTextureNull = exposureInfo.HistogramTexture[(int)HistogramTextureIndices.R] == null;
-                // At least one of the R or L histogram slots must already hold a texture.
-                // Otherwise nothing is updated this frame.
-                if ((isRedTextureNull && exposureInfo.HistogramTexture[(int)HistogramTextureIndices.L] == null))
+                // A filled R slot with an empty L slot skips the frame; a new host, both slots
+                // empty, fills them below.
+                if ((!isRedTextureNull && exposureInfo.HistogramTexture[(int)HistogramTextureIndices.L] == null))
                     return;
 
                 // A 32-bit float target the size of the source, so luminance above 1 survives

@@ -101,6 +101,20 @@ namespace Tests.Engine
             Assert.Equal(4f, info.Viewport.CurrentExposure);
         }
 
+        [Fact]
+        public void AutomaticExposureRendersTheHistogramOfANewHost()
+        {
+            var exposure = world.Root.AddGameObject(null, "Camera").AddComponent<ExposureComponent>();
+            exposure.ExposureMode = ExposureModes.Automatic;
+            exposure.MinExposure = 1f;
+            exposure.MaxExposure = 100f;
+
+            var info = new RenderInfo();
+            exposure.UpdateExposure(source, info);
+            var histogram = PostProcessRenderer.Instance.Passes.Single(p => p.Material.FileName == "Engine/Materials/PostProcess/ToneMapLinear" && p.Index == 1);
+            Assert.Same(source, histogram.Source);
+        }
+
         [Theory]
         [InlineData(true)]
         [InlineData(false)]
