@@ -301,8 +301,8 @@ namespace Ixtarex.Engine
                 // Dividing by one 8-bit step expresses the result as a count of 1/255 steps.
                 float maxHistRange = Compute8BitRange(maxLuminance, minLuminance) / (1f / 255.00005f);
 
-                // Compute new exposure
-                float iso = SMath.Clamp(exposureInfo.Iso * (centerRange / completeRange), 1e-5f, 65f / (maxLuminance - minLuminance));
+                // Compute new exposure; a union of no width (a new host's first black frame) keeps the ISO
+                float iso = SMath.Clamp(exposureInfo.Iso * (completeRange > 0f ? centerRange / completeRange : 1f), 1e-5f, 65f / (maxLuminance - minLuminance));
 
                 exposureInfo.HistogramMin = SMath.Clamp(newMinLuminance, 1e-5f, 65504f);
                 exposureInfo.HistogramRange = SMath.Clamp(completeRange, minLuminance / 65504f, 65504f);

@@ -113,6 +113,8 @@ namespace Tests.Engine
             exposure.UpdateExposure(source, info);
             var histogram = PostProcessRenderer.Instance.Passes.Single(p => p.Material.FileName == "Engine/Materials/PostProcess/ToneMapLinear" && p.Index == 1);
             Assert.Same(source, histogram.Source);
+            // The stand-in's histogram is all black: the exposure stays within its limits.
+            Assert.InRange(info.Viewport.CurrentExposure, 1f, 100f);
         }
 
         [Theory]
