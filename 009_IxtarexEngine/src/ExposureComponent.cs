@@ -202,9 +202,9 @@ namespace Ixtarex.Engine
             {
                 //We need to work in 3D-Semi-Linear space, so we cant calculate the exposure on the back-buffer 
                 bool isRedTextureNull = exposureInfo.HistogramTexture[(int)HistogramTextureIndices.R] == null;
-                // At least one of the R or L histogram slots must already hold a texture.
-                // Otherwise nothing is updated this frame.
-                if ((isRedTextureNull && exposureInfo.HistogramTexture[(int)HistogramTextureIndices.L] == null))
+                // A filled R slot with an empty L slot skips the frame; a new host, both slots
+                // empty, fills them below.
+                if ((!isRedTextureNull && exposureInfo.HistogramTexture[(int)HistogramTextureIndices.L] == null))
                     return;
 
                 // A 32-bit float target the size of the source, so luminance above 1 survives
@@ -301,8 +301,8 @@ namespace Ixtarex.Engine
                 // Dividing by one 8-bit step expresses the result as a count of 1/255 steps.
                 float maxHistRange = Compute8BitRange(maxLuminance, minLuminance) / (1f / 255.00005f);
 
-                // Compute new exposure
-                float iso = SMath.Clamp(exposureInfo.Iso * (centerRange / completeRange), 1e-5f, 65f / (maxLuminance - minLuminance));
+                // Compute new exposure; a union of no width (a new host's first black frame) keeps the ISO
+                float iso = SMath.Clamp(exposureInfo.Iso * (completeRange > 0f ? centerRange / completeRange : 1f), 1e-5f, 65f / (maxLuminance - minLuminance));
 
                 exposureInfo.HistogramMin = SMath.Clamp(newMinLuminance, 1e-5f, 65504f);
                 exposureInfo.HistogramRange = SMath.Clamp(completeRange, minLuminance / 65504f, 65504f);
