@@ -1,10 +1,13 @@
+using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Game;
 using Game.Components.Tracking;
 using Ixtarex.DeltaDNA;
 using Ixtarex.Engine;
+using Tests.Arena;
 using Tests.Online;
+using UserInterface.BridgeTypes;
 using Xunit;
 
 namespace Tests.Game
@@ -39,6 +42,27 @@ namespace Tests.Game
             Assert.Equal("[deltadna] event tutorialUITracking {tutorialCheckpoint=CharacterCreated} for " + DDNA.Instance.UserId, output.Lines.Last(line => line.StartsWith("[deltadna]")));
             world.Dispose();
             MainLoop.Quit();
+        }
+
+        /// <summary>The server's round tracking, once the match has started: a player's round result.</summary>
+        [Fact]
+        public void TheServerTracksARoundsEarnedCurrencies()
+        {
+            var world = ArenaLevel.Load();
+            // Started with the match's session in place, so that it tracks the session's rounds.
+            var tracking = world.Root.AddGameObject(null, "tracking").AddComponent<GameTrackingComponent>();
+            world.Update(0.05);
+            var a = ArenaLevel.AddPlayer(world, "A");
+            ArenaLevel.StartMatch(world);
+            tracking.ServerEventsSent.Clear();
+
+            var rewards = new List<MatchReward> { new MatchReward(MatchRewardType.SoftCurrency3, 30), new MatchReward(MatchRewardType.HardCurrency3, 2) };
+            world.RaiseEvent(GameTrackingComponent.RoundResultsEvent, new GameTrackingComponent.RoundResults(a.ID, null, 1, rewards, null));
+
+            var sent = tracking.ServerEventsSent.Select(e => (e.Id, Values: TrackingComponent.Values(e.Data))).ToList();
+            var soft3 = sent.Single(e => e.Id == (uint)GameTrackingComponent.ServerEvents.GS_CURRENCY_EARNED_BATTLE && (GameTrackingComponent.ServerCurrency)e.Values["currency_type"] == GameTrackingComponent.ServerCurrency.SOFT_CURRENCY_3);
+            Assert.Equal(30, soft3.Values["currency_earned"]);
+            ArenaLevel.Unload(world);
         }
     }
 }

@@ -40,13 +40,12 @@ namespace Game
                         break;
 
                     case MatchRewardType.SoftCurrency3:
+                        softCurrency3 += roundResults.combatRewards[i].quantity;
                         break;
 
-                    // HardCurrency3 quantities go into softCurrency3, which is later reported as
-                    // SOFT_CURRENCY_3. SoftCurrency3 and HardCurrency4 rewards fall into empty
-                    // cases and are not counted.
+                    // HardCurrency3 and HardCurrency4 rewards fall into empty cases and are not
+                    // counted.
                     case MatchRewardType.HardCurrency3:
-                        softCurrency3 += roundResults.combatRewards[i].quantity;
                         break;
 
                     case MatchRewardType.HardCurrency4:
