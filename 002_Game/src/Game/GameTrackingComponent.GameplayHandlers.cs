@@ -129,8 +129,9 @@ namespace Game
             var fed_id = spectatorRecord.fedId;
             var energy = spectatorRecord.Energy;
 
-            // The followed position is reported in location_x and location_y.
-            TrackGsSpectatorFollowsCombatant(ServerEventGroup.COMBAT, fed_id, args.combatant.FedID, args.combatant.GameObject.WorldPosition.X, args.combatant.WorldPosition.Y, gameplay.RoundId, energy);
+            // The followed position is reported as X and Z in location_x and location_y, because
+            // the ground plane is X/Z.
+            TrackGsSpectatorFollowsCombatant(ServerEventGroup.COMBAT, fed_id, args.combatant.FedID, args.combatant.GameObject.WorldPosition.X, args.combatant.WorldPosition.Z, gameplay.RoundId, energy);
         }
 
         void OnHealthPackUsed(IRoutedEventNode sender, HealthPackUsedArgs args)
