@@ -97,6 +97,19 @@ namespace Tests.Game
             Assert.Equal(new Vector3(2, 0, 0), mesh.GameObject.WorldPosition);
         }
 
+        /// <summary>The ballistic predictor that orbs and projectiles fly by: a second transition flies its own arc from its start.</summary>
+        [Fact]
+        public void BallisticPredictorFliesANewTransitionFromItsOwnStart()
+        {
+            var predictor = new TORBELIX.sim.PredictorBalisticUniversal(-10f, TORBELIX.sim.PredictorBalisticUniversal.FlightMode.LinearSpeedAdjustedAngle, true);
+            predictor.BeginTransition(Vector3.Zero, new Vector3(10, 0, 0), 10);
+            Assert.True(predictor.Update(2));
+
+            predictor.BeginTransition(new Vector3(10, 0, 0), new Vector3(20, 0, 0), 10);
+            Assert.False(predictor.Update(0.5f));
+            Assert.Equal(new Vector3(15, 1.25f, 0), predictor.GetPredicted());
+        }
+
         /// <summary>Navigation on the 014 nav mesh: an off-mesh link's path points become links snapped onto the mesh.</summary>
         [Fact]
         public void OffMeshLinkJoinsNeighbouringPointsSnappedOntoTheNavMesh()

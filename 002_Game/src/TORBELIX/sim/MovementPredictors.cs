@@ -576,6 +576,8 @@ namespace TORBELIX.sim
             {
                 m_startVelocity = CalculateStartVeclocityForAngleAdjusted(speed, initial, end, m_gravity, m_flightMode, out m_targetTimeOfFlight);
             }
+
+            m_totalTimeInFlight = 0.0f;
         }
 
         public Vector3 GetPredicted()
@@ -596,7 +598,7 @@ namespace TORBELIX.sim
 
         public bool Update(float deltaTime)
         {
-            // Flight time accumulates from construction and is never reset by BeginTransition.
+            // Flight time accumulates from the last BeginTransition with a nonzero move.
             m_totalTimeInFlight += deltaTime;
 
             if (m_finishAtTarget)
