@@ -111,7 +111,7 @@ namespace Game
                     {
                         Runner = null,
                         FromPlate = Plates[0],
-                        Progress = fieldConfig.ExtensionBase3ToHome,
+                        Progress = fieldConfig.ExtensionHomeToBase1,
                         Action = ActionClass.KBalk,
                         WasOut = false
                     };
