@@ -40,13 +40,12 @@ namespace Game
                         break;
 
                     case MatchRewardType.SoftCurrency3:
+                        softCurrency3 += roundResults.combatRewards[i].quantity;
                         break;
 
-                    // HardCurrency3 quantities go into softCurrency3, which is later reported as
-                    // SOFT_CURRENCY_3. SoftCurrency3 and HardCurrency4 rewards fall into empty
-                    // cases and are not counted.
+                    // HardCurrency3 and HardCurrency4 rewards fall into empty cases and are not
+                    // counted.
                     case MatchRewardType.HardCurrency3:
-                        softCurrency3 += roundResults.combatRewards[i].quantity;
                         break;
 
                     case MatchRewardType.HardCurrency4:
@@ -130,8 +129,9 @@ namespace Game
             var fed_id = spectatorRecord.fedId;
             var energy = spectatorRecord.Energy;
 
-            // The followed position is reported in location_x and location_y.
-            TrackGsSpectatorFollowsCombatant(ServerEventGroup.COMBAT, fed_id, args.combatant.FedID, args.combatant.GameObject.WorldPosition.X, args.combatant.WorldPosition.Y, gameplay.RoundId, energy);
+            // The followed position is reported as X and Z in location_x and location_y, because
+            // the ground plane is X/Z.
+            TrackGsSpectatorFollowsCombatant(ServerEventGroup.COMBAT, fed_id, args.combatant.FedID, args.combatant.GameObject.WorldPosition.X, args.combatant.WorldPosition.Z, gameplay.RoundId, energy);
         }
 
         void OnHealthPackUsed(IRoutedEventNode sender, HealthPackUsedArgs args)
