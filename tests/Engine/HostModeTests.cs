@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using Game;
 using Ixtarex.Engine;
@@ -49,6 +50,49 @@ namespace Tests.Engine
             }
             finally
             {
+                client.Dispose();
+                GameApplication.LevelBuilders.Remove(Level);
+            }
+        }
+
+        private class Entries : Ixtarex.Logs.ILogger
+        {
+            public readonly List<Ixtarex.Logs.LogEntry> Added = new List<Ixtarex.Logs.LogEntry>();
+
+            public void EntryAdded(Ixtarex.Logs.LogEntry entry)
+            {
+                Added.Add(entry);
+            }
+        }
+
+        [Fact]
+        public void AnEndedServerTwinForwardsNoMoreEntries()
+        {
+            GameApplication.LevelBuilders[Level] = w => LevelFile.Create(w, new[]
+            {
+                "Global Components: Ixtarex.Engine.ClientComponent(Links=ts), Ixtarex.Engine.ServerComponent(ServerType=ts)",
+                "Tunnel: Game.ServerLogTunnelComponent",
+            });
+            var client = new World(null, false, false);
+            var entries = new Entries();
+            try
+            {
+                client.LoadLevel(LevelArguments.FromFile(Level));
+                for (int i = 0; i < 3; i++)
+                {
+                    client.Update(0.03);
+                    client.Peer?.Update(0.03);
+                }
+                client.Root.GetChildByName("Tunnel").GetComponent<ServerLogTunnelComponent>().ToggleLogTunnel(true);
+                client.Dispose();
+
+                Ixtarex.Log.Settings.AddLogger(entries);
+                Ixtarex.Log.Error("after the end");
+                Assert.Single(entries.Added);
+            }
+            finally
+            {
+                Ixtarex.Log.Settings.RemoveLogger(entries);
                 client.Dispose();
                 GameApplication.LevelBuilders.Remove(Level);
             }

@@ -66,6 +66,13 @@ namespace Game
 			}
 		}
 
+		protected override void OnDestroy()
+		{
+			// The logger is registered with the general log, so it goes with the component.
+			Log.Settings.RemoveLogger(_tunnelLogger);
+			_tunnelLogger = null;
+		}
+
 		[SyncReliable]
 		public bool TunnelServerLoggingToClient
 		{
