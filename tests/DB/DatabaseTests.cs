@@ -88,5 +88,16 @@ namespace Tests.DB
                 Database.Instance = previous;
             }
         }
+
+        [Fact]
+        public void TheTutorialConfigShowsTheScoresOfItsInningsOnly()
+        {
+            var config = new FTUEConfig();
+            Assert.False(config.HasTwoInnings);
+            config.InningsCount = 3;
+            Assert.Equal((true, true, false, false), (config.HasTwoInnings, config.HasThreeInnings, config.HasFourInnings, config.HasNineInnings));
+            config.InningsCount = 9;
+            Assert.True(config.HasNineInnings);
+        }
 }
 }

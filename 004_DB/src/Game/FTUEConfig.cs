@@ -176,56 +176,56 @@ namespace Game
         public bool HasTwoInnings
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get { return _InningsCount >= 2; }
         }
         [Browsable(false)]
         [EditorOnly]
         public bool HasThreeInnings
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get { return _InningsCount >= 3; }
         }
         [Browsable(false)]
         [EditorOnly]
         public bool HasFourInnings
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get { return _InningsCount >= 4; }
         }
         [Browsable(false)]
         [EditorOnly]
         public bool HasFiveInnings
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get { return _InningsCount >= 5; }
         }
         [Browsable(false)]
         [EditorOnly]
         public bool HasSixInnings
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get { return _InningsCount >= 6; }
         }
         [Browsable(false)]
         [EditorOnly]
         public bool HasSevenInnings
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get { return _InningsCount >= 7; }
         }
         [Browsable(false)]
         [EditorOnly]
         public bool HasEightInnings
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get { return _InningsCount >= 8; }
         }
         [Browsable(false)]
         [EditorOnly]
         public bool HasNineInnings
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get { return _InningsCount >= 9; }
         }
         /// <summary>
         /// Carries no Category and no Browsable(false), so it is not hidden like the other
@@ -330,6 +330,7 @@ namespace Game
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                _InningsCount = value;
             }
         }
         /// <summary>
