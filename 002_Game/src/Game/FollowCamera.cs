@@ -503,10 +503,10 @@ namespace Game
                 }
                 
                 this.camera.FocusPointVelocityAngle = ( float )System.Math.Cos( this.camera.FocusPointVelocityAngle ) * GAME_INSTANCE.DeltaTime.Seconds;
-                // The two blends differ only in their smoothing time. Both targets are capped at
-                // the pre-grass-line minimum plus the extra FOV.
-                Angle backwardFov = Angle.Lerp( this.camera.FovVelocityVelocityAngle, Angle.Min( targetFovAngle, Angle.FromDeg( this.preGrassLineMinFovDeg + this.extraFovDeg ) ), ( this.fovSmoothMoveTimeBackward <= 0.01f ) ? 0.0f : ( GAME_INSTANCE.DeltaTime.Seconds / this.fovSmoothMoveTimeBackward ) );
-                Angle forwardFov = Angle.Lerp( this.camera.FovVelocityVelocityAngle, Angle.Min( targetFovAngle, Angle.FromDeg( this.preGrassLineMinFovDeg + this.extraFovDeg ) ), ( this.fovSmoothMoveTimeForward <= 0.01f ) ? 0.0f : ( GAME_INSTANCE.DeltaTime.Seconds / this.fovSmoothMoveTimeForward ) );
+                // The two blends differ only in their smoothing time. Both step toward the target,
+                // capped at the pre-grass-line minimum plus the extra FOV.
+                Angle backwardFov = Angle.Lerp( this.camera.FovVelocityVelocityAngle, Angle.Min( targetFovAngle, Angle.FromDeg( this.preGrassLineMinFovDeg + this.extraFovDeg ) ) - this.camera.Fov, ( this.fovSmoothMoveTimeBackward <= 0.01f ) ? 0.0f : ( GAME_INSTANCE.DeltaTime.Seconds / this.fovSmoothMoveTimeBackward ) );
+                Angle forwardFov = Angle.Lerp( this.camera.FovVelocityVelocityAngle, Angle.Min( targetFovAngle, Angle.FromDeg( this.preGrassLineMinFovDeg + this.extraFovDeg ) ) - this.camera.Fov, ( this.fovSmoothMoveTimeForward <= 0.01f ) ? 0.0f : ( GAME_INSTANCE.DeltaTime.Seconds / this.fovSmoothMoveTimeForward ) );
                 this.camera.Fov += Angle.Lerp( backwardFov, forwardFov, MathUtils.Clamp( MathUtils.GetProgressFreeRatio( progress, this.progressDelayToFov, ( this.progressDelayToFov <= 0.01f ) ? 0.0f : ( GAME_INSTANCE.DeltaTime.Seconds / this.progressDelayToFov ) ), 0.0f, 1.0f ) );
                 return;
             }
