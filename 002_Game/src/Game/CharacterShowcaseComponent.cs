@@ -214,9 +214,9 @@ namespace Game
         {
             // Hides the current character before switching, so currentDisplayedCharacter must be a
             // valid index into the current list.
-            container.GetChildByName("ph_root").GetChildByName("Pos1").GetChildByName(characters[currentDisplayedCharacter].AthleteGameObject.Name).SetActive(false);
+            characters[currentDisplayedCharacter].AthleteGameObject.SetActive(false);
             currentDisplayedCharacter = idx;
-            container.GetChildByName("ph_root").GetChildByName("Pos1").GetChildByName(characters[currentDisplayedCharacter].AthleteGameObject.Name).SetActive(true);
+            characters[currentDisplayedCharacter].AthleteGameObject.SetActive(true);
         }
 
         public void MakeNextCharacterVisible()
@@ -232,8 +232,8 @@ namespace Game
 
             var temp = new List<CharacterCustomization>();
 
-            // Runs every update: each configured character is loaded, parented under VISUALS2 and
-            // built. A null m_characterList builds no characters.
+            // Runs every update: each configured character is loaded, parented under VISUALS2,
+            // hidden and built. A null m_characterList builds no characters.
             for (int i = 0; m_characterList != null && i < m_characterList.Count; i++)
             {
                 var config = m_characterList[i];
@@ -242,7 +242,7 @@ namespace Game
                     config.HomeOrAway, AthleteForm.BatterForm);
 
                 character.AthleteGameObject.SetParent(previewContainer);
-                character.AthleteGameObject.SetActive(true);
+                character.AthleteGameObject.SetActive(false);
                 character.Build();
                 temp.Add(character);
             }
