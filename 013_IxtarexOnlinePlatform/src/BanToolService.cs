@@ -40,8 +40,9 @@ namespace Ixtarex.OnlinePlatform
 
         /// <summary>
         /// Page is required; each filter left null is passed on as null to the request builder.
+        /// Returns the page as indented JSON text, or null when the response is not a JSON object.
         /// </summary>
-        public async Task RetrieveCampaigns(CancellationToken ct, int page, string id = null,
+        public async Task<string> RetrieveCampaigns(CancellationToken ct, int page, string id = null,
             string creatorEmailAddress = null, string action = null, DateTime? startDate = null,
             DateTime? endDate = null, int? pageLimit = null, List<string> campaignAccountsType=null)
         {
@@ -53,10 +54,8 @@ namespace Ixtarex.OnlinePlatform
                 using (FedRequestMessage request = BanToolApi.RetrieveCampaigns(this.Session, this.BanToolCredential,
                     this.BanToolPassword,page,id,creatorEmailAddress,action,startDate,endDate,pageLimit, campaignAccountsType))
                 {
-                    // The indented text built below is thrown away, so this call returns no
-                    // campaigns; its only observable effect is throwing on a failed request.
                     var response = await this.Session.JsonRequest(request, ct);
-                    (response.Token as JObject)?.ToString(Newtonsoft.Json.Formatting.Indented);
+                    return (response.Token as JObject)?.ToString(Newtonsoft.Json.Formatting.Indented);
                 }
             }
             catch (Exception e)

@@ -90,7 +90,7 @@ namespace Tests.Online
             Assert.Contains("cheating", await banTool.RetrieveReasons(Ct));
             await banTool.ApplyActions(Ct, new List<SuspiciousUser> { new SuspiciousUser { Credential = "anonymous:cheater", Reason = "cheating" } },
                 new List<BanToolCampaign.SanctionType> { BanToolCampaign.SanctionType.Ban }, "aimbot");
-            await banTool.RetrieveCampaigns(Ct, 1, action: "Ban");
+            Assert.Contains("aimbot", await banTool.RetrieveCampaigns(Ct, 1, action: "Ban"));
 
             var refused = await Assert.ThrowsAsync<OnlineRequestFailedException>(() => Open("cheater"));
             Assert.Equal(HttpStatusCode.Forbidden, refused.Response.StatusCode);
