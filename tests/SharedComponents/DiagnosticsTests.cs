@@ -254,6 +254,8 @@ namespace Tests.SharedComponents
             draw.FinaliseData();
             var part = Assert.IsType<MeshPart<DebugDrawComponent.DebugPoint>>(Assert.Single(draw.meshComponent.Parts));
             Assert.Equal(36, part.Vertices.Length);
+            Assert.Equal(Ixtarex.Templates.PrimitiveType.TriangleList, part.PrimitiveType);
+            Assert.Equal(12, part.PrimitiveCount);
             Assert.Equal(-5, part.Vertices.Min(p => p.Position.X));
             Assert.Equal(5, part.Vertices.Max(p => p.Position.X));
             Assert.Equal(15, part.Vertices.Max(p => p.Position.Z));

@@ -216,7 +216,7 @@ namespace SharedComponents.UserInterface.Diagnostics.DebugRender
                 material.BlendMode = BlendMode.Alpha;
 
                 // create a mesh part, to draw our geometry. This will result in a single draw call per MeshPart
-                meshPart = mesh.AddPart<DebugPoint>(PrimitiveType.LINELIST, vertexPoints.Count, 0, material);
+                meshPart = mesh.AddPart<DebugPoint>(PrimitiveType.TriangleList, vertexPoints.Count, 0, material);
             }
 
             // ToArray copies the current points, so later changes to worldSpacePoints do not
