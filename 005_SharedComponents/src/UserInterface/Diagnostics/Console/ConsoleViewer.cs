@@ -317,8 +317,8 @@ namespace SharedComponents.UserInterface.Diagnostics.Console
         private void ShowNewLineOnApplicationThread(LogEntry entry)
         {
             // OneCoroutine is shared with the watermark, SWF controller and virtual controller,
-            // and each of them clears it before enqueueing.
-            l.NG.Engine.TaskDispatcher.SingleCoroutineManager.OneCoroutine.Clear();
+            // so it is not cleared here: that would drop earlier lines and their tasks still
+            // pending.
             l.NG.Engine.TaskDispatcher.SingleCoroutineManager.OneCoroutine.EnqueueTaskToBeExecutedOnApplicationThread(delegate
             {
                 ShowNewLine(entry);
