@@ -119,9 +119,7 @@ namespace UserInterface.Menus.Main
         }
 
         /// <summary>
-        /// Requires data with non-null button lists. An entry with a Local marker and a colour must
-        /// map to one of the four buttons, since that branch indexes buttons without the range
-        /// check of the final branch.
+        /// Requires data with non-null button lists. Entries past the fourth button are ignored.
         /// </summary>
         public void CheckButtonsForNewMarkerks(SubMenuData data)
         {
@@ -155,7 +153,8 @@ namespace UserInterface.Menus.Main
                 else if (buttonData.NewMarker == DescriptionButtonData.NewMarkerType.Local && buttonData.NewMarkerColor != DescriptionButtonData.NewMarkerColorType.None)
                 {                                                  
                     // Altrimerti metti il marker
-                    buttons[index].SetNewMarker(true);               
+                    if (index < buttons.Count)
+                        buttons[index].SetNewMarker(true);               
                 }
                 else if (index >= 0 && index < buttons.Count)
                 {
