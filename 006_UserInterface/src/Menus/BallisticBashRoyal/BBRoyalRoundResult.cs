@@ -34,7 +34,11 @@ namespace UserInterface.Menus.BallisticBashRoyal
 
     #region Public methods
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public BBRoyalRoundResult() {}
+    public BBRoyalRoundResult()
+    {
+        _bushMenuBtn = (TabButton) TabButton.FastCreate(this, "UserInterface.Menus.BallisticBashRoyal.BBRoyalRoundResult", "_bushMenuBtn", 0);
+        _nextBtn = (TabButton) TabButton.FastCreate(this, "UserInterface.Menus.BallisticBashRoyal.BBRoyalRoundResult", "_nextBtn", 0);
+    }
     #endregion
 
     #region Protected and Private methods
