@@ -611,6 +611,7 @@ namespace UserInterface.Tools {
             _bufferX1 = e.StageX;
             _bufferX2 = e.StageY;
             _mouseScrollX = e.StageX;
+            _mouseScrollY = e.StageY;
             _triggerX = _triggerY = false;
             _initialScrollX = _content.X;
             _initialScrollY = _content.Y;
@@ -671,7 +672,9 @@ namespace UserInterface.Tools {
             }
 
             if (_horizontalMovement) {
-                var amount = _mouseScrollX - _initialScrollX;
+                // The step to where the finger puts the content: its place at the touch-down plus the
+                // finger's move since then, so a finger held still leaves it where it is.
+                var amount = _initialScrollX + _mouseScrollX - _bufferX1 - _content.X;
                 // At an edge, or when content is smaller than the viewport, the step becomes the
                 // distance to the clamped target.
                 if (ReachedLeft || ReachedRight || ShouldLimitX()) {
@@ -689,7 +692,7 @@ namespace UserInterface.Tools {
             }
 
             if (_verticalMovement) {
-                var amount = _mouseScrollY - _initialScrollY;
+                var amount = _initialScrollY + _mouseScrollY - _bufferX2 - _content.Y;
                 if (ReachedBottom || ReachedTop || ShouldLimitY()) {
                     var mss = _mouseScrollY;
                     mss = _content.Height > _height ? mss : 0;
