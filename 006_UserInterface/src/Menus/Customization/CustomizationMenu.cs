@@ -256,6 +256,8 @@ namespace UserInterface.Menus.Customization
         //
         protected override void AddListeners()
         {
+            // Show (through MenuPlus) and ShowComplete both run this, so the handler is held once.
+            athletesList.SelectionChanged -= this.AthletesList_SelectionChanged;
             athletesList.SelectionChanged += this.AthletesList_SelectionChanged;
             touchPanel.TouchTap += CustomizationMenu_TouchTap;
 
