@@ -27,11 +27,13 @@ namespace UserInterface.Controls {
 			// UpdateScale skips whichever one is missing.
 			_bg = GetChild<Sprite> ("background") as Sprite;
 			background1 = GetChild<Image>("background1");
+			Stage.StageResized += OnStageResize;
 			UpdateScale();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void OnRemoved() {
+			Stage.StageResized -= OnStageResize;
 			_bg = null;
 			background1 = null;
 		}
