@@ -33,5 +33,25 @@ namespace Tests.UserInterface
             help.trainingLayout.availablePoints.SetHint(new LocId("Tutorial.AvailablePoints"));
             Assert.Equal("Points to spend", help.trainingLayout.availablePoints.title.Text);
         }
+
+        [Fact]
+        public void AWrappingHintIsAlignedForTheTextItIsGiven()
+        {
+            // Top alignment moves the label by its initial text height less the height of its text: the new text's.
+            Texts["Tutorial.TwoLines"] = "Spend your points\non your training";
+            var hint = new TopHint();
+            hint.SetHint(new LocId("Tutorial.TwoLines"));
+            Assert.NotEqual(0, hint.title.textHeight);
+            Assert.Equal(-hint.title.textHeight, hint.title.y);
+        }
+
+        private class TopHint : Hint
+        {
+            public TopHint()
+            {
+                alignment = Align.Top;
+                title = new Ixtarex.Engine.UI.Flash.Text.Textfield { wordWrap = true };
+            }
+        }
     }
 }

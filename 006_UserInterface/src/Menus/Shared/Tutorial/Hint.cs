@@ -66,12 +66,12 @@ namespace UserInterface.Menus.Shared.Tutorial
 		{
 			// This must run before AlignText so that the swapped alignment is the one used.
 			CheckArabicAligmnent();
+			title.SetText(label);
 			// The position changes only when the field wraps or the language check is true.
 			if (title.wordWrap || HintStrings.IsArabicLanguage())
 			{
 				AlignText();
 			}
-			title.SetText(label);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -98,7 +98,7 @@ namespace UserInterface.Menus.Shared.Tutorial
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void AlignText()
 		{
-			// textHeight is read before SetText, so it measures the text already in the field.
+			// textHeight is read after SetText, so it measures the text just set.
 			float currentTextHeight = title.textHeight;
 			if (alignment == Align.Top)
 			{
