@@ -94,5 +94,17 @@ namespace Tests.Casper
                 "Pop ConnectionScreen>ReturnScreen back",
             }, _changes);
         }
+
+        [Fact]
+        public void PopAllAboveAskedForDuringATransitionKeepsItsParameter()
+        {
+            _stack.Push(typeof(ConnectionScreen));
+            _stack.Push(typeof(ReturnScreen));
+            Assert.True(_stack.Busy);
+            _stack.PopAllAbove(typeof(ConnectionScreen), null, "back");
+            Frames(4);
+            Assert.IsType<ConnectionScreen>(_stack.Top);
+            Assert.Equal("Pop ReturnScreen>ConnectionScreen back", _changes[_changes.Count - 1]);
+        }
     }
 }

@@ -162,9 +162,6 @@ namespace Ixtarex.Casper.Navigation
         /// </exception>
         public void PopAllAbove(Type menuType, string menuName = null, object param = null)
         {
-            // Assigned when the call is made, not when the queued action later runs.
-            _targetParam = param;
-
             _actionQueue.Enqueue(() =>
             {
                 var index = -1;
@@ -203,6 +200,7 @@ namespace Ixtarex.Casper.Navigation
 
                 Busy = true;
                 _targetMenu = targetMenu;
+                _targetParam = param;
 
                 _stackChanged?.Invoke(this, new StackEventArgs(ActionType.Pop, top, targetMenu, _targetParam));
 
