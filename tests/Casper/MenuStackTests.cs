@@ -106,5 +106,18 @@ namespace Tests.Casper
             Assert.IsType<ConnectionScreen>(_stack.Top);
             Assert.Equal("Pop ReturnScreen>ConnectionScreen back", _changes[_changes.Count - 1]);
         }
+
+        [Fact]
+        public void PopAllPopsTheGamesMenus()
+        {
+            _stack.Push(typeof(ConnectionScreen));
+            _stack.Push(typeof(ReturnScreen));
+            Frames(4);
+            _stack.PopAll();
+            Frames(6);
+            Assert.Equal(0, _stack.Count);
+            Assert.False(_stack.Busy);
+            Assert.Empty(_layer.Children);
+        }
     }
 }

@@ -219,7 +219,8 @@ namespace Ixtarex.Casper.Navigation
         /// </summary>
         public void PopAll()
         {
-            PopAllAbove(typeof(Menu));
+            for (var i = Count; i > 0; i--)
+                Pop();
         }
 
         /// <summary>
