@@ -175,7 +175,6 @@ namespace Ixtarex.Engine
             // comes from ambientPanSpeed and w from moveSpeed.
             var offset = new Vector4(ambientPanSpeed * Time.Frame.Delta, 0, 0, moveSpeed * Time.Frame.Delta);
 
-            mistMaterial.SetParameterValue("vEye", eye.XYZ1);
             mistMaterial.SetParameterValue("vUp", camera.Up.XYZ1);
             mistMaterial.SetParameterValue("vDirection", direction.XYZ0);
             mistMaterial.SetParameterValue("screenSize", viewport.Size, true);
@@ -193,6 +192,7 @@ namespace Ixtarex.Engine
                 eye += cameraDirection * 1.0f;
             }
 
+            mistMaterial.SetParameterValue("vEye", eye.XYZ1);
             cameraInfo[camera] = info;
         }
         #endregion

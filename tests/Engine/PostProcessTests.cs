@@ -79,6 +79,22 @@ namespace Tests.Engine
         }
 
         [Fact]
+        public void TheMistsEyeRunsAheadOfTheCamera()
+        {
+            var camera = world.Root.AddGameObject(null, "Camera");
+            var view = camera.AddComponent<CameraComponent>();
+            camera.AddComponent<Mist>();
+            world.Update(MainLoop.FrameTime);
+
+            PostProcessRenderer.Instance.Render(world, new RenderInfo { Camera = view }, source, target);
+
+            // The first render starts forwardSpeed (5) seconds ahead, a unit along the view a second.
+            var eye = (Vector4)PassOf("Engine/Materials/PostProcess/Mist").Parameters["vEye"];
+            var ahead = (eye.X - view.Position.X) * view.Direction.X + (eye.Y - view.Position.Y) * view.Direction.Y + (eye.Z - view.Position.Z) * view.Direction.Z;
+            Assert.InRange(ahead, 5f, 6f);
+        }
+
+        [Fact]
         public void ManualExposureStaysWithinItsLimitsAndCompensationShiftsIt()
         {
             var exposure = world.Root.AddGameObject(null, "Camera").AddComponent<ExposureComponent>();
