@@ -94,5 +94,30 @@ namespace Tests.Casper
                 "Pop ConnectionScreen>ReturnScreen back",
             }, _changes);
         }
+
+        [Fact]
+        public void PopAllAboveAskedForDuringATransitionKeepsItsParameter()
+        {
+            _stack.Push(typeof(ConnectionScreen));
+            _stack.Push(typeof(ReturnScreen));
+            Assert.True(_stack.Busy);
+            _stack.PopAllAbove(typeof(ConnectionScreen), null, "back");
+            Frames(4);
+            Assert.IsType<ConnectionScreen>(_stack.Top);
+            Assert.Equal("Pop ReturnScreen>ConnectionScreen back", _changes[_changes.Count - 1]);
+        }
+
+        [Fact]
+        public void PopAllPopsTheGamesMenus()
+        {
+            _stack.Push(typeof(ConnectionScreen));
+            _stack.Push(typeof(ReturnScreen));
+            Frames(4);
+            _stack.PopAll();
+            Frames(6);
+            Assert.Equal(0, _stack.Count);
+            Assert.False(_stack.Busy);
+            Assert.Empty(_layer.Children);
+        }
     }
 }
