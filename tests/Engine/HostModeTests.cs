@@ -13,23 +13,29 @@ namespace Tests.Engine
     {
         private const string Level = "Levels/Test/Host.level";
 
-        [Fact]
-        public void ServerTwinTakesTheClientsRemoteCallAndItsSyncedValueReachesTheClientTwin()
+        /// <summary>Loads the host level, with its log tunnel, into the client and runs both worlds until they are linked.</summary>
+        private static void Connect(World client)
         {
             GameApplication.LevelBuilders[Level] = w => LevelFile.Create(w, new[]
             {
                 "Global Components: Ixtarex.Engine.ClientComponent(Links=ts), Ixtarex.Engine.ServerComponent(ServerType=ts)",
                 "Tunnel: Game.ServerLogTunnelComponent",
             });
+            client.LoadLevel(LevelArguments.FromFile(Level));
+            for (int i = 0; i < 3; i++)
+            {
+                client.Update(0.03);
+                client.Peer?.Update(0.03);
+            }
+        }
+
+        [Fact]
+        public void ServerTwinTakesTheClientsRemoteCallAndItsSyncedValueReachesTheClientTwin()
+        {
             var client = new World(null, false, false);
             try
             {
-                client.LoadLevel(LevelArguments.FromFile(Level));
-                for (int i = 0; i < 3; i++)
-                {
-                    client.Update(0.03);
-                    client.Peer?.Update(0.03);
-                }
+                Connect(client);
                 var server = client.Peer;
                 Assert.True(server.IsServer() && server.Headless);
                 Assert.Null(client.GetServer());
@@ -68,21 +74,11 @@ namespace Tests.Engine
         [Fact]
         public void AnEndedServerTwinForwardsNoMoreEntries()
         {
-            GameApplication.LevelBuilders[Level] = w => LevelFile.Create(w, new[]
-            {
-                "Global Components: Ixtarex.Engine.ClientComponent(Links=ts), Ixtarex.Engine.ServerComponent(ServerType=ts)",
-                "Tunnel: Game.ServerLogTunnelComponent",
-            });
             var client = new World(null, false, false);
             var entries = new Entries();
             try
             {
-                client.LoadLevel(LevelArguments.FromFile(Level));
-                for (int i = 0; i < 3; i++)
-                {
-                    client.Update(0.03);
-                    client.Peer?.Update(0.03);
-                }
+                Connect(client);
                 client.Root.GetChildByName("Tunnel").GetComponent<ServerLogTunnelComponent>().ToggleLogTunnel(true);
                 client.Dispose();
 
