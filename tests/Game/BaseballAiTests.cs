@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Newtonsoft.Json.Linq;
 using SoaxAi;
 using Xunit;
 
@@ -58,6 +59,19 @@ namespace Tests.Game
             catcher.ClearCurrentAction();
             Assert.Equal("stop", catcher.CurrentAction.Name);
             Assert.Equal(new[] { "slide", "stop" }, performed);
+        }
+
+        private static float Closeness(Agent agent, AiAction action, ValueCalculator calculator) => 1;
+
+        [Fact]
+        public void ValueCalculatorsLoadFromTheSettingsByTheirRegisteredDelegate()
+        {
+            manager.RegisterDelegate(Closeness);
+            ValueCalculator loaded = null;
+            manager.OnAiActionValueCalculatorLoaded = c => loaded = c;
+            manager.LoadValueCalculatorsFromConfig(JObject.Parse(
+                "{ \"near\": { \"CalculatorDelegate\": \"Closeness\", \"Scalar\": 0.5, \"BaseValue\": 1.5 } }"));
+            Assert.Equal(2f, loaded.GetValue(null, null));
         }
     }
 }

@@ -143,18 +143,18 @@ namespace SoaxAi
         /// Keyed by entry name. Actions look conditions and calculators up here while being built,
         /// so those maps must be filled first.
         /// </summary>
-        private Dictionary<string, AiAction> m_actions = null;
-        private Dictionary<string, Condition> m_conditions = null;
-        private Dictionary<string, ValueCalculator> m_valueCalculators = null;
-        private Dictionary<string, ActionTarget> m_actionTargets = null;
+        private Dictionary<string, AiAction> m_actions = new Dictionary<string, AiAction>();
+        private Dictionary<string, Condition> m_conditions = new Dictionary<string, Condition>();
+        private Dictionary<string, ValueCalculator> m_valueCalculators = new Dictionary<string, ValueCalculator>();
+        private Dictionary<string, ActionTarget> m_actionTargets = new Dictionary<string, ActionTarget>();
 
-        private Dictionary<Type, List<ActionTarget>> m_actionTargetTypeMap = null;
+        private Dictionary<Type, List<ActionTarget>> m_actionTargetTypeMap = new Dictionary<Type, List<ActionTarget>>();
 
-        private Dictionary<string, AiAction.ActionLogic> m_actionLogicDelegates = null;
-        private Dictionary<string, Condition.ConditionDelegate> m_conditionDelegates = null;
-        private Dictionary<string, ValueCalculator.CalculatorDelegate> m_valueCalculatorDelegates = null;
+        private Dictionary<string, AiAction.ActionLogic> m_actionLogicDelegates = new Dictionary<string, AiAction.ActionLogic>();
+        private Dictionary<string, Condition.ConditionDelegate> m_conditionDelegates = new Dictionary<string, Condition.ConditionDelegate>();
+        private Dictionary<string, ValueCalculator.CalculatorDelegate> m_valueCalculatorDelegates = new Dictionary<string, ValueCalculator.CalculatorDelegate>();
 
-        private Dictionary<Type, List<JObject>> m_actionTemplatesForTargetTypes = null;
+        private Dictionary<Type, List<JObject>> m_actionTemplatesForTargetTypes = new Dictionary<Type, List<JObject>>();
         private Dictionary<string, List<AiAction>> m_actionsCreatedForTemplateName = null;
 
         private Dictionary<Type, object> m_registries = null;
