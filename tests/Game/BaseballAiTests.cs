@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using Newtonsoft.Json.Linq;
 using SoaxAi;
 using Xunit;
@@ -71,6 +72,20 @@ namespace Tests.Game
             manager.OnAiActionValueCalculatorLoaded = c => loaded = c;
             manager.LoadValueCalculatorsFromConfig(JObject.Parse(
                 "{ \"near\": { \"CalculatorDelegate\": \"Closeness\", \"Scalar\": 0.5, \"BaseValue\": 1.5 } }"));
+            Assert.Equal(2f, loaded.GetValue(null, null));
+
+            // Dotted numbers, plain or quoted, read the same on a machine with a decimal comma.
+            var culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                manager.LoadValueCalculatorsFromConfig(JObject.Parse(
+                    "{ \"far\": { \"CalculatorDelegate\": \"Closeness\", \"Scalar\": 0.5, \"BaseValue\": \"1.5\" } }"));
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
             Assert.Equal(2f, loaded.GetValue(null, null));
         }
     }

@@ -496,10 +496,9 @@ namespace SoaxAi
             var aiPropertiesKey = calculatorJson[ValueCalculator.PROPERTIES_KEY];
             var customPropertiesMap = DetermineCustomProperties(aiPropertiesKey);
 
-            // Convert.ToSingle(string) parses with the current culture, so a decimal point and a
-            // decimal comma read differently.
-            var scalar = Convert.ToSingle(scalarKey.ToString());
-            var baseValue = Convert.ToSingle(baseValueKey.ToString());
+            // A number, or a number in a string, is read with a decimal point whatever the culture.
+            var scalar = (float)scalarKey;
+            var baseValue = (float)baseValueKey;
 
             var newValueCalculator = new ValueCalculator(calculatorName, baseValue, scalar, customPropertiesMap, calculatorDelegate);
 
