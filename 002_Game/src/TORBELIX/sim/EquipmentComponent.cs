@@ -1278,21 +1278,20 @@ namespace TORBELIX.sim
         }
 
         /// <summary>
-        /// On a peer without authority a local beam copy is created, in addition to the one made in
-        /// SpawnBeam.
+        /// On a peer without authority the local beam copy is created here; elsewhere this returns null.
         /// </summary>
-        private void ClientSpawnBeam(Vector3 offset, DBGame.Ability ability, DBGame.Weapon.ID weaponID, DBGame.Beam.ID beamID)
+        private BeamComponent ClientSpawnBeam(Vector3 offset, DBGame.Ability ability, DBGame.Weapon.ID weaponID, DBGame.Beam.ID beamID)
         {
             if (!player.HasAuthority)
             {
-                BeamComponent.Create(player, offset, ability, weaponID, beamID);
+                return BeamComponent.Create(player, offset, ability, weaponID, beamID);
             }
+            return null;
         }
 
         private BeamComponent SpawnBeam(Vector3 offset, DBGame.Ability ability, DBGame.Weapon.ID weaponID, DBGame.Beam.ID beamID)
         {
-            ClientSpawnBeam(offset, ability, weaponID, beamID);
-            return BeamComponent.Create(player, offset, ability, weaponID, beamID);
+            return ClientSpawnBeam(offset, ability, weaponID, beamID) ?? BeamComponent.Create(player, offset, ability, weaponID, beamID);
         }
 
         /// <summary>
