@@ -706,13 +706,14 @@ namespace Game
             // owner's catch scale. This needs m_owner.
             this.WillBeCaught = travelTime < (this.m_matchController.BallCatchWindowValue * this.m_owner.MatchController.BallCatchScale);
 
-            this.CurrentTarget = throwTarget.CatchTarget;
-
             this.LaunchBallMotion(this.m_matchController.ThrowFactory.SimulateThrow(
                 thrower.Athlete.BallPositioner.GetWorldPosition(),
                 thrower.Athlete.OverheadBallPositioner.GetWorldPosition(),
                 throwTargetPosition,
                 travelTime));
+
+            // Set after the launch, which takes the round's target, so the catch check uses the receiver's.
+            this.CurrentTarget = throwTarget.CatchTarget;
         }
 
         public void SimulateFallAfterHitAthlete(AthleteVisual victim)
