@@ -809,6 +809,7 @@ namespace Game
         {
             // When a debug object already exists, dt is reduced by the late update delta.
             float dt = accumulatedTime - (this.debugObject != null ? this.m_matchController.LateUpdateDeltaTime : 0.0f);
+            this.debugObject?.Destroy();
             this.debugObject = new GameObject("test_grav_debug");
             this.debugObject.Transform.LocalPosition = new Vector3(this.CurrentPosition.X, 0.004f, this.CurrentPosition.Z);
 
@@ -996,6 +997,7 @@ namespace Game
             float accumulatedTime,
             BallClass ballClass)
         {
+            this.debugObject?.Destroy();
             this.debugObject = new GameObject("test_grav_debug_reflect");
             if (ballClass == BallClass.Knuckle ||
                 ballClass == BallClass.Bunt)
