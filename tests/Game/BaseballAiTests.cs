@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.Globalization;
+using Newtonsoft.Json.Linq;
 using SoaxAi;
 using Xunit;
 
@@ -58,6 +60,33 @@ namespace Tests.Game
             catcher.ClearCurrentAction();
             Assert.Equal("stop", catcher.CurrentAction.Name);
             Assert.Equal(new[] { "slide", "stop" }, performed);
+        }
+
+        private static float Closeness(Agent agent, AiAction action, ValueCalculator calculator) => 1;
+
+        [Fact]
+        public void ValueCalculatorsLoadFromTheSettingsByTheirRegisteredDelegate()
+        {
+            manager.RegisterDelegate(Closeness);
+            ValueCalculator loaded = null;
+            manager.OnAiActionValueCalculatorLoaded = c => loaded = c;
+            manager.LoadValueCalculatorsFromConfig(JObject.Parse(
+                "{ \"near\": { \"CalculatorDelegate\": \"Closeness\", \"Scalar\": 0.5, \"BaseValue\": 1.5 } }"));
+            Assert.Equal(2f, loaded.GetValue(null, null));
+
+            // Dotted numbers, plain or quoted, read the same on a machine with a decimal comma.
+            var culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                manager.LoadValueCalculatorsFromConfig(JObject.Parse(
+                    "{ \"far\": { \"CalculatorDelegate\": \"Closeness\", \"Scalar\": 0.5, \"BaseValue\": \"1.5\" } }"));
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
+            Assert.Equal(2f, loaded.GetValue(null, null));
         }
     }
 }

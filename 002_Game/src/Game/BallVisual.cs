@@ -706,13 +706,14 @@ namespace Game
             // owner's catch scale. This needs m_owner.
             this.WillBeCaught = travelTime < (this.m_matchController.BallCatchWindowValue * this.m_owner.MatchController.BallCatchScale);
 
-            this.CurrentTarget = throwTarget.CatchTarget;
-
             this.LaunchBallMotion(this.m_matchController.ThrowFactory.SimulateThrow(
                 thrower.Athlete.BallPositioner.GetWorldPosition(),
                 thrower.Athlete.OverheadBallPositioner.GetWorldPosition(),
                 throwTargetPosition,
                 travelTime));
+
+            // Set after the launch, which takes the round's target, so the catch check uses the receiver's.
+            this.CurrentTarget = throwTarget.CatchTarget;
         }
 
         public void SimulateFallAfterHitAthlete(AthleteVisual victim)
@@ -808,6 +809,7 @@ namespace Game
         {
             // When a debug object already exists, dt is reduced by the late update delta.
             float dt = accumulatedTime - (this.debugObject != null ? this.m_matchController.LateUpdateDeltaTime : 0.0f);
+            this.debugObject?.Destroy();
             this.debugObject = new GameObject("test_grav_debug");
             this.debugObject.Transform.LocalPosition = new Vector3(this.CurrentPosition.X, 0.004f, this.CurrentPosition.Z);
 
@@ -995,6 +997,7 @@ namespace Game
             float accumulatedTime,
             BallClass ballClass)
         {
+            this.debugObject?.Destroy();
             this.debugObject = new GameObject("test_grav_debug_reflect");
             if (ballClass == BallClass.Knuckle ||
                 ballClass == BallClass.Bunt)
