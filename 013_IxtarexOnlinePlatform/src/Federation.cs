@@ -615,11 +615,18 @@ namespace Ixtarex.OnlinePlatform
                 {
                     request.Parameters["client_id"] = ClientId;
 
-                    var response = await SendRequest(request, cts.Token);
+                    try
+                    {
+                        var response = await SendRequest(request, cts.Token);
 
-                    // This is true only for a 200. Error statuses are expected to throw from
-                    // SendRequest instead of returning false.
-                    userExists = (response?.StatusCode == HttpStatusCode.OK);
+                        // This is true only for a 200.
+                        userExists = (response?.StatusCode == HttpStatusCode.OK);
+                    }
+                    catch (OnlineRequestFailedException e) when (e.Response?.StatusCode == HttpStatusCode.NotFound)
+                    {
+                        // No user has these credentials: the server answers 404, which SendRequest throws.
+                        userExists = false;
+                    }
                 }
             }
 

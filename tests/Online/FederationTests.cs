@@ -18,6 +18,7 @@ namespace Tests.Online
             Assert.Equal(Configuration.ConfigStatus.Ok, await Federation.GetEveStatus(Ct));
             Assert.Equal(CredentialType.fed_id, session.FedId.CredentialType);
             Assert.True(await Federation.CheckIfUserExists(Ct, "anonymous:alice"));
+            Assert.False(await Federation.CheckIfUserExists(Ct, "anonymous:nobody"));
             Assert.Equal(new Credential[] { "anonymous:alice" }, await session.GetCredentialList(Ct));
 
             // The same credential opens the same account again.
