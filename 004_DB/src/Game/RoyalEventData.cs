@@ -55,10 +55,10 @@ namespace Game
             {
                 if (startDate.Date == local_now.Date && (local_now.TimeOfDay > startDate.TimeOfDay && local_now.TimeOfDay < endDate.TimeOfDay))
                 {
-                    // Handlers run before status becomes ACTIVE, but after it becomes INACTIVE.
+                    // Handlers run after status becomes ACTIVE, as they run after it becomes INACTIVE.
+                    status = EventStatus.ACTIVE;
                     if (RoyalEventStatusChanged != null)
                         RoyalEventStatusChanged();
-                    status = EventStatus.ACTIVE;
                 }
             }
             else if (status == EventStatus.ACTIVE)
