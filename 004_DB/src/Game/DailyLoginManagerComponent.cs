@@ -73,7 +73,7 @@ namespace Game
         public bool m_dateChanged;
         private string m_dailyLoginFileName = "DailyLogin.json";
         public List<DailyReward> m_dailyRewards;
-        public List<ParsedRewards> all_parsedRewards;
+        public List<ParsedRewards> all_parsedRewards = new List<ParsedRewards>();
 
         private bool isInitialized = false;
         private bool m_initPending = false;
@@ -160,16 +160,15 @@ namespace Game
         }
 
         /// <summary>
-        /// The first failure retries the same request once. The second failure only sets
-        /// m_dailyLoginDataLoaded, which stops OnUpdate from requesting the file again.
+        /// The first failure retries the same request once. The second failure leaves the data
+        /// unloaded; m_initPending stops OnUpdate from requesting the file again.
         /// </summary>
         private void OnDailyLoginDataLoadFailed(string resultJson)
         {
             // cannot download daily login file from internet
             if (m_triedToLoadDailyLogin)
             {
-                // start new with default file if no server file and no local file
-                m_dailyLoginDataLoaded = true;
+                // no server file and no local file: nothing is parsed, so the data is not marked loaded
                 return;
             }
 
