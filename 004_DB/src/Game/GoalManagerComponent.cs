@@ -121,6 +121,14 @@ namespace Game
             {
                 LoadGoalsFromSave();
             }
+            else
+            {
+                // A first-time user has no saved pools: each is made empty and given new goals.
+                foreach (PoolType pool in new[] { PoolType.DAILY, PoolType.WEEKLY, PoolType.MONTHLY })
+                    m_goalsLists[pool] = new GoalsList(pool, 0);
+                m_status.generate_daily = m_status.generate_weekly = m_status.generate_monthly = true;
+                Generate(m_networkTime.NetworkDateTime);
+            }
         }
 
         public override void OnStop()
