@@ -202,6 +202,8 @@ namespace Tests.SharedComponents
         {
             var panel = swf.GameObject.AddComponent<ControlPanelComponent>();
             var controller = swf.GameObject.AddComponent<SWFControllerComponent>();
+            // A level may set it before the controller has found its stage.
+            controller.InteractiveWhenHidden = false;
             Frames(1);
             Assert.True(controller.Visible);
             Assert.Equal(1, swf.Stage.Alpha);

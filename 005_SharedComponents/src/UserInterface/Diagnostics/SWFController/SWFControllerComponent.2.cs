@@ -32,8 +32,9 @@ namespace SharedComponents.UserInterface.Diagnostics.SWFController
 				_interactiveWhenHidden = value;
 
 				// Taps reach the layer while it is visible, or while it is hidden if this flag is
-				// set.
-				SwfComponent.Stage.MouseEnabled = SwfComponent.Stage.MouseChildren = _interactiveWhenHidden || Visible;
+				// set. Before the stage exists only the flag is kept, as in SetVisibility.
+				if (SwfComponent?.Stage != null)
+					SwfComponent.Stage.MouseEnabled = SwfComponent.Stage.MouseChildren = _interactiveWhenHidden || Visible;
 			}
 		}
 		/// <summary>
