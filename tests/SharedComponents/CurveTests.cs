@@ -217,6 +217,12 @@ namespace Tests.SharedComponents
             var half = Assert.IsType<MeshPart<GeometryFactory.GeometryVertex>>(render.Parts[0]);
             Assert.True(half.Vertices.Length < strip.Vertices.Length);
             Assert.Equal(4, render.PartCount);
+
+            // A straight curve has no bend, yet its tube is as wide.
+            curve.Elements = new List<BezierCurveElement> { new BezierCurveElement { Point = Vector3.Zero }, new BezierCurveElement { Point = new Vector3(10, 0, 0) } };
+            render.Reload();
+            var straight = Assert.IsType<MeshPart<GeometryFactory.GeometryVertex>>(render.Parts[0]);
+            Assert.Equal(0.5f, Vector3.Distance(straight.Vertices[0].Position, straight.Vertices[1].Position), 3);
         }
 
         [Fact]

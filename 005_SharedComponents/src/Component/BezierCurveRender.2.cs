@@ -228,9 +228,12 @@ public class BezierCurveRender: MeshComponent
                 Vector3 nexta = this.BezierCurve.GetPointLocal(GameMath.Min(1f, progress + Progress));
                 // Frame from three nearby samples: the cross product gives the bend-plane normal,
                 // and a second cross product gives a side vector. On a straight stretch the first
-                // cross product is zero, so the frame breaks down.
+                // cross product is zero, so the normal is then taken square to the curve and the up
+                // axis (the right axis where the curve runs straight up).
                 fwd = prev - next;
                 fwd = fwd.Cross(nexta - next);
+                if (fwd.IsZero)
+                    fwd = (prev - next).Cross((prev - next).Cross(Vector3.Up).IsZero ? Vector3.Right : Vector3.Up);
                 normal = fwd.GetNormalized();
                 fwd = normal.Cross(prev - next);
                 tangent = fwd.GetNormalized();
