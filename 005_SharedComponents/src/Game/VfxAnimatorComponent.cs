@@ -396,12 +396,14 @@ namespace Game
         protected override void OnCreate()
         {
             GameObject.AddComponent<EmbeddedAnimatorComponent>();
+            // The vfx materials are the MaterialComponents of the descendants, as for the setters
+            // below; ApplyParameters and the transparency switch read them.
+            vfxMaterialComponents = GameObject.GetAllDescendants().SelectMany(go => go.GetComponents<MaterialComponent>()).ToArray();
 
             if (disableTransparentMeshEffectMaterials)
             {
                 // The renderer stays enabled only while no vfx material uses CustomTransparency.
-                // While vfxMaterialComponents is null, the ?? true keeps it disabled. The flag is
-                // read here, so it must be set before creation.
+                // The flag is read here, so it must be set before creation.
                 meshRendererSwitches.Add(new MeshRendererSwitch(GameObject.GetComponent<MeshRendererComponent>(), () => !(vfxMaterialComponents?.SelectMany(mc => mc.Materials).Any(m => m.EffectMaterial.Alpha == BlendMode.CustomTransparency) ?? true)));
             }
             
