@@ -256,9 +256,10 @@ namespace UserInterface.Menus.Customization
         //
         protected override void AddListeners()
         {
-            // Show (through MenuPlus) and ShowComplete both run this, so the handler is held once.
+            // Show (through MenuPlus) and ShowComplete both run this, so each handler is held once.
             athletesList.SelectionChanged -= this.AthletesList_SelectionChanged;
             athletesList.SelectionChanged += this.AthletesList_SelectionChanged;
+            touchPanel.TouchTap -= CustomizationMenu_TouchTap;
             touchPanel.TouchTap += CustomizationMenu_TouchTap;
 
             // The camera clip name depends on whether rebalance is active.
@@ -274,6 +275,7 @@ namespace UserInterface.Menus.Customization
 
         protected override void RemoveListeners()
         {
+            athletesList.SelectionChanged -= this.AthletesList_SelectionChanged;
             touchPanel.TouchTap -= CustomizationMenu_TouchTap;
         }
 
