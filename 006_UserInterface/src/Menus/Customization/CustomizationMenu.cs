@@ -324,20 +324,24 @@ namespace UserInterface.Menus.Customization
         }
 
         /// <summary>
-        /// In UNIFORM the uniform list moves. Otherwise the athlete selection moves down and wraps
-        /// around. With 10 athletes, index 9 goes to 0. If the selected id is not found, IndexOf
-        /// gives -1 and the selection goes to 0. An empty filtered list makes the modulo divide by
-        /// zero.
+        /// In a uniform state the uniform list moves. Otherwise the athlete selection moves down and
+        /// wraps around. With 10 athletes, index 9 goes to 0. If the selected id is not found,
+        /// IndexOf gives -1 and the selection goes to 0. An empty filtered list leaves it as it is.
         /// </summary>
         private void ChangeToScrollingListDown(object obj)
         {
-            if (currentState == MenuSection.UNIFORM)
+            if (currentState == MenuSection.UNIFORM_CLUB_SHOP || currentState == MenuSection.UNIFORM)
             {
                 uniformList.MoveSelection(FlashConstants.UP);
                 return;
             }
 
             var athleteList = ServiceLocator.Instance.Resolve<AthleteManager>().GetAllAthletesFiltered();
+            if (athleteList.Count == 0)
+            {
+                return;
+            }
+
             int currentSelection = athleteList.IndexOf(athleteList.Find(athlete => athlete.Id == athletesList.SelectedItem.Id));
 
             int newSelectedIndex = (currentSelection + 1) % athleteList.Count;
