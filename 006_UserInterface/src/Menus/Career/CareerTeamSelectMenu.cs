@@ -225,6 +225,9 @@ namespace UserInterface.Menus.Career
 					selectionOnEntry = teamButtonTab;
 				}
 			}
+			// The earlier layout's active flags are cleared, so only the button this layout sets
+			// starts active.
+			buttonList?.ForEach(teamButton => teamButton.SetData<bool>("active", data: false));
 			// With back-button parameters, its club decides which of the four dream team slots
 			// starts active and which locked frames the buttons show. Any other club gets the
 			// single-button layout.
