@@ -256,9 +256,10 @@ namespace UserInterface.Menus.Customization
         //
         protected override void AddListeners()
         {
-            // Show (through MenuPlus) and ShowComplete both run this, so the handler is held once.
+            // Show (through MenuPlus) and ShowComplete both run this, so each handler is held once.
             athletesList.SelectionChanged -= this.AthletesList_SelectionChanged;
             athletesList.SelectionChanged += this.AthletesList_SelectionChanged;
+            touchPanel.TouchTap -= CustomizationMenu_TouchTap;
             touchPanel.TouchTap += CustomizationMenu_TouchTap;
 
             // The camera clip name depends on whether rebalance is active.
@@ -274,6 +275,7 @@ namespace UserInterface.Menus.Customization
 
         protected override void RemoveListeners()
         {
+            athletesList.SelectionChanged -= this.AthletesList_SelectionChanged;
             touchPanel.TouchTap -= CustomizationMenu_TouchTap;
         }
 
@@ -322,20 +324,24 @@ namespace UserInterface.Menus.Customization
         }
 
         /// <summary>
-        /// In UNIFORM the uniform list moves. Otherwise the athlete selection moves down and wraps
-        /// around. With 10 athletes, index 9 goes to 0. If the selected id is not found, IndexOf
-        /// gives -1 and the selection goes to 0. An empty filtered list makes the modulo divide by
-        /// zero.
+        /// In a uniform state the uniform list moves. Otherwise the athlete selection moves down and
+        /// wraps around. With 10 athletes, index 9 goes to 0. If the selected id is not found,
+        /// IndexOf gives -1 and the selection goes to 0. An empty filtered list leaves it as it is.
         /// </summary>
         private void ChangeToScrollingListDown(object obj)
         {
-            if (currentState == MenuSection.UNIFORM)
+            if (currentState == MenuSection.UNIFORM_CLUB_SHOP || currentState == MenuSection.UNIFORM)
             {
                 uniformList.MoveSelection(FlashConstants.UP);
                 return;
             }
 
             var athleteList = ServiceLocator.Instance.Resolve<AthleteManager>().GetAllAthletesFiltered();
+            if (athleteList.Count == 0)
+            {
+                return;
+            }
+
             int currentSelection = athleteList.IndexOf(athleteList.Find(athlete => athlete.Id == athletesList.SelectedItem.Id));
 
             int newSelectedIndex = (currentSelection + 1) % athleteList.Count;
