@@ -599,8 +599,7 @@ namespace Ixtarex.Casper.Animation
       // Ratio is the time past the delay over Duration. With Delay 10, Duration 40 and dt 30,
       // Ratio is (30 - 10) / 40 = 0.5.
       Ratio = (float) (1.0 * (_startTime - _startAndDelayTime + dt) / Duration);
-      // A ratio past 1 is mirrored before easing, so 1.25 eases as 0.75. Ease is invoked without a
-      // null check, so a tween built without one throws here.
+      // A ratio past 1 is mirrored before easing, so 1.25 eases as 0.75.
       Progress = _ease(Ratio > 1 ? (2 - Ratio) : Ratio);
 
       if (Ratio >= 1)
@@ -823,7 +822,8 @@ namespace Ixtarex.Casper.Animation
       // Repeat 0 gives a count of 0. Larger values pass through, so Repeat 3 gives 3.
       _repeatCount = (args.Repeat < 1) ? 0 : (int) args.Repeat;
 
-      _ease = args.Ease;
+      // Without an Ease, a quadratic ease-out: 0.5 gives 0.75.
+      _ease = args.Ease ?? (k => -k * (k - 2));
       _onStart = args.OnStart;
       // Callback params default to the tween itself.
       _onStartParam = args.OnStartParam ?? this;
