@@ -38,6 +38,14 @@ namespace Tests.Casper
             Assert.Equal(50, linear.Y);
             Assert.Equal(200, linear.X);
 
+            // An elastic ease of an amplitude below 1 eases as one of amplitude 1.
+            var elastic = new Sprite();
+            var elasticOne = new Sprite();
+            Tween.To(elastic, 500, new Tween.Args { X = 100, Ease = new ElasticEaseOut(0.5f).Ease });
+            Tween.To(elasticOne, 500, new Tween.Args { X = 100, Ease = new ElasticEaseOut().Ease });
+            Frames(5);
+            Assert.Equal(elasticOne.X, elastic.X);
+
             // A yoyo plays its repeat backwards, back to where it began.
             var repeats = 0;
             var furthest = 0f;

@@ -40,8 +40,8 @@ namespace Ixtarex.Casper.Animation.Easing
         private float _frequency;
         /// <summary>
         /// Phase shift p / (2π) × asin(1 / a); with the defaults it is 0.3 / 4 = 0.075. Each setter
-        /// recomputes it using the other field's current value. An amplitude smaller than 1 in size
-        /// pushes the Asin argument past 1 and gives NaN.
+        /// recomputes it using the other field's current value. An amplitude smaller than 1 in size is
+        /// raised to 1, as it would push the Asin argument past 1.
         /// </summary>
         private float _curve;
         #endregion
@@ -52,7 +52,7 @@ namespace Ixtarex.Casper.Animation.Easing
             get { return _amplitude; }
             set
             {
-                _amplitude = value;
+                _amplitude = System.Math.Abs(value) < 1 ? 1 : value;
                 _curve = _frequency / DoublePi * (float)System.Math.Asin(1 / _amplitude);
             }
         }
@@ -71,7 +71,7 @@ namespace Ixtarex.Casper.Animation.Easing
         #region Constructor
         public ElasticEaseIn(float amplitude = 1f, float frequency = 0.3f)
         {
-            _amplitude = amplitude;
+            _amplitude = System.Math.Abs(amplitude) < 1 ? 1 : amplitude;
             _frequency = frequency;
             _curve = _frequency / DoublePi * (float)System.Math.Asin(1 / _amplitude);
         }
@@ -108,7 +108,7 @@ namespace Ixtarex.Casper.Animation.Easing
             get { return _amplitude; }
             set
             {
-                _amplitude = value;
+                _amplitude = System.Math.Abs(value) < 1 ? 1 : value;
                 _curve = _frequency / DoublePi * (float)System.Math.Asin(1 / _amplitude);
             }
         }
@@ -127,7 +127,7 @@ namespace Ixtarex.Casper.Animation.Easing
         #region Constructor
         public ElasticEaseOut(float amplitude = 1f, float frequency = 0.3f)
         {
-            _amplitude = amplitude;
+            _amplitude = System.Math.Abs(amplitude) < 1 ? 1 : amplitude;
             _frequency = frequency;
             _curve = _frequency / DoublePi * (float)System.Math.Asin(1 / _amplitude);
         }
@@ -163,7 +163,7 @@ namespace Ixtarex.Casper.Animation.Easing
             get { return _amplitude; }
             set
             {
-                _amplitude = value;
+                _amplitude = System.Math.Abs(value) < 1 ? 1 : value;
                 _curve = _frequency / DoublePi * (float)System.Math.Asin(1 / _amplitude);
             }
         }
@@ -182,7 +182,7 @@ namespace Ixtarex.Casper.Animation.Easing
         #region Constructor
         public ElasticEaseInOut(float amplitude = 1f, float frequency = 0.3f)
         {
-            _amplitude = amplitude;
+            _amplitude = System.Math.Abs(amplitude) < 1 ? 1 : amplitude;
             _frequency = frequency;
             _curve = _frequency / DoublePi * (float)System.Math.Asin(1 / _amplitude);
         }
