@@ -20,7 +20,7 @@ namespace SharedComponents.Utilities.Animation.Easing
             
             public ElasticEaseIn( float amplitude = 1, float frequency = 0.3f )
             {
-                _amplitude = amplitude;
+                _amplitude = Math.Abs( amplitude ) < 1 ? 1 : amplitude; // below 1, asin(1 / amplitude) has no value
                 _frequency = frequency;
                 // The curve term is the phase shift, frequency / 2π * asin(1 / amplitude). With
                 // the defaults, asin(1) = π/2, so the curve is 0.3 / 4 = 0.075.
@@ -34,7 +34,7 @@ namespace SharedComponents.Utilities.Animation.Easing
                 {
                     // Amplitude feeds into the phase shift, so the curve has to be recomputed
                     // here. Otherwise GetValue would keep using the old shift.
-                    _amplitude = value;
+                    _amplitude = Math.Abs( value ) < 1 ? 1 : value;
                     _curve = _frequency / DoublePI * ( float )Math.Asin( 1f / _amplitude );
                 }
                 get
@@ -76,7 +76,7 @@ namespace SharedComponents.Utilities.Animation.Easing
 
             public ElasticEaseOut( float amplitude = 1, float frequency = 0.3f )
             {
-                _amplitude = amplitude;
+                _amplitude = Math.Abs( amplitude ) < 1 ? 1 : amplitude; // below 1, asin(1 / amplitude) has no value
                 _frequency = frequency;
                 _curve = _frequency / DoublePI * ( float )Math.Asin( 1f / _amplitude ); // precalculate the curve
             }
@@ -86,7 +86,7 @@ namespace SharedComponents.Utilities.Animation.Easing
                 // recalculate the curve when updating amplitude
                 set
                 {
-                    _amplitude = value;
+                    _amplitude = Math.Abs( value ) < 1 ? 1 : value;
                     _curve = _frequency / DoublePI * ( float )Math.Asin( 1f / _amplitude );
                 }
                 get
@@ -126,7 +126,7 @@ namespace SharedComponents.Utilities.Animation.Easing
 
             public ElasticEaseInOut( float amplitude = 1, float frequency = 0.3f )
             {
-                _amplitude = amplitude;
+                _amplitude = Math.Abs( amplitude ) < 1 ? 1 : amplitude; // below 1, asin(1 / amplitude) has no value
                 _frequency = frequency;
                 _curve = _frequency / DoublePI * ( float )Math.Asin( 1f / _amplitude ); // precalculate the curve
             }
@@ -136,7 +136,7 @@ namespace SharedComponents.Utilities.Animation.Easing
                 // recalculate the curve when updating amplitude
                 set
                 {
-                    _amplitude = value;
+                    _amplitude = Math.Abs( value ) < 1 ? 1 : value;
                     _curve = _frequency / DoublePI * ( float )Math.Asin( 1f / _amplitude );
                 }
                 get
