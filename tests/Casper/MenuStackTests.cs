@@ -107,6 +107,39 @@ namespace Tests.Casper
             Assert.Equal("Pop ReturnScreen>ConnectionScreen back", _changes[_changes.Count - 1]);
         }
 
+        /// <summary>Stops in its Hide and shows without the base Show, as HomeMenu does.</summary>
+        private class StoppingMenu : Menu
+        {
+            public readonly Sprite Box = new Sprite();
+
+            public StoppingMenu() { AddChild(Box); }
+
+            public override void SetLanguage() { }
+
+            protected override void Resize(float width, float height, float widthDifference, float heightDifference)
+            {
+                Align(Box, HorizontalAlignment.Left);
+            }
+
+            protected override void Show(Type previousMenu = null) { TriggerShown(); }
+
+            protected override void Hide(Type nextMenu = null) { TriggerStopped(); TriggerHidden(); }
+        }
+
+        [Fact]
+        public void AStoppedMenuRealignsOnItsNextVisit()
+        {
+            var menu = new StoppingMenu();
+            _layer.AddChild(menu);
+            menu.StartFadeOutLong();
+            menu.Remove();
+            _layer.AddChild(menu);
+            menu.StartFadeInLong();
+            // At 1920 wide, the 1280 wide design starts 320 in.
+            menu.SetSize(1920, 1080);
+            Assert.Equal(320, menu.Box.X);
+        }
+
         [Fact]
         public void PopAllPopsTheGamesMenus()
         {

@@ -145,6 +145,9 @@ namespace Ixtarex.Casper.Navigation
             _pop = null;
             _push = null;
             _reset = null;
+            // A stop lasts until the menu leaves the stage, so the resize of its next visit
+            // realigns.
+            _stopped = false;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -195,7 +198,8 @@ namespace Ixtarex.Casper.Navigation
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected void Realign(DisplayObject obj, float offsetX = 0, float offsetY = 0)
         {
-            // Between TriggerStopped and the next Show, realignment requests are ignored.
+            // Between TriggerStopped and the menu's removal or next Show, realignment requests are
+            // ignored.
             if (_stopped)
                 return;
             // Parent offsets are captured once, on an object's first Realign. Later reparenting is
