@@ -396,21 +396,21 @@ namespace Game
         protected override void OnCreate()
         {
             GameObject.AddComponent<EmbeddedAnimatorComponent>();
-            // The vfx materials are the MaterialComponents of the descendants, as for the setters
-            // below; ApplyParameters and the transparency switch read them.
+            // The vfx materials are the MaterialComponents of the descendants; ApplyParameters, the
+            // transparency switch and the setters below read them.
             vfxMaterialComponents = GameObject.GetAllDescendants().SelectMany(go => go.GetComponents<MaterialComponent>()).ToArray();
 
             if (disableTransparentMeshEffectMaterials)
             {
                 // The renderer stays enabled only while no vfx material uses CustomTransparency.
                 // The flag is read here, so it must be set before creation.
-                meshRendererSwitches.Add(new MeshRendererSwitch(GameObject.GetComponent<MeshRendererComponent>(), () => !(vfxMaterialComponents?.SelectMany(mc => mc.Materials).Any(m => m.EffectMaterial.Alpha == BlendMode.CustomTransparency) ?? true)));
+                meshRendererSwitches.Add(new MeshRendererSwitch(GameObject.GetComponent<MeshRendererComponent>(), () => !vfxMaterialComponents.SelectMany(mc => mc.Materials).Any(m => m.EffectMaterial.Alpha == BlendMode.CustomTransparency)));
             }
             
             // Builds one setter per distinct pair of default parameter and provider instance
             // across all descendant materials. Anonymous types compare both members by value in
             // Distinct. Each setter sets ParameterValue to 1.
-            materialParameterSetters = GameObject.GetAllDescendants().SelectMany(go => go.GetComponents<MaterialComponent>()).SelectMany(mc => mc.Materials).SelectMany(m => m.EffectMaterial.GetSubMaterials().SelectMany(sm => sm.MaterialProviders)).Select(mp => new
+            materialParameterSetters = vfxMaterialComponents.SelectMany(mc => mc.Materials).SelectMany(m => m.EffectMaterial.GetSubMaterials().SelectMany(sm => sm.MaterialProviders)).Select(mp => new
             {
                 Parameter = mp.DefaultParameter,
                 Setter = mp.Instance
