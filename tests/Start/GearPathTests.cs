@@ -72,6 +72,18 @@ namespace Tests.Start
         public void AMedkitIsSpentOnceInEachWorldByABotOrTheUserAtLowHealthAndByBtnConsumable()
         {
             var (world, server, player) = StartFirstBattle();
+            // The bots of the server world stopped and set apart, out of the user's reach and each other's (a player fires
+            // on its own at the nearest one within its weapon's reach), so that none fells the user at low health.
+            var start = player.GameObject.WorldPosition;
+            var spots = new[] { -32f, 0f, 32f }.SelectMany(x => new[] { -32f, 0f, 32f }, (x, z) => new Vector3(x, 0, z))
+                .Where(p => p != Vector3.Zero).OrderByDescending(p => Vector3.DistanceSq(p, start));
+            foreach (var (controller, spot) in world.Peer.Root.AllComponents.OfType<BotPlayerController>().Zip(spots))
+            {
+                controller.Enabled = false;
+                var them = controller.GetComponent<Player>();
+                them.Teleport(new Vector2(spot.X, spot.Z));
+                them.SetControllableDesiredCoords(spot);
+            }
             var db = world.GetDatabaseGame();
             Assert.True(db.Find("Medkit", out DBGame.Item.ID item));
             Assert.True(db.Find(item, out DBGame.Consumable.ID medkit));
