@@ -89,6 +89,12 @@ namespace Tests.SharedComponents
             Assert.False(elements[4].Visible);
             Assert.False(elements[5].Visible);
             Assert.Equal(10 + 50 * 2, grid.Width);
+
+            // Removing by place takes the element at that place in the grid's order, after a sort too.
+            grid.Sort((a, b) => ((GridElement)b).Index.CompareTo(((GridElement)a).Index));
+            grid.RemoveElementAt(0);
+            Assert.False(grid.Contains(elements[5]));
+            Assert.True(grid.Contains(elements[0]));
         }
 
         [Fact]

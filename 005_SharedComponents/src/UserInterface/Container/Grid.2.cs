@@ -136,10 +136,7 @@ namespace SharedComponents.UserInterface.Container {
         }
 
         public void RemoveElementAt (int index) {
-            // This assumes list index and child index match. That holds only while every child was
-            // added through AddElement, in the same order.
-            elements.RemoveAt(index);
-            RemoveChildAt(index);
+            RemoveElement(elements[index]);
         }
 
         public void RemoveAllElements () {
