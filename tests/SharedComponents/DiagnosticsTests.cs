@@ -142,17 +142,23 @@ namespace Tests.SharedComponents
             Assert.True(pad.Visible);
             var fired = new List<string>();
             Action jump = () => fired.Add("jump");
-            VirtualController.Instance.Bind(jump, InputManager.Key.KeyQ, "04");
+            VirtualController.Instance.Bind(jump, InputManager.Key.KeyQ, "048");
             // The engine hands each input event to DebugComponent's hook (InputHook of 009 is a shell here).
             var hook = typeof(DebugComponent).GetMethod("ProcessInput", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
             void Send(InputEvent e) => Assert.False((bool)hook.Invoke(pad, new object[] { e }));
-            void Tap(short x, short y) => Send(new TouchPadEvent(InputManager.InputEventType.Touchpad_Began, 1, x, y));
+            void Tap(short x, short y)
+            {
+                // A tap comes as a touch that begins and ends at one point; it adds one zone to the sequence.
+                Send(new TouchPadEvent(InputManager.InputEventType.Touchpad_Began, 1, x, y));
+                Send(new TouchPadEvent(InputManager.InputEventType.Touchpad_Ended, 1, x, y));
+            }
             try
             {
-                // Taps in screen zones 0 (top left) then 4 (middle) make the bound sequence "04".
+                // Taps in screen zones 0 (top left), 4 (middle) then 8 (bottom right) make the bound sequence "048".
                 Tap(10, 10);
-                Assert.Empty(fired);
                 Tap(640, 360);
+                Assert.Empty(fired);
+                Tap(1270, 710);
                 Assert.Equal(new[] { "jump" }, fired);
                 Send(new KeyboardEvent(InputManager.InputEventType.Key_Pressed, InputManager.Key.KeyQ));
                 Assert.Equal(2, fired.Count);
@@ -163,6 +169,7 @@ namespace Tests.SharedComponents
                 Send(new KeyboardEvent(InputManager.InputEventType.Key_Pressed, InputManager.Key.KeyQ));
                 Tap(10, 10);
                 Tap(640, 360);
+                Tap(1270, 710);
                 Assert.Equal(2, fired.Count);
             }
             finally

@@ -240,7 +240,7 @@ namespace SharedComponents.UserInterface.Diagnostics
             {
               CheckKey((e as KeyboardEvent).key);
             }
-            else if (e.type == TouchPadEvent.ID)
+            else if (e.type == TouchPadEvent.ID && e.eventType == InputEventType.Touchpad_Began)
             {
               var touchEvent = e as TouchPadEvent;
               ProcessTap(touchEvent.pointX, touchEvent.pointY);
