@@ -114,6 +114,19 @@ namespace Tests.SharedComponents
                 complex.CallFuncion = true;
                 Frames(32);
                 Assert.True(hologram.GameObject.Enabled);
+
+                // A number is read with a decimal point, whatever the device's language.
+                var culture = System.Globalization.CultureInfo.CurrentCulture;
+                System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                try
+                {
+                    complex.ParameterList.Single().Value = "0.5";
+                    Assert.Equal(0.5f, complex.ParameterList.Single().GetAsValue<float>());
+                }
+                finally
+                {
+                    System.Globalization.CultureInfo.CurrentCulture = culture;
+                }
             }
             finally
             {

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using Ixtarex.Engine;
@@ -117,7 +118,7 @@ namespace SharedComponents.Component
                 if (t.IsAssignableFrom(typeof(float)))
                 {
                     float retVal = 0;
-                    if (float.TryParse(Value, out retVal))
+                    if (float.TryParse(Value, NumberStyles.Float, CultureInfo.InvariantCulture, out retVal))
                     {
                         return retVal;
                     }
@@ -169,7 +170,7 @@ namespace SharedComponents.Component
                 if (typeof(T).IsAssignableFrom(typeof(float)))
                 {
                     float retVal = 0;
-                    if (float.TryParse(Value, out retVal))
+                    if (float.TryParse(Value, NumberStyles.Float, CultureInfo.InvariantCulture, out retVal))
                     {
                         return (T)Convert.ChangeType(retVal, typeof(T));
                     }
