@@ -62,8 +62,8 @@ namespace TORBELIX.MainMenu
 
         private bool ProcessInput(InputEvent e)
         {
-            // Only touchpad events are tested; all others pass through unhandled.
-            if (e.type == InputEvtT.TOUCHPAD_EVT)
+            // Only a touch's beginning is tested; all other events pass through unhandled.
+            if (e.type == InputEvtT.TOUCHPAD_EVT && e.eventType == InputEventType.Touchpad_Began)
             {
                 TouchPadEvent touchEventHere = (TouchPadEvent)e;
                 if (World.MainCamera != null)
